@@ -1,0 +1,9 @@
+namespace AdvancedPDFEditor.AppClasses
+{
+    class FinishProcessInfo
+    {
+        public string OutPutFile { get; set; }
+        public string InputPath { get; set; }
+        public string OutputFolder { get; set; }
+    }
+}

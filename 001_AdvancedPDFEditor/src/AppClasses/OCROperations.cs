@@ -1,0 +1,363 @@
+using ComDocumentAIKit;
+using ComPDFKit_Conversion.Converter;
+using ComPDFKit_Conversion.Options;
+using cnv = ComPDFKit_Conversion.Converter;
+using cnvopt = ComPDFKit_Conversion.Options;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Parsing;
+using Syncfusion.OCRProcessor;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+
+namespace AdvancedPDFEditor.AppClasses
+{
+    public class OCROperations
+    {
+        private static readonly Lazy<OCROperations> lazy = new Lazy<OCROperations>(() => new OCROperations());
+        public ComPDFKit_Conversion.Converter.OnProgress onProgress = null;
+        object converter;
+        int convType = 0;
+        List<string> lstFiles;
+        object converter1 = null, converter2 = null, converter3 = null, converter4 = null, converter5 = null, converter6 = null, converter7 = null,converter8 = null;
+        ProgressChangeEvent progressChangeEvent;
+        public ConvertOptions convertOptions;
+
+        public OCROperations()
+        {
+        }
+
+        public static OCROperations Instance => lazy.Value;
+
+        public event ProgressChangeEvent ProgressChanged
+        {
+            add
+            {
+                ProgressChangeEvent changeEvent;
+                ProgressChangeEvent prevChangeEvent = progressChangeEvent;
+                do
+                {
+                    changeEvent = prevChangeEvent;
+                    var newChangeEvent = (ProgressChangeEvent)Delegate.Combine(changeEvent, value);
+                    prevChangeEvent = System.Threading.Interlocked.CompareExchange(ref progressChangeEvent, newChangeEvent, changeEvent);
+                } while (prevChangeEvent != changeEvent);
+            }
+            remove
+            {
+                ProgressChangeEvent changeEvent;
+                ProgressChangeEvent prevChangeEvent = progressChangeEvent;
+                do
+                {
+                    changeEvent = prevChangeEvent;
+                    var newChangeEvent = (ProgressChangeEvent)Delegate.Remove(changeEvent, value);
+                    prevChangeEvent = System.Threading.Interlocked.CompareExchange(ref progressChangeEvent, newChangeEvent, changeEvent);
+                } while (prevChangeEvent != changeEvent);
+            }
+        }
+
+        internal static ComDocumentAIOCR.Language LangChange(COCRLanguage ocrLang)
+        {
+            var retVal = ComDocumentAIOCR.Language.English;
+            switch (ocrLang)
+            {
+                case COCRLanguage.Chinese:
+                    retVal = ComDocumentAIOCR.Language.Chinese;
+                    break;
+
+                case COCRLanguage.ChineseTraditional:
+                    retVal = ComDocumentAIOCR.Language.ChineseTraditional;
+                    break;
+
+                case COCRLanguage.English:
+                    retVal = ComDocumentAIOCR.Language.English;
+                    break;
+
+                case COCRLanguage.Korean:
+                    retVal = ComDocumentAIOCR.Language.Korean;
+                    break;
+
+                case COCRLanguage.Japanese:
+                    retVal = ComDocumentAIOCR.Language.Japanese;
+                    break;
+
+                default:
+                    retVal = ComDocumentAIOCR.Language.Unknown;
+                    break;
+            }
+            return retVal;
+        }
+
+        public bool PerformOCR(cPdfDetails attachData, ref string outPath)
+        {
+            string url = "";
+            string appStoragePath = "";
+            bool bRetVal = false;
+            try
+            {
+                if (!PDFActionManager.Instance.GetAzureCred(out url, out appStoragePath))
+                {
+                    if (!AppFunctions.isOnline())
+                    {
+                        ((MainWindow)App.mainWindow).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.mainWindow, false);
+                        return false;
+                    }
+                    else if (!PDFActionManager.Instance.GetAzureCredTest(out url, out appStoragePath))
+                        return false;
+                }
+
+                PdfLoadedDocument sourceDoc = null;
+                using (OCRProcessor processor = new OCRProcessor(url))
+                {
+                    if (attachData.IsProtected)
+                        sourceDoc = new PdfLoadedDocument(attachData.filePath, attachData.password);
+                    else
+                        sourceDoc = new PdfLoadedDocument(attachData.filePath);
+
+                    processor.Settings.Language = "eng";
+                    processor.Settings.TesseractVersion = TesseractVersion.Version4_0;
+                    processor.Settings.EnableNativeCall = true;
+
+                    try
+                    {
+                        processor.PerformOCR(sourceDoc, appStoragePath, true);
+                        bRetVal = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        cGlobalSettings.cLogger_0.LogError("PerformOCROperation():", ex, true);
+                        return false;
+                    }
+                    var strName = Path.GetFileNameWithoutExtension(attachData.filePath) + "_OCR";
+                    string strPath = Path.Combine(outPath, strName);
+                    string strPath1 = ((UserControls.ucMain)((MainWindow)App.mainWindow).oMain).GetFileNameWhenfilealreadyexist(strPath);
+                    sourceDoc.Save(strPath1);
+                    sourceDoc = null;
+
+                    outPath = strPath1;
+                }
+            }
+            catch (Exception e)
+            {
+                cGlobalSettings.cLogger_0.LogError("OCROperations:: PdfConvert: ", e, true);
+                return false;
+            }
+
+            return bRetVal;
+        }
+
+        public bool PerformOCR(cPdfDetails attachData, List<int> lstPages, ref string outPath)
+        {
+            string url = "";
+            string appStoragePath = "";
+            bool bRetVal = false;
+            PdfLoadedDocument m_loaded = null;
+            MemoryStream m_stream = null;
+            PdfDocument m_PdfDoc = null;
+            try
+            {
+                if (!PDFActionManager.Instance.GetAzureCred(out url, out appStoragePath))
+                {
+                    if (!AppFunctions.isOnline())
+                    {
+                        ((MainWindow)App.mainWindow).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.mainWindow, false);
+                        return false;
+                    }
+                    else if (!PDFActionManager.Instance.GetAzureCredTest(out url, out appStoragePath))
+                        return false;
+                }
+
+                PdfLoadedDocument sourceDoc = null;
+                using (OCRProcessor processor = new OCRProcessor(url))
+                {
+                    if (!attachData.IsProtected)
+                        sourceDoc = new PdfLoadedDocument(attachData.filePath);
+                    else
+                        sourceDoc = new PdfLoadedDocument(attachData.filePath, attachData.password);
+                    if (lstPages != null && lstPages.Count > 0)
+                    {
+                        m_PdfDoc = new PdfDocument();
+                        for (int i = 0; i < lstPages.Count; i++)
+                            m_PdfDoc.ImportPage(sourceDoc, lstPages[i] - 1);
+
+                        m_stream = new MemoryStream();
+                        m_PdfDoc.Save(m_stream);
+                        m_loaded = new PdfLoadedDocument(m_stream, true);
+                    }
+                    else
+                        m_loaded = sourceDoc;
+
+                    processor.Settings.Language = "eng";
+                    processor.Settings.TesseractVersion = TesseractVersion.Version4_0;
+                    processor.Settings.EnableNativeCall = true;
+                    try
+                    {
+                        processor.PerformOCR(m_loaded, appStoragePath, true);
+                        bRetVal = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        cGlobalSettings.cLogger_0.LogError("PerformOCROperation():", ex, true);
+                        return false;
+                    }
+                    var strName = Path.GetFileNameWithoutExtension(attachData.filePath) + "_OCR";
+                    string strPath = Path.Combine(outPath, strName);
+                    string strPath1 = ((UserControls.ucMain)((MainWindow)App.mainWindow).oMain).GetFileNameWhenfilealreadyexist(strPath);
+                    m_loaded.Save(strPath1);
+                    m_loaded = null;
+                    outPath = strPath1;
+                }
+            }
+            catch (Exception e)
+            {
+                cGlobalSettings.cLogger_0.LogError("OCROperations:: PdfConvert: ", e, true);
+                return false;
+            }
+            finally
+            {
+                m_loaded = null;
+                m_stream = null;
+                m_PdfDoc = null;
+            }
+            return bRetVal;
+        }
+
+        public void CancelProcess(int convType)
+        {
+            try
+            {
+                switch (convType)
+                {
+                    case 0:
+                        ((cnv.CPDFConverter)converter1)?.Cancel();
+                        break;
+                    case 1:
+                        ((cnv.CPDFConverter)converter1)?.Cancel();
+                        break;
+                    case 2:
+                        ((cnv.CPDFConverter)converter2)?.Cancel();
+                        break;
+                    case 3:
+                        ((cnv.CPDFConverter)converter3)?.Cancel();
+                        break;
+                    case 4:
+                        ((cnv.CPDFConverter)converter4)?.Cancel();
+                        break;
+                    case 5:
+                        ((cnv.CPDFConverter)converter6)?.Cancel();
+                        break;
+                    case 6:
+                        ((cnv.CPDFConverter)converter6)?.Cancel();
+                        break;
+                    case 7:
+                        ((cnv.CPDFConverter)converter7)?.Cancel();
+                        break;
+                    case 8:
+                        ((cnv.CPDFConverter)converter8)?.Cancel();
+                        break;
+                }
+
+
+            }
+            catch (Exception e)
+            {
+                cGlobalSettings.cLogger_0.LogError("OCROperations:: CancelProcess: ", e, true);
+            }
+        }
+
+        private int[] GetPageArray(int numOfPages)
+        {
+            int[] arrPages = new int[numOfPages];
+            try
+            {
+                int iPages = cGlobalSettings.AllowToSplitDocument();
+                if (!(cGlobalSettings.cRegDetails.DemoVersion() && !cGlobalSettings.cRegDetails.SubscriptionVersion()))
+                {
+                    if (numOfPages >= iPages)
+                    {
+                        for (int i = 0; i < iPages; i++)
+                            arrPages[i] = i + 1;
+                    }
+                    else
+                    {
+                        for (int i = 0; i < arrPages.Length; i++)
+                            arrPages[i] = i + 1;
+                    }
+                }
+                else
+                {
+                    for (int i = 0; i < arrPages.Length; i++)
+                        arrPages[i] = i + 1;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.LogError("OCROperations:: GetPageArray: ", ex, true);
+            }
+            return arrPages;
+        }
+
+        private string GetErrorString(cnv.ConvertError convertError)
+        {
+            string errStr = "";
+            switch (convertError)
+            {
+                case cnv.ConvertError.ERR_PASSWORD:
+                    errStr = "Password required or incorrect password.";
+                    break;
+                case cnv.ConvertError.ERR_PRIVILEGE:
+                    errStr = "The license doesn't allow the permission.";
+                    break;
+                case cnv.ConvertError.ERR_MEM:
+                    errStr = "Malloc failure.";
+                    break;
+                case cnv.ConvertError.ERR_UnKnown:
+                    errStr = "Unknown error in processing conversion.";
+                    break;
+                case cnv.ConvertError.ERR_UnKnownPdf:
+                    errStr = "Unknown error in processing PDF.";
+                    break;
+                case cnv.ConvertError.ERR_FILE_NOT_FOUND:
+                    errStr = "File not found or could not be opened.";
+                    break;
+                case cnv.ConvertError.ERR_NOT_PDF_FILE:
+                    errStr = "File not in PDF format or corrupted.";
+                    break;
+                case cnv.ConvertError.ERR_SECURITY_SCHEME_NOT_SUPPORT:
+                    errStr = "Unsupported security scheme.";
+                    break;
+                case cnv.ConvertError.ERR_PAGE_NOT_FOUND:
+                    errStr = "Page not found or content error.";
+                    break;
+                default:
+                    errStr = "Unknown error in processing conversion.";
+                    break;
+                case cnv.ConvertError.ERR_IN_PROCESSING:
+                    errStr = "A file is already being converted, so other files could not be converted at the same time.";
+                    break;
+                case cnv.ConvertError.ERR_BE_BREAK:
+                    errStr = "Conversion process interrupted.";
+                    break;
+            }
+            return errStr;
+        }
+
+        public delegate void ProgressChangeEvent(string strMessage, int percentage);
+
+        public class ConvertOptions
+        {
+            public COCRLanguage language = COCRLanguage.English;
+            public bool isLineStyle = true, isTable = true, isText = true, isWord = true, attribues = true;
+            public ContentOptions contentOption = ContentOptions.EXCEL_PARAGRAPH;
+            public WorksheetOptions worksheetOption = WorksheetOptions.MUL_WORKSHEET;
+            public PageAndNavigationPaneOptions pageAndNaviOption = PageAndNavigationPaneOptions.PAGE_ONLY_OPTION;
+            public ImgType imgType = ImgType.IMG_JPG;
+            public uint dpi = 200;
+            public bool isMapFont = false;
+            public LayoutOptions layout = LayoutOptions.FLOWED;
+        }
+    }
+}

@@ -1,0 +1,149 @@
+namespace AdvancedPDFEditor
+{
+    internal static class ConverterHelper
+    {
+        internal static string GetJreX64OracleUrl()
+        {
+            return "https://javadl.oracle.com/webapps/download/AutoDL?BundleId=246808_424b9da4b48848379167015dcc250d8d";
+        }
+
+        internal static string GetJreX64SetupUrl()
+        {
+            string configuredUrl = cGlobalSettings.GetJreX64SetupUrl();
+            if (!string.IsNullOrEmpty(configuredUrl))
+            {
+                return configuredUrl;
+            }
+
+            return "https://cdn.drarotec.com/setups/apmw/helper/jre-8u341-windows-x64.exe";
+        }
+
+        internal static string GetJreX86OracleUrl()
+        {
+            return "https://javadl.oracle.com/webapps/download/AutoDL?BundleId=246806_424b9da4b48848379167015dcc250d8d";
+        }
+
+        internal static string GetJreX86SetupUrl()
+        {
+            string configuredUrl = cGlobalSettings.GetJreX86SetupUrl();
+            if (!string.IsNullOrEmpty(configuredUrl))
+            {
+                return configuredUrl;
+            }
+
+            return "https://cdn.drarotec.com/setups/apmw/helper/jre-8u341-windows-i586.exe";
+        }
+
+        internal static string GetTabulaJarName()
+        {
+            return "tabula-0.8.0-jar-with-dependencies.jar";
+        }
+
+        public static string GetTesseractX86Url()
+        {
+            string configuredUrl = cGlobalSettings.GetTesseractX86Url();
+            if (!string.IsNullOrEmpty(configuredUrl))
+            {
+                return configuredUrl;
+            }
+
+            return "https://cdn.drarotec.com/setups/apmw/helper/tesseractbinariesx86.zip";
+        }
+
+        public static string GetTesseractX64Url()
+        {
+            string configuredUrl = cGlobalSettings.GetTesseractX64Url();
+            if (!string.IsNullOrEmpty(configuredUrl))
+            {
+                return configuredUrl;
+            }
+
+            return "https://cdn.drarotec.com/setups/apmw/helper/tesseractbinariesx64.zip";
+        }
+
+        public static string GetVcRedistX86Url()
+        {
+            return "https://download.microsoft.com/download/0/6/4/064F84EA-D1DB-4EAA-9A5C-CC2F0FF6A638/vc_redist.x86.exe";
+        }
+
+        public static string GetVcRedistX64Url()
+        {
+            return "https://download.microsoft.com/download/0/6/4/064F84EA-D1DB-4EAA-9A5C-CC2F0FF6A638/vc_redist.x64.exe";
+        }
+
+        public static string GetAsposePdfUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.PDF.dll";
+        }
+
+        public static string GetAsposePageUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Page.dll";
+        }
+
+        public static string GetAsposeCellsUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Cells.dll";
+        }
+
+        public static string GetAsposeSvgUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.SVG.dll";
+        }
+
+        public static string GetAsposeHtmlUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.HTML.dll";
+        }
+
+        public static string GetAsposeSlidesUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Slides.dll";
+        }
+
+        public static string GetAsposeWordsUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Words.dll";
+        }
+
+        public static string GetAsposeWordsPdf2WordUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Words.Pdf2Word.dll";
+        }
+
+        public static string GetAsposeCadUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.CAD.dll";
+        }
+
+        public static string GetAsposeImagingUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Imaging.dll";
+        }
+
+        public static string GetOcrModelUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/OCR.model";
+        }
+
+        public static string GetConverterNativeX86Url()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/x86/CPDFConverterNative.dll";
+        }
+
+        public static string GetConverterNativeX64Url()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/x64/CPDFConverterNative.dll";
+        }
+
+        public static string GetOnnxRuntimeUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/onnxruntime.dll";
+        }
+
+        public static string GetOpenCvWorldUrl()
+        {
+            return "https://cdn.drarotec.com/setups/spew/helper/new/opencv_world420.dll";
+        }
+    }
+}

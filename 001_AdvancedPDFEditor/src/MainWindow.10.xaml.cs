@@ -1,0 +1,982 @@
+namespace AdvancedPDFEditor
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Diagnostics;
+	using System.Linq;
+	using System.Threading;
+	using System.Threading.Tasks;
+	using System.Windows;
+	using System.Windows.Input;
+	using Microsoft.Win32;
+	using Syncfusion.Pdf;
+	using Syncfusion.Pdf.Parsing;
+	using AdvancedPDFEditor.CheckForUpdate;
+
+	/// <summary>
+	/// Defines the <see cref="MainWindow" />.
+	/// </summary>
+	public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+	{
+		/// <summary>
+		/// Defines the <see cref="fo" />.
+		/// </summary>
+		private sealed partial class fo
+		{
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				System.Windows.Forms.WebBrowser webBrowser = null;
+				try
+				{
+					try
+					{
+						if (string.IsNullOrEmpty(this.string_0))
+						{
+							this.string_0 = "spewinapp";
+						}
+						string url1 = cGlobal.ReturnFormattedPixelURL(this.string_1, this.string_0, this.string_2, this.int_0);
+						webBrowser = new System.Windows.Forms.WebBrowser();
+						webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.mainWindow_0.method_20);
+						webBrowser.ScriptErrorsSuppressed = true;
+						webBrowser.Navigate(url1);
+					}
+					catch (Exception)
+					{
+					}
+				}
+				finally
+				{
+					webBrowser = null;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fp" />.
+		/// </summary>
+		private sealed class fp
+		{
+			/// <summary>
+			/// Defines the mainWindow_0.
+			/// </summary>
+			public MainWindow mainWindow_0;
+
+			/// <summary>
+			/// Defines the string_0.
+			/// </summary>
+			public string string_0;
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fq" />.
+		/// </summary>
+		private sealed class fq
+		{
+			/// <summary>
+			/// Defines the bool_0.
+			/// </summary>
+			public bool bool_0;
+
+			/// <summary>
+			/// Defines the aob.
+			/// </summary>
+			public MainWindow.fp aob;
+
+			/// <summary>
+			/// Defines the webBrowserDocumentCompletedEventHandler_0.
+			/// </summary>
+			public System.Windows.Forms.WebBrowserDocumentCompletedEventHandler webBrowserDocumentCompletedEventHandler_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				cGlobal.uboprCdpEr();
+				System.Windows.Forms.WebBrowser webBrowser = new System.Windows.Forms.WebBrowser();
+				webBrowser.DocumentCompleted += this.webBrowserDocumentCompletedEventHandler_0 ?? (this.webBrowserDocumentCompletedEventHandler_0 = new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.method_1));
+				webBrowser.ScriptErrorsSuppressed = true;
+				webBrowser.Navigate(this.aob.string_0);
+			}
+
+			/// <summary>
+			/// The method_1.
+			/// </summary>
+			/// <param name="sender">The sender<see cref="object"/>.</param>
+			/// <param name="e">The e<see cref="System.Windows.Forms.WebBrowserDocumentCompletedEventArgs"/>.</param>
+			internal void method_1(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
+			{
+				MainWindow.fr browserHolder = new MainWindow.fr();
+				browserHolder.aoc = this;
+				browserHolder.object_0 = sender;
+				try
+				{
+					Trace.WriteLine("Url - fired");
+					if (e.Url != null)
+					{
+						Trace.WriteLine("Url - fired - " + e.Url.AbsolutePath);
+					}
+					if (!this.bool_0)
+					{
+						this.bool_0 = true;
+						try
+						{
+							MainWindow.fs disposeTimer = new MainWindow.fs();
+							disposeTimer.aod = browserHolder;
+							disposeTimer.timer_0 = null;
+							disposeTimer.timer_0 = new System.Threading.Timer(new TimerCallback(disposeTimer.method_0), null, 10000, Timeout.Infinite);
+						}
+						catch (Exception)
+						{
+						}
+					}
+				}
+				catch (Exception exception1)
+				{
+					cGlobalSettings.cLogger_0.method_17(string.Format("{0}|WebBrowser1_DocumentCompleted|exception:{1}", this.aob.mainWindow_0, exception1.Message), false);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fr" />.
+		/// </summary>
+		private sealed class fr
+		{
+			/// <summary>
+			/// Defines the object_0.
+			/// </summary>
+			public Object object_0;
+
+			/// <summary>
+			/// Defines the aoc.
+			/// </summary>
+			public MainWindow.fq aoc;
+
+			/// <summary>
+			/// Defines the action_0.
+			/// </summary>
+			public Action action_0;
+
+			/// <summary>
+			/// The MhHyTpeprUy.
+			/// </summary>
+			internal void MhHyTpeprUy()
+			{
+				try
+				{
+					(this.object_0 as System.Windows.Forms.WebBrowser).Dispose();
+					this.object_0 = null;
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fs" />.
+		/// </summary>
+		private sealed class fs
+		{
+			/// <summary>
+			/// Defines the timer_0.
+			/// </summary>
+			public System.Threading.Timer timer_0;
+
+			/// <summary>
+			/// Defines the aod.
+			/// </summary>
+			public MainWindow.fr aod;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			/// <param name="obj">The obj<see cref="object"/>.</param>
+			internal void method_0(object obj)
+			{
+				this.aod.aoc.aob.mainWindow_0.Dispatcher.BeginInvoke(this.aod.action_0 ?? (this.aod.action_0 = new Action(this.aod.MhHyTpeprUy)), Array.Empty<object>());
+				this.timer_0.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="ft" />.
+		/// </summary>
+		private sealed class ft
+		{
+			/// <summary>
+			/// Defines the bool_0.
+			/// </summary>
+			public bool bool_0;
+
+			/// <summary>
+			/// Defines the mainWindow_0.
+			/// </summary>
+			public MainWindow mainWindow_0;
+
+			/// <summary>
+			/// Defines the string_0.
+			/// </summary>
+			public string string_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				try
+				{
+					if (this.bool_0)
+					{
+						cGlobal.uboprCdpEr();
+					}
+					System.Windows.Forms.WebBrowser webBrowser = new System.Windows.Forms.WebBrowser();
+					webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.mainWindow_0.method_20);
+					webBrowser.ScriptErrorsSuppressed = true;
+					webBrowser.Navigate(this.string_0);
+				}
+				catch (Exception exception1)
+				{
+					cGlobalSettings.cLogger_0.method_17(string.Format("{0}|LoadUrlForTrackingSilently()|exception:{1}", this.mainWindow_0, exception1.Message), false);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fu" />.
+		/// </summary>
+		private sealed class fu
+		{
+			/// <summary>
+			/// Defines the window_0.
+			/// </summary>
+			public System.Windows.Window window_0;
+
+			/// <summary>
+			/// Defines the window_1.
+			/// </summary>
+			public System.Windows.Window window_1;
+
+			/// <summary>
+			/// Defines the mainWindow_0.
+			/// </summary>
+			public MainWindow mainWindow_0;
+
+			/// <summary>
+			/// Defines the bool_0.
+			/// </summary>
+			public bool bool_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				try
+				{
+					try
+					{
+						if ((object)this.window_0 == null)
+						{
+							this.window_0 = Application.Current.MainWindow;
+						}
+						this.window_0.Opacity = 0.4f;
+						this.window_1.ShowInTaskbar = false;
+						this.window_1.Owner = this.window_0;
+						this.window_1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+						this.window_1.Left = Application.Current.MainWindow.Left + (this.mainWindow_0.ActualWidth - this.window_1.ActualWidth) / 2.0;
+						this.window_1.Top = Application.Current.MainWindow.Top + (this.mainWindow_0.ActualHeight - this.window_1.ActualHeight) / 2.0;
+						if (this.bool_0)
+						{
+							this.window_1.ShowDialog();
+						}
+						else
+						{
+							this.window_1.Show();
+						}
+					}
+					catch (Exception)
+					{
+					}
+				}
+				finally
+				{
+					try
+					{
+						if ((object)this.window_0 != null)
+						{
+							if (this.bool_0 ? !((object)this.window_0 == Application.Current.MainWindow) : false)
+							{
+								this.window_0.Opacity = 1.0;
+								this.window_0.Effect = null;
+								this.window_0.Activate();
+							}
+						}
+					}
+					catch (Exception)
+					{
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fv" />.
+		/// </summary>
+		private sealed class fv
+		{
+			/// <summary>
+			/// Defines the window_0.
+			/// </summary>
+			public System.Windows.Window window_0;
+
+			/// <summary>
+			/// Defines the window_1.
+			/// </summary>
+			public System.Windows.Window window_1;
+
+			/// <summary>
+			/// The wrpyTrgTsit.
+			/// </summary>
+			internal void wrpyTrgTsit()
+			{
+				System.Windows.Window ownerWindow = this.window_0;
+				try
+				{
+					if ((object)ownerWindow == null)
+					{
+						ownerWindow = Application.Current.MainWindow;
+					}
+					if ((object)ownerWindow != null)
+					{
+						ownerWindow.Opacity = 1.0;
+						ownerWindow.Effect = null;
+					}
+					if (this.window_1.Visibility != Visibility.Visible)
+					{
+						return;
+					}
+					if (this.window_1.IsVisible)
+					{
+						this.window_1.Hide();
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fw" />.
+		/// </summary>
+		private sealed class fw
+		{
+			/// <summary>
+			/// Defines the mainWindow_0.
+			/// </summary>
+			public MainWindow mainWindow_0;
+
+			/// <summary>
+			/// Defines the doWorkEventArgs_0.
+			/// </summary>
+			public System.ComponentModel.DoWorkEventArgs doWorkEventArgs_0;
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fx" />.
+		/// </summary>
+		private sealed class fx
+		{
+			/// <summary>
+			/// Defines the cUpdator_0.
+			/// </summary>
+			public CheckForUpdate.cUpdator cUpdator_0;
+
+			/// <summary>
+			/// Defines the eUpdateStatus_0.
+			/// </summary>
+			public cClientEnum.eUpdateStatus eUpdateStatus_0;
+
+			/// <summary>
+			/// Defines the action_0.
+			/// </summary>
+			public Action action_0;
+
+			/// <summary>
+			/// Defines the ImOyNgopqaP.
+			/// </summary>
+			public bool ImOyNgopqaP;
+
+			/// <summary>
+			/// Defines the aoe.
+			/// </summary>
+			public MainWindow.fw aoe;
+
+			/// <summary>
+			/// The owbyTuYnsJK.
+			/// </summary>
+			internal void owbyTuYnsJK()
+			{
+				this.cUpdator_0.method_40(this.cUpdator_0.cPhoneNoDetails_0);
+			}
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				try
+				{
+					switch (this.eUpdateStatus_0)
+					{
+						case cClientEnum.eUpdateStatus.UptoDate:
+							{
+								this.action_0.Invoke();
+								if (!cGlobalSettings.bool_6 & this.ImOyNgopqaP)
+								{
+									((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_SE_UPTODATE"), (Window)App.object_0, false);
+								}
+								break;
+							}
+						case cClientEnum.eUpdateStatus.ConnectionError:
+							{
+								if (!cGlobalSettings.bool_6 & this.ImOyNgopqaP)
+								{
+									((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_ERORR_UPDATE"), (Window)App.object_0, false);
+								}
+								break;
+							}
+						case cClientEnum.eUpdateStatus.NewUpdateAvailable:
+						case cClientEnum.eUpdateStatus.NewAppUpdateAvailable:
+						case cClientEnum.eUpdateStatus.NewAppUpDateOpenBrowser:
+						case cClientEnum.eUpdateStatus.NewAppUpdateAvailableMandatory:
+						case cClientEnum.eUpdateStatus.NewAppUpDateOpenBrowserMandatory:
+							{
+								this.action_0.Invoke();
+								bool flag = true;
+								if (this.eUpdateStatus_0 == cClientEnum.eUpdateStatus.NewAppUpDateOpenBrowserMandatory | this.eUpdateStatus_0 == cClientEnum.eUpdateStatus.NewAppUpdateAvailableMandatory)
+								{
+									flag = false;
+								}
+								if (flag)
+								{
+									this.aoe.mainWindow_0.bool_3 = true;
+									if (this.aoe.mainWindow_0.bool_0 & App.bool_11)
+									{
+										this.aoe.mainWindow_0.bool_0 = false;
+									}
+									this.aoe.mainWindow_0.OqtzvRtOrd();
+									if (((MainWindow)App.object_0).frmAlertBox_0 != null)
+									{
+										((MainWindow)App.object_0).frmAlertBox_0 = null;
+									}
+									((MainWindow)App.object_0).frmAlertBox_0 = new AdvancedPDFEditor.Views.frmAlertBox(cResourceManager.smethod_3("IDS_UPDATER_APP_NEWUPDATE"), MessageBoxButton.YesNo, null, false);
+									((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
+									App.bool_10 = false;
+									if (App.bool_11)
+									{
+										this.aoe.mainWindow_0.bool_0 = true;
+									}
+									if (((MainWindow)App.object_0).int_0 == 0)
+									{
+										this.aoe.doWorkEventArgs_0.Result = true;
+									}
+									this.aoe.mainWindow_0.bool_3 = false;
+								}
+								else
+								{
+									this.aoe.mainWindow_0.OqtzvRtOrd();
+									this.aoe.doWorkEventArgs_0.Result = true;
+								}
+								break;
+							}
+						case cClientEnum.eUpdateStatus.NewKeyUpdateAvailable:
+							{
+								if (App.smethod_8())
+								{
+									((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_LICENSKEY_UPDATE"), (Window)App.object_0, false);
+									((MainWindow)App.object_0).method_86(Process.GetCurrentProcess().Id);
+								}
+								break;
+							}
+						case cClientEnum.eUpdateStatus.None:
+							break;
+					}
+				}
+				catch (Exception exception1)
+				{
+					cGlobalSettings.cLogger_0.method_17(string.Format("{0}|oBgCheckForUpdate_DoWork()|Error:{1}", this.aoe.mainWindow_0.Name, exception1.Message), false);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fy" />.
+		/// </summary>
+		private sealed class fy
+		{
+			/// <summary>
+			/// Defines the mainWindow_0.
+			/// </summary>
+			public MainWindow mainWindow_0;
+
+			/// <summary>
+			/// Defines the bool_0.
+			/// </summary>
+			public bool bool_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				if (!this.mainWindow_0.backgroundWorker_0.IsBusy)
+				{
+					string[] commandLineArgs = Environment.GetCommandLineArgs().Select(x => x.Replace("/", "").ToLower().Trim()).ToArray();
+					List<string> argumentList = commandLineArgs.ToList();
+					if (!argumentList.Contains("silentscan") && !argumentList.Contains("firstinstall") && !argumentList.Contains("install") && !argumentList.Contains("updatecheck"))
+					{
+						Thread.Sleep(3000);
+						this.mainWindow_0.backgroundWorker_0.RunWorkerAsync(this.bool_0);
+					}
+					if (App.bool_11)
+					{
+						Thread.Sleep(3000);
+						this.mainWindow_0.backgroundWorker_0.RunWorkerAsync(this.bool_0);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fz" />.
+		/// </summary>
+		private sealed class fz
+		{
+			/// <summary>
+			/// Defines the ucSingleThumbNailView_0.
+			/// </summary>
+			public AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNailView_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				App.smethod_2((Window)App.object_0, this.ucSingleThumbNailView_0.TabItemID, 1);
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="ga" />.
+		/// </summary>
+		private sealed class ga
+		{
+			/// <summary>
+			/// Defines the ucSingleThumbNailView_0.
+			/// </summary>
+			public AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNailView_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				App.smethod_2((Window)App.object_0, this.ucSingleThumbNailView_0.TabItemID, 1);
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="gb" />.
+		/// </summary>
+		private sealed class gb
+		{
+			/// <summary>
+			/// Defines the ucSingleThumbNailView_0.
+			/// </summary>
+			public AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNailView_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			/// <param name="p">The p<see cref="AdvancedPDFEditor.Views.cPDFLoadDoc"/>.</param>
+			/// <returns>The <see cref="bool"/>.</returns>
+			internal bool method_0(AdvancedPDFEditor.Views.cPDFLoadDoc p)
+			{
+				p.PDFWidth = this.ucSingleThumbNailView_0.int_3;
+				p.PDFHeight = this.ucSingleThumbNailView_0.int_4;
+				float _w1;
+				switch (((PdfPageBase)p.LoadPdfPage).Rotation)
+				{
+					case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle0:
+					case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle180:
+						_w1 = (float)this.ucSingleThumbNailView_0.int_4 / (float)p.method_19().Height;
+						p.PDFWidth = (int)((float)p.method_19().Width * _w1);
+						this.ucSingleThumbNailView_0.int_3 = p.PDFWidth;
+						break;
+					case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle90:
+					case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle270:
+						float _w2 = (float)this.ucSingleThumbNailView_0.int_4 / (float)p.method_19().Width;
+						p.PDFWidth = (int)((float)p.method_19().Height * _w2);
+						this.ucSingleThumbNailView_0.int_3 = p.PDFWidth;
+						break;
+				}
+				return true;
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="gd" />.
+		/// </summary>
+		private sealed class gd
+		{
+			/// <summary>
+			/// Defines the string_0.
+			/// </summary>
+			public string string_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).Save(this.string_0, true);
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="gf" />.
+		/// </summary>
+		private sealed class gf
+		{
+			/// <summary>
+			/// Defines the tabItemModel_0.
+			/// </summary>
+			public AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel_0;
+
+			/// <summary>
+			/// Defines the string_0.
+			/// </summary>
+			public string string_0;
+
+			/// <summary>
+			/// Defines the mainWindow_0.
+			/// </summary>
+			public MainWindow mainWindow_0;
+
+			/// <summary>
+			/// Defines the action_0.
+			/// </summary>
+			public Action action_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).bool_2 = true;
+				PdfLoadedDocument loadedDocument = null;
+				if (((AdvancedPDFEditor.Views.ucSingleThumbNailView)this.tabItemModel_0.TabContentControl).bool_0)
+				{
+					loadedDocument = new PdfLoadedDocument(this.tabItemModel_0.PdfFullPath, ((AdvancedPDFEditor.Views.ucSingleThumbNailView)this.tabItemModel_0.TabContentControl).string_1);
+				}
+				else
+				{
+					loadedDocument = new PdfLoadedDocument(this.tabItemModel_0.PdfFullPath);
+				}
+				if (!((AdvancedPDFEditor.Views.ucSingleThumbNailView)this.tabItemModel_0.TabContentControl).bool_1 ? this.mainWindow_0.method_90(loadedDocument) : true)
+				{
+					System.IO.File.Copy(this.tabItemModel_0.PdfFullPath, this.string_0, true);
+				}
+				else
+				{
+					((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).Save(this.string_0, true);
+				}
+				cGlobalSettings.dictionary_0.Remove(this.tabItemModel_0.TabItemID);
+				this.mainWindow_0.Dispatcher.Invoke(this.action_0 ?? (this.action_0 = new Action(this.method_1)));
+				((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).bool_2 = false;
+			}
+
+			/// <summary>
+			/// The method_1.
+			/// </summary>
+			internal void method_1()
+			{
+				App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove(this.tabItemModel_0);
+				App.glEnOxfulL.FfafIhnHwLD.method_19(this.string_0);
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="gh" />.
+		/// </summary>
+		private sealed class gh
+		{
+			/// <summary>
+			/// Defines the ucSingleThumbNailView_0.
+			/// </summary>
+			public AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNailView_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				App.smethod_2((Window)App.object_0, this.ucSingleThumbNailView_0.TabItemID, 1);
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="gi" />.
+		/// </summary>
+		private sealed class gi
+		{
+			/// <summary>
+			/// Defines the ucSingleThumbNailView_0.
+			/// </summary>
+			public AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNailView_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			/// <param name="p">The p<see cref="AdvancedPDFEditor.Views.cPDFLoadDoc"/>.</param>
+			/// <returns>The <see cref="bool"/>.</returns>
+			internal bool method_0(AdvancedPDFEditor.Views.cPDFLoadDoc p)
+			{
+				p.PDFWidth = this.ucSingleThumbNailView_0.int_3;
+				p.PDFHeight = this.ucSingleThumbNailView_0.int_4;
+				System.Drawing.SizeF pageSize;
+				float scale;
+				switch (((PdfPageBase)p.LoadPdfPage).Rotation)
+				{
+					case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle0:
+					case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle180:
+						pageSize = p.method_19();
+						scale = (float)this.ucSingleThumbNailView_0.int_4 / pageSize.Height;
+						pageSize = p.method_19();
+						p.PDFWidth = (int)(pageSize.Width * scale);
+						this.ucSingleThumbNailView_0.int_3 = p.PDFWidth;
+						break;
+					case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle90:
+					case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle270:
+						pageSize = p.method_19();
+						scale = (float)this.ucSingleThumbNailView_0.int_4 / pageSize.Width;
+						pageSize = p.method_19();
+						p.PDFWidth = (int)(pageSize.Height * scale);
+						this.ucSingleThumbNailView_0.int_3 = p.PDFWidth;
+						break;
+				}
+				return true;
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="gj" />.
+		/// </summary>
+		private sealed class gj
+		{
+			/// <summary>
+			/// Defines the ucSingleThumbNailView_0.
+			/// </summary>
+			public AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNailView_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				App.smethod_2((Window)App.object_0, this.ucSingleThumbNailView_0.TabItemID, 1);
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="gk" />.
+		/// </summary>
+		private sealed class gk
+		{
+			/// <summary>
+			/// Defines the window_0.
+			/// </summary>
+			public System.Windows.Window window_0;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_THANKREGISTRATION"), this.window_0, false);
+				this.window_0.Close();
+			}
+
+			/// <summary>
+			/// The method_1.
+			/// </summary>
+			internal void method_1()
+			{
+				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_THANKREGISTRATION"), this.window_0, false);
+				this.window_0.Close();
+			}
+
+			/// <summary>
+			/// The method_2.
+			/// </summary>
+			internal void method_2()
+			{
+				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_UNREGISTERMESSAGE"), this.window_0, false);
+			}
+
+			/// <summary>
+			/// The method_3.
+			/// </summary>
+			internal void method_3()
+			{
+				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_THANKREGISTRATION"), this.window_0, false);
+				this.window_0.Close();
+			}
+
+			/// <summary>
+			/// The method_4.
+			/// </summary>
+			internal void method_4()
+			{
+				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_UNREGISTERMESSAGE"), this.window_0, false);
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="gl" />.
+		/// </summary>
+		private sealed class gl
+		{
+			/// <summary>
+			/// Defines the string_0.
+			/// </summary>
+			public string string_0;
+
+			/// <summary>
+			/// Defines the apa.
+			/// </summary>
+			public MainWindow.gk apa;
+
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				((MainWindow)App.object_0).method_34(this.string_0, this.apa.window_0, false);
+			}
+		}
+
+		/// <summary>
+		/// The menuDupPdf_Click.
+		/// </summary>
+		/// <param name="sender">The sender<see cref="object"/>.</param>
+		/// <param name="e">The e<see cref="RoutedEventArgs"/>.</param>
+		private async void menuDupPdf_Click(object sender, RoutedEventArgs e)
+		{
+			try
+			{
+				if (!((MainWindow)App.object_0).method_47())
+				{
+					PdfLoadedDocument loadedDocument1 = null;
+					string str1 = string.Empty;
+					SaveFileDialog openFileDialog1 = new SaveFileDialog();
+					openFileDialog1.Filter = "PDF Files (*.pdf)|*.pdf";
+					if (openFileDialog1.ShowDialog().GetValueOrDefault())
+					{
+						str1 = openFileDialog1.FileName;
+					}
+					if (!string.IsNullOrEmpty(str1))
+					{
+						AdvancedPDFEditor.Views.ucSingleThumbNailView thumbNailView1 = cGlobalSettings.smethod_126();
+						if (thumbNailView1.bool_0)
+						{
+							loadedDocument1 = new PdfLoadedDocument(thumbNailView1.method_2(), thumbNailView1.string_1);
+						}
+						else
+						{
+							loadedDocument1 = new PdfLoadedDocument(thumbNailView1.method_2());
+						}
+						if (cGlobalSettings.smethod_101())
+						{
+							loadedDocument1.Conformance = PdfConformanceLevel.None;
+						}
+						loadedDocument1.Save(str1);
+						loadedDocument1.Dispose();
+						App.glEnOxfulL.FfafIhnHwLD.method_19(str1);
+
+						loadedDocument1 = null;
+						str1 = null;
+						openFileDialog1 = null;
+						thumbNailView1 = null;
+					}
+				}
+			}
+			catch (Exception exception1)
+			{
+				cGlobalSettings.cLogger_0.method_16("menuDupPdf_Click", exception1, true);
+			}
+		}
+
+		/// <summary>
+		/// The CmdExecuted_SaveAs.
+		/// </summary>
+		/// <param name="sender">The sender<see cref="object"/>.</param>
+		/// <param name="e">The e<see cref="ExecutedRoutedEventArgs"/>.</param>
+		private async void CmdExecuted_SaveAs(object sender, ExecutedRoutedEventArgs e)
+		{
+			try
+			{
+				if (!((MainWindow)App.object_0).method_47())
+				{
+					MainWindow.gf saveAs = new MainWindow.gf();
+					saveAs.mainWindow_0 = this;
+					saveAs.string_0 = string.Empty;
+					SaveFileDialog dlg = new SaveFileDialog();
+					dlg.Filter = "PDF Files (*.pdf)|*.pdf";
+					if (dlg.ShowDialog().GetValueOrDefault())
+					{
+						saveAs.string_0 = dlg.FileName;
+					}
+					if (!string.IsNullOrEmpty(saveAs.string_0))
+					{
+						saveAs.tabItemModel_0 = ((IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>)App.glEnOxfulL.FfafIhnHwLD.MultiTabItems).FirstOrDefault((Func<AdvancedPDFEditor.ViewModel.TabItemModel, bool>)((AdvancedPDFEditor.ViewModel.TabItemModel x) => x.TabItemID == cGlobalSettings.smethod_126().method_0()));
+						((AdvancedPDFEditor.Views.ucSingleThumbNailView)saveAs.tabItemModel_0.TabContentControl).method_3(saveAs.string_0);
+						await Task.Run(new Action(saveAs.method_0));
+						saveAs = null;
+						dlg = null;
+					}
+				}
+			}
+			catch (Exception exception1)
+			{
+				cGlobalSettings.cLogger_0.method_16("ucMain::CmdExecuted_SaveAs:", exception1, true);
+			}
+		}
+
+		/// <summary>
+		/// The method_25.
+		/// </summary>
+		/// <param name="sender">The sender<see cref="object"/>.</param>
+		/// <param name="e">The e<see cref="ExecutedRoutedEventArgs"/>.</param>
+		private async void method_25(object sender, ExecutedRoutedEventArgs e)
+		{
+			AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel1 = null;
+
+			tabItemModel1 = cGlobalSettings.smethod_125();
+
+			if (tabItemModel1.IsSaveOptionEnabled)
+			{
+				MainWindow.gd saveTask = new MainWindow.gd();
+				saveTask.string_0 = tabItemModel1.PdfFullPath;
+				await Task.Run(new Action(saveTask.method_0));
+				saveTask = null;
+			}
+		}
+	}
+}

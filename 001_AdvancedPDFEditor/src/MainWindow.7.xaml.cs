@@ -1,0 +1,691 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+using AdvancedPDFEditor.AppClasses;
+using AdvancedPDFEditor.Controls;
+using AdvancedPDFEditor.Nags;
+using AdvancedPDFEditor.Properties;
+using AdvancedPDFEditor.UserControls;
+using AdvancedPDFEditor.ViewModels;
+using AdvancedPDFEditor.ViewModel;
+using AdvancedPDFEditor.Views;
+using AdvancedPDFEditor.ProductUpdates;
+using AdvancedPDFEditor.Nags.Common_Classes;
+using AdvancedPDFEditor.UserControls.Annotations;
+using AdvancedPDFEditor.AppClasses.Tools;
+using static AdvancedPDFEditor.Views.clsProcess;
+using AdvancedPDFEditor.UserControls.SettingsControl;
+
+namespace AdvancedPDFEditor
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        private async void CmdExecuted_Compress(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+            try
+            {
+                int fileCount = cGlobalSettings.GetMainFileCount();
+                if (fileCount > 0)
+                {
+                    if (cGlobalSettings.GetSelectedTabItemModel().isProtectedPDF)
+                    {
+                        ((MainWindow)App.MainWindowObject).ShowProtectedPDFMsg(Application.Current.MainWindow);
+                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Compress() --> Protected PDF cannot be performed on compress action");
+                        return;
+                    }
+
+                    if (cGlobalSettings.GetSelectedTabItemModel().PageCount == 0)
+                    {
+                        ShowBlankContent();
+                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Compress() --> Blank PDF cannot be performed on compress action");
+                        return;
+                    }
+                }
+                if (fileCount == 1)
+                {
+                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.MainWindowObject, cGlobalSettings.fileInstances.isPasswordProtected, cGlobalSettings.filePaths[0]);
+                    passwordWin.ShowDialog();
+                    if (cGlobalSettings.eProtectionType == eProtectionType.Password)
+                    {
+                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Compress() --> Password protected PDF cannot be performed on compress action");
+                        return;
+                    }
+                }
+                cGlobalSettings.workingPDFSource = eSourceType.Compress;
+                StopAudio();
+                Compress cmp = new Compress((MainWindow)App.MainWindowObject, "Compress");
+                await cmp.RunAsync();
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("MainWindow:: CmdExecuted_Compress(): ", ex);
+            }
+        }
+
+        internal async void CmdExecuted_Optimize(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+            try
+            {
+                int fileCount = cGlobalSettings.GetMainFileCount();
+                if (fileCount > 0)
+                {
+                    if (cGlobalSettings.GetSelectedTabItemModel().isProtectedPDF)
+                    {
+                        ((MainWindow)App.MainWindowObject).ShowProtectedPDFMsg(Application.Current.MainWindow);
+                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Optimize() --> Protected PDF cannot be performed on Optimize action");
+                        return;
+                    }
+                    if (cGlobalSettings.GetSelectedTabItemModel().PageCount == 0)
+                    {
+                        ShowBlankContent();
+                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Compress() --> Blank PDF cannot be performed on compress action");
+                        return;
+                    }
+                }
+                if (fileCount == 1)
+                {
+                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.MainWindowObject, cGlobalSettings.fileInstances.isPasswordProtected, cGlobalSettings.filePaths[0]);
+                    passwordWin.ShowDialog();
+                    if (cGlobalSettings.eProtectionType == eProtectionType.Password)
+                    {
+                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Optimize() --> Password protected PDF cannot be performed on Optimize action");
+                        return;
+                    }
+                }
+                cGlobalSettings.workingPDFSource = eSourceType.Optimize;
+                StopAudio();
+                Optimize optimize = new Optimize((MainWindow)App.MainWindowObject, "Optimize");
+                await optimize.RunAsync();
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("MainWindow:: CmdExecuted_Optimize(): ", ex);
+            }
+        }
+
+        private void CmdExecuted_Print(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        { 
+            try
+            {
+                Thread workerThread = new Thread(() =>
+                {
+
+                    ((MainWindow)App.MainWindowObject).PrintCommand();
+
+                });
+                workerThread.ApartmentState = ApartmentState.STA;
+                workerThread.Start();               
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("ucMain::CmdExecuted_Print:", ex);
+            }
+        }
+       
+        public void PrintCommand()
+        {
+            try
+            {
+                bool stopActions = this.Dispatcher.Invoke(() =>
+                {
+                    return StopActions(true, 1);
+                });
+                if (!stopActions)
+                {
+                    if (cGlobalSettings.GetSelectedTabItemModel().isProtectedPDF)
+                    {
+                        this.Dispatcher.Invoke(() =>
+                        {
+                            ((MainWindow)App.MainWindowObject).ShowProtectedPDFMsg(Application.Current.MainWindow);
+                        });
+                        cGlobalSettings.SessionLogger.CreateMessageLog("PrintCommand() --> Protected PDF cannot be performed Print action");
+                        return;
+                    }
+                    if (cGlobalSettings.GetSelectedTabItemModel().PageCount == 0)
+                    {
+                        ShowBlankContent();
+                        cGlobalSettings.SessionLogger.CreateMessageLog("PrintCommand() --> Blank PDF cannot be performed Print action");
+                        return;
+                    }
+                    if (cGlobalSettings.MutexCreationMethod())
+                    {
+                        if (((MainWindow)App.MainWindowObject).frmPrintPreview_0 != null)
+                            ((MainWindow)App.MainWindowObject).frmPrintPreview_0 = null;
+
+                        ((MainWindow)App.MainWindowObject).frmPrintPreview_0 = new AdvancedPDFEditor.Views.frmPrintPreview();
+                        ((MainWindow)App.MainWindowObject).ShowDialogWindow(((MainWindow)App.MainWindowObject).frmPrintPreview_0, (Window)App.MainWindowObject, true);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("ucMain:: PrintCommand():", ex);
+            }
+        }
+
+        private void CmdExecuted_Close(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+            this.oHeader.Btn_close_Click(null, null);
+        }
+
+        private void CmdExecuted_WordToPDF_AcrobatOnline_ConversionAPIKEY(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+
+        }
+
+        private void CmdExecuted_WordToPDF_CloudMonster_ConversionAPIKEY(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+
+        }
+
+        private void CmdExecuted_ExcelToPDF_AcrobatOnline_ConversionAPIKEY(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+
+        }
+
+        private void CmdExecuted_ExcelToPDF_CloudMonster_ConversionAPIKEY(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+
+        }
+
+        private void CmdExecuted_PowerPointToPDF_AcrobatOnline_ConversionAPIKEY(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+
+        }
+
+        private void CmdExecuted_PowerPointToPDF_CloudMonster_ConversionAPIKEY(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+
+        }
+
+        private void CmdExecuted_ImageToPDF_AcrobatOnline_ConversionAPIKEY(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+
+        }
+
+        private void CmdExecuted_ImageToPDF_CloudMonster_ConversionAPIKEY(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        {
+
+        }
+
+        public void UpdateHeaderUIData()
+        {
+            try
+            {
+                UpdateRemainingDays();
+                btn_upgradertofullver.Visibility = System.Windows.Visibility.Collapsed;
+                stkUpgradeStandard.Visibility = System.Windows.Visibility.Collapsed;
+
+                switch (((MainWindow)App.MainWindowObject).GetTrialOrRegStatus())
+                {
+                    case cClientEnum.enProductStatus.Trial:
+                    case cClientEnum.enProductStatus.TrialExpired:
+                        btn_upgradertofullver.Visibility = System.Windows.Visibility.Visible;
+                        break;
+                    case cClientEnum.enProductStatus.Registered:
+                        if (CultureInfo.CurrentCulture.Name == "en-US" && cGlobalSettings.cRegDetails.IsRegistered() && cGlobalSettings.cRegDetails.GetSubscriptionTypes() == eSubscriptionType.Standard && cGlobalSettings.CheckNetworkConnection())
+                        { stkUpgradeStandard.Visibility = System.Windows.Visibility.Visible; }
+                        break;
+                    case cClientEnum.enProductStatus.Expired:
+                        btn_upgradertofullver.Visibility = System.Windows.Visibility.Visible;
+                        break;
+                    default:
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("MainWindow:: UpdateHeaderUIData: ", ex);
+            }
+        }
+        
+        private void UpdateRemainingDays()
+        {
+            try
+            {
+                if (!cGlobalSettings.cRegDetails.GetSessionLimited() &&
+                    !cGlobalSettings.cRegDetails.IsRegistered())
+                {
+                    lblRemainingDays.Text = string.Format(cResourceManager.GetResource("IDS_YOURFREEEXPIREHEADER"), cGlobalSettings.GetDaysLeftToExpire());
+                }
+                else if (cGlobalSettings.cRegDetails.GetSessionLimited() && !cGlobalSettings.cRegDetails.IsRegistered())
+                {
+                    lblRemainingDays.Text = cResourceManager.GetResource("IDS_KEY_TRIAL_EXPIRED");
+                }
+                else
+                {
+                    lblRemainingDays.Text = string.Empty;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("ucHeader.cs::BindHeaderRemainExpireText()", ex);
+            }
+        }
+
+        private void Img_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            OpenAboutWindow(Application.Current.MainWindow);
+        }
+
+        private void btn_upgradertofullver_Click(object sender, RoutedEventArgs e)
+        {
+            ((MainWindow)App.MainWindowObject).SetNagActionLogging(cTrackingParameters.eNagName.Homepagetopright.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+            OpenRegistration(Application.Current.MainWindow);
+            App.Tracking.CreateTrackingProcessNew(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString());
+        }
+
+        #region UpdateActionPanelButtons
+        internal void UpdateSaveSaveAsOtherOptions(bool isEnabled = false)
+        {
+            if (!isEnabled)
+            {
+                ((MainWindow)App.MainWindowObject).menuSaveAs.IsEnabled = true;
+                ((MainWindow)App.MainWindowObject).menuDupPdf.IsEnabled = true;
+                ((MainWindow)App.MainWindowObject).menuConvertTo.IsEnabled = true;
+                ((MainWindow)App.MainWindowObject).menuPrint.IsEnabled = true;
+                ((MainWindow)App.MainWindowObject).menuDocProp.IsEnabled = true;
+                ((MainWindow)App.MainWindowObject).menuSaveAsOther.IsEnabled = true;
+
+                UpdateSavePanel();
+                TabItemModel processingTabItemModel = cGlobalSettings.GetSelectedTabItemModel();
+
+                if (!processingTabItemModel.IsSaveOptionEnabled)
+                    ((MainWindow)App.MainWindowObject).menuRevertToSave.IsEnabled = false;
+                else
+                    ((MainWindow)App.MainWindowObject).menuRevertToSave.IsEnabled = true;
+            }
+            else
+            {
+                ((MainWindow)App.MainWindowObject).menuSave.IsEnabled = false;
+                ((MainWindow)App.MainWindowObject).menuRevertToSave.IsEnabled = false;
+                ((MainWindow)App.MainWindowObject).menuSaveAs.IsEnabled = false;
+                ((MainWindow)App.MainWindowObject).menuDupPdf.IsEnabled = false;
+                ((MainWindow)App.MainWindowObject).menuConvertTo.IsEnabled = false;
+                ((MainWindow)App.MainWindowObject).menuPrint.IsEnabled = false;
+                ((MainWindow)App.MainWindowObject).menuDocProp.IsEnabled = false;
+                ((MainWindow)App.MainWindowObject).menuSaveAsOther.IsEnabled = false;
+            }
+        }
+
+        internal void UpdateSavePanel()
+        {
+            TabItemModel processingTabItemModel = cGlobalSettings.GetSelectedTabItemModel();
+            if (processingTabItemModel.IsSaveOptionEnabled
+                && ((MainWindow)App.MainWindowObject).btnHome.Visibility == System.Windows.Visibility.Collapsed)
+            {
+                ((MainWindow)App.MainWindowObject).oHeader.btnSave.IsEnabled = true;
+                object canSaveImageDrawing = Application.Current.MainWindow.TryFindResource("save_enableDrawingImage");
+                if (((MainWindow)App.MainWindowObject).oHeader.btnSave != null)
+                    ((MainWindow)App.MainWindowObject).oHeader.btnSave.Tag = (ImageSource)canSaveImageDrawing;
+
+                ((MainWindow)App.MainWindowObject).oHeader.btnSave.Cursor = System.Windows.Input.Cursors.Hand;
+                ((MainWindow)App.MainWindowObject).menuSave.IsEnabled = true;
+            }
+            else
+            {
+                ((MainWindow)App.MainWindowObject).oHeader.btnSave.IsEnabled = false;
+                object disableSaveImageDrawing = Application.Current.MainWindow.TryFindResource("save_disableDrawingImage");
+                if (((MainWindow)App.MainWindowObject).oHeader.btnSave != null)
+                    ((MainWindow)App.MainWindowObject).oHeader.btnSave.Tag = (ImageSource)disableSaveImageDrawing;
+                ((MainWindow)App.MainWindowObject).oHeader.btnSave.Cursor = System.Windows.Input.Cursors.Arrow;
+                ((MainWindow)App.MainWindowObject).menuSave.IsEnabled = false;
+            }
+        }
+
+        public void UpdateViezOptionPanel(eThumbView eView)
+        {
+            AdvancedPDFEditor.Views.ucSingleThumbNailView thumbView = cGlobalSettings.GetThumbNailView();
+            switch ((int)eView)
+            {
+                case (int)eThumbView.Small:
+                    {
+                        thumbView.eThumbView = eThumbView.Small;
+                        object smallImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("small_viewSelDrawingImage");
+                        object mediumImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("medium_viewDrawingImage");
+                        object largeImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("large_viewDrawingImage");
+                        thumbView.nWidth = 200;
+                        thumbView.nHeight = 200;
+
+                        ChangeThumbView(thumbView);
+
+                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
+                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
+                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnLargeView.Tag = (ImageSource)largeImageDrawing;
+                    }
+                    break;
+                case (int)eThumbView.Medium:
+                    {
+                        thumbView.eThumbView = eThumbView.Medium;
+                        object smallImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("small_viewDrawingImage");
+                        object mediumImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("medium_viewSelDrawingImage");
+                        object largeImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("large_viewDrawingImage");
+                        thumbView.nWidth = 300;
+                        thumbView.nHeight = 300;
+                        ChangeThumbView(thumbView);
+                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
+                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
+                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnLargeView.Tag = (ImageSource)largeImageDrawing;
+                    }
+                    break;
+                case (int)eThumbView.large:
+                    {
+                        thumbView.eThumbView = eThumbView.large;
+                        object smallImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("small_viewDrawingImage");
+                        object mediumImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("medium_viewDrawingImage");
+                        object largeImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("large_viewSelDrawingImage");
+                        thumbView.nWidth = 500;
+                        thumbView.nHeight = 500;
+                        ChangeThumbView(thumbView);
+                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
+                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
+                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnLargeView.Tag = (ImageSource)largeImageDrawing;
+
+                    }
+                    break;
+            }
+        }
+
+        void ChangeThumbView(ucSingleThumbNailView ucSingleThumbNailView)
+        {
+            if (ucSingleThumbNailView.singleThumbNailViewModel != null &&
+                ucSingleThumbNailView.singleThumbNailViewModel.pdfPages != null)
+                ucSingleThumbNailView.singleThumbNailViewModel.pdfPages.All(
+                    p => (p.source = cThumbNailProvider.GetThumbnailFromPDFPage(p.filepath, p.pdfPageNo,
+                    ucSingleThumbNailView.nWidth, ucSingleThumbNailView.nHeight)) != null);
+        }
+
+        internal void ShowBatchProtectForm(System.Windows.Window window)
+        {
+            try
+            {
+                if (window == null)
+                    window = (Window)App.MainWindowObject;
+
+                cGlobalSettings.eBatchProcess = eBatchProcess.Protect;
+                frmBatchProtect frmBatchProtect = new frmBatchProtect();
+                frmBatchProtect.Owner = window;
+                ShowDialogWindow(frmBatchProtect, window, true);
+                ShowSecurityInfo(frmBatchProtect);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchProtectForm: ", ex);
+            }
+        }
+
+        internal void ShowBatchUnprotectForm(System.Windows.Window window)
+        {
+            try
+            {
+                if (window == null)
+                    window = (Window)App.MainWindowObject;
+                cGlobalSettings.eBatchProcess = eBatchProcess.Unprotect;
+                frmBatchUnprotect frmBatchUnprotect = new frmBatchUnprotect();
+                frmBatchUnprotect.Owner = window;
+                ShowDialogWindow(frmBatchUnprotect, window, true);
+                ShowSecurityInfo(frmBatchUnprotect);
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchProtectForm: ", ex);
+            }
+        }
+
+        internal void ShowBatchCompressForm()
+        {
+            try
+            {
+                if (!CheckAndShowNagWindow())
+                {
+                    ((MainWindow)App.MainWindowObject).frmBatchCompress_0 = new AdvancedPDFEditor.Views.frmBatchCompress();
+                    ((MainWindow)App.MainWindowObject).frmBatchCompress_0.bHomePageDefault = true;
+                    ((MainWindow)App.MainWindowObject).ShowDialogWindow(((MainWindow)App.MainWindowObject).frmBatchCompress_0, null, true);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchCompressForm: ", ex);
+            }
+        }
+
+        internal void ShowBatchOCRForm()
+        {
+            try
+            {
+                if (!CheckAndShowNagWindow())
+                {
+                    Version ibVersion = cGlobalSettings.GetOSVersion();
+                    if (ibVersion.Major >= 10)
+                    {
+                        if (CheckNetwork())
+                        {
+                            ComPdfKit.Init_Setting();
+                            cGlobalSettings.isSwitch = false;
+                            ((MainWindow)App.MainWindowObject).frmBatchOCR_0 = new AdvancedPDFEditor.Views.frmBatchOCR();
+                            ((MainWindow)App.MainWindowObject).frmBatchOCR_0.bHomePageDefault = true;
+                            ((MainWindow)App.MainWindowObject).ShowDialogWindow(((MainWindow)App.MainWindowObject).frmBatchOCR_0, null, true);
+                        }
+                    }
+                    else
+                        ((MainWindow)App.MainWindowObject).CreateNotification(cResourceManager.GetResource("IDS_PERFORM_OCR_OSERR"), Application.Current.MainWindow);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchOCRForm: ", ex);
+            }
+        }
+
+        public void ShowBatchProcessSummary(Window window, BatchSummaryData batchSummaryData)
+        {
+            try
+            {
+                OnBeforeBatchSummary();
+                AdvancedPDFEditor.Nags.frmBatchConvertSummary frmBatchConvertSummary = new AdvancedPDFEditor.Nags.frmBatchConvertSummary();
+                frmBatchConvertSummary.SetBatchProcessData(batchSummaryData);
+                frmBatchConvertSummary.Owner = window;
+                frmBatchConvertSummary.ShowInTaskbar = false;
+                frmBatchConvertSummary.ShowDialog();
+                
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchProcessSummary: ", ex);
+            }
+        }
+        #endregion UpdateActionPanelButtons
+
+        public void Task_Completed()
+        {
+            this.Dispatcher.Invoke(new Action(() => { ((MainWindow)App.MainWindowObject).UpdateHeaderUIData(); }));
+        }
+
+        public void LiceTask()
+        {
+            this.Dispatcher.Invoke(new Action(() => { ((MainWindow)App.MainWindowObject).btn_upgradertofullver.Visibility = System.Windows.Visibility.Collapsed; }));
+        }
+
+        public void RestartApp(int pID)
+        {
+            cGlobalSettings.ClosingMsgLogger.CreateMessageLog("Restart", false);
+            string applicationName = "";
+
+            Process process = null;
+
+            cGlobalSettings.isRestarted = true;
+            try
+            {
+                process = Process.GetProcessById(pID);
+                applicationName = process.ProcessName;
+                process.WaitForExit(1000);
+            }
+            catch (ArgumentException ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("RestartApp ::", ex);
+            }
+
+            cGlobalSettings.SessionLogger.CreateMessageLog("Application name: " + applicationName, false);
+
+            try
+            {
+                Process.Start(applicationName);
+                Process.GetCurrentProcess().Kill();
+            }
+            catch (Exception)
+            {
+                Process.Start(System.Windows.Forms.Application.ExecutablePath);
+                App.RestartResetValues();
+                ((MainWindow)App.MainWindowObject).bool_0 = true;
+            }
+        }
+
+        internal bool IsCheckforTrustedCert(X509Certificate2 x509Cert, StoreName storeName)
+        {
+            bool isCertTrusted = false;
+            X509Store store = null;
+            try
+            {
+                store = new X509Store(storeName, StoreLocation.CurrentUser);
+                store.Open(OpenFlags.ReadWrite);
+                foreach (X509Certificate2 certificate in store.Certificates)
+                {
+                    if (certificate.Thumbprint.Equals(x509Cert.Thumbprint))
+                    {
+                        isCertTrusted = true;
+                        break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.SessionLogger.CreateErrorLog("frmSignProperties:: IsCheckforTrustedCert: ", ex);
+                isCertTrusted = false;
+            }
+            finally
+            {
+                store.Close();
+            }
+            return isCertTrusted;
+        }
+        
+        private void SetSelectionTypeAndAdd(eMainAction selection = eMainAction.Views, System.Windows.UIElement childrenToAdd = null)
+        {
+            
+            Panel.SetZIndex(((MainWindow)App.MainWindowObject).oMain, 101);
+            Panel.SetZIndex(((MainWindow)App.MainWindowObject).oHome, 100);
+            ((MainWindow)App.MainWindowObject).oHeader.stkMainHeaderPanel.Visibility = System.Windows.Visibility.Visible;
+            ((MainWindow)App.MainWindowObject).btnHome.Visibility = System.Windows.Visibility.Collapsed;
+            ((MainWindow)App.MainWindowObject).oMain.grdBottom.Visibility = System.Windows.Visibility.Collapsed;
+            ((MainWindow)App.MainWindowObject).oMain.grdDropImage.Visibility = System.Windows.Visibility.Visible;
+            SelectionType = (int)selection;
+            ((MainWindow)App.MainWindowObject).oMain.stkChildrens.Children.Clear();
+            if (childrenToAdd == null)
+                ((MainWindow)App.MainWindowObject).oMain.stkChildrens.Children.Add(((MainWindow)App.MainWindowObject).ucAction_Views_0);
+            else
+                ((MainWindow)App.MainWindowObject).oMain.stkChildrens.Children.Add(childrenToAdd);
+            
+        }
+        
+        private void SettingUpgradeNow()
+        {
+            if (CultureInfo.CurrentCulture.Name == "en-US")
+            {
+                btnSplit.Visibility = System.Windows.Visibility.Collapsed;
+                btnExtract.Visibility = System.Windows.Visibility.Collapsed;
+                btnRemove.Visibility = System.Windows.Visibility.Collapsed;
+                btnRotate.Visibility = System.Windows.Visibility.Collapsed;
+            }
+            else
+            {
+                btnSplit.Visibility = System.Windows.Visibility.Collapsed;
+                btnExtract.Visibility = System.Windows.Visibility.Collapsed;
+                btnRemove.Visibility = System.Windows.Visibility.Collapsed;
+                btnRotate.Visibility = System.Windows.Visibility.Collapsed;
+            }
+
+            if (CultureInfo.CurrentCulture.Name == "de-DE")
+            {
+                lblRemainingDays.FontSize = 11;
+                lblRemainingDays.ToolTip = lblRemainingDays.Text;
+                lblRemainingDays.Padding = new Thickness(5, 0, 5, 0);
+                menuConvertTo.FontSize = 14;
+                menuOpenRecent.FontSize = 14;
+            }
+            else if (CultureInfo.CurrentCulture.Name == "ja-JP")
+            {
+                menuConvertTo.FontSize = 14;
+                menuOpenRecent.FontSize = 14;
+            }
+            else if (CultureInfo.CurrentCulture.Name == "es-ES")
+            {
+                lblRemainingDays.FontSize = 11;
+                lblRemainingDays.ToolTip = lblRemainingDays.Text;
+                lblRemainingDays.Padding = new Thickness(5, 0, 5, 0);
+                menuConvertTo.FontSize = 14;
+                menuOpenRecent.FontSize = 14;
+            }
+            else if (CultureInfo.CurrentCulture.Name == "fr-FR")
+            {
+                btn_upgradertofullver.Style = FindResource("btn_upgradeNowStyl_ML") as System.Windows.Style;
+                lblRemainingDays.Padding = new Thickness(10, 0, 0, 0);
+            }
+            else if (CultureInfo.CurrentCulture.Name == "fi-FI")
+            {
+                lblRemainingDays.Padding = new Thickness(10, 0, 0, 0);
+            }
+            else if (CultureInfo.CurrentCulture.Name == "nl-NL")
+            {
+                btnFile.FontSize = 13;
+                btnHome.FontSize = 13;
+                btnAnnotate.FontSize = 13;
+                btnEdit.FontSize = 13;
+                btnViews.FontSize = 13;
+                btnPages.FontSize = 13;
+                btnCreate.FontSize = 13;
+                btnConvert.FontSize = 13;
+                btnMerge.FontSize = 13;
+                btnSecurity.FontSize = 13;
+                btnSplit.FontSize = 13;
+                btnExtract.FontSize = 13;
+                btnRemove.FontSize = 13;
+                btnRotate.FontSize = 13;
+                btnTools.FontSize = 13;
+                menuConvertTo.FontSize = 14;
+                menuOpenRecent.FontSize = 14;
+            }
+            else if (CultureInfo.CurrentCulture.Name == "ru-RU")
+            {
+                btnFile.FontSize = 11;
+                btnHome.FontSize = 11;
+                btnAnnotate.FontSize = 11;
+                btnEdit.FontSize = 11;
+                btnViews.FontSize = 11;
+                btnPages.FontSize = 11;
+                btnCreate.FontSize = 11;
+                btnConvert.FontSize = 11;
+                btnMerge.FontSize = 11;
+                btnSecurity.FontSize = 11;
+                btnSplit.FontSize = 11;
+                btnExtract.FontSize = 11;
+                btnRemove.FontSize = 11;
+                btnRotate.FontSize = 11;
+                btnTools.FontSize = 11;
+                menuConvertTo.FontSize = 14;
+                menuOpenRecent.FontSize = 14;
+                lblRemainingDays.Padding = new Thickness(10, 0, 0, 0);
+            }
+        }
+    }
+}

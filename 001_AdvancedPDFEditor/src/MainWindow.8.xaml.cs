@@ -1,0 +1,671 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Input;
+using Microsoft.Win32;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Interactive;
+using Syncfusion.Pdf.Parsing;
+using Vintasoft.WpfTwain;
+using AdvancedPDFEditor.Views;
+
+
+namespace AdvancedPDFEditor
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+
+        #region RestrictFeaturesForFreeVersions
+
+        /// <summary>
+        /// UD function to get locked features according to TrialRestrictionFlags
+        /// </summary>
+        private void GetFreeRestrictFeature()
+        {
+            try
+            {
+                TrialRestrictionFlags freeversionRestrictedFlags = (TrialRestrictionFlags)cGlobalSettings.iTrialRestrictionFlags;
+
+                if (freeversionRestrictedFlags == TrialRestrictionFlags.Default)
+                {
+                    cGlobalSettings.bScannerDisable =
+                    cGlobalSettings.bCompareDisable =
+                    cGlobalSettings.bAdvancedSecurityDisable =
+                    cGlobalSettings.bBatchCompressDisable =
+                    cGlobalSettings.bBatchWatermarkDisable =
+                    cGlobalSettings.bOCRDisable =
+                    cGlobalSettings.bBatchCreateDisable =
+                    cGlobalSettings.bBatchConvertDisable =
+                    cGlobalSettings.bBatchUnprotectDisable =
+                    cGlobalSettings.bBatchProtectDisable =
+                    cGlobalSettings.bEditContentDisable = true;
+                }
+                else if (freeversionRestrictedFlags == TrialRestrictionFlags.None)
+                {
+                    return;
+                }
+                else
+                {
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.EditContentRestricted)) cGlobalSettings.bEditContentDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.OCRRestricted)) cGlobalSettings.bOCRDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.BatchConvertRestricted)) cGlobalSettings.bBatchConvertDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.BatchCreateRestricted)) cGlobalSettings.bBatchCreateDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.BatchProtectRestricted)) cGlobalSettings.bBatchProtectDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.BatchUnprotectRestricted)) cGlobalSettings.bBatchUnprotectDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.BatchCompressRestricted)) cGlobalSettings.bBatchCompressDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.BatchWatermarkRestricted)) cGlobalSettings.bBatchWatermarkDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.AdvancedSecurityRestricted)) cGlobalSettings.bAdvancedSecurityDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.CompareRestricted)) cGlobalSettings.bCompareDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.ScannerRestricted)) cGlobalSettings.bScannerDisable = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("MainWindow:: GetFreeRestrictFeature: ", ex);
+            }
+        }
+
+        #endregion RestrictFeaturesForFreeVersions
+
+        internal bool AddOrChangeWatermarkAsText(PdfLoadedDocument loadedDocument)
+        {
+            int pageIndex;
+            try
+            {
+                for (pageIndex = 0; pageIndex < loadedDocument.Pages.Count; pageIndex++)
+                {
+                    for (int j = 0; j < loadedDocument.Pages[pageIndex].Annotations.Count; j++)
+                    {
+                        if (loadedDocument.Pages[pageIndex].Annotations[j] is PdfLoadedWatermarkAnnotation == true)
+                            return true;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("MainWIndow.cs::IsWatermarkExist()", ex);
+                return false;
+            }
+
+            return false;
+        }
+        private void UnregisterApp()
+        {
+            try
+            {
+                string subKeyAgent = @"Software\drarotec\SPE";
+                RegistryKey regGotagentRow = Registry.CurrentUser.OpenSubKey(subKeyAgent, true);
+                if (regGotagentRow != null)
+                {
+                    try
+                    {
+                        Registry.CurrentUser.DeleteSubKey(subKeyAgent, true);
+                    }
+                    catch (Exception ex)
+                    {
+                        cGlobalSettings.Logger.LogError("MainWIndow:: Unable to delete SPE agent folder", ex);
+                    }
+                }
+
+                KeyValidator.DeleteEmailDataReceivedFromCloud();
+                RegistryKey regGota = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Drarotec\Drarotec Pdf Editor", true);
+                if (regGota != null)
+                    regGota.SetValue("Key", string.Empty);
+                cGlobalSettings.cRegDetails.SetIsKeyActivated(false);
+                cGlobalSettings.cRegDetails.SetOfflineActivation(false);
+                Dispatcher.Invoke(UpdateNaggingFeatureControls);
+                Dispatcher.Invoke(OpeningAlreadyOpennedNagWindow);
+                SetUnregisteredActivationValues("0", new cHardwareHash().ReturnMotherBoardCpuProcessorID(), "0", "0");
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("MainWIndow:: UnregisterApp: ", ex);
+            }
+        }
+
+        public static void SetUnregisteredActivationValues(string isRegistered, string machineid, string action_id,
+            string key)
+        {
+            try
+            {
+                string commonAppData = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+
+                string folderName = System.IO.Path.Combine(commonAppData, "Drarotec", "TelveVio");
+                if (!Directory.Exists(folderName))
+                    Directory.CreateDirectory(folderName);
+                string userActInfoPath = System.IO.Path.Combine(folderName, "ActInfo.ini");
+                cIniFile iniFile = new cIniFile(userActInfoPath);
+                if (!File.Exists(userActInfoPath))
+                {
+                    FileStream fileStream = new FileStream(userActInfoPath, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    StreamWriter streamWriter = new StreamWriter(fileStream);
+                    streamWriter.Write(string.Empty);
+                    streamWriter.Close();
+                    fileStream.Close();
+                }
+
+                iniFile.Write("app", "KeyActionId", action_id);
+                iniFile.Write("app", "IsReg", isRegistered);
+                iniFile.Write("app", "UserMachineId", machineid);
+                iniFile.Write("app", "Key", key);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("SetUnregisteredActivationValues:", ex);
+            }
+        }
+
+        private void RegisterbyCommandlineKey(string key, string hwId)
+        {
+            try
+            {
+                IntPtr WindowHandle = IntPtr.Zero;
+                string pszLicenseKey = key;
+                cClientEnum.eKeyActionToTake uiKeyActionTaken = cClientEnum.eKeyActionToTake.KEY_RESERVED;
+                int iDaysLeft = 0;
+                int iClientActivationCount = 0;
+                int iActivationResult = 0;
+                iActivationResult = cArmadilloHelper_0.ARMActivationWebServerLocal(pszLicenseKey, hwId, WindowHandle, 33, cClientEnum.eVerificationTime.Register, out uiKeyActionTaken, out iDaysLeft, out iClientActivationCount);
+                ActivationProcess(iActivationResult, pszLicenseKey, uiKeyActionTaken, null);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("MainWIndow.cs:: RegisterbyCommandlineKey: ", ex);
+            }
+        }
+
+        public void RemoveAgentRecordingWithID()
+        {
+            string subKeyAgent = @"Software\drarotec\SPE";
+            RegistryKey regGotagentRow = Registry.CurrentUser.OpenSubKey(subKeyAgent, true);
+            if (regGotagentRow != null)
+            {
+                try
+                {
+                    cGlobalSettings.Logger.LogInfo("agentKey found...");
+                    Registry.CurrentUser.DeleteSubKey(subKeyAgent, true);
+                }
+                catch (Exception ex)
+                {
+                    cGlobalSettings.Logger.LogError("Unable to delete SPE agent folder", ex);
+                }
+            }
+        }
+
+        private void menuDocProp_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ((MainWindow)App.objMainWindow).frmDocumentPropeties_0 = new frmDocumentPropeties();
+                ((MainWindow)App.objMainWindow).ShowWindow(((MainWindow)App.objMainWindow).frmDocumentPropeties_0, null, true);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("MainWIndow.cs::MenuDocProp_Click()", ex);
+            }
+        }
+
+        private void menuSaveAsOther_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ((MainWindow)App.objMainWindow).frmSaveAsOther_0 = new frmSaveAsOther();
+                ((MainWindow)App.objMainWindow).ShowWindow(((MainWindow)App.objMainWindow).frmSaveAsOther_0, null, true);
+            }
+
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("MainWindow:: MenuSaveAsOther_Click: ", ex);
+            }
+        }
+
+        internal string GetConformance(PdfConformanceLevel ver)
+        {
+            string strConformance = "";
+            try
+            {
+                switch (ver)
+                {
+                    case PdfConformanceLevel.Pdf_A1B:
+                        strConformance = "PDF/A 1B";
+                        break;       
+                    case PdfConformanceLevel.Pdf_A1A:
+                        strConformance = "PDF/A 1A";
+                        break;
+                    case PdfConformanceLevel.Pdf_A2B:
+                        strConformance = "PDF/A 2B";
+                        break;
+                    case PdfConformanceLevel.Pdf_A2A:
+                        strConformance = "PDF/A 2A";
+                        break;
+                    case PdfConformanceLevel.Pdf_A2U:
+                        strConformance = "PDF/A 2U";
+                        break;
+                    case PdfConformanceLevel.Pdf_A3B:
+                        strConformance = "PDF/A 3B";
+                        break;
+                    case PdfConformanceLevel.Pdf_A3A:
+                        strConformance = "PDF/A 3A";
+                        break;
+                    case PdfConformanceLevel.Pdf_A3U:
+                        strConformance = "PDF/A 3U";
+                        break;
+                    case PdfConformanceLevel.Pdf_A4:
+                        strConformance = "PDF/A 4";
+                        break;
+                    default:
+                        strConformance = "PDF/A";
+                        break;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("MainWindow.cs::GetConformance()", ex);
+            }
+            return strConformance;
+        }
+
+        private void menuRevertToSave_Click(object sender, RoutedEventArgs e)
+        {
+            PdfLoadedDocument loadDoc = null;
+            MemoryStream ms = null;
+
+            ucSingleThumbNailView ucSingleThumbDocview = cGlobalSettings.SelectedSingleThumbDocview;
+            try
+            {
+                if (ucSingleThumbDocview.comViewer.Visibility == Visibility.Collapsed)
+                {
+                    ucSingleThumbDocview.singleThumbDocViewer.Visibility = Visibility.Visible;
+                    ucSingleThumbDocview.comViewer.Visibility = Visibility.Collapsed;
+                    if (!ucSingleThumbDocview.bIsPasswordRemoved)
+                        loadDoc = new PdfLoadedDocument(ucSingleThumbDocview.GetFilepath());
+                    else
+                        loadDoc = new PdfLoadedDocument(ucSingleThumbDocview.GetFilepath(), ucSingleThumbDocview.strOldPassword);
+
+                    ms = new MemoryStream();
+                    loadDoc.Save(ms);
+
+                    if (ucSingleThumbDocview.singleThumbDocViewer.IsLoaded)
+                        ucSingleThumbDocview.singleThumbDocViewer.Unload();
+
+                    if (!ucSingleThumbDocview.bIsPasswordRemoved)
+                        ucSingleThumbDocview.singleThumbDocViewer.Load(ms);
+                    else
+                        ucSingleThumbDocview.singleThumbDocViewer.Load(ms, ucSingleThumbDocview.strOldPassword);
+
+                    cGlobalSettings.dictLoadedDocuments[ucSingleThumbDocview.GetFilename()] = ucSingleThumbDocview.singleThumbDocViewer.LoadedDocument;
+                    ucSingleThumbDocview.setPdfPages(null);
+                }
+                else
+                {
+                    ComPdfKit.ReloadDocument(ucSingleThumbDocview, false, false, true);
+
+                    var textViewer = ucSingleThumbDocview.textEditPanel;
+                    if (textViewer != null)
+                        textViewer.SetControl(null);
+                    ucSingleThumbDocview.comViewer.Zoom(Convert.ToDouble(ucSingleThumbDocview.iZoomPercent) / 100.0);
+                }
+
+                cGlobalSettings.ShowReloadMessage();
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("MainWindow.cs::MenuRevertToSave_Click()", ex);
+            }
+            finally
+            {
+                loadDoc = null;
+                ucSingleThumbDocview = null;
+                ms = null;
+            }
+        }
+
+
+        public void OpenDigiSignForm()
+        {
+            try
+            {
+
+                ucSingleThumbNailView ucSingleThumbDocview = cGlobalSettings.SelectedSingleThumbDocview;
+                if (ucSingleThumbDocview.bIsPasswordProtected && string.IsNullOrEmpty(ucSingleThumbDocview.strPassword))
+                {
+                    ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowPasswordPrompt(ucSingleThumbDocview));
+
+                    if (((MainWindow)App.objMainWindow).int_0 == 3)
+                    {
+                        if (((MainWindow)App.objMainWindow).frmWait_0 != null)
+                            ((MainWindow)App.objMainWindow).CloseWindow(((MainWindow)App.objMainWindow).frmWait_0, (Window)App.objMainWindow);
+
+                        return;
+                    }
+                }
+                cGlobalSettings.Logger.LogInfo("Going to Open Form...");
+                ((MainWindow)App.objMainWindow).frmCreateDigiSIgn_0 = null;
+                ((MainWindow)App.objMainWindow).frmCreateDigiSIgn_0 = new frmCreateDigiSIgn();
+                ((MainWindow)App.objMainWindow).ShowWindow(((MainWindow)App.objMainWindow).frmCreateDigiSIgn_0, null, true);
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("cActionSecurity:: OpenDigiSignForm: ", ex);
+            }
+
+        }
+
+        public bool IsScannerAttached(out bool initialisationProblem)
+        {
+            try
+            {
+
+                try
+                {
+                    ((MainWindow)App.objMainWindow).GetCountryAndLanguage(out var countryCode, out var languageType);
+                    deviceManager_0 = new Vintasoft.WpfTwain.DeviceManager(this, countryCode, languageType);
+                    if (IntPtr.Size == 4)
+                    {
+                        deviceManager_0.IsTwain2Compatible = false;
+                        cGlobalSettings.Logger.LogSimple("Use 32 bit devices", isError: true);
+                    }
+                    else
+                    {
+                        deviceManager_0.IsTwain2Compatible = true;
+                        cGlobalSettings.Logger.LogSimple("Use 64 bit devices", isError: true);
+                        if (!deviceManager_0.IsTwainAvailable)
+                        {
+                            cGlobalSettings.Logger.LogSimple("TWAIN device manager 2.x is not  available.", isError: true);
+                            initialisationProblem = true;
+                            return false;
+                        }
+                    }
+
+                    try
+                    {
+                        cGlobalSettings.Logger.LogSimple("...device_manager opening...", isError: true);
+                        deviceManager_0.Open();
+                    }
+                    catch (Vintasoft.WpfTwain.TwainDeviceManagerException ex)
+                    {
+                        deviceManager_0.Close();
+                        cGlobalSettings.Logger.LogError("IsScannerAttached :", ex);
+                        initialisationProblem = false;
+                        return false;
+                    }
+                    Vintasoft.WpfTwain.DeviceCollection devices = deviceManager_0.Devices;
+                    cGlobalSettings.Logger.LogInfo("Device COunt" + devices.Count);
+                    if (devices.Count > 0)
+                    {
+                        initialisationProblem = false;
+                        return true;
+                    }
+                }
+                catch (Exception e)
+                {
+                    cGlobalSettings.Logger.LogError("MainWindow.cs::IsScannerAttached()", e);
+                }
+            }
+            finally
+            {
+                deviceManager_0.Close();
+                deviceManager_0.Dispose();
+            }
+            initialisationProblem = false;
+            return false;
+        }
+
+        private void RunHelper32bitApp()
+        {
+            try
+            {
+                KillApplication("SPEScannerHelper");
+                var executingAssembly = Assembly.GetExecutingAssembly().Location;
+                string exePath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(executingAssembly), "SPEScannerHelper.exe");
+                System.Diagnostics.Process p = new System.Diagnostics.Process();
+                p.StartInfo.FileName = exePath;
+                p.StartInfo.CreateNoWindow = false;
+                p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                p.Start();
+                cGlobalSettings.cAPERequestCaller.Register("Drarotec Software", "licensing@vendor.example", "YOUR_LICENSE_KEY");
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+
+        private bool KillApplication(string targetName)
+        {
+            try
+            {
+                Process[] list;
+                list = Process.GetProcessesByName(targetName);
+                if (list.Length == 0)
+                {
+                    return false;
+                }
+                else
+                {
+                    list[0].Kill();
+                    return true;
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return false;
+        }
+        public void GetCountryAndLanguage(out CountryCode country, out LanguageType language)
+        {
+            country = CountryCode.CountryUsa;
+            language = LanguageType.EnglishUSA;
+            string m = CultureInfo.CurrentUICulture.Parent.IetfLanguageTag;
+
+            switch (m)
+            {
+                case "de":
+                    country = CountryCode.CountryGermany;
+                    language = LanguageType.German;
+                    break;
+
+                case "es":
+                    country = CountryCode.CountrySpain;
+                    language = LanguageType.SpainSpanish;
+                    break;
+
+                case "fr":
+                    country = CountryCode.CountryFrance;
+                    language = LanguageType.French;
+                    break;
+
+                case "it":
+                    country = CountryCode.CountryItaly;
+                    language = LanguageType.Italian;
+                    break;
+
+                case "pt":
+                    country = CountryCode.CountryPortugal;
+                    language = LanguageType.PortugueseStandard;
+                    break;
+
+                case "ru":
+                    country = CountryCode.CountryRussia;
+                    language = LanguageType.Russian;
+                    break;
+            }
+        }
+
+        public void GetScannerProperties()
+        {
+            try
+            {
+                ScannerProperties scannerSettings = new ScannerProperties();
+                scannerSettings.ShowUI = ((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.chkDefaultScannerSettings.IsChecked.Value;
+                scannerSettings.useADF = ((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.useAdfCheckBox.IsChecked.Value;
+                scannerSettings.useDuplex = ((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.useDuplexCheckBox.IsChecked.Value;
+
+                scannerSettings.xferCount = (short)((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.imagesToAcquireNumericUpDown.Value.Value;
+
+                scannerSettings.Output = ((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.strOutputPath;
+            }
+
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("MainWIndow:: GetScannerProperties: ", ex);
+            }
+        }
+        public void ActivationProcess(int activationResult, string licenseKey, cClientEnum.eKeyActionToTake keyActionTaken, Window ownerWindow = null, bool showMessages = false)
+        {
+            try
+            {
+                switch (activationResult)
+                {
+                    case 1:
+                        {
+                            if (cArmadilloHelper_0.KeyActionChecker(keyActionTaken))
+                            {
+                                if (!cArmadilloHelper_0.KeyValidatorMethodTrueFile(string.Empty, licenseKey, true))
+                                {
+
+                                    cArmadilloHelper armadilloHelper = new cArmadilloHelper();
+                                    if (!armadilloHelper.Expired())
+                                    {
+                                        cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
+                                            Microsoft.Win32.RegistryValueKind.String);
+
+                                        cGlobalSettings.SetRegEntriesToDictionary();
+                                        if (showMessages)
+                                            ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowActivationSuccessMessage());
+                                        if (((MainWindow)App.objMainWindow) != null)
+                                            ((MainWindow)App.objMainWindow).CallLandingWindow(true);
+                                        int iOptionValue = 0;
+
+                                        if (cGlobalSettings.cRegDetails.IsKeyActivated())
+                                        {
+                                            if (!cGlobalSettings.cRegDetails.BuyAction())
+                                                iOptionValue = 1;
+                                        }
+                                        KVO.CallKVOrequest(Convert.ToString(iOptionValue), new cHardwareHash().ReturnMotherBoardCpuProcessorID(), cGlobalSettings.strProductVersion, licenseKey);
+                                    }
+                                    else
+                                    {
+                                        if (showMessages)
+                                            ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowKeyExpiredMessage());
+                                        cGlobalSettings.Logger.LogSimple(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), isError: true);
+                                        return;
+                                    }
+                                }
+                                else
+                                {
+                                    cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
+                                        Microsoft.Win32.RegistryValueKind.String);
+
+                                    cGlobalSettings.SetRegEntriesToDictionary();
+                                    if (showMessages)
+                                        ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowKeyVerifiedMessage());
+                                    if (((MainWindow)App.objMainWindow) != null)
+                                        ((MainWindow)App.objMainWindow).CallLandingWindow(true);
+
+                                    cGlobalSettings.UpdateRegValueWithDataWriteToFile(cGlobalSettings.strActivatedRegValueName, "1",
+                                        Microsoft.Win32.RegistryValueKind.String);
+
+                                    int iOptionValue = 0;
+                                    if (cGlobalSettings.cRegDetails.IsKeyActivated() && !cGlobalSettings.cRegDetails.BuyAction())
+                                        iOptionValue = 1;
+
+                                    KVO.CallKVOrequest(Convert.ToString(iOptionValue), new cHardwareHash().ReturnMotherBoardCpuProcessorID(), cGlobalSettings.strProductVersion, licenseKey);
+
+                                }
+                            }
+                            else
+                            {
+                                cClientEnum.ACTIVATION_MESSAGES uiActivateMessage = (cClientEnum.ACTIVATION_MESSAGES)Enum.Parse(typeof(cClientEnum.ACTIVATION_MESSAGES), ((int)keyActionTaken).ToString());
+                                string MessageActivation = cGlobal.GetKeyActivationMessage(uiActivateMessage);
+                                if (showMessages)
+                                    ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowActivationMessage(MessageActivation));
+                                cGlobalSettings.Logger.LogSimple(MessageActivation, isError: true);
+                            }
+                            break;
+                        }
+                    case 0:
+                        if (cArmadilloHelper_0.KeyValidatorMethodTrueFile(string.Empty, licenseKey, true))
+                        {
+                            cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
+                                Microsoft.Win32.RegistryValueKind.String);
+                            cGlobalSettings.SetRegEntriesToDictionary();
+                            if (App.objMainWindow != null)
+                                ((MainWindow)App.objMainWindow).CallLandingWindow(true);
+                            if (showMessages)
+                                ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowRegisteredMessage());
+                            return;
+                        }
+                        else
+                        {
+                            cArmadilloHelper cArmadilloHelper1 = new cArmadilloHelper();
+                            if (cArmadilloHelper1.Expired())
+                            {
+                                if (showMessages)
+                                    ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowTrialExpiredMessage());
+                                cGlobalSettings.Logger.LogSimple(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), isError: true);
+                            }
+                            else
+                            {
+                                cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
+                                    Microsoft.Win32.RegistryValueKind.String);
+                                cGlobalSettings.SetRegEntriesToDictionary();
+                                if (App.objMainWindow != null)
+                                    ((MainWindow)App.objMainWindow).CallLandingWindow(true);
+                                return;
+                            }
+                        }
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("ActivationProcess()", ex);
+            }
+        }
+
+        #region 
+
+
+        private void txtUpdrade_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            AppFunctions.OpenURL(@"https://www.pdfeditor.example/standard-vs-pro-version/");
+            App.Tracking.Upgrade_Btn_Toolbar_Click(cTrackingParameters.eUTM_BTN_TYPE.PremimumUpgradeHomeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+        }
+        public bool checkStandrardEditionNagOpening()
+        {
+            try
+            {
+                if (cGlobalSettings.cRegDetails.IsKeyActivated() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && cGlobalSettings.IsInternetConnected())
+                {
+                    ((MainWindow)App.objMainWindow).CallStandardEditionWindow((Window)App.objMainWindow);
+                    return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("checkStandrardEditionNagOpening()", ex);
+                return true;
+            }
+            return false;
+        }
+
+
+        #endregion
+
+
+
+
+
+    }
+
+
+}

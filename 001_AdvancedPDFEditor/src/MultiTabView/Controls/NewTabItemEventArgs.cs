@@ -1,0 +1,7 @@
+namespace MultiTabView.Controls
+{
+	public class NewTabItemEventArgs : System.EventArgs
+	{
+		public object Content { get; set; }
+	}
+}

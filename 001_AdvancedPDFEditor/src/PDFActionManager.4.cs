@@ -1,0 +1,383 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Timers;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Forms;
+using System.Windows.Media.Imaging;
+
+using Syncfusion.Pdf.Parsing;
+using Syncfusion.Pdf;
+using System.Windows.Threading;
+using AdvancedPDFEditor.Views;
+using AdvancedPDFEditor.ViewModel;
+using System.Threading.Tasks;
+using Syncfusion.DocToPDFConverter;
+using Syncfusion.Pdf.Interactive;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.Pdf.Exporting;
+using AdvancedPDFEditor.Nags;
+using ColorPickerLib.Controls;
+using System.Threading;
+using System.CodeDom;
+using System.Dynamic;
+
+namespace AdvancedPDFEditor
+{
+    public partial class PDFActionManager
+    {
+        /// <summary>
+        /// Rotate the pages by 90 degree in anticlock wise direction.
+        /// </summary>
+        public async void RotateCounterClockWise()
+        {
+            ucSingleThumbNailView singleThumView = null;
+            List<int> alterablePageIndexes = null;
+            List<cPDFLoadDoc> pdfPages = null;
+            List<cPDFLoadDoc> selectedpages = null;
+            Syncfusion.Windows.PdfViewer.PdfDocumentView pdfDocumentView = null;
+            MemoryStream memoryStream = null;
+            try
+            {
+                singleThumView = cGlobalSettings.GetvisiblethumbNailControl();
+                if(singleThumView != null)
+                {
+                    alterablePageIndexes = new List<int>();
+                    pdfDocumentView = cGlobalSettings.GetPdfInstance();
+                    pdfPages = singleThumView.singleThumbNailViewModel.pdfPages.ToList();
+                    selectedpages = pdfPages.Where(x => x.IsSelectedOption).ToList();
+                    if (selectedpages != null && selectedpages.Count > 0)
+                    {
+                        if (((MainWindow)App.MainWindowObject).frmWait != null)
+                            ((MainWindow)App.MainWindowObject).frmWait = null;
+                        ((MainWindow)App.MainWindowObject).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                        ((MainWindow)App.MainWindowObject).OpenChildWindow(((MainWindow)App.MainWindowObject).frmWait, (System.Windows.Window)App.MainWindowObject, false);
+                        ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                        foreach (var pageresult in selectedpages)
+                        {
+                            singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate += 90;
+                            if (singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate >= 360)
+                                singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate = 0;
+                            alterablePageIndexes.Add(pageresult.Id);
+                        }
+                        int[] pageRotations = alterablePageIndexes.ToArray();
+                        await Task.Run(() =>
+                        {
+                            ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                            {
+                                try
+                                {
+                                    for (int pageIndex = 1; pageIndex <= pdfDocumentView.LoadedDocument.Pages.Count; pageIndex++)
+                                    {
+                                        if (pageRotations.Contains(pageIndex - 1))
+                                        {
+                                            pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation = RotateClockWiseLayoutOptions(pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation);
+                                        }
+                                    }
+                                }
+                                catch (Exception ae)
+                                {
+                                    cGlobalSettings.Logger.LogException("RotateClockWise PDf:", ae, true);
+                                }
+                            }));
+                            ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                            {
+                                try
+                                {
+                                    memoryStream = new MemoryStream();
+                                    var pdfVersion = pdfDocumentView.LoadedDocument.FileStructure.Version;
+                                    pdfDocumentView.LoadedDocument.Save(memoryStream);
+                                    if (pdfDocumentView.IsLoaded)
+                                        pdfDocumentView.Unload();
+                                    Thread.Sleep(10);
+                                    if (singleThumView.IsEncryptedPDf == false)
+                                        pdfDocumentView.Load(memoryStream);
+                                    else
+                                        pdfDocumentView.Load(memoryStream, singleThumView.Password);
+                                    pdfDocumentView.LoadedDocument.FileStructure.IncrementalUpdate = false;
+                                    pdfDocumentView.LoadedDocument.FileStructure.Version = pdfVersion;
+                                    cGlobalSettings.documentLoadedDoc[singleThumView.GetId()] = pdfDocumentView.LoadedDocument;
+                                }
+                                catch (Exception ae)
+                                {
+                                    cGlobalSettings.Logger.LogException("RotateClockWise PDf:", ae, true);
+                                }
+                            }));
+                        }).ConfigureAwait(true);
+                        cGlobalSettings.SetDocumentModified();
+                        foreach (int pageId in pageRotations)
+                            UpdatePageThumbnail(pageId);
+                        ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
+                        ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                    }
+                 else
+                 {
+                        ((MainWindow)App.MainWindowObject).Display_Notification(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.MainWindowObject, false);
+                   }
+                }
+            }
+            catch (Exception ex)
+            {
+                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                {
+                    ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
+                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                }));
+            }
+            finally
+            {
+                singleThumView = null;
+                alterablePageIndexes = null;
+                pdfPages = null;
+                selectedpages = null;
+                pdfDocumentView = null;
+                memoryStream = null;
+            }
+        }
+        /// <summary>
+        /// Rotate the pages by 90 degree in clock wise direction.
+        /// </summary>
+        public async void RotateClockWise()
+        {
+            ucSingleThumbNailView singleThumView = null;
+            List<int> alterablePageIndexes = null;
+            List<cPDFLoadDoc> pdfPages = null;
+            List<cPDFLoadDoc> selectedpages = null;
+            Syncfusion.Windows.PdfViewer.PdfDocumentView pdfDocumentView = null;
+            MemoryStream memoryStream = null;
+            try
+            {
+                singleThumView = cGlobalSettings.GetvisiblethumbNailControl();
+                if (singleThumView != null)
+                {
+                    alterablePageIndexes = new List<int>();
+                    pdfDocumentView = cGlobalSettings.GetPdfInstance();
+                    pdfPages = singleThumView.singleThumbNailViewModel.pdfPages.ToList();
+                    selectedpages = pdfPages.Where(x => x.IsSelectedOption).ToList();
+                    if (selectedpages != null && selectedpages.Count > 0)
+                    {
+                        if (((MainWindow)App.MainWindowObject).frmWait != null)
+                            ((MainWindow)App.MainWindowObject).frmWait = null;
+                        ((MainWindow)App.MainWindowObject).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                        ((MainWindow)App.MainWindowObject).OpenChildWindow(((MainWindow)App.MainWindowObject).frmWait, (System.Windows.Window)App.MainWindowObject, false);
+                        ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                        foreach (var pageresult in selectedpages)
+                        {
+                            if (singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate == 0)
+                                singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate = 360;
+                            singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate = singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate - 90;
+                            if (singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate <= 0)
+                                singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate = 360;
+                            alterablePageIndexes.Add(pageresult.Id);
+                        }
+                        int[] pageRotations = alterablePageIndexes.ToArray();
+                        await Task.Run(() =>
+                        {
+                            try
+                            {
+                                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                                {
+                                    try
+                                    {
+                                        for (int pageIndex = 1; pageIndex <= pdfDocumentView.LoadedDocument.Pages.Count; pageIndex++)
+                                        {
+                                            if (pageRotations.Contains(pageIndex - 1))
+                                            {
+                                                pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation = RotateCounterClockWiseLayoutOptions(pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation);
+                                            }
+                                        }
+                                    }
+                                    catch (Exception ae)
+                                    {
+                                        cGlobalSettings.Logger.LogException("RotateAntiClockWise PDf:", ae, true);
+                                    }
+                                }));
+                                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                                {
+                                    try
+                                    {
+                                        memoryStream = new MemoryStream();
+                                        var pdfVersion = pdfDocumentView.LoadedDocument.FileStructure.Version;
+                                        pdfDocumentView.LoadedDocument.Save(memoryStream);
+                                        if (pdfDocumentView.IsLoaded)
+                                            pdfDocumentView.Unload();
+                                        Thread.Sleep(10);
+                                        if (singleThumView.IsEncryptedPDf == false)
+                                            pdfDocumentView.Load(memoryStream);
+                                        else
+                                            pdfDocumentView.Load(memoryStream, singleThumView.Password);
+                                        pdfDocumentView.LoadedDocument.FileStructure.IncrementalUpdate = false;
+                                        pdfDocumentView.LoadedDocument.FileStructure.Version = pdfVersion;
+                                        cGlobalSettings.documentLoadedDoc[singleThumView.GetId()] = pdfDocumentView.LoadedDocument;
+                                    }
+                                    catch (Exception ae)
+                                    {
+                                        cGlobalSettings.Logger.LogException("RotateAntiClockWise PDf:", ae, true);
+                                    }
+                                }));
+                            }
+                            catch (Exception ae)
+                            {
+                                cGlobalSettings.Logger.LogException("Exception in Rotate pages anti:", ae, true);
+                            }
+                        }).ConfigureAwait(true);
+                        foreach (int pageId in pageRotations)
+                            UpdatePageThumbnail(pageId);
+                        cGlobalSettings.SetDocumentModified();
+
+                        ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
+                        ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                        
+                    }
+                    else
+                    {
+                        ((MainWindow)App.MainWindowObject).Display_Notification(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.MainWindowObject, false);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                {
+                    ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
+                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                }));
+            }
+            finally
+            {
+                singleThumView = null;
+                alterablePageIndexes = null;
+                pdfPages = null;
+                selectedpages = null;
+                pdfDocumentView = null;
+                memoryStream = null;
+            }
+        }
+
+        public async void SplitviaCustomPages(List<int> pages)
+        {
+            ucSingleThumbNailView singleThumView = null;
+            TabItemModel tabitem = null;
+            List<int> diff = null;
+            List<int> fullCollection = null;
+            Syncfusion.Windows.PdfViewer.PdfDocumentView pdfDocumentView = null;
+            Syncfusion.Pdf.PdfDocument pdfDocument = null;
+            Syncfusion.Pdf.Parsing.PdfLoadedDocument pdfDocumentLoaded = null;
+            try
+            {
+                pdfDocument = new Syncfusion.Pdf.PdfDocument();
+                tabitem = cGlobalSettings.GetvisibleTabItem();
+                if (tabitem != null)
+                {
+                    singleThumView = (ucSingleThumbNailView)tabitem.TabContentControl;
+                    if (!singleThumView.IsEncryptedPDf)
+                        pdfDocumentLoaded = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(singleThumView.GetPath());
+                    else
+                        pdfDocumentLoaded = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(singleThumView.GetPath(), singleThumView.Password);
+                    var version = pdfDocumentLoaded.FileStructure.Version;
+                    pdfDocumentView = (Syncfusion.Windows.PdfViewer.PdfDocumentView)singleThumView.singleThumbDocViewer;
+
+                    fullCollection = new List<int>();
+                    diff = new List<int>();
+                    //Reduce the old list from the new one
+                    for (int pageIndex = 1; pageIndex <= pdfDocumentLoaded.Pages.Count; pageIndex++)
+                        fullCollection.Add(pageIndex);
+                    var ien = fullCollection.Except(pages);
+
+                    diff = ien.ToList();
+                    string fileName1 = string.Empty;
+                    string newfileName = string.Empty;
+                    string root = Path.Combine(Path.GetDirectoryName(singleThumView.GetPath()), "Split");
+                    if (!Directory.Exists(root))
+                        Directory.CreateDirectory(root);
+                    string fileName = Path.GetFileNameWithoutExtension(singleThumView.GetPath());
+                    Directory.CreateDirectory(Path.Combine(root, fileName));
+                    if (((MainWindow)App.MainWindowObject).frmWait != null)
+                        ((MainWindow)App.MainWindowObject).frmWait = null;
+                    ((MainWindow)App.MainWindowObject).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    ((MainWindow)App.MainWindowObject).OpenChildWindow(((MainWindow)App.MainWindowObject).frmWait, (System.Windows.Window)App.MainWindowObject, false);
+                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                    await Task.Run(() =>
+                    {
+                        try
+                        {
+                            for (int i = 0; i < diff.Count; i++)
+                            {
+                                int pageIndex = diff[i];
+                                pdfDocument.ImportPage(pdfDocumentLoaded, pageIndex - 1);
+                            }
+                            newfileName = Path.GetFileNameWithoutExtension(singleThumView.GetPath()) + "_Part1.pdf";
+                            fileName1 = Path.Combine(Path.Combine(root, fileName), newfileName);
+                            pdfDocument.FileStructure.IncrementalUpdate = false;
+                            pdfDocument.FileStructure.Version = version;
+                            pdfDocument.Save(fileName1);
+                            pdfDocument = null;
+                            if (cGlobalSettings.IsConformanceResetNeeded())
+                            {
+                                var pdfDocument5 = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileName1);
+                                pdfDocument5.Conformance = Syncfusion.Pdf.PdfConformanceLevel.None;
+                                pdfDocument5.Save(fileName1);
+                                pdfDocument5 = null;
+                            }
+                            pdfDocument = new Syncfusion.Pdf.PdfDocument();
+                            for (int i = 0; i < pages.Count; i++)
+                            {
+                                int pageIndex = pages[i];
+                                pdfDocument.ImportPage(pdfDocumentLoaded, pageIndex - 1);
+                            }
+                            newfileName = Path.GetFileNameWithoutExtension(singleThumView.GetPath()) + "_Part2.pdf";
+                            fileName1 = Path.Combine(Path.Combine(root, fileName), newfileName);
+                            pdfDocument.FileStructure.IncrementalUpdate = false;
+                            pdfDocument.FileStructure.Version = version;
+                            pdfDocument.Save(fileName1);
+
+                            pdfDocument = null;
+
+
+                            if (cGlobalSettings.IsConformanceResetNeeded())
+                            {
+                                var pdfDocument5 = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileName1);
+                                pdfDocument5.Conformance = Syncfusion.Pdf.PdfConformanceLevel.None;
+                                pdfDocument5.Save(fileName1);
+                                pdfDocument5 = null;
+                            }
+                        }
+                        catch (Exception ae)
+                        {
+                            cGlobalSettings.Logger.LogException("PDFActionManager::SpiltviaCustomPagesInner:", ae, true);
+                            ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
+                            ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                        }
+                    }).ConfigureAwait(true);
+                    ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
+                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                    if (((MainWindow)App.MainWindowObject).nagConfirmation != null)
+                        ((MainWindow)App.MainWindowObject).nagConfirmation = null;
+                    ((MainWindow)App.MainWindowObject).nagConfirmation = new NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
+                    ((MainWindow)App.MainWindowObject).nagConfirmation.Configure(false);
+                    ((MainWindow)App.MainWindowObject).OpenChildWindow(((MainWindow)App.MainWindowObject).nagConfirmation, (System.Windows.Window)App.MainWindowObject, true);
+                }
+            }
+            catch (Exception ae)
+            {
+                cGlobalSettings.Logger.LogException("PDFActionManager::SpiltviaCustomPages:", ae, true);
+                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                {
+                    ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
+                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                }));
+            }
+            finally
+            {
+                singleThumView = null;
+                tabitem = null;
+                pdfDocumentView = null;
+                pdfDocumentLoaded = null;
+            }
+        }
+
+    }
+
+}

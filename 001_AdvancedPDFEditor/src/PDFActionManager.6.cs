@@ -1,0 +1,300 @@
+using AdvancedPDFEditor;
+using AdvancedPDFEditor.Helper;
+using AdvancedPDFEditor.UserControls;
+using AdvancedPDFEditor.ViewModel;
+using AdvancedPDFEditor.Views;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.Pdf.Interactive;
+using Syncfusion.Pdf.Parsing;
+using Syncfusion.Windows.PdfViewer;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+
+
+namespace AdvancedPDFEditor
+{
+    public partial class PDFActionManager
+    {
+        public async void WordCount(List<int> tmp)
+        {
+            PdfDocumentView pdfDocumentView = null;
+            int Words = 0;
+            int CharCount = 0;
+            TextLines textLines = new TextLines();
+
+            string text = string.Empty;
+
+            try
+            {
+                pdfDocumentView = cGlobalSettings.GetActivePdfDocumentView();
+                await Task.Run(() =>
+                {
+                    try
+                    {
+                        for (int i = 0; i < tmp.Count; i++)
+                        {
+                            text = pdfDocumentView.ExtractText(tmp[i] - 1, out textLines);
+
+                            for (int j = 0; j < textLines.Count; j++)
+                                Words = Words + (textLines[j].WordCollection.Count);
+
+                            progressChangeEvent?.Invoke(Convert.ToString(Words), ((i + 1) * 100) / tmp.Count);
+                            CharCount += text.Replace("\r\n", "").Length;
+                        }
+                        App.appWindow().Dispatcher.Invoke(() =>
+                        {
+                            App.appWindow().frmWordCountWindow.txtPie.Visibility = System.Windows.Visibility.Visible;
+                            App.appWindow().frmWordCountWindow.txtcharCount.Visibility = System.Windows.Visibility.Visible;
+                            App.appWindow().frmWordCountWindow.txtcharCount.Text = System.Convert.ToString(CharCount) + " " + cResourceManager.TryGetResourceStringValue("IDS_GWN_CHAR");
+                        });
+                    }
+                    catch (Exception ex)
+                    {
+                        cGlobalSettings.cLogger.Error("frmWOrdCOunt:: WordCount_Inner: ", ex);
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("WordCount:: ", ex);
+
+            }
+        }
+
+        public async void RemoveWaterMark(List<int> tmp)
+        {
+            try
+            {
+                ucSingleThumbNailView ucSingleThumbNailView = null;
+                PdfLoadedDocument pdfLoadedDocument = null;
+                PdfDocumentView pdfDocumentView = null;
+                ucSingleThumbNailView = cGlobalSettings.GetActiveDocumentViewer();
+                if (ucSingleThumbNailView != null)
+                {
+                    pdfDocumentView = (PdfDocumentView)ucSingleThumbNailView.singleThumbDocViewer;
+                    if (ucSingleThumbNailView.bIsFromConvert)
+                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath(), ucSingleThumbNailView.strPassword);
+                    else
+                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath());
+                    if (App.appWindow().frmWaitWindow != null)
+                    {
+                        App.appWindow().frmWaitWindow = null;
+                    }
+                    App.appWindow().frmWaitWindow = new frmWait(cResourceManager.TryGetResourceStringValue("IDS_WAIT"), null);
+                    App.appWindow().ShowWaitWindow(App.appWindow().frmWaitWindow, App.appWindow(), false);
+                    App.appWindow().IsEnabled = true;
+
+                    await Task.Run(() => RemoveWaterMark_Inner(tmp, pdfLoadedDocument));
+                    pdfLoadedDocument.Save(ucSingleThumbNailView.GetCurrentDocumentPath());
+
+                    for (int i = 0; i < pdfLoadedDocument.Pages.Count; i++)
+                    {
+                        for (int j = 0; j < pdfLoadedDocument.Pages[i].Annotations.Count; j++)
+                        {
+                            if (pdfLoadedDocument.Pages[i].Annotations[j] is PdfLoadedWatermarkAnnotation)
+                                pdfLoadedDocument.Pages[i].Annotations[j].Flatten = true;
+                        }
+                    }
+
+                    if (pdfDocumentView.IsLoaded)
+                        pdfDocumentView.Unload();
+                    System.Threading.Thread.Sleep(10);
+                    pdfDocumentView.Load(pdfLoadedDocument);
+
+                    App.appWindow().CloseWaitWindow(App.appWindow().frmWaitWindow, null);
+                }
+            }
+            catch (Exception ex)
+            {
+                App.appWindow().Dispatcher.Invoke(new Action(() =>
+                {
+                    frmMessageBox frm = new frmMessageBox(cResourceManager.TryGetResourceStringValue("IDS_ERROR"), cResourceManager.TryGetResourceStringValue("PROPER_FILE"), cResourceManager.TryGetResourceStringValue("IDS_BTN_CLOSE"), MessageBoxButton.OK);
+                    frm.ShowDialog();
+                }));
+            }
+        }
+
+        private void RemoveWaterMark_Inner(List<int> pageNumbers, PdfLoadedDocument loadedDocument)
+        {
+            for (int i = 0; i < loadedDocument.Pages.Count; i++)
+            {
+                if (pageNumbers.Contains(i + 1))
+                {
+                    PdfLoadedPage pageLoaded = loadedDocument.Pages[i] as PdfLoadedPage;
+                    PdfLoadedAnnotationCollection annotationCollection = pageLoaded.Annotations;
+                    for (int j = 0; j < annotationCollection.Count; j++)
+                    {
+                        PdfLoadedAnnotation pdfLoadedAnnotation = pageLoaded.Annotations[j] as PdfLoadedAnnotation;
+                        if (pdfLoadedAnnotation != null && pdfLoadedAnnotation is PdfLoadedWatermarkAnnotation)
+                        {
+                            App.appWindow().Dispatcher.Invoke(new Action(() => annotationCollection.RemoveAt(j)));
+                            j--;
+                        }
+                    }
+                }
+            }
+        }
+
+        public async void CropPdf(List<int> tmp)
+        {
+            PdfLoadedDocument pdfLoadedDocument = null;
+            ucSingleThumbNailView ucSingleThumbNailView = null;
+            PdfDocumentView pdfDocumentView = null;
+            try
+            {
+                ucSingleThumbNailView = cGlobalSettings.GetActiveDocumentViewer();
+                if (ucSingleThumbNailView != null)
+                {
+                    pdfDocumentView = (PdfDocumentView)ucSingleThumbNailView.singleThumbDocViewer;
+                    if (ucSingleThumbNailView.bIsFromConvert)
+                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath(), ucSingleThumbNailView.strPassword);
+                    else
+                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath());
+
+                    if (App.appWindow().frmWaitWindow != null)
+                    {
+                        App.appWindow().frmWaitWindow = null;
+                    }
+                    App.appWindow().frmWaitWindow = new frmWait(cResourceManager.TryGetResourceStringValue("IDS_WAIT"), null);
+                    App.appWindow().ShowWaitWindow(App.appWindow().frmWaitWindow, App.appWindow(), false);
+                    App.appWindow().IsEnabled = false;
+
+                    await Task.Run(() => CropPdf_Inner(tmp, pdfLoadedDocument, ucSingleThumbNailView));
+
+                    App.appWindow().CloseWaitWindow(App.appWindow().frmWaitWindow, App.appWindow());
+                    App.appWindow().IsEnabled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("PDFActionManager:: CropPdf: ", ex);
+                App.appWindow().CloseWaitWindow(App.appWindow().frmWaitWindow, App.appWindow());
+                App.appWindow().IsEnabled = true;
+            }
+        }
+
+        private void CropPdf_Inner(List<int> pageNumbers, PdfLoadedDocument loadedDocument, ucSingleThumbNailView thumbNailView)
+        {
+            PdfLoadedPage pdfloadedPage = null;
+            PdfTemplate pdfTemplate = null;
+            PdfDocument pdfDocument = null;
+            PdfPage Page = null;
+            PdfGraphics graphics = null;
+            try
+            {
+                pdfDocument = new PdfDocument();
+                for (int i = 0; i < loadedDocument.Pages.Count; i++)
+                {
+                    if (pageNumbers.Contains(i + 1))
+                    {
+                        //Get each page from the loaded document.
+                        pdfloadedPage = loadedDocument.Pages[i] as PdfLoadedPage;
+                        System.Drawing.RectangleF mediaBox = pdfloadedPage.CropBox;
+
+                        //Crop the page to the required dimensions.
+                        double nLeft = cGlobalSettings.rectangleF.Left;
+                        double nTop = cGlobalSettings.rectangleF.Top;
+                        double nWidth = cGlobalSettings.rectangleF.Width;
+                        double nHeight = cGlobalSettings.rectangleF.Height;
+                        PdfUnitConvertor con = new PdfUnitConvertor();
+                        float x = con.ConvertFromPixels((float)nLeft, PdfGraphicsUnit.Point);
+                        float Y = con.ConvertFromPixels((float)nTop, PdfGraphicsUnit.Point);
+                        float width = 0;
+                        if (((mediaBox.Left == 0) || mediaBox.Top == 0))
+                            width = con.ConvertFromPixels((float)nWidth, PdfGraphicsUnit.Point);
+                        else
+                            width = (float)nWidth;
+                        float height = con.ConvertFromPixels((float)nHeight, PdfGraphicsUnit.Point);
+
+                        //Create template from the current page.
+                        pdfTemplate = pdfloadedPage.CreateTemplate();
+
+                        //Set margin to zero.
+                        pdfDocument.PageSettings.Margins.All = 0;
+
+                        //Set the page size of the document.
+                        pdfDocument.PageSettings.Size = new SizeF(width, height);
+
+                        PdfSection section = pdfDocument.Sections.Add();
+
+                        //set rotation to the page
+                        section.PageSettings.Rotate = pdfloadedPage.Rotation;
+
+                        //Create new page in PDF document.
+                        Page = pdfDocument.Pages.Add();
+                        graphics = Page.Graphics;
+
+                        //Save the current state of the graphics.
+                        graphics.Save();
+
+                        //Translate the graphics to the specific page bounds.
+                        graphics.TranslateTransform(-x, -Y);
+
+                        //Draw the page template to print.
+                        graphics.DrawPdfTemplate(pdfTemplate, new PointF(0, 0));
+
+                        //Restore the graphics.
+                        graphics.Restore();
+                    }
+                }
+
+                string strFileName = Path.GetDirectoryName(thumbNailView.GetCurrentDocumentPath());
+                string fileName = Path.GetFileNameWithoutExtension(thumbNailView.GetCurrentDocumentPath());
+                string strFinalPath = Path.Combine(Path.GetDirectoryName(thumbNailView.GetCurrentDocumentPath()), fileName);
+                string outStr = App.appWindow().oMain.GetFileNameWhenfilealreadyexist(strFinalPath);
+                //save document
+                pdfDocument.Save(outStr);
+                App.appWindow().Dispatcher.Invoke(new Action(() =>
+                {
+                    try
+                    {
+                        App.mainViewModel.MultiTabViewModel.OpenDocument(outStr);
+                        TabItemModel tabItemModel = App.mainViewModel.MultiTabViewModel.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                        if (tabItemModel != null)
+                        {
+                            if (App.appWindow().oMultiTabView != null)
+                                App.appWindow().oMultiTabView.tabControl.SelectedIndex = tabItemModel.TabItemID - 1;
+                            else
+                            {
+                                App.appWindow().oMultiTabView = new ucMultiTabView();
+                                App.appWindow().oMain.grdTab.Children.Add(App.appWindow().oMultiTabView);
+                            }
+                        }
+
+                        App.appWindow().oMain.grdBottom.Visibility = System.Windows.Visibility.Visible;
+                        App.appWindow().oMain.grdDropImage.Visibility = System.Windows.Visibility.Collapsed;
+                        App.appWindow().oMain.stkPageViewer.Visibility = System.Windows.Visibility.Visible;
+                        cGlobalSettings.bIsCropPending = false;
+                    }
+                    catch (Exception ex)
+                    {
+                        cGlobalSettings.cLogger.Error("PDFActionManager:: CropPdf_Inner:", ex);
+                    }
+                }));
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("PDFActionManager:: CropPdf:", ex);
+            }
+            finally
+            {
+
+                loadedDocument = null;
+                pdfloadedPage = null;
+                pdfTemplate = null;
+                pdfDocument = null;
+                Page = null;
+                graphics = null;
+            }
+        }
+    }
+}

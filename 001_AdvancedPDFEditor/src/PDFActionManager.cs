@@ -1,0 +1,659 @@
+using Aspose.Pdf.Facades;
+using Aspose.Slides;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Parsing;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.DocToPDFConverter;
+using Syncfusion.Windows.PdfViewer;
+using AdvancedPDFEditor.AppClasses;
+using AdvancedPDFEditor.Views;
+using AdvancedPDFEditor.ViewModel;
+using SysDrawing = System.Drawing;
+using PdfPage = Syncfusion.Pdf.PdfPage;
+
+namespace AdvancedPDFEditor
+{
+    public partial class PDFActionManager
+    {
+        #region Insert
+
+        internal void AddDuplicatePage(List<int> pageNoLst)
+        {
+            ucSingleThumbNailView ucSingleThumbNailView_ = cGlobalSettings.GetSelectedUcSingleThumbNailview();
+            cGlobalSettings.eInsertPage = cClientEnum.eInsertPage.Duplicate;
+            List<cPDFLoadDoc> lstPDFLoadDoc = null;
+            PdfDocument pdfDocNew = new PdfDocument();
+            List<int> pageToImport = new List<int>();
+            PdfLoadedDocument existingPdfLoadDoc = null;
+            cPDFLoadDoc cPDFLoadDoc_ = null;
+            MemoryStream existingFinalStream = null;
+            MemoryStream pdfStream = null;
+            PdfLoadedDocument oDoc = null;
+            try
+            {
+                if (ucSingleThumbNailView_.iTotalLockedPageCount >= 1)
+                {
+                    pdfStream = new MemoryStream();
+
+                        var existingFileStructureVersion =((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).LoadedDocument.FileStructure.Version;
+                        ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).LoadedDocument.Save(pdfStream);
+                        if (ucSingleThumbNailView_.singleThumbDocViewer.IsLoaded)
+                            ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).Unload();
+
+                        if (ucSingleThumbNailView_.bPDFPasswordProtected)
+                            oDoc = new PdfLoadedDocument(pdfStream, ucSingleThumbNailView_.strSecuredPassword);
+                        else
+                            oDoc = new PdfLoadedDocument(pdfStream);
+                        oDoc.FileStructure.IncrementalUpdate = false;
+                        oDoc.FileStructure.Version = existingFileStructureVersion;
+                        ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).Load(oDoc);
+
+                    cGlobalSettings.dictionaryPdfDoc[ucSingleThumbNailView_.GetTabItemID()] = ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).LoadedDocument;
+                    ucSingleThumbNailView_.iTotalLockedPageCount = 0;
+                }
+                lstPDFLoadDoc = new List<AdvancedPDFEditor.Views.cPDFLoadDoc>();
+                for (int i = 0; i < pageNoLst.Count; i++)
+                {
+                    int pageNumber = pageNoLst[i];
+
+                    ((MainWindow)App.ptrMainWindow).Dispatcher.Invoke((() =>
+                    {
+                        cPDFLoadDoc_ = ShowDuplicateSingleView(pageNumber + 1);
+                    }));
+
+                    lstPDFLoadDoc.Add(cPDFLoadDoc_);
+                }
+
+                if (lstPDFLoadDoc != null && lstPDFLoadDoc.Count > 0)
+                {
+                    if (((MainWindow)App.ptrMainWindow).frmWait != null)
+                        ((MainWindow)App.ptrMainWindow).frmWait = null;
+                    ((MainWindow)App.ptrMainWindow).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+
+                    ((MainWindow)App.ptrMainWindow).method_23(((MainWindow)App.ptrMainWindow).frmWait, (MainWindow)App.ptrMainWindow, false);
+
+                    ((MainWindow)App.ptrMainWindow).IsEnabled = false;
+
+                    foreach (cPDFLoadDoc doc in lstPDFLoadDoc)
+                        pageToImport.Add(doc.Id);
+                    ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).LoadedDocument.Save();
+                    for (int importer = 0; importer < pageToImport.Count; importer++)
+                    {
+                        pdfDocNew.ImportPage(((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).LoadedDocument, pageToImport[importer]);
+                    }
+                    existingFinalStream = new MemoryStream();
+                    pdfDocNew.Save(existingFinalStream);
+                    existingPdfLoadDoc = new PdfLoadedDocument(existingFinalStream);
+
+                    TabItemModel model = ((MainWindow)App.ptrMainWindow).oMain.oLeftPanelGril.MultiTabItems.FirstOrDefault(x => x.TabId == ucSingleThumbNailView_.TabItemID);
+                    ((AdvancedPDFEditor.Views.ucSingleThumbNailView)model.TabContentControl).lockThePagesAfterDuplicatate(model.PdfFullPath, existingPdfLoadDoc);
+
+                    ((MainWindow)App.ptrMainWindow).method_24(((MainWindow)App.ptrMainWindow).frmWait, null);
+
+                    ((MainWindow)App.ptrMainWindow).IsEnabled = true;
+
+                    cGlobalSettings.SetTabItemFullView(bShowFullView:false);
+                }
+                else
+                {
+                    ((MainWindow)App.ptrMainWindow).method_34(cResourceManager.GetString("IDS_SELECTPAGES_DUPLICATE"), (MainWindow)App.ptrMainWindow, false);
+                }
+                return;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: AddDuplicatePage: ", ex, true);
+                ((MainWindow)App.ptrMainWindow).method_24(((MainWindow)App.ptrMainWindow).frmWait, null);
+                ((MainWindow)App.ptrMainWindow).IsEnabled = true;
+            }
+            finally
+            {
+                lstPDFLoadDoc = null;
+                pdfDocNew = null;
+                pageToImport = null;
+                existingPdfLoadDoc = null;
+                existingFinalStream = null;
+                pdfStream = null;
+                oDoc = null;
+            }
+        }
+
+        private void progressbar_Tick(object sender, EventArgs e)
+        {
+            timer_0.Enabled = false;
+            ((MainWindow)App.ptrMainWindow).oMain.btnThumbnail_Click(null, null);
+            timer_0 = null;
+        }
+
+        #endregion
+
+
+        #region Page Conversion
+
+        public MemoryStream ImageToPdfstream(string filePath)
+        {
+            MemoryStream tempPdfStream = null;
+            try
+            {
+                Syncfusion.Pdf.PdfDocument loadedDocument = new PdfDocument();
+                var loadedImage = new PdfBitmap(filePath);
+                PdfPage pdfPage = loadedDocument.Pages.Add();
+                SysDrawing::SizeF size;
+                if (loadedImage.Height > pdfPage.GetClientSize().Height || loadedImage.Width > pdfPage.GetClientSize().Width)
+                    size = new SysDrawing.SizeF(pdfPage.GetClientSize().Width, pdfPage.GetClientSize().Height);
+                else
+                    size = new SysDrawing.SizeF(loadedImage.Width, loadedImage.Height);
+                pdfPage.Graphics.DrawImage(loadedImage, new SysDrawing.PointF(0, 0), size);
+                tempPdfStream = new MemoryStream();
+                loadedDocument.Save(tempPdfStream);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: ImageToPdf: ", ex, true);
+            }
+            return tempPdfStream;
+        }
+
+        public MemoryStream WordToPdfstream(string filePath)
+        {
+            MemoryStream tempPdfStream = null;
+            try
+            {
+                Syncfusion.DocIO.DLS.WordDocument wordDocument = new Syncfusion.DocIO.DLS.WordDocument(filePath);
+                ((MainWindow)App.ptrMainWindow).converter = new DocToPDFConverter();
+                ((MainWindow)App.ptrMainWindow).converter.Settings.EnableFastRendering = true;
+                ((MainWindow)App.ptrMainWindow).converter.Settings.OptimizeIdenticalImages = true;
+                Syncfusion.Pdf.PdfDocument pdf =  ((MainWindow)App.ptrMainWindow).converter.ConvertToPDF(wordDocument);
+                ((MainWindow)App.ptrMainWindow).converter.Dispose();
+                wordDocument.Close();
+                tempPdfStream = new MemoryStream();
+                pdf.Save(tempPdfStream);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: WordToPdfStream: ", ex, true);
+            }
+            return tempPdfStream;
+        }
+
+        public MemoryStream ExcelToPdfstream(string filePath)
+        {
+            MemoryStream tempPdfStream = null;
+            try
+            {
+                byte[] theResult = File.ReadAllBytes(filePath);
+                Aspose.Cells.Workbook workbook = new Aspose.Cells.Workbook(filePath);
+                Aspose.Cells.PdfSaveOptions o = new Aspose.Cells.PdfSaveOptions();
+                o.AllColumnsInOnePagePerSheet = true;
+                o.OptimizationType = Aspose.Cells.Rendering.PdfOptimizationType.MinimumSize;
+                tempPdfStream = new MemoryStream();
+                workbook.Save(tempPdfStream, o);
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: ExcelToPdfStream: ", ex, true);
+            }
+            return tempPdfStream;
+        }
+
+        public MemoryStream PPTToPdfstream(string filePath)
+        {
+            MemoryStream tempPdfStream = null;
+            try
+            {
+                Presentation presentation = new Presentation(filePath);
+                Aspose.Slides.Export.PdfOptions pdfOptions = new Aspose.Slides.Export.PdfOptions();
+                pdfOptions.JpegQuality = 90;
+                pdfOptions.SaveMetafilesAsPng = true;
+                pdfOptions.TextCompression = Aspose.Slides.Export.PdfTextCompression.Flate;
+                pdfOptions.Compliance = Aspose.Slides.Export.PdfCompliance.Pdf15;
+
+                tempPdfStream = new MemoryStream();
+                presentation.Save(tempPdfStream, Aspose.Slides.Export.SaveFormat.Pdf,pdfOptions);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: PptToPdfStream: ", ex, true);
+            }
+            return tempPdfStream;
+        }
+
+        public MemoryStream TextToPdfAspose(string filePath)
+        {
+            MemoryStream tempPdfStream = null;
+            try
+            {
+                TextReader tr = new StreamReader(filePath);
+                var pdfDocument = new Aspose.Pdf.Document();
+                Aspose.Pdf.Page pdfPage = pdfDocument.Pages.Add();
+                Aspose.Pdf.Text.TextFragment textFragment = new Aspose.Pdf.Text.TextFragment(tr.ReadToEnd());
+                pdfPage.Paragraphs.Add(textFragment);
+                tempPdfStream = new MemoryStream();
+                pdfDocument.Save(tempPdfStream);
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: TextToPdfAspose: ", ex, true);
+            }
+            return tempPdfStream;
+        }
+
+
+
+        #endregion
+        #region Insert
+
+        public MemoryStream ImportPagesFromPDF(cPdfDetails pdfDetails, string startPage, string endPage)
+        {
+            int start = 0, end = 0;
+            MemoryStream pdfStream = null;
+            PdfLoadedDocument _loadedDocument = null;
+            try
+            {
+                if (pdfDetails.IsProtected)
+                    _loadedDocument = new PdfLoadedDocument(pdfDetails.filePath, pdfDetails.password);
+                else
+                    _loadedDocument = new PdfLoadedDocument(pdfDetails.filePath);
+
+
+                var document = new PdfDocument();
+
+                if (startPage == "-1" && endPage == "-1")
+                {
+                    document.ImportPageRange(_loadedDocument, 0, _loadedDocument.PageCount - 1);
+                    pdfStream = new MemoryStream();
+                    document.Save(pdfStream);
+                }
+                else if (startPage.Contains(","))
+                {
+                    var values = startPage.Split(',');
+                    foreach (var val in values)
+                    {
+                        if (!String.IsNullOrEmpty(val))
+                        {
+                            if (val.Contains("-"))
+                            {
+                                if (Validation.SPPatternCheck(val.Trim()))
+                                {
+                                    start = Convert.ToInt32(val.Trim().Split('-')[0]);
+                                    end = Convert.ToInt32(val.Trim().Split('-')[1]);
+                                }
+                            }
+                            else
+                            {
+                                start = Convert.ToInt32(val);
+                                end = Convert.ToInt32(val);
+                            }
+                            document.ImportPageRange(_loadedDocument, start - 1, end - 1);
+                            pdfStream = new MemoryStream();
+                            document.Save(pdfStream);
+                        }
+                    }
+                }
+                else
+                {
+                    start = Convert.ToInt32(startPage);
+                    end = Convert.ToInt32(endPage);
+                    document.ImportPageRange(_loadedDocument, start - 1, end - 1);
+                    pdfStream = new MemoryStream();
+                    document.Save(pdfStream);
+                }
+                return pdfStream;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: ImportPagesFromPDF: ", ex, true);
+            }
+            return pdfStream;
+        }
+
+        #endregion
+        #region Compress
+
+        public PdfLoadedDocument CompressPdf(eCompressLevel level)
+        {
+
+            PdfLoadedDocument loadedDocument = null;
+            PdfCompressionOptions compressOptions = null;
+            ucSingleThumbNailView ucSingleThumbNailView_ = null;
+            try
+            {
+                ucSingleThumbNailView_ = cGlobalSettings.GetSelectedUcSingleThumbNailview();
+                if (!ucSingleThumbNailView_.bPDFPasswordProtected)
+                    loadedDocument = new PdfLoadedDocument(ucSingleThumbNailView_.GetTabItemPDFFullPath());
+                else
+                    loadedDocument = new PdfLoadedDocument(ucSingleThumbNailView_.GetTabItemPDFFullPath(), ucSingleThumbNailView_.strSecuredPassword);
+
+                loadedDocument.Compression = PdfCompressionLevel.Best;
+                compressOptions = new PdfCompressionOptions();
+                compressOptions.RemoveMetadata = true;
+                compressOptions.OptimizePageContents = true;
+                compressOptions.CompressImages = true;
+                switch (level)
+                {
+                    case eCompressLevel.High:
+                        compressOptions.ImageQuality = 10;
+                        break;
+                    case eCompressLevel.Medium:
+                        compressOptions.ImageQuality = 50;
+                        break;
+                    case eCompressLevel.Low:
+                        compressOptions.ImageQuality = 80;
+                        break;
+                }
+
+                loadedDocument.CompressionOptions = compressOptions;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("CompressPdf: ", ex, true);
+            }
+            finally
+            {
+                compressOptions = null;
+                ucSingleThumbNailView_ = null;
+            }
+            return loadedDocument;
+        }
+
+        #endregion
+
+        #region Combine
+
+        public PdfDocument CombineFiles()
+        {
+            PdfDocument newPDFDoc = null;
+            PdfLoadedDocument loadedDocument = null;
+            try
+            {
+                newPDFDoc = new PdfDocument();
+                MemoryStream pdfStream = new MemoryStream();
+                PdfMergeOptions mergeOptions = new PdfMergeOptions();
+                mergeOptions.OptimizeResources = true;
+                for (int i = 0; i < ((MainWindow)App.ptrMainWindow).observableCollection_0.Count; i++)
+                {
+                    if (progressChangeEvent_0 != null)
+                        progressChangeEvent_0(null, ((i * 100) / ((MainWindow)App.ptrMainWindow).observableCollection_0.Count));
+                    string tempExt = Path.GetExtension(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                    if (tempExt.ToLower().Trim() == ".pdf")
+                        pdfStream = ImportPagesFromPDF(((MainWindow)App.ptrMainWindow).observableCollection_0[i], ((MainWindow)App.ptrMainWindow).observableCollection_0[i].startPage, ((MainWindow)App.ptrMainWindow).observableCollection_0[i].endPage);
+                    else if (tempExt.ToLower().Trim() == ".xls" || tempExt.ToLower().Trim() == ".xlsx")
+                        pdfStream = ExcelToPdfstream(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                    if (tempExt.ToLower().Trim() == ".doc" || tempExt.ToLower().Trim() == ".docx")
+                        pdfStream = WordToPdfstream(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                    if (tempExt.ToLower().Trim() == ".jpg" || tempExt.ToLower().Trim() == ".jpeg" || tempExt.ToLower().Trim() == ".tiff" || tempExt.ToLower().Trim() == ".png" || tempExt.ToLower().Trim() == ".bmp" || tempExt.ToLower().Trim() == ".gif")
+                        pdfStream = ImageToPdfstream(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                    if (tempExt.ToLower().Trim() == ".pptx" || tempExt.ToLower().Trim() == ".ppt")
+                        pdfStream = PPTToPdfstream(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                    if (tempExt.ToLower().Trim() == ".txt")
+                        pdfStream = TextToPdfAspose(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+
+                    if (pdfStream != null )
+                    {
+                        loadedDocument = new PdfLoadedDocument(pdfStream);
+                        AddPDFDocPageByPage(loadedDocument, newPDFDoc);
+                    }
+                }
+
+                PdfDocumentBase.Merge(newPDFDoc, mergeOptions);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: CombinePDF: ", ex, true);
+            }
+            return newPDFDoc;
+        }
+
+        internal PdfDocument AddPDFDocPageByPage(PdfLoadedDocument pdfLoadedDocument, PdfDocument newPDFDoc)
+        {
+            newPDFDoc.ImportPageRange(pdfLoadedDocument, 0, pdfLoadedDocument.PageCount - 1);
+            return newPDFDoc;
+        }
+        #endregion
+
+        #region OCR
+
+        internal void PerformOCR()
+        {
+            try
+            {
+
+                ucSingleThumbNailView ucSingleThumbNailView_ = cGlobalSettings.GetSelectedUcSingleThumbNailview();
+                if (ucSingleThumbNailView_ != null)
+                {
+                    cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.ptrMainWindow).GetApplicationLicenseStatus();
+                    if (!(enProductStatus == cClientEnum.enProductStatus.TryOrBuy && cGlobalSettings.bIsRemoveNagAd))
+                    {
+                        switch (cGlobalSettings.GetOSVersion().Major)
+                        {
+                            case int n when n >= 10:
+                                if (((MainWindow)App.ptrMainWindow).ProceedWithOCR())
+                                {
+                                    ComPdfKit.InitializeLicense();
+                                    cGlobalSettings.bOCRPerformed = false;
+                                    ((MainWindow)App.ptrMainWindow).frmSingleOCR = new frmSingleOCR();
+                                    ((MainWindow)App.ptrMainWindow).frmSingleOCR.SetPageCount(((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).PageCount);
+                                    ((MainWindow)App.ptrMainWindow).method_23(((MainWindow)App.ptrMainWindow).frmSingleOCR, null, true);
+                                }
+                                break;
+                            default:
+                                ((MainWindow)App.ptrMainWindow).method_34(cResourceManager.GetString("IDS_PERFORM_OCR_OSERR"), (MainWindow)App.ptrMainWindow, false);
+                                break;
+                        }
+                    }
+                    else
+                    {
+                        ((MainWindow)App.ptrMainWindow).ShowUnlockFeatureNag(((MainWindow)App.ptrMainWindow), cTrackingParameters.eNagName.UnlockFeatureNag_PerformOCR.ToString());
+                    }
+                }
+                else
+                {
+                    ((MainWindow)App.ptrMainWindow).oMain.btnBrowse_Click(null, null);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: PerformOCR: ", ex, true);
+            }
+            finally
+            {
+                App.FlushMemory();
+            }
+        }
+
+        internal bool CheckOCRHelperFileExist(out string exeDir, out string tessdataDir)
+        {
+            bool response = false;
+            exeDir = "";
+            tessdataDir = "";
+            try
+            {
+                string strOCR = cGlobalSettings.GetOCRDirectory();
+                exeDir = System.IO.Path.Combine(strOCR, "TesseractBinaries");
+                tessdataDir = System.IO.Path.Combine(strOCR, Tessdata);
+
+                if (System.IO.Directory.Exists(exeDir) && System.IO.Directory.Exists(tessdataDir))
+                    response = true;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFConverter:: bCheckForOCRHelperFilesExist: ", ex, true);
+            }
+            return response;
+        }
+        internal bool DownloadOCRHelperFiles(out string exeDir, out string tessdataDir)
+        {
+            bool response = false;
+            exeDir = "";
+            tessdataDir = "";
+            try
+            {
+                string ocrDir = cGlobalSettings.GetOCRDirectory();
+                if (System.IO.Directory.Exists(ocrDir))
+                    System.IO.Directory.Delete(ocrDir,true);
+                if (progressChangeEvent_0 != null)
+                    progressChangeEvent_0(cResourceManager.GetString("IDS_DOWNLOAD_OCR_COMPONENTS"), 0);
+
+                if (csDownloadFile_0 == null)
+                {
+                    csDownloadFile_0 = new csDownloadFile();
+                }
+
+
+                if (progressChangeEvent_0 != null)
+                    progressChangeEvent_0(cResourceManager.GetString("IDS_DOWNLOAD_OCR_COMPONENTS"), 30);
+
+                string downloadUrl = cSystemInfo.bUseHTTPS_OCRHelperDownload() ? ConverterHelper.GetOCRHelper64DownloadURL() : ConverterHelper.GetOCRHelper32DownloadURL();
+
+                string downloadedFileName = "";
+
+                csDownloadFile_0.DownloadFile(downloadUrl, "OCRHelper", cGlobalSettings.GetOCRDirectory(), out downloadedFileName);
+                if (progressChangeEvent_0 != null)
+                    progressChangeEvent_0(cResourceManager.GetString("IDS_DOWNLOAD_OCR_COMPONENTS"), 70);
+                if (System.IO.File.Exists(downloadedFileName))
+                {
+                    System.IO.Compression.ZipFile.ExtractToDirectory(downloadedFileName, ocrDir);
+
+                    if (progressChangeEvent_0 != null)
+                        progressChangeEvent_0("Downloading component required to perform OCR, please wait..", 100);
+
+                    response = CheckOCRHelperFileExist(out exeDir, out tessdataDir);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFConverter:: DownloadOCRHelperFiles: ", ex, true);
+            }
+            return response;
+        }
+        internal void PdfConversionProgress(int value, string msg = "")
+        {
+            progressChangeEvent_0(msg, value);
+        }
+
+        public ePDFContentType GetPDFContentType(string loadedDocumentFilePath)
+        {
+            ePDFContentType retValue = ePDFContentType.None;
+            MemoryStream textPDFStreamTemp = new MemoryStream();
+            PdfExtractor extractor = new PdfExtractor();
+            extractor.BindPdf(loadedDocumentFilePath);
+            extractor.ExtractText();
+            extractor.GetText(textPDFStreamTemp);
+            bool isTextPDF = textPDFStreamTemp.Length >= 1 ? true : false;
+            extractor.ExtractImage();
+            bool isImagePDF = extractor.HasNextImage();
+            if (isTextPDF && !isImagePDF)
+            {
+                retValue = ePDFContentType.TextPDF;
+            }
+            else if (!isTextPDF && isImagePDF)
+            {
+                retValue = ePDFContentType.ImageDF;
+            }
+            else if (isTextPDF && isImagePDF)
+            {
+                retValue = ePDFContentType.ImageTextPDF;
+            }
+            else
+            {
+                if (!isTextPDF && !isImagePDF)
+                    retValue = ePDFContentType.NoImageNoTextPDF;
+            }
+            return retValue;
+        }
+
+
+        public bool IsScannedPdf(string loadedDocumentFilePath, int selectedPdfDocKey)
+        {
+            bool textexists = false;
+            System.Drawing.Image[] imgarray = null;
+            try
+            {
+                foreach (Syncfusion.Pdf.PdfPageBase page in cGlobalSettings.dictionaryPdfDoc[selectedPdfDocKey].Pages)
+                {
+                    try
+                    {
+                        string strPageText = page.ExtractText();
+                        imgarray = page.ExtractImages();
+
+                        if ((strPageText != null || imgarray.Length <= 0))
+                        {
+                            textexists = true; break;
+                        }
+                    }
+                    finally
+                    {
+
+                        imgarray = null;
+                    }
+                }
+                return !textexists;
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: IsScannedPdf: ", ex, true);
+            }
+            finally
+            {
+                imgarray = null;
+            }
+            return false;
+        }
+
+        internal void setDefaultViewer()
+        {
+            try
+            {
+                string directoryPath = cGlobalSettings.GetCurrentUserDir();
+                string fullPath = Path.Combine(directoryPath, GetExeFileName());
+
+                ProcessStartInfo psi = new ProcessStartInfo(fullPath);
+                psi.WindowStyle = ProcessWindowStyle.Hidden;
+                psi.FileName = fullPath;
+                psi.Arguments = ".pdf Applications\\TelveVio.exe";
+                psi.RedirectStandardOutput = true; psi.UseShellExecute = false;
+                using (Process proc = new Process())
+                {
+                    proc.StartInfo = psi;
+                    proc.Start();
+                    proc.WaitForExit();
+                    string output = proc.StandardOutput.ReadToEnd();
+                    Console.WriteLine(output);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: setDefaultViewer: ", ex, true);
+            }
+        }
+
+        internal bool IsDefaultExist()
+        {
+            try
+            {
+                Microsoft.Win32.RegistryKey loRegistrykey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\FileExts\.pdf\UserChoice");
+                object loObject = loRegistrykey.GetValue("ProgId");
+                if (loObject != null)
+                {
+                    if (Convert.ToString(loObject).Trim().ToLower().Equals(@"Applications\TelveVio.exe".Trim().ToLower()))
+                        return true;
+                }
+            }
+            catch(Exception ex)
+            {
+                cGlobalSettings.cLogger.LogError("PDFActionManager:: IsDefaultExist: ", ex, true);
+            }
+            return false;
+        }
+
+        #endregion
+    }
+}

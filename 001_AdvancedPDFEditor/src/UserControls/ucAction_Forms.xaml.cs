@@ -1,0 +1,306 @@
+using AdvancedPDFEditor.Android;
+using AdvancedPDFEditor.ControlMethods;
+using AdvancedPDFEditor.Nags;
+using AdvancedPDFEditor.Views;
+using Microsoft.Win32;
+using Syncfusion.Pdf.Parsing;
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Effects;
+
+namespace AdvancedPDFEditor.UserControls
+{
+    /// <summary>
+    /// Interaction logic for ucAction_Forms.xaml
+    /// </summary>
+    public partial class ucAction_Forms : UserControl
+    {
+        #region Global Variables
+        public eActionForm eActionForm;
+        private Window window = null;
+        #endregion
+
+        #region Constructor
+        public ucAction_Forms()
+        {
+            InitializeComponent();
+            // Only binds when the main window exists; UserControl_Loaded binds again on every
+            // load.
+            Action();
+
+        }
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Action
+        /// </summary>
+        private void Action()
+        {
+            if (App.ME_Account != null)
+            {
+                ((MainWindow)App.ME_Account).cActionForm_0 = new cActionForm();
+                this.DataContext = ((MainWindow)App.ME_Account).cActionForm_0;
+            }
+        }
+
+        /// <summary>
+        /// Method to load Action Forms strings
+        /// </summary>
+        private void LoadString()
+        {
+            try
+            {
+                btnTextboxField.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_TEXT");
+                btnListBox.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_LIST");
+                btnComboBox.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_Combo");
+                btnRadioBox.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_RADIO");
+                btnCheckBox.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_CHECK");
+                btnSubmitButtonField.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_SUBMIT");
+                cbFormData.Text = cResourceManager.GetLocalResourceStrings("IDS_FORMS_FORMDATA");
+                btnImportData.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_IMPORT");
+                btnExportData.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_EXPORT");
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("ucAction_Tools:: LoadString: ", ex, true);
+            }
+        }
+
+        /// <summary>
+        /// Method to look multilingual for Action Forms
+        /// </summary>
+        private void ContentMultilingual()
+        {
+            try
+            {
+                // Only French switches the six field buttons to the alternate style; other
+                // languages keep the style from the markup.
+                if (cGlobalSettings.cScanSettings_0.GetLanguageSettings().GetLanguageCode() == "fr")
+                {
+                    // If the resource is missing, FindResource throws, the empty catch swallows
+                    // it, and the buttons keep their default style.
+                    Style style = FindResource("pdfOptionButton_ML_Style") as Style;
+                    btnTextboxField.Style = style;
+                    btnListBox.Style = style;
+                    btnComboBox.Style = style;
+                    btnRadioBox.Style = style;
+                    btnCheckBox.Style = style;
+                    btnSubmitButtonField.Style = style;
+                }
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+        #endregion
+
+        #region Events
+        /// <summary>
+        /// Method to Called when Actions-Forms Tab Loaded
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            // Strings are set before styles, so the French style applies to the labels already in
+            // place.
+            window = Window.GetWindow(this);
+            LoadString();
+            ContentMultilingual();
+            ((MainWindow)App.ME_Account).cActionForm_0 = new cActionForm();
+            this.DataContext = ((MainWindow)App.ME_Account).cActionForm_0;
+        }
+
+        /// <summary>
+        /// Method to Called when Click on Action Forms Button 
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void BtnAction_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Control control = sender as Control;
+                // Buttons without a Tag are ignored. A Tag that is not an eActionForm is also
+                // ignored and is not passed to the form action.
+                if (control.Tag == null)
+                    return;
+                if (control.Tag is eActionForm)
+                {
+                    eActionForm = (eActionForm)control.Tag;
+                    ((MainWindow)App.ME_Account).cActionForm_0.Action(eActionForm);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("ucAction_Forms:: BtnAction_Click: ", ex, true);
+            }
+        }
+
+        /// <summary>
+        /// Method to Called when click on Export Form data 
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnExportData_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                string fileName = string.Empty;
+                SaveFileDialog saveFileDialog = new SaveFileDialog();
+                saveFileDialog.Filter = "Files|*.Fdf;*.XFdf;*.Xml;*.Json;";
+                if (saveFileDialog.ShowDialog() == true)
+                {
+                    fileName = saveFileDialog.FileName;
+                }
+                // fileName stays empty when the dialog is cancelled, so nothing is exported.
+                if (!string.IsNullOrEmpty(fileName))
+                {
+                    if (((MainWindow)App.ME_Account).frmWait_0 != null)
+                        ((MainWindow)App.ME_Account).frmWait_0 = null;
+                    ((MainWindow)App.ME_Account).frmWait_0 = new frmWait(cResourceManager.GetLocalResourceStrings("IDS_WAIT"), null);
+                    ((MainWindow)App.ME_Account).ShowDialog(((MainWindow)App.ME_Account).frmWait_0, App.ME_Account, false);
+                    // Form values are read from the document file at its path on disk.
+                    FileStream fileStream = new FileStream(Path.GetFullPath(cGlobalSettings.GetThumbNailView().GetFilePath()), FileMode.Open, FileAccess.Read);
+                    PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(fileStream);
+                    PdfLoadedForm loadedForm = pdfLoadedDocument.Form;
+                    // FileMode.Create truncates an existing file at the chosen path.
+                    FileStream fileStream1 = new FileStream(Path.GetFullPath(fileName), FileMode.Create, FileAccess.ReadWrite);
+                    string str1 = System.IO.Path.GetExtension(fileName);
+                    DataFormat format = DataFormat.Fdf;
+
+                    // Trimming and lower-casing let ".JSON" or ".Xfdf" match. A missing or unknown
+                    // extension keeps the FDF default, so "data" or "data.txt" is written as FDF.
+                    string str = str1.Trim().ToLower();
+                    string str2 = str;
+                    if (str2 != null)
+                    {
+                        if (!(str2 == ".fdf"))
+                        {
+                            if (!(str2 == ".xfdf"))
+                            {
+                                if (!(str2 == ".xml"))
+                                {
+                                    if (str2 == ".json")
+                                        format = DataFormat.Json;
+                                }
+                                else
+                                    format = DataFormat.Xml;
+                            }
+                            else
+                                format = DataFormat.XFdf;
+                        }
+                        else
+                            format = DataFormat.Fdf;
+                    }
+
+
+                    // "AcroForm1" is passed to the library as the form name in the exported data.
+                    loadedForm.ExportData(fileStream1, format, "AcroForm1");
+
+                    // The output is closed before the confirmation opens, so the file is complete
+                    // when the user sees its folder.
+                    fileStream1.Dispose();
+                    fileStream.Dispose();
+                    fileStream1 = null;
+                    fileStream = null;
+                    loadedForm = null;
+                    pdfLoadedDocument = null;
+                    ((MainWindow)App.ME_Account).HideDialog(((MainWindow)App.ME_Account).frmWait_0, null);
+                    if (((MainWindow)App.ME_Account).nagConfirmation_0 != null)
+                        ((MainWindow)App.ME_Account).nagConfirmation_0 = null;
+                    ((MainWindow)App.ME_Account).nagConfirmation_0 = new NagConfirmation(Path.GetDirectoryName(fileName), eActionConvert.FormsExport);
+                    ((MainWindow)App.ME_Account).nagConfirmation_0.SetMergeType(false);
+                    ((MainWindow)App.ME_Account).ShowDialog(((MainWindow)App.ME_Account).nagConfirmation_0, App.ME_Account, true);
+                }
+            }
+            catch (Exception ex)
+            {
+                // The wait dialog is hidden here too, so a failed export does not leave it on
+                // screen.
+                cGlobalSettings.Logger.LogError("ucAction_Forms:: BtnExportData_PreviewMouseLeftButtonDown: ", ex, true);
+                ((MainWindow)App.ME_Account).HideDialog(((MainWindow)App.ME_Account).frmWait_0, null);
+            }
+        }
+
+        /// <summary>
+        /// Method to Called when click on Import Form data 
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnImportData_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                ucSingleThumbNailView thumbNailView = cGlobalSettings.GetThumbNailView();
+                bool? nullable = new bool?(false);
+                OpenFileDialog dialog = new OpenFileDialog();
+                // Only FDF can be imported, although export also writes XFDF, XML and JSON.
+                dialog.Filter = "FDF Files|*.fdf;";
+                dialog.Title = "Select a file";
+                nullable = dialog.ShowDialog();
+
+                // ShowDialog returns null or false on cancel, and both skip the import.
+                if (nullable == true)
+                {
+                    if (((MainWindow)App.ME_Account).frmWait_0 != null)
+                        ((MainWindow)App.ME_Account).frmWait_0 = null;
+                    ((MainWindow)App.ME_Account).frmWait_0 = new frmWait(cResourceManager.GetLocalResourceStrings("IDS_WAIT"), null);
+                    ((MainWindow)App.ME_Account).ShowDialog(((MainWindow)App.ME_Account).frmWait_0, App.ME_Account, false);
+                    FileStream pdfView = new FileStream(Path.GetFullPath(thumbNailView.GetFilePath()), FileMode.Open, FileAccess.Read);
+                    PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(pdfView);
+                    PdfLoadedForm pdfLoadedForm = pdfLoadedDocument.Form;
+                    FileStream fileStream = new FileStream(Path.GetFullPath(dialog.FileName), FileMode.Open, FileAccess.Read);
+                    // Imported values change only the in-memory document. The file that is open
+                    // stays unchanged.
+                    pdfLoadedForm.ImportDataFDF(fileStream, true);
+                    string b = Path.GetDirectoryName(thumbNailView.GetFilePath());
+                    // The copy sits beside the source as "<name>_Import.pdf", so "report.pdf"
+                    // gives "report_Import.pdf". A later import of the same document overwrites
+                    // it.
+                    string file = Path.GetFileNameWithoutExtension(thumbNailView.GetFilePath()) + "_Import.pdf";
+                    string fileName = Path.Combine(b, file);                    
+                    FileStream fileStream2 = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
+                    // The using block closes the saved copy before OpenFile opens it in a new tab.
+                    using (fileStream2)
+                    {
+                        pdfLoadedDocument.Save(fileStream2);
+                    }
+                    // The source stream stays open until after Save, because the loaded document
+                    // was built from it.
+                    pdfView.Dispose();
+                    fileStream.Dispose();
+                    pdfView = null;
+                    fileStream = null;
+                    pdfLoadedForm = null;
+                    pdfLoadedDocument = null;
+                    ((MainWindow)App.ME_Account).HideDialog(((MainWindow)App.ME_Account).frmWait_0, null);
+                    App.MainViewModel.TabsViewModel.OpenFile(fileName);
+                    // SingleOrDefault returns null when no tab is selected and throws when more
+                    // than one is selected.
+                    var tabItem = App.MainViewModel.TabsViewModel.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                    // Tab IDs start at 1 and the control's index starts at 0, hence the minus one.
+                    if (tabItem != null)
+                        ((MainWindow)App.ME_Account).ucMultiTabView_0.tabControl.SelectedIndex = tabItem.TabItemID - 1;
+                    ((ucMain)((MainWindow)App.ME_Account).oMain).grdBottom.Visibility = Visibility.Visible;
+                    ((ucMain)((MainWindow)App.ME_Account).oMain).grdDropImage.Visibility = Visibility.Collapsed;
+                    thumbNailView = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogError("ucAction_Forms:: BtnImportData_PreviewMouseLeftButtonDown: ", ex, true);
+                ((MainWindow)App.ME_Account).HideDialog(((MainWindow)App.ME_Account).frmWait_0, null);
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,413 @@
+using AdvancedPDFEditor.ControlMethods;
+using AdvancedPDFEditor.Views;
+using AdvancedPDFEditor.Views.Scanner;
+using Microsoft.Win32;
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace AdvancedPDFEditor.UserControls
+{
+    /// <summary>
+    /// Interaction logic for ucAction_Pages.xaml
+    /// </summary>
+    public partial class ucAction_Pages : UserControl
+    {
+        /// <summary>
+        /// Set on load to the hosting window; it stays null until then.
+        /// </summary>
+        Window _myWindow = null;
+        public ucAction_Pages()
+        {
+            InitializeComponent();
+            InitActionPages();
+        }
+
+        private void InitActionPages()
+        {
+            // When MainWindow isn't set yet, neither the DataContext nor the scanner visibility is
+            // set up here; the Loaded handler still sets the DataContext.
+            if (cGlobalSettings.MainWindow != null)
+            {
+                cGlobalSettings.ActionPages = new cActionPages();
+                this.DataContext = cGlobalSettings.ActionPages;
+                UpdateUIData();
+            }
+        }
+
+        private void UpdateUIData()
+        {
+            try
+            {
+                // Registry.GetValue gives null when the key is missing and 0 when only the value
+                // is missing; Convert.ToInt32 turns both into 0, so the scanner item stays
+                // visible.
+                var iValue = Registry.GetValue("HKEY_CURRENT_USER\\Software\\Drarotec\\Drarotec PDF Editor", "erpf", 0);
+                // A non-numeric value throws here, is only logged, and leaves the scanner item
+                // visible.
+                if (Convert.ToInt32(iValue) == 1)
+                {
+                    cbfromScanner.Visibility = Visibility.Collapsed;
+                }
+                else
+                    if (FeaturesAccessControl.CheckFreeFeatures(FeaturesAccessControl.eFeaturesInApp.Convert_ScannerToPDF) && !cGlobalSettings.ISStandardExe())
+                    cbfromScanner.Visibility = Visibility.Collapsed;
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("ucAction_pages:: UpdateUIData: ", Ex);
+            }
+        }
+        private void SetTranslations()
+        {
+            btnRotateClk.Content = cResourceManager.GetStringByKey("IDS_PAGE_ROTAECLOCK");
+            btnRotateAnclk.Content = cResourceManager.GetStringByKey("IDS_PAGE_ROTAEANTICLOCK");
+            btnRemove.Content = cResourceManager.GetStringByKey("IDS_PAGE_REMOVE");
+            btnSplit.Content = cResourceManager.GetStringByKey("IDS_SPLIT");
+            btnMove.Content = cResourceManager.GetStringByKey("IDS_MOVE");
+            btnExtract.Content = cResourceManager.GetStringByKey("IDS_PAGE_EXTRACT");
+            cbInsert.Text = cResourceManager.GetStringByKey("IDS_PAGE_INSERT");
+            cbDuplicatePage.Content = cResourceManager.GetStringByKey("IDS_PAGE_DUP");
+            cbBlankPage.Content = cResourceManager.GetStringByKey("IDS_PAGE_BLANK");
+            cbFromPDF.Content = cResourceManager.GetStringByKey("IDS_PAGE_FROMPDF");
+            cbfromScanner.Content = cResourceManager.GetStringByKey("IDS_FROMSCANNER");
+            btnSmallView.ToolTip = cResourceManager.GetStringByKey("IDS_PAGES_SV");
+            btnMediumView.ToolTip = cResourceManager.GetStringByKey("IDS_PAGES_MV");
+            btnLargeView.ToolTip = cResourceManager.GetStringByKey("IDS_PAGES_LV");
+            lblSmallView.Text = cResourceManager.GetStringByKey("IDS_PAGES_SV");
+            lblMediumView.Text = cResourceManager.GetStringByKey("IDS_PAGES_MV");
+            lblLargeView.Text = cResourceManager.GetStringByKey("IDS_PAGES_LV");
+            btnSplit.ToolTip = cResourceManager.GetStringByKey("IDS_PAGE_SPLIT_TIP");
+            btnExtract.ToolTip = cResourceManager.GetStringByKey("IDS_PAGE_EXTRACT_TIP");
+            cbInsert.ToolTip = cResourceManager.GetStringByKey("IDS_PAGE_INSERT_TIP");
+            btnMove.ToolTip = cResourceManager.GetStringByKey("IDS_MOVE_PAGES");
+        }
+        private void SetToolBarMultilingual()
+        {
+            try
+            {
+                // These languages get a different button style and labels fixed at 50 pixels with
+                // an ellipsis; any other language keeps the XAML layout.
+                if (cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "de" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "es" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "sv" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "it"
+                    || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "no" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "fr" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "fi" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "ptbr"
+                    || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "nl" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "ru" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "da" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "ja")
+                {
+                    // btnMove is not restyled with the other five buttons.
+                    btnRotateClk.Style = btnRotateAnclk.Style = btnRemove.Style = btnSplit.Style = btnExtract.Style = FindResource("pdfOptionButton_ML_Style") as Style;
+                    // The label text is copied into the tooltip so the full text can still be read
+                    // once the label is trimmed.
+                    lblSmallView.ToolTip = lblSmallView.Text;
+                    lblMediumView.ToolTip = lblMediumView.Text;
+                    lblLargeView.ToolTip = lblLargeView.Text;
+                    lblSmallView.Width = lblMediumView.Width = lblLargeView.Width = 50;
+                    lblSmallView.TextTrimming = lblMediumView.TextTrimming = lblLargeView.TextTrimming = TextTrimming.CharacterEllipsis;
+                }
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("ucAction_Pages:: contentMultiLingual: ", Ex);
+            }
+        }
+        private void ucAction_Pages_Loaded(object sender, RoutedEventArgs e)
+        {
+            _myWindow = Window.GetWindow(this);
+            // SetTranslations must run before SetToolBarMultilingual, because the latter copies
+            // the label text into the tooltips.
+            SetTranslations();
+            SetToolBarMultilingual();
+            // A fresh cActionPages replaces the one made in the constructor each time the control
+            // loads, so any flags set on the old instance are dropped.
+            cGlobalSettings.ActionPages = new cActionPages();
+            this.DataContext = cGlobalSettings.ActionPages;
+            // Controls are re-enabled on every load, so a lock from a previously selected document
+            // doesn't carry over; the checks below may disable them again.
+            btnRotateClk.IsEnabled = true;
+            btnRotateAnclk.IsEnabled = true;
+            btnRemove.IsEnabled = true;
+            btnSplit.IsEnabled = true;
+            btnExtract.IsEnabled = true;
+            btnMove.IsEnabled = true;
+            cbInsert.IsEnabled = true;
+            // This may be null when no document is selected; both signature checks then fall
+            // through and the controls stay enabled.
+            ucSingleThumbNailView oSingleThumb = cGlobalSettings.GetSelectedSingleThmbView();
+            if (oSingleThumb != null && oSingleThumb.IsSigned == true)
+            {
+                if (oSingleThumb.m_DigitalSign != null && oSingleThumb.m_DigitalSign.PermissionFlags == Syncfusion.Pdf.Security.PdfCertificationFlags.ForbidChanges)
+                {
+                    if (oSingleThumb.IsSignatureValidated)//if doc is signed but signatures are validated, we should allow to edit the file
+                    {
+                        // Returning here skips the e-signature check below, so a validated
+                        // ForbidChanges document keeps every page control enabled even when
+                        // mb_PDFHasESignatures is set.
+                        return;
+                    }
+                    // ForbidChanges with an unvalidated signature locks rotate, remove, split,
+                    // extract, move and insert; the view-size buttons stay usable.
+                    btnRotateClk.IsEnabled = false;
+                    btnRotateAnclk.IsEnabled = false;
+                    btnRemove.IsEnabled = false;
+                    btnSplit.IsEnabled = false;
+                    btnExtract.IsEnabled = false;
+                    cbInsert.IsEnabled = false;
+                    btnMove.IsEnabled = false;
+                    return;
+                }
+            }
+            // Electronic signatures lock the same controls whatever the certification flags are,
+            // unless the validated branch above already returned.
+            if (oSingleThumb != null && oSingleThumb.mb_PDFHasESignatures == true)
+            {
+                btnRotateClk.IsEnabled = false;
+                btnRotateAnclk.IsEnabled = false;
+                btnRemove.IsEnabled = false;
+                btnSplit.IsEnabled = false;
+                btnExtract.IsEnabled = false;
+                btnMove.IsEnabled = false;
+                cbInsert.IsEnabled = false;
+            }
+        }
+
+
+        public eActionPages _eActionPages;
+        /// <summary>
+        /// The action comes only from the sender's Tag; a missing or non-eActionPages Tag does
+        /// nothing, and a sender that isn't a Control throws and is only logged.
+        /// </summary>
+        private void BtnAction_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Control control = sender as Control;
+
+                if (control.Tag != null)
+                {
+                    if (control.Tag is AdvancedPDFEditor.ControlMethods.eActionPages)
+                    {
+                        _eActionPages = (AdvancedPDFEditor.ControlMethods.eActionPages)control.Tag;
+                        cGlobalSettings.ActionPages.DoPageWork(_eActionPages);
+                    }
+                }
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("ucAction_Pages:: BtnAction_Click: ", Ex);
+            }
+        }
+
+        private void cbDuplicatePage_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                // Every insert is ignored while another process is running.
+                if (!cGlobalSettings.MainWindow.ProcessOnProgress())
+                {
+                    ucSingleThumbNailView thumbNailView = cGlobalSettings.GetSelectedSingleThmbView();
+                    // An unsaved document with a pending signature is saved first; a null
+                    // selection throws here and is only logged.
+                    if (thumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(thumbNailView.m_strDocPath))
+                    {
+                        // Dispatcher.Invoke runs the save synchronously, so iSigncatch is read
+                        // only after SaveDocument has returned.
+                        App.Current.Dispatcher.Invoke(() =>
+                        {
+                            App.SaveDocument(App.Current.MainWindow, thumbNailView.TabItemID, 1);
+                        });
+                        // When iSigncatch is 3 after the save, the wait window is closed and the
+                        // insert is abandoned.
+                        if (cGlobalSettings.MainWindow.iSigncatch == 3)
+                        {
+                            if (cGlobalSettings.MainWindow.WaitWindow != null)
+                                cGlobalSettings.MainWindow.HideWaitWindow(cGlobalSettings.MainWindow.WaitWindow, App.Current.MainWindow);
+                            return;
+                        }
+                    }
+                    // Clears the extract, remove, rotate and split flags so that no earlier page
+                    // mode is still active while inserting.
+                    ResetPageActionFlags();
+                    // This handler only refreshes the footer page number and records tracking; no
+                    // insert call is made here.
+                    cGlobalSettings.MainWindow.oMain.UpdateFooterUIPageNo();
+                    App.Tracking.RecordFeatureWithImageUsed(cTrackingParameters.eUTM_BTN_TYPE.InsertDuplicatePageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                }
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("ucAction_Pages:: cbDuplicatePage_PreviewMouseLeftButtonDown: ", Ex);
+            }
+        }
+
+        private void cbBlankPage_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if (!cGlobalSettings.MainWindow.ProcessOnProgress())
+                {
+                    ucSingleThumbNailView thumbNailView = cGlobalSettings.GetSelectedSingleThmbView();
+                    if (thumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(thumbNailView.m_strDocPath))
+                    {
+                        App.Current.Dispatcher.Invoke(() =>
+                        {
+                            App.SaveDocument(App.Current.MainWindow, thumbNailView.TabItemID, 1);
+                        });
+                        if (cGlobalSettings.MainWindow.iSigncatch == 3)
+                        {
+                            if (cGlobalSettings.MainWindow.WaitWindow != null)
+                                cGlobalSettings.MainWindow.HideWaitWindow(cGlobalSettings.MainWindow.WaitWindow, App.Current.MainWindow);
+                            return;
+                        }
+                    }
+                    ResetPageActionFlags();
+                    PDFActionManager.GetInstance().InsertBlankPage();
+                    App.Tracking.RecordFeatureWithImageUsed(cTrackingParameters.eUTM_BTN_TYPE.InsertBlankPageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                }
+
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("ucAction_Pages:: cbBlankPage_PreviewMouseLeftButtonDown: ", Ex);
+            }
+        }
+
+        /// <summary>
+        /// async void because it is an event handler; exceptions thrown after the await are still
+        /// caught by this try block.
+        /// </summary>
+        private async void cbFromPDF_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if (!cGlobalSettings.MainWindow.ProcessOnProgress())
+                {
+                    ucSingleThumbNailView thumbNailView = cGlobalSettings.GetSelectedSingleThmbView();
+                    if (thumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(thumbNailView.m_strDocPath))
+                    {
+                        App.Current.Dispatcher.Invoke(() =>
+                        {
+                            App.SaveDocument(App.Current.MainWindow, thumbNailView.TabItemID, 1);
+                        });
+                        if (cGlobalSettings.MainWindow.iSigncatch == 3)
+                        {
+                            if (cGlobalSettings.MainWindow.WaitWindow != null)
+                                cGlobalSettings.MainWindow.HideWaitWindow(cGlobalSettings.MainWindow.WaitWindow, App.Current.MainWindow);
+                            return;
+                        }
+                    }
+                    ResetPageActionFlags();
+
+                    // Pages are inserted only when GetPDFPages reports true; tracking below is
+                    // recorded either way.
+                    bool bCountChanged = await cGlobalSettings.MainWindow.oMain.GetPDFPages();
+                    if (bCountChanged)
+                        PDFActionManager.GetInstance().InsertPagesFromPDF();
+                    App.Tracking.RecordFeatureWithImageUsed(cTrackingParameters.eUTM_BTN_TYPE.InsertFromPDFBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                }
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("ucAction_Pages:: CbfromPDF_PreviewMouseLeftButtonDown: ", Ex);
+            }
+        }
+
+        /// <summary>
+        /// Only these five flags are cleared, and only on the shared cGlobalSettings.ActionPages
+        /// instance.
+        /// </summary>
+        private void ResetPageActionFlags()
+        {
+            cGlobalSettings.ActionPages.bExtract = false;
+            cGlobalSettings.ActionPages.bRemove = false;
+            cGlobalSettings.ActionPages.bRotateClk = false;
+            cGlobalSettings.ActionPages.bRotateAntiClk = false;
+            cGlobalSettings.ActionPages.bSplit = false;
+        }
+
+        /// <summary>
+        /// The three view buttons differ only in the eThumbView value passed to the main window.
+        /// </summary>
+        private void BtnSmallView_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                cGlobalSettings.MainWindow.IRibbonControl_SelectedItemChanged(eThumbView.Small);
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("BtnSmallView_Click", Ex);
+            }
+        }
+
+        private void BtnMediumView_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                cGlobalSettings.MainWindow.IRibbonControl_SelectedItemChanged(eThumbView.Medium);
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("BtnMediumView_Click", Ex);
+            }
+        }
+
+        private void BtnLargeView_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                cGlobalSettings.MainWindow.IRibbonControl_SelectedItemChanged(eThumbView.large);
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("BtnLargeView_Click", Ex);
+            }
+        }
+
+        private void CbfromScanner_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                cClientEnum.enProductStatus status = cGlobalSettings.MainWindow.GetProductStatus();
+                // A Standard product launched from EasyPDF gets the unlock prompt instead of the
+                // scanner.
+                if (!(status == cClientEnum.enProductStatus.Standard && cGlobalSettings.IsLaunchedFromEasyPDF == true))
+                {
+                    // When ShowApplyRegWindow returns true, nothing further happens.
+                    if (!cGlobalSettings.MainWindow.ShowApplyRegWindow())
+                    {
+                        if (!cGlobalSettings.MainWindow.ProcessOnProgress())
+                        {
+                            ucSingleThumbNailView singleThumbNailView = cGlobalSettings.GetSelectedSingleThmbView();
+                            if (singleThumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(singleThumbNailView.m_strDocPath))
+                            {
+                                App.Current.Dispatcher.Invoke(() =>
+                                {
+                                    App.SaveDocument(App.Current.MainWindow, singleThumbNailView.TabItemID, 1);
+                                });
+                                if (cGlobalSettings.MainWindow.iSigncatch == 3)
+                                {
+                                    if (cGlobalSettings.MainWindow.WaitWindow != null)
+                                        cGlobalSettings.MainWindow.HideWaitWindow(cGlobalSettings.MainWindow.WaitWindow, App.Current.MainWindow);
+                                    return;
+                                }
+                            }
+                            // A new scanner window is created on every click, and the mode is set
+                            // before the window is shown.
+                            cGlobalSettings.MainWindow.ScannerWindow = new frmGetImagesfromScanner();
+                            cGlobalSettings.MainWindow.ScannerWindow.SetMode(cClientEnum.eScannerMode.InsertFromScanner);
+                            cGlobalSettings.MainWindow.ShowChildWindow(cGlobalSettings.MainWindow.ScannerWindow, App.Current.MainWindow, true);
+                            App.Tracking.RecordFeatureWithImageUsed(cTrackingParameters.eUTM_BTN_TYPE.InsertFromScannerBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                        }
+                    }
+                }
+                else
+                    cGlobalSettings.MainWindow.DisplayUnlockFeature(App.Current.MainWindow, cTrackingParameters.eNagName.UnlockFeatureNag_ScannerPDF.ToString());
+            }
+            catch (Exception Ex)
+            {
+                cGlobalSettings.Logger.LogError("CbfromScanner_PreviewMouseLeftButtonDown", Ex);
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,555 @@
+using System;
+using System.Windows;
+using AdvancedPDFEditor.ControlMethods;
+using AdvancedPDFEditor.ExtendedControls;
+using System.Windows.Controls;
+using AdvancedPDFEditor.Views;
+using System.Windows.Input;
+using Syncfusion.Windows.PdfViewer;
+using Syncfusion.Pdf.Security;
+using AdvancedPDFEditor.Dialogs;
+
+namespace AdvancedPDFEditor.UserControls
+{
+    public partial class ucAction_Tools : UserControl
+    {
+        public eActionTools eActionTools;
+        private Window window = null;
+        public ucAction_Tools()
+        {
+            InitializeComponent();
+            LoadUserControl();
+        }
+
+        /// <summary>
+        /// Load all method
+        /// </summary>
+        private void LoadUserControl()
+        {
+            if (App.objMainWindow != null)
+            {
+                (App.objMainWindow as MainWindow).cActionTools = new ControlMethods.cActionTools();
+                this.DataContext = (App.objMainWindow as MainWindow).cActionTools;
+                GetFeatureVisibilityss();
+
+            }
+        }
+        private void GetFeatureVisibilityss()
+        {
+            try
+            {
+                if ((App.objMainWindow as MainWindow).GetProductType())
+                {
+                    btnRepair.Visibility = Visibility.Visible;
+                    if (FeaturesAccessControl.IsFeatureLockedInApp(FeaturesAccessControl.eFeaturesInApp.Tools_Repair) && (!cGlobalSettings.IsFullVersion))
+                        btnRepair.Visibility = Visibility.Collapsed;
+                }
+                else
+                    btnRepair.Visibility = Visibility.Collapsed;
+
+                if (FeaturesAccessControl.IsFeatureLockedInApp(FeaturesAccessControl.eFeaturesInApp.Tools_BactchProcess) && (!cGlobalSettings.IsFullVersion))
+                {
+                    cbBatchProcess.Visibility = Visibility.Collapsed;
+                    bdBatchProcess.Visibility = Visibility.Collapsed;
+                }
+                if (FeaturesAccessControl.IsFeatureLockedInApp(FeaturesAccessControl.eFeaturesInApp.Tools_More_Forms) && (!cGlobalSettings.IsFullVersion))
+                    cbForms.Visibility = Visibility.Collapsed;
+                if (FeaturesAccessControl.IsFeatureLockedInApp(FeaturesAccessControl.eFeaturesInApp.Tools_More_BatesNumber) && (!cGlobalSettings.IsFullVersion))
+                    cbBatesNumber.Visibility = Visibility.Collapsed;
+
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Load string from resource manager.
+        /// </summary>
+        private void LoadString()
+        {
+            try
+            {
+                btnMerge.Content = cResourceManager.GetString("IDS_TOOLS_COMBINE");
+                btnCompress.Content = cResourceManager.GetString("IDS_TOOLS_COMPRESS");
+                btnBookmarks.Content = cResourceManager.GetString("IDS_MERGETOOL");
+                btnRepair.Content = cResourceManager.GetString("IDS_RepairPDF");
+                btnOCRPerform.Content = cResourceManager.GetString("IDS_TOOLS_PERFORMOCR");
+                cbBatchProcess.Text = cResourceManager.GetString("IDS_BATCHPROCESS");
+                cbBatchConvert.Content = cResourceManager.GetString("IDS_BATCHCONVERT_HEADER_MSG");
+                cbBatchCreate.Content = cResourceManager.GetString("IDS_BATCHCREATE");
+                cbBatchProtect.Content = cResourceManager.GetString("IDS_TOOLS_BATCHPROTECT");
+                cbBatchUnProtect.Content = cResourceManager.GetString("IDS_BATCHUNPROTECT");
+                cbBatchCompress.Content = cResourceManager.GetString("IDS_BATCHCOMPRESS_HEADER_MSG");
+                cbBatchOCR.Content = cResourceManager.GetString("IDS_BATCHOCR_HEADER_MSG");
+                cbOthers.Text = cResourceManager.GetString("IDS_MOREOPTIONS");
+                cbInsertPagenumbers.Content = cResourceManager.GetString("IDS_TOOLS_INSERTPAGENUMBER");
+                cbWordCount.Content = cResourceManager.GetString("IDS_TOOLS_WORDCOUNT");
+                cbBatesNumber.Content = cResourceManager.GetString("IDS_BATESNUMBERHEADER");
+                cbForms.Content = cResourceManager.GetString("IDS_FORMS");
+                cbForms.Visibility = Visibility.Collapsed;
+                cbExtarctImages.Content = cResourceManager.GetString("IDS_EXPORT_IMAGES_HEADER");
+                cbExtarctImages.ToolTip = cbExtarctImages.Content;
+                if (cGlobalSettings.IsFullVersion && !cGlobalSettings.blnIsFormsFound)
+                    cbForms.Visibility = Visibility.Visible;
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: LoadString: ", exp);
+            }
+        }
+
+        private void ContentMultilingual()
+        {
+            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "de")
+            {
+                btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
+
+            }
+
+            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "es")
+            {
+                btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
+                cbBatchCompress.Margin = new System.Windows.Thickness(0, 0, -50, 0);
+                cbBatchConvert.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbOthers.Width = 180;
+                cbBatchCreate.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchProtect.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchUnProtect.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchUnProtect.Width = 170;
+                cbBatchCompress.Width = 160;
+                cbBatchCompress.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchOCR.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbInsertPagenumbers.Width = 200;
+                cbInsertPagenumbers.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbWordCount.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatesNumber.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+            }
+
+            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "it")
+            {
+                btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
+            }
+
+            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "no")
+            {
+                btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
+                cbBatchProcess.Width = 162;
+                cbOthers.Width = 170;
+                bdOthers.Margin = new System.Windows.Thickness(5, 0, 5, 0);
+                cbOthers.Margin = new System.Windows.Thickness(5, 0, 5, 0);
+            }
+
+            if ((cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "fr") || (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "fi"))
+            {
+                cbBatchConvert.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchCreate.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchProtect.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchUnProtect.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchCompress.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchOCR.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                btnOCRPerform.Style = btnBookmarks.Style = btnMerge.Style = btnCompress.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
+                cbBatchCompress.Width = 220;
+                cbBatchCompress.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+                cbBatchOCR.Width = 220;
+                cbBatchOCR.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
+            }
+
+            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "ptbr")
+            {
+                btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
+            }
+
+            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "nl")
+            {
+                btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
+            }
+
+            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "ru")
+            {
+                btnMerge.Style = btnCompress.Style = btnBookmarks.Style = btnOCRPerform.Style = btnRepair.Style= this.FindResource("pdfOptionButton_ML_Style") as Style;
+            }
+
+            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "da")
+            {
+                btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
+            }
+
+            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "sv")
+            {
+                btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
+            }
+        }
+
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            window = Window.GetWindow(this);
+            LoadString();
+            ContentMultilingual();
+            (App.objMainWindow as MainWindow).cActionTools = new ControlMethods.cActionTools();
+            this.DataContext = (App.objMainWindow as MainWindow).cActionTools;
+            btnOCRPerform.Visibility = Visibility.Visible;
+
+            btnBookmarks.IsEnabled = true;
+            btnMerge.IsEnabled = true;
+            btnCompress.IsEnabled = true;
+            btnOCRPerform.IsEnabled = true;
+            btnRepair.IsEnabled = true;
+            cbBatchProcess.IsEnabled = true;
+            cbOthers.IsEnabled = true;
+
+            ucSingleThumbNailView _ucSingleThumbNailView = cGlobalSettings.GetucSingleThumbNailView();
+
+            if (_ucSingleThumbNailView != null && _ucSingleThumbNailView.blnIsFormBtn && _ucSingleThumbNailView.cDigitalSign != null && _ucSingleThumbNailView.cDigitalSign.PermissionFlags == PdfCertificationFlags.ForbidChanges)
+            {
+                if (_ucSingleThumbNailView.blnHasForms)
+                {
+                    return;
+                }
+
+                btnBookmarks.IsEnabled = false;
+                btnCompress.IsEnabled = false;
+                btnOCRPerform.IsEnabled = false;
+                btnMerge.IsEnabled = false;
+                btnRepair.IsEnabled = false;
+                cbBatchProcess.IsEnabled = false;
+                cbOthers.IsEnabled = false;
+            }
+            else if (_ucSingleThumbNailView != null && _ucSingleThumbNailView.blnIsRedacting)
+            {
+                btnBookmarks.IsEnabled = false;
+                btnCompress.IsEnabled = false;
+                btnOCRPerform.IsEnabled = false;
+                btnMerge.IsEnabled = false;
+                btnRepair.IsEnabled = false;
+                cbBatchProcess.IsEnabled = false;
+                cbOthers.IsEnabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Call different events on button click 
+        /// </summary>
+        private void BtnAction_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Control _tempBtnTool = sender as Control;
+
+                if (_tempBtnTool.Tag == null)
+                    return;
+                else if (_tempBtnTool.Tag is eActionTools)
+                {
+                    eActionTools = (eActionTools)_tempBtnTool.Tag;
+                    (App.objMainWindow as MainWindow).cActionTools.ToolClick(eActionTools);
+                }
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: BtnAction_Click: ", exp);
+            }
+        }
+
+        private void cbBatchConvert_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+
+                if (enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchConvert)
+                {
+                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
+                    return;
+                }
+
+                else if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                {
+                    if ((App.objMainWindow as MainWindow).CheckIfAnyDocument())
+                    {
+                        (App.objMainWindow as MainWindow).HideHyperLinkGrid();
+                        cGlobalSettings.IsBatchConvert = false;
+                        (((App.objMainWindow as MainWindow).oMain) as ucMain).BatchConvert(0);
+                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchConvertBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                    }
+                }
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchConvert_PreviewMouseLeftButtonDown: ", exp);
+            }
+
+        }
+
+        private void cbBatchCreate_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+
+                if (enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchCreate)
+                {
+                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCreate.ToString());
+                    return;
+                }
+                else if ((App.objMainWindow as MainWindow).IsAnyThreadRunning()==false)
+                {
+                    if ((App.objMainWindow as MainWindow).CheckIfAnyDocument())
+                    {
+                        (App.objMainWindow as MainWindow).HideHyperLinkGrid();
+                        cGlobalSettings.IsBatchConvert = false;
+                        (((App.objMainWindow as MainWindow).oMain) as ucMain).BatchCreate();
+                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchCreateBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+
+                    }
+                }
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchCreate_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+
+        private void cbBatchProtect_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                var enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+
+                if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchProtect))
+                {
+                    if ((App.objMainWindow as MainWindow).IsAnyThreadRunning()==true)
+                        return;
+
+                    if ((App.objMainWindow as MainWindow).CheckIfAnyDocument())
+                    {
+                        (App.objMainWindow as MainWindow).ProtectPDF(App.objMainWindow as Window);
+                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchProtectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+
+                    }
+                }
+                else
+                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchprotect.ToString());
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchProtect_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+        private void cbBatchUnProtect_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+
+                if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchUnprotect))
+                {
+                    if ((App.objMainWindow as MainWindow).IsAnyThreadRunning()==true)
+                        return;
+
+                    if ((App.objMainWindow as MainWindow).CheckIfAnyDocument())
+                    {
+                        (App.objMainWindow as MainWindow).UnprotectPDF(App.objMainWindow as Window);
+                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchUnprotectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                    }
+                }
+                else
+                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchunprotect.ToString());
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchUnProtect_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+
+        private void cbBatchCompress_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+
+                if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchCompress))
+                {
+                    if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                    {
+                        (App.objMainWindow as MainWindow).CompressPDF();
+                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchCompressBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                    }
+                }
+                else
+                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCompress.ToString());
+
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchCompress_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+
+        private void cbBatchOCR_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+
+                if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchOCR))
+                {
+                    if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                    {
+                        (App.objMainWindow as MainWindow).OCRBatch();
+                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.cbBatchOcr.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                    }
+                }
+                else
+                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchOCR.ToString());
+
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchOCR_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+        private void cbWordCount_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                {
+                    ucSingleThumbNailView objSingleViewPages = cGlobalSettings.GetucSingleThumbNailView();
+                    if (objSingleViewPages != null)
+                    {
+                        (App.objMainWindow as MainWindow).frmWordCount = new frmWordCount();
+                        (App.objMainWindow as MainWindow).frmWordCount.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.objMainWindow as MainWindow).OpenDialog((App.objMainWindow as MainWindow).frmWordCount);
+                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.WordCountBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                    }
+                    else
+                    {
+                        (((App.objMainWindow as MainWindow).oMain) as ucMain).btnBrowse_Click(null, null);
+                    }
+                }
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbWordCount_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+
+        private void cbInsertPagenumbers_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                {
+                    ucSingleThumbNailView objSingleViewPages = cGlobalSettings.GetucSingleThumbNailView();
+                    if (objSingleViewPages != null)
+                    {
+                        (App.objMainWindow as MainWindow).frmInsertPageNumber = new frmInsertPageNumber();
+                        (App.objMainWindow as MainWindow).frmInsertPageNumber.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.objMainWindow as MainWindow).OpenDialog((App.objMainWindow as MainWindow).frmInsertPageNumber);
+                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.InsertPageNumberBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                    }
+                    else
+                    {
+                        (((App.objMainWindow as MainWindow).oMain) as ucMain).btnBrowse_Click(null, null);
+                    }
+                }
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbInsertPagenumbers_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+
+        private void cbBatesNumber_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if ((App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                    return;
+                if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                {
+                    ucSingleThumbNailView objSingleViewPages = cGlobalSettings.GetucSingleThumbNailView();
+                    if (objSingleViewPages != null)
+                    {
+                        (App.objMainWindow as MainWindow).frmBatesNumber = new frmBatesNumber();
+                        (App.objMainWindow as MainWindow).frmBatesNumber.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.objMainWindow as MainWindow).OpenDialog((App.objMainWindow as MainWindow).frmBatesNumber);
+                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatesNumbeBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                    }
+                    else
+                    {
+                        (((App.objMainWindow as MainWindow).oMain) as ucMain).btnBrowse_Click(null, null);
+                    }
+                }
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatesNumber_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+
+        private void BtnMerge_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                (((App.objMainWindow as MainWindow).oMain) as ucMain).btnMerge_Click(null, null);
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: BtnMerge_Click: ", exp);
+            }
+        }
+
+        private void BtnRepair_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                (((App.objMainWindow as MainWindow).oMain) as ucMain).btnRepair_Click();
+                App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.RepairPDFBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: BtnRepair_Click: ", exp);
+            }
+        }
+
+        private void cbForms_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                {
+                    (App.objMainWindow as MainWindow).btnForms.Visibility = Visibility.Visible;
+                    (App.objMainWindow as MainWindow).SelectionType = (int)SelectionType.HIGH_LIGHT_TEXT;
+                    cbOthers.SelectedIndex = -1;
+                    (((App.objMainWindow as MainWindow).oMain) as ucMain).stkChildrens.Children.Clear();
+                    (((App.objMainWindow as MainWindow).oMain) as ucMain).stkChildrens.Children.Add((App.objMainWindow as MainWindow).ucAction_Forms);
+                    cbForms.Visibility = Visibility.Collapsed;
+                    cGlobalSettings.blnIsFormsFound = true;
+                }
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbForms_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+
+        private void cbExtarctImages_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                (App.objMainWindow as MainWindow).frmCustomPageRangeSettings = null;
+                (App.objMainWindow as MainWindow).frmCustomPageRangeSettings = new frmCustomPageRangeSettings();
+                (App.objMainWindow as MainWindow).frmCustomPageRangeSettings.LoadUserControl(cGlobalSettings.GetucSingleThumbNailView().singleThumbDocViewer.PageCount);
+                (App.objMainWindow as MainWindow).frmCustomPageRangeSettings.SetCustomPageRangeProcess(eCustomPageRangeProcess.ExportImages);
+                (App.objMainWindow as MainWindow).OpenDialog((App.objMainWindow as MainWindow).frmCustomPageRangeSettings);
+            }
+            catch (Exception exp)
+            {
+                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbExtarctImages_PreviewMouseLeftButtonDown: ", exp);
+            }
+        }
+    }
+}

@@ -1,0 +1,308 @@
+using AdvancedPDFEditor.AppClasses.SystemDefaultsSettings;
+using AdvancedPDFEditor.AppClasses;
+using Microsoft.Win32;
+using System;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Linq;
+using AdvancedPDFEditor.Views;
+using TelveVio.Services;
+using TelveVio.Constants;
+using AdvancedPDFEditor.ViewModel;
+using OpenFileDialog = Microsoft.Win32.OpenFileDialog;
+
+
+
+namespace AdvancedPDFEditor.UserControls
+{
+    /// <summary>
+    /// Interaction logic for ucMain.xaml
+    /// </summary>
+    public partial class ucMain : UserControl
+    {
+        public async void TextToPdf()
+        {
+            try
+            {
+                string initpath = string.Empty;
+                OpenFileDialog openFileDialog1 = new OpenFileDialog();
+                openFileDialog1.Filter = "Text file (*.txt)|*.txt";
+                openFileDialog1.Multiselect = false;
+                openFileDialog1.Title = "Open";
+                var dialogResult = openFileDialog1.ShowDialog();
+                if (dialogResult == true)
+                {
+                    App.Current.MainWindow.IsEnabled = false;
+                    StartCaptureAnimationProgress(eActionConvert.TextToPdf);
+                    bool conversionStatus = false;
+                    initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
+                    string OutputFilePath = initpath;
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfFromText(openFileDialog1.FileName, initpath));
+                    if (conversionStatus)
+                    {
+                        ShowCompleteAnimationProgress();
+                        FileItemOpenComplete(OutputFilePath, eActionConvert.TextToPdf, false);
+                        App.objFileOperations.AddFileRecent(OutputFilePath);
+                        var _currentTabItem = App.objtabService.MultiTabItems
+                        .Where(x => x.IsSelected)
+                        .SingleOrDefault();
+                        if (_currentTabItem != null)
+                        {
+                            if (((MainWindow)App.Current.MainWindow).ucMultiTabView_0 != null)
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0.tabControl.SelectedIndex = _currentTabItem.TabItemID - 1;
+                            }
+                            else
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0 = new Views.ucMultiTabView();
+                                ((MainWindow)App.Current.MainWindow).oMain.grdTab.Children.Add(((MainWindow)App.Current.MainWindow).ucMultiTabView_0);
+                            }
+                        }
+                        ((MainWindow)App.Current.MainWindow).oMain.grdBottom.Visibility = Visibility.Visible;
+                        ((MainWindow)App.Current.MainWindow).oMain.grdDropImage.Visibility = Visibility.Collapsed;
+                        ((MainWindow)App.Current.MainWindow).oMain.stkPageViewer.Visibility = Visibility.Visible;
+                        App.Current.MainWindow.IsEnabled = true;
+                    }
+                    else
+                    {
+                        ShowCompleteAnimationProgress();
+                        App.Current.MainWindow.IsEnabled = true;
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                App.Current.MainWindow.IsEnabled = true;
+            }
+        }
+
+        public async void EpubToPdf()
+        {
+            try
+            {
+                string initpath = string.Empty;
+                OpenFileDialog openFileDialog1 = new OpenFileDialog();
+                openFileDialog1.Filter = "Epub file (*.Epub)|*.Epub";
+                openFileDialog1.Multiselect = false;
+                openFileDialog1.Title = "Open";
+                var dialogResult = openFileDialog1.ShowDialog();
+                if (dialogResult == true)
+                {
+                    App.Current.MainWindow.IsEnabled = false;
+                    StartCaptureAnimationProgress(eActionConvert.Epub_toPdf_conversion);
+                    bool conversionStatus = false;
+                    initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
+                    string OutputFilePath = initpath;
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfWithEpub(openFileDialog1.FileName, initpath));
+                    if (conversionStatus)
+                    {
+                        ShowCompleteAnimationProgress();
+                        FileItemOpenComplete(OutputFilePath, eActionConvert.Epub_toPdf_conversion, false);
+                        App.objFileOperations.AddFileRecent(OutputFilePath);
+                        var _currentTabItem = App.objtabService.MultiTabItems
+                        .Where(x => x.IsSelected)
+                        .SingleOrDefault();
+                        if (_currentTabItem != null)
+                        {
+                            if (((MainWindow)App.Current.MainWindow).ucMultiTabView_0 != null)
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0.tabControl.SelectedIndex = _currentTabItem.TabItemID - 1;
+                            }
+                            else
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0 = new Views.ucMultiTabView();
+                                ((MainWindow)App.Current.MainWindow).oMain.grdTab.Children.Add(((MainWindow)App.Current.MainWindow).ucMultiTabView_0);
+                            }
+                        }
+                        ((MainWindow)App.Current.MainWindow).oMain.grdBottom.Visibility = Visibility.Visible;
+                        ((MainWindow)App.Current.MainWindow).oMain.grdDropImage.Visibility = Visibility.Collapsed;
+                        ((MainWindow)App.Current.MainWindow).oMain.stkPageViewer.Visibility = Visibility.Visible;
+                        App.Current.MainWindow.IsEnabled = true;
+                    }
+                    else
+                    {
+                        ShowCompleteAnimationProgress();
+                        App.Current.MainWindow.IsEnabled = true;
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                App.Current.MainWindow.IsEnabled = true;
+            }
+        }
+
+        public async void DwgToPdf()
+        {
+            try
+            {
+                string initpath = string.Empty;
+                OpenFileDialog openFileDialog1 = new OpenFileDialog();
+                openFileDialog1.Filter = "AutoCAD file(*.dwg; *.dxf;*.dwf;)| *.dwg; *.dxf;*.dwf;";
+                openFileDialog1.Multiselect = false;
+                openFileDialog1.Title = "Open";
+                var dialogResult = openFileDialog1.ShowDialog();
+                if (dialogResult == true)
+                {
+                    App.Current.MainWindow.IsEnabled = false;
+                    StartCaptureAnimationProgress(eActionConvert.CADToPDF);
+                    bool conversionStatus = false;
+                    initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
+                    string OutputFilePath = initpath;
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfWithCad(openFileDialog1.FileName, initpath));
+                    if (conversionStatus)
+                    {
+                        ShowCompleteAnimationProgress();
+                        FileItemOpenComplete(OutputFilePath, eActionConvert.CADToPDF, false);
+                        App.objFileOperations.AddFileRecent(OutputFilePath);
+                        var _currentTabItem = App.objtabService.MultiTabItems
+                        .Where(x => x.IsSelected)
+                        .SingleOrDefault();
+                        if (_currentTabItem != null)
+                        {
+                            if (((MainWindow)App.Current.MainWindow).ucMultiTabView_0 != null)
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0.tabControl.SelectedIndex = _currentTabItem.TabItemID - 1;
+                            }
+                            else
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0 = new Views.ucMultiTabView();
+                                ((MainWindow)App.Current.MainWindow).oMain.grdTab.Children.Add(((MainWindow)App.Current.MainWindow).ucMultiTabView_0);
+                            }
+                        }
+                        ((MainWindow)App.Current.MainWindow).oMain.grdBottom.Visibility = Visibility.Visible;
+                        ((MainWindow)App.Current.MainWindow).oMain.grdDropImage.Visibility = Visibility.Collapsed;
+                        ((MainWindow)App.Current.MainWindow).oMain.stkPageViewer.Visibility = Visibility.Visible;
+                        App.Current.MainWindow.IsEnabled = true;
+                    }
+                    else
+                    {
+                        ShowCompleteAnimationProgress();
+                        App.Current.MainWindow.IsEnabled = true;
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                App.Current.MainWindow.IsEnabled = true;
+            }
+        }
+
+        public async void HtmlToPdf()
+        {
+            try
+            {
+                string initpath = string.Empty;
+                OpenFileDialog openFileDialog1 = new OpenFileDialog();
+                openFileDialog1.Filter = "Html file (*.html)|*.html|Html file (*.htm)|*.htm";
+                openFileDialog1.Multiselect = false;
+                openFileDialog1.Title = "Open";
+                var dialogResult = openFileDialog1.ShowDialog();
+                if (dialogResult == true)
+                {
+                    App.Current.MainWindow.IsEnabled = false;
+                    StartCaptureAnimationProgress(eActionConvert.HtmlToPdf);
+                    bool conversionStatus = false;
+                    initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
+                    string OutputFilePath = initpath;
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfFromHtml(openFileDialog1.FileName, initpath));
+                    if (conversionStatus)
+                    {
+                        ShowCompleteAnimationProgress();
+                        FileItemOpenComplete(OutputFilePath, eActionConvert.HtmlToPdf, false);
+                        App.objFileOperations.AddFileRecent(OutputFilePath);
+                        var _currentTabItem = App.objtabService.MultiTabItems
+                        .Where(x => x.IsSelected)
+                        .SingleOrDefault();
+                        if (_currentTabItem != null)
+                        {
+                            if (((MainWindow)App.Current.MainWindow).ucMultiTabView_0 != null)
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0.tabControl.SelectedIndex = _currentTabItem.TabItemID - 1;
+                            }
+                            else
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0 = new Views.ucMultiTabView();
+                                ((MainWindow)App.Current.MainWindow).oMain.grdTab.Children.Add(((MainWindow)App.Current.MainWindow).ucMultiTabView_0);
+                            }
+                        }
+                        ((MainWindow)App.Current.MainWindow).oMain.grdBottom.Visibility = Visibility.Visible;
+                        ((MainWindow)App.Current.MainWindow).oMain.grdDropImage.Visibility = Visibility.Collapsed;
+                        ((MainWindow)App.Current.MainWindow).oMain.stkPageViewer.Visibility = Visibility.Visible;
+                        App.Current.MainWindow.IsEnabled = true;
+                    }
+                    else
+                    {
+                        ShowCompleteAnimationProgress();
+                        App.Current.MainWindow.IsEnabled = true;
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                App.Current.MainWindow.IsEnabled = true;
+            }
+        }
+        public async void SvgToPdf()
+        {
+            try
+            {
+                string initpath = string.Empty;
+                OpenFileDialog openFileDialog1 = new OpenFileDialog();
+                openFileDialog1.Filter = "Svg file (*.svg)|*.svg";
+                openFileDialog1.Multiselect = true;
+                openFileDialog1.Title = "Open";
+                var dialogResult = openFileDialog1.ShowDialog();
+                if (dialogResult == true)
+                {   
+                    App.Current.MainWindow.IsEnabled = false;
+                    StartCaptureAnimationProgress(eActionConvert.SvgToPdf);
+                    bool conversionStatus = false;
+                    initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
+                    string OutputFilePath = initpath;
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreateSvgToPdf(openFileDialog1.FileNames, initpath));
+                    if (conversionStatus)
+                    {
+                        ShowCompleteAnimationProgress();
+                        FileItemOpenComplete(OutputFilePath, eActionConvert.SvgToPdf, false);
+                        App.objFileOperations.AddFileRecent(OutputFilePath);
+                        var _currentTabItem = App.objtabService.MultiTabItems
+                        .Where(x => x.IsSelected)
+                        .SingleOrDefault();
+                        if (_currentTabItem != null)
+                        {
+                            if (((MainWindow)App.Current.MainWindow).ucMultiTabView_0 != null)
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0.tabControl.SelectedIndex = _currentTabItem.TabItemID - 1;
+                            }
+                            else
+                            {
+                                ((MainWindow)App.Current.MainWindow).ucMultiTabView_0 = new Views.ucMultiTabView();
+                                ((MainWindow)App.Current.MainWindow).oMain.grdTab.Children.Add(((MainWindow)App.Current.MainWindow).ucMultiTabView_0);
+                            }
+                        }
+                        ((MainWindow)App.Current.MainWindow).oMain.grdBottom.Visibility = Visibility.Visible;
+                        ((MainWindow)App.Current.MainWindow).oMain.grdDropImage.Visibility = Visibility.Collapsed;
+                        ((MainWindow)App.Current.MainWindow).oMain.stkPageViewer.Visibility = Visibility.Visible;
+                        App.Current.MainWindow.IsEnabled = true;
+                    }
+                    else
+                    {
+                        ShowCompleteAnimationProgress();
+                        App.Current.MainWindow.IsEnabled = true;
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                App.Current.MainWindow.IsEnabled = true;
+            }
+        }
+    }
+}

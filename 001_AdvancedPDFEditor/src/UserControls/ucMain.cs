@@ -1,0 +1,518 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using Syncfusion.Windows.Controls.Input;
+using AdvancedPDFEditor.ControlMethods;
+using AdvancedPDFEditor.BatchClasses;
+using Syncfusion.Windows.PdfViewer;
+using AdvancedPDFEditor.PDFSettings;
+using AdvancedPDFEditor.Nags;
+using AdvancedPDFEditor.Views;
+using AdvancedPDFEditor.Settings;
+using Syncfusion.Licensing;
+using System.Security;
+using URAdvancedPDFEditor.Nags;
+using URAdvancedPDFEditor.Views;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Parsing;
+using Syncfusion.Pdf.Interactive;
+using Syncfusion.Pdf.Graphics;
+using LocalizationModule;
+using ActivationTrackingModule;
+using StationaryActions;
+using SearchInFilesLibrary;
+using System.Windows.Interop;
+using URAdvancedPDFEditor.ControlMethods;
+using System.ServiceProcess;
+using System.Management;
+using LicenseHelper.Functionality;
+using ActivationTrackingModule.Data_table;
+using AdvancedPDFEditor.ControlMethods.DigitalSignature;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Controls.Primitives;
+using System.Net.Http;
+using System.Runtime.CompilerServices;
+using AdvancedPDFEditor.UserControls;
+using AdvancedPDFEditor.Enums;
+using System.Net.Http.Headers;
+using AdvancedPDFEditor.HelperMethods;
+using System.Web.Script.Serialization;
+using RecentFilesLibrary;
+
+namespace AdvancedPDFEditor.UserControls
+{
+    /// <summary>
+    /// Interaction logic for ucMain.xaml
+    /// </summary>
+    public partial class ucMain : UserControl
+    {
+        private void btnComment_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+                if (((ucMain)((MainWindow)App.object_0).oMain).SaveAndReload(oView))
+                {
+                    ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
+
+                    cGlobalSettings.bool_1 = false;
+                    oView.singleThumbDocViewer.ForceCursor = false;
+                    oView.eMainSubAction_0 = eMainSubAction.None;
+                    SelectionTypeLeftNavigate = 0;
+                    oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
+                    if (oView != null)
+                    {
+                        if (oView.grdPages.Visibility == Visibility.Visible || oView.grdBookmarks.Visibility == Visibility.Visible||oView.grdDigiSign.Visibility==Visibility.Visible)
+                        {
+                            bool_0 = false;
+                            oView.grdMainGrid.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Star);
+                            oView.grdMainGrid.ColumnDefinitions[1].Width = new GridLength(16, GridUnitType.Pixel);
+                            oView.grdMainGrid.ColumnDefinitions[2].Width = new GridLength(3, GridUnitType.Star);
+                            PDFActionManager.smethod_1().method_56();
+                        }
+                        else
+                        {
+                            method_40(oView);
+                            if (!bool_0)
+                                PDFActionManager.smethod_1().method_56();
+                        }
+                    }
+                    oView.grdPages.Visibility = Visibility.Collapsed;
+                    oView.grdBookmarks.Visibility = Visibility.Collapsed;
+                    oView.grdComments.Visibility = Visibility.Visible;
+                    oView.grdDigiSign.Visibility = Visibility.Collapsed;
+                    oView.lstpdfRearranger.SelectionMode = SelectionMode.Single;
+                    oView.eLeftNavigation_0 = eLeftNavigation.Home;
+
+                    if (((MainWindow)App.object_0).frmSignatureList_0 != null)
+                        ((MainWindow)App.object_0).frmSignatureList_0.Close();
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CommentBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnComment_Click: ", ex, true);
+            }
+        }
+
+        internal void btnThumbnail_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+                if (((ucMain)((MainWindow)App.object_0).oMain).SaveAndReload(oView))
+                {
+                    if (!oView.bool_4)
+                        setPdfPages(oView);
+                    ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
+                    cGlobalSettings.bool_1 = false;
+                    oView.singleThumbDocViewer.ForceCursor = false;
+                    oView.eMainSubAction_0 = eMainSubAction.None;
+                    SelectionTypeLeftNavigate = 1;
+                    oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
+                    if (oView != null)
+                    {
+                        if (oView.grdBookmarks.Visibility == Visibility.Visible || oView.grdComments.Visibility == Visibility.Visible||oView.grdDigiSign.Visibility==Visibility.Visible)
+                        {
+                            bool_0 = false;
+                            oView.grdMainGrid.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Star);
+                            oView.grdMainGrid.ColumnDefinitions[1].Width = new GridLength(16, GridUnitType.Pixel);
+                            oView.grdMainGrid.ColumnDefinitions[2].Width = new GridLength(3, GridUnitType.Star);
+
+                        }
+                        else 
+                        {
+                            method_40(oView);
+
+                        }
+                    }
+                    oView.grdPages.Visibility = Visibility.Visible;
+                    oView.grdPages.RowDefinitions[0].Height = new GridLength(35, GridUnitType.Pixel);
+                    oView.grdBookmarks.Visibility = Visibility.Collapsed;
+                    oView.grdComments.Visibility = Visibility.Collapsed;
+                    oView.grdDigiSign.Visibility = Visibility.Collapsed;
+                    oView.lstpdfRearranger.SelectionMode = SelectionMode.Single;
+                    oView.lstpdfRearranger.Margin = new Thickness(0);
+                    oView.eLeftNavigation_0 = eLeftNavigation.Pages;
+
+                    if (((MainWindow)App.object_0).frmSignatureList_0 != null)
+                        ((MainWindow)App.object_0).frmSignatureList_0.Close();
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.PageThumbBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnThumbnail_Click: ", ex, true);
+                App.Current.Dispatcher.Invoke(new Action(() =>
+                {
+                    ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+                    oView.eLeftNavigation_0 = eLeftNavigation.Pages;
+                }));
+            }
+        }
+
+        internal void btnBookmark_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                if (!((MainWindow)App.object_0).method_47())
+                {
+                    ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+                    if (((ucMain)((MainWindow)App.object_0).oMain).SaveAndReload(oView))
+                    {
+                        if ((oView.bool_6) && (string.IsNullOrEmpty(oView.string_2)))
+                        {
+                            App.Current.Dispatcher.Invoke(new Action(() =>
+                            {
+                                oView.grdBookmarks.Visibility = Visibility.Visible;
+                            }));
+                            if (((MainWindow)App.object_0).int_0 == 3)
+                            {
+                                if (((MainWindow)App.object_0).frmWait_0 != null)
+                                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                                return;
+                            }
+                        }
+                        ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
+                        cGlobalSettings.bool_1 = false;
+                        oView.singleThumbDocViewer.ForceCursor = false;
+                        oView.eMainSubAction_0 = eMainSubAction.None;
+                        SelectionTypeLeftNavigate = 2;
+                        oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
+                        if (oView != null)
+                        {
+                            if (oView.grdPages.Visibility == Visibility.Visible || oView.grdComments.Visibility == Visibility.Visible||oView.grdDigiSign.Visibility==Visibility.Visible)
+                            {
+                                bool_0 = false;
+                                oView.grdMainGrid.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Star);
+                                oView.grdMainGrid.ColumnDefinitions[1].Width = new GridLength(16, GridUnitType.Pixel);
+                                oView.grdMainGrid.ColumnDefinitions[2].Width = new GridLength(3, GridUnitType.Star);
+
+                            }
+                            else
+                            {
+                                method_40(oView);
+
+                            }
+                        }
+                        oView.grdPages.Visibility = Visibility.Collapsed;
+                        oView.grdBookmarks.Visibility = Visibility.Visible;
+
+                        oView.grdComments.Visibility = Visibility.Collapsed;
+                        oView.grdDigiSign.Visibility = Visibility.Collapsed;
+                        oView.eLeftNavigation_0 = eLeftNavigation.Bookmarks;
+                    }
+                    else
+                        return;
+                }
+                if (((MainWindow)App.object_0).frmSignatureList_0 != null)
+                    ((MainWindow)App.object_0).frmSignatureList_0.Close();
+
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BookmarksBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+
+
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnBookmark_Click: ", ex, true);
+            }
+        }
+
+        private void btnSettings_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+                ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
+                cGlobalSettings.bool_1 = false;
+                oView.singleThumbDocViewer.ForceCursor = false;
+                oView.eMainSubAction_0 = eMainSubAction.None;
+                method_80();
+                SelectionTypeLeftNavigate = 4;
+                oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
+                if (((MainWindow)App.object_0).frmSignatureList_0 != null)
+                    ((MainWindow)App.object_0).frmSignatureList_0.Close();
+                ((MainWindow)App.object_0).method_8((Window)App.object_0, frmSettings.enSettingsTabs.GeneralSetting);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SettingBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnSettings_Click: ", ex, true);
+            }
+        }
+
+        private void btnAboutUs_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+                ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
+                cGlobalSettings.bool_1 = false;
+                oView.singleThumbDocViewer.ForceCursor = false;
+                oView.eMainSubAction_0 = eMainSubAction.None;
+                SelectionTypeLeftNavigate = 5;
+                oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
+                if (((MainWindow)App.object_0).frmSignatureList_0 != null)
+                    ((MainWindow)App.object_0).frmSignatureList_0.Close();
+                ((MainWindow)App.object_0).method_7((Window)App.object_0);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AboutUsSettingBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnAboutUs_Click: ", ex, true);
+            }
+        }
+
+        private void btnNextSearch_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+                if (((ucMain)((MainWindow)App.object_0).oMain).SaveAndReload(oView))
+                {
+                    ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
+                    cGlobalSettings.bool_1 = false;
+                    oView.singleThumbDocViewer.ForceCursor = false;
+                    oView.eMainSubAction_0 = eMainSubAction.None;
+                    if (oView.lstpdfRearranger.SelectionMode == SelectionMode.Extended)
+                    {
+                        method_80();
+                        oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
+                        ((MainWindow)App.object_0).SelectionType = 3;
+                        stkChildrens.Children.Clear();
+                        stkChildrens.Children.Add(((MainWindow)App.object_0).ucAction_Views_0);
+                        stkMain.Visibility = Visibility.Collapsed;
+                        stkEdit.Visibility = Visibility.Collapsed;
+                    }
+                    PDFActionManager.smethod_1().method_11(cGlobalSettings.smethod_124());
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SearchNextBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnNextSearch_Click: ", ex, true);
+            }
+        }
+
+        private void btnPreviousSearch_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+                if (!((ucMain)((MainWindow)App.object_0).oMain).SaveAndReload(oView))
+                {
+                    return;
+                }
+                ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
+                cGlobalSettings.bool_1 = false;
+                oView.singleThumbDocViewer.ForceCursor = false;
+                oView.eMainSubAction_0 = eMainSubAction.None;
+                if (oView.lstpdfRearranger.SelectionMode == SelectionMode.Extended)
+                {
+                    method_80();
+                    oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
+                    ((MainWindow)App.object_0).SelectionType = 3;
+                    stkChildrens.Children.Clear();
+                    stkChildrens.Children.Add(((MainWindow)App.object_0).ucAction_Views_0);
+                    stkMain.Visibility = Visibility.Collapsed;
+                    stkEdit.Visibility = Visibility.Collapsed;
+                }
+                PDFActionManager.smethod_1().method_10(cGlobalSettings.smethod_124());
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SearchPreviousBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnPreviousSearch_Click: ", ex, true);
+            }
+        }
+
+        public void method_40(ucSingleThumbNailView ucSingleThumbNailView_0)
+        {
+            try
+            {
+                if (bool_0)
+                {
+                    bool_0 = false;
+                    ucSingleThumbNailView_0.grdMainGrid.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Star);
+                    ucSingleThumbNailView_0.grdMainGrid.ColumnDefinitions[1].Width = new GridLength(16, GridUnitType.Pixel);
+                    ucSingleThumbNailView_0.grdMainGrid.ColumnDefinitions[2].Width = new GridLength(3, GridUnitType.Star);
+                }
+                else
+                {
+                    ucSingleThumbNailView_0.grdMainGrid.ColumnDefinitions[0].Width = new GridLength(0, GridUnitType.Star);
+                    ucSingleThumbNailView_0.grdMainGrid.ColumnDefinitions[1].Width = new GridLength(16, GridUnitType.Pixel);
+                    ucSingleThumbNailView_0.grdMainGrid.ColumnDefinitions[2].Width = new GridLength(1, GridUnitType.Star);
+                    bool_0 = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: SetThumbnailStrecter: ", ex, true);
+            }
+        }
+        internal void method_41()
+        {
+            PdfLoadedDocument oDoc = null;
+            PdfBookmarkBase oBookmarks = null;
+            try
+            {
+                ucSingleThumbNailView oCurrentView = cGlobalSettings.smethod_126();
+                if (!string.IsNullOrEmpty(oCurrentView.string_1))
+                    oDoc = new PdfLoadedDocument(oCurrentView.method_2(), oCurrentView.string_1);
+                else
+                    oDoc = new PdfLoadedDocument(oCurrentView.method_2());
+                oBookmarks = oDoc.Bookmarks;
+                if (oBookmarks.Count <= 0)
+                {
+                    this.Dispatcher.Invoke(new Action(() =>
+                    {
+                        oCurrentView.lstBookmark.Items.Clear();
+                        oCurrentView.grdTextBLock.Visibility = Visibility.Collapsed;
+                        oCurrentView.grdNoOfPage.Visibility = Visibility.Collapsed;
+                        oCurrentView.txtMessage.Visibility = Visibility.Visible;
+                    }));
+                }
+                else
+                {
+                    this.Dispatcher.Invoke(new Action(() =>
+                    {
+                        oCurrentView.lstBookmark.Items.Clear();
+                        oCurrentView.grdTextBLock.Visibility = Visibility.Visible;
+                        oCurrentView.grdNoOfPage.Visibility = Visibility.Visible;
+                        oCurrentView.txtMessage.Visibility = Visibility.Collapsed;
+                    }));
+                    for (int i = 0; i < oBookmarks.Count; i++)
+                    {
+                        PdfBookmark obj = (PdfBookmark)oBookmarks[i];
+                        this.Dispatcher.Invoke(new Action(() =>
+                        {
+                            TreeViewItem itm = new TreeViewItem();
+                            itm.Header = obj.Title;
+
+                            if (cGlobalSettings.bool_13)
+                            {
+                                itm.Foreground = new System.Windows.Media.BrushConverter().ConvertFrom(cGlobalSettings.hexColor[0]) as SolidColorBrush;
+                            }
+                            oCurrentView.lstBookmark.Items.Add(itm);
+                            itm.Style = Application.Current.TryFindResource("BookmarkstyleTreeView") as Style;
+                            itm.Padding = new Thickness(-27, 0, 0, 0);
+                            itm.Margin = new Thickness(12, -6, 0, 0);
+                            for (int j = 0; j < obj.Count; j++)
+                            {
+                                AddSubBookmarktoTreeView(itm, obj[j], cGlobalSettings.bool_13);
+                            }
+                            itm.IsExpanded = true;
+                        }));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: ExportBookmarks: ", ex, true);
+            }
+            finally
+            {
+                oDoc = null;
+                oBookmarks = null;
+            }
+        }
+
+        public void method_42(PdfBookmark pdfBookmark_0, string string_1, ref PdfBookmark pdfBookmark_1)
+        {
+            bool bFound = false; ;
+            PdfBookmark oChild;
+            if (pdfBookmark_0.Title ==  string_1)
+            {
+                pdfBookmark_1 = pdfBookmark_0;
+                bFound = true;
+            }
+            for (int i = 0; i < ((PdfBookmarkBase)pdfBookmark_0).Count; i++)
+            {
+                oChild = ((PdfBookmarkBase)pdfBookmark_0)[i];
+                method_42(oChild, string_1, ref pdfBookmark_1);
+                if (bFound) { break; }
+            }
+        }
+
+        /// <summary>
+        /// Open the Batch Convert window
+        /// </summary>
+        public void BatchConvert(int formatIndex = 0)
+        {
+            if (!((MainWindow)App.object_0).method_47())
+            {
+                ((MainWindow)App.object_0).frmBatchConvert_0 = new frmBatchConvert();
+                ((MainWindow)App.object_0).frmBatchConvert_0.bHomePageDefault = true;
+                ((MainWindow)App.object_0).frmBatchConvert_0.formatIndex = formatIndex;
+                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBatchConvert_0, null, true);
+            }
+        }
+        internal async void method_43(cClientEnum.eConvertExtensions eConvertExtensions_0)
+        {
+            switch (eConvertExtensions_0)
+            {
+                case cClientEnum.eConvertExtensions.pdf2doc:
+                    ((MainWindow)App.object_0).bool_0 = true;
+                    await method_44();
+                    method_45(eActionConvert.Word);
+                    ((MainWindow)App.object_0).bool_0 = false;
+                    break;
+
+                case cClientEnum.eConvertExtensions.pdf2csv:
+                case cClientEnum.eConvertExtensions.pdf2ofd:
+                case cClientEnum.eConvertExtensions.pdf2ppt:
+                case cClientEnum.eConvertExtensions.pdf2ppts:
+                case cClientEnum.eConvertExtensions.pdf2xlsx:
+                case cClientEnum.eConvertExtensions.pdf2rtf:
+                case cClientEnum.eConvertExtensions.pdf2jpg:
+                case cClientEnum.eConvertExtensions.pdf2text:
+                    ((MainWindow)App.object_0).bool_0 = true;
+                    await method_44();
+                    ((MainWindow)App.object_0).bool_0 = false;
+                    break;
+
+                default:
+                    ((MainWindow)App.object_0).bool_0 = true;
+                    await method_44();
+                    ((MainWindow)App.object_0).bool_0 = false;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Wait for some time
+        /// </summary>
+        /// <returns></returns>
+        async Task<bool> method_44()
+        {
+            await Task.Delay(1000);
+            return true;
+        }
+
+        public void BatchCreate()
+        {
+            if (!((MainWindow)App.object_0).method_47())
+            {
+                ((MainWindow)App.object_0).frmBatchCreate_0 = new frmBatchCreate();
+                ((MainWindow)App.object_0).frmBatchCreate_0.bHomePageDefault = true;
+                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBatchCreate_0, null, true);
+            }
+        }
+
+        /// <summary>
+        /// Open NagConvertProgress window with required message
+        /// </summary>
+        /// <param name="eActionConvert_0"></param>
+        internal void method_45(eActionConvert eActionConvert_0)
+        {
+            if (((MainWindow)App.object_0).nagConvertProgress_0 != null)
+                ((MainWindow)App.object_0).nagConvertProgress_0 = null;
+            ((MainWindow)App.object_0).nagConvertProgress_0 = new NagConvertProgress(eActionConvert_0);
+            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).nagConvertProgress_0, (Window)App.object_0, false);
+        }
+    }
+}

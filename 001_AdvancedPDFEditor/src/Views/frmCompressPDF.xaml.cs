@@ -1,0 +1,507 @@
+using AdvancedPDFEditor.Nags;
+using Microsoft.WindowsAPICodePack.Dialogs;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.Pdf.Parsing;
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Threading;
+
+namespace AdvancedPDFEditor.Views
+{
+    /// <summary>
+    /// Interaction logic for frmCompressPDF.xaml
+    /// </summary>
+    public partial class frmCompressPDF : Window
+    {
+        private string _OutputFile = String.Empty;
+        private float _PdfSize = 0;
+        private string _OutputFolder = String.Empty;
+
+        public frmCompressPDF()
+        {
+            InitializeComponent();
+        }
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            ucSingleThumbNailView pDfViewerCtrl = null;
+            PdfLoadedDocument loadedDoc = null;
+            MemoryStream ms = null;
+            this.ContentMultilingual();
+            try
+            {
+                txtHeader.Text = cResourceManager.GetString("IDS_COMPRESSCONVERT");
+                ((MainWindow)App.Current).IsApply = false;
+                ((MainWindow)App.Current).eCompressLevel = eCompressLevel.Medium;
+                object ImageSourceRes = null;
+
+                if (ImgHigh != null)
+                {
+                    ImageSourceRes = Application.Current.MainWindow.TryFindResource("radio_btnDrawingImage");
+                    ImgHigh.Source = (ImageSource)ImageSourceRes;
+                    ImgHigh.Tag = "0";
+                }
+                
+                if (ImgMedium != null)
+                {
+                    ImageSourceRes = Application.Current.MainWindow.TryFindResource("radio_btn_selDrawingImage");
+                    ImgMedium.Source = (ImageSource)ImageSourceRes;
+                    ImgMedium.Tag = "1";
+                }
+                
+                if (ImgLow != null)
+                {
+                    ImageSourceRes = Application.Current.MainWindow.TryFindResource("radio_btnDrawingImage");
+                    ImgLow.Source = (ImageSource)ImageSourceRes;
+                    ImgLow.Tag = "0";
+                }
+                
+                this.stkRightPanel.Visibility = Visibility.Visible;
+                this.stkRightPanelDetail.Visibility = Visibility.Collapsed;
+                this.txtOutputFolder.Visibility = Visibility.Visible;
+                this.stkOutputFolder.Visibility = Visibility.Visible;
+
+                this.txtHigh.Text = cResourceManager.GetString("IDS_HIGH_TEXT");
+                this.txtHighMsg.Text = cResourceManager.GetString("IDS_HIGH_MSG");
+                this.txtMedium.Text = cResourceManager.GetString("IDS_MEDIUM_TEXT");
+                this.txtMediumMsg.Text = cResourceManager.GetString("IDS_MEDIUM_MSG");
+                this.txtLow.Text = cResourceManager.GetString("IDS_LOW_TEXT");
+                this.txtLowMsg.Text = cResourceManager.GetString("IDS_LOW_MSG");
+                this.txtCompText.Text = cResourceManager.GetString("IDS_COMPLETED");
+                this.txtFinalReduceText.Text = cResourceManager.GetString("IDS_COMPRESS_FINALREDUCED");
+                this.txtFinalSIzeText.Text = cResourceManager.GetString("IDS_COMPRESS_FINALSIZE");
+                this.btnBrowse.ToolTip = cResourceManager.GetString("IDS_BROWSE");
+
+                btnApply.Visibility = Visibility.Visible;
+                btnOpen.Visibility = Visibility.Collapsed;
+
+                btnApply.Content = cResourceManager.GetString("IDS_COMPRESS");
+                btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL");
+                btnOpen.Content = cResourceManager.GetString("IDS_BTN_OPEN");
+                txtOutputFolder.Text = cResourceManager.GetString("IDS_BATCHCONVERT_FOLDER");
+
+                txtOutputPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                _OutputFolder = txtOutputPath.Text;
+
+                txtPdfName.Text = System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.GetCurrentThumbNailView().GetFilePath());
+                pDfViewerCtrl = cGlobalSettings.GetCurrentThumbNailView();
+                ms = new MemoryStream();
+                if (!pDfViewerCtrl.isPwdProtected)
+                    loadedDoc = new PdfLoadedDocument(pDfViewerCtrl.GetFilePath());
+                else
+                    loadedDoc = new PdfLoadedDocument(pDfViewerCtrl.GetFilePath(), pDfViewerCtrl.szPassword);
+
+                loadedDoc.Save(ms);
+                _PdfSize = ms.ToArray().Length / 1024f;
+                txtPdfSize.Text = ((MainWindow)App.Current).GetFormattedFileSize(_PdfSize.ToString());
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("Compress:: Window_Loaded: ", ex);
+            }
+            finally
+            {
+                loadedDoc = null;
+                ms = null;
+                pDfViewerCtrl = null;
+            }
+        }
+
+        private void ContentMultilingual()
+        {
+            try
+            {
+                if (cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "de")
+                {
+                    this.txtHighMsg.FontSize = 12;
+                    this.txtMediumMsg.FontSize = 12;
+                    this.txtLowMsg.FontSize = 12;
+                    this.txtHighMsg.Width = 300;
+                    this.txtMediumMsg.Width = 300;
+                    this.txtLowMsg.Width = 300;
+                    this.txtMsgComp.Width = 300;
+                    this.txtMsgComp.FontSize = 12;
+                    this.btnCancel.Width = 110;
+                    this.btnCancel.Margin = new Thickness(10, 10, 5, 0);
+                    this.btnApply.Width = 120;                    
+                }
+                if (cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "es")
+                {
+                    this.txtHighMsg.FontSize = 12;
+                    this.txtMediumMsg.FontSize = 12;
+                    this.txtLowMsg.FontSize = 12;
+                    this.txtHighMsg.Width = 300;
+                    this.txtMediumMsg.Width = 300;
+                    this.txtLowMsg.Width = 300;
+                    this.txtMsgComp.Width = 300;
+                    this.txtMsgComp.FontSize = 12;
+                    this.btnCancel.Width = 110;
+                    this.btnCancel.Margin = new Thickness(10, 10, 5, 0);
+                }
+                if (cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "sv" ||
+                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "it" ||
+                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "no" ||
+                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "fr" ||
+                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "ptbr" ||
+                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "nl" ||
+                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "ru" ||
+                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "da")
+                {
+                    this.txtHighMsg.Width = 300;
+                    this.txtMediumMsg.Width = 300;
+                    this.txtLowMsg.Width = 300;
+                    this.txtMsgComp.Width = 300;
+                }
+                if (cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "fi")
+                {
+                    this.txtHighMsg.Width = 300;
+                    this.txtMediumMsg.Width = 300;
+                    this.txtLowMsg.Width = 300;
+                    this.txtHighMsg.TextTrimming = TextTrimming.CharacterEllipsis;
+                    this.txtHighMsg.ToolTip = this.txtHighMsg.Text;
+                    this.txtMsgComp.Width = 300;
+                    this.txtMsgComp.FontSize = 12;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("ContentMultilingual", ex);
+            }
+
+        }
+        private void btnBrowse_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                CommonOpenFileDialog folderDialog = new CommonOpenFileDialog();
+                folderDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                folderDialog.IsFolderPicker = true;
+
+                if (folderDialog.ShowDialog() == CommonFileDialogResult.Ok)
+                {
+                    txtOutputPath.Text = folderDialog.FileName;
+                    _OutputFolder= folderDialog.FileName;
+                }
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("Compress:: btnBrowse_Click: ", ex);
+            }
+        }
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
+        {
+            if (((MainWindow)App.Current).IsApply)
+            {
+                this.stkRightPanel.Visibility = Visibility.Visible;
+                this.stkRightPanelDetail.Visibility = Visibility.Collapsed;
+                this.txtOutputFolder.Visibility = Visibility.Visible;
+                this.stkOutputFolder.Visibility = Visibility.Visible;
+                btnApply.Visibility = Visibility.Visible;
+                btnOpen.Visibility = Visibility.Collapsed;
+                btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL");
+                ((MainWindow)App.Current).IsApply = false;
+            }
+            else
+                ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).frmCompressPDF);
+        }
+        private void ImgHigh_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                Image img = (Image)sender;
+
+                if(img.Tag!=null)
+                {
+                    object ImageSourceRes = null;
+                    SetImageSource(img, ImageSourceRes);
+                    if (ImgLow.Tag.ToString() == "1" || ImgMedium.Tag.ToString() == "1")
+                    {
+                        ImageSourceRes = Application.Current.MainWindow.TryFindResource("radio_btnDrawingImage");
+                        ImgLow.Source = (ImageSource)ImageSourceRes;
+                        ImgMedium.Source = (ImageSource)ImageSourceRes;
+                        ImgLow.Tag = "0";
+                        ImgMedium.Tag = "0";
+                    }
+                    ((MainWindow)App.Current).eCompressLevel = eCompressLevel.High;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("COmpress:: ImgHigh_PreviewMouseLeftButtonDown: ", ex);
+            }
+
+
+        }
+
+        private void ImgMedium_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                Image img = (Image)sender;
+
+                if (img.Tag != null)
+                {
+                    object ImageSourceRes = null;
+                    SetImageSource(img, ImageSourceRes);
+                    if (ImgLow.Tag.ToString() == "1" || ImgHigh.Tag.ToString() == "1")
+                    {
+                        ImageSourceRes = Application.Current.MainWindow.TryFindResource("radio_btnDrawingImage");
+                        ImgLow.Source = (ImageSource)ImageSourceRes;
+                        ImgHigh.Source = (ImageSource)ImageSourceRes;
+                        ImgLow.Tag = "0";
+                        ImgHigh.Tag = "0";
+                    }
+                    ((MainWindow)App.Current).eCompressLevel = eCompressLevel.Medium;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("COmpress:: ImgMedium_PreviewMouseLeftButtonDown: ", ex);
+            }
+
+
+        }
+
+        private void ImgLow_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                object ImageSourceRes = null;
+                Image img = (Image)sender;
+
+                if (img.Tag != null)
+                {
+                    SetImageSource(img, ImageSourceRes);
+                    if (ImgMedium.Tag.ToString() == "1" || ImgHigh.Tag.ToString() == "1")
+                    {
+                        ImageSourceRes = Application.Current.MainWindow.TryFindResource("radio_btnDrawingImage");
+                        ImgMedium.Source = (ImageSource)ImageSourceRes;
+                        ImgHigh.Source = (ImageSource)ImageSourceRes;
+                        ImgMedium.Tag = "0";
+                        ImgHigh.Tag = "0";
+                    }
+                    ((MainWindow)App.Current).eCompressLevel = eCompressLevel.Low;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("COmpress:: ImgLow_PreviewMouseLeftButtonDown: ", ex);
+            }
+
+        }
+
+        /// <summary>
+        /// Used to change the image according to the clicked compress options
+        /// </summary>
+        private void SetImageSource(Image image, object imageSourceRes)
+        {
+            try
+            {
+                if (image.Tag.ToString() == "0")
+                {
+                    imageSourceRes = Application.Current.MainWindow.TryFindResource("radio_btn_selDrawingImage");
+                    image.Tag = "1";
+                }
+                else
+                {
+                    imageSourceRes = Application.Current.MainWindow.TryFindResource("radio_btnDrawingImage");
+                    image.Tag = "0";
+                }
+                {
+                    if (image != null)
+                        image.Source = (ImageSource)imageSourceRes;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("COmpress:: SetImageSource: ", ex);
+            }
+
+        }
+
+        public System.Drawing.Bitmap GetGrayScaleImage(System.Drawing.Bitmap originalBitmap)
+        {
+            System.Drawing.Bitmap modifiedbitmap = new System.Drawing.Bitmap(originalBitmap);
+            for (int i = 0; i < modifiedbitmap.Width; i++)
+            {
+                for (int j = 0; j < modifiedbitmap.Height; j++)
+                {
+                    int __pixelcolor = (modifiedbitmap.GetPixel(i, j).R + modifiedbitmap.GetPixel(i, j).G + modifiedbitmap.GetPixel(i, j).B) / 3;
+                    modifiedbitmap.SetPixel(i, j, System.Drawing.Color.FromArgb(__pixelcolor, __pixelcolor, __pixelcolor));
+                }
+            }
+            return modifiedbitmap;
+        }
+
+
+        private async void btnApply_Click(object sender, RoutedEventArgs e)
+        {
+            DateTime dt = DateTime.Now;
+            string Timestamp = dt.ToString("yyyyMMdd_hhmmss");
+            float __pdfSize = 0;
+            try
+            {
+                if (!String.IsNullOrEmpty(((MainWindow)App.Current).frmCompressPDF.txtOutputPath.Text.Trim()))
+                {
+                    LoadActionConvertWindow(eActionConvert.Compress);
+
+                    PdfLoadedDocument __pdfLoadedDocument = null;
+                    await Task.Run(() =>
+                    {
+                        __pdfLoadedDocument = PDFActionManager.GetInstance().GetCompressedPdf(((MainWindow)App.Current).eCompressLevel);
+                        if (__pdfLoadedDocument != null)
+                        {
+                            ((DispatcherObject)App.Current).Dispatcher.Invoke(delegate
+                            {
+                                this._OutputFile = System.IO.Path.Combine(((MainWindow)App.Current).frmCompressPDF.txtOutputPath.Text.Trim(),
+                                                        System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.GetCurrentThumbNailView().GetFilePath()) + "Compress_" + Timestamp + ".Pdf");
+                            });
+
+                            var pages = __pdfLoadedDocument.Pages;
+                            try
+                            {
+                                if (cGlobalSettings.IsPdfAConformance())
+                                    __pdfLoadedDocument.Conformance = PdfConformanceLevel.None;
+                                __pdfLoadedDocument.Save(System.IO.Path.Combine( this._OutputFile));
+                            }
+                            catch (ArgumentException ax)
+                            {
+                                cGlobalSettings.cLogger.Error("Save after compressPdf: ", ax);
+                                //After compress with autodetect image bw option being selected, color image throw exception. so trying handling exception and replace the color image with converted bw
+                                foreach (PdfLoadedPage page in pages)
+                                {
+                                    System.Drawing.Image[] imgArr = page.ExtractImages();
+                                    for (int imageIndex = 0; imageIndex < page.ImagesInfo.Length; imageIndex++)
+                                    {
+                                        System.Drawing.Bitmap img = new System.Drawing.Bitmap(imgArr[imageIndex]);
+                                        PdfImage image = PdfImage.FromImage(this.GetGrayScaleImage(img));
+                                        page.ReplaceImage(imageIndex, image);
+                                    }
+                                }
+                                //Save the PDF document.
+                                if (cGlobalSettings.IsPdfAConformance())
+                                    __pdfLoadedDocument.Conformance = PdfConformanceLevel.None;
+                                __pdfLoadedDocument.Save(System.IO.Path.Combine( this._OutputFile));
+                            }
+                            catch (Exception ex)
+                            {
+                                cGlobalSettings.cLogger.Error("Save after compressPdf: ", ex);
+                                return;
+                            }
+
+                            MemoryStream ms = new MemoryStream();
+                            __pdfLoadedDocument.Save(ms);
+                            __pdfSize = ms.ToArray().Length / 1024f;
+
+                        }
+                    });
+
+                    if (__pdfLoadedDocument != null)
+                    {
+                        ((MainWindow)App.Current).frmCompressPDF.IsEnabled = true;
+                        this.txtOutputFolder.Visibility = Visibility.Collapsed;
+                        this.stkOutputFolder.Visibility = Visibility.Collapsed;
+                        
+                        this.stkRightPanel.Visibility = Visibility.Collapsed;
+
+                        this.stkRightPanelDetail.Visibility = Visibility.Visible;
+                        btnApply.Visibility = Visibility.Collapsed;
+                        btnOpen.Visibility = Visibility.Visible;
+
+                        btnCancel.Content = cResourceManager.GetString("IDS_BTN_STARTOVER");
+                        int ImageClick = (int)((MainWindow)App.Current).eCompressLevel;
+                        switch (ImageClick)
+                        {
+                            case 0:
+                                this.txtComp.Text = cResourceManager.GetString("IDS_LOW_TEXT");
+                                this.txtMsgComp.Text = cResourceManager.GetString("IDS_LOW_MSG");
+                                break;
+                            case 1:
+                                this.txtComp.Text = cResourceManager.GetString("IDS_MEDIUM_TEXT");
+                                this.txtMsgComp.Text = cResourceManager.GetString("IDS_MEDIUM_MSG");
+                                break;
+                            case 2:
+                                this.txtComp.Text = cResourceManager.GetString("IDS_HIGH_TEXT");
+                                this.txtMsgComp.Text = cResourceManager.GetString("IDS_HIGH_MSG");
+                                break;
+                        }
+
+                        txtOrgsize.Text = this.txtPdfSize.Text.Trim();
+                        txtCurrentsize.Text = ((MainWindow)App.Current).GetFormattedFileSize(__pdfSize.ToString());
+                        float _percentage = (_PdfSize - __pdfSize) / _PdfSize;
+
+                        txtreduced.Text = (_percentage * 100).ToString("0.00") + "%";
+                        ((MainWindow)App.Current).IsApply = true;
+                        HideActionConvertWindow();
+                    }
+                }
+                else
+                {
+                    ((MainWindow)App.Current).ShowMessageBox(cResourceManager.GetString("IDS_OUTPUTFOLDER_VALID"), (Window)App.Current, false);
+                }
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("Compress:: Apply: ", ex);
+                HideActionConvertWindow();
+                ((MainWindow)App.Current).frmCompressPDF.IsEnabled = true;
+            }
+            finally
+            {
+                App.ReleaseMemory();
+            }
+        }
+
+        /// <summary>
+        /// To open convert progress window
+        /// </summary>
+        #region
+        internal void LoadActionConvertWindow(eActionConvert _ConvertAction)
+        {
+            if (((MainWindow)App.Current).NagConvertProgress != null)
+                ((MainWindow)App.Current).NagConvertProgress = null;
+
+            ((MainWindow)App.Current).NagConvertProgress = new NagConvertProgress(_ConvertAction);
+            ((MainWindow)App.Current).frmCompressPDF.IsEnabled = false;
+            ((MainWindow)App.Current).NagConvertProgress.Owner = ((MainWindow)App.Current).frmCompressPDF;
+            ((MainWindow)App.Current).frmCompressPDF.Opacity = 0.8;
+            ((MainWindow)App.Current).NagConvertProgress.ShowInTaskbar = false;
+            ((MainWindow)App.Current).NagConvertProgress.Show();
+        }
+
+        internal void HideActionConvertWindow()
+        {
+            ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).NagConvertProgress, ((MainWindow)App.Current).frmCompressPDF);
+        }
+        #endregion
+
+        private void btnOpen_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).frmCompressPDF);
+                ((MainWindow)App.Current).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
+                App.oMainWindow.oDocumentViewer.OpenDocument(_OutputFile);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger.Error("Compress:: btnOpen_Click: ", ex);
+            }
+        }
+
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+            ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).frmCompressPDF);
+        }
+    }
+
+}

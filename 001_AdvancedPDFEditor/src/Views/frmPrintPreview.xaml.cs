@@ -1,0 +1,1228 @@
+#region Using directives
+
+using System;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using AdvancedPDFEditor.AppClasses;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.Pdf.Parsing;
+using Syncfusion.Windows.PdfViewer;
+using Syncfusion.Windows.Shared;
+
+#endregion
+
+namespace AdvancedPDFEditor.Views
+{
+    /// <summary>
+    /// Interaction logic for frmPrintPreview.xaml
+    /// </summary>
+    public partial class frmPrintPreview : Window
+    {
+        ucSingleThumbNailView _ucSingleThumbNailView = null;
+        MemoryStream _memoryStream = null;
+        object _renderPage = null;
+        PrintPreview _printPreview = null;
+        PdfDocumentView _pdfDocumentView = null;
+        string _StrTargetFile = string.Empty;
+
+        int _currentPageIndex = 1;
+
+        #region Constructors
+        // ************************************************** Constructor *************************************
+        public frmPrintPreview()
+        {
+            InitializeComponent();          
+        }
+
+        //Event is fired when window is loaded "Window_Loaded"
+        private async void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ((MainWindow)App.object_0).frmWait_0 = new frmWait("Preview Loaded, Please Wait...", null);
+                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
+                ((MainWindow)App.object_0).IsEnabled = false;
+
+                SetDefaultValues();
+                _memoryStream = new MemoryStream();
+
+                _ucSingleThumbNailView = cGlobalSettings.smethod_126();
+
+                //Convert current page to grey
+                await Task.Run(() => GreyConversion());
+
+                //Create Print Document from source document
+                _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                (_renderPage as PdfDocument).Save(_memoryStream);
+
+
+                //Load print preview
+                previewDocview.Load(_memoryStream);
+                _memoryStream = null;
+
+                //Set header
+                lblHeader.Text = string.Format("Total: {0} sheet of paper", _ucSingleThumbNailView.singleThumbDocViewer.PageCount);
+                txtTotalPages.Text = Convert.ToString(_ucSingleThumbNailView.singleThumbDocViewer.PageCount);
+                lblTotalPage.Text = Convert.ToString(_ucSingleThumbNailView.singleThumbDocViewer.PageCount);
+                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, null);
+                ((MainWindow)App.object_0).IsEnabled = true;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: Window_Loaded: ", ex, true);
+                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, null);
+                ((MainWindow)App.object_0).IsEnabled = true;
+            }
+        }
+
+        private string GreyConversion(int FromPage, int ToPage)
+        {
+            string Greyed = string.Empty;
+            try
+            {
+
+
+                var pdfDir = Path.GetDirectoryName(_ucSingleThumbNailView.SetDocument());
+                var pdfFileNameWithoutExt = Path.GetFileNameWithoutExtension(_ucSingleThumbNailView.SetDocument());
+                Greyed = Path.Combine(pdfDir, pdfFileNameWithoutExt + "_grey.pdf");
+                using (Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document(_ucSingleThumbNailView.SetDocument()))
+                {
+                    Aspose.Pdf.RgbToDeviceGrayConversionStrategy grayConversionStrategy = new Aspose.Pdf.RgbToDeviceGrayConversionStrategy();
+                    for (int iPage = FromPage; iPage <= ToPage; iPage++)
+                    {
+                        Aspose.Pdf.Page pdfPage = pdfDocument.Pages[iPage];
+                        grayConversionStrategy.Convert(pdfPage);
+                    }
+
+                    pdfDocument.Save(Greyed);
+                }
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: ConvertColorToGrey: ", ex, true);
+            }
+            return Greyed;
+        }
+
+        /// <summary>
+        /// //Set default print settings
+        /// </summary>
+        void SetDefaultValues()
+        {
+            try
+            {
+                _printPreview = new PrintPreview();
+
+                //Set orientation
+                _printPreview.PageOrientation = new AppClasses.Orientation();               
+                _printPreview.PageOrientation.Auto = false;
+                _printPreview.PageOrientation.Portrait = true;
+                _printPreview.PageOrientation.Landscape = false;
+
+                //Set color
+                _printPreview.Color = new AppClasses.ColorType();
+                _printPreview.Color.GrayScale = true;
+                _printPreview.Color.FullColor = false;
+
+                //Set scale
+                _printPreview.ScaleMode = new AppClasses.ScaleMode();
+                _printPreview.ScaleMode.FitToPaper = true;
+                _printPreview.ScaleMode.IsDefault = false;
+                _printPreview.ScaleMode.CustomScale = false;
+                _printPreview.ScaleMode.CustomScaleValue = 100;
+
+                //Set margin
+                _printPreview.Margin = new AppClasses.Margin();
+                _printPreview.Margin.Left = 0;
+                _printPreview.Margin.Top = 0;
+                _printPreview.Margin.Bottom = 0;
+                _printPreview.Margin.Right = 0;
+
+                //Set copies
+                _printPreview.Copies = 1;
+
+                //Set page size
+                _printPreview.PrintPageSize = PdfPageSize.A4;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: SetDefaultValues: ", ex, true);
+            }
+        }
+
+        /// <summary>
+        /// //Create Print Document from source document
+        /// </summary>
+        /// <param name="thumbNailView"></param>
+        /// <param name="printPreview"></param>
+        /// <returns></returns>
+        public PdfDocument LoadPrintDocument(ucSingleThumbNailView thumbNailView, PrintPreview printPreview)
+        {
+            PdfLoadedDocument loadedDocument;
+            PdfDocument printDocument = null; loadedDocument = null;
+            float _StrechingFactor;
+            try
+            {
+
+                txtErrorMsg.Visibility = Visibility.Collapsed;
+
+                #region Load source PDF
+
+                if (!printPreview.Color.GrayScale)
+                    loadedDocument = new PdfLoadedDocument(thumbNailView.SetDocument());
+                else
+                    loadedDocument = new PdfLoadedDocument(_StrTargetFile);
+
+                #endregion
+
+                //Flatten  Acroform fields and annotations
+                loadedDocument.FlattenAnnotations();
+                if (loadedDocument.Form != null)
+                    loadedDocument.Form.FlattenFields();
+
+                #region Create Print Document
+                //Create Print Document obeject
+                printDocument = new PdfDocument();
+
+                //Set document page size
+                printDocument.PageSettings.Size = printPreview.PrintPageSize;
+
+                //Set document orientation
+                if (printPreview.PageOrientation.Auto || printPreview.PageOrientation.Portrait)
+                    printDocument.PageSettings.Orientation = PdfPageOrientation.Portrait;
+                else
+                    printDocument.PageSettings.Orientation = PdfPageOrientation.Landscape;
+
+
+                //Set document margin
+                printDocument.PageSettings.Margins.All = 0;
+
+                //Set custom scale
+                if (printPreview.ScaleMode.CustomScale)
+                {
+                    _StrechingFactor = printDocument.PageSettings.Size.Width * printPreview.ScaleMode.CustomScaleValue / 100;
+                    float _StrechingFactor1;
+                    _StrechingFactor1 = (int)printDocument.PageSettings.Size.Height * printPreview.ScaleMode.CustomScaleValue / 100;
+                    printDocument.PageSettings.Size = new System.Drawing.SizeF(_StrechingFactor, _StrechingFactor1);
+                }
+
+                //Load pages to print document
+                for (int i = 0; i < loadedDocument.Pages.Count; i++)
+                {
+                    //Create PDF Tempate
+                    PdfTemplate template = loadedDocument.Pages[i].CreateTemplate();
+
+                    //Create PDF Page
+                    PdfPage page = printDocument.Pages.Add();
+
+                    //Create Graphics
+                    PdfGraphics graphics = page.Graphics;
+
+                    //Draw Template
+                    graphics.DrawPdfTemplate(template, new System.Drawing.PointF(0, 0), new System.Drawing.SizeF(page.GetClientSize().Width, page.GetClientSize().Height));
+                }
+                #endregion
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("MainWIndow:: loadPdfDocument: ", ex, true);
+            }
+            return printDocument;
+        }
+
+
+        #endregion
+
+        #region Events
+
+        //Event is fired when front scale combobox list is changed
+        private void ScaleCombobox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                if (ScaleCombobox != null)
+                {
+                    CustomScaleNumericUpDown.Visibility = Visibility.Collapsed;
+                    switch (ScaleCombobox.SelectedIndex)
+                    {
+                        case 0:
+                            if (previewDocview != null)
+                                previewDocview.ZoomMode = ZoomMode.FitPage;
+
+                            _printPreview.ScaleMode.IsDefault = true;
+                            _printPreview.ScaleMode.FitToPaper = false;
+                            _printPreview.ScaleMode.CustomScale = false;
+                            break;
+
+                        case 1:
+                            if (previewDocview != null)
+                                previewDocview.ZoomMode = ZoomMode.FitWidth;
+
+                            _printPreview.ScaleMode.IsDefault = false;
+                            _printPreview.ScaleMode.FitToPaper = true;
+                            _printPreview.ScaleMode.CustomScale = false;
+                            break;
+
+                        default:
+                            if (previewDocview != null)
+                                previewDocview.ZoomMode = ZoomMode.FitPage;
+
+                            _printPreview.ScaleMode.IsDefault = false;
+                            _printPreview.ScaleMode.FitToPaper = false;
+                            _printPreview.ScaleMode.CustomScale = true;
+                            CustomScaleNumericUpDown.Visibility = Visibility.Visible;
+                            break;
+                    }
+                    //Reload print preview
+                    ReloadDocument();
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: ScaleCombobox_SelectionChanged: ", ex, true);
+            }
+        }
+
+        //Event is fired when paper size combobox list is changed
+        private void sizeComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                if (sizeComboBox != null)
+                {
+                    switch (sizeComboBox.SelectedIndex)
+                    {
+                        case 0:
+                            _printPreview.PrintPageSize = PdfPageSize.A0;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 1:
+                            _printPreview.PrintPageSize = PdfPageSize.A1;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 2:
+                            _printPreview.PrintPageSize = PdfPageSize.A2;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 3:
+                            _printPreview.PrintPageSize = PdfPageSize.A3;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 4:
+                            _printPreview.PrintPageSize = PdfPageSize.A4;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 5:
+                            _printPreview.PrintPageSize = PdfPageSize.A5;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 6:
+                            _printPreview.PrintPageSize = PdfPageSize.B0;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 7:
+                            _printPreview.PrintPageSize = PdfPageSize.B1;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 8:
+                            _printPreview.PrintPageSize = PdfPageSize.B2;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 9:
+                            _printPreview.PrintPageSize = PdfPageSize.B3;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 10:
+                            _printPreview.PrintPageSize = PdfPageSize.B4;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 11:
+                            _printPreview.PrintPageSize = PdfPageSize.Letter;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 12:
+                            _printPreview.PrintPageSize = PdfPageSize.HalfLetter;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 13:
+                            _printPreview.PrintPageSize = PdfPageSize.Letter11x17;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 14:
+                            _printPreview.PrintPageSize = PdfPageSize.Legal;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 15:
+                            _printPreview.PrintPageSize = PdfPageSize.Note;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 16:
+                            _printPreview.PrintPageSize = PdfPageSize.Flsa;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+
+                        case 17:
+                            _printPreview.PrintPageSize = PdfPageSize.Ledger;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+                        default:
+                            _printPreview.PrintPageSize = PdfPageSize.A4;
+                            _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                            break;
+                    }
+
+
+
+                    //Reload print preview
+                    ReloadDocument();
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: SizeComboBox_SelectionChanged: ", ex, true);
+            }
+        }
+
+        //Event is fired when margin combobox list is changed
+        private void marginComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                if (marginComboBox != null)
+                {
+                    if (marginComboBox.SelectedIndex != 0)
+                    {
+                        stkCustomMargin.Visibility = Visibility.Visible;
+                        LeftNumericUpDown.Value = 0;
+                        RightNumericUpDown.Value = 0;
+                        TopNumericUpDown.Value = 0;
+                        BottomNumericUpDown.Value = 0;
+                    }
+                    else
+                        stkCustomMargin.Visibility = Visibility.Collapsed;
+
+                    //Reload print preview
+                    if (_renderPage != null)
+                    {
+                        _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                        _memoryStream = new MemoryStream();
+                        (_renderPage as PdfDocument).Save(_memoryStream);
+                        if (previewDocview.IsLoaded)
+                            previewDocview.Unload();
+
+                        previewDocview.Load(_memoryStream);
+                        _memoryStream = null;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: MarginComboBox_SelectionChanged: ", ex, true);
+            }
+        }
+
+        //Event is fired when user clicks close button
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmPrintPreview_0, null);
+        }
+
+        //Event is fired when user clicks cancel
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
+        {
+            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmPrintPreview_0, null);
+        }
+
+        //Event is fired when user clicks print
+        private async void btnPrint_Click(object sender, RoutedEventArgs e)
+        {           
+            try
+            {
+                if (rdoRange.IsChecked == true && !IsValid())
+                    return;
+
+                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmPrintPreview_0, null);
+
+                if (rdoAll.IsChecked == true)
+                {
+                    _printPreview.FromPage = 1;
+                    _printPreview.ToPage = _ucSingleThumbNailView.singleThumbDocViewer.PageCount;
+
+                    await Task.Run(() => PrintAllPages());
+                }
+                else
+                {
+                    var trimmed = txtPages.Text.Trim();
+                    var ranges = trimmed.Split(',');
+                    for (int i = 0; i < ranges.Length; i++)
+                    {
+                        if (ranges[i].Contains("-"))
+                        {
+                            _printPreview.FromPage = Convert.ToInt16(ranges[i].Split('-')[0]);
+                            _printPreview.ToPage = Convert.ToInt16(ranges[i].Split('-')[1]);
+                        }
+                        else
+                        {
+                            _printPreview.FromPage = Convert.ToInt16(ranges[i]);
+                            _printPreview.ToPage = Convert.ToInt16(ranges[i]);
+                        }
+                        await Task.Run(() => PrintPageRange());
+                    }
+                }
+                _pdfDocumentView = null;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: BtnPrint_Click: ", ex, true);
+            }
+        }
+
+        //Create Print Document
+        private PdfDocumentView GetPrintDocument(PrintPreview printPreview)
+        {
+
+            //Render Preview page
+
+                PdfDocumentView pdfDocumentView = null;
+                MemoryStream memoryStream = null;
+                PdfDocument printDocument = null;
+                PdfLoadedDocument loadedDocument = null;
+                try
+                {
+
+                    memoryStream = new MemoryStream();
+
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        // Initialize the PDF viewer. 
+                        if (pdfDocumentView == null)
+                            pdfDocumentView = new PdfDocumentView();
+
+                        pdfDocumentView.HorizontalAlignment = HorizontalAlignment.Left;
+                        pdfDocumentView.HorizontalContentAlignment = HorizontalAlignment.Left;
+                    });
+
+                // Load the PDF document. 
+                if (printPreview.Color.GrayScale)
+                {
+                    //Render Print Document
+                    try
+                    {
+                        _StrTargetFile = GreyConversion(printPreview.FromPage, printPreview.ToPage);
+                    }
+                    catch (Exception ex)
+                    {
+                        cGlobalSettings.cLogger_0.method_16("Unable to convert greyscale:", ex, true);
+                    }
+                    loadedDocument = new PdfLoadedDocument(_StrTargetFile);
+                }
+                else
+                    loadedDocument = new PdfLoadedDocument(_ucSingleThumbNailView.SetDocument());
+
+                    //Flatten pdf annotations
+                    loadedDocument.FlattenAnnotations();
+
+                    //Flatten pdf fields
+                    if (loadedDocument.Form != null)
+                        loadedDocument.Form.FlattenFields();
+
+                    //Create Print Document
+                    printDocument = new PdfDocument();
+
+                    //Set print doc page size
+                    printDocument.PageSettings.Size = printPreview.PrintPageSize;
+
+
+                    //Set all margins to 0
+                    printDocument.PageSettings.Margins.All = 0;
+
+                    //Load pages  into print doc
+                    for (int i = 0; i < loadedDocument.Pages.Count; i++)
+                    {
+                        PdfTemplate template = loadedDocument.Pages[i].CreateTemplate();
+                        PdfPage page = printDocument.Pages.Add();
+                        PdfGraphics graphics = page.Graphics;
+                        graphics.DrawPdfTemplate(template, new System.Drawing.PointF(0, 0), new System.Drawing.SizeF(page.GetClientSize().Width, page.GetClientSize().Height));
+                    }
+
+                    //Set document to preview
+                    Application.Current.Dispatcher.Invoke(() => { if (pdfDocumentView != null && pdfDocumentView.LoadedDocument != null) pdfDocumentView.Unload(true); });
+
+                    printDocument.Save(memoryStream);
+
+                    Application.Current.Dispatcher.Invoke(() => { pdfDocumentView.Load(memoryStream); });
+                   
+                }
+                catch (Exception ex)
+                {
+                    cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: LoadPrintDocument: ", ex, true);
+                }
+                finally
+                {
+                    memoryStream = null;
+                    printDocument = null;
+                }
+            
+
+            return pdfDocumentView;
+        }
+
+        //Print Docs
+        private void Print(PrintPreview oPreview)
+        {
+            PageSettings pageSettings;
+            PrinterResolution resolution;
+
+            try
+            {
+                // Render Print Documents
+                _pdfDocumentView = GetPrintDocument(oPreview);
+
+                //Set orientation
+                if (!oPreview.PageOrientation.Landscape)
+                {
+                    if (oPreview.PageOrientation.Portrait)
+                        _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Portrait;
+                    else
+                        _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Auto;
+                }
+                else
+                    _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Landscape;
+
+
+                //Set print size 
+                if (!oPreview.ScaleMode.IsDefault)
+                {
+                    if (oPreview.ScaleMode.FitToPaper)
+                        _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.Fit;
+                    else
+                    {
+                        _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.CustomScale;
+                        _pdfDocumentView.PrinterSettings.ScalePercentage = oPreview.ScaleMode.CustomScaleValue;
+                    }
+                }
+                else
+                {
+                    _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.ActualSize;
+                }
+
+                //Set no of copies
+                _pdfDocumentView.PrinterSettings.Copies = oPreview.Copies;
+
+                //Set from page
+                _pdfDocumentView.PrintFromPage = oPreview.FromPage;
+
+                //Set to Page
+                _pdfDocumentView.PrintToPage = oPreview.ToPage;
+
+                _pdfDocumentView.PrinterSettings.ShowPrintStatusDialog = false;
+
+                pageSettings = new PageSettings();
+                resolution = new PrinterResolution();
+
+                //Set print resolution
+                if (_ucSingleThumbNailView.radOptLow)
+                    resolution.Kind = PrinterResolutionKind.Low;
+                else
+                if (_ucSingleThumbNailView.radOptHigh)
+                    resolution.Kind = PrinterResolutionKind.High;
+                else
+                    resolution.Kind = PrinterResolutionKind.Custom;
+
+                pageSettings.PrinterResolution = resolution;
+
+                if (oPreview.Color.FullColor)
+                {
+                    if (pageSettings.PrinterSettings.SupportsColor)
+                        pageSettings.Color = true;
+                    else
+                        pageSettings.Color = false;
+                }
+                else
+                    pageSettings.Color = false;
+
+
+                //Print the document
+                _pdfDocumentView.Print("Microsoft Print to PDF", pageSettings);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: Print: ", ex, true);
+            }
+        }
+
+        // Event is fired when Left margin value is changed
+        private void LeftNumericUpDown_ValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            try
+            {
+                if (_renderPage != null)
+                {
+                    _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                    _memoryStream = new MemoryStream();
+                    (_renderPage as PdfDocument).Save(_memoryStream);
+                    if (previewDocview.IsLoaded)
+                        previewDocview.Unload();
+
+                    previewDocview.Load(_memoryStream);
+                    _memoryStream = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: LeftNumericUpDown_ValueChanged: ", ex, true);
+            }
+        }
+
+        //Event is fired when right margin value is changed
+        private void RightNumericUpDown_ValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            try
+            {
+                if (_renderPage != null)
+                {
+                    _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                    _memoryStream = new MemoryStream();
+                    (_renderPage as PdfDocument).Save(_memoryStream);
+                    if (previewDocview.IsLoaded)
+                        previewDocview.Unload();
+
+                    previewDocview.Load(_memoryStream);
+                    _memoryStream = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: RightNumericUpDown_ValueChanged: ", ex, true);
+            }
+        }
+
+        //Event is fired when top margin value changes
+        private void TopNumericUpDown_ValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            try
+            {
+                if (_renderPage != null)
+                {
+                    _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                    _memoryStream = new MemoryStream();
+                    (_renderPage as PdfDocument).Save(_memoryStream);
+                    if (previewDocview.IsLoaded)
+                        previewDocview.Unload();
+
+                    previewDocview.Load(_memoryStream);
+                    _memoryStream = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: TopNumericUpDown_ValueChanged: ", ex, true);
+            }
+        }
+
+        //Event is fired when bottom margin value is changed
+        private void BottomNumericUpDown_ValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            try
+            {
+                if (_renderPage != null)
+                {
+                    _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                    _memoryStream = new MemoryStream();
+                    (_renderPage as PdfDocument).Save(_memoryStream);
+                    if (previewDocview.IsLoaded)
+                        previewDocview.Unload();
+
+                    previewDocview.Load(_memoryStream);
+                    _memoryStream = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: BottomNumericUpDown_ValueChanged: ", ex, true);
+            }
+        }
+
+        //Event is fired when color combobox list si changed
+        private void ColorCombobox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                if (ColorCombobox != null && _renderPage != null)
+                {
+                    if (ColorCombobox.SelectedIndex != 0)
+                    {
+                        _printPreview.Color.FullColor = true;
+                        _printPreview.Color.GrayScale = false;
+                    }
+                    else
+                    {
+                        _printPreview.Color.FullColor = false;
+                        _printPreview.Color.GrayScale = true;
+                    }
+
+                    //Reload print preview
+                    ReloadDocument();
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: ColorCombobox_SelectionChanged: ", ex, true);
+            }
+        }
+
+        //Event is fired when layout combobox list is changed
+        private void layoutCombobox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                if (layoutCombobox != null && _renderPage != null)
+                {
+                    if (layoutCombobox.SelectedIndex != 0)
+                    {
+                        if (layoutCombobox.SelectedIndex == 1)
+                        {
+                            _printPreview.PageOrientation.Auto = false;
+                            _printPreview.PageOrientation.Portrait = true;
+                            _printPreview.PageOrientation.Landscape = false;
+                        }
+                        else
+                        {
+                            _printPreview.PageOrientation.Auto = false;
+                            _printPreview.PageOrientation.Portrait = false;
+                            _printPreview.PageOrientation.Landscape = true;
+                        }
+                    }
+                    else
+                    {
+                        _printPreview.PageOrientation.Auto = true;
+                        _printPreview.PageOrientation.Portrait = false;
+                        _printPreview.PageOrientation.Landscape = false;
+                    }
+
+                    //Reload print preview
+                    ReloadDocument();
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: LayoutCombobox_SelectionChanged: ", ex, true);
+            }
+        }
+
+        //Custom scale value is changed
+        private void CustomScaleNumericUpDown_ValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            try
+            {
+                _printPreview.ScaleMode.CustomScaleValue = (float)CustomScaleNumericUpDown.Value.Value;
+
+                //Reload print preview
+                ReloadDocument();
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: CustomScaleNumericUpDown_ValueChanged: ", ex, true);
+            }
+        }
+
+        //Event is fired when copy value changes
+        private void CopiesNumericUpDown_ValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            try
+            {
+                _printPreview.Copies = (int)CopiesNumericUpDown.Value.Value;
+                string _Sheets;
+                _Sheets = (Convert.ToString(_ucSingleThumbNailView.singleThumbDocViewer.PageCount * _printPreview.Copies));
+                lblHeader.Text = String.Format("Total: {0} sheet of paper", _Sheets);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: CopiesNumericUpDown_ValueChanged: ", ex, true);
+            }
+        }
+
+        //Print range radio button
+        private void rdoRange_Click(object sender, RoutedEventArgs e)
+        {
+            txtPages.IsEnabled = true;
+        }
+
+        //Print All Radio button
+        private void rdoAll_Click(object sender, RoutedEventArgs e)
+        {
+            txtPages.IsEnabled = false;
+        }
+
+        //Only accept interger inputs
+        private void TxtPages_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            if ((e.Key < System.Windows.Input.Key.D0 || e.Key > System.Windows.Input.Key.D9) &&
+                    (e.Key < System.Windows.Input.Key.NumPad0 || e.Key > System.Windows.Input.Key.NumPad9) &&
+                    (e.Key != System.Windows.Input.Key.Subtract && e.Key != System.Windows.Input.Key.Back && e.Key != System.Windows.Input.Key.Delete && e.Key != System.Windows.Input.Key.OemComma && e.Key != System.Windows.Input.Key.OemMinus))
+                e.Handled = true;
+        }
+
+        //Validate range
+        private bool IsValid()
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(txtPages.Text))
+                {
+                    txtErrorMsg.Visibility = Visibility.Visible;
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
+                    return false;
+                }
+
+                string trimmed1 = txtPages.Text.Trim();
+                if (trimmed1.Contains(","))
+                {
+                    var range1 = trimmed1.Split(',');
+
+                    foreach (var item in range1)
+                    {
+                        if (!string.IsNullOrEmpty(item))
+                        {
+                            if (!item.Contains("-"))
+                            {
+                                if (Convert.ToInt32(item) > (_ucSingleThumbNailView.singleThumbDocViewer.PageCount))
+                                {
+                                    txtErrorMsg.Visibility = Visibility.Visible;
+                                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
+                                    return false;
+                                }
+                                else
+                                {
+                                    cGlobalSettings.list_2.Add(Convert.ToInt32(item.Trim()));
+                                }
+
+                            }
+                            else if (AddPageRange(item.Trim()) == false)
+                            {
+                                txtErrorMsg.Visibility = Visibility.Visible;
+                                txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
+                                return false;
+
+                            }
+                        }
+
+                    }
+                    return true;
+                }
+
+                if (!trimmed1.Contains("-"))
+                {
+                    if (Convert.ToInt32(trimmed1.Trim()) > (_ucSingleThumbNailView.singleThumbDocViewer.PageCount) || Convert.ToInt32(trimmed1.Trim()) <= 0)
+                    {
+                        txtErrorMsg.Visibility = Visibility.Visible;
+                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
+                        return false;
+                    }
+                    else
+                    {
+                        cGlobalSettings.list_2.Add(Convert.ToInt32(trimmed1.Trim()));
+                        return true;
+                    }
+                }
+                else
+                {
+                    if (AddPageRange(trimmed1.Trim()))
+                    {
+
+                        return true;
+                    }
+                }
+                txtErrorMsg.Visibility = Visibility.Visible;
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
+                return false;
+
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmInsertFromPdf:: IsValid: ", ex, true);
+                txtErrorMsg.Visibility = Visibility.Visible;
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
+                return false;
+            }
+        }
+
+        //Validate range and add its pages
+        private bool AddPageRange(string range)
+        {
+            string fromPage = null;
+            string toPage = null;
+            if (IsValidString(range.Trim()))
+            {
+                fromPage = range.Trim().Split('-')[0];
+                toPage = range.Trim().Split('-')[1];
+                if (Convert.ToInt32(fromPage) > _ucSingleThumbNailView.singleThumbDocViewer.PageCount || Convert.ToInt32(toPage) > _ucSingleThumbNailView.singleThumbDocViewer.PageCount)
+                    return false;
+                else
+                {
+                    for (int page = Convert.ToInt32(fromPage); page <= Convert.ToInt32(toPage); page++)
+                        cGlobalSettings.list_2.Add(page);
+                    return true;
+                }
+            }
+            else
+                return false;
+        }
+
+        //Validate range
+        internal bool IsValidString(string range)
+        {
+            try
+            {
+                int totalCounter = range.Split('-').Count();
+                if (totalCounter <= 2)
+                {
+                    var parameter1 = range.Split('-')[0];
+                    var parameter2 = range.Split('-')[1];
+
+                    if (string.IsNullOrEmpty(parameter1) || string.IsNullOrEmpty(parameter2))
+                    {
+                        txtErrorMsg.Visibility = Visibility.Visible;
+                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
+                        return false;
+                    }
+                    else
+                    {
+                        if (Convert.ToInt32(parameter1) <= Convert.ToInt32(parameter2))
+                        {
+                            if (Convert.ToInt32(parameter1) > 0 && Convert.ToInt32(parameter2) > 0)
+                            {
+                                return true;
+                            }
+                            else
+                            {
+                                txtErrorMsg.Visibility = Visibility.Visible;
+                                txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
+                                return false;
+                            }
+                        }
+                        else
+                        {
+                            txtErrorMsg.Visibility = Visibility.Visible;
+                            txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
+                            return false;
+                        }
+                    }
+                }
+                else
+                {
+                    txtErrorMsg.Visibility = Visibility.Visible;
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
+                    return false;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmInsertFromPdf:: IsValidString: ", ex, true);
+                txtErrorMsg.Visibility = Visibility.Visible;
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
+
+                return false;
+            }
+        }
+        //Event is fired when user clicks previous button
+        private async void btnPrevious_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                btnPrevious.IsEnabled = true;
+                if (_ucSingleThumbNailView != null)
+                {
+                    btnNext.IsEnabled = true;
+                    if (_printPreview.Color.GrayScale)
+                    {
+                        await Task.Run(() => GreyConversionPreviousPage());
+
+                        //Render Preview page
+                        _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                        _memoryStream = new MemoryStream();
+                        (_renderPage as PdfDocument).Save(_memoryStream);
+                        if (previewDocview.IsLoaded)
+                            previewDocview.Unload();
+                        previewDocview.Load(_memoryStream);
+                        previewDocview.GoToPageAtIndex(_currentPageIndex - 2);
+                        _memoryStream = null;
+
+                        if (_currentPageIndex <= 2)
+                            btnPrevious.IsEnabled = false;
+                    }
+                    else
+                    {
+                        previewDocview.GoToPreviousPage();
+                        if (previewDocview.CurrentPageIndex <= 1)
+                            btnPrevious.IsEnabled = false;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPreview:: BtnPrevious_Click: ", ex, true);
+            }
+        }
+        //Event is fired when user clicks next button
+        private async void btnNext_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                btnNext.IsEnabled = true;
+                if (_ucSingleThumbNailView != null)
+                {
+                    btnPrevious.IsEnabled = true;
+                    if (_printPreview.Color.GrayScale)
+                    {
+                        await Task.Run(() => GreyConversionNextPage());
+
+                        _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+                        _memoryStream = new MemoryStream();
+                        (_renderPage as PdfDocument).Save(_memoryStream);
+                        if (previewDocview.IsLoaded)
+                            previewDocview.Unload();
+                        previewDocview.Load(_memoryStream);
+                        previewDocview.GoToPageAtIndex(_currentPageIndex);
+                        _memoryStream = null;
+
+                        if (previewDocview.PageCount <= (_currentPageIndex + 1))
+                            btnNext.IsEnabled = false;
+                    }
+                    else
+                    {
+                        previewDocview.GoToNextPage();
+                        if (previewDocview.PageCount <= previewDocview.CurrentPageIndex)
+                            btnNext.IsEnabled = false;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPreview:: BtnNext_Click: ", ex, true);
+            }
+        }
+
+        //Event is fired when its current page index is changed
+        private void previewDocview_CurrentPageChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                lblCurrentPage.Text = Convert.ToString(previewDocview.CurrentPageIndex);
+                _currentPageIndex = previewDocview.CurrentPageIndex;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmAddWateramrk:: PreviewDocview_CurrentPageChanged: ", ex, true);
+            }
+        }
+        //Reload print doc
+        private void ReloadDocument()
+        {
+            try
+            {
+                //Create new print doc
+                _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
+
+                //Save print doc as memory stream
+                _memoryStream = new MemoryStream();
+                (_renderPage as PdfDocument).Save(_memoryStream);
+                if (previewDocview.IsLoaded)
+                    previewDocview.Unload();
+
+                //Load print doc to print preview
+                previewDocview.Load(_memoryStream);
+                previewDocview.GoToPageAtIndex(_currentPageIndex - 1);
+                _memoryStream = null;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("frmPreview:: ReloadDocument: ", ex, true);
+            }
+        }
+
+        #endregion
+
+        private void GreyConversion()
+        {
+            try
+            {
+                _StrTargetFile = GreyConversion(_currentPageIndex, _currentPageIndex);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("Unable to convert greyscale:", ex, true);
+            }
+        }
+
+        private void PrintAllPages()
+        {
+            try
+            {
+                Print(_printPreview);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("BtnPrint_Click:", ex, true);
+            }
+        }
+
+        private void PrintPageRange()
+        {
+            try
+            {
+                Print(_printPreview);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("BtnPrint_Click:", ex, true);
+            }
+        }
+
+        private void GreyConversionPreviousPage()
+        {
+            try
+            {
+                _StrTargetFile = GreyConversion(_currentPageIndex - 1, _currentPageIndex - 1);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("Unable to convert greyscale:", ex, true);
+            }
+        }
+
+        private void GreyConversionNextPage()
+        {
+            try
+            {
+                _StrTargetFile = GreyConversion(_currentPageIndex + 1, _currentPageIndex + 1);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("Unable to convert greyscale:", ex, true);
+            }
+        }
+    }
+}

@@ -1,0 +1,174 @@
+using AdvancedPDFEditor.AppClasses;
+using System;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows;
+using System.Windows.Input;
+using System.Windows.Media;
+
+namespace AdvancedPDFEditor.Views
+{
+    /// <summary>
+    /// Interaction logic for frmSignValidation.xaml
+    /// </summary>
+    public partial class frmSignValidation : Window
+    {
+        #region Properties
+
+        public AdvancedPDFEditor.AppClasses.cDigitalSign Data { get; set; }
+        Window window;
+        #endregion
+
+        #region Constructor
+
+        public frmSignValidation()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Methods
+
+        private void LoadStrings()
+        {
+            try
+            {
+                ImageSource iconImageSource = null;
+
+                lblHeader.Text = cResourceManager.GetString("IDS_DigiSign_Status");
+
+                if (Data.SignValid)
+                {
+                    iconImageSource = (ImageSource)TelveVio.App.Current.MainWindow.TryFindResource("valid_signatureDrawingImage");
+                    AppFunctions.WriteContent(txtHeaderMsg, string.Format(cResourceManager.GetString("IDS_DigiSign_Valid"), Data.IssuerName), new SolidColorBrush(System.Windows.Media.Color.FromRgb(0, 0, 0)), false, false, 15);
+                    txtHeaderMsg.ToolTip = txtHeaderMsg.Text;
+                }
+                else
+                {
+                    iconImageSource = (ImageSource)TelveVio.App.Current.MainWindow.TryFindResource("invalid_signatureDrawingImage");
+
+                    if (Data.DocumentEdited)
+                        txtHeaderMsg.Text = cResourceManager.GetString("IDS_DigiSign_Invalid");
+                    else
+                        txtHeaderMsg.Text = cResourceManager.GetString("IDS_DigiSign_Unknown");
+                }
+
+
+                if (Data.DocumentEdited)
+                    txtMsgfeature1.Text = cResourceManager.GetString("IDS_DigiSign_MSg2");
+                else
+                    txtMsgfeature1.Text = cResourceManager.GetString("IDS_DigiSign_MSg1");
+
+                bool IsValidCertificate = false;
+                IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.Root);
+                if (!IsValidCertificate)
+                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.AuthRoot);
+                if (!IsValidCertificate)
+                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.My);
+                if (!IsValidCertificate)
+                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.TrustedPeople);
+                if (!IsValidCertificate)
+                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.TrustedPublisher);
+                if (!IsValidCertificate)
+                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.CertificateAuthority);
+                if (IsValidCertificate)
+                    txtMsgfeature3.Text = cResourceManager.GetString("IDS_DigiSign_Signer_VALID");
+                else
+                    txtMsgfeature3.Text = cResourceManager.GetString("IDS_DigiSign_Signer_INVALID");
+
+
+                if (Data.Expired)
+                {
+                    txtMsgfeature2.Visibility = lblSep2.Visibility = Visibility.Visible;
+                    txtMsgfeature2.Text = cResourceManager.GetString("IDS_CERT_EXPIRY");
+                }
+                else
+                    txtMsgfeature2.Visibility = lblSep2.Visibility = Visibility.Collapsed;
+
+                imgIcon.Source = iconImageSource;
+
+
+                btnSignProperties.Content = cResourceManager.GetString("IDS_Sign_PROP");
+                btnCancel.Content = cResourceManager.GetString("IDS_CLOSE");
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.objLogger.WriteException("frmSignValidation.cs::LoadStrings()", ex);
+            }
+        }
+
+        #endregion
+
+        #region Events
+        private void window_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                LoadStrings();
+                ContentMultilingual();
+
+                window = Window.GetWindow(this);
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+        private void ContentMultilingual()
+        {
+            try
+            {
+                if (cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "nl" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "fi" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "ptbr")
+                    btnSignProperties.Style = this.FindResource("btnSignProperties_ML") as Style;
+            }
+            catch (Exception ex)
+            { }
+        }
+        private void imgCloseButton_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+
+                TelveVio.App.mainWindow.CloseChildWindow(TelveVio.App.mainWindow.objSignValidation, null);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.objLogger.WriteException("frmSignValidation:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex);
+            }
+        }
+        private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                if (Mouse.LeftButton == MouseButtonState.Pressed)
+                    window.DragMove();
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.objLogger.WriteException("frmActivationUnlockFeature::Window_MouseLeftButtonDown:", ex);
+            }
+        }
+        private void btnSignProperties_Click(object sender, RoutedEventArgs e)
+        {
+            TelveVio.App.mainWindow.CloseChildWindow(TelveVio.App.mainWindow.objSignValidation, null);
+            TelveVio.App.objTracking.TrackButtonClick(cTrackingParameters.eUTM_BTN_TYPE.SignPropertyBtn.ToString(), cTrackingParameters.eProductName.DigitalSignValidateWindow.ToString());
+            TelveVio.App.mainWindow.objSignProperties = null;
+            TelveVio.App.mainWindow.objSignProperties = new frmSignProperties();
+            TelveVio.App.mainWindow.objSignProperties.Data = Data;
+            TelveVio.App.mainWindow.ShowChildWindow(TelveVio.App.mainWindow.objSignProperties, TelveVio.App.mainWindow, true);
+        }
+
+        private void btnCancel_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+
+                TelveVio.App.mainWindow.CloseChildWindow(TelveVio.App.mainWindow.objSignValidation, null);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.objLogger.WriteException("frmSignValidation:: btnCancel_Click: ", ex);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,138 @@
+using AdvancedPDFEditor;
+using System;
+using System.Windows;
+using System.Windows.Input;
+
+namespace AdvancedPDFEditor.Views
+{
+    /// <summary>
+    /// Interaction logic for frmTrialFeatureWIthPro.xaml
+    /// </summary>
+    public partial class frmTrialFeatureWIthPro : Window
+    {
+        /// <summary>
+        /// Filled in on Loaded; until then it is null, so a drag attempted earlier ends in the
+        /// logged exception below.
+        /// </summary>
+        Window _currentWindow = null;
+
+        public frmTrialFeatureWIthPro()
+        {
+            InitializeComponent();
+        }
+
+        //Load the string and controls
+        void contentMultiLingual()
+        {
+            try
+            {
+                //Asign strings to controls
+                txtActivationAppName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
+                // Any key that throws here, including a null string reaching ToUpper, stops the
+                // rest of these assignments, so later labels keep their empty XAML text.
+                btnUpgrade.Content = cResourceManager.GetString("IDS_BUYNOW").ToUpper();
+                btnTryNow.Content = cResourceManager.GetString("IDS_TRIAL_TRYNOW");                
+                txtHeader.Text = cResourceManager.GetString("IDS_TRIAL_WELCOME");
+                lblFeatures.Text = cResourceManager.GetString("IDS_TRAIL_FEATURE");
+                lblFeatures1.Text = cResourceManager.GetString("IDS_TRAIL_FEATURE1");
+                lblFeatures2.Text = cResourceManager.GetString("IDS_TRAIL_FEATURE2");
+                lblFeatures3.Text = cResourceManager.GetString("IDS_TRAIL_FEATURE3");
+                lblFeatures4.Text = cResourceManager.GetString("IDS_TRAIL_FEATURE4");
+                lblFeatures5.Text = cResourceManager.GetString("IDS_TRAIL_FEATURE5");
+                lblFeatures6.Text = cResourceManager.GetString("IDS_TRAIL_FEATURE6");
+                lblFeatures7.Text = cResourceManager.GetString("IDS_TRAIL_FEATURE7");
+                lblFeatures8.Text = cResourceManager.GetString("IDS_TRAIL_FEATURE8");
+                lblFree.Text = cResourceManager.GetString("IDS_TRIAL_FREE");
+                lblPremium.Text = cResourceManager.GetString("IDS_TRIAL_PREMIUM");
+                
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.GlobalLogger.AppendError("frmTrialFeatureWIthPro.cs::LoadStrings()", ex);
+            }
+        }
+
+        /// <summary>
+        /// Form Load Event
+        /// </summary>
+        void frmTrialFeatureWIthPro_Loaded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // For a Window, GetWindow returns the window itself; this is the instance DragMove
+                // is called on.
+                _currentWindow = Window.GetWindow(this);
+
+                contentMultiLingual();
+            }
+            catch (Exception) { }
+        }
+
+        /// <summary>
+        /// To close window  and to return on caller window 
+        /// </summary>       
+        private void btnClose_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                ((MainWindow)AdvancedPDFEditor.App.GetCurrent).CloseWindow(((MainWindow)AdvancedPDFEditor.App.GetCurrent).TrialFeatureWithProWindow);
+                // Sent only after the close succeeds; if closing throws, no close event is
+                // reported. DaysLeft is always 0 from this window.
+                App.Tracking.SendNagEvents(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), IsRetryReport: true, isInternet: true, DaysLeft: 0, evetType: eReminderEventType.Close, remindof: eReminderOfType.APO);
+            }
+                
+            catch (Exception ex)
+            {
+                cGlobalSettings.GlobalLogger.AppendError("frmTrialFeatureWIthPro:: btnClose_Click: ", ex);
+            }
+        }
+
+        /// <summary>
+        /// To open buy now or purchase URL on browser
+        /// </summary>       
+        private void btnUpgrade_Click(object sender, RoutedEventArgs e)
+        {
+            
+            ((MainWindow)AdvancedPDFEditor.App.GetCurrent).CloseWindow(((MainWindow)AdvancedPDFEditor.App.GetCurrent).TrialFeatureWithProWindow);
+            // The window is already closed when the page opens; if opening throws, the tracking
+            // event below is not sent and the exception leaves this handler.
+            AppFunctions.OpenUrl(clsUrls.OpenUrlModule("https://www.pdfeditor.example/price/", false));
+            App.Tracking.SendNagEvents(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), true, true, DaysLeft: 0, evetType: eReminderEventType.Action1, remindof: eReminderOfType.APO);
+
+        }
+
+        /// <summary>
+        /// To open activation window
+        /// </summary>      
+        private void btnTryNow_Click(object sender, RoutedEventArgs e)
+        {
+            ((MainWindow)AdvancedPDFEditor.App.GetCurrent).CloseWindow(((MainWindow)AdvancedPDFEditor.App.GetCurrent).TrialFeatureWithProWindow);
+            ((MainWindow)AdvancedPDFEditor.App.GetCurrent).OpenActivationWindow((Window)AdvancedPDFEditor.App.GetCurrent);
+            // Reported with the same button type and Action2 as the activation button of the other
+            // window; only the product name tells them apart.
+            App.Tracking.SendNagEvents(cTrackingParameters.eUTM_BTN_TYPE.AlreadyPurchaseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), true, true, DaysLeft: 0, evetType: eReminderEventType.Action2, remindof: eReminderOfType.APO);
+
+        }
+
+        /// <summary>
+        /// To drag a window
+        /// </summary>
+        private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                // DragMove throws InvalidOperationException unless the left button is down, so the
+                // state is checked first.
+                if (Mouse.LeftButton == MouseButtonState.Pressed)
+                    _currentWindow.DragMove();
+            }
+
+            catch (Exception ex)
+            {
+                cGlobalSettings.GlobalLogger.AppendError("frmTrialFeatureWIthPro::Window_MouseLeftButtonDown:", ex);
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,369 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using AppNotifier;
+using AdvancedPDFEditor.Helper;
+using Brushes = System.Windows.Media.Brushes;
+using System.IO;
+using MessageBox = System.Windows.MessageBox;
+using FontFamily = System.Windows.Media.FontFamily;
+using Orientation = System.Windows.Controls.Orientation;
+using Path = System.Windows.Shapes.Path;
+using Point = System.Windows.Point;
+using Application = System.Windows.Application;
+
+namespace AdvancedPDFEditor.Views
+{
+    public partial class ucGeneralSettings : UserControl
+    {
+        #region Member Variables
+
+        private List<LangData> _lstLanguages = null;
+
+        #endregion
+
+        public ucGeneralSettings()
+        {
+            InitializeComponent();
+        }
+
+        #region Private Methods
+
+        /// <summary>
+        /// Runs on every Loaded event. The order is strings, then stored settings, then languages.
+        /// Any exception is logged and skips the remaining steps.
+        /// </summary>
+        private void InitUC()
+        {
+            try
+            {
+                // A fresh list on each call keeps a repeated Loaded event from adding the three
+                // languages twice.
+                this._lstLanguages = new List<LangData>();
+                this.LoadStrings();
+
+                LoadSettings();
+
+                this.LoadLanguages();
+                this.AdjustContentSnippet();
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogException("ucGeneralSettings:: Init: ", ex);
+            }
+        }
+
+        /// <summary>
+        /// Each LanguageIdx must equal the entry's position in the list, because it is assigned to
+        /// SelectedIndex and the selection handler indexes the list by SelectedIndex.
+        /// </summary>
+        private void LoadLanguages()
+        {
+            this._lstLanguages.Add(new LangData
+            {
+                LanguageIdx = 0,
+                LanguageFlag = @"\Resources\Flags\English.png",
+                LanguageName = "English",
+                IsTranslated = "0",
+                Tag = "en"
+            });
+
+            this._lstLanguages.Add(new LangData
+            {
+                LanguageIdx = 1,
+                LanguageFlag = @"\Resources\Flags\Deutsch.png",
+                LanguageName = "Deutsch (German)",
+                IsTranslated = "0",
+                Tag = "de"
+            });
+
+            this._lstLanguages.Add(new LangData
+            {
+                LanguageIdx = 2,
+                LanguageFlag = @"\Resources\Flags\Spanish.png",
+                LanguageName = "Español (Spanish)",
+                IsTranslated = "0",
+                Tag = "es"
+            });
+
+
+            this.cboLanguage.ItemsSource = this._lstLanguages;
+            // ItemsSource must be set first. Setting SelectedIndex raises SelectionChanged, which
+            // returns early because the tag matches the saved language (case-insensitive).
+            this.cboLanguage.SelectedIndex = this._lstLanguages
+                .Where(p => string.Compare(cGlobalSettings.ScanSettings.GetSelectedLanguage(), p.Tag, true) == 0)
+                .FirstOrDefault().LanguageIdx;            
+        }
+
+        private void LoadSettings()
+        {
+            try
+            {
+                // The conformance option is shown only when IsPrivateWork is true. Its checked
+                // state is still loaded below.
+                this.chkConformanceLevel.Visibility = cGlobalSettings.IsPrivateWork() ? Visibility.Visible : Visibility.Collapsed;
+
+                this.chkUpdateAutomatically.IsChecked = cGlobalSettings.GetUpdate();
+                this.chkLaunchonSystemStartup.IsChecked = cGlobalSettings.IsLaunchOnStartup();
+                this.chkExitonclose.IsChecked = cGlobalSettings.IsExitOnClose();
+                this.chkProductMsg.IsChecked = cGlobalSettings.ShowProductMessages();
+                this.chkConformanceLevel.IsChecked = cGlobalSettings.GetConformanceLevel();
+                this.chkVirtualPrinter.IsChecked = cGlobalSettings.IsVirtualPrinterActive();
+
+                bool bFlag;
+                // Keeps the notifier in line with the stored product-messages setting every time
+                // the page loads.
+                AppNotifier.Notifier.SetNotifierEnable(cGlobalSettings.ShowProductMessages(), out bFlag);
+
+                bool isStartupUpdated;
+                // The checkboxes now hold the stored settings, so these calls start a helper only
+                // when the actual startup entry or update task disagrees. That can show an
+                // elevation prompt while the page loads.
+                this.RunHelperApp(out isStartupUpdated);
+
+                bool isAutoUpdateUpdated;
+                this.RunHelperApp_Updates(out isAutoUpdateUpdated);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogException("ucGeneralSettings:: LoadSettings: ", ex);
+            }
+        }
+
+        private void LoadStrings()
+        {
+            try
+            {
+                this.txtBlkSelectLanguage.Text = cResourceManager.GetString("IDS_SELECT_LANGUAGE");
+                this.txtBlkSettingsName.Text = cResourceManager.GetString("IDS_GENERAL_SETTINGS");
+                this.txtBlkTheme.Text = cResourceManager.GetString("IDS_THEME");
+                this.chkExitonclose.Content = cResourceManager.GetString("IDS_EXIT_ON_CLOSE");
+                this.chkProductMsg.Content = cResourceManager.GetString("IDS_PRODUCT_MESSAGES");
+                this.chkConformanceLevel.Content = cResourceManager.GetString("IDS_APPLY_CONFORMANCE");
+                this.chkLaunchonSystemStartup.Content = cResourceManager.GetString("IDS_LAUNCH_ON_SYSTEM_STARTUP");
+                this.chkUpdateAutomatically.Content = cResourceManager.GetString("IDS_UPDATE_AUTOMATICALLY");
+                this.chkVirtualPrinter.Content = cResourceManager.GetString("IDS_VIRTUAL_PRINTER");
+                this.txtLang.Text = cResourceManager.GetString("ID_LANGUAGE_SETTING");
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogException("ucGeneralSettings:: LoadStrings: ", ex);
+            }
+        }
+
+        private void AdjustContentSnippet()
+        {
+            // Widens the combo box only for the "ptbr" language tag.
+            if (cGlobalSettings.ScanSettings.GetSelectedLanguage().ToLower() == "ptbr")
+                cboLanguage.Width = 260;
+        }
+
+        public void UpdateUIData()
+        {
+            try
+            {                
+                // Selects English. If the saved language is different, this raises the restart
+                // prompt in cboLanguage_SelectionChanged.
+                this.cboLanguage.SelectedIndex = 0;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogException("ucGeneralSettings:: UpdateUIData: ", ex);
+            }
+        }
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            this.InitUC();
+        }
+
+        /// <summary>
+        /// Returns true when the states already match (out value false) or when the helper ran (out
+        /// value true). Returns false only when starting or waiting on the helper threw. The
+        /// helper's exit code is not checked.
+        /// </summary>
+        public bool RunHelperApp(out bool bIsChecked)
+        {
+            // Compare(IsLaunchOnStartup, CurrentSelection) differs, update it otherwise nothing to update
+
+            bool _bFlag = true;
+            bIsChecked = false;
+
+            if (AppFunctions.IsLaunchOnStartup(AppFunctions.C_DEFINE.M_CURRENT_USER_SID) != this.chkLaunchonSystemStartup.IsChecked.Value)
+            {
+                try
+                {
+                    // The helper is this same executable. Arguments look like
+                    // /exepath"C:\App\app.exe" /createstartup, with no space after /exepath.
+                    string _exePath = Process.GetCurrentProcess().MainModule.FileName;
+                    var _process = new Process();
+
+                    _process.StartInfo = new ProcessStartInfo
+                    {
+                        FileName = _exePath,
+                        Arguments = "/exepath\"" + _exePath + "\" " + (this.chkLaunchonSystemStartup.IsChecked.Value ? "/createstartup" : "/deletestartup"),
+                        CreateNoWindow = true,
+                        Verb = cGlobalSettings.GetCommandVersion().Major < 6 ? "" : @"runas", //For Vista and above with UAC(User Account Control after installation/upgradation)
+                        WindowStyle = ProcessWindowStyle.Hidden
+                    };
+
+                    _process.Start();
+                    // Blocks the calling thread, here the UI thread, until the helper exits,
+                    // including while the elevation prompt is open.
+                    _process.WaitForExit();
+                    bIsChecked = true;
+
+                }
+                catch (Exception ex) // security exception and other
+                {
+                    cGlobalSettings.Logger.LogException("RunHelperApp:: ", ex);
+                }
+            }
+            else
+            {
+                bIsChecked = false;
+                return _bFlag;
+            }
+            return bIsChecked;
+        }
+
+        public bool RunHelperApp_Updates(out bool bIsChecked)
+        {
+            // Compare(IsAutoUpdateOn, CurrentSelection) differs, update it otherwise nothing to update
+            bool _bFlag = true;
+            bIsChecked = false;
+
+            if (AppFunctions.IsAutoUpdateOn(cTasksHelper.UpdateTaskName) != this.chkUpdateAutomatically.IsChecked.Value)
+            {
+                try
+                {
+                    string _exePath = Process.GetCurrentProcess().MainModule.FileName;
+                    var _process = new Process
+                    {
+                        StartInfo = new ProcessStartInfo
+                        {
+                            FileName = _exePath,
+                            Arguments = "/exepath\"" + _exePath + "\" " + (this.chkUpdateAutomatically.IsChecked.Value ? "/createautoupdate" : "/deleteautoupdate"),
+                            CreateNoWindow = true,
+                            Verb = cGlobalSettings.GetCommandVersion().Major < 6 ? "" : @"runas", //For Vista and above with UAC(User Account Control after installation/upgradation)
+                            WindowStyle = ProcessWindowStyle.Hidden
+                        }
+                    };
+
+                    _process.Start();
+                    _process.WaitForExit();
+                    bIsChecked = true;
+
+                }
+                catch (Exception ex) // security exception and other
+                {
+                    cGlobalSettings.Logger.LogException("RunHelperApp_Updates:: ", ex);
+                }
+            }
+            else
+            {
+                bIsChecked = false;
+                return _bFlag;
+            }
+            return bIsChecked;
+        }
+
+        /// <summary>
+        /// Unlike the other two helpers, this one does not compare the current state first, so it
+        /// always starts the helper.
+        /// </summary>
+        public bool RunHelperApp_VirtualPrinter(out bool bIsChecked)
+        {
+            bIsChecked = false;
+
+            try
+            {
+                string _exePath = Process.GetCurrentProcess().MainModule.FileName;
+                var _process = new Process
+                {
+                    StartInfo = new ProcessStartInfo
+                    {
+                        FileName = _exePath,
+                        Arguments = "/exepath\"" + _exePath + "\" " + (this.chkVirtualPrinter.IsChecked.Value ? "/createvirtualprinter" : "/deletevirtualprinter"),
+                        CreateNoWindow = true,
+                        Verb = cGlobalSettings.GetCommandVersion().Major < 6 ? "" : @"runas", //For Vista and above with UAC(User Account Control after installation/upgradation)
+                        WindowStyle = ProcessWindowStyle.Hidden
+                    }
+                };
+                _process.Start();
+                _process.WaitForExit();
+                bIsChecked = true;
+            }
+            catch (Exception ex) // security exception and other
+            {
+                cGlobalSettings.Logger.LogException("RunHelperApp_VirtualPrinter:: ", ex);
+            }
+
+            return bIsChecked;
+        }
+
+        #endregion
+
+        private void cboLanguage_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                string _tag;
+                string _confirmMsg;
+
+                // The combo box's items are this same list, so SelectedIndex maps straight to an
+                // entry.
+                _tag = this._lstLanguages[cboLanguage.SelectedIndex].Tag;
+
+                // This early return is what stops a prompt when code sets SelectedIndex itself, as
+                // the revert below does.
+                if (string.Compare(cGlobalSettings.ScanSettings.GetSelectedLanguage(), _tag, true) == 0)
+                    return;
+
+                _confirmMsg = cResourceManager.GetString("IDS_RESTART_CONFIRM_MSG");
+
+                ((MainWindow)App.MainWindowObject).AlertBox = new frmAlertBox(_confirmMsg, MessageBoxButton.YesNo, null, false);
+                ((MainWindow)App.MainWindowObject).SetWindowMousePos(((MainWindow)App.MainWindowObject).AlertBox, (Window)App.MainWindowObject, true);
+
+                if (((MainWindow)App.MainWindowObject).AlertResult == 0) // Yes
+                {
+                    // The save happens before the restart so the new process starts with the
+                    // chosen language.
+                    cGlobalSettings.ScanSettings.SetSelectedLanguage(_tag);
+                    cGlobalSettings.ScanSettings.Save();
+
+                    ((MainWindow)App.MainWindowObject).RestartApp(Process.GetCurrentProcess().Id);
+                }
+                else
+                {
+                    // Changing SelectedIndex re-enters this handler. The tag then equals the saved
+                    // language, so it returns without asking again. This lookup compares tags
+                    // case-sensitively.
+                    Int32 _previouslySelectedIdx = this._lstLanguages.Where(p => p.Tag == cGlobalSettings.ScanSettings.GetSelectedLanguage()).FirstOrDefault().LanguageIdx;
+                    cboLanguage.SelectedIndex = _previouslySelectedIdx;
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.Logger.LogException(String.Format("frmMain|cmLanguage_ItemClicked|{0}", ex.Message));
+            }
+        }
+
+        /// <summary>
+        /// Tag is compared with the saved language setting. LanguageFlag is a path bound to the
+        /// flag image in the item template.
+        /// </summary>
+        private class LangData
+        {
+            public Int32 LanguageIdx { get; set; }
+            public string LanguageFlag { get; set; }
+            public string LanguageName { get; set; }
+            public string IsTranslated { get; set; }
+            public string Tag { get; set; }
+        }
+    }
+}
