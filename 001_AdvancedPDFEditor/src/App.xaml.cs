@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace TelveVio
+{
+    public partial class App : Application
+    {
+    }
+}
