@@ -72,7 +72,7 @@ namespace AdvancedPDFEditor
         {
             string strSelectedLocation = string.Empty;
             FolderSelectDialog _FolderSelectDialog = new FolderSelectDialog();
-            _FolderSelectDialog.Title = cResourceManager.smethod_3("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
+            _FolderSelectDialog.Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
             if (_FolderSelectDialog.method_3(((AdvancedPDFEditor.MainWindow)App.object_0).intptr_0))
             {
                 string[] retrun_selection_array = _FolderSelectDialog.FileName.Split(new char[] { '|' });

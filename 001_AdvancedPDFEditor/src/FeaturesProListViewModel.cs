@@ -30,156 +30,156 @@ namespace AdvancedPDFEditor
             {
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES1"),
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES1"),
                     StandardVersion = true,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES2"),
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES2"),
                     StandardVersion = true,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES3"),
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES3"),
                     StandardVersion = true,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES4"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES5"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES6"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES7"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES8"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES9"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES10"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES11"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES12"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES13"),
-                    StandardVersion = true,
-                    ProVersion = true
-                });
-                _list.Add(new FeaturesProListModel()
-                {
-                    FeatureContent = cResourceManager.smethod_3("IDS_PRO_FEATURES14"),
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES4"),
                     StandardVersion = true,
                     ProVersion = true
                 });
 
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE1"),
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES5"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES6"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES7"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES8"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES9"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES10"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES11"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES12"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES13"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_PRO_FEATURES14"),
+                    StandardVersion = true,
+                    ProVersion = true
+                });
+
+                _list.Add(new FeaturesProListModel()
+                {
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE1"),
                     StandardVersion = false,
                     ProVersion = true
                 });
 
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE2"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE2"),
                     StandardVersion = false,
                     ProVersion = true
                 });
 
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE3"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE3"),
                     StandardVersion = false,
                     ProVersion = true
                 });
 
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE4"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE4"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE5"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE5"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE6"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE6"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE7"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE7"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE8"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE8"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE9"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE9"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE10"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE10"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE11"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE11"),
                     StandardVersion = false,
                     ProVersion = true
                 });
@@ -194,67 +194,67 @@ namespace AdvancedPDFEditor
             {
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE1"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE1"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE2"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE2"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE3"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE3"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE4"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE4"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE5"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE5"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE6"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE6"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE7"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE7"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE8"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE8"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE9"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE9"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE10"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE10"),
                     StandardVersion = false,
                     ProVersion = true
                 });
                 _list.Add(new FeaturesProListModel()
                 {
-                    FeatureContent = cResourceManager.smethod_3("IDS_TRAIL_FEATURE11"),
+                    FeatureContent = cResourceManager.GetString("IDS_TRAIL_FEATURE11"),
                     StandardVersion = false,
                     ProVersion = true
                 });

@@ -439,7 +439,7 @@ namespace AdvancedPDFEditor
 								this.action_0.Invoke();
 								if (!cGlobalSettings.bool_6 & this.ImOyNgopqaP)
 								{
-									((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_SE_UPTODATE"), (Window)App.object_0, false);
+									((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SE_UPTODATE"), (Window)App.object_0, false);
 								}
 								break;
 							}
@@ -447,7 +447,7 @@ namespace AdvancedPDFEditor
 							{
 								if (!cGlobalSettings.bool_6 & this.ImOyNgopqaP)
 								{
-									((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_ERORR_UPDATE"), (Window)App.object_0, false);
+									((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_ERORR_UPDATE"), (Window)App.object_0, false);
 								}
 								break;
 							}
@@ -475,7 +475,7 @@ namespace AdvancedPDFEditor
 									{
 										((MainWindow)App.object_0).frmAlertBox_0 = null;
 									}
-									((MainWindow)App.object_0).frmAlertBox_0 = new AdvancedPDFEditor.Views.frmAlertBox(cResourceManager.smethod_3("IDS_UPDATER_APP_NEWUPDATE"), MessageBoxButton.YesNo, null, false);
+									((MainWindow)App.object_0).frmAlertBox_0 = new AdvancedPDFEditor.Views.frmAlertBox(cResourceManager.GetString("IDS_UPDATER_APP_NEWUPDATE"), MessageBoxButton.YesNo, null, false);
 									((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
 									App.bool_10 = false;
 									if (App.bool_11)
@@ -499,7 +499,7 @@ namespace AdvancedPDFEditor
 							{
 								if (App.smethod_8())
 								{
-									((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_LICENSKEY_UPDATE"), (Window)App.object_0, false);
+									((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_LICENSKEY_UPDATE"), (Window)App.object_0, false);
 									((MainWindow)App.object_0).method_86(Process.GetCurrentProcess().Id);
 								}
 								break;
@@ -809,7 +809,7 @@ namespace AdvancedPDFEditor
 			/// </summary>
 			internal void method_0()
 			{
-				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_THANKREGISTRATION"), this.window_0, false);
+				((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_THANKREGISTRATION"), this.window_0, false);
 				this.window_0.Close();
 			}
 
@@ -818,7 +818,7 @@ namespace AdvancedPDFEditor
 			/// </summary>
 			internal void method_1()
 			{
-				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_THANKREGISTRATION"), this.window_0, false);
+				((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_THANKREGISTRATION"), this.window_0, false);
 				this.window_0.Close();
 			}
 
@@ -827,7 +827,7 @@ namespace AdvancedPDFEditor
 			/// </summary>
 			internal void method_2()
 			{
-				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_UNREGISTERMESSAGE"), this.window_0, false);
+				((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), this.window_0, false);
 			}
 
 			/// <summary>
@@ -835,7 +835,7 @@ namespace AdvancedPDFEditor
 			/// </summary>
 			internal void method_3()
 			{
-				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_THANKREGISTRATION"), this.window_0, false);
+				((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_THANKREGISTRATION"), this.window_0, false);
 				this.window_0.Close();
 			}
 
@@ -844,7 +844,7 @@ namespace AdvancedPDFEditor
 			/// </summary>
 			internal void method_4()
 			{
-				((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_UNREGISTERMESSAGE"), this.window_0, false);
+				((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), this.window_0, false);
 			}
 		}
 

@@ -151,7 +151,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                string docPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), cResourceManager.smethod_3("IDS_DU_APP_NAME"));
+                string docPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), cResourceManager.GetString("IDS_DU_APP_NAME"));
                 if (!Directory.Exists(docPath))
                 {
                     Directory.CreateDirectory(docPath);
@@ -173,13 +173,13 @@ namespace AdvancedPDFEditor
                     string dest_File = _FileWithOutExt + ".pdf";
                     string dest_path = Path.Combine(docPath, dest_File);
                     System.IO.File.Copy(_File, dest_path, true);
-                    App.gclass0_0.method_8().method_19(dest_path);
+                    App.glEnOxfulL.FfafIhnHwLD.method_19(dest_path);
                     if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                     {
                         ((MainWindow)App.object_0).ucMultiTabView_0 = new ucMultiTabView();
                         ((Panel)((ucMain)((MainWindow)App.object_0).oMain).grdTab).Children.Add(((MainWindow)App.object_0).ucMultiTabView_0);
                     }
-                    var selectTab = App.gclass0_0.method_8().MultiTabItems.Where(x => x.IsSelected == true).SingleOrDefault();
+                    var selectTab = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected == true).SingleOrDefault();
                     if (selectTab != null)
                     {
                         ((MainWindow)App.object_0).ucMultiTabView_0.tabControl.SelectedIndex = (selectTab.TabItemID - 1);
@@ -660,7 +660,7 @@ namespace AdvancedPDFEditor
                 PDFActionManager.smethod_1().method_14(oTab.singleThumbDocViewer);
                 PDFActionManager.smethod_1().method_15(oTab.singleThumbDocViewer);
 
-                if (!(App.gclass0_0.method_8().MultiTabItems != null && App.gclass0_0.method_8().MultiTabItems.Count > 0))
+                if (!(App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0))
                 {
                     ((UIElement)((MainWindow)App.object_0).btnHome).Visibility = System.Windows.Visibility.Visible;
                     ((MainWindow)App.object_0).SelectionType = (int)eMainAction.Home;

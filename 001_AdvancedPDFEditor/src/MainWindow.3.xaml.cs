@@ -626,7 +626,7 @@ namespace AdvancedPDFEditor
                     {
                         if (bool_5)
                         {
-                            new SnackbarMessageHandler(App.glEnOxfulL.FfafIhnHwLD.MainWindow_0, "You are using the latest version").method_1(Snackbar.Type.Information, null);
+                            new SnackbarMessageHandler(App.object_0, "You are using the latest version").method_1(Snackbar.Type.Information, null);
                             return;
                         }
                     }

@@ -48,15 +48,15 @@ namespace AdvancedPDFEditor
                 if (((WinSingleInstance.WM_SHOWFIRSTINSTANCE == msg)))
                 {
                     ReadInstanceParams((int)wParam);
-                    cGlobalSettings.Logger.Info("WM_SHOWFIRSTINSTANCE call, m.WParam: " + wParam, isNotDispatcher: false);
+                    cGlobalSettings.cLogger_0.method_17("WM_SHOWFIRSTINSTANCE call, m.WParam: " + wParam, false);
                     if (wParam.ToInt32() == 1)
                     {
                         OpenLateState(App.InputPDFPath);
                         SelectionType = 3;
                         ((ucMain)oMain).stkChildrens.Children.Clear();                      
-                        ((ucMain)oMain).stkChildrens.Children.Add(((MainWindow)App.CurrentMainWindow).ucAction_Views_0);
-                        ((ucMain)((MainWindow)App.CurrentMainWindow).oMain).grdBottom.Visibility = Visibility.Visible;
-                        ((ucMain)((MainWindow)App.CurrentMainWindow).oMain).grdDropImage.Visibility = Visibility.Collapsed;
+                        ((ucMain)oMain).stkChildrens.Children.Add(((MainWindow)App.object_0).ucAction_Views_0);
+                        ((ucMain)((MainWindow)App.object_0).oMain).grdBottom.Visibility = Visibility.Visible;
+                        ((ucMain)((MainWindow)App.object_0).oMain).grdDropImage.Visibility = Visibility.Collapsed;
                     }
                     else
                     {
@@ -110,19 +110,19 @@ namespace AdvancedPDFEditor
                         }
                         else if (wParam.ToInt32() == 11)
                         {
-                            cGlobalSettings.Logger.Trace("...param virtual printer loaded...", isMSG: false, isConsole: true);
+                            cGlobalSettings.cLogger_0.method_15("...param virtual printer loaded...", isMSG: false, isConsole: true);
                             try
                             {
                                 if (!string.IsNullOrEmpty(App.VirtualPrinterName))
                                 {
-                                    cGlobalSettings.Logger.Trace("...virtual printer path..." + App.VirtualPrinterName, isMSG: false, isConsole: true);
+                                    cGlobalSettings.cLogger_0.method_15("...virtual printer path..." + App.VirtualPrinterName, isMSG: false, isConsole: true);
 
                                     AssignDefaultToSystemPrinter();
                                 }
                             }
                             catch (Exception ex)
                             {
-                                cGlobalSettings.Logger.Error("error:", ex, isNotDispatcher: true);
+                                cGlobalSettings.cLogger_0.method_16("error:", ex, isNotDispatcher: true);
                             }
                             return System.IntPtr.Zero;
                         }
@@ -139,11 +139,11 @@ namespace AdvancedPDFEditor
                         ucHeader ucHeadert;
                         if (this.WindowState == WindowState.Maximized)
                         {
-                            ucHeadert = ((MainWindow)App.CurrentMainWindow).oHeader;
+                            ucHeadert = ((MainWindow)App.object_0).oHeader;
                         }
                         else
                         {
-                            ucHeadert = ((MainWindow)App.CurrentMainWindow).oHeader;
+                            ucHeadert = ((MainWindow)App.object_0).oHeader;
                         }
                         var screenLocationOfControl = ucHeadert.btn_maximise.PointToScreen(new Point());
                         var mouseOverControl = new Rect(screenLocationOfControl, new Size(ucHeadert.btn_maximise.Width * 1.5, ucHeadert.btn_maximise.Height * 1.5));
@@ -165,11 +165,11 @@ namespace AdvancedPDFEditor
                     ucHeader ucHeadert;
                     if (this.WindowState == WindowState.Maximized)
                     {
-                        ucHeadert = ((MainWindow)App.CurrentMainWindow).oHeader;
+                        ucHeadert = ((MainWindow)App.object_0).oHeader;
                     }
                     else
                     {
-                        ucHeadert = ((MainWindow)App.CurrentMainWindow).oHeader;
+                        ucHeadert = ((MainWindow)App.object_0).oHeader;
                     }
                     var screenLocationOfControl = ucHeadert.btn_maximise.PointToScreen(new Point());
                     var mouseOverControl = new Rect(screenLocationOfControl, new Size(ucHeadert.btn_maximise.Width * 1.5, ucHeadert.btn_maximise.Height * 1.5));
@@ -188,7 +188,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Info(string.Format("WndProc({0})|Error:{1}", msg.ToString(), ex.Message), isNotDispatcher: false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("WndProc({0})|Error:{1}", msg.ToString(), ex.Message), false);
 
             }
             return System.IntPtr.Zero;
@@ -233,7 +233,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.Error("ReadInstanceParams:: ", Ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("ReadInstanceParams:: ", Ex, isNotDispatcher: true);
             }
         }
         private void OpenLateState(string stringInputPath = null)
@@ -245,25 +245,25 @@ namespace AdvancedPDFEditor
                     return;
                 }
 
-                Panel.SetZIndex((UIElement)((MainWindow)App.CurrentMainWindow).oMain, 101);
-                Panel.SetZIndex((UIElement)((MainWindow)App.CurrentMainWindow).oHome, 100);
-                ((MainWindow)App.CurrentMainWindow).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
-                ((ucMain)((MainWindow)App.CurrentMainWindow).oMain).stkPageViewer.Visibility = Visibility.Visible;
+                Panel.SetZIndex((UIElement)((MainWindow)App.object_0).oMain, 101);
+                Panel.SetZIndex((UIElement)((MainWindow)App.object_0).oHome, 100);
+                ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
+                ((ucMain)((MainWindow)App.object_0).oMain).stkPageViewer.Visibility = Visibility.Visible;
                 string filePath = stringInputPath;
-                App.Globals.ActionManager.OpenPDFDocument(filePath);
-                if (((MainWindow)App.CurrentMainWindow).ucMultiTabView_0 == null)
+                App.glEnOxfulL.FfafIhnHwLD.method_19(filePath);
+                if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                 {
-                    ((MainWindow)App.CurrentMainWindow).ucMultiTabView_0 = new Views.ucMultiTabView();
-                    ((ucMain)((MainWindow)App.CurrentMainWindow).oMain).grdTab.Children.Add(((MainWindow)App.CurrentMainWindow).ucMultiTabView_0);
+                    ((MainWindow)App.object_0).ucMultiTabView_0 = new Views.ucMultiTabView();
+                    ((ucMain)((MainWindow)App.object_0).oMain).grdTab.Children.Add(((MainWindow)App.object_0).ucMultiTabView_0);
                 }
-                var dta = App.Globals.ActionManager.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                var dta = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                 if (dta != null)
-                    ((MainWindow)App.CurrentMainWindow).ucMultiTabView_0.tabControl.SelectedIndex = dta.TabItemID - 1;
+                    ((MainWindow)App.object_0).ucMultiTabView_0.tabControl.SelectedIndex = dta.TabItemID - 1;
                 cGlobalSettings.GetActiveDocumentView().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Error("MainWindow::OpenPDFViaExplorerMenu", ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("MainWindow::OpenPDFViaExplorerMenu", ex, isNotDispatcher: true);
             }
         }
         public void ChangeRegistrationLinksState(bool bIsFreeTrial)
@@ -274,7 +274,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Error("ActivationViewModel.cs:: ChangeRegistrationLinksState(): ", ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("ActivationViewModel.cs:: ChangeRegistrationLinksState(): ", ex, isNotDispatcher: true);
             }
         }
 
@@ -296,7 +296,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Error("MainWindow:: GetProductStatus: ", ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: GetProductStatus: ", ex, isNotDispatcher: true);
             }
             return _enStatus;
         }
@@ -375,7 +375,7 @@ namespace AdvancedPDFEditor
                 }
                 catch (Exception ex)
                 {
-                    cGlobalSettings.Logger.Error("Unable to get print preferrences:", ex, isNotDispatcher: true);
+                    cGlobalSettings.cLogger_0.method_16("Unable to get print preferrences:", ex, isNotDispatcher: true);
                 }
                 var hiddenFormForDialog = new System.Windows.Forms.Form();
                 hiddenFormForDialog.Show();
@@ -441,7 +441,7 @@ namespace AdvancedPDFEditor
 
                     catch (Exception ex)
                     {
-                        cGlobalSettings.Logger.Error("Unable to save print preferrences:", ex, isNotDispatcher: true);
+                        cGlobalSettings.cLogger_0.method_16("Unable to save print preferrences:", ex, isNotDispatcher: true);
                     }
                     return;
                 }
@@ -450,7 +450,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Error("StartPrintPDFOperation:", ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("StartPrintPDFOperation:", ex, isNotDispatcher: true);
             }
             finally
             {
@@ -476,7 +476,7 @@ namespace AdvancedPDFEditor
                     if (thumbNailView.IsLocked && string.IsNullOrEmpty(thumbNailView.UnlockPassword))
                     {
                         this.Dispatcher.Invoke(new Action(thumbNailView.showPasswordDialogBox));
-                        if (((MainWindow)App.CurrentMainWindow).int_0 == 3)
+                        if (((MainWindow)App.object_0).int_0 == 3)
                             return;
 
                     }
@@ -505,7 +505,7 @@ namespace AdvancedPDFEditor
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.Logger.Error("MainWindow:: Window_Closing: ", ex, isNotDispatcher: true);
+                        cGlobalSettings.cLogger_0.method_16("MainWindow:: Window_Closing: ", ex, isNotDispatcher: true);
                     }
                     finally
                     {
@@ -527,7 +527,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Error("MainWindow:: LoadPDFDocumentForPrintInner: ", ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: LoadPDFDocumentForPrintInner: ", ex, isNotDispatcher: true);
 
             }
         }
@@ -538,51 +538,51 @@ namespace AdvancedPDFEditor
                 e.Cancel = true;
                 if (this.WindowState == WindowState.Minimized)
                     this.WindowState = WindowState.Normal;
-                if (App.Globals.ActionManager.MultiTabItems != null && App.Globals.ActionManager.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
-                    if (App.Globals.ActionManager.MultiTabItems.Count == 1)
+                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count == 1)
                     {
-                        ((MainWindow)App.CurrentMainWindow).oHeader.CloseCurrentTab(false);
+                        ((MainWindow)App.object_0).oHeader.CloseCurrentTab(false);
                     }
                     else
                     {
-                        var item = App.Globals.ActionManager.MultiTabItems.Where(x => x.IsSaveOptionEnabled).FirstOrDefault();
+                        var item = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSaveOptionEnabled).FirstOrDefault();
                         if (item != null)
                         {
-                            if (((MainWindow)App.CurrentMainWindow).frmClose_0 != null)
-                                ((MainWindow)App.CurrentMainWindow).frmClose_0 = null;
-                            ((MainWindow)App.CurrentMainWindow).frmClose_0 = new Views.frmClose();
-                            ((MainWindow)App.CurrentMainWindow).ShowOverlay(((MainWindow)App.CurrentMainWindow).frmClose_0, null, true);
+                            if (((MainWindow)App.object_0).frmClose_0 != null)
+                                ((MainWindow)App.object_0).frmClose_0 = null;
+                            ((MainWindow)App.object_0).frmClose_0 = new Views.frmClose();
+                            ((MainWindow)App.object_0).ShowOverlay(((MainWindow)App.object_0).frmClose_0, null, true);
                         }
                         else
                         {
-                            App.ReleaseResources();
-                            ((MainWindow)App.CurrentMainWindow).ExitApplication();
+                            App.smethod_0();
+                            ((MainWindow)App.object_0).ExitApplication();
                         }
                     }
                 }
                 else
                 {
-                    App.ReleaseResources();
-                    ((MainWindow)App.CurrentMainWindow).ExitApplication();
+                    App.smethod_0();
+                    ((MainWindow)App.object_0).ExitApplication();
                 }
 
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Error("MainWindow:: Window_Closing: ", ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: Window_Closing: ", ex, isNotDispatcher: true);
             }
         }
         public bool ApplicationShouldTrialExpire()
         {
             if (!cGlobalSettings.cRegDetails.IsRegistered() && cGlobalSettings.cRegDetails.IsExpired())
             {
-                ((MainWindow)App.CurrentMainWindow).ShowLogin((Window)App.CurrentMainWindow);
+                ((MainWindow)App.object_0).ShowLogin((Window)App.object_0);
                 return true;
             }
             if (cGlobalSettings.cRegDetails.IsRegistered() && cGlobalSettings.cRegDetails.IsExpired())
             {
-                ((MainWindow)App.CurrentMainWindow).ShowLogin((Window)App.CurrentMainWindow);
+                ((MainWindow)App.object_0).ShowLogin((Window)App.object_0);
                 return true;
             }
             return false;
@@ -593,19 +593,19 @@ namespace AdvancedPDFEditor
             try
             {
                 if (e.Key == Key.Z && (Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
-                    if (App.Globals.ActionManager.MultiTabItems != null && App.Globals.ActionManager.MultiTabItems.Count > 0)
-                        ((MainWindow)App.CurrentMainWindow).oHeader.btnUndo_Click(null, null);
+                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                        ((MainWindow)App.object_0).oHeader.btnUndo_Click(null, null);
                 if (e.Key == Key.Y && (Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
-                    if (App.Globals.ActionManager.MultiTabItems != null && App.Globals.ActionManager.MultiTabItems.Count > 0)
-                        ((MainWindow)App.CurrentMainWindow).oHeader.btnRedo_Click(null, null);
+                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                        ((MainWindow)App.object_0).oHeader.btnRedo_Click(null, null);
                 if (e.Key == Key.F && (Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
-                    if (App.Globals.ActionManager.MultiTabItems != null && App.Globals.ActionManager.MultiTabItems.Count > 0)
-                        ((ucMain)((MainWindow)App.CurrentMainWindow).oMain).txtSearch.Focus();
+                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                        ((ucMain)((MainWindow)App.object_0).oMain).txtSearch.Focus();
 
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Error("MainWindow:: Window_PreviewKeyDown: ", ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: Window_PreviewKeyDown: ", ex, isNotDispatcher: true);
             }
         }
         internal void SetAsterikWithUndoRedo()
@@ -620,7 +620,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Error("MainWindow:: SetAsterikWithUndoRedo: ", ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: SetAsterikWithUndoRedo: ", ex, isNotDispatcher: true);
             }
         }
         internal void SetProtectUnprotectIcons(string value)
@@ -630,18 +630,18 @@ namespace AdvancedPDFEditor
                 var item = cGlobalSettings.GetActiveThumbNailView();
                 if (item != null && item.IsPasswordProtected)
                 {
-                    ((MainWindow)App.CurrentMainWindow).ucAction_Security_0.btnProtect.IsEnabled = false;
-                    ((MainWindow)App.CurrentMainWindow).ucAction_Security_0.btnUnprotect.IsEnabled = true;
+                    ((MainWindow)App.object_0).ucAction_Security_0.btnProtect.IsEnabled = false;
+                    ((MainWindow)App.object_0).ucAction_Security_0.btnUnprotect.IsEnabled = true;
                 }
                 else
                 {
-                    ((MainWindow)App.CurrentMainWindow).ucAction_Security_0.btnProtect.IsEnabled = true;
-                    ((MainWindow)App.CurrentMainWindow).ucAction_Security_0.btnUnprotect.IsEnabled = false;
+                    ((MainWindow)App.object_0).ucAction_Security_0.btnProtect.IsEnabled = true;
+                    ((MainWindow)App.object_0).ucAction_Security_0.btnUnprotect.IsEnabled = false;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.Error("SetProtectUnprotectIcons:", ex, isNotDispatcher: true);
+                cGlobalSettings.cLogger_0.method_16("SetProtectUnprotectIcons:", ex, isNotDispatcher: true);
             }
         }
         #endregion

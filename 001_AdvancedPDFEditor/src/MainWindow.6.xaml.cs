@@ -34,7 +34,7 @@ namespace AdvancedPDFEditor
 
             try
             {
-                if (App.MainViewModel.TabViewModel.MultiTabItems != null && App.MainViewModel.TabViewModel.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -83,7 +83,7 @@ namespace AdvancedPDFEditor
             cTrackingParameters.eProductName eProductName;
             try
             {
-                if (App.MainViewModel.TabViewModel.MultiTabItems != null && App.MainViewModel.TabViewModel.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -136,7 +136,7 @@ namespace AdvancedPDFEditor
             cTrackingParameters.eProductName eProductName;
             try
             {
-                if (App.MainViewModel.TabViewModel.MultiTabItems != null && App.MainViewModel.TabViewModel.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -182,7 +182,7 @@ namespace AdvancedPDFEditor
         /// <param name="e"></param>
         private void btnTools_Click(object sender, RoutedEventArgs e)
         {
-            if (App.MainViewModel.TabViewModel.MultiTabItems != null && App.MainViewModel.TabViewModel.MultiTabItems.Count > 0)
+            if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
             {
                 Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                 Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -221,7 +221,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.MainViewModel.TabViewModel.MultiTabItems != null && App.MainViewModel.TabViewModel.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -266,7 +266,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.MainViewModel.TabViewModel.MultiTabItems != null && App.MainViewModel.TabViewModel.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
                     AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
@@ -292,7 +292,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.MainViewModel.TabViewModel.MultiTabItems != null && App.MainViewModel.TabViewModel.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
                     AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
@@ -318,7 +318,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.MainViewModel.TabViewModel.MultiTabItems != null && App.MainViewModel.TabViewModel.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
                     AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
@@ -344,7 +344,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.MainViewModel.TabViewModel.MultiTabItems != null && App.MainViewModel.TabViewModel.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
                     AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
@@ -541,16 +541,6 @@ namespace AdvancedPDFEditor
         #endregion Save Process
 
         /// <summary>
-        /// menuDupPdf_Click
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        internal async void menuDupPdf_Click(object sender, RoutedEventArgs e)
-        {
-            await this.oMain.method_24();
-        }
-
-        /// <summary>
         /// menuBlankPdf_Click
         /// </summary>
         /// <param name="sender"></param>
@@ -591,7 +581,7 @@ namespace AdvancedPDFEditor
                 pdfLoadedDocument.Dispose();
                 if (((MainWindow)App.object_0).cHome_0 == null)
                     ((MainWindow)App.object_0).cHome_0 = new cHome();
-                ((MainWindow)App.object_0).cHome_0.method_7(str1);
+                ((MainWindow)App.object_0).cHome_0.OpenPDFFile(str1);
             }
             catch (Exception ex)
             {
@@ -628,7 +618,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                ((MainWindow)App.object_0).cHome_0.method_6();
+                ((MainWindow)App.object_0).cHome_0.ShowPDFFileDialog();
                 ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
                 ((MainWindow)App.object_0).oMain.method_4();
             }

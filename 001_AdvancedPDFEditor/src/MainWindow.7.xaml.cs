@@ -39,36 +39,36 @@ namespace AdvancedPDFEditor
                 {
                     if (cGlobalSettings.GetSelectedTabItemModel().isProtectedPDF)
                     {
-                        ((MainWindow)App.MainWindowObject).ShowProtectedPDFMsg(Application.Current.MainWindow);
-                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Compress() --> Protected PDF cannot be performed on compress action");
+                        ((MainWindow)App.object_0).ShowProtectedPDFMsg(Application.Current.MainWindow);
+                        cGlobalSettings.cLogger_0.method_17("CmdExecuted_Compress() --> Protected PDF cannot be performed on compress action");
                         return;
                     }
 
                     if (cGlobalSettings.GetSelectedTabItemModel().PageCount == 0)
                     {
                         ShowBlankContent();
-                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Compress() --> Blank PDF cannot be performed on compress action");
+                        cGlobalSettings.cLogger_0.method_17("CmdExecuted_Compress() --> Blank PDF cannot be performed on compress action");
                         return;
                     }
                 }
                 if (fileCount == 1)
                 {
-                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.MainWindowObject, cGlobalSettings.fileInstances.isPasswordProtected, cGlobalSettings.filePaths[0]);
+                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.object_0, cGlobalSettings.fileInstances.isPasswordProtected, cGlobalSettings.filePaths[0]);
                     passwordWin.ShowDialog();
                     if (cGlobalSettings.eProtectionType == eProtectionType.Password)
                     {
-                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Compress() --> Password protected PDF cannot be performed on compress action");
+                        cGlobalSettings.cLogger_0.method_17("CmdExecuted_Compress() --> Password protected PDF cannot be performed on compress action");
                         return;
                     }
                 }
                 cGlobalSettings.workingPDFSource = eSourceType.Compress;
                 StopAudio();
-                Compress cmp = new Compress((MainWindow)App.MainWindowObject, "Compress");
+                Compress cmp = new Compress((MainWindow)App.object_0, "Compress");
                 await cmp.RunAsync();
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("MainWindow:: CmdExecuted_Compress(): ", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: CmdExecuted_Compress(): ", ex);
             }
         }
 
@@ -81,35 +81,35 @@ namespace AdvancedPDFEditor
                 {
                     if (cGlobalSettings.GetSelectedTabItemModel().isProtectedPDF)
                     {
-                        ((MainWindow)App.MainWindowObject).ShowProtectedPDFMsg(Application.Current.MainWindow);
-                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Optimize() --> Protected PDF cannot be performed on Optimize action");
+                        ((MainWindow)App.object_0).ShowProtectedPDFMsg(Application.Current.MainWindow);
+                        cGlobalSettings.cLogger_0.method_17("CmdExecuted_Optimize() --> Protected PDF cannot be performed on Optimize action");
                         return;
                     }
                     if (cGlobalSettings.GetSelectedTabItemModel().PageCount == 0)
                     {
                         ShowBlankContent();
-                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Compress() --> Blank PDF cannot be performed on compress action");
+                        cGlobalSettings.cLogger_0.method_17("CmdExecuted_Compress() --> Blank PDF cannot be performed on compress action");
                         return;
                     }
                 }
                 if (fileCount == 1)
                 {
-                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.MainWindowObject, cGlobalSettings.fileInstances.isPasswordProtected, cGlobalSettings.filePaths[0]);
+                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.object_0, cGlobalSettings.fileInstances.isPasswordProtected, cGlobalSettings.filePaths[0]);
                     passwordWin.ShowDialog();
                     if (cGlobalSettings.eProtectionType == eProtectionType.Password)
                     {
-                        cGlobalSettings.SessionLogger.CreateMessageLog("CmdExecuted_Optimize() --> Password protected PDF cannot be performed on Optimize action");
+                        cGlobalSettings.cLogger_0.method_17("CmdExecuted_Optimize() --> Password protected PDF cannot be performed on Optimize action");
                         return;
                     }
                 }
                 cGlobalSettings.workingPDFSource = eSourceType.Optimize;
                 StopAudio();
-                Optimize optimize = new Optimize((MainWindow)App.MainWindowObject, "Optimize");
+                Optimize optimize = new Optimize((MainWindow)App.object_0, "Optimize");
                 await optimize.RunAsync();
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("MainWindow:: CmdExecuted_Optimize(): ", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: CmdExecuted_Optimize(): ", ex);
             }
         }
 
@@ -120,7 +120,7 @@ namespace AdvancedPDFEditor
                 Thread workerThread = new Thread(() =>
                 {
 
-                    ((MainWindow)App.MainWindowObject).PrintCommand();
+                    ((MainWindow)App.object_0).PrintCommand();
 
                 });
                 workerThread.ApartmentState = ApartmentState.STA;
@@ -128,7 +128,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("ucMain::CmdExecuted_Print:", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain::CmdExecuted_Print:", ex);
             }
         }
        
@@ -146,30 +146,30 @@ namespace AdvancedPDFEditor
                     {
                         this.Dispatcher.Invoke(() =>
                         {
-                            ((MainWindow)App.MainWindowObject).ShowProtectedPDFMsg(Application.Current.MainWindow);
+                            ((MainWindow)App.object_0).ShowProtectedPDFMsg(Application.Current.MainWindow);
                         });
-                        cGlobalSettings.SessionLogger.CreateMessageLog("PrintCommand() --> Protected PDF cannot be performed Print action");
+                        cGlobalSettings.cLogger_0.method_17("PrintCommand() --> Protected PDF cannot be performed Print action");
                         return;
                     }
                     if (cGlobalSettings.GetSelectedTabItemModel().PageCount == 0)
                     {
                         ShowBlankContent();
-                        cGlobalSettings.SessionLogger.CreateMessageLog("PrintCommand() --> Blank PDF cannot be performed Print action");
+                        cGlobalSettings.cLogger_0.method_17("PrintCommand() --> Blank PDF cannot be performed Print action");
                         return;
                     }
                     if (cGlobalSettings.MutexCreationMethod())
                     {
-                        if (((MainWindow)App.MainWindowObject).frmPrintPreview_0 != null)
-                            ((MainWindow)App.MainWindowObject).frmPrintPreview_0 = null;
+                        if (((MainWindow)App.object_0).frmPrintPreview_0 != null)
+                            ((MainWindow)App.object_0).frmPrintPreview_0 = null;
 
-                        ((MainWindow)App.MainWindowObject).frmPrintPreview_0 = new AdvancedPDFEditor.Views.frmPrintPreview();
-                        ((MainWindow)App.MainWindowObject).ShowDialogWindow(((MainWindow)App.MainWindowObject).frmPrintPreview_0, (Window)App.MainWindowObject, true);
+                        ((MainWindow)App.object_0).frmPrintPreview_0 = new AdvancedPDFEditor.Views.frmPrintPreview();
+                        ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmPrintPreview_0, (Window)App.object_0, true);
                     }
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("ucMain:: PrintCommand():", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: PrintCommand():", ex);
             }
         }
 
@@ -226,7 +226,7 @@ namespace AdvancedPDFEditor
                 btn_upgradertofullver.Visibility = System.Windows.Visibility.Collapsed;
                 stkUpgradeStandard.Visibility = System.Windows.Visibility.Collapsed;
 
-                switch (((MainWindow)App.MainWindowObject).GetTrialOrRegStatus())
+                switch (((MainWindow)App.object_0).GetTrialOrRegStatus())
                 {
                     case cClientEnum.enProductStatus.Trial:
                     case cClientEnum.enProductStatus.TrialExpired:
@@ -245,7 +245,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("MainWindow:: UpdateHeaderUIData: ", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: UpdateHeaderUIData: ", ex);
             }
         }
         
@@ -256,11 +256,11 @@ namespace AdvancedPDFEditor
                 if (!cGlobalSettings.cRegDetails.GetSessionLimited() &&
                     !cGlobalSettings.cRegDetails.IsRegistered())
                 {
-                    lblRemainingDays.Text = string.Format(cResourceManager.GetResource("IDS_YOURFREEEXPIREHEADER"), cGlobalSettings.GetDaysLeftToExpire());
+                    lblRemainingDays.Text = string.Format(cResourceManager.GetString("IDS_YOURFREEEXPIREHEADER"), cGlobalSettings.GetDaysLeftToExpire());
                 }
                 else if (cGlobalSettings.cRegDetails.GetSessionLimited() && !cGlobalSettings.cRegDetails.IsRegistered())
                 {
-                    lblRemainingDays.Text = cResourceManager.GetResource("IDS_KEY_TRIAL_EXPIRED");
+                    lblRemainingDays.Text = cResourceManager.GetString("IDS_KEY_TRIAL_EXPIRED");
                 }
                 else
                 {
@@ -269,7 +269,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("ucHeader.cs::BindHeaderRemainExpireText()", ex);
+                cGlobalSettings.cLogger_0.method_16("ucHeader.cs::BindHeaderRemainExpireText()", ex);
             }
         }
 
@@ -280,9 +280,9 @@ namespace AdvancedPDFEditor
 
         private void btn_upgradertofullver_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowObject).SetNagActionLogging(cTrackingParameters.eNagName.Homepagetopright.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+            ((MainWindow)App.object_0).SetNagActionLogging(cTrackingParameters.eNagName.Homepagetopright.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
             OpenRegistration(Application.Current.MainWindow);
-            App.Tracking.CreateTrackingProcessNew(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString());
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString());
         }
 
         #region UpdateActionPanelButtons
@@ -290,31 +290,31 @@ namespace AdvancedPDFEditor
         {
             if (!isEnabled)
             {
-                ((MainWindow)App.MainWindowObject).menuSaveAs.IsEnabled = true;
-                ((MainWindow)App.MainWindowObject).menuDupPdf.IsEnabled = true;
-                ((MainWindow)App.MainWindowObject).menuConvertTo.IsEnabled = true;
-                ((MainWindow)App.MainWindowObject).menuPrint.IsEnabled = true;
-                ((MainWindow)App.MainWindowObject).menuDocProp.IsEnabled = true;
-                ((MainWindow)App.MainWindowObject).menuSaveAsOther.IsEnabled = true;
+                ((MainWindow)App.object_0).menuSaveAs.IsEnabled = true;
+                ((MainWindow)App.object_0).menuDupPdf.IsEnabled = true;
+                ((MainWindow)App.object_0).menuConvertTo.IsEnabled = true;
+                ((MainWindow)App.object_0).menuPrint.IsEnabled = true;
+                ((MainWindow)App.object_0).menuDocProp.IsEnabled = true;
+                ((MainWindow)App.object_0).menuSaveAsOther.IsEnabled = true;
 
                 UpdateSavePanel();
                 TabItemModel processingTabItemModel = cGlobalSettings.GetSelectedTabItemModel();
 
                 if (!processingTabItemModel.IsSaveOptionEnabled)
-                    ((MainWindow)App.MainWindowObject).menuRevertToSave.IsEnabled = false;
+                    ((MainWindow)App.object_0).menuRevertToSave.IsEnabled = false;
                 else
-                    ((MainWindow)App.MainWindowObject).menuRevertToSave.IsEnabled = true;
+                    ((MainWindow)App.object_0).menuRevertToSave.IsEnabled = true;
             }
             else
             {
-                ((MainWindow)App.MainWindowObject).menuSave.IsEnabled = false;
-                ((MainWindow)App.MainWindowObject).menuRevertToSave.IsEnabled = false;
-                ((MainWindow)App.MainWindowObject).menuSaveAs.IsEnabled = false;
-                ((MainWindow)App.MainWindowObject).menuDupPdf.IsEnabled = false;
-                ((MainWindow)App.MainWindowObject).menuConvertTo.IsEnabled = false;
-                ((MainWindow)App.MainWindowObject).menuPrint.IsEnabled = false;
-                ((MainWindow)App.MainWindowObject).menuDocProp.IsEnabled = false;
-                ((MainWindow)App.MainWindowObject).menuSaveAsOther.IsEnabled = false;
+                ((MainWindow)App.object_0).menuSave.IsEnabled = false;
+                ((MainWindow)App.object_0).menuRevertToSave.IsEnabled = false;
+                ((MainWindow)App.object_0).menuSaveAs.IsEnabled = false;
+                ((MainWindow)App.object_0).menuDupPdf.IsEnabled = false;
+                ((MainWindow)App.object_0).menuConvertTo.IsEnabled = false;
+                ((MainWindow)App.object_0).menuPrint.IsEnabled = false;
+                ((MainWindow)App.object_0).menuDocProp.IsEnabled = false;
+                ((MainWindow)App.object_0).menuSaveAsOther.IsEnabled = false;
             }
         }
 
@@ -322,24 +322,24 @@ namespace AdvancedPDFEditor
         {
             TabItemModel processingTabItemModel = cGlobalSettings.GetSelectedTabItemModel();
             if (processingTabItemModel.IsSaveOptionEnabled
-                && ((MainWindow)App.MainWindowObject).btnHome.Visibility == System.Windows.Visibility.Collapsed)
+                && ((MainWindow)App.object_0).btnHome.Visibility == System.Windows.Visibility.Collapsed)
             {
-                ((MainWindow)App.MainWindowObject).oHeader.btnSave.IsEnabled = true;
+                ((MainWindow)App.object_0).oHeader.btnSave.IsEnabled = true;
                 object canSaveImageDrawing = Application.Current.MainWindow.TryFindResource("save_enableDrawingImage");
-                if (((MainWindow)App.MainWindowObject).oHeader.btnSave != null)
-                    ((MainWindow)App.MainWindowObject).oHeader.btnSave.Tag = (ImageSource)canSaveImageDrawing;
+                if (((MainWindow)App.object_0).oHeader.btnSave != null)
+                    ((MainWindow)App.object_0).oHeader.btnSave.Tag = (ImageSource)canSaveImageDrawing;
 
-                ((MainWindow)App.MainWindowObject).oHeader.btnSave.Cursor = System.Windows.Input.Cursors.Hand;
-                ((MainWindow)App.MainWindowObject).menuSave.IsEnabled = true;
+                ((MainWindow)App.object_0).oHeader.btnSave.Cursor = System.Windows.Input.Cursors.Hand;
+                ((MainWindow)App.object_0).menuSave.IsEnabled = true;
             }
             else
             {
-                ((MainWindow)App.MainWindowObject).oHeader.btnSave.IsEnabled = false;
+                ((MainWindow)App.object_0).oHeader.btnSave.IsEnabled = false;
                 object disableSaveImageDrawing = Application.Current.MainWindow.TryFindResource("save_disableDrawingImage");
-                if (((MainWindow)App.MainWindowObject).oHeader.btnSave != null)
-                    ((MainWindow)App.MainWindowObject).oHeader.btnSave.Tag = (ImageSource)disableSaveImageDrawing;
-                ((MainWindow)App.MainWindowObject).oHeader.btnSave.Cursor = System.Windows.Input.Cursors.Arrow;
-                ((MainWindow)App.MainWindowObject).menuSave.IsEnabled = false;
+                if (((MainWindow)App.object_0).oHeader.btnSave != null)
+                    ((MainWindow)App.object_0).oHeader.btnSave.Tag = (ImageSource)disableSaveImageDrawing;
+                ((MainWindow)App.object_0).oHeader.btnSave.Cursor = System.Windows.Input.Cursors.Arrow;
+                ((MainWindow)App.object_0).menuSave.IsEnabled = false;
             }
         }
 
@@ -359,9 +359,9 @@ namespace AdvancedPDFEditor
 
                         ChangeThumbView(thumbView);
 
-                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
-                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
-                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnLargeView.Tag = (ImageSource)largeImageDrawing;
+                        ((MainWindow)App.object_0).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
+                        ((MainWindow)App.object_0).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
+                        ((MainWindow)App.object_0).ucAction_Pages_0.btnLargeView.Tag = (ImageSource)largeImageDrawing;
                     }
                     break;
                 case (int)eThumbView.Medium:
@@ -373,9 +373,9 @@ namespace AdvancedPDFEditor
                         thumbView.nWidth = 300;
                         thumbView.nHeight = 300;
                         ChangeThumbView(thumbView);
-                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
-                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
-                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnLargeView.Tag = (ImageSource)largeImageDrawing;
+                        ((MainWindow)App.object_0).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
+                        ((MainWindow)App.object_0).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
+                        ((MainWindow)App.object_0).ucAction_Pages_0.btnLargeView.Tag = (ImageSource)largeImageDrawing;
                     }
                     break;
                 case (int)eThumbView.large:
@@ -387,9 +387,9 @@ namespace AdvancedPDFEditor
                         thumbView.nWidth = 500;
                         thumbView.nHeight = 500;
                         ChangeThumbView(thumbView);
-                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
-                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
-                        ((MainWindow)App.MainWindowObject).ucAction_Pages_0.btnLargeView.Tag = (ImageSource)largeImageDrawing;
+                        ((MainWindow)App.object_0).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
+                        ((MainWindow)App.object_0).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
+                        ((MainWindow)App.object_0).ucAction_Pages_0.btnLargeView.Tag = (ImageSource)largeImageDrawing;
 
                     }
                     break;
@@ -410,7 +410,7 @@ namespace AdvancedPDFEditor
             try
             {
                 if (window == null)
-                    window = (Window)App.MainWindowObject;
+                    window = (Window)App.object_0;
 
                 cGlobalSettings.eBatchProcess = eBatchProcess.Protect;
                 frmBatchProtect frmBatchProtect = new frmBatchProtect();
@@ -420,7 +420,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchProtectForm: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmMain:: ShowBatchProtectForm: ", ex);
             }
         }
 
@@ -429,7 +429,7 @@ namespace AdvancedPDFEditor
             try
             {
                 if (window == null)
-                    window = (Window)App.MainWindowObject;
+                    window = (Window)App.object_0;
                 cGlobalSettings.eBatchProcess = eBatchProcess.Unprotect;
                 frmBatchUnprotect frmBatchUnprotect = new frmBatchUnprotect();
                 frmBatchUnprotect.Owner = window;
@@ -439,7 +439,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchProtectForm: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmMain:: ShowBatchProtectForm: ", ex);
             }
         }
 
@@ -449,14 +449,14 @@ namespace AdvancedPDFEditor
             {
                 if (!CheckAndShowNagWindow())
                 {
-                    ((MainWindow)App.MainWindowObject).frmBatchCompress_0 = new AdvancedPDFEditor.Views.frmBatchCompress();
-                    ((MainWindow)App.MainWindowObject).frmBatchCompress_0.bHomePageDefault = true;
-                    ((MainWindow)App.MainWindowObject).ShowDialogWindow(((MainWindow)App.MainWindowObject).frmBatchCompress_0, null, true);
+                    ((MainWindow)App.object_0).frmBatchCompress_0 = new AdvancedPDFEditor.Views.frmBatchCompress();
+                    ((MainWindow)App.object_0).frmBatchCompress_0.bHomePageDefault = true;
+                    ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmBatchCompress_0, null, true);
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchCompressForm: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmMain:: ShowBatchCompressForm: ", ex);
             }
         }
 
@@ -473,18 +473,18 @@ namespace AdvancedPDFEditor
                         {
                             ComPdfKit.Init_Setting();
                             cGlobalSettings.isSwitch = false;
-                            ((MainWindow)App.MainWindowObject).frmBatchOCR_0 = new AdvancedPDFEditor.Views.frmBatchOCR();
-                            ((MainWindow)App.MainWindowObject).frmBatchOCR_0.bHomePageDefault = true;
-                            ((MainWindow)App.MainWindowObject).ShowDialogWindow(((MainWindow)App.MainWindowObject).frmBatchOCR_0, null, true);
+                            ((MainWindow)App.object_0).frmBatchOCR_0 = new AdvancedPDFEditor.Views.frmBatchOCR();
+                            ((MainWindow)App.object_0).frmBatchOCR_0.bHomePageDefault = true;
+                            ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmBatchOCR_0, null, true);
                         }
                     }
                     else
-                        ((MainWindow)App.MainWindowObject).CreateNotification(cResourceManager.GetResource("IDS_PERFORM_OCR_OSERR"), Application.Current.MainWindow);
+                        ((MainWindow)App.object_0).CreateNotification(cResourceManager.GetString("IDS_PERFORM_OCR_OSERR"), Application.Current.MainWindow);
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchOCRForm: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmMain:: ShowBatchOCRForm: ", ex);
             }
         }
 
@@ -502,24 +502,24 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("frmMain:: ShowBatchProcessSummary: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmMain:: ShowBatchProcessSummary: ", ex);
             }
         }
         #endregion UpdateActionPanelButtons
 
         public void Task_Completed()
         {
-            this.Dispatcher.Invoke(new Action(() => { ((MainWindow)App.MainWindowObject).UpdateHeaderUIData(); }));
+            this.Dispatcher.Invoke(new Action(() => { ((MainWindow)App.object_0).UpdateHeaderUIData(); }));
         }
 
         public void LiceTask()
         {
-            this.Dispatcher.Invoke(new Action(() => { ((MainWindow)App.MainWindowObject).btn_upgradertofullver.Visibility = System.Windows.Visibility.Collapsed; }));
+            this.Dispatcher.Invoke(new Action(() => { ((MainWindow)App.object_0).btn_upgradertofullver.Visibility = System.Windows.Visibility.Collapsed; }));
         }
 
         public void RestartApp(int pID)
         {
-            cGlobalSettings.ClosingMsgLogger.CreateMessageLog("Restart", false);
+            cGlobalSettings.cLogger_0.method_17("Restart", false);
             string applicationName = "";
 
             Process process = null;
@@ -533,10 +533,10 @@ namespace AdvancedPDFEditor
             }
             catch (ArgumentException ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("RestartApp ::", ex);
+                cGlobalSettings.cLogger_0.method_16("RestartApp ::", ex);
             }
 
-            cGlobalSettings.SessionLogger.CreateMessageLog("Application name: " + applicationName, false);
+            cGlobalSettings.cLogger_0.method_17("Application name: " + applicationName, false);
 
             try
             {
@@ -547,7 +547,7 @@ namespace AdvancedPDFEditor
             {
                 Process.Start(System.Windows.Forms.Application.ExecutablePath);
                 App.RestartResetValues();
-                ((MainWindow)App.MainWindowObject).bool_0 = true;
+                ((MainWindow)App.object_0).bool_0 = true;
             }
         }
 
@@ -570,7 +570,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.SessionLogger.CreateErrorLog("frmSignProperties:: IsCheckforTrustedCert: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmSignProperties:: IsCheckforTrustedCert: ", ex);
                 isCertTrusted = false;
             }
             finally
@@ -583,18 +583,18 @@ namespace AdvancedPDFEditor
         private void SetSelectionTypeAndAdd(eMainAction selection = eMainAction.Views, System.Windows.UIElement childrenToAdd = null)
         {
             
-            Panel.SetZIndex(((MainWindow)App.MainWindowObject).oMain, 101);
-            Panel.SetZIndex(((MainWindow)App.MainWindowObject).oHome, 100);
-            ((MainWindow)App.MainWindowObject).oHeader.stkMainHeaderPanel.Visibility = System.Windows.Visibility.Visible;
-            ((MainWindow)App.MainWindowObject).btnHome.Visibility = System.Windows.Visibility.Collapsed;
-            ((MainWindow)App.MainWindowObject).oMain.grdBottom.Visibility = System.Windows.Visibility.Collapsed;
-            ((MainWindow)App.MainWindowObject).oMain.grdDropImage.Visibility = System.Windows.Visibility.Visible;
+            Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
+            Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
+            ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = System.Windows.Visibility.Visible;
+            ((MainWindow)App.object_0).btnHome.Visibility = System.Windows.Visibility.Collapsed;
+            ((MainWindow)App.object_0).oMain.grdBottom.Visibility = System.Windows.Visibility.Collapsed;
+            ((MainWindow)App.object_0).oMain.grdDropImage.Visibility = System.Windows.Visibility.Visible;
             SelectionType = (int)selection;
-            ((MainWindow)App.MainWindowObject).oMain.stkChildrens.Children.Clear();
+            ((MainWindow)App.object_0).oMain.stkChildrens.Children.Clear();
             if (childrenToAdd == null)
-                ((MainWindow)App.MainWindowObject).oMain.stkChildrens.Children.Add(((MainWindow)App.MainWindowObject).ucAction_Views_0);
+                ((MainWindow)App.object_0).oMain.stkChildrens.Children.Add(((MainWindow)App.object_0).ucAction_Views_0);
             else
-                ((MainWindow)App.MainWindowObject).oMain.stkChildrens.Children.Add(childrenToAdd);
+                ((MainWindow)App.object_0).oMain.stkChildrens.Children.Add(childrenToAdd);
             
         }
         

@@ -67,7 +67,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("MainWindow:: GetFreeRestrictFeature: ", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: GetFreeRestrictFeature: ", ex);
             }
         }
 
@@ -89,7 +89,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("MainWIndow.cs::IsWatermarkExist()", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWIndow.cs::IsWatermarkExist()", ex);
                 return false;
             }
 
@@ -109,7 +109,7 @@ namespace AdvancedPDFEditor
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.Logger.LogError("MainWIndow:: Unable to delete SPE agent folder", ex);
+                        cGlobalSettings.cLogger_0.method_16("MainWIndow:: Unable to delete SPE agent folder", ex);
                     }
                 }
 
@@ -125,7 +125,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("MainWIndow:: UnregisterApp: ", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWIndow:: UnregisterApp: ", ex);
             }
         }
 
@@ -157,7 +157,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("SetUnregisteredActivationValues:", ex);
+                cGlobalSettings.cLogger_0.method_16("SetUnregisteredActivationValues:", ex);
             }
         }
 
@@ -176,7 +176,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("MainWIndow.cs:: RegisterbyCommandlineKey: ", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWIndow.cs:: RegisterbyCommandlineKey: ", ex);
             }
         }
 
@@ -188,12 +188,12 @@ namespace AdvancedPDFEditor
             {
                 try
                 {
-                    cGlobalSettings.Logger.LogInfo("agentKey found...");
+                    cGlobalSettings.cLogger_0.method_17("agentKey found...");
                     Registry.CurrentUser.DeleteSubKey(subKeyAgent, true);
                 }
                 catch (Exception ex)
                 {
-                    cGlobalSettings.Logger.LogError("Unable to delete SPE agent folder", ex);
+                    cGlobalSettings.cLogger_0.method_16("Unable to delete SPE agent folder", ex);
                 }
             }
         }
@@ -202,12 +202,12 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                ((MainWindow)App.objMainWindow).frmDocumentPropeties_0 = new frmDocumentPropeties();
-                ((MainWindow)App.objMainWindow).ShowWindow(((MainWindow)App.objMainWindow).frmDocumentPropeties_0, null, true);
+                ((MainWindow)App.object_0).frmDocumentPropeties_0 = new frmDocumentPropeties();
+                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).frmDocumentPropeties_0, null, true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("MainWIndow.cs::MenuDocProp_Click()", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWIndow.cs::MenuDocProp_Click()", ex);
             }
         }
 
@@ -215,13 +215,13 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                ((MainWindow)App.objMainWindow).frmSaveAsOther_0 = new frmSaveAsOther();
-                ((MainWindow)App.objMainWindow).ShowWindow(((MainWindow)App.objMainWindow).frmSaveAsOther_0, null, true);
+                ((MainWindow)App.object_0).frmSaveAsOther_0 = new frmSaveAsOther();
+                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).frmSaveAsOther_0, null, true);
             }
 
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("MainWindow:: MenuSaveAsOther_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWindow:: MenuSaveAsOther_Click: ", ex);
             }
         }
 
@@ -267,7 +267,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("MainWindow.cs::GetConformance()", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWindow.cs::GetConformance()", ex);
             }
             return strConformance;
         }
@@ -317,7 +317,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("MainWindow.cs::MenuRevertToSave_Click()", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWindow.cs::MenuRevertToSave_Click()", ex);
             }
             finally
             {
@@ -336,25 +336,25 @@ namespace AdvancedPDFEditor
                 ucSingleThumbNailView ucSingleThumbDocview = cGlobalSettings.SelectedSingleThumbDocview;
                 if (ucSingleThumbDocview.bIsPasswordProtected && string.IsNullOrEmpty(ucSingleThumbDocview.strPassword))
                 {
-                    ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowPasswordPrompt(ucSingleThumbDocview));
+                    ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowPasswordPrompt(ucSingleThumbDocview));
 
-                    if (((MainWindow)App.objMainWindow).int_0 == 3)
+                    if (((MainWindow)App.object_0).int_0 == 3)
                     {
-                        if (((MainWindow)App.objMainWindow).frmWait_0 != null)
-                            ((MainWindow)App.objMainWindow).CloseWindow(((MainWindow)App.objMainWindow).frmWait_0, (Window)App.objMainWindow);
+                        if (((MainWindow)App.object_0).frmWait_0 != null)
+                            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
 
                         return;
                     }
                 }
-                cGlobalSettings.Logger.LogInfo("Going to Open Form...");
-                ((MainWindow)App.objMainWindow).frmCreateDigiSIgn_0 = null;
-                ((MainWindow)App.objMainWindow).frmCreateDigiSIgn_0 = new frmCreateDigiSIgn();
-                ((MainWindow)App.objMainWindow).ShowWindow(((MainWindow)App.objMainWindow).frmCreateDigiSIgn_0, null, true);
+                cGlobalSettings.cLogger_0.method_17("Going to Open Form...");
+                ((MainWindow)App.object_0).frmCreateDigiSIgn_0 = null;
+                ((MainWindow)App.object_0).frmCreateDigiSIgn_0 = new frmCreateDigiSIgn();
+                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).frmCreateDigiSIgn_0, null, true);
 
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("cActionSecurity:: OpenDigiSignForm: ", ex);
+                cGlobalSettings.cLogger_0.method_16("cActionSecurity:: OpenDigiSignForm: ", ex);
             }
 
         }
@@ -366,20 +366,20 @@ namespace AdvancedPDFEditor
 
                 try
                 {
-                    ((MainWindow)App.objMainWindow).GetCountryAndLanguage(out var countryCode, out var languageType);
+                    ((MainWindow)App.object_0).GetCountryAndLanguage(out var countryCode, out var languageType);
                     deviceManager_0 = new Vintasoft.WpfTwain.DeviceManager(this, countryCode, languageType);
                     if (IntPtr.Size == 4)
                     {
                         deviceManager_0.IsTwain2Compatible = false;
-                        cGlobalSettings.Logger.LogSimple("Use 32 bit devices", isError: true);
+                        cGlobalSettings.cLogger_0.method_17("Use 32 bit devices", true);
                     }
                     else
                     {
                         deviceManager_0.IsTwain2Compatible = true;
-                        cGlobalSettings.Logger.LogSimple("Use 64 bit devices", isError: true);
+                        cGlobalSettings.cLogger_0.method_17("Use 64 bit devices", true);
                         if (!deviceManager_0.IsTwainAvailable)
                         {
-                            cGlobalSettings.Logger.LogSimple("TWAIN device manager 2.x is not  available.", isError: true);
+                            cGlobalSettings.cLogger_0.method_17("TWAIN device manager 2.x is not  available.", true);
                             initialisationProblem = true;
                             return false;
                         }
@@ -387,18 +387,18 @@ namespace AdvancedPDFEditor
 
                     try
                     {
-                        cGlobalSettings.Logger.LogSimple("...device_manager opening...", isError: true);
+                        cGlobalSettings.cLogger_0.method_17("...device_manager opening...", true);
                         deviceManager_0.Open();
                     }
                     catch (Vintasoft.WpfTwain.TwainDeviceManagerException ex)
                     {
                         deviceManager_0.Close();
-                        cGlobalSettings.Logger.LogError("IsScannerAttached :", ex);
+                        cGlobalSettings.cLogger_0.method_16("IsScannerAttached :", ex);
                         initialisationProblem = false;
                         return false;
                     }
                     Vintasoft.WpfTwain.DeviceCollection devices = deviceManager_0.Devices;
-                    cGlobalSettings.Logger.LogInfo("Device COunt" + devices.Count);
+                    cGlobalSettings.cLogger_0.method_17("Device COunt" + devices.Count);
                     if (devices.Count > 0)
                     {
                         initialisationProblem = false;
@@ -407,7 +407,7 @@ namespace AdvancedPDFEditor
                 }
                 catch (Exception e)
                 {
-                    cGlobalSettings.Logger.LogError("MainWindow.cs::IsScannerAttached()", e);
+                    cGlobalSettings.cLogger_0.method_16("MainWindow.cs::IsScannerAttached()", e);
                 }
             }
             finally
@@ -505,18 +505,18 @@ namespace AdvancedPDFEditor
             try
             {
                 ScannerProperties scannerSettings = new ScannerProperties();
-                scannerSettings.ShowUI = ((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.chkDefaultScannerSettings.IsChecked.Value;
-                scannerSettings.useADF = ((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.useAdfCheckBox.IsChecked.Value;
-                scannerSettings.useDuplex = ((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.useDuplexCheckBox.IsChecked.Value;
+                scannerSettings.ShowUI = ((MainWindow)App.object_0).frmGetImagesfromScanner_0.chkDefaultScannerSettings.IsChecked.Value;
+                scannerSettings.useADF = ((MainWindow)App.object_0).frmGetImagesfromScanner_0.useAdfCheckBox.IsChecked.Value;
+                scannerSettings.useDuplex = ((MainWindow)App.object_0).frmGetImagesfromScanner_0.useDuplexCheckBox.IsChecked.Value;
 
-                scannerSettings.xferCount = (short)((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.imagesToAcquireNumericUpDown.Value.Value;
+                scannerSettings.xferCount = (short)((MainWindow)App.object_0).frmGetImagesfromScanner_0.imagesToAcquireNumericUpDown.Value.Value;
 
-                scannerSettings.Output = ((MainWindow)App.objMainWindow).frmGetImagesfromScanner_0.strOutputPath;
+                scannerSettings.Output = ((MainWindow)App.object_0).frmGetImagesfromScanner_0.strOutputPath;
             }
 
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("MainWIndow:: GetScannerProperties: ", ex);
+                cGlobalSettings.cLogger_0.method_16("MainWIndow:: GetScannerProperties: ", ex);
             }
         }
         public void ActivationProcess(int activationResult, string licenseKey, cClientEnum.eKeyActionToTake keyActionTaken, Window ownerWindow = null, bool showMessages = false)
@@ -540,9 +540,9 @@ namespace AdvancedPDFEditor
 
                                         cGlobalSettings.SetRegEntriesToDictionary();
                                         if (showMessages)
-                                            ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowActivationSuccessMessage());
-                                        if (((MainWindow)App.objMainWindow) != null)
-                                            ((MainWindow)App.objMainWindow).CallLandingWindow(true);
+                                            ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowActivationSuccessMessage());
+                                        if (((MainWindow)App.object_0) != null)
+                                            ((MainWindow)App.object_0).CallLandingWindow(true);
                                         int iOptionValue = 0;
 
                                         if (cGlobalSettings.cRegDetails.IsKeyActivated())
@@ -555,8 +555,8 @@ namespace AdvancedPDFEditor
                                     else
                                     {
                                         if (showMessages)
-                                            ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowKeyExpiredMessage());
-                                        cGlobalSettings.Logger.LogSimple(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), isError: true);
+                                            ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowKeyExpiredMessage());
+                                        cGlobalSettings.cLogger_0.method_17(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), true);
                                         return;
                                     }
                                 }
@@ -567,9 +567,9 @@ namespace AdvancedPDFEditor
 
                                     cGlobalSettings.SetRegEntriesToDictionary();
                                     if (showMessages)
-                                        ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowKeyVerifiedMessage());
-                                    if (((MainWindow)App.objMainWindow) != null)
-                                        ((MainWindow)App.objMainWindow).CallLandingWindow(true);
+                                        ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowKeyVerifiedMessage());
+                                    if (((MainWindow)App.object_0) != null)
+                                        ((MainWindow)App.object_0).CallLandingWindow(true);
 
                                     cGlobalSettings.UpdateRegValueWithDataWriteToFile(cGlobalSettings.strActivatedRegValueName, "1",
                                         Microsoft.Win32.RegistryValueKind.String);
@@ -587,8 +587,8 @@ namespace AdvancedPDFEditor
                                 cClientEnum.ACTIVATION_MESSAGES uiActivateMessage = (cClientEnum.ACTIVATION_MESSAGES)Enum.Parse(typeof(cClientEnum.ACTIVATION_MESSAGES), ((int)keyActionTaken).ToString());
                                 string MessageActivation = cGlobal.GetKeyActivationMessage(uiActivateMessage);
                                 if (showMessages)
-                                    ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowActivationMessage(MessageActivation));
-                                cGlobalSettings.Logger.LogSimple(MessageActivation, isError: true);
+                                    ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowActivationMessage(MessageActivation));
+                                cGlobalSettings.cLogger_0.method_17(MessageActivation, true);
                             }
                             break;
                         }
@@ -598,10 +598,10 @@ namespace AdvancedPDFEditor
                             cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
                                 Microsoft.Win32.RegistryValueKind.String);
                             cGlobalSettings.SetRegEntriesToDictionary();
-                            if (App.objMainWindow != null)
-                                ((MainWindow)App.objMainWindow).CallLandingWindow(true);
+                            if (App.object_0 != null)
+                                ((MainWindow)App.object_0).CallLandingWindow(true);
                             if (showMessages)
-                                ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowRegisteredMessage());
+                                ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowRegisteredMessage());
                             return;
                         }
                         else
@@ -610,16 +610,16 @@ namespace AdvancedPDFEditor
                             if (cArmadilloHelper1.Expired())
                             {
                                 if (showMessages)
-                                    ((MainWindow)App.objMainWindow).Dispatcher.Invoke(() => ((MainWindow)App.objMainWindow).frmWait_0.ShowTrialExpiredMessage());
-                                cGlobalSettings.Logger.LogSimple(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), isError: true);
+                                    ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowTrialExpiredMessage());
+                                cGlobalSettings.cLogger_0.method_17(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), true);
                             }
                             else
                             {
                                 cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
                                     Microsoft.Win32.RegistryValueKind.String);
                                 cGlobalSettings.SetRegEntriesToDictionary();
-                                if (App.objMainWindow != null)
-                                    ((MainWindow)App.objMainWindow).CallLandingWindow(true);
+                                if (App.object_0 != null)
+                                    ((MainWindow)App.object_0).CallLandingWindow(true);
                                 return;
                             }
                         }
@@ -628,7 +628,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ActivationProcess()", ex);
+                cGlobalSettings.cLogger_0.method_16("ActivationProcess()", ex);
             }
         }
 
@@ -638,7 +638,7 @@ namespace AdvancedPDFEditor
         private void txtUpdrade_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             AppFunctions.OpenURL(@"https://www.pdfeditor.example/standard-vs-pro-version/");
-            App.Tracking.Upgrade_Btn_Toolbar_Click(cTrackingParameters.eUTM_BTN_TYPE.PremimumUpgradeHomeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.PremimumUpgradeHomeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
         }
         public bool checkStandrardEditionNagOpening()
         {
@@ -646,13 +646,13 @@ namespace AdvancedPDFEditor
             {
                 if (cGlobalSettings.cRegDetails.IsKeyActivated() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && cGlobalSettings.IsInternetConnected())
                 {
-                    ((MainWindow)App.objMainWindow).CallStandardEditionWindow((Window)App.objMainWindow);
+                    ((MainWindow)App.object_0).CallStandardEditionWindow((Window)App.object_0);
                     return true;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("checkStandrardEditionNagOpening()", ex);
+                cGlobalSettings.cLogger_0.method_16("checkStandrardEditionNagOpening()", ex);
                 return true;
             }
             return false;

@@ -523,59 +523,59 @@ namespace AdvancedPDFEditor
         {
             // Every label comes from the resource manager by ID. An ID added here must exist in
             // the resource files for each language.
-            txtUpdrade.Text = cResourceManager.smethod_3("IDS_REGISTEREDVERSION_STANDARD_PRO");
-            btnHome.Content = cResourceManager.smethod_3("IDS_HOME");
-            btnFile.Content = cResourceManager.smethod_3("IDS_MAIN_FILE");
-            btnAnnotate.Content = cResourceManager.smethod_3("IDS_MAIN_ANNOT");
-            btnEdit.Content = cResourceManager.smethod_3("IDS_MAIN_EDIT");
-            btnViews.Content = cResourceManager.smethod_3("IDS_MAIN_VIEWS");
-            btnConvert.Content = cResourceManager.smethod_3("IDS_MAIN_CONVERT");
-            btnPages.Content = cResourceManager.smethod_3("IDS_MAIN_PAGES");
-            btnSecurity.Content = cResourceManager.smethod_3("IDS_MAIN_SECURITY");
-            btnForms.Content = cResourceManager.smethod_3("IDS_FORMS");
-            btnSplit.Content = cResourceManager.smethod_3("IDS_SPLIT");
-            btnExtract.Content = cResourceManager.smethod_3("IDS_PAGE_EXTRACT");
-            btnRemove.Content = cResourceManager.smethod_3("IDS_PAGE_REMOVE");
-            btnRotate.Content = cResourceManager.smethod_3("IDS_ROTATE");
-            btnMerge.Content = cResourceManager.smethod_3("IDS_MERGE");
-            btnTools.Content = cResourceManager.smethod_3("IDS_MAIN_TOOLS");
+            txtUpdrade.Text = cResourceManager.GetString("IDS_REGISTEREDVERSION_STANDARD_PRO");
+            btnHome.Content = cResourceManager.GetString("IDS_HOME");
+            btnFile.Content = cResourceManager.GetString("IDS_MAIN_FILE");
+            btnAnnotate.Content = cResourceManager.GetString("IDS_MAIN_ANNOT");
+            btnEdit.Content = cResourceManager.GetString("IDS_MAIN_EDIT");
+            btnViews.Content = cResourceManager.GetString("IDS_MAIN_VIEWS");
+            btnConvert.Content = cResourceManager.GetString("IDS_MAIN_CONVERT");
+            btnPages.Content = cResourceManager.GetString("IDS_MAIN_PAGES");
+            btnSecurity.Content = cResourceManager.GetString("IDS_MAIN_SECURITY");
+            btnForms.Content = cResourceManager.GetString("IDS_FORMS");
+            btnSplit.Content = cResourceManager.GetString("IDS_SPLIT");
+            btnExtract.Content = cResourceManager.GetString("IDS_PAGE_EXTRACT");
+            btnRemove.Content = cResourceManager.GetString("IDS_PAGE_REMOVE");
+            btnRotate.Content = cResourceManager.GetString("IDS_ROTATE");
+            btnMerge.Content = cResourceManager.GetString("IDS_MERGE");
+            btnTools.Content = cResourceManager.GetString("IDS_MAIN_TOOLS");
 
 
-            menuOpen.Header = cResourceManager.smethod_3("IDS_BTN_OPEN");
-            menuOpenRecent.Header = cResourceManager.smethod_3("IDS_FILE_OPENRECENT");
-            menuSave.Header = cResourceManager.smethod_3("IDS_SAVE");
-            menuSaveAs.Header = cResourceManager.smethod_3("IDS_SAVE_AS");
-            menuRevertToSave.Header = cResourceManager.smethod_3("IDS_REVERTTOSAVE");
-            menuPrint.Header = cResourceManager.smethod_3("IDS_PRINT");
-            menuExit.Header = cResourceManager.smethod_3("IDS_EXIT");
-            menuDupPdf.Header = cResourceManager.smethod_3("IDS_DUPLICATE_PDF");
-            menuBlankPdf.Header = cResourceManager.smethod_3("IDS_BLANK_PDF");
-            menuConvertTo.Header = cResourceManager.smethod_3("IDS_CONVERT_TO");
-            menuDocProp.Header = cResourceManager.smethod_3("IDS_DP_HEADER");
-            menuSaveAsOther.Header = cResourceManager.smethod_3("IDS_SAVE_OTHER");
-            btn_upgradertofullver.Content = cResourceManager.smethod_3("IDS_PURCHASENOW");
+            menuOpen.Header = cResourceManager.GetString("IDS_BTN_OPEN");
+            menuOpenRecent.Header = cResourceManager.GetString("IDS_FILE_OPENRECENT");
+            menuSave.Header = cResourceManager.GetString("IDS_SAVE");
+            menuSaveAs.Header = cResourceManager.GetString("IDS_SAVE_AS");
+            menuRevertToSave.Header = cResourceManager.GetString("IDS_REVERTTOSAVE");
+            menuPrint.Header = cResourceManager.GetString("IDS_PRINT");
+            menuExit.Header = cResourceManager.GetString("IDS_EXIT");
+            menuDupPdf.Header = cResourceManager.GetString("IDS_DUPLICATE_PDF");
+            menuBlankPdf.Header = cResourceManager.GetString("IDS_BLANK_PDF");
+            menuConvertTo.Header = cResourceManager.GetString("IDS_CONVERT_TO");
+            menuDocProp.Header = cResourceManager.GetString("IDS_DP_HEADER");
+            menuSaveAsOther.Header = cResourceManager.GetString("IDS_SAVE_OTHER");
+            btn_upgradertofullver.Content = cResourceManager.GetString("IDS_PURCHASENOW");
 
 
             // These go through the property setters rather than the fields, so each assignment
             // raises PropertyChanged and bound menu items pick up the localized text.
-            OpenApplication = cResourceManager.smethod_3("IDS_OPEN_APP");
-            Settings = cResourceManager.smethod_3("IDS_SETTINGS");
-            Exit = cResourceManager.smethod_3("IDS_EXIT");
+            OpenApplication = cResourceManager.GetString("IDS_OPEN_APP");
+            Settings = cResourceManager.GetString("IDS_SETTINGS");
+            Exit = cResourceManager.GetString("IDS_EXIT");
 
-            btnSplit.ToolTip = cResourceManager.smethod_3("IDS_PAGE_SPLIT_TIP");
-            btnExtract.ToolTip = cResourceManager.smethod_3("IDS_PAGE_EXTRACT_TIP");
+            btnSplit.ToolTip = cResourceManager.GetString("IDS_PAGE_SPLIT_TIP");
+            btnExtract.ToolTip = cResourceManager.GetString("IDS_PAGE_EXTRACT_TIP");
 
 
-            mnuWord.Header = cResourceManager.smethod_3("IDS_CONVERT_WORD");
-            mnuExcel.Header = cResourceManager.smethod_3("IDS_CONVERT_EXCEL");
-            mnuHtml.Header = cResourceManager.smethod_3("IDS_CONVERT_HTML");
-            mnuEpub.Header = cResourceManager.smethod_3("IDS_CONVERT_EPUB");
-            mnuPPT.Header = cResourceManager.smethod_3("IDS_CONVERT_PPT");
-            mnuPDFA.Header = cResourceManager.smethod_3("IDS_CONVERT_PDFA");
-            mnuImage.Header = cResourceManager.smethod_3("IDS_CONVERT_IMAGE");
-            mnuText.Header = cResourceManager.smethod_3("IDS_CONVERT_TEXT");
-            mnuSvg.Header = cResourceManager.smethod_3("IDS_CONVERT_SVG");
-            mnuXps.Header = cResourceManager.smethod_3("IDS_CONVERT_XPS");
+            mnuWord.Header = cResourceManager.GetString("IDS_CONVERT_WORD");
+            mnuExcel.Header = cResourceManager.GetString("IDS_CONVERT_EXCEL");
+            mnuHtml.Header = cResourceManager.GetString("IDS_CONVERT_HTML");
+            mnuEpub.Header = cResourceManager.GetString("IDS_CONVERT_EPUB");
+            mnuPPT.Header = cResourceManager.GetString("IDS_CONVERT_PPT");
+            mnuPDFA.Header = cResourceManager.GetString("IDS_CONVERT_PDFA");
+            mnuImage.Header = cResourceManager.GetString("IDS_CONVERT_IMAGE");
+            mnuText.Header = cResourceManager.GetString("IDS_CONVERT_TEXT");
+            mnuSvg.Header = cResourceManager.GetString("IDS_CONVERT_SVG");
+            mnuXps.Header = cResourceManager.GetString("IDS_CONVERT_XPS");
 
             // Forms is collapsed by default and shown only when smethod_105 allows it, so if the
             // check is missing the button stays hidden.

@@ -113,7 +113,7 @@ namespace AdvancedPDFEditor
                     cCommentDetails_0.DisableComments = System.Windows.Visibility.Collapsed;
                 }
                 cCommentDetails_0.Auther = pdfAnnotation_0.Author;
-                cCommentDetails_0.Page = cResourceManager.smethod_3("IDS_PAGE") + " " + (cCommentDetails_0.PageIndex + 1).ToString();
+                cCommentDetails_0.Page = cResourceManager.GetString("IDS_PAGE") + " " + (cCommentDetails_0.PageIndex + 1).ToString();
                 cCommentDetails_0.EnablePageHeader = (bool_0 == false) ? Visibility.Collapsed : Visibility.Visible;
                 (App.object_0).observableCollection_4.Add(cCommentDetails_0);
                 bool_0 = false;

@@ -40,7 +40,7 @@ namespace AdvancedPDFEditor
 
                 if (itemNotSelected.Count < 1)
                 {
-                    (App.object_0 as MainWindow).method_34(cResourceManager.smethod_3("IDS_ATLEAST_ONEPAGE_REMOVE"), App.object_0, false);
+                    (App.object_0 as MainWindow).method_34(cResourceManager.GetString("IDS_ATLEAST_ONEPAGE_REMOVE"), App.object_0, false);
                     return;
                 }
 
@@ -48,19 +48,19 @@ namespace AdvancedPDFEditor
 
                 if (models == null || models.Count <= 0)
                 {
-                    (App.object_0 as MainWindow).method_34(cResourceManager.smethod_3("IDS_SELECTPAGES_REMOVE"), App.object_0, false);
+                    (App.object_0 as MainWindow).method_34(cResourceManager.GetString("IDS_SELECTPAGES_REMOVE"), App.object_0, false);
                     return;
                 }
 
                 (App.object_0 as MainWindow).frmAlertBox_0 = null;
-                (App.object_0 as MainWindow).frmAlertBox_0 = new frmAlertBox(cResourceManager.smethod_3("IDS_REMOVEMSG"), System.Windows.MessageBoxButton.YesNo);
+                (App.object_0 as MainWindow).frmAlertBox_0 = new frmAlertBox(cResourceManager.GetString("IDS_REMOVEMSG"), System.Windows.MessageBoxButton.YesNo);
                 (App.object_0 as MainWindow).method_23((App.object_0 as MainWindow).frmAlertBox_0, App.object_0, true);
 
                 if ((App.object_0 as MainWindow).int_0 != 0)
                     return;
 
                 (App.object_0 as MainWindow).frmWait_0 = null;
-                (App.object_0 as MainWindow).frmWait_0 = new frmWait(cResourceManager.smethod_3("IDS_WAIT"));
+                (App.object_0 as MainWindow).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"));
                 (App.object_0 as MainWindow).method_23((App.object_0 as MainWindow).frmWait_0, App.object_0, false);
                 (App.object_0 as MainWindow).IsEnabled = true;
                 foreach (var item in models)
@@ -181,13 +181,13 @@ namespace AdvancedPDFEditor
                 if (!(models == null || models.Count <= 0))
                 {
                     (App.object_0 as MainWindow).frmAlertBox_0 = null;
-                    (App.object_0 as MainWindow).frmAlertBox_0 = new frmAlertBox(cResourceManager.smethod_3("IDS_REMOVEMSG"), System.Windows.MessageBoxButton.YesNo);
+                    (App.object_0 as MainWindow).frmAlertBox_0 = new frmAlertBox(cResourceManager.GetString("IDS_REMOVEMSG"), System.Windows.MessageBoxButton.YesNo);
                     (App.object_0 as MainWindow).method_23((App.object_0 as MainWindow).frmAlertBox_0, App.object_0, true);
 
                     if ((App.object_0 as MainWindow).int_0 != 0)
                         return;
                     (App.object_0 as MainWindow).frmWait_0 = null;
-                    (App.object_0 as MainWindow).frmWait_0 = new frmWait(cResourceManager.smethod_3("IDS_WAIT"));
+                    (App.object_0 as MainWindow).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"));
                     (App.object_0 as MainWindow).method_23((App.object_0 as MainWindow).frmWait_0, App.object_0, false);
                     (App.object_0 as MainWindow).IsEnabled = true;
                     foreach (var item in models)
@@ -246,7 +246,7 @@ namespace AdvancedPDFEditor
                 }
                 else
                 {
-                    (App.object_0 as MainWindow).method_34(cResourceManager.smethod_3("IDS_SELECTPAGES_REMOVE"), App.object_0, false);
+                    (App.object_0 as MainWindow).method_34(cResourceManager.GetString("IDS_SELECTPAGES_REMOVE"), App.object_0, false);
                 }
             }
             catch (Exception)

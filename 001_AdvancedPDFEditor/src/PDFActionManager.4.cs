@@ -50,11 +50,11 @@ namespace AdvancedPDFEditor
                     selectedpages = pdfPages.Where(x => x.IsSelectedOption).ToList();
                     if (selectedpages != null && selectedpages.Count > 0)
                     {
-                        if (((MainWindow)App.MainWindowObject).frmWait != null)
-                            ((MainWindow)App.MainWindowObject).frmWait = null;
-                        ((MainWindow)App.MainWindowObject).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                        ((MainWindow)App.MainWindowObject).OpenChildWindow(((MainWindow)App.MainWindowObject).frmWait, (System.Windows.Window)App.MainWindowObject, false);
-                        ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                        if (((MainWindow)App.object_0).frmWait != null)
+                            ((MainWindow)App.object_0).frmWait = null;
+                        ((MainWindow)App.object_0).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                        ((MainWindow)App.object_0).OpenChildWindow(((MainWindow)App.object_0).frmWait, (System.Windows.Window)App.object_0, false);
+                        ((MainWindow)App.object_0).IsEnabled = true;
                         foreach (var pageresult in selectedpages)
                         {
                             singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate += 90;
@@ -65,7 +65,7 @@ namespace AdvancedPDFEditor
                         int[] pageRotations = alterablePageIndexes.ToArray();
                         await Task.Run(() =>
                         {
-                            ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                            ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                             {
                                 try
                                 {
@@ -79,10 +79,10 @@ namespace AdvancedPDFEditor
                                 }
                                 catch (Exception ae)
                                 {
-                                    cGlobalSettings.Logger.LogException("RotateClockWise PDf:", ae, true);
+                                    cGlobalSettings.cLogger_0.method_16("RotateClockWise PDf:", ae, true);
                                 }
                             }));
-                            ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                            ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                             {
                                 try
                                 {
@@ -102,28 +102,28 @@ namespace AdvancedPDFEditor
                                 }
                                 catch (Exception ae)
                                 {
-                                    cGlobalSettings.Logger.LogException("RotateClockWise PDf:", ae, true);
+                                    cGlobalSettings.cLogger_0.method_16("RotateClockWise PDf:", ae, true);
                                 }
                             }));
                         }).ConfigureAwait(true);
                         cGlobalSettings.SetDocumentModified();
                         foreach (int pageId in pageRotations)
                             UpdatePageThumbnail(pageId);
-                        ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
-                        ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                        ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                        ((MainWindow)App.object_0).IsEnabled = true;
                     }
                  else
                  {
-                        ((MainWindow)App.MainWindowObject).Display_Notification(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.MainWindowObject, false);
+                        ((MainWindow)App.object_0).Display_Notification(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.object_0, false);
                    }
                 }
             }
             catch (Exception ex)
             {
-                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                 {
-                    ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
-                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                    ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                    ((MainWindow)App.object_0).IsEnabled = true;
                 }));
             }
             finally
@@ -158,11 +158,11 @@ namespace AdvancedPDFEditor
                     selectedpages = pdfPages.Where(x => x.IsSelectedOption).ToList();
                     if (selectedpages != null && selectedpages.Count > 0)
                     {
-                        if (((MainWindow)App.MainWindowObject).frmWait != null)
-                            ((MainWindow)App.MainWindowObject).frmWait = null;
-                        ((MainWindow)App.MainWindowObject).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                        ((MainWindow)App.MainWindowObject).OpenChildWindow(((MainWindow)App.MainWindowObject).frmWait, (System.Windows.Window)App.MainWindowObject, false);
-                        ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                        if (((MainWindow)App.object_0).frmWait != null)
+                            ((MainWindow)App.object_0).frmWait = null;
+                        ((MainWindow)App.object_0).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                        ((MainWindow)App.object_0).OpenChildWindow(((MainWindow)App.object_0).frmWait, (System.Windows.Window)App.object_0, false);
+                        ((MainWindow)App.object_0).IsEnabled = true;
                         foreach (var pageresult in selectedpages)
                         {
                             if (singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate == 0)
@@ -177,7 +177,7 @@ namespace AdvancedPDFEditor
                         {
                             try
                             {
-                                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                                ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                                 {
                                     try
                                     {
@@ -191,10 +191,10 @@ namespace AdvancedPDFEditor
                                     }
                                     catch (Exception ae)
                                     {
-                                        cGlobalSettings.Logger.LogException("RotateAntiClockWise PDf:", ae, true);
+                                        cGlobalSettings.cLogger_0.method_16("RotateAntiClockWise PDf:", ae, true);
                                     }
                                 }));
-                                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                                ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                                 {
                                     try
                                     {
@@ -214,35 +214,35 @@ namespace AdvancedPDFEditor
                                     }
                                     catch (Exception ae)
                                     {
-                                        cGlobalSettings.Logger.LogException("RotateAntiClockWise PDf:", ae, true);
+                                        cGlobalSettings.cLogger_0.method_16("RotateAntiClockWise PDf:", ae, true);
                                     }
                                 }));
                             }
                             catch (Exception ae)
                             {
-                                cGlobalSettings.Logger.LogException("Exception in Rotate pages anti:", ae, true);
+                                cGlobalSettings.cLogger_0.method_16("Exception in Rotate pages anti:", ae, true);
                             }
                         }).ConfigureAwait(true);
                         foreach (int pageId in pageRotations)
                             UpdatePageThumbnail(pageId);
                         cGlobalSettings.SetDocumentModified();
 
-                        ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
-                        ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                        ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                        ((MainWindow)App.object_0).IsEnabled = true;
                         
                     }
                     else
                     {
-                        ((MainWindow)App.MainWindowObject).Display_Notification(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.MainWindowObject, false);
+                        ((MainWindow)App.object_0).Display_Notification(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.object_0, false);
                     }
                 }
             }
             catch (Exception ex)
             {
-                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                 {
-                    ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
-                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                    ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                    ((MainWindow)App.object_0).IsEnabled = true;
                 }));
             }
             finally
@@ -294,11 +294,11 @@ namespace AdvancedPDFEditor
                         Directory.CreateDirectory(root);
                     string fileName = Path.GetFileNameWithoutExtension(singleThumView.GetPath());
                     Directory.CreateDirectory(Path.Combine(root, fileName));
-                    if (((MainWindow)App.MainWindowObject).frmWait != null)
-                        ((MainWindow)App.MainWindowObject).frmWait = null;
-                    ((MainWindow)App.MainWindowObject).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                    ((MainWindow)App.MainWindowObject).OpenChildWindow(((MainWindow)App.MainWindowObject).frmWait, (System.Windows.Window)App.MainWindowObject, false);
-                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                    if (((MainWindow)App.object_0).frmWait != null)
+                        ((MainWindow)App.object_0).frmWait = null;
+                    ((MainWindow)App.object_0).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    ((MainWindow)App.object_0).OpenChildWindow(((MainWindow)App.object_0).frmWait, (System.Windows.Window)App.object_0, false);
+                    ((MainWindow)App.object_0).IsEnabled = true;
                     await Task.Run(() =>
                     {
                         try
@@ -346,27 +346,27 @@ namespace AdvancedPDFEditor
                         }
                         catch (Exception ae)
                         {
-                            cGlobalSettings.Logger.LogException("PDFActionManager::SpiltviaCustomPagesInner:", ae, true);
-                            ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
-                            ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                            cGlobalSettings.cLogger_0.method_16("PDFActionManager::SpiltviaCustomPagesInner:", ae, true);
+                            ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                            ((MainWindow)App.object_0).IsEnabled = true;
                         }
                     }).ConfigureAwait(true);
-                    ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
-                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
-                    if (((MainWindow)App.MainWindowObject).nagConfirmation != null)
-                        ((MainWindow)App.MainWindowObject).nagConfirmation = null;
-                    ((MainWindow)App.MainWindowObject).nagConfirmation = new NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
-                    ((MainWindow)App.MainWindowObject).nagConfirmation.Configure(false);
-                    ((MainWindow)App.MainWindowObject).OpenChildWindow(((MainWindow)App.MainWindowObject).nagConfirmation, (System.Windows.Window)App.MainWindowObject, true);
+                    ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                    ((MainWindow)App.object_0).IsEnabled = true;
+                    if (((MainWindow)App.object_0).nagConfirmation != null)
+                        ((MainWindow)App.object_0).nagConfirmation = null;
+                    ((MainWindow)App.object_0).nagConfirmation = new NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
+                    ((MainWindow)App.object_0).nagConfirmation.Configure(false);
+                    ((MainWindow)App.object_0).OpenChildWindow(((MainWindow)App.object_0).nagConfirmation, (System.Windows.Window)App.object_0, true);
                 }
             }
             catch (Exception ae)
             {
-                cGlobalSettings.Logger.LogException("PDFActionManager::SpiltviaCustomPages:", ae, true);
-                ((MainWindow)App.MainWindowObject).Dispatcher.Invoke((Action)(() =>
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager::SpiltviaCustomPages:", ae, true);
+                ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                 {
-                    ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).frmWait, null);
-                    ((MainWindow)App.MainWindowObject).IsEnabled = true;
+                    ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                    ((MainWindow)App.object_0).IsEnabled = true;
                 }));
             }
             finally

@@ -112,11 +112,11 @@ namespace AdvancedPDFEditor
                 EndIndex = pageGroup - 1;
 
 
-                ((MainWindow)App.AppBackRef).frmWait_0 = null;
-                ((MainWindow)App.AppBackRef).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.smethod_3("IDS_WAIT"), (System.Windows.Window)null);
-                ((MainWindow)App.AppBackRef).ShowDialogWindow(((MainWindow)App.AppBackRef).frmWait_0, (System.Windows.Window)App.AppBackRef, false);
+                ((MainWindow)App.object_0).frmWait_0 = null;
+                ((MainWindow)App.object_0).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.GetString("IDS_WAIT"), (System.Windows.Window)null);
+                ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
 
-                ((UIElement)App.AppBackRef).IsEnabled = true;
+                ((UIElement)App.object_0).IsEnabled = true;
 
                 root = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView.CurrentFilePath), "Split");
                 if (!Directory.Exists(root))
@@ -162,22 +162,22 @@ namespace AdvancedPDFEditor
                     catch (Exception ex)
                     {
                         cGlobalSettings.cLogger_0.method_16("PdfActionManager::SpiltPdfviaGroupInner:", ex, true);
-                        ((MainWindow)App.AppBackRef).Dispatcher.Invoke(new Action(() => ((MainWindow)App.AppBackRef).DefaultSettings(eMainAction.SplitPdfFailed, eLeftNavigation.SplitPdf)));
+                        ((MainWindow)App.object_0).Dispatcher.Invoke(new Action(() => ((MainWindow)App.object_0).DefaultSettings(eMainAction.SplitPdfFailed, eLeftNavigation.SplitPdf)));
                     }
                 });
 
-                ((MainWindow)App.AppBackRef).method_24(((MainWindow)App.AppBackRef).frmWait_0, (Window)null);
-                ((UIElement)App.AppBackRef).IsEnabled = true;
+                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)null);
+                ((UIElement)App.object_0).IsEnabled = true;
 
-                ((MainWindow)App.AppBackRef).nagConfirmation_0 = null;
-                ((MainWindow)App.AppBackRef).nagConfirmation_0 = new AdvancedPDFEditor.Nags.NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
-                ((MainWindow)App.AppBackRef).nagConfirmation_0.method_1(false);
-                ((MainWindow)App.AppBackRef).ShowDialogWindow(((MainWindow)App.AppBackRef).nagConfirmation_0, (System.Windows.Window)App.AppBackRef, true);
+                ((MainWindow)App.object_0).nagConfirmation_0 = null;
+                ((MainWindow)App.object_0).nagConfirmation_0 = new AdvancedPDFEditor.Nags.NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
+                ((MainWindow)App.object_0).nagConfirmation_0.method_1(false);
+                ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).nagConfirmation_0, (System.Windows.Window)App.object_0, true);
             }
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("PdfActionManager::SpiltPdfviaGroup:", ex, true);
-                ((MainWindow)App.AppBackRef).Dispatcher.Invoke(new Action(() => ((MainWindow)App.AppBackRef).DefaultSettings(eMainAction.SplitPdfFailed, eLeftNavigation.SplitPdf)));
+                ((MainWindow)App.object_0).Dispatcher.Invoke(new Action(() => ((MainWindow)App.object_0).DefaultSettings(eMainAction.SplitPdfFailed, eLeftNavigation.SplitPdf)));
 
             }
             finally
@@ -215,7 +215,7 @@ namespace AdvancedPDFEditor
                 }
                 if (cpdfLoadDoc_0 != null)
                 {
-                    temp = Path.Combine(App.glEnOxfulL.FfafIhnHwLD.appSettings.appTemp, cGlobalSettings.smethod_88(cpdfLoadDoc_0.CompleteStatusMessage));
+                    temp = Path.Combine(Path.GetTempPath(), cGlobalSettings.smethod_88(cpdfLoadDoc_0.CompleteStatusMessage));
                     PdfDocument newPdf = new PdfDocument();
                     {
                         newPdf.Save(temp);
@@ -240,10 +240,10 @@ namespace AdvancedPDFEditor
                 {
                     try
                     {
-                        ((MainWindow)App.AppBackRef).method_24(((MainWindow)App.AppBackRef).frmWait_0, (System.Windows.Window)null);
-                        ((UIElement)App.AppBackRef).IsEnabled = true;
+                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)null);
+                        ((UIElement)App.object_0).IsEnabled = true;
                         App.glEnOxfulL.FfafIhnHwLD.method_19(temp);
-                        ((MainWindow)App.AppBackRef).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
+                        ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
                         timer_0 = new System.Windows.Forms.Timer();
                         timer_0.Interval = 1000;
                         timer_0.Tick += new System.EventHandler(this.Extract_Timer_Elapsed);
@@ -278,12 +278,12 @@ namespace AdvancedPDFEditor
                 pdfVersion = pdfLoadedDocument.FileStructure.Version;
                 startIndex = 0;
                 EndIndex = pageGroup - 1;
-                if (((MainWindow)App.AppBackRef).frmWait_0 != null)
-                    ((MainWindow)App.AppBackRef).frmWait_0 = null;
+                if (((MainWindow)App.object_0).frmWait_0 != null)
+                    ((MainWindow)App.object_0).frmWait_0 = null;
 
-                ((MainWindow)App.AppBackRef).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.smethod_3("IDS_WAIT"), (System.Windows.Window)null);
-                ((MainWindow)App.AppBackRef).ShowDialogWindow(((MainWindow)App.AppBackRef).frmWait_0, (System.Windows.Window)App.AppBackRef);
-                ((UIElement)App.AppBackRef).IsEnabled = true;
+                ((MainWindow)App.object_0).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.GetString("IDS_WAIT"), (System.Windows.Window)null);
+                ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0);
+                ((UIElement)App.object_0).IsEnabled = true;
 
                 string root = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView_0.CurrentFilePath), "Split");
                 if (!Directory.Exists(root))
@@ -325,7 +325,7 @@ namespace AdvancedPDFEditor
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("PdfActionManager::SpiltPdfviaGroup:", ex, true);
-                ((MainWindow)App.AppBackRef).Dispatcher.Invoke(new Action(() => DefaultSettings(eMainAction.SplitPdfFailed, eLeftNavigation.SplitPdf)));
+                ((MainWindow)App.object_0).Dispatcher.Invoke(new Action(() => DefaultSettings(eMainAction.SplitPdfFailed, eLeftNavigation.SplitPdf)));
             }
         }
 
@@ -334,18 +334,18 @@ namespace AdvancedPDFEditor
             timer_0.Stop();
             MainWindow mainWindow_0 = null;
             bool flag_0 = false;
-            ((MainWindow)App.AppBackRef).method_75(ref mainWindow_0, ref flag_0, eMainAction.Extract);
+            ((MainWindow)App.object_0).method_75(ref mainWindow_0, ref flag_0, eMainAction.Extract);
 
             if (flag_0 && mainWindow_0 != null)
             {
-                ((MainWindow)App.AppBackRef).method_46(mainWindow_0, eMainAction.Extract);
+                ((MainWindow)App.object_0).method_46(mainWindow_0, eMainAction.Extract);
 
-                ((MainWindow)App.AppBackRef).observableCollection_0.Remove(((MainWindow)App.AppBackRef).observableCollection_0.Where(x => x.TabItemID == mainWindow_0.TabItemId).SingleOrDefault());
+                ((MainWindow)App.object_0).observableCollection_0.Remove(((MainWindow)App.object_0).observableCollection_0.Where(x => x.TabItemID == mainWindow_0.TabItemId).SingleOrDefault());
                 mainWindow_0.method_17();
-                ((MainWindow)App.AppBackRef).method_41((TabItem)null, (Win_TabHost)null, ((MainWindow)App.AppBackRef).observableCollection_0.Last().TabItemID);
+                ((MainWindow)App.object_0).method_41((TabItem)null, (Win_TabHost)null, ((MainWindow)App.object_0).observableCollection_0.Last().TabItemID);
 
             }
-            ((MainWindow)App.AppBackRef)._isTimerClosingTabDocument = false;
+            ((MainWindow)App.object_0)._isTimerClosingTabDocument = false;
         }
 
         public async void LoadComments()
@@ -353,17 +353,17 @@ namespace AdvancedPDFEditor
             ucSingleThumbNailView ucSingleThumbNailView_0 = null;
             PdfDocumentView pdfDocumentView_0 = null; Syncfusion.Pdf.Parsing.PdfLoadedPageCollection pdfLoadedPageCollection_0 = null;
 
-            ((MainWindow)App.AppBackRef).Dispatcher.Invoke((Action)(() =>
+            ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
             {
-                ((MainWindow)App.AppBackRef).frmWait_0 = null;
-                ((MainWindow)App.AppBackRef).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.smethod_3("IDS_WAIT"), (System.Windows.Window)null);
-                ((MainWindow)App.AppBackRef).ShowDialogWindow(((MainWindow)App.AppBackRef).frmWait_0, (System.Windows.Window)App.AppBackRef, false);
-                ((UIElement)App.AppBackRef).IsEnabled = true;
+                ((MainWindow)App.object_0).frmWait_0 = null;
+                ((MainWindow)App.object_0).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.GetString("IDS_WAIT"), (System.Windows.Window)null);
+                ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
+                ((UIElement)App.object_0).IsEnabled = true;
             }));
 
             await Task.Run(() =>
             {
-                ((MainWindow)App.AppBackRef).observableCollection_4 = new ObservableCollection<cCommentDetails>();
+                ((MainWindow)App.object_0).observableCollection_4 = new ObservableCollection<cCommentDetails>();
 
                 cCommentDetails cCommentDetails_0 = null;
                 try
@@ -436,16 +436,16 @@ namespace AdvancedPDFEditor
                             }
                         }
                     }
-                    ((MainWindow)App.AppBackRef).Dispatcher.Invoke((Action)(() =>
+                    ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                     {
-                        ((MainWindow)App.AppBackRef).method_24(((MainWindow)App.AppBackRef).frmWait_0, (Window)null);
-                        ((UIElement)App.AppBackRef).IsEnabled = true;
-                        List<cCommentDetails> cCommentDetailses = ((MainWindow)App.AppBackRef).observableCollection_4.Where<cCommentDetails>((Func<cCommentDetails, bool>)(x => x.Auther != null)).ToList<cCommentDetails>();
+                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)null);
+                        ((UIElement)App.object_0).IsEnabled = true;
+                        List<cCommentDetails> cCommentDetailses = ((MainWindow)App.object_0).observableCollection_4.Where<cCommentDetails>((Func<cCommentDetails, bool>)(x => x.Auther != null)).ToList<cCommentDetails>();
                         if (cCommentDetailses != null && cCommentDetailses.Count > 0)
                         {
                             ((UIElement)ucSingleThumbNailView_0.Thumbcomments_ScrollViewer).Visibility = Visibility.Visible;
                             ((UIElement)ucSingleThumbNailView_0.m_noComments).Visibility = Visibility.Collapsed;
-                            ((ItemsControl)ucSingleThumbNailView_0.lvComments).ItemsSource = (System.Collections.IEnumerable)((MainWindow)App.AppBackRef).observableCollection_4.Where<cCommentDetails>((Func<cCommentDetails, bool>)(x => x.Auther != null)).OrderBy<cCommentDetails, int>((Func<cCommentDetails, int>)(x => x.PageIndex));
+                            ((ItemsControl)ucSingleThumbNailView_0.lvComments).ItemsSource = (System.Collections.IEnumerable)((MainWindow)App.object_0).observableCollection_4.Where<cCommentDetails>((Func<cCommentDetails, bool>)(x => x.Auther != null)).OrderBy<cCommentDetails, int>((Func<cCommentDetails, int>)(x => x.PageIndex));
                             ((UIElement)ucSingleThumbNailView_0.lvComments).UpdateLayout();
                         }
                         else
@@ -459,7 +459,7 @@ namespace AdvancedPDFEditor
                 {
 
                     cGlobalSettings.cLogger_0.method_16("PDFActionManager:: LoadComments: ", ex, true);
-                    ((MainWindow)App.AppBackRef).Dispatcher.Invoke((Action)(() => ((MainWindow)App.AppBackRef).DefaultSettings(eMainAction.CommentsFailed, eLeftNavigation.Comments)));
+                    ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() => ((MainWindow)App.object_0).DefaultSettings(eMainAction.CommentsFailed, eLeftNavigation.Comments)));
                 }
                 finally
                 {
@@ -491,9 +491,9 @@ namespace AdvancedPDFEditor
 
                 pdfLoadedPageCollection = pdfDocumentView.LoadedDocument.Pages;
 
-                ((MainWindow)App.AppBackRef).method_23(((MainWindow)App.AppBackRef).frmWait_0, (Window)App.AppBackRef);
+                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
 
-                ((UIElement)App.AppBackRef).IsEnabled = true;
+                ((UIElement)App.object_0).IsEnabled = true;
 
                 await Task.Run(() =>
 
@@ -526,7 +526,7 @@ namespace AdvancedPDFEditor
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ResponceAnnotation: ", ex, true);
-                ((MainWindow)App.AppBackRef).Dispatcher.Invoke((Action)(() => this.DefaultSettings(eMainAction.ResponsetoPdfFailed, eLeftNavigation.ResponsetoPdf)));
+                ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() => this.DefaultSettings(eMainAction.ResponsetoPdfFailed, eLeftNavigation.ResponsetoPdf)));
             }
         }
 
@@ -608,33 +608,33 @@ namespace AdvancedPDFEditor
             switch (eParseAction_0)
             {
                 case eParseAction.For_Annotation_Image:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"add_notesDrawingImage") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"add_notesDrawingImage") }, true);
                 case eParseAction.Stamp:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"StampDrawingImage") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"StampDrawingImage") }, true);
                 case eParseAction.FreeHand_text:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"freehand_toolDrawingImage") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"freehand_toolDrawingImage") }, true);
                 case eParseAction.Shape_Circle:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"cricleDrawingImage_shapes") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"cricleDrawingImage_shapes") }, true);
                 case eParseAction.Shape_Rectangle:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"ractangleDrawingImage_shapes") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"ractangleDrawingImage_shapes") }, true);
                 case eParseAction.Shape_Polygon:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"poligoneDrawingImage_shapes") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"poligoneDrawingImage_shapes") }, true);
                 case eParseAction.Shape_PolyLine:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"polylineDrawingImage_shapes") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"polylineDrawingImage_shapes") }, true);
                 case eParseAction.Shape_Line:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"lineDrawingImage_shapes") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"lineDrawingImage_shapes") }, true);
                 case eParseAction.TextMarkup_highlight:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"highlightDrawingImage") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"highlightDrawingImage") }, true);
                 case eParseAction.TextMarkup_underline:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"undelineDrawingImage") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"undelineDrawingImage") }, true);
                 case eParseAction.TextMarkup_strikethrough:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"StrikethroughDrawingImage") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"StrikethroughDrawingImage") }, true);
                 case eParseAction.TextMarkup_squiggly:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"squigglyDrawingImage") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"squigglyDrawingImage") }, true);
                 case eParseAction.Text_Text:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"textDrawingImage") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"textDrawingImage") }, true);
                 case eParseAction.Text_Callout:
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"calloutDrawingImage") }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)System.Windows.Application.Current.MainWindow.TryFindResource((object)"calloutDrawingImage") }, true);
                 default:
                     return (ImageSource)null;
             }
@@ -647,46 +647,46 @@ namespace AdvancedPDFEditor
             {
                 case eParseAction.For_Annotation_Image:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"add_notesDrawingImage")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.Stamp:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"StampDrawingImage")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.FreeHand_text:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"freehand_toolDrawingImage")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.Shape_Circle:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"cricleDrawingImage_shapes")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.Shape_Rectangle:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"ractangleDrawingImage_shapes")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.Shape_Polygon:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"poligoneDrawingImage_shapes")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.Shape_PolyLine:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"polylineDrawingImage_shapes")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.Shape_Line:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"lineDrawingImage_shapes")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.TextMarkup_highlight:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"highlightDrawingImage")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.TextMarkup_underline:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"undelineDrawingImage")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.TextMarkup_strikethrough:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"StrikethroughDrawingImage")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.TextMarkup_squiggly:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"squigglyDrawingImage")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.Text_Text:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"textDrawingImage")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 case eParseAction.Text_Callout:
                     System.Windows.Application.Current.Dispatcher.Invoke(new Action(() => entity = System.Windows.Application.Current.MainWindow.TryFindResource((object)"calloutDrawingImage")));
-                    return ((MainWindow)App.AppBackRef).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
+                    return ((MainWindow)App.object_0).method_33(new System.Windows.Controls.Image { Source = (DrawingImage)entity }, true);
                 default:
                     return (ImageSource)null;
             }

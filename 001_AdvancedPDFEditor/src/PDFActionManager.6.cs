@@ -50,22 +50,22 @@ namespace AdvancedPDFEditor
                             progressChangeEvent?.Invoke(Convert.ToString(Words), ((i + 1) * 100) / tmp.Count);
                             CharCount += text.Replace("\r\n", "").Length;
                         }
-                        App.appWindow().Dispatcher.Invoke(() =>
+                        App.object_0.Dispatcher.Invoke(() =>
                         {
-                            App.appWindow().frmWordCountWindow.txtPie.Visibility = System.Windows.Visibility.Visible;
-                            App.appWindow().frmWordCountWindow.txtcharCount.Visibility = System.Windows.Visibility.Visible;
-                            App.appWindow().frmWordCountWindow.txtcharCount.Text = System.Convert.ToString(CharCount) + " " + cResourceManager.TryGetResourceStringValue("IDS_GWN_CHAR");
+                            App.object_0.frmWordCountWindow.txtPie.Visibility = System.Windows.Visibility.Visible;
+                            App.object_0.frmWordCountWindow.txtcharCount.Visibility = System.Windows.Visibility.Visible;
+                            App.object_0.frmWordCountWindow.txtcharCount.Text = System.Convert.ToString(CharCount) + " " + cResourceManager.GetString("IDS_GWN_CHAR");
                         });
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger.Error("frmWOrdCOunt:: WordCount_Inner: ", ex);
+                        cGlobalSettings.cLogger_0.method_16("frmWOrdCOunt:: WordCount_Inner: ", ex);
                     }
                 });
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("WordCount:: ", ex);
+                cGlobalSettings.cLogger_0.method_16("WordCount:: ", ex);
 
             }
         }
@@ -85,13 +85,13 @@ namespace AdvancedPDFEditor
                         pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath(), ucSingleThumbNailView.strPassword);
                     else
                         pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath());
-                    if (App.appWindow().frmWaitWindow != null)
+                    if (App.object_0.frmWaitWindow != null)
                     {
-                        App.appWindow().frmWaitWindow = null;
+                        App.object_0.frmWaitWindow = null;
                     }
-                    App.appWindow().frmWaitWindow = new frmWait(cResourceManager.TryGetResourceStringValue("IDS_WAIT"), null);
-                    App.appWindow().ShowWaitWindow(App.appWindow().frmWaitWindow, App.appWindow(), false);
-                    App.appWindow().IsEnabled = true;
+                    App.object_0.frmWaitWindow = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    App.object_0.ShowWaitWindow(App.object_0.frmWaitWindow, App.object_0, false);
+                    App.object_0.IsEnabled = true;
 
                     await Task.Run(() => RemoveWaterMark_Inner(tmp, pdfLoadedDocument));
                     pdfLoadedDocument.Save(ucSingleThumbNailView.GetCurrentDocumentPath());
@@ -110,14 +110,14 @@ namespace AdvancedPDFEditor
                     System.Threading.Thread.Sleep(10);
                     pdfDocumentView.Load(pdfLoadedDocument);
 
-                    App.appWindow().CloseWaitWindow(App.appWindow().frmWaitWindow, null);
+                    App.object_0.CloseWaitWindow(App.object_0.frmWaitWindow, null);
                 }
             }
             catch (Exception ex)
             {
-                App.appWindow().Dispatcher.Invoke(new Action(() =>
+                App.object_0.Dispatcher.Invoke(new Action(() =>
                 {
-                    frmMessageBox frm = new frmMessageBox(cResourceManager.TryGetResourceStringValue("IDS_ERROR"), cResourceManager.TryGetResourceStringValue("PROPER_FILE"), cResourceManager.TryGetResourceStringValue("IDS_BTN_CLOSE"), MessageBoxButton.OK);
+                    frmMessageBox frm = new frmMessageBox(cResourceManager.GetString("IDS_ERROR"), cResourceManager.GetString("PROPER_FILE"), cResourceManager.GetString("IDS_BTN_CLOSE"), MessageBoxButton.OK);
                     frm.ShowDialog();
                 }));
             }
@@ -136,7 +136,7 @@ namespace AdvancedPDFEditor
                         PdfLoadedAnnotation pdfLoadedAnnotation = pageLoaded.Annotations[j] as PdfLoadedAnnotation;
                         if (pdfLoadedAnnotation != null && pdfLoadedAnnotation is PdfLoadedWatermarkAnnotation)
                         {
-                            App.appWindow().Dispatcher.Invoke(new Action(() => annotationCollection.RemoveAt(j)));
+                            App.object_0.Dispatcher.Invoke(new Action(() => annotationCollection.RemoveAt(j)));
                             j--;
                         }
                     }
@@ -160,25 +160,25 @@ namespace AdvancedPDFEditor
                     else
                         pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath());
 
-                    if (App.appWindow().frmWaitWindow != null)
+                    if (App.object_0.frmWaitWindow != null)
                     {
-                        App.appWindow().frmWaitWindow = null;
+                        App.object_0.frmWaitWindow = null;
                     }
-                    App.appWindow().frmWaitWindow = new frmWait(cResourceManager.TryGetResourceStringValue("IDS_WAIT"), null);
-                    App.appWindow().ShowWaitWindow(App.appWindow().frmWaitWindow, App.appWindow(), false);
-                    App.appWindow().IsEnabled = false;
+                    App.object_0.frmWaitWindow = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    App.object_0.ShowWaitWindow(App.object_0.frmWaitWindow, App.object_0, false);
+                    App.object_0.IsEnabled = false;
 
                     await Task.Run(() => CropPdf_Inner(tmp, pdfLoadedDocument, ucSingleThumbNailView));
 
-                    App.appWindow().CloseWaitWindow(App.appWindow().frmWaitWindow, App.appWindow());
-                    App.appWindow().IsEnabled = true;
+                    App.object_0.CloseWaitWindow(App.object_0.frmWaitWindow, App.object_0);
+                    App.object_0.IsEnabled = true;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PDFActionManager:: CropPdf: ", ex);
-                App.appWindow().CloseWaitWindow(App.appWindow().frmWaitWindow, App.appWindow());
-                App.appWindow().IsEnabled = true;
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: CropPdf: ", ex);
+                App.object_0.CloseWaitWindow(App.object_0.frmWaitWindow, App.object_0);
+                App.object_0.IsEnabled = true;
             }
         }
 
@@ -250,40 +250,40 @@ namespace AdvancedPDFEditor
                 string strFileName = Path.GetDirectoryName(thumbNailView.GetCurrentDocumentPath());
                 string fileName = Path.GetFileNameWithoutExtension(thumbNailView.GetCurrentDocumentPath());
                 string strFinalPath = Path.Combine(Path.GetDirectoryName(thumbNailView.GetCurrentDocumentPath()), fileName);
-                string outStr = App.appWindow().oMain.GetFileNameWhenfilealreadyexist(strFinalPath);
+                string outStr = App.object_0.oMain.GetFileNameWhenfilealreadyexist(strFinalPath);
                 //save document
                 pdfDocument.Save(outStr);
-                App.appWindow().Dispatcher.Invoke(new Action(() =>
+                App.object_0.Dispatcher.Invoke(new Action(() =>
                 {
                     try
                     {
-                        App.mainViewModel.MultiTabViewModel.OpenDocument(outStr);
-                        TabItemModel tabItemModel = App.mainViewModel.MultiTabViewModel.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                        App.glEnOxfulL.FfafIhnHwLD.method_19(outStr);
+                        TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                         if (tabItemModel != null)
                         {
-                            if (App.appWindow().oMultiTabView != null)
-                                App.appWindow().oMultiTabView.tabControl.SelectedIndex = tabItemModel.TabItemID - 1;
+                            if (App.object_0.oMultiTabView != null)
+                                App.object_0.oMultiTabView.tabControl.SelectedIndex = tabItemModel.TabItemID - 1;
                             else
                             {
-                                App.appWindow().oMultiTabView = new ucMultiTabView();
-                                App.appWindow().oMain.grdTab.Children.Add(App.appWindow().oMultiTabView);
+                                App.object_0.oMultiTabView = new ucMultiTabView();
+                                App.object_0.oMain.grdTab.Children.Add(App.object_0.oMultiTabView);
                             }
                         }
 
-                        App.appWindow().oMain.grdBottom.Visibility = System.Windows.Visibility.Visible;
-                        App.appWindow().oMain.grdDropImage.Visibility = System.Windows.Visibility.Collapsed;
-                        App.appWindow().oMain.stkPageViewer.Visibility = System.Windows.Visibility.Visible;
+                        App.object_0.oMain.grdBottom.Visibility = System.Windows.Visibility.Visible;
+                        App.object_0.oMain.grdDropImage.Visibility = System.Windows.Visibility.Collapsed;
+                        App.object_0.oMain.stkPageViewer.Visibility = System.Windows.Visibility.Visible;
                         cGlobalSettings.bIsCropPending = false;
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger.Error("PDFActionManager:: CropPdf_Inner:", ex);
+                        cGlobalSettings.cLogger_0.method_16("PDFActionManager:: CropPdf_Inner:", ex);
                     }
                 }));
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PDFActionManager:: CropPdf:", ex);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: CropPdf:", ex);
             }
             finally
             {

@@ -50,7 +50,7 @@ namespace AdvancedPDFEditor
                 {
                     Application.Current.Dispatcher.Invoke(() =>
                    {
-                       ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_NAMELENGTHEXCEEDED"), (Window)App.object_0, false);
+                       ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NAMELENGTHEXCEEDED"), (Window)App.object_0, false);
                    });
                     return;
                 }
@@ -128,7 +128,7 @@ namespace AdvancedPDFEditor
                         PDFUtility.cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ExtractImages:", ex, true);
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_DAMAGEDPDFFILE"), (Window)App.object_0, false);
+                            ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_DAMAGEDPDFFILE"), (Window)App.object_0, false);
 
                         });
 
@@ -152,7 +152,7 @@ namespace AdvancedPDFEditor
                         // in it before this run.
                         if (Directory.Exists(imageExtractionpath))
                             Directory.Delete(imageExtractionpath, true);
-                        ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_NOIMAGES"), (Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NOIMAGES"), (Window)App.object_0, false);
                     }
                     catch (Exception ex)
                     {

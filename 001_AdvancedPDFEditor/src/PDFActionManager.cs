@@ -61,7 +61,7 @@ namespace AdvancedPDFEditor
                 {
                     int pageNumber = pageNoLst[i];
 
-                    ((MainWindow)App.ptrMainWindow).Dispatcher.Invoke((() =>
+                    ((MainWindow)App.object_0).Dispatcher.Invoke((() =>
                     {
                         cPDFLoadDoc_ = ShowDuplicateSingleView(pageNumber + 1);
                     }));
@@ -71,13 +71,13 @@ namespace AdvancedPDFEditor
 
                 if (lstPDFLoadDoc != null && lstPDFLoadDoc.Count > 0)
                 {
-                    if (((MainWindow)App.ptrMainWindow).frmWait != null)
-                        ((MainWindow)App.ptrMainWindow).frmWait = null;
-                    ((MainWindow)App.ptrMainWindow).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    if (((MainWindow)App.object_0).frmWait != null)
+                        ((MainWindow)App.object_0).frmWait = null;
+                    ((MainWindow)App.object_0).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
 
-                    ((MainWindow)App.ptrMainWindow).method_23(((MainWindow)App.ptrMainWindow).frmWait, (MainWindow)App.ptrMainWindow, false);
+                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait, (MainWindow)App.object_0, false);
 
-                    ((MainWindow)App.ptrMainWindow).IsEnabled = false;
+                    ((MainWindow)App.object_0).IsEnabled = false;
 
                     foreach (cPDFLoadDoc doc in lstPDFLoadDoc)
                         pageToImport.Add(doc.Id);
@@ -90,26 +90,26 @@ namespace AdvancedPDFEditor
                     pdfDocNew.Save(existingFinalStream);
                     existingPdfLoadDoc = new PdfLoadedDocument(existingFinalStream);
 
-                    TabItemModel model = ((MainWindow)App.ptrMainWindow).oMain.oLeftPanelGril.MultiTabItems.FirstOrDefault(x => x.TabId == ucSingleThumbNailView_.TabItemID);
+                    TabItemModel model = ((MainWindow)App.object_0).oMain.oLeftPanelGril.MultiTabItems.FirstOrDefault(x => x.TabId == ucSingleThumbNailView_.TabItemID);
                     ((AdvancedPDFEditor.Views.ucSingleThumbNailView)model.TabContentControl).lockThePagesAfterDuplicatate(model.PdfFullPath, existingPdfLoadDoc);
 
-                    ((MainWindow)App.ptrMainWindow).method_24(((MainWindow)App.ptrMainWindow).frmWait, null);
+                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait, null);
 
-                    ((MainWindow)App.ptrMainWindow).IsEnabled = true;
+                    ((MainWindow)App.object_0).IsEnabled = true;
 
                     cGlobalSettings.SetTabItemFullView(bShowFullView:false);
                 }
                 else
                 {
-                    ((MainWindow)App.ptrMainWindow).method_34(cResourceManager.GetString("IDS_SELECTPAGES_DUPLICATE"), (MainWindow)App.ptrMainWindow, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECTPAGES_DUPLICATE"), (MainWindow)App.object_0, false);
                 }
                 return;
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: AddDuplicatePage: ", ex, true);
-                ((MainWindow)App.ptrMainWindow).method_24(((MainWindow)App.ptrMainWindow).frmWait, null);
-                ((MainWindow)App.ptrMainWindow).IsEnabled = true;
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: AddDuplicatePage: ", ex, true);
+                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait, null);
+                ((MainWindow)App.object_0).IsEnabled = true;
             }
             finally
             {
@@ -126,7 +126,7 @@ namespace AdvancedPDFEditor
         private void progressbar_Tick(object sender, EventArgs e)
         {
             timer_0.Enabled = false;
-            ((MainWindow)App.ptrMainWindow).oMain.btnThumbnail_Click(null, null);
+            ((MainWindow)App.object_0).oMain.btnThumbnail_Click(null, null);
             timer_0 = null;
         }
 
@@ -154,7 +154,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: ImageToPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ImageToPdf: ", ex, true);
             }
             return tempPdfStream;
         }
@@ -165,18 +165,18 @@ namespace AdvancedPDFEditor
             try
             {
                 Syncfusion.DocIO.DLS.WordDocument wordDocument = new Syncfusion.DocIO.DLS.WordDocument(filePath);
-                ((MainWindow)App.ptrMainWindow).converter = new DocToPDFConverter();
-                ((MainWindow)App.ptrMainWindow).converter.Settings.EnableFastRendering = true;
-                ((MainWindow)App.ptrMainWindow).converter.Settings.OptimizeIdenticalImages = true;
-                Syncfusion.Pdf.PdfDocument pdf =  ((MainWindow)App.ptrMainWindow).converter.ConvertToPDF(wordDocument);
-                ((MainWindow)App.ptrMainWindow).converter.Dispose();
+                ((MainWindow)App.object_0).converter = new DocToPDFConverter();
+                ((MainWindow)App.object_0).converter.Settings.EnableFastRendering = true;
+                ((MainWindow)App.object_0).converter.Settings.OptimizeIdenticalImages = true;
+                Syncfusion.Pdf.PdfDocument pdf =  ((MainWindow)App.object_0).converter.ConvertToPDF(wordDocument);
+                ((MainWindow)App.object_0).converter.Dispose();
                 wordDocument.Close();
                 tempPdfStream = new MemoryStream();
                 pdf.Save(tempPdfStream);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: WordToPdfStream: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: WordToPdfStream: ", ex, true);
             }
             return tempPdfStream;
         }
@@ -197,7 +197,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: ExcelToPdfStream: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ExcelToPdfStream: ", ex, true);
             }
             return tempPdfStream;
         }
@@ -219,7 +219,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: PptToPdfStream: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: PptToPdfStream: ", ex, true);
             }
             return tempPdfStream;
         }
@@ -240,7 +240,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: TextToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: TextToPdfAspose: ", ex, true);
             }
             return tempPdfStream;
         }
@@ -309,7 +309,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: ImportPagesFromPDF: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ImportPagesFromPDF: ", ex, true);
             }
             return pdfStream;
         }
@@ -353,7 +353,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("CompressPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("CompressPdf: ", ex, true);
             }
             finally
             {
@@ -377,23 +377,23 @@ namespace AdvancedPDFEditor
                 MemoryStream pdfStream = new MemoryStream();
                 PdfMergeOptions mergeOptions = new PdfMergeOptions();
                 mergeOptions.OptimizeResources = true;
-                for (int i = 0; i < ((MainWindow)App.ptrMainWindow).observableCollection_0.Count; i++)
+                for (int i = 0; i < ((MainWindow)App.object_0).observableCollection_0.Count; i++)
                 {
                     if (progressChangeEvent_0 != null)
-                        progressChangeEvent_0(null, ((i * 100) / ((MainWindow)App.ptrMainWindow).observableCollection_0.Count));
-                    string tempExt = Path.GetExtension(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                        progressChangeEvent_0(null, ((i * 100) / ((MainWindow)App.object_0).observableCollection_0.Count));
+                    string tempExt = Path.GetExtension(((MainWindow)App.object_0).observableCollection_0[i].filePath);
                     if (tempExt.ToLower().Trim() == ".pdf")
-                        pdfStream = ImportPagesFromPDF(((MainWindow)App.ptrMainWindow).observableCollection_0[i], ((MainWindow)App.ptrMainWindow).observableCollection_0[i].startPage, ((MainWindow)App.ptrMainWindow).observableCollection_0[i].endPage);
+                        pdfStream = ImportPagesFromPDF(((MainWindow)App.object_0).observableCollection_0[i], ((MainWindow)App.object_0).observableCollection_0[i].startPage, ((MainWindow)App.object_0).observableCollection_0[i].endPage);
                     else if (tempExt.ToLower().Trim() == ".xls" || tempExt.ToLower().Trim() == ".xlsx")
-                        pdfStream = ExcelToPdfstream(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                        pdfStream = ExcelToPdfstream(((MainWindow)App.object_0).observableCollection_0[i].filePath);
                     if (tempExt.ToLower().Trim() == ".doc" || tempExt.ToLower().Trim() == ".docx")
-                        pdfStream = WordToPdfstream(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                        pdfStream = WordToPdfstream(((MainWindow)App.object_0).observableCollection_0[i].filePath);
                     if (tempExt.ToLower().Trim() == ".jpg" || tempExt.ToLower().Trim() == ".jpeg" || tempExt.ToLower().Trim() == ".tiff" || tempExt.ToLower().Trim() == ".png" || tempExt.ToLower().Trim() == ".bmp" || tempExt.ToLower().Trim() == ".gif")
-                        pdfStream = ImageToPdfstream(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                        pdfStream = ImageToPdfstream(((MainWindow)App.object_0).observableCollection_0[i].filePath);
                     if (tempExt.ToLower().Trim() == ".pptx" || tempExt.ToLower().Trim() == ".ppt")
-                        pdfStream = PPTToPdfstream(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                        pdfStream = PPTToPdfstream(((MainWindow)App.object_0).observableCollection_0[i].filePath);
                     if (tempExt.ToLower().Trim() == ".txt")
-                        pdfStream = TextToPdfAspose(((MainWindow)App.ptrMainWindow).observableCollection_0[i].filePath);
+                        pdfStream = TextToPdfAspose(((MainWindow)App.object_0).observableCollection_0[i].filePath);
 
                     if (pdfStream != null )
                     {
@@ -406,7 +406,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: CombinePDF: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: CombinePDF: ", ex, true);
             }
             return newPDFDoc;
         }
@@ -428,43 +428,43 @@ namespace AdvancedPDFEditor
                 ucSingleThumbNailView ucSingleThumbNailView_ = cGlobalSettings.GetSelectedUcSingleThumbNailview();
                 if (ucSingleThumbNailView_ != null)
                 {
-                    cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.ptrMainWindow).GetApplicationLicenseStatus();
+                    cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.object_0).GetApplicationLicenseStatus();
                     if (!(enProductStatus == cClientEnum.enProductStatus.TryOrBuy && cGlobalSettings.bIsRemoveNagAd))
                     {
                         switch (cGlobalSettings.GetOSVersion().Major)
                         {
                             case int n when n >= 10:
-                                if (((MainWindow)App.ptrMainWindow).ProceedWithOCR())
+                                if (((MainWindow)App.object_0).ProceedWithOCR())
                                 {
                                     ComPdfKit.InitializeLicense();
                                     cGlobalSettings.bOCRPerformed = false;
-                                    ((MainWindow)App.ptrMainWindow).frmSingleOCR = new frmSingleOCR();
-                                    ((MainWindow)App.ptrMainWindow).frmSingleOCR.SetPageCount(((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).PageCount);
-                                    ((MainWindow)App.ptrMainWindow).method_23(((MainWindow)App.ptrMainWindow).frmSingleOCR, null, true);
+                                    ((MainWindow)App.object_0).frmSingleOCR = new frmSingleOCR();
+                                    ((MainWindow)App.object_0).frmSingleOCR.SetPageCount(((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).PageCount);
+                                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmSingleOCR, null, true);
                                 }
                                 break;
                             default:
-                                ((MainWindow)App.ptrMainWindow).method_34(cResourceManager.GetString("IDS_PERFORM_OCR_OSERR"), (MainWindow)App.ptrMainWindow, false);
+                                ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_PERFORM_OCR_OSERR"), (MainWindow)App.object_0, false);
                                 break;
                         }
                     }
                     else
                     {
-                        ((MainWindow)App.ptrMainWindow).ShowUnlockFeatureNag(((MainWindow)App.ptrMainWindow), cTrackingParameters.eNagName.UnlockFeatureNag_PerformOCR.ToString());
+                        ((MainWindow)App.object_0).ShowUnlockFeatureNag(((MainWindow)App.object_0), cTrackingParameters.eNagName.UnlockFeatureNag_PerformOCR.ToString());
                     }
                 }
                 else
                 {
-                    ((MainWindow)App.ptrMainWindow).oMain.btnBrowse_Click(null, null);
+                    ((MainWindow)App.object_0).oMain.btnBrowse_Click(null, null);
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: PerformOCR: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: PerformOCR: ", ex, true);
             }
             finally
             {
-                App.FlushMemory();
+                App.smethod_0();
             }
         }
 
@@ -484,7 +484,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFConverter:: bCheckForOCRHelperFilesExist: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFConverter:: bCheckForOCRHelperFilesExist: ", ex, true);
             }
             return response;
         }
@@ -529,7 +529,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFConverter:: DownloadOCRHelperFiles: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFConverter:: DownloadOCRHelperFiles: ", ex, true);
             }
             return response;
         }
@@ -599,7 +599,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: IsScannedPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: IsScannedPdf: ", ex, true);
             }
             finally
             {
@@ -631,7 +631,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: setDefaultViewer: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: setDefaultViewer: ", ex, true);
             }
         }
 
@@ -649,7 +649,7 @@ namespace AdvancedPDFEditor
             }
             catch(Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("PDFActionManager:: IsDefaultExist: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: IsDefaultExist: ", ex, true);
             }
             return false;
         }

@@ -111,7 +111,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception exc)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|ComputeHash|Exception {0}", exc.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|ComputeHash|Exception {0}", exc.Message), false);
             }
 
             return fileHash;
@@ -196,7 +196,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception exc)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|ComputeHash|Exception {0}", exc.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|ComputeHash|Exception {0}", exc.Message), false);
             }
 
             return hash;
@@ -276,7 +276,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception exc)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|ComputeHash|Exception {0}", exc.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|ComputeHash|Exception {0}", exc.Message), false);
                 return false;
             }
 
@@ -371,7 +371,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception exc)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|ComputeHash|Exception {0}", exc.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|ComputeHash|Exception {0}", exc.Message), false);
             }
 
             return fileHash;
@@ -413,7 +413,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception e)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|GetMd5Hash|Exception {0}", e.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|GetMd5Hash|Exception {0}", e.Message), false);
             }
             finally
             {
@@ -449,7 +449,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception e)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|GetMd5Hash|Exception {0}", e.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|GetMd5Hash|Exception {0}", e.Message), false);
             }
             finally
             {
@@ -484,7 +484,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|getSha128|Exception {0}", ex.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|getSha128|Exception {0}", ex.Message), false);
                 return ex.ToString();		// Return exception info.
             }
         }
@@ -524,7 +524,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception e)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|GetMd5HashFromString|Exception {0}", e.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|GetMd5HashFromString|Exception {0}", e.Message), false);
             }
 
             return sHash;
@@ -561,7 +561,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception e)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|GetMd5HashFromString|Exception {0}", e.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|GetMd5HashFromString|Exception {0}", e.Message), false);
             }
 
             return sHash;
@@ -597,7 +597,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception e)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|GetMd5HashFromString|Exception {0}", e.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|GetMd5HashFromString|Exception {0}", e.Message), false);
             }
 
             return sHash;
@@ -635,7 +635,7 @@ namespace AdvancedPDFEditor
             }
             catch (Exception e)
             {
-                cGlobalSettings.objLogger.LogToFile(string.Format("cFileHashAlgorithm|GetMd5HashFromString|Exception {0}", e.Message), false);
+                cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|GetMd5HashFromString|Exception {0}", e.Message), false);
             }
 
             return sHash;

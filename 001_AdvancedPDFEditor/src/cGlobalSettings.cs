@@ -29,6 +29,7 @@ using System.Windows.Threading;
 using Syncfusion.Windows.PdfViewer;
 using cPostInstallTasks;
 using MyLogger;
+using ScannerDeviceNS;
 using Syncfusion.Licensing;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.ViewModel.SaveInImagesVM;
@@ -326,7 +327,7 @@ namespace AdvancedPDFEditor
 
         public static string string_21;
 
-        public static Dictionary<string, string> dictionary_1;
+        public static Dictionary<string, string> allResourceStrings = new Dictionary<string, string>();
 
         public static string string_22;
 
@@ -340,7 +341,7 @@ namespace AdvancedPDFEditor
 
         public static cLogger cLogger_1;
 
-        public static cScanSettings cScanSettings_0;
+        public static cScanSettings cScanSettings_0 = new cScanSettings();
 
         public static string string_26;
 
@@ -750,17 +751,17 @@ namespace AdvancedPDFEditor
 
         public static void smethod_26()
         {
-            cGlobalSettings.string_3 = PathEx.smethod_6(cGlobalSettings.smethod_35(), cGlobalSettings.string_2);
+            cGlobalSettings.string_3 = PathEx.Combine(cGlobalSettings.smethod_35(), cGlobalSettings.string_2);
             if (!System.IO.Directory.Exists(cGlobalSettings.string_3))
             {
                 System.IO.Directory.CreateDirectory(cGlobalSettings.string_3);
             }
-            cGlobalSettings.string_4 = PathEx.smethod_6(cGlobalSettings.smethod_35(), cGlobalSettings.Sign);
+            cGlobalSettings.string_4 = PathEx.Combine(cGlobalSettings.smethod_35(), cGlobalSettings.Sign);
             if (!System.IO.Directory.Exists(cGlobalSettings.string_4))
             {
                 System.IO.Directory.CreateDirectory(cGlobalSettings.string_4);
             }
-            cGlobalSettings.string_7 = PathEx.smethod_6(cGlobalSettings.smethod_35(), cGlobalSettings.string_6);
+            cGlobalSettings.string_7 = PathEx.Combine(cGlobalSettings.smethod_35(), cGlobalSettings.string_6);
             if (!System.IO.Directory.Exists(cGlobalSettings.string_7))
             {
                 System.IO.Directory.CreateDirectory(cGlobalSettings.string_7);
@@ -792,7 +793,7 @@ namespace AdvancedPDFEditor
         
         public static string smethod_31()
         {
-            return AdvancedPDFEditor.cResourceManager.smethod_3("IDS_DU_APP_NAME");
+            return AdvancedPDFEditor.cResourceManager.GetString("IDS_DU_APP_NAME");
         }
         
         public static string smethod_32()
@@ -867,7 +868,7 @@ namespace AdvancedPDFEditor
                 }
                 if (cGlobalSettings.cScanSettings_0.method_16() != null)
                 {
-                    string path = PathEx.smethod_6(System.Windows.Forms.Application.StartupPath, cGlobalSettings.cScanSettings_0.method_16().method_4());
+                    string path = PathEx.Combine(System.Windows.Forms.Application.StartupPath, cGlobalSettings.cScanSettings_0.method_16().FileName);
                     if (!System.IO.File.Exists(path))
                     {
                         cGlobalSettings.cScanSettings_0.method_17(cGlobalSettings.cScanSettings_0.method_22().Where((cLanguageSettings x) => x.method_0().ToLower() == "en").FirstOrDefault<cLanguageSettings>());
@@ -877,8 +878,8 @@ namespace AdvancedPDFEditor
                 {
                     cGlobalSettings.cScanSettings_0.method_17(cGlobalSettings.cScanSettings_0.method_22().Where((cLanguageSettings x) => x.method_0().ToLower() == "en").FirstOrDefault<cLanguageSettings>());
                 }
-                AdvancedPDFEditor.cResourceManager.smethod_1(cGlobalSettings.cScanSettings_0.method_16());
-                AdvancedPDFEditor.cResourceManager.smethod_2();
+                AdvancedPDFEditor.cResourceManager.Instantiate(cGlobalSettings.cScanSettings_0.method_16());
+                AdvancedPDFEditor.cResourceManager.DisposeResourceManager();
             }
             catch (System.Exception e)
             {

@@ -1,4 +1,5 @@
 using MyLogger;
+using ScannerDeviceNS;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -94,7 +95,7 @@ namespace AdvancedPDFEditor
         }
 
         //This function is using main dictionary object and reading value of an corresponding key.
-        public static string GetValueFromKey(string strKey)
+        public static string GetString(string strKey)
         {
             // Keys are stored uppercased at load, so lookups must match that case.
             strKey = strKey.ToUpper();

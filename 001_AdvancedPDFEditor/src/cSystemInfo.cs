@@ -56,7 +56,7 @@ namespace AdvancedPDFEditor
 				{
 					ucSystemInfoObjects.Model = Convert.ToString(win32ComputerSystem["Model"]);
 					if (string.Compare(ucSystemInfoObjects.Model, "System Product Name", true) == 0)
-						ucSystemInfoObjects.Model = cResourceManager.GetTraslateResource("IDS_NO_DETAILS_AVAILABLE");
+						ucSystemInfoObjects.Model = cResourceManager.GetString("IDS_NO_DETAILS_AVAILABLE");
 				}
 
 				if (!string.IsNullOrEmpty(ucSystemInfoObjects.Model))
@@ -95,7 +95,7 @@ namespace AdvancedPDFEditor
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.Logger.LogException("ucSystemInfo:: GetSystemInfo: ", ex, true);
+				cGlobalSettings.cLogger_0.method_16("ucSystemInfo:: GetSystemInfo: ", ex, true);
 			}
 
 			return ucSystemInfoObjects;
@@ -166,7 +166,7 @@ namespace AdvancedPDFEditor
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.Logger.LogException("cSystemInfo:: GetLogo: ", ex, true);
+				cGlobalSettings.cLogger_0.method_16("cSystemInfo:: GetLogo: ", ex, true);
 			}
 			finally
 			{

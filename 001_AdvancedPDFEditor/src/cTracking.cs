@@ -7,7 +7,7 @@ namespace AdvancedPDFEditor
 {
     public class cTracking
     {
-        public void FireEventTracking(string nagName, string nagAction, bool firePixel, bool fireNagTracking = true, int nagCounter = 0, eReminderEventType remindereventType = eReminderEventType.None, eReminderOfType reminderofferType = eReminderOfType.APO)
+        public void method_0(string nagName, string nagAction, bool firePixel = true, bool fireNagTracking = true, int nagCounter = 0, eReminderEventType remindereventType = eReminderEventType.None, eReminderOfType reminderofferType = eReminderOfType.APO)
         {
             try
             {

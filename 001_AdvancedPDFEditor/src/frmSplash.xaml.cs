@@ -13,7 +13,7 @@ namespace AdvancedPDFEditor
             InitializeComponent();
             this.Width = 650;
             this.Height = 400;
-            this.txtMessage.Text = cResourceManager.smethod_3("IDS_INITIALIZING");
+            this.txtMessage.Text = cResourceManager.GetString("IDS_INITIALIZING");
         }
 
         public void ShowSplash()

@@ -107,7 +107,7 @@ namespace AdvancedPDFEditor.AppClasses
             catch (Exception e)
             {
                 
-                cGlobalSettings.Logger.LogException("SetLicenseAspose", e,true);
+                cGlobalSettings.cLogger_0.method_16("SetLicenseAspose", e, true);
             }
             finally
             {

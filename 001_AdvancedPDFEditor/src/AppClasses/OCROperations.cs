@@ -102,7 +102,7 @@ namespace AdvancedPDFEditor.AppClasses
                 {
                     if (!AppFunctions.isOnline())
                     {
-                        ((MainWindow)App.mainWindow).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.mainWindow, false);
+                        ((MainWindow)App.object_0).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
                         return false;
                     }
                     else if (!PDFActionManager.Instance.GetAzureCredTest(out url, out appStoragePath))
@@ -128,12 +128,12 @@ namespace AdvancedPDFEditor.AppClasses
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger_0.LogError("PerformOCROperation():", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("PerformOCROperation():", ex, true);
                         return false;
                     }
                     var strName = Path.GetFileNameWithoutExtension(attachData.filePath) + "_OCR";
                     string strPath = Path.Combine(outPath, strName);
-                    string strPath1 = ((UserControls.ucMain)((MainWindow)App.mainWindow).oMain).GetFileNameWhenfilealreadyexist(strPath);
+                    string strPath1 = ((UserControls.ucMain)((MainWindow)App.object_0).oMain).GetFileNameWhenfilealreadyexist(strPath);
                     sourceDoc.Save(strPath1);
                     sourceDoc = null;
 
@@ -142,7 +142,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception e)
             {
-                cGlobalSettings.cLogger_0.LogError("OCROperations:: PdfConvert: ", e, true);
+                cGlobalSettings.cLogger_0.method_16("OCROperations:: PdfConvert: ", e, true);
                 return false;
             }
 
@@ -163,7 +163,7 @@ namespace AdvancedPDFEditor.AppClasses
                 {
                     if (!AppFunctions.isOnline())
                     {
-                        ((MainWindow)App.mainWindow).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.mainWindow, false);
+                        ((MainWindow)App.object_0).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
                         return false;
                     }
                     else if (!PDFActionManager.Instance.GetAzureCredTest(out url, out appStoragePath))
@@ -200,12 +200,12 @@ namespace AdvancedPDFEditor.AppClasses
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger_0.LogError("PerformOCROperation():", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("PerformOCROperation():", ex, true);
                         return false;
                     }
                     var strName = Path.GetFileNameWithoutExtension(attachData.filePath) + "_OCR";
                     string strPath = Path.Combine(outPath, strName);
-                    string strPath1 = ((UserControls.ucMain)((MainWindow)App.mainWindow).oMain).GetFileNameWhenfilealreadyexist(strPath);
+                    string strPath1 = ((UserControls.ucMain)((MainWindow)App.object_0).oMain).GetFileNameWhenfilealreadyexist(strPath);
                     m_loaded.Save(strPath1);
                     m_loaded = null;
                     outPath = strPath1;
@@ -213,7 +213,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception e)
             {
-                cGlobalSettings.cLogger_0.LogError("OCROperations:: PdfConvert: ", e, true);
+                cGlobalSettings.cLogger_0.method_16("OCROperations:: PdfConvert: ", e, true);
                 return false;
             }
             finally
@@ -264,7 +264,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception e)
             {
-                cGlobalSettings.cLogger_0.LogError("OCROperations:: CancelProcess: ", e, true);
+                cGlobalSettings.cLogger_0.method_16("OCROperations:: CancelProcess: ", e, true);
             }
         }
 
@@ -295,7 +295,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("OCROperations:: GetPageArray: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("OCROperations:: GetPageArray: ", ex, true);
             }
             return arrPages;
         }

@@ -35,14 +35,14 @@ namespace AdvancedPDFEditor.AppClasses
                 {
                     pdfname = @"qpdf\x64\qpdf.exe";
 
-                    cGlobalSettings.Logger.WriteLog("64 bit OS", false);
+                    cGlobalSettings.cLogger_0.method_17("64 bit OS", false);
 
                 }
                 else
                 {
                     pdfname = @"qpdf\x86\qpdf.exe";
 
-                    cGlobalSettings.Logger.WriteLog("32 bit OS", false);
+                    cGlobalSettings.cLogger_0.method_17("32 bit OS", false);
                 }
                 m_ProcessEventArgs = new FinishProcessInfo();
                 tmp = System.IO.Path.GetFileNameWithoutExtension(path) + "_repair.pdf";
@@ -56,7 +56,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.WriteLog(String.Format("PDFRepair::RepairPDFFile()::{0}", ex), false);
+                cGlobalSettings.cLogger_0.method_17(String.Format("PDFRepair::RepairPDFFile()::{0}", ex), false);
             }
             ProcessStartInfo pStartInfo = new ProcessStartInfo()
             {
@@ -95,7 +95,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.WriteLog(String.Format("PDFRepair::RepairPDFFile()2::{0}", ex), false);
+                cGlobalSettings.cLogger_0.method_17(String.Format("PDFRepair::RepairPDFFile()2::{0}", ex), false);
             }
             finally
             {
@@ -116,7 +116,7 @@ namespace AdvancedPDFEditor.AppClasses
                     }
                     catch (Exception)
                     {
-                        cGlobalSettings.Logger.WriteLog("Unable to delete file", false);
+                        cGlobalSettings.cLogger_0.method_17("Unable to delete file", false);
                     }
                 }
                 proc.Close();

@@ -41,7 +41,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("ucMain:GetFileNameWhenfilealreadyexist:", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucMain:GetFileNameWhenfilealreadyexist:", ex, true);
             }
             return filename;
         }
@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor.AppClasses
                     }
                     catch (ArgumentException ex)
                     {
-                        cGlobalSettings.cLogger.Error("Save after compressPdf: ", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("Save after compressPdf: ", ex, true);
                         foreach (Syncfusion.Pdf.PdfLoadedPage item in pageCollection)
                         {
                             Image[] images = item.ExtractImages();
@@ -109,7 +109,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("BatchCompressPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("BatchCompressPdf: ", ex, true);
             }
             finally
             {

@@ -59,7 +59,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToWordAspose: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToWordAspose: ", Ex, true);
                 return false;
             }
             finally
@@ -88,7 +88,7 @@ namespace AdvancedPDFEditor.AppClasses
 
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToWordAspose2: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToWordAspose2: ", Ex, true);
                 return false;
             }
             finally
@@ -119,7 +119,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToExcelAspose: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToExcelAspose: ", Ex, true);
                 return false;
             }
             finally
@@ -147,7 +147,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToExcelAspose2: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToExcelAspose2: ", Ex, true);
                 return false;
             }
             finally
@@ -177,7 +177,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToPptAspose: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToPptAspose: ", Ex, true);
                 return false;
             }
             finally
@@ -250,12 +250,12 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToText: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToText: ", Ex, true);
                 return false;
             }
             finally
             {
-                App.ReleaseMemory();
+                App.smethod_0();
             }
             return true;
         }
@@ -275,7 +275,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToOtherAspose: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToOtherAspose: ", Ex, true);
                 return false;
             }
             finally
@@ -315,7 +315,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToEPUBAspose: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToEPUBAspose: ", Ex, true);
                 return false;
             }
             finally
@@ -351,7 +351,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToSVGAspose: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToSVGAspose: ", Ex, true);
                 return false;
             }
             finally
@@ -382,7 +382,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToXmlAspose: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToXmlAspose: ", Ex, true);
                 return false;
             }
             finally
@@ -461,7 +461,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             finally
             {
-                App.ReleaseMemory();
+                App.smethod_0();
             }
             return true;
 
@@ -541,7 +541,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfTopdfAAspose:", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfTopdfAAspose:", Ex, true);
                 return false;
             }
             finally
@@ -603,7 +603,7 @@ namespace AdvancedPDFEditor.AppClasses
                         }
                         catch (Exception ex)
                         {
-                            cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToCADAspose_Inner: ", ex, true);
+                            cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToCADAspose_Inner: ", ex, true);
                         }
 
                     }
@@ -612,7 +612,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: PdfToCADAspose: ", Ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: PdfToCADAspose: ", Ex, true);
                 return false;
             }
             finally
@@ -649,7 +649,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: GetNewFolderNameIfExist: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: GetNewFolderNameIfExist: ", ex, true);
             }
             return new_foldername;
         }
@@ -702,7 +702,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: IsScannedPdfExtractedText: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: IsScannedPdfExtractedText: ", ex, true);
             }
             finally
             {
@@ -738,7 +738,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: GetStringsFromOCROnDocImages: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: GetStringsFromOCROnDocImages: ", ex, true);
             }
 
             return stringbuilder.ToString();
@@ -766,7 +766,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogException("GetMaxPageCountToConvert:: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("GetMaxPageCountToConvert:: ", ex, true);
                 return PageCount;
             }
             finally
@@ -801,12 +801,12 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogException("GetTrailDocforConvert:: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("GetTrailDocforConvert:: ", ex, true);
                 return objDoc;
             }
             finally
             {
-                App.ReleaseMemory();
+                App.smethod_0();
             }
         }
 
@@ -866,12 +866,12 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogException("GetTrailDocforConvert:: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("GetTrailDocforConvert:: ", ex, true);
                 return objDoc;
             }
             finally
             {
-                App.ReleaseMemory();
+                App.smethod_0();
             }
         }
 
@@ -938,12 +938,12 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogException("GetTrailDocforConvert:: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("GetTrailDocforConvert:: ", ex, true);
                 return objDoc;
             }
             finally
             {
-                App.ReleaseMemory();
+                App.smethod_0();
             }
         }
 
@@ -955,7 +955,7 @@ namespace AdvancedPDFEditor.AppClasses
                 return bcheckdiskspace;
             else
             {
-                ((MainWindow)App.objMainWindow).ShowMessage(cResourceManager.GetString("IDS_MINIMUM_DISK_SPACE_REBOOT"), (System.Windows.Window)App.objMainWindow, false);
+                ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_MINIMUM_DISK_SPACE_REBOOT"), (System.Windows.Window)App.object_0, false);
                 return false;
             }
         }
@@ -996,7 +996,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: bCheckAutoPwds: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: bCheckAutoPwds: ", ex, true);
                 return breturn;
             }
         }
@@ -1065,7 +1065,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.LogException("PdfConvert:: bCheckAutoPwds: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfConvert:: bCheckAutoPwds: ", ex, true);
                 return breturn;
             }
         }

@@ -32,7 +32,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PDFActionManager:: WordToPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: WordToPdf: ", ex, true);
             }
             finally
             {
@@ -57,7 +57,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PDFActionManager::ExcelToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager::ExcelToPdfAspose: ", ex, true);
             }
             return isConvert;
         }
@@ -79,7 +79,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: PptToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: PptToPdfAspose: ", ex, true);
             }
             return isProcessSuccess;
         }
@@ -101,7 +101,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: TextToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: TextToPdfAspose: ", ex, true);
             }
             return isConvert;
         }
@@ -131,7 +131,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: ImagesToPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: ImagesToPdf: ", ex, true);
             }
             return doc;
         }
@@ -148,7 +148,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: EpubToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: EpubToPdfAspose: ", ex, true);
             }
             return isProcessSuccess;
         }
@@ -167,7 +167,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: PdfAToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: PdfAToPdfAspose: ", ex, true);
             }
             return isProcessSuccess;
         }
@@ -185,7 +185,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: HtmlToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: HtmlToPdfAspose: ", ex, true);
             }
             return issuccess;
         }
@@ -213,7 +213,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: SvgToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: SvgToPdfAspose: ", ex, true);
             }
             return issuccess;
         }
@@ -239,7 +239,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: CadToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: CadToPdfAspose: ", ex, true);
             }
             return isProcessSuccess;
         }
@@ -257,7 +257,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: XpsToPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: XpsToPdf: ", ex, true);
             }
             return document;
         }
@@ -278,7 +278,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PDFActionManager:: WordToPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: WordToPdf: ", ex, true);
                 return false;
             }
             finally
@@ -305,7 +305,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PDFActionManager::ExcelToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager::ExcelToPdfAspose: ", ex, true);
                 return false;
             }
             return true;
@@ -327,7 +327,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: PptToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: PptToPdfAspose: ", ex, true);
                 return false;
             }
             return true;
@@ -350,7 +350,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: TextToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: TextToPdfAspose: ", ex, true);
                 return false;
             }
             return true;
@@ -368,7 +368,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: HtmlToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: HtmlToPdfAspose: ", ex, true);
                 return false;
             }
             return true;
@@ -387,7 +387,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: EpubToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: EpubToPdfAspose: ", ex, true);
                 return false;
             }
             return true;
@@ -416,7 +416,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: CadToPdfAspose: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: CadToPdfAspose: ", ex, true);
                 return false;
             }
             return true;
@@ -436,7 +436,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: XpsToPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: XpsToPdf: ", ex, true);
                 return false;
             }
             finally
@@ -469,7 +469,7 @@ namespace AdvancedPDFEditor.AppClasses
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("PdfCreate:: ImagesToPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: ImagesToPdf: ", ex, true);
                 return false;
             }
             return true;

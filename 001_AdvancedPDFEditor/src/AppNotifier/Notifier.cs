@@ -114,7 +114,7 @@ namespace AppNotifier
                 dctParams.Add("ntrialdaysremains", "" + AdvancedPDFEditor.cGlobalSettings.HtleyrfrTS());
 
                 foreach (var item in dctParams)
-                    iniFile.method_0(IniSection, item.Key.ToUpper(), item.Value);
+                    iniFile.Write(IniSection, item.Key.ToUpper(), item.Value);
             }
             catch (Exception ex)
             {

@@ -785,7 +785,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 					}
 					else
 					{
-						if (!cWin32APIs.smethod_7(Directory.GetDirectoryRoot(cGlobalSettings.smethod_52())))
+						if (!cWin32APIs.HasMinimumFreeSpace(Directory.GetDirectoryRoot(cGlobalSettings.smethod_52()), 600))
 						{
 							result = cClientEnum.eDownloadStatus.DownloadFailed_LowDiskSpace;
 						}

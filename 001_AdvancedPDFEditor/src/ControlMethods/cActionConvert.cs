@@ -236,7 +236,7 @@ namespace AdvancedPDFEditor.ControlMethods
             {
                 // Failures are only logged, never rethrown. Steps already done before the failure
                 // stay applied.
-                cGlobalSettings.cLogger_0.LogWrite("cActionConvert:: ToggleAction: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("cActionConvert:: ToggleAction: ", ex, true);
             }
         }
 
@@ -267,7 +267,7 @@ namespace AdvancedPDFEditor.ControlMethods
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogWrite("cActionConvert.cs:: IsSelected: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("cActionConvert.cs:: IsSelected: ", ex, true);
             }
 
         }

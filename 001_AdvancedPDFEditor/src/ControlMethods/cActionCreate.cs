@@ -33,7 +33,7 @@ namespace AdvancedPDFEditor.ControlMethods
         {
             get
             {
-                return eActionConvert.FromWord;
+                return eActionConvert.WordToPDF;
             }
         }
 
@@ -41,7 +41,7 @@ namespace AdvancedPDFEditor.ControlMethods
         {
             get
             {
-                return eActionConvert.FromExcel;
+                return eActionConvert.ExcelToPDF;
             }
         }
 
@@ -61,7 +61,7 @@ namespace AdvancedPDFEditor.ControlMethods
         {
             get
             {
-                return eActionConvert.FromImage;
+                return eActionConvert.ImageToPDF;
             }
         }
 
@@ -69,7 +69,7 @@ namespace AdvancedPDFEditor.ControlMethods
         {
             get
             {
-                return eActionConvert.FromText;
+                return eActionConvert.TextToPDF;
             }
         }
 
@@ -187,14 +187,14 @@ namespace AdvancedPDFEditor.ControlMethods
                     // take effect.
                     switch (ActionToUpdate)
                     {
-                        case eActionConvert.FromWord:
+                        case eActionConvert.WordToPDF:
                             // FileNotAvailableMessage is checked again just before each conversion
                             // starts. A true result skips the conversion, but the resets above
                             // stay applied.
                             if (!((MainWindow)App.Current.MainWindow).FileNotAvailableMessage())
                                 ((MainWindow)App.Current.MainWindow).oMain.ToWord();
                             break;
-                        case eActionConvert.FromExcel:
+                        case eActionConvert.ExcelToPDF:
                             if (!((MainWindow)App.Current.MainWindow).FileNotAvailableMessage())
                                 ((MainWindow)App.Current.MainWindow).oMain.ToExcel();
                             break;
@@ -202,7 +202,7 @@ namespace AdvancedPDFEditor.ControlMethods
                             if (!((MainWindow)App.Current.MainWindow).FileNotAvailableMessage())
                                 ((MainWindow)App.Current.MainWindow).oMain.ToPPT();
                             break;
-                        case eActionConvert.FromImage:
+                        case eActionConvert.ImageToPDF:
                             if (!((MainWindow)App.Current.MainWindow).FileNotAvailableMessage())
                             {
                                 ((MainWindow)App.Current.MainWindow).oMain.ToImage();
@@ -216,7 +216,7 @@ namespace AdvancedPDFEditor.ControlMethods
             {
                 // Failures are only logged, never rethrown, so the toolbar click itself never
                 // fails.
-                cGlobalSettings.cLogger_0.LogWrite("cActionCreate:: ToggleAction: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("cActionCreate:: ToggleAction: ", ex, true);
             }
         }
 

@@ -533,11 +533,11 @@ namespace AdvancedPDFEditor.ControlMethods
                 // skips it.
                 if (tabItemModel.IsSaveOptionEnabled && ucSingleThumbNailView_0.comViewer.Visibility == Visibility.Collapsed)
                 {
-                    var msg = cResourceManager.smethod_3("IDS_SAVEFIRST");
+                    var msg = cResourceManager.GetString("IDS_SAVEFIRST");
                     // The old wait form reference is dropped here, not closed. method_24 later
                     // closes whichever form frmWait_0 holds.
                     if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).frmWait_0 = null;
-                    ((MainWindow)App.object_0).frmWait_0 = new Views.frmWait(cResourceManager.smethod_3("IDS_WAIT"));
+                    ((MainWindow)App.object_0).frmWait_0 = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"));
                     ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, App.object_0);
 
                     if (((MainWindow)App.object_0).frmAlertBox_0 != null) ((MainWindow)App.object_0).frmAlertBox_0 = null;

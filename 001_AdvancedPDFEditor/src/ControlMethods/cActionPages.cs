@@ -164,31 +164,31 @@ namespace AdvancedPDFEditor.ControlMethods
                     {
                         case eActionPages.Remove:
                             ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_71();
-                            App.cTracking_0.TrackUTM(cTrackingParameters.eUTM_BTN_TYPE.RemovePageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RemovePageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         case eActionPages.RotateClk:
                             ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_73();
-                            App.cTracking_0.TrackUTM(cTrackingParameters.eUTM_BTN_TYPE.RotateClockwiseBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RotateClockwiseBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         case eActionPages.RotateAnticlk:
                             ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_74();
-                            App.cTracking_0.TrackUTM(cTrackingParameters.eUTM_BTN_TYPE.RotateAntiClockwiseBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RotateAntiClockwiseBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         case eActionPages.Split:
                             ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_75();
-                            App.cTracking_0.TrackUTM(cTrackingParameters.eUTM_BTN_TYPE.SplitPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SplitPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         // Insert only records tracking here. No ucMain method is called for it.
                         case eActionPages.Insert:
-                            App.cTracking_0.TrackUTM(cTrackingParameters.eUTM_BTN_TYPE.InsertPageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertPageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         case eActionPages.Extract:
                             ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_76();
-                            App.cTracking_0.TrackUTM(cTrackingParameters.eUTM_BTN_TYPE.ExtractPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ExtractPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         case eActionPages.Move:
                             ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_78();
-                            App.cTracking_0.TrackUTM(cTrackingParameters.eUTM_BTN_TYPE.MovePdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.MovePdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         // An unlisted action runs no tool and records no tracking, but the resets
                         // above have already been applied.

@@ -297,7 +297,7 @@ namespace AdvancedPDFEditor.ControlMethods
             try
             {
                 // While the main window is in background mode, every security action is ignored.
-                if (!((MainWindow)App.oMainWindow).isInBackgroundMode())
+                if (!((MainWindow)App.object_0).isInBackgroundMode())
                 {
 
                     ucSingleThumbNailView currentTab = cGlobalSettings.GetCurrentTab();
@@ -305,25 +305,25 @@ namespace AdvancedPDFEditor.ControlMethods
                     // no panels, highlights or tool state.
                     if (currentTab == null)
                     {
-                        ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnBrowse_Click(null, null);
+                        ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnBrowse_Click(null, null);
                         return;
                     }
                     currentTab.singleThumbDocViewer.ForceCursor = false;
 
                     //If form/linetool selected then .. unselect it.
-                    if (((MainWindow)App.oMainWindow).oActionEdit != null && ((MainWindow)App.oMainWindow).oActionForm != null)
+                    if (((MainWindow)App.object_0).oActionEdit != null && ((MainWindow)App.object_0).oActionForm != null)
                     {
-                        ((MainWindow)App.oMainWindow).oActionEdit.bText = false;
-                        ((MainWindow)App.oMainWindow).oActionEdit.bTextCallout = false;
-                        ((MainWindow)App.oMainWindow).oActionAnnotate.bAddNotes = false;
-                        ((MainWindow)App.oMainWindow).oActionForm.bText = false;
-                        ((MainWindow)App.oMainWindow).oActionForm.bRadio = false;
-                        ((MainWindow)App.oMainWindow).oActionForm.bCheck = false;
+                        ((MainWindow)App.object_0).oActionEdit.bText = false;
+                        ((MainWindow)App.object_0).oActionEdit.bTextCallout = false;
+                        ((MainWindow)App.object_0).oActionAnnotate.bAddNotes = false;
+                        ((MainWindow)App.object_0).oActionForm.bText = false;
+                        ((MainWindow)App.object_0).oActionForm.bRadio = false;
+                        ((MainWindow)App.object_0).oActionForm.bCheck = false;
                     }
 
-                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).stkMain.Visibility = Visibility.Collapsed;
-                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).stkEdit.Visibility = Visibility.Collapsed;
-                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).stkSearchRedact.Visibility = Visibility.Collapsed;
+                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).stkMain.Visibility = Visibility.Collapsed;
+                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).stkEdit.Visibility = Visibility.Collapsed;
+                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).stkSearchRedact.Visibility = Visibility.Collapsed;
                     // This is cleared for every action. Only AddDigiSign sets it back to true,
                     // when it enters signature mode.
                     cGlobalSettings.isAnyToolActive = false;
@@ -333,18 +333,18 @@ namespace AdvancedPDFEditor.ControlMethods
                         // A locked feature returns here. The panels above are already collapsed,
                         // but the highlight flags are left unchanged because IsSelected has not
                         // run yet.
-                        if (((MainWindow)App.oMainWindow).IsFeatureLocked()) return;
+                        if (((MainWindow)App.object_0).IsFeatureLocked()) return;
 
                         // Calling the expander click flips the panel, so each branch checks
                         // PropertyExpanded first. Search-and-redact closes the property panel and
                         // every other action opens it.
-                        if (((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).PropertyExpanded)
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnPropertyExpander_Click(((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnPropertyExpander, null);
+                        if (((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).PropertyExpanded)
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander_Click(((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander, null);
                     }
                     else
                     {
-                        if (!((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).PropertyExpanded)
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnPropertyExpander_Click(((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnPropertyExpander, null);
+                        if (!((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).PropertyExpanded)
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander_Click(((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander, null);
                     }
 
 
@@ -357,53 +357,53 @@ namespace AdvancedPDFEditor.ControlMethods
                     switch (eActionSecurity)
                     {
                         case eActionSecurity.Protect:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).PasswordProtect();
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).PasswordProtect();
 
                             // Usage is recorded only after the action call returns. If the action
                             // throws, the outer catch skips the tracking.
-                            App.oTracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.ProtectPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ProtectPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             return;
 
                         case eActionSecurity.Unprotect:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).RemovePassword();
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).RemovePassword();
 
-                            App.oTracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.UnprotectPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UnprotectPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             return;
 
                         case eActionSecurity.StepsRedact:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).MarkRedaction();
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).MarkRedaction();
 
-                            App.oTracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.MarkRedactionBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.MarkRedactionBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             return;
 
                         case eActionSecurity.ApplyRedact:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).ApplyRedaction();
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).ApplyRedaction();
 
-                            App.oTracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.ApplyRedctionBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ApplyRedctionBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             return;
 
                         case eActionSecurity.SearchRedact:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).stkSearchRedact.Visibility = Visibility.Visible;
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).SearchAndRedact();
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).stkSearchRedact.Visibility = Visibility.Visible;
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).SearchAndRedact();
 
-                            App.oTracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.SearchAndRedactBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SearchAndRedactBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             return;
 
                         case eActionSecurity.AddDigiSign:
 
                             // When the feature is locked, the action returns without entering
                             // signature mode, and isAnyToolActive stays false.
-                            if (!((MainWindow)App.oMainWindow).IsFeatureLocked())
+                            if (!((MainWindow)App.object_0).IsFeatureLocked())
                             {
                                 // The notice is shown only when GetPersistance returns false.
-                                if(!cGlobalSettings.GetPersistance()) ((MainWindow)App.oMainWindow).ShowMessageBox(cResourceManager.GetString("IDS_DIGISIGN_MOVEMSG"), (MainWindow)App.oMainWindow, true);
+                                if(!cGlobalSettings.GetPersistance()) ((MainWindow)App.object_0).ShowMessageBox(cResourceManager.GetString("IDS_DIGISIGN_MOVEMSG"), (MainWindow)App.object_0, true);
                                 
                                 cGlobalSettings.isAnyToolActive = true;
                                 // The viewer stays in DigitalSignature annotation mode until other
                                 // code changes it. isAnyToolActive marks that a tool is in use.
                                 cGlobalSettings.GetPdfViewerInstance().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.DigitalSignature;
 
-                                App.oTracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.AddDigitalSign.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AddDigitalSign.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             }
 
                             return;
@@ -419,7 +419,7 @@ namespace AdvancedPDFEditor.ControlMethods
             }
             catch (Exception ex)
             {
-                cGlobalSettings.g_cLogger.LogError("cActionSecurity:: ToggleAction: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("cActionSecurity:: ToggleAction: ", ex, true);
             }
         }
 
@@ -467,7 +467,7 @@ namespace AdvancedPDFEditor.ControlMethods
             }
             catch (Exception ex)
             {
-                cGlobalSettings.g_cLogger.LogError("cActionSecurity:: IsSelected: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("cActionSecurity:: IsSelected: ", ex, true);
             }
         }
 
@@ -484,14 +484,14 @@ namespace AdvancedPDFEditor.ControlMethods
 
             try
             {
-                if(((MainWindow)App.oMainWindow).oAlertBox != null)
-                    ((MainWindow)App.oMainWindow).oAlertBox = null;
+                if(((MainWindow)App.object_0).oAlertBox != null)
+                    ((MainWindow)App.object_0).oAlertBox = null;
 
-                ((MainWindow)App.oMainWindow).oAlertBox = new Views.frmAlertBox(cResourceManager.GetString("IDS_METADATA_MSG"), MessageBoxButton.YesNo, null, false);
-                ((MainWindow)App.oMainWindow).ShowMessageBox(((MainWindow)App.oMainWindow).oAlertBox, (MainWindow)App.oMainWindow, true);
+                ((MainWindow)App.object_0).oAlertBox = new Views.frmAlertBox(cResourceManager.GetString("IDS_METADATA_MSG"), MessageBoxButton.YesNo, null, false);
+                ((MainWindow)App.object_0).ShowMessageBox(((MainWindow)App.object_0).oAlertBox, (MainWindow)App.object_0, true);
 
                 // Any dialog result other than 0 stops here, before the file is opened.
-                if (((MainWindow)App.oMainWindow).iDialogResult != 0) return;
+                if (((MainWindow)App.object_0).iDialogResult != 0) return;
 
                 // Password-protected tabs must be opened with the stored password, or loading
                 // fails.
@@ -500,22 +500,22 @@ namespace AdvancedPDFEditor.ControlMethods
                 else
                     pdfLoadedDocument = new PdfLoadedDocument(currentTab.GetFilePath(), currentTab.sPassword);
 
-                if (((MainWindow)App.oMainWindow).oWait != null)
-                    ((MainWindow)App.oMainWindow).oWait = null;
+                if (((MainWindow)App.object_0).oWait != null)
+                    ((MainWindow)App.object_0).oWait = null;
 
-                ((MainWindow)App.oMainWindow).oWait = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                ((MainWindow)App.oMainWindow).ShowMessageBox(((MainWindow)App.oMainWindow).oWait, (MainWindow)App.oMainWindow, false);
+                ((MainWindow)App.object_0).oWait = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                ((MainWindow)App.object_0).ShowMessageBox(((MainWindow)App.object_0).oWait, (MainWindow)App.object_0, false);
 
 
                 // The strip and save run on a thread-pool thread so the UI stays responsive. After
                 // the await, execution resumes on the UI thread, where the wait box is closed.
                 await Task.Run(() => RemoveMetadataProcess_Inner());
-                ((MainWindow)App.oMainWindow).CloseMessageBox(((MainWindow)App.oMainWindow).oWait, null);
+                ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, null);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.g_cLogger.LogError("cActionSecurity:: RemoveMetadataProcess: ", ex, true);
-                ((MainWindow)App.oMainWindow).CloseMessageBox(((MainWindow)App.oMainWindow).oWait, null);
+                cGlobalSettings.cLogger_0.method_16("cActionSecurity:: RemoveMetadataProcess: ", ex, true);
+                ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, null);
             }
             finally
             {
@@ -567,12 +567,12 @@ namespace AdvancedPDFEditor.ControlMethods
                     // showing the old content until it reloads below.
                     pdfLoadedDocument.Save(currentTab.GetFilePath());
 
-                    ((MainWindow)App.oMainWindow).Dispatcher.Invoke(new Action(RemoveMetadataProcess_Inner_1));
+                    ((MainWindow)App.object_0).Dispatcher.Invoke(new Action(RemoveMetadataProcess_Inner_1));
                 }
                 catch (Exception ex)
                 {
-                    cGlobalSettings.g_cLogger.LogError("cActionSecurity:: RemoveMetadataProcess_Inner: ", ex, true);
-                    ((MainWindow)App.oMainWindow).CloseMessageBox(((MainWindow)App.oMainWindow).oWait, null);
+                    cGlobalSettings.cLogger_0.method_16("cActionSecurity:: RemoveMetadataProcess_Inner: ", ex, true);
+                    ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, null);
                 }
             }
 
@@ -593,8 +593,8 @@ namespace AdvancedPDFEditor.ControlMethods
                 }
                 catch (Exception ex)
                 {
-                    cGlobalSettings.g_cLogger.LogError("cActionSecurity:: RemoveMetadataProcess_Inner_1: ", ex, true);
-                    ((MainWindow)App.oMainWindow).CloseMessageBox(((MainWindow)App.oMainWindow).oWait, null);
+                    cGlobalSettings.cLogger_0.method_16("cActionSecurity:: RemoveMetadataProcess_Inner_1: ", ex, true);
+                    ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, null);
                 }
             }
         }

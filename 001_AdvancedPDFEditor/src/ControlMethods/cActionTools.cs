@@ -219,7 +219,7 @@ namespace AdvancedPDFEditor.ControlMethods
             try
             {
                 // While the main window is in background mode, every tool action is ignored.
-                if (!((MainWindow)App.oMainWindow).isInBackgroundMode())
+                if (!((MainWindow)App.object_0).isInBackgroundMode())
                 {
 
                     ucSingleThumbNailView currentTab = cGlobalSettings.GetCurrentTab();
@@ -227,33 +227,33 @@ namespace AdvancedPDFEditor.ControlMethods
                     // With no open tab, the browse dialog opens instead and nothing else changes.
                     if (currentTab == null)
                     {
-                        ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnBrowse_Click(null, null);
+                        ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnBrowse_Click(null, null);
                         return;
                     }
                     currentTab.singleThumbDocViewer.ForceCursor = false;
 
                     //If form/linetool selected then .. unselect it.
-                    if (((MainWindow)App.oMainWindow).oActionEdit != null && ((MainWindow)App.oMainWindow).oActionForm != null)
+                    if (((MainWindow)App.object_0).oActionEdit != null && ((MainWindow)App.object_0).oActionForm != null)
                     {
-                        ((MainWindow)App.oMainWindow).oActionEdit.bText = false;
-                        ((MainWindow)App.oMainWindow).oActionEdit.bTextCallout = false;
-                        ((MainWindow)App.oMainWindow).oActionAnnotate.bAddNotes = false;
-                        ((MainWindow)App.oMainWindow).oActionForm.bText = false;
-                        ((MainWindow)App.oMainWindow).oActionForm.bRadio = false;
-                        ((MainWindow)App.oMainWindow).oActionForm.bCheck = false;
+                        ((MainWindow)App.object_0).oActionEdit.bText = false;
+                        ((MainWindow)App.object_0).oActionEdit.bTextCallout = false;
+                        ((MainWindow)App.object_0).oActionAnnotate.bAddNotes = false;
+                        ((MainWindow)App.object_0).oActionForm.bText = false;
+                        ((MainWindow)App.object_0).oActionForm.bRadio = false;
+                        ((MainWindow)App.object_0).oActionForm.bCheck = false;
                     }
 
-                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).stkMain.Visibility = Visibility.Collapsed;
-                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).stkEdit.Visibility = Visibility.Collapsed;
-                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).stkSearchRedact.Visibility = Visibility.Collapsed;
+                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).stkMain.Visibility = Visibility.Collapsed;
+                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).stkEdit.Visibility = Visibility.Collapsed;
+                    ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).stkSearchRedact.Visibility = Visibility.Collapsed;
                     // The panels are collapsed and the tool state is cleared before any tool
                     // branch runs.
                     cGlobalSettings.isAnyToolActive = false;
 
                     // The expander click flips the panel, so it is called only when the panel is
                     // closed. Every tool action leaves it open.
-                    if (!((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).PropertyExpanded)
-                        ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnPropertyExpander_Click(((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnPropertyExpander, null);
+                    if (!((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).PropertyExpanded)
+                        ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander_Click(((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander, null);
 
                     currentTab.eSubAction = eMainSubAction.None;
 
@@ -263,11 +263,11 @@ namespace AdvancedPDFEditor.ControlMethods
                     switch (eActionTools)
                     {
                         case eActionTools.Compress:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnCompress_Click(null, null);
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnCompress_Click(null, null);
                             return;
 
                         case eActionTools.Bookmarks:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.oMainWindow).oMain)).btnBookmark_Click(null, null);
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnBookmark_Click(null, null);
                             return;
 
                         case eActionTools.OCR:
@@ -276,12 +276,12 @@ namespace AdvancedPDFEditor.ControlMethods
                             // tab has no searchable source yet. Otherwise OCR runs directly.
                             if (currentTab.isOCRApplyPossible && string.IsNullOrEmpty(currentTab.sSearchableSrc))
                             {
-                                ((MainWindow)App.oMainWindow).Dispatcher.Invoke(() => { App.CallOCRSettings(((MainWindow)App.oMainWindow), currentTab.TabItemID, 1); });
+                                ((MainWindow)App.object_0).Dispatcher.Invoke(() => { App.smethod_2(((MainWindow)App.object_0), currentTab.TabItemID, 1); });
                                 // A dialog result of 3 stops here. Any open wait box is closed,
                                 // and neither OCR nor tracking runs.
-                                if (((MainWindow)App.oMainWindow).iDialogResult == 3)
+                                if (((MainWindow)App.object_0).iDialogResult == 3)
                                 {
-                                    if (((MainWindow)App.oMainWindow).oWait != null) ((MainWindow)App.oMainWindow).CloseMessageBox(((MainWindow)App.oMainWindow).oWait, (MainWindow)App.oMainWindow);
+                                    if (((MainWindow)App.object_0).oWait != null) ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, (MainWindow)App.object_0);
                                     return;
                                 }
 
@@ -291,7 +291,7 @@ namespace AdvancedPDFEditor.ControlMethods
                             // branch records a usage event.
                             PDFActionManager.GetPDF().PerformOCR();
 
-                            App.oTracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.PerformOcrBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.PerformOcrBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             
                             break;
                     }
@@ -299,7 +299,7 @@ namespace AdvancedPDFEditor.ControlMethods
             }
             catch (Exception ex)
             {
-                cGlobalSettings.g_cLogger.LogError("cActionTools.cs:: ToggleAction: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("cActionTools.cs:: ToggleAction: ", ex, true);
             }
         }
 
@@ -338,7 +338,7 @@ namespace AdvancedPDFEditor.ControlMethods
             }
             catch (Exception ex)
             {
-                cGlobalSettings.g_cLogger.LogError("cActionTools.cs:: IsSelected: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("cActionTools.cs:: IsSelected: ", ex, true);
             }
         }
     }

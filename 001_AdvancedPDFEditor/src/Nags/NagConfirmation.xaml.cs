@@ -58,12 +58,12 @@ namespace AdvancedPDFEditor.Nags
         //Adjust the layout according to the selected language
         private void ContentMultilingual()
         {
-            if (cGlobalSettings.objScanSettings.GetCurrentLanguage().GetCode() == "de")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de")
             {
                 txtFilename.FontSize = 14;
                 txtFilename.TextWrapping = TextWrapping.Wrap;
             }
-            else if (cGlobalSettings.objScanSettings.GetCurrentLanguage().GetCode() == "fr")
+            else if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
             {
                 btnOpenFolder.Width = 240;
                 btnOpenFolder.FontSize = 14;
@@ -165,102 +165,102 @@ namespace AdvancedPDFEditor.Nags
             string strActionText = string.Empty;
             switch (action)
             {
-                case eActionConvert.PdfToWord:
+                case eActionConvert.ToWord:
                     strActionText = cResourceManager.GetString("IDS_PDFTOWORD");
                     break;
 
-                case eActionConvert.PdfToExcel:
+                case eActionConvert.ToExcel:
                     strActionText = cResourceManager.GetString("IDS_PDFTOEXCEL");
                     break;
 
-                case eActionConvert.PdfToPpt:
+                case eActionConvert.ToPPT:
                     strActionText = cResourceManager.GetString("IDS_PDFTOPPT");
                     break;
 
-                case eActionConvert.PdfToImage:
+                case eActionConvert.ToImage:
                     strActionText = cResourceManager.GetString("IDS_PDFTOIMAGE");
                     break;
 
-                case eActionConvert.PdfToText:
+                case eActionConvert.ToText:
                     strActionText = cResourceManager.GetString("IDS_PDFTOTEXT");
                     break;
 
-                case eActionConvert.PdfToPDFa:
+                case eActionConvert.ToPDFA:
                     strActionText = cResourceManager.GetString("IDS_PDFTOPDFA");
                     break;
 
-                case eActionConvert.PdfToHTML:
+                case eActionConvert.ToHTML:
                     strActionText = cResourceManager.GetString("IDS_PDFTOHTML");
                     break;
 
-                case eActionConvert.PdfToXML:
+                case eActionConvert.ToXml:
                     strActionText = cResourceManager.GetString("IDS_PDFTOXML");
                     break;
 
-                case eActionConvert.PdfToEpub:
+                case eActionConvert.ToEPUB:
                     strActionText = cResourceManager.GetString("IDS_PDFTOEPUB");
                     break;
 
-                case eActionConvert.PdfToRTF:
+                case eActionConvert.ToRtf:
                     strActionText = cResourceManager.GetString("IDS_PDFTORTF");
                     break;
 
-                case eActionConvert.PdfToSVG:
+                case eActionConvert.ToSVG:
                     strActionText = cResourceManager.GetString("IDS_PDFTOSVG");
                     break;
 
-                case eActionConvert.PdfToXPS:
+                case eActionConvert.ToXPS:
                     strActionText = cResourceManager.GetString("IDS_PDFTOXPS");
                     break;
 
-                case eActionConvert.WordToPdf:
+                case eActionConvert.WordToPDF:
                     strActionText = cResourceManager.GetString("IDS_WORDTOPDF");
                     break;
 
-                case eActionConvert.ExcelToPdf:
+                case eActionConvert.ExcelToPDF:
                     strActionText = cResourceManager.GetString("IDS_EXCELTOPDF");
                     break;
 
-                case eActionConvert.PptToPdf:
+                case eActionConvert.PptToPDF:
                     strActionText = cResourceManager.GetString("IDS_PPTTOPDF");
                     break;
 
-                case eActionConvert.RTFToPdf:
+                case eActionConvert.RtfToPDF:
                     strActionText = cResourceManager.GetString("IDS_RTFTOPDF");
                     break;
 
-                case eActionConvert.ImageToPdf:
+                case eActionConvert.ImageToPDF:
                     strActionText = cResourceManager.GetString("IDS_IMAGETOPDF");
                     break;
 
-                case eActionConvert.TextToPdf:
+                case eActionConvert.TextToPDF:
                     strActionText = cResourceManager.GetString("IDS_TEXTTOPDF");
                     break;
 
-                case eActionConvert.HTMLToPDF:
+                case eActionConvert.HtmlToPDF:
                     strActionText = cResourceManager.GetString("");
                     break;
 
-                case eActionConvert.EpubToPdf:
+                case eActionConvert.EpubToPDF:
                     strActionText = cResourceManager.GetString("IDS_EPUBTOPDF");
                     break;
 
-                case eActionConvert.SVGToPdf:
+                case eActionConvert.SvgToPdf:
                     strActionText = cResourceManager.GetString("IDS_SVGTOPDF");
                     break;
 
-                case eActionConvert.PdfAToPdf:
+                case eActionConvert.PdfAToPDF:
                     strActionText = cResourceManager.GetString("IDS_PDFATOPDF");
                     break;
 
-                case eActionConvert.XPSToPdf:
+                case eActionConvert.XpsToPDF:
                     strActionText = cResourceManager.GetString("IDS_XPSTOPDF");
                     break;
                 case eActionConvert.BatchConvert:
                     strActionText = cResourceManager.GetString("IDS_BATCHCONVERT");
                     break;
 
-                case eActionConvert.CADToPdf:
+                case eActionConvert.CADToPDF:
                     strActionText = cResourceManager.GetString("IDS_CADTOPDF");
                     break;
             }
@@ -275,7 +275,7 @@ namespace AdvancedPDFEditor.Nags
         {
             try
             {
-                MainWindow _App = (MainWindow)App.MainWindowInstance;
+                MainWindow _App = (MainWindow)App.object_0;
                 _App.HideNagConfirmation(_App.objNagConfirmation, null);
             }
             catch (Exception ex)
@@ -288,7 +288,7 @@ namespace AdvancedPDFEditor.Nags
         {
             try
             {
-                MainWindow _App = (MainWindow)App.MainWindowInstance;
+                MainWindow _App = (MainWindow)App.object_0;
                 _App.HideNagConfirmation(_App.objNagConfirmation, null);
             }
             catch (Exception ex)
@@ -311,12 +311,12 @@ namespace AdvancedPDFEditor.Nags
                 excelInfo.Arguments = argument;
                 Process.Start(excelInfo);
 
-                MainWindow _App = (MainWindow)App.MainWindowInstance;
+                MainWindow _App = (MainWindow)App.object_0;
                 _App.HideNagConfirmation(_App.objNagConfirmation, null);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteLog("NagConfirmation:BtnOpenFolder_Click:", ex, true);
+                cGlobalSettings.cLogger_0.method_16("NagConfirmation:BtnOpenFolder_Click:", ex, true);
             }
         }
 

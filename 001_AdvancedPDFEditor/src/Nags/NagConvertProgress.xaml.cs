@@ -42,13 +42,13 @@ namespace AdvancedPDFEditor.Nags
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.Logger.LogException("NagConvertProgress:: UpdateProgressInner: ", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("NagConvertProgress:: UpdateProgressInner: ", ex, true);
                     }
                 });
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("NagConvertProgress:: UpdateProgress: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("NagConvertProgress:: UpdateProgress: ", ex, true);
             }
 
         }
@@ -69,7 +69,7 @@ namespace AdvancedPDFEditor.Nags
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("NagConvertProgress:: LoadStrings: ", new object[] { ex });
+                cGlobalSettings.cLogger_0.method_16("NagConvertProgress:: LoadStrings: ", new object[] { ex });
             }
         }
 
@@ -82,7 +82,7 @@ namespace AdvancedPDFEditor.Nags
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("btnContinue_Click:: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("btnContinue_Click:: ", ex, true);
             }
         }
 
@@ -102,101 +102,101 @@ namespace AdvancedPDFEditor.Nags
 
                 switch (eActionConvert_1)
                 {
-                    case eActionConvert.PdfToWord:
+                    case eActionConvert.ToWord:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_wordDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOWORD");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOWORD")), 0);
                         break;
-                    case eActionConvert.PdfToExcel:
+                    case eActionConvert.ToExcel:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_excelDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOEXCEL");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOEXCEL")), 0);
                         break;
-                    case eActionConvert.PdfToPPT:
+                    case eActionConvert.ToPPT:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_pptDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOPPT");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOPPT")), 0);
                         break;
-                    case eActionConvert.PdfToImage:
+                    case eActionConvert.ToImage:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_imageDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOIMAGE");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOIMAGE")), 0);
                         break;
-                    case eActionConvert.PdfToText:
+                    case eActionConvert.ToText:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_textDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOTEXT");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOTEXT")), 0);
                         break;
-                    case eActionConvert.PdfToPdfa:
+                    case eActionConvert.ToPDFA:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_pdf_aDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOPDFA");
                         break;
-                    case eActionConvert.PdfToHTML:
+                    case eActionConvert.ToHTML:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_htmlDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOHTML");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOHTML")), 0);
                         break;
-                    case eActionConvert.PdfToXML:
+                    case eActionConvert.ToXml:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_xmlDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOXML");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOXML")), 0);
                         break;
-                    case eActionConvert.PdfToEPUB:
+                    case eActionConvert.ToEPUB:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_epubDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOEPUB");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOEPUB")), 0);
                         break;
-                    case eActionConvert.PdfToRTF:
+                    case eActionConvert.ToRtf:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_rtfDrawingpopupImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTORTF");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTORTF")), 0);
                         break;
-                    case eActionConvert.PdfToSVG:
+                    case eActionConvert.ToSVG:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_svgDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOSVG");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOSVG")), 0);
                         break;
-                    case eActionConvert.PdfToXPS:
+                    case eActionConvert.ToXPS:
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_to_xpsDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFTOXPS");
                         UpdateProgress(string.Format(sLabelKey, cResourceManager.GetString("IDS_PDFTOXPS")), 0);
                         break;
-                    case eActionConvert.WordToPdf:
+                    case eActionConvert.WordToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("word_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_WORDTOPDF");
                         break;
-                    case eActionConvert.ExcelToPdf:
+                    case eActionConvert.ExcelToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("excel_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_EXCELTOPDF");
                         break;
-                    case eActionConvert.PPTToPdf:
+                    case eActionConvert.PptToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("ppt_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PPTTOPDF");
                         break;
-                    case eActionConvert.RTFToPdf:
+                    case eActionConvert.RtfToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("rtf_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_RTFTOPDF");
                         break;
-                    case eActionConvert.PngToPdf:
+                    case eActionConvert.ImageToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("image_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_IMAGETOPDF");
                         break;
-                    case eActionConvert.TextToPdf:
+                    case eActionConvert.TextToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("txt_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_TEXTTOPDF");
                         break;
-                    case eActionConvert.HTMLToPdf:
+                    case eActionConvert.HtmlToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("html_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString(string.Empty);
                         break;
-                    case eActionConvert.EpubToPdf:
+                    case eActionConvert.EpubToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("epub_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_EPUBTOPDF");
@@ -206,17 +206,17 @@ namespace AdvancedPDFEditor.Nags
                         Convertobj = Application.Current.MainWindow.TryFindResource("svg_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_SVGTOPDF");
                         break;
-                    case eActionConvert.PDFAToPdf:
+                    case eActionConvert.PdfAToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("pdf_a_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_PDFATOPDF");
                         break;
-                    case eActionConvert.XPSToPdf:
+                    case eActionConvert.XpsToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("xps_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_XPSTOPDF");
                         break;
-                    case eActionConvert.CombineFiles:
+                    case eActionConvert.Combine:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("combine_files_iconDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_COMBINE");
@@ -237,7 +237,7 @@ namespace AdvancedPDFEditor.Nags
                         txtFilename.Text = sLabelKey = cResourceManager.GetString(string.Empty);
                         txtWaitMsg.Text = cResourceManager.GetString("IDS_MSG_COMPRESS");
                         break;
-                    case eActionConvert.CADToPdf:
+                    case eActionConvert.CADToPDF:
                         this.grdMain.RowDefinitions[2].Height = new GridLength(0, GridUnitType.Pixel);
                         Convertobj = Application.Current.MainWindow.TryFindResource("cad_to_pdfDrawingImage");
                         txtFilename.Text = sLabelKey = cResourceManager.GetString("IDS_CADTOPDF");
@@ -250,13 +250,13 @@ namespace AdvancedPDFEditor.Nags
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("NagConvertProgress:: SetImageSource: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("NagConvertProgress:: SetImageSource: ", ex, true);
             }
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowInstance).CloseSelectedPopup(((MainWindow)App.MainWindowInstance).nagConvertProgress, null);
+            ((MainWindow)App.object_0).CloseSelectedPopup(((MainWindow)App.object_0).nagConvertProgress, null);
         }
     }
 }

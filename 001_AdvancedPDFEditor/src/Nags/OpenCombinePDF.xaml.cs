@@ -29,13 +29,13 @@ namespace AdvancedPDFEditor.Nags
         #region Window Load
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            txt_productName.Text = cResourceManager.smethod_3("IDS_DU_APP_NAME");
+            txt_productName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
            
                 ((MainWindow)App.object_0).observableCollection_0 = new System.Collections.ObjectModel.ObservableCollection<AdvancedPDFEditor.AppClasses.cPdfDetails>();
             
-            txtOr.Text = cResourceManager.smethod_3("IDS_MERGE_PDF");
-            txtDrag.Text = cResourceManager.smethod_3("IDS_BATCHCONVERT_MSG2");
-            btnAddMain.Content = cResourceManager.smethod_3("");
+            txtOr.Text = cResourceManager.GetString("IDS_MERGE_PDF");
+            txtDrag.Text = cResourceManager.GetString("IDS_BATCHCONVERT_MSG2");
+            btnAddMain.Content = cResourceManager.GetString("");
             ContentMultilingual();
         }
         #endregion

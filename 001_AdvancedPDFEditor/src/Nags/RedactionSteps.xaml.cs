@@ -18,15 +18,15 @@ namespace AdvancedPDFEditor.Nags
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            txtActivationAppName.Text = cResourceManager.GetTranslatation("IDS_SEC_MARK");
-            txtRedactText.Text = cResourceManager.GetTranslatation("IDS_REDACTION");
-            txtRedactMsg.Text = cResourceManager.GetTranslatation("IDS_REDACT_STEPS_MSG");
-            txtMsg1.Text = cResourceManager.GetTranslatation("IDS_REDACT_STEPS");
-            txtStep1.Text = cResourceManager.GetTranslatation("IDS_REDACT_STEPS1");
-            txtStep2.Text = cResourceManager.GetTranslatation("IDS_REDACT_STEPS2");
-            chkAlert.Content = cResourceManager.GetTranslatation("IDS_DONOTSHOW");
-            AppFunctions.CreateHyperLink(txtNotes, string.Format(cResourceManager.GetTranslatation("IDS_NOTES"), cResourceManager.GetTranslatation("IDS_NOTE_MSG")), new SolidColorBrush(Color.FromRgb(108, 109, 108)), false, false, 16);
-            btnOk.Content = cResourceManager.GetTranslatation("IDS_OK");
+            txtActivationAppName.Text = cResourceManager.GetString("IDS_SEC_MARK");
+            txtRedactText.Text = cResourceManager.GetString("IDS_REDACTION");
+            txtRedactMsg.Text = cResourceManager.GetString("IDS_REDACT_STEPS_MSG");
+            txtMsg1.Text = cResourceManager.GetString("IDS_REDACT_STEPS");
+            txtStep1.Text = cResourceManager.GetString("IDS_REDACT_STEPS1");
+            txtStep2.Text = cResourceManager.GetString("IDS_REDACT_STEPS2");
+            chkAlert.Content = cResourceManager.GetString("IDS_DONOTSHOW");
+            AppFunctions.CreateHyperLink(txtNotes, string.Format(cResourceManager.GetString("IDS_NOTES"), cResourceManager.GetString("IDS_NOTE_MSG")), new SolidColorBrush(Color.FromRgb(108, 109, 108)), false, false, 16);
+            btnOk.Content = cResourceManager.GetString("IDS_OK");
 
             txtRedactMsg.ToolTip = txtRedactMsg.Text;
             ContentMultilingual();
@@ -36,7 +36,7 @@ namespace AdvancedPDFEditor.Nags
         {
             if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de")
             {
-                txtNotes.ToolTip = cResourceManager.GetTranslatation("IDS_NOTE_MSG");
+                txtNotes.ToolTip = cResourceManager.GetString("IDS_NOTE_MSG");
                 txtNotes.Width = 400;
                 txtNotes.HorizontalAlignment = HorizontalAlignment.Left;
             }
@@ -62,7 +62,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.mainWindow).method_24(((MainWindow)App.mainWindow).redactionSteps_0, null);
+            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).redactionSteps_0, null);
 
             App.cTracking_0.method_0($"{cTrackingParameters.eUTM_BTN_TYPE.OkBtn}", $"{cTrackingParameters.eProductName.InformativeRedactionWindow}", true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
         }
@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.mainWindow).method_24(((MainWindow)App.mainWindow).redactionSteps_0, null);
+            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).redactionSteps_0, null);
 
             App.cTracking_0.method_0($"{cTrackingParameters.eUTM_BTN_TYPE.CloseBtn}", $"{cTrackingParameters.eProductName.InformativeRedactionWindow}", true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }

@@ -119,16 +119,16 @@ namespace AdvancedPDFEditor.Nags
         }
         private void ContentMultilingual()
         {
-            if (cGlobalSettings.cScanSettings.GetCurrentLanguage().LanguageCode != "en")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() != "en")
             {
                 alert_img_icon.VerticalAlignment = VerticalAlignment.Top; txt_limit.Width = 300;
             }
-            if (cGlobalSettings.cScanSettings.GetCurrentLanguage().LanguageCode == "de" || cGlobalSettings.cScanSettings.GetCurrentLanguage().LanguageCode == "it")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "it")
             {
                 txtMsg.FontSize = 15; txtMsg1.FontSize = 14; lblTotalFiles.FontSize = 12;
                 lblTotalFiles.TextWrapping = TextWrapping.Wrap; lblSuccessFiles.FontSize = 12;
             }
-            if (cGlobalSettings.cScanSettings.GetCurrentLanguage().LanguageCode == "fr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
             { txtMsg.MaxWidth = 560; txtMsg.TextTrimming = TextTrimming.CharacterEllipsis; txtMsg.ToolTip = txtMsg.Text; btnUpgradeNow.Style = FindResource("stl_btnUpgradeNow_ML") as Style; }
         }
         private string geteActionConvertToString(eActionConvert eActionConvert)
@@ -136,79 +136,79 @@ namespace AdvancedPDFEditor.Nags
             string msg = string.Empty;
             switch (eActionConvert)
             {
-                case eActionConvert.PDF2Word:
+                case eActionConvert.ToWord:
                     msg = cResourceManager.GetString("IDS_PDFTOWORD");
                     break;
-                case eActionConvert.PDF2Excel:
+                case eActionConvert.ToExcel:
                     msg = cResourceManager.GetString("IDS_PDFTOEXCEL");
                     break;
-                case eActionConvert.PDF2PPT:
+                case eActionConvert.ToPPT:
                     msg = cResourceManager.GetString("IDS_PDFTOPPT");
                     break;
-                case eActionConvert.PDF2Image:
+                case eActionConvert.ToImage:
                     msg = cResourceManager.GetString("IDS_PDFTOIMAGE");
                     break;
-                case eActionConvert.PDF2Text:
+                case eActionConvert.ToText:
                     msg = cResourceManager.GetString("IDS_PDFTOTEXT");
                     break;
-                case eActionConvert.PDF2PDFA:
+                case eActionConvert.ToPDFA:
                     msg = cResourceManager.GetString("IDS_PDFTOPDFA");
                     break;
-                case eActionConvert.PDF2HTML:
+                case eActionConvert.ToHTML:
                     msg = cResourceManager.GetString("IDS_PDFTOHTML");
                     break;
-                case eActionConvert.PDF2XML:
+                case eActionConvert.ToXml:
                     msg = cResourceManager.GetString("IDS_PDFTOXML");
                     break;
-                case eActionConvert.PDF2EPUB:
+                case eActionConvert.ToEPUB:
                     msg = cResourceManager.GetString("IDS_PDFTOEPUB");
                     break;
-                case eActionConvert.PDF2RTF:
+                case eActionConvert.ToRtf:
                     msg = cResourceManager.GetString("IDS_PDFTORTF");
                     break;
-                case eActionConvert.PDF2SVG:
+                case eActionConvert.ToSVG:
                     msg = cResourceManager.GetString("IDS_PDFTOSVG");
                     break;
-                case eActionConvert.PDF2XPS:
+                case eActionConvert.ToXPS:
                     msg = cResourceManager.GetString("IDS_PDFTOXPS");
                     break;
-                case eActionConvert.PDF2CAD:
+                case eActionConvert.ToCAD:
                     msg = cResourceManager.GetString("IDS_PDFTOCAD");
                     break;
-                case eActionConvert.Word2PDF:
+                case eActionConvert.WordToPDF:
                     msg = cResourceManager.GetString("IDS_WORDTOPDF");
                     break;
-                case eActionConvert.Excel2PDF:
+                case eActionConvert.ExcelToPDF:
                     msg = cResourceManager.GetString("IDS_EXCELTOPDF");
                     break;
-                case eActionConvert.PPT2PDF:
+                case eActionConvert.PptToPDF:
                     msg = cResourceManager.GetString("IDS_PPTTOPDF");
                     break;
-                case eActionConvert.RTF2PDF:
+                case eActionConvert.RtfToPDF:
                     msg = cResourceManager.GetString("IDS_RTFTOPDF");
                     break;
-                case eActionConvert.Image2PDF:
+                case eActionConvert.ImageToPDF:
                     msg = cResourceManager.GetString("IDS_IMAGETOPDF");
                     break;
-                case eActionConvert.PDF2Data:
+                case eActionConvert.ToData:
                     msg = cResourceManager.GetString("IDS_TEXTTOPDF");
                     break;
-                case eActionConvert.PDF2Slides:
+                case eActionConvert.ToSlides:
       msg = cResourceManager.GetString("Convert_PDFToPPT");
 break;
-                case eActionConvert.EPUB2PDF:
+                case eActionConvert.EpubToPDF:
                     msg = cResourceManager.GetString("IDS_EPUBTOPDF");
                     break;
-                case eActionConvert.SVG2PDF:
+                case eActionConvert.SvgToPdf:
                     msg = cResourceManager.GetString("IDS_SVGTOPDF");
                     break;
-                case eActionConvert.PDFA2PDF:
+                case eActionConvert.PdfAToPDF:
                     msg = cResourceManager.GetString("IDS_PDFATOPDF");
                     break;
-                case eActionConvert.XPS2PDF:
+                case eActionConvert.XpsToPDF:
                     msg = cResourceManager.GetString("IDS_XPSTOPDF");
                     break;
-                case eActionConvert.Batch:
+                case eActionConvert.BatchConvert:
                     msg = cResourceManager.GetString("IDS_BATCHCONVERT");
                     break;
             }
@@ -249,12 +249,12 @@ break;
                 }
             }
             catch (Exception ex)
-            { cGlobalSettings.cLogger.WriteLine("frmBatchConvertSummary:: UpdateData: " + ex.ToString()); }
+            { cGlobalSettings.cLogger_0.method_17("frmBatchConvertSummary:: UpdateData: " + ex.ToString()); }
         }
         private void BtnOpenFolder_Click(object sender, RoutedEventArgs e)
         {
             try { ((MainWindow)Application.Current.MainWindow).OpenFolder(batchSummaryData.OutputDir); }
-            catch (Exception ex) { cGlobalSettings.cLogger.WriteLine("BtnOpenFolder_Click: " + ex.ToString()); }
+            catch (Exception ex) { cGlobalSettings.cLogger_0.method_17("BtnOpenFolder_Click: " + ex.ToString()); }
         }
         private void btnUpgradeNow_Click(object sender, RoutedEventArgs e)
         {

@@ -131,16 +131,16 @@ namespace AdvancedPDFEditor.Nags
             txtOutputPath.Text = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             strOutputPath = txtOutputPath.Text;
 
-            enProductStatus = (App.MainWindow_0).method_44();
-            (App.MainWindow_0).observableCollection_0 = new ObservableCollection<cPdfDetails>();
+            enProductStatus = (App.object_0).method_44();
+            (App.object_0).observableCollection_0 = new ObservableCollection<cPdfDetails>();
             foreach (string str in DroppedFiles)
             {
                 if (enProductStatus == cClientEnum.enProductStatus.Trial)
                 {
-                    if ((App.MainWindow_0).observableCollection_0 != null && (App.MainWindow_0).observableCollection_0.Count >= cGlobalSettings.int_3)
+                    if ((App.object_0).observableCollection_0 != null && (App.object_0).observableCollection_0.Count >= cGlobalSettings.int_3)
                     {
                         string strLimit = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.int_3);
-                        App.MainWindow_0.method_34(strLimit, App.MainWindow_0, false);
+                        App.object_0.method_34(strLimit, App.object_0, false);
                         break;
                     }
 
@@ -249,7 +249,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void SetDefaultValue(ComboBox cb, cPdfDetails cPdfDetails1)
         {
-            (App.MainWindow_0).method_34(cResourceManager.GetString("IDS_INVAILD_RANGE"), App.MainWindow_0, false);
+            (App.object_0).method_34(cResourceManager.GetString("IDS_INVAILD_RANGE"), App.object_0, false);
             cb.Text = "1";
             cPdfDetails1.startPage = "1";
             cPdfDetails1.endPage = "1";
@@ -357,11 +357,11 @@ namespace AdvancedPDFEditor.Nags
         public void Sort(DataGrid gridControl, int sortColumnIndex = 0, System.ComponentModel.ListSortDirection sortDirection = System.ComponentModel.ListSortDirection.Ascending)
         {
             if (sortDirection == System.ComponentModel.ListSortDirection.Ascending)
-                (App.MainWindow_0).observableCollection_0 = new ObservableCollection<cPdfDetails>((App.MainWindow_0).observableCollection_0.OrderBy(p => p.fileName));
+                (App.object_0).observableCollection_0 = new ObservableCollection<cPdfDetails>((App.object_0).observableCollection_0.OrderBy(p => p.fileName));
             else
-                (App.MainWindow_0).observableCollection_0 = new ObservableCollection<cPdfDetails>((App.MainWindow_0).observableCollection_0.OrderByDescending(p => p.fileName));
+                (App.object_0).observableCollection_0 = new ObservableCollection<cPdfDetails>((App.object_0).observableCollection_0.OrderByDescending(p => p.fileName));
 
-            gridControl.ItemsSource = (App.MainWindow_0).observableCollection_0;
+            gridControl.ItemsSource = (App.object_0).observableCollection_0;
         }
 
         private async void btnApply_Click(object sender, RoutedEventArgs e)
@@ -372,26 +372,26 @@ namespace AdvancedPDFEditor.Nags
                 DateTime timeStamp = DateTime.Now;
                 string strTime = (timeStamp).ToString("yyyyMMdd_hhmmss");
 
-                if ((App.MainWindow_0).observableCollection_0 != null)
+                if ((App.object_0).observableCollection_0 != null)
                 {
-                    if (!string.IsNullOrEmpty(App.MainWindow_0.alAfyIlQsht.txtOutputPath.Text.Trim()))
+                    if (!string.IsNullOrEmpty(App.object_0.alAfyIlQsht.txtOutputPath.Text.Trim()))
                     {
-                        List<cPdfDetails> ObjFiles = (App.MainWindow_0).observableCollection_0.Where(x => (x.IsProtected == true ? x.password == null : false)).ToList();
+                        List<cPdfDetails> ObjFiles = (App.object_0).observableCollection_0.Where(x => (x.IsProtected == true ? x.password == null : false)).ToList();
                         if (ObjFiles.Count() <= 0) {
 
-                            if((App.MainWindow_0).observableCollection_0 != null && (App.MainWindow_0).observableCollection_0.Count() == 1)
-                                (App.MainWindow_0).method_34(cResourceManager.GetString("IDS_SINGLE_MERGE"), App.MainWindow_0, false);
-                            method_10(eActionConvert.CombineMerge);
+                            if((App.object_0).observableCollection_0 != null && (App.object_0).observableCollection_0.Count() == 1)
+                                (App.object_0).method_34(cResourceManager.GetString("IDS_SINGLE_MERGE"), App.object_0, false);
+                            method_10(eActionConvert.Combine);
                             foreach (cPdfDetails item in dgCombinePDF.Items)
                                 lstMergeFiles.Add(item);
-                            (App.MainWindow_0).observableCollection_0 = lstMergeFiles;
+                            (App.object_0).observableCollection_0 = lstMergeFiles;
 
                             Syncfusion.Pdf.PdfDocument pdf_merge_document = null;
                             await Task.Run(() => pdf_merge_document = PDFActionManager.smethod_1().method_46());
                             if (pdf_merge_document != null && pdf_merge_document.Pages.Count > 0)
                             {
                                 string strFilePath = "Combine_" + strTime + ".pdf";
-                                string outputFullPath = System.IO.Path.Combine(App.MainWindow_0.alAfyIlQsht.txtOutputPath.Text.Trim(), strFilePath);
+                                string outputFullPath = System.IO.Path.Combine(App.object_0.alAfyIlQsht.txtOutputPath.Text.Trim(), strFilePath);
                                 pdf_merge_document.Save(System.IO.Path.Combine(outputFullPath));
                                 if (cGlobalSettings.smethod_101())
                                 {
@@ -402,38 +402,38 @@ namespace AdvancedPDFEditor.Nags
                                 }
                                 method_11();
                                 this.Close();
-                                Panel.SetZIndex(App.MainWindow_0.oMain, 101);
-                                Panel.SetZIndex(App.MainWindow_0.oHome, 100);
-                                App.MainWindow_0.oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
-                                App.MainWindow_0.oMain.stkPageViewer.Visibility = Visibility.Visible;
+                                Panel.SetZIndex(App.object_0.oMain, 101);
+                                Panel.SetZIndex(App.object_0.oHome, 100);
+                                App.object_0.oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
+                                App.object_0.oMain.stkPageViewer.Visibility = Visibility.Visible;
 
-                                App.ApviewererDisplay.FfafIhnHwLD.method_19(outputFullPath);
-                                if (App.MainWindow_0.ucMultiTabView_0 == null)
+                                App.glEnOxfulL.FfafIhnHwLD.method_19(outputFullPath);
+                                if (App.object_0.ucMultiTabView_0 == null)
                                 {
-                                    App.MainWindow_0.ucMultiTabView_0 = new Views.ucMultiTabView();
-                                    App.MainWindow_0.oMain.grdTab.Children.Add(App.MainWindow_0.ucMultiTabView_0);
+                                    App.object_0.ucMultiTabView_0 = new Views.ucMultiTabView();
+                                    App.object_0.oMain.grdTab.Children.Add(App.object_0.ucMultiTabView_0);
                                 }
 
-                                (App.MainWindow_0).Opacity = 1;
-                                (App.MainWindow_0).Effect = null;
-                                (App.MainWindow_0).IsEnabled = true;
-                                if (App.ApviewererDisplay.FfafIhnHwLD.MultiTabItems != null && App.ApviewererDisplay.FfafIhnHwLD.MultiTabItems.Count > 0)
+                                (App.object_0).Opacity = 1;
+                                (App.object_0).Effect = null;
+                                (App.object_0).IsEnabled = true;
+                                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                                 {
-                                    App.MainWindow_0.btnHome.Visibility = Visibility.Collapsed;
-                                    App.MainWindow_0.SelectionType = 3;
-                                    App.MainWindow_0.oMain.stkChildrens.Children.Clear();
-                                    App.MainWindow_0.oMain.stkChildrens.Children.Add(App.MainWindow_0.ucAction_Views_0);
-                                    App.MainWindow_0.ucAction_Views_0.btnDefault.IsFocused = true;
-                                    App.MainWindow_0.ucAction_Views_0.btnFitWidth.IsFocused = false;
-                                    App.MainWindow_0.ucAction_Views_0.btnFitPage.IsFocused = false;
-                                    App.MainWindow_0.ucAction_Views_0.btnSingleScrolling.IsFocused = true;
-                                    App.MainWindow_0.ucAction_Views_0.btnSingleView.IsFocused = false;
+                                    App.object_0.btnHome.Visibility = Visibility.Collapsed;
+                                    App.object_0.SelectionType = 3;
+                                    App.object_0.oMain.stkChildrens.Children.Clear();
+                                    App.object_0.oMain.stkChildrens.Children.Add(App.object_0.ucAction_Views_0);
+                                    App.object_0.ucAction_Views_0.btnDefault.IsFocused = true;
+                                    App.object_0.ucAction_Views_0.btnFitWidth.IsFocused = false;
+                                    App.object_0.ucAction_Views_0.btnFitPage.IsFocused = false;
+                                    App.object_0.ucAction_Views_0.btnSingleScrolling.IsFocused = true;
+                                    App.object_0.ucAction_Views_0.btnSingleView.IsFocused = false;
                                 }
                                 else
                                 {
-                                    App.MainWindow_0.btnHome.Visibility = Visibility.Visible;
-                                    App.MainWindow_0.SelectionType = 14;
-                                    App.MainWindow_0.method_75(true);
+                                    App.object_0.btnHome.Visibility = Visibility.Visible;
+                                    App.object_0.SelectionType = 14;
+                                    App.object_0.method_75(true);
                                 }
 
                             }
@@ -444,7 +444,7 @@ namespace AdvancedPDFEditor.Nags
                         }
                         else
                         {
-                            App.MainWindow_0.method_34(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), App.MainWindow_0, false);
+                            App.object_0.method_34(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), App.object_0, false);
                             return;
                         }
 
@@ -452,11 +452,11 @@ namespace AdvancedPDFEditor.Nags
                     else
                     {
 
-                        App.MainWindow_0.method_34(cResourceManager.GetString("IDS_OUTPUTFOLDER_VALID"), App.MainWindow_0, false);
+                        App.object_0.method_34(cResourceManager.GetString("IDS_OUTPUTFOLDER_VALID"), App.object_0, false);
                         return;
                     }
 
-                    (App.MainWindow_0).alAfyIlQsht.IsEnabled = true;
+                    (App.object_0).alAfyIlQsht.IsEnabled = true;
                 }
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ApplyCombineBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
@@ -464,7 +464,7 @@ namespace AdvancedPDFEditor.Nags
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmCombine:: btnApply_Click: ", ex, true);
-                (App.MainWindow_0).alAfyIlQsht.IsEnabled = true;
+                (App.object_0).alAfyIlQsht.IsEnabled = true;
             }
             finally
             {
@@ -476,20 +476,20 @@ namespace AdvancedPDFEditor.Nags
         #region Nag
         internal void method_10(eActionConvert eActionConvert_1)
         {
-            if (App.MainWindow_0.nagConvertProgress_0 != null)
-                App.MainWindow_0.nagConvertProgress_0 = null;
-            App.MainWindow_0.nagConvertProgress_0 = new NagConvertProgress(eActionConvert_1);
+            if (App.object_0.nagConvertProgress_0 != null)
+                App.object_0.nagConvertProgress_0 = null;
+            App.object_0.nagConvertProgress_0 = new NagConvertProgress(eActionConvert_1);
 
-            (App.MainWindow_0).alAfyIlQsht.IsEnabled = false;            
-            App.MainWindow_0.nagConvertProgress_0.Owner = App.MainWindow_0.alAfyIlQsht;
-            App.MainWindow_0.alAfyIlQsht.Opacity = 0.8;
-            App.MainWindow_0.nagConvertProgress_0.ShowInTaskbar = false;
-            App.MainWindow_0.nagConvertProgress_0.Show();
+            (App.object_0).alAfyIlQsht.IsEnabled = false;            
+            App.object_0.nagConvertProgress_0.Owner = App.object_0.alAfyIlQsht;
+            App.object_0.alAfyIlQsht.Opacity = 0.8;
+            App.object_0.nagConvertProgress_0.ShowInTaskbar = false;
+            App.object_0.nagConvertProgress_0.Show();
         }
 
         internal void method_11()
         {
-            (App.MainWindow_0).method_24(App.MainWindow_0.nagConvertProgress_0, App.MainWindow_0.alAfyIlQsht);            
+            (App.object_0).method_24(App.object_0.nagConvertProgress_0, App.object_0.alAfyIlQsht);            
         }
         #endregion
          
@@ -515,10 +515,10 @@ namespace AdvancedPDFEditor.Nags
                             string fileName = selectedFiles[i];
                             if (enProductStatus == cClientEnum.enProductStatus.Trial)
                             {
-                                if ((App.MainWindow_0).observableCollection_0 != null && (App.MainWindow_0).observableCollection_0.Count >= cGlobalSettings.int_3)
+                                if ((App.object_0).observableCollection_0 != null && (App.object_0).observableCollection_0.Count >= cGlobalSettings.int_3)
                                 {
                                     string strLimit = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.int_3);
-                                    App.MainWindow_0.method_34(strLimit, App.MainWindow_0, false);
+                                    App.object_0.method_34(strLimit, App.object_0, false);
                                     break;
                                 }
                             }
@@ -545,13 +545,13 @@ namespace AdvancedPDFEditor.Nags
                 if (!IsExist(selectedFile))
                 {
                     cPdfDetails cPdfDetails1 = new cPdfDetails();
-                    if ((App.MainWindow_0).observableCollection_0 == null || (App.MainWindow_0).observableCollection_0.Count <= 0)
+                    if ((App.object_0).observableCollection_0 == null || (App.object_0).observableCollection_0.Count <= 0)
                         cPdfDetails1.Id = 1;
                     else
                     {
-                        var x = (App.MainWindow_0).observableCollection_0.Where(p => p.filePath == selectedFile).FirstOrDefault();
+                        var x = (App.object_0).observableCollection_0.Where(p => p.filePath == selectedFile).FirstOrDefault();
                         if (x == null)
-                            cPdfDetails1.Id = (App.MainWindow_0).observableCollection_0.LastOrDefault().Id + 1;
+                            cPdfDetails1.Id = (App.object_0).observableCollection_0.LastOrDefault().Id + 1;
                     }
 
                     cPdfDetails1.filePath = selectedFile;
@@ -585,8 +585,8 @@ namespace AdvancedPDFEditor.Nags
                     }
                     cPdfDetails1.startPage = "-1";
                     cPdfDetails1.endPage = "-1";
-                    (App.MainWindow_0).observableCollection_0.Add(cPdfDetails1);
-                    dgCombinePDF.ItemsSource = (App.MainWindow_0).observableCollection_0;
+                    (App.object_0).observableCollection_0.Add(cPdfDetails1);
+                    dgCombinePDF.ItemsSource = (App.object_0).observableCollection_0;
                     dgCombinePDF.UpdateLayout();
                     dgCombinePDF.Visibility = Visibility.Visible;
                     grdFooter.Visibility = Visibility.Visible;
@@ -605,20 +605,20 @@ namespace AdvancedPDFEditor.Nags
             //Check if We have added the same pdf file, then show the warning nag.
             try
             {
-                var item = (from x in (App.MainWindow_0).observableCollection_0
+                var item = (from x in (App.object_0).observableCollection_0
                             where x.filePath == selectedFile
                             select x).FirstOrDefault();
                 if (item != null)
                 {
-                    if ((App.MainWindow_0).frmAlertBox_0 != null)
-                        (App.MainWindow_0).frmAlertBox_0 = null;
-                    (App.MainWindow_0).frmAlertBox_0 = new Views.frmAlertBox(cResourceManager.GetString("IDS_MERGE_FILE_ALREADY"), System.Windows.MessageBoxButton.YesNo, null, false);
-                    (App.MainWindow_0).method_23((App.MainWindow_0).frmAlertBox_0, App.MainWindow_0, true);
-                    if ((App.MainWindow_0).int_0 == 1)
+                    if ((App.object_0).frmAlertBox_0 != null)
+                        (App.object_0).frmAlertBox_0 = null;
+                    (App.object_0).frmAlertBox_0 = new Views.frmAlertBox(cResourceManager.GetString("IDS_MERGE_FILE_ALREADY"), System.Windows.MessageBoxButton.YesNo, null, false);
+                    (App.object_0).method_23((App.object_0).frmAlertBox_0, App.object_0, true);
+                    if ((App.object_0).int_0 == 1)
                     {
                         return true;
                     }
-                    else if ((App.MainWindow_0).int_0 == 0)
+                    else if ((App.object_0).int_0 == 0)
                     {
                         return false;
                     }
@@ -654,7 +654,7 @@ namespace AdvancedPDFEditor.Nags
         }
         private void btnRemoveAll_Click(object sender, RoutedEventArgs e)
         {
-            (App.MainWindow_0).observableCollection_0.Clear();
+            (App.object_0).observableCollection_0.Clear();
             dgCombinePDF.ItemsSource = null;
             dgCombinePDF.UpdateLayout();
             dgCombinePDF.Visibility = Visibility.Collapsed;
@@ -673,9 +673,9 @@ namespace AdvancedPDFEditor.Nags
                 {
                     if (index == iDBIndex)
                         return;
-                    cPdfDetails rowItem = (App.MainWindow_0).observableCollection_0[iDBIndex];
-                    (App.MainWindow_0).observableCollection_0.RemoveAt(iDBIndex);
-                    (App.MainWindow_0).observableCollection_0.Insert(index, rowItem);
+                    cPdfDetails rowItem = (App.object_0).observableCollection_0[iDBIndex];
+                    (App.object_0).observableCollection_0.RemoveAt(iDBIndex);
+                    (App.object_0).observableCollection_0.Insert(index, rowItem);
                 }
             }
             catch (Exception ex)
@@ -758,22 +758,22 @@ namespace AdvancedPDFEditor.Nags
                 cPdfDetails cPdfDetails1 = (cPdfDetails)cb.Tag;
                 if (cPdfDetails1 != null)
                 {
-                    (App.MainWindow_0).observableCollection_0.Remove(cPdfDetails1);
-                    if ((App.MainWindow_0).observableCollection_0.Count > 0)
+                    (App.object_0).observableCollection_0.Remove(cPdfDetails1);
+                    if ((App.object_0).observableCollection_0.Count > 0)
                     {
-                        for (int i = 0; i < (App.MainWindow_0).observableCollection_0.Count; i++)
-                            (App.MainWindow_0).observableCollection_0[i].Id = i + 1;
-                        dgCombinePDF.ItemsSource = (App.MainWindow_0).observableCollection_0;
+                        for (int i = 0; i < (App.object_0).observableCollection_0.Count; i++)
+                            (App.object_0).observableCollection_0[i].Id = i + 1;
+                        dgCombinePDF.ItemsSource = (App.object_0).observableCollection_0;
                         dgCombinePDF.UpdateLayout();
                     }
                     else
                     {
-                        (App.MainWindow_0).method_24(App.MainWindow_0.alAfyIlQsht, null);
-                        if ((App.MainWindow_0).openCombinePDF_0 != null)
-                            (App.MainWindow_0).openCombinePDF_0 = null;
+                        (App.object_0).method_24(App.object_0.alAfyIlQsht, null);
+                        if ((App.object_0).openCombinePDF_0 != null)
+                            (App.object_0).openCombinePDF_0 = null;
                        
-                        (App.MainWindow_0).openCombinePDF_0 = new OpenCombinePDF();
-                        (App.MainWindow_0).method_23((App.MainWindow_0).openCombinePDF_0, null, true);
+                        (App.object_0).openCombinePDF_0 = new OpenCombinePDF();
+                        (App.object_0).method_23((App.object_0).openCombinePDF_0, null, true);
                     }
                 }
             }
@@ -838,9 +838,9 @@ namespace AdvancedPDFEditor.Nags
                     {
                         if (cPdfDetails1 != null)
                         {
-                            (App.MainWindow_0).frmBatchPassword_0 = null;
-                            (App.MainWindow_0).frmBatchPassword_0 = new Views.frmBatchPassword(cPdfDetails1);
-                            (App.MainWindow_0).method_23((App.MainWindow_0).frmBatchPassword_0, null, true);
+                            (App.object_0).frmBatchPassword_0 = null;
+                            (App.object_0).frmBatchPassword_0 = new Views.frmBatchPassword(cPdfDetails1);
+                            (App.object_0).method_23((App.object_0).frmBatchPassword_0, null, true);
                         }
                     }
                     return;
@@ -854,11 +854,11 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            (App.MainWindow_0).method_24(App.MainWindow_0.alAfyIlQsht, null);
+            (App.object_0).method_24(App.object_0.alAfyIlQsht, null);
 
-            App.MainWindow_0.Opacity = 1;
-            App.MainWindow_0.Effect = null;
-            App.MainWindow_0.IsEnabled = true;
+            App.object_0.Opacity = 1;
+            App.object_0.Effect = null;
+            App.object_0.IsEnabled = true;
         }
         private void dataGrid_Sorting(object sender, DataGridSortingEventArgs e)
         {

@@ -18,12 +18,12 @@ namespace AdvancedPDFEditor.Nags
         }
         private void Content_Multilingual()
         {            
-            txtMsg1.Text = cResourceManager.GetTranslatation("IDS_NL_MSG1");
-            AppFunctions.CreateHyperLink(txtMsg2, string.Format(cResourceManager.GetTranslatation("IDS_NL_MSG2"), cResourceManager.GetTranslatation("IDS_REGISTER_NOW")), new SolidColorBrush(Color.FromRgb(61, 61, 61)), false, true, 14);
-            lblEmail.Text = cResourceManager.GetTranslatation("IDS_NL_EMAIL");
-            lblKey.Text = cResourceManager.GetTranslatation("IDS_NL_KEY");
-            txt_productName.Text = cResourceManager.GetTranslatation("IDS_DU_APP_NAME");
-            btnRegister.Content = cResourceManager.GetTranslatation("IDS_REGISTER_NOW");
+            txtMsg1.Text = cResourceManager.GetString("IDS_NL_MSG1");
+            AppFunctions.CreateHyperLink(txtMsg2, string.Format(cResourceManager.GetString("IDS_NL_MSG2"), cResourceManager.GetString("IDS_REGISTER_NOW")), new SolidColorBrush(Color.FromRgb(61, 61, 61)), false, true, 14);
+            lblEmail.Text = cResourceManager.GetString("IDS_NL_EMAIL");
+            lblKey.Text = cResourceManager.GetString("IDS_NL_KEY");
+            txt_productName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
+            btnRegister.Content = cResourceManager.GetString("IDS_REGISTER_NOW");
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -33,7 +33,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.mainWindow).method_24(((MainWindow)App.mainWindow).window_0, null);
+            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).window_0, null);
         }
 
         private void txtKey_PreviewKeyDown(object sender, KeyEventArgs e)
@@ -82,7 +82,7 @@ namespace AdvancedPDFEditor.Nags
                 {
                     if (string.IsNullOrEmpty(txtKey.Text))
                     {
-                        failMessage = cResourceManager.GetTranslatation("IDS_MSG_KEY_FALSE");
+                        failMessage = cResourceManager.GetString("IDS_MSG_KEY_FALSE");
                         failMessage = failMessage.Replace("\\n", Environment.NewLine);
                         txtErrorMsg.Visibility = Visibility.Visible;
                         txtErrorMsg.Text = failMessage;
@@ -92,7 +92,7 @@ namespace AdvancedPDFEditor.Nags
                 }
                 else
                 {
-                    failMessage = cResourceManager.GetTranslatation("PKS_EMAIL_ADDRESS_INVALID");
+                    failMessage = cResourceManager.GetString("PKS_EMAIL_ADDRESS_INVALID");
                     failMessage = failMessage.Replace("\\n", Environment.NewLine);
                     txtErrorMsg.Visibility = Visibility.Visible;
                     txtErrorMsg.Text = failMessage;
@@ -131,21 +131,21 @@ namespace AdvancedPDFEditor.Nags
                             returnvalue = ValidateFreeKey(email, key, out msg);
                         else
                         {
-                            msg = cResourceManager.GetTranslatation("PKS_ENTER_VALID_EMAIL");
+                            msg = cResourceManager.GetString("PKS_ENTER_VALID_EMAIL");
 
                             if (string.IsNullOrEmpty(key))
-                                msg = cResourceManager.GetTranslatation("PKS_WRONGKEY");
+                                msg = cResourceManager.GetString("PKS_WRONGKEY");
                         }
 
                         if (returnvalue)
                         {
-                            ((MainWindow)App.mainWindow).method_24(((MainWindow)App.mainWindow).window_0, null);
-                            msg = cResourceManager.GetTranslatation("IDS_FREETRIALKEYSTATUS_SUCCESS");
-                            ((MainWindow)App.mainWindow).method_34(msg, App.mainWindow, false);
+                            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).window_0, null);
+                            msg = cResourceManager.GetString("IDS_FREETRIALKEYSTATUS_SUCCESS");
+                            ((MainWindow)App.object_0).method_34(msg, App.object_0, false);
                         }
                         else
                         {
-                            ((MainWindow)App.mainWindow).method_34(msg, App.mainWindow, false);
+                            ((MainWindow)App.object_0).method_34(msg, App.object_0, false);
                             Dispatcher.BeginInvoke(new Action(ResetErrorBox));
                         }
                     }
@@ -174,14 +174,14 @@ namespace AdvancedPDFEditor.Nags
                 if (cRegistrySettings.IsServerInformedForFreeCleaning == 0 && string.Compare(cGlobalSettings.cRegistrySettings_0.method_8().Trim(), email, true) == 0 && string.Compare(cRegistrySettings.GetKey().Trim(), key, true) == 0)
                 {
                     cRegistrySettings.IsFreeCleanDone = 1;
-                    message = cResourceManager.GetTranslatation("IDS_FREETRIALKEYSTATUS_KEY_ALREADY_USED");
+                    message = cResourceManager.GetString("IDS_FREETRIALKEYSTATUS_KEY_ALREADY_USED");
                 }
                 else if ((validKey = VerifyKey(email, key, ref message)))
                 {
                     if (cRegistrySettings.IsServerInformedForFreeCleaning == 0)
                     {
                         cRegistrySettings.IsFreeCleanDone = 1;
-                        message = cResourceManager.GetTranslatation("IDS_FREETRIALKEYSTATUS_KEY_ALREADY_USED");
+                        message = cResourceManager.GetString("IDS_FREETRIALKEYSTATUS_KEY_ALREADY_USED");
                     }
                     else
                     {
@@ -208,7 +208,7 @@ namespace AdvancedPDFEditor.Nags
             try
             {
                 FreeTrialKeyStatus status = GetKeyStatus(FreeKeyAction.VerifyKey, email, key);
-                message = cResourceManager.GetTranslatation("IDS_FREETRIALKEYSTATUS_" + status.ToString());
+                message = cResourceManager.GetString("IDS_FREETRIALKEYSTATUS_" + status.ToString());
                 switch (status)
                 {
                     case FreeTrialKeyStatus.SUCCESS:

@@ -42,7 +42,7 @@ namespace AdvancedPDFEditor.Nags
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmStandardtoPro.cs::LoadStrings()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmStandardtoPro.cs::LoadStrings()", ex, true);
             }
         }
 
@@ -50,14 +50,14 @@ namespace AdvancedPDFEditor.Nags
         {
             try
             {
-                if (cGlobalSettings.ScanSettings.GetUserSetSettings().GetLanguage() == "de")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de")
                 {
                     txtMsg.MaxWidth = 496;
                     txtMsg.TextTrimming = TextTrimming.CharacterEllipsis;
                     txtMsg.ToolTip = txtMsg.Text;
                     txtMsg.HorizontalAlignment = HorizontalAlignment.Left;
                 }                
-                if (cGlobalSettings.ScanSettings.GetUserSetSettings().GetLanguage() == "fr")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
                     btnUpgrade.Style = FindResource("btnUpgrade_ML") as Style;
             }
             catch (Exception)
@@ -68,32 +68,32 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowInstance).HideNagScreen(((MainWindow)App.MainWindowInstance).StandardToProNag, null);
-            App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
+            ((MainWindow)App.object_0).HideNagScreen(((MainWindow)App.object_0).StandardToProNag, null);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
 
         private void btnUpgrade_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowInstance).HideNagScreen(((MainWindow)App.MainWindowInstance).StandardToProNag, null);
+            ((MainWindow)App.object_0).HideNagScreen(((MainWindow)App.object_0).StandardToProNag, null);
             AppFunctions.OpenUrl(clsUrls.GetUrlWithParameters("https://www.pdftool.example/price/", false));
-            App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowInstance).HideNagScreen(((MainWindow)App.MainWindowInstance).StandardToProNag, null);
-            App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
+            ((MainWindow)App.object_0).HideNagScreen(((MainWindow)App.object_0).StandardToProNag, null);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
 
         private void btnCompare_Click(object sender, RoutedEventArgs e)
         {
             try
             {
-                if (cGlobalSettings.ScanSettings.GetUserSetSettings().GetLanguage() == "en")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "en")
                 {
                     if (cGlobalSettings.IsInternetConnection())
                     {
-                        ((MainWindow)App.MainWindowInstance).ShowCompareFeatures((Window)App.MainWindowInstance);
+                        ((MainWindow)App.object_0).ShowCompareFeatures((Window)App.object_0);
                     }
                     else
                     {
@@ -105,19 +105,19 @@ namespace AdvancedPDFEditor.Nags
                     AppFunctions.OpenUrl("https://www.pdftool.example/standard-vs-pro-version/");
                 }
 
-                App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.CompareFeaturesBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CompareFeaturesBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmStandardtoPro.cs::BtnCompare_Click()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmStandardtoPro.cs::BtnCompare_Click()", ex, true);
             }
         }
 
         private void btn_registerNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowInstance).HideNagScreen(((MainWindow)App.MainWindowInstance).StandardToProNag, null);
-            ((MainWindow)App.MainWindowInstance).ShowActivationWindow((Window)App.MainWindowInstance);
-            App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.ActivateBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+            ((MainWindow)App.object_0).HideNagScreen(((MainWindow)App.object_0).StandardToProNag, null);
+            ((MainWindow)App.object_0).ShowActivationWindow((Window)App.object_0);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
         }
 
         #endregion Events Handling 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using MyLogger;
 
 namespace ScannerDeviceNS
 {

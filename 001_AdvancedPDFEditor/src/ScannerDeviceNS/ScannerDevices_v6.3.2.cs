@@ -1,4 +1,4 @@
-using Logger;
+using static AdvancedPDFEditor.cGlobalSettings;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -769,7 +769,7 @@ namespace ScannerDeviceNS
                 DispatcherPriority.Background,
                             new Action(() =>
                             {
-                                frmGetImagesfromScanner prompt = ((AdvancedPDFEditor.MainWindow)AdvancedPDFEditor.App.object_0).frmGetImagesfromScanner_0;
+                                frmGetImagesfromScanner prompt = ((AdvancedPDFEditor.MainWindow)App.object_0).frmGetImagesfromScanner_0;
                                 if (prompt != null) 
                                     prompt.Owner.WindowState = WindowState.Maximized;
                             }));

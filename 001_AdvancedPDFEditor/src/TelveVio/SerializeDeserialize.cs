@@ -83,7 +83,7 @@ namespace TelveVio
             }
             catch (Exception ex)
             {
-                AdvancedPDFEditor.cGlobalSettings.objLogger.LogToFile("DeserializeObject", ex, true);
+                AdvancedPDFEditor.cGlobalSettings.cLogger_0.method_16("DeserializeObject", ex, true);
             }
             finally
             {

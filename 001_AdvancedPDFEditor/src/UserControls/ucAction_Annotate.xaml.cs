@@ -139,7 +139,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (btn_Button.Tag is eActionAnnotation)
                     {
                         eActionAnnotation_0 = (eActionAnnotation)(btn_Button.Tag);
-                        ((MainWindow)App.object_0).cActionAnnotate_0.method_1(eActionAnnotation_0);
+                        ((MainWindow)App.object_0).cActionAnnotate_0.ToggleAction(eActionAnnotation_0);
                     }
                     this.UpdateLayout();
                 }
@@ -147,7 +147,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception exp)
             {
-                cGlobalSettings.cLogger_0.LogData("ucAction_Annotate:: BtnAction_Click: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Annotate:: BtnAction_Click: ", exp);
             }
         }
         #endregion
@@ -160,17 +160,17 @@ namespace AdvancedPDFEditor.UserControls
         void SetContentOfControl()   
         {
             // Only the eraser also gets a tooltip.
-            btnHighlight.Content = cResourceManager.GetResourceString("IDS_ANNOT_HIGHT");
-            btnUnderline.Content = cResourceManager.GetResourceString("IDS_ANNOT_UNDER");
-            btnStrikethrough.Content = cResourceManager.GetResourceString("IDS_ANNOT_STRIKE");
-            btnSquiggly.Content = cResourceManager.GetResourceString("IDS_ANNOT_SQUIGGLY");
-            btnPencil.Content = cResourceManager.GetResourceString("IDS_ANNOT_FREEHAND");
-            btnEraser.Content = cResourceManager.GetResourceString("IDS_ANNOT_ERASER");
-            btnEraser.ToolTip = cResourceManager.GetResourceString("IDS_ANNOT_ERASER_TOOLTIP");
+            btnHighlight.Content = cResourceManager.GetString("IDS_ANNOT_HIGHT");
+            btnUnderline.Content = cResourceManager.GetString("IDS_ANNOT_UNDER");
+            btnStrikethrough.Content = cResourceManager.GetString("IDS_ANNOT_STRIKE");
+            btnSquiggly.Content = cResourceManager.GetString("IDS_ANNOT_SQUIGGLY");
+            btnPencil.Content = cResourceManager.GetString("IDS_ANNOT_FREEHAND");
+            btnEraser.Content = cResourceManager.GetString("IDS_ANNOT_ERASER");
+            btnEraser.ToolTip = cResourceManager.GetString("IDS_ANNOT_ERASER_TOOLTIP");
 
-            btnNotes.Content = cResourceManager.GetResourceString("IDS_EDIT_NOTES");
-            btnRubberStamp.Content = cResourceManager.GetResourceString("IDS_EDIT_STAMP");
-            btnShapes.Content = cResourceManager.GetResourceString("IDS_EDIT_SHAPES");
+            btnNotes.Content = cResourceManager.GetString("IDS_EDIT_NOTES");
+            btnRubberStamp.Content = cResourceManager.GetString("IDS_EDIT_STAMP");
+            btnShapes.Content = cResourceManager.GetString("IDS_EDIT_SHAPES");
         }
 
         #endregion

@@ -63,7 +63,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: UpdateUIData: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: UpdateUIData: ", ex);
             }
         }
 
@@ -181,13 +181,13 @@ namespace AdvancedPDFEditor.UserControls
                 if (control.Tag is eActionConvert)
                 {
                     this.eActionConvert_0 = (eActionConvert)control.Tag;
-                    ((MainWindow)App.object_0).cActionConvert_0.method_2(this.eActionConvert_0);
+                    ((MainWindow)App.object_0).cActionConvert_0.ToggleAction(this.eActionConvert_0);
                 }
                 this.UpdateLayout();
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: BtnAction_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: BtnAction_Click: ", ex);
             }
 
         }
@@ -218,7 +218,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbToHtml_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbToHtml_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -243,7 +243,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbToEPUB_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbToEPUB_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -271,7 +271,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbToSVG_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbToSVG_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -299,7 +299,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbToXPS_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbToXPS_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -327,7 +327,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: CbToPPT_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: CbToPPT_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -354,7 +354,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: BtnWord_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: BtnWord_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -382,7 +382,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: BtnExcel_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: BtnExcel_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -409,7 +409,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: BtnImage_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: BtnImage_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -437,7 +437,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbToPDFA_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbToPDFA_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -463,7 +463,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbToText_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbToText_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -488,7 +488,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromWord_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromWord_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -508,7 +508,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromExcel_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromExcel_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -528,7 +528,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromPPT_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromPPT_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -547,7 +547,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromImage_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromImage_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -567,7 +567,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromText_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromText_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -587,7 +587,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromPdfa_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromPdfa_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -606,7 +606,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromHtml_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromHtml_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -624,7 +624,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromEpub_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromEpub_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -643,7 +643,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromSvg_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromSvg_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -662,7 +662,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: cbfromXps_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: cbfromXps_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -694,7 +694,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: CbBatchConvert_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: CbBatchConvert_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -725,7 +725,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: CbBatchCreate_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: CbBatchCreate_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -754,7 +754,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: CbfromScanner_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: CbfromScanner_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -773,7 +773,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: CbfromCAD_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: CbfromCAD_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -792,7 +792,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("ucAction_Convert:: CbToCAD_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Convert:: CbToCAD_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 

@@ -58,7 +58,7 @@ namespace AdvancedPDFEditor.UserControls
                         // The last chosen conversion stays readable in eActionConvert_0 after
                         // PerformAction returns.
                         this.eActionConvert_0 = value;
-                        ((MainWindow)App.object_0).cActionCreate_0.PerformAction(this.eActionConvert_0);
+                        ((MainWindow)App.object_0).cActionCreate_0.ToggleAction(this.eActionConvert_0);
                     }
 
                     this.UpdateLayout();
@@ -66,7 +66,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("ucAction_Create:: BtnAction_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Create:: BtnAction_Click: ", ex, true);
             }
         }
 
@@ -87,7 +87,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 // Entries from this handler are logged under cbToXPS, not under the handler's own
                 // name.
-                cGlobalSettings.cLogger_0.Log("ucAction_Create:: cbToXPS_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Create:: cbToXPS_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
 
@@ -102,7 +102,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("ucAction_Create:: cbEpubToPdf_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Create:: cbEpubToPdf_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
 
@@ -117,7 +117,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("ucAction_Create:: cbHtmlToPdf_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Create:: cbHtmlToPdf_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
 
@@ -132,7 +132,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("ucAction_Create:: cbSVGToPdf_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Create:: cbSVGToPdf_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
 
@@ -147,7 +147,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("ucAction_Create:: cbTextToPdf_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Create:: cbTextToPdf_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
 
@@ -162,7 +162,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("ucAction_Create:: cbPdfAToPdf_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Create:: cbPdfAToPdf_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
     }

@@ -49,28 +49,28 @@ namespace AdvancedPDFEditor.UserControls
         }
         private void ApplyLocalizedText()
         {
-            btnFreeText.Content = cResourceManager.smethod_3("IDS_EDIT_ADDTEXT");
-            btnFreeText.ToolTip = cResourceManager.smethod_3("IDS_EDIT_ADDTEXT_TIP");
+            btnFreeText.Content = cResourceManager.GetString("IDS_EDIT_ADDTEXT");
+            btnFreeText.ToolTip = cResourceManager.GetString("IDS_EDIT_ADDTEXT_TIP");
 
-            btnEdit.Content = cResourceManager.smethod_3("IDS_EDIT_EDITCONTENT");
+            btnEdit.Content = cResourceManager.GetString("IDS_EDIT_EDITCONTENT");
 
-            btnFreeTextcallout.Content = cResourceManager.smethod_3("IDS_EDIT_CALLOUT");
-            btnFreeTextcallout.ToolTip = cResourceManager.smethod_3("IDS_EDIT_CALLOUT_TIP");
+            btnFreeTextcallout.Content = cResourceManager.GetString("IDS_EDIT_CALLOUT");
+            btnFreeTextcallout.ToolTip = cResourceManager.GetString("IDS_EDIT_CALLOUT_TIP");
 
-            btnImage.Content = cResourceManager.smethod_3("IDS_EDIT_ADDIMAGE");
-            btnImage.ToolTip = cResourceManager.smethod_3("IDS_EDIT_ADDIMAGE_TIP");
+            btnImage.Content = cResourceManager.GetString("IDS_EDIT_ADDIMAGE");
+            btnImage.ToolTip = cResourceManager.GetString("IDS_EDIT_ADDIMAGE_TIP");
 
-            btnSign.Content = cResourceManager.smethod_3("IDS_EDIT_SIGN");
-            btnSign.ToolTip = cResourceManager.smethod_3("IDS_EDIT_SIGN_TIP");
+            btnSign.Content = cResourceManager.GetString("IDS_EDIT_SIGN");
+            btnSign.ToolTip = cResourceManager.GetString("IDS_EDIT_SIGN_TIP");
 
-            btnCropPdf.Content = cResourceManager.smethod_3("IDS_CROP_PDF");
-            cbInsert.Text = cResourceManager.smethod_3("IDS_PAGE_INSERT");
-            cbInsertPagenumbers.Content = cResourceManager.smethod_3("IDS_DG_PGNUMBER");
-            cbBatesNumber.Content = cResourceManager.smethod_3("IDS_BATESNUMBERHEADER");
-            cbWatermark.Text = cResourceManager.smethod_3("IDS_WATERAMRK");
-            cbAddWtmark.Content = cResourceManager.smethod_3("IDS_WATERAMRK_ADD");
-            cbRemoveWtmark.Content = cResourceManager.smethod_3("IDS_WATERAMRK_REMOVE");
-            cbWatermark.ToolTip = cResourceManager.smethod_3("IDS_WATERAMRK");
+            btnCropPdf.Content = cResourceManager.GetString("IDS_CROP_PDF");
+            cbInsert.Text = cResourceManager.GetString("IDS_PAGE_INSERT");
+            cbInsertPagenumbers.Content = cResourceManager.GetString("IDS_DG_PGNUMBER");
+            cbBatesNumber.Content = cResourceManager.GetString("IDS_BATESNUMBERHEADER");
+            cbWatermark.Text = cResourceManager.GetString("IDS_WATERAMRK");
+            cbAddWtmark.Content = cResourceManager.GetString("IDS_WATERAMRK_ADD");
+            cbRemoveWtmark.Content = cResourceManager.GetString("IDS_WATERAMRK_REMOVE");
+            cbWatermark.ToolTip = cResourceManager.GetString("IDS_WATERAMRK");
 
         }
         private void ApplyLanguageStyle()
@@ -228,7 +228,7 @@ namespace AdvancedPDFEditor.UserControls
                         else
                            pdfdocument = new PdfLoadedDocument(singleThumbNailView.method_2());
                         if (!((MainWindow)App.object_0).method_90(pdfdocument))
-                            ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_NO_WATERAMRK"), App.object_0 as Window, false);
+                            ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NO_WATERAMRK"), App.object_0 as Window, false);
                         else
                         {
                             ((MainWindow)App.object_0).frmCustomPageRangeSettings_0 = null;                            

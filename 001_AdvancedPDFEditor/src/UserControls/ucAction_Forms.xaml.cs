@@ -42,10 +42,10 @@ namespace AdvancedPDFEditor.UserControls
         /// </summary>
         private void Action()
         {
-            if (App.ME_Account != null)
+            if (App.object_0 != null)
             {
-                ((MainWindow)App.ME_Account).cActionForm_0 = new cActionForm();
-                this.DataContext = ((MainWindow)App.ME_Account).cActionForm_0;
+                ((MainWindow)App.object_0).cActionForm_0 = new cActionForm();
+                this.DataContext = ((MainWindow)App.object_0).cActionForm_0;
             }
         }
 
@@ -56,19 +56,19 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                btnTextboxField.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_TEXT");
-                btnListBox.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_LIST");
-                btnComboBox.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_Combo");
-                btnRadioBox.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_RADIO");
-                btnCheckBox.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_CHECK");
-                btnSubmitButtonField.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_SUBMIT");
-                cbFormData.Text = cResourceManager.GetLocalResourceStrings("IDS_FORMS_FORMDATA");
-                btnImportData.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_IMPORT");
-                btnExportData.Content = cResourceManager.GetLocalResourceStrings("IDS_FORMS_EXPORT");
+                btnTextboxField.Content = cResourceManager.GetString("IDS_FORMS_TEXT");
+                btnListBox.Content = cResourceManager.GetString("IDS_FORMS_LIST");
+                btnComboBox.Content = cResourceManager.GetString("IDS_FORMS_Combo");
+                btnRadioBox.Content = cResourceManager.GetString("IDS_FORMS_RADIO");
+                btnCheckBox.Content = cResourceManager.GetString("IDS_FORMS_CHECK");
+                btnSubmitButtonField.Content = cResourceManager.GetString("IDS_FORMS_SUBMIT");
+                cbFormData.Text = cResourceManager.GetString("IDS_FORMS_FORMDATA");
+                btnImportData.Content = cResourceManager.GetString("IDS_FORMS_IMPORT");
+                btnExportData.Content = cResourceManager.GetString("IDS_FORMS_EXPORT");
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucAction_Tools:: LoadString: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: LoadString: ", ex, true);
             }
         }
 
@@ -81,7 +81,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 // Only French switches the six field buttons to the alternate style; other
                 // languages keep the style from the markup.
-                if (cGlobalSettings.cScanSettings_0.GetLanguageSettings().GetLanguageCode() == "fr")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
                 {
                     // If the resource is missing, FindResource throws, the empty catch swallows
                     // it, and the buttons keep their default style.
@@ -114,8 +114,8 @@ namespace AdvancedPDFEditor.UserControls
             window = Window.GetWindow(this);
             LoadString();
             ContentMultilingual();
-            ((MainWindow)App.ME_Account).cActionForm_0 = new cActionForm();
-            this.DataContext = ((MainWindow)App.ME_Account).cActionForm_0;
+            ((MainWindow)App.object_0).cActionForm_0 = new cActionForm();
+            this.DataContext = ((MainWindow)App.object_0).cActionForm_0;
         }
 
         /// <summary>
@@ -135,12 +135,12 @@ namespace AdvancedPDFEditor.UserControls
                 if (control.Tag is eActionForm)
                 {
                     eActionForm = (eActionForm)control.Tag;
-                    ((MainWindow)App.ME_Account).cActionForm_0.Action(eActionForm);
+                    ((MainWindow)App.object_0).cActionForm_0.ToggleAction(eActionForm);
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucAction_Forms:: BtnAction_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Forms:: BtnAction_Click: ", ex, true);
             }
         }
 
@@ -163,10 +163,10 @@ namespace AdvancedPDFEditor.UserControls
                 // fileName stays empty when the dialog is cancelled, so nothing is exported.
                 if (!string.IsNullOrEmpty(fileName))
                 {
-                    if (((MainWindow)App.ME_Account).frmWait_0 != null)
-                        ((MainWindow)App.ME_Account).frmWait_0 = null;
-                    ((MainWindow)App.ME_Account).frmWait_0 = new frmWait(cResourceManager.GetLocalResourceStrings("IDS_WAIT"), null);
-                    ((MainWindow)App.ME_Account).ShowDialog(((MainWindow)App.ME_Account).frmWait_0, App.ME_Account, false);
+                    if (((MainWindow)App.object_0).frmWait_0 != null)
+                        ((MainWindow)App.object_0).frmWait_0 = null;
+                    ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    ((MainWindow)App.object_0).ShowDialog(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
                     // Form values are read from the document file at its path on disk.
                     FileStream fileStream = new FileStream(Path.GetFullPath(cGlobalSettings.GetThumbNailView().GetFilePath()), FileMode.Open, FileAccess.Read);
                     PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(fileStream);
@@ -213,20 +213,20 @@ namespace AdvancedPDFEditor.UserControls
                     fileStream = null;
                     loadedForm = null;
                     pdfLoadedDocument = null;
-                    ((MainWindow)App.ME_Account).HideDialog(((MainWindow)App.ME_Account).frmWait_0, null);
-                    if (((MainWindow)App.ME_Account).nagConfirmation_0 != null)
-                        ((MainWindow)App.ME_Account).nagConfirmation_0 = null;
-                    ((MainWindow)App.ME_Account).nagConfirmation_0 = new NagConfirmation(Path.GetDirectoryName(fileName), eActionConvert.FormsExport);
-                    ((MainWindow)App.ME_Account).nagConfirmation_0.SetMergeType(false);
-                    ((MainWindow)App.ME_Account).ShowDialog(((MainWindow)App.ME_Account).nagConfirmation_0, App.ME_Account, true);
+                    ((MainWindow)App.object_0).HideDialog(((MainWindow)App.object_0).frmWait_0, null);
+                    if (((MainWindow)App.object_0).nagConfirmation_0 != null)
+                        ((MainWindow)App.object_0).nagConfirmation_0 = null;
+                    ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(Path.GetDirectoryName(fileName), eActionConvert.FormsExport);
+                    ((MainWindow)App.object_0).nagConfirmation_0.SetMergeType(false);
+                    ((MainWindow)App.object_0).ShowDialog(((MainWindow)App.object_0).nagConfirmation_0, App.object_0, true);
                 }
             }
             catch (Exception ex)
             {
                 // The wait dialog is hidden here too, so a failed export does not leave it on
                 // screen.
-                cGlobalSettings.Logger.LogError("ucAction_Forms:: BtnExportData_PreviewMouseLeftButtonDown: ", ex, true);
-                ((MainWindow)App.ME_Account).HideDialog(((MainWindow)App.ME_Account).frmWait_0, null);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Forms:: BtnExportData_PreviewMouseLeftButtonDown: ", ex, true);
+                ((MainWindow)App.object_0).HideDialog(((MainWindow)App.object_0).frmWait_0, null);
             }
         }
 
@@ -250,10 +250,10 @@ namespace AdvancedPDFEditor.UserControls
                 // ShowDialog returns null or false on cancel, and both skip the import.
                 if (nullable == true)
                 {
-                    if (((MainWindow)App.ME_Account).frmWait_0 != null)
-                        ((MainWindow)App.ME_Account).frmWait_0 = null;
-                    ((MainWindow)App.ME_Account).frmWait_0 = new frmWait(cResourceManager.GetLocalResourceStrings("IDS_WAIT"), null);
-                    ((MainWindow)App.ME_Account).ShowDialog(((MainWindow)App.ME_Account).frmWait_0, App.ME_Account, false);
+                    if (((MainWindow)App.object_0).frmWait_0 != null)
+                        ((MainWindow)App.object_0).frmWait_0 = null;
+                    ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    ((MainWindow)App.object_0).ShowDialog(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
                     FileStream pdfView = new FileStream(Path.GetFullPath(thumbNailView.GetFilePath()), FileMode.Open, FileAccess.Read);
                     PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(pdfView);
                     PdfLoadedForm pdfLoadedForm = pdfLoadedDocument.Form;
@@ -281,23 +281,23 @@ namespace AdvancedPDFEditor.UserControls
                     fileStream = null;
                     pdfLoadedForm = null;
                     pdfLoadedDocument = null;
-                    ((MainWindow)App.ME_Account).HideDialog(((MainWindow)App.ME_Account).frmWait_0, null);
-                    App.MainViewModel.TabsViewModel.OpenFile(fileName);
+                    ((MainWindow)App.object_0).HideDialog(((MainWindow)App.object_0).frmWait_0, null);
+                    App.glEnOxfulL.FfafIhnHwLD.method_19(fileName);
                     // SingleOrDefault returns null when no tab is selected and throws when more
                     // than one is selected.
-                    var tabItem = App.MainViewModel.TabsViewModel.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                    var tabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                     // Tab IDs start at 1 and the control's index starts at 0, hence the minus one.
                     if (tabItem != null)
-                        ((MainWindow)App.ME_Account).ucMultiTabView_0.tabControl.SelectedIndex = tabItem.TabItemID - 1;
-                    ((ucMain)((MainWindow)App.ME_Account).oMain).grdBottom.Visibility = Visibility.Visible;
-                    ((ucMain)((MainWindow)App.ME_Account).oMain).grdDropImage.Visibility = Visibility.Collapsed;
+                        ((MainWindow)App.object_0).ucMultiTabView_0.tabControl.SelectedIndex = tabItem.TabItemID - 1;
+                    ((ucMain)((MainWindow)App.object_0).oMain).grdBottom.Visibility = Visibility.Visible;
+                    ((ucMain)((MainWindow)App.object_0).oMain).grdDropImage.Visibility = Visibility.Collapsed;
                     thumbNailView = null;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucAction_Forms:: BtnImportData_PreviewMouseLeftButtonDown: ", ex, true);
-                ((MainWindow)App.ME_Account).HideDialog(((MainWindow)App.ME_Account).frmWait_0, null);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Forms:: BtnImportData_PreviewMouseLeftButtonDown: ", ex, true);
+                ((MainWindow)App.object_0).HideDialog(((MainWindow)App.object_0).frmWait_0, null);
             }
         }
 

@@ -56,32 +56,32 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("ucAction_pages:: UpdateUIData: ", Ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_pages:: UpdateUIData: ", Ex);
             }
         }
         private void SetTranslations()
         {
-            btnRotateClk.Content = cResourceManager.GetStringByKey("IDS_PAGE_ROTAECLOCK");
-            btnRotateAnclk.Content = cResourceManager.GetStringByKey("IDS_PAGE_ROTAEANTICLOCK");
-            btnRemove.Content = cResourceManager.GetStringByKey("IDS_PAGE_REMOVE");
-            btnSplit.Content = cResourceManager.GetStringByKey("IDS_SPLIT");
-            btnMove.Content = cResourceManager.GetStringByKey("IDS_MOVE");
-            btnExtract.Content = cResourceManager.GetStringByKey("IDS_PAGE_EXTRACT");
-            cbInsert.Text = cResourceManager.GetStringByKey("IDS_PAGE_INSERT");
-            cbDuplicatePage.Content = cResourceManager.GetStringByKey("IDS_PAGE_DUP");
-            cbBlankPage.Content = cResourceManager.GetStringByKey("IDS_PAGE_BLANK");
-            cbFromPDF.Content = cResourceManager.GetStringByKey("IDS_PAGE_FROMPDF");
-            cbfromScanner.Content = cResourceManager.GetStringByKey("IDS_FROMSCANNER");
-            btnSmallView.ToolTip = cResourceManager.GetStringByKey("IDS_PAGES_SV");
-            btnMediumView.ToolTip = cResourceManager.GetStringByKey("IDS_PAGES_MV");
-            btnLargeView.ToolTip = cResourceManager.GetStringByKey("IDS_PAGES_LV");
-            lblSmallView.Text = cResourceManager.GetStringByKey("IDS_PAGES_SV");
-            lblMediumView.Text = cResourceManager.GetStringByKey("IDS_PAGES_MV");
-            lblLargeView.Text = cResourceManager.GetStringByKey("IDS_PAGES_LV");
-            btnSplit.ToolTip = cResourceManager.GetStringByKey("IDS_PAGE_SPLIT_TIP");
-            btnExtract.ToolTip = cResourceManager.GetStringByKey("IDS_PAGE_EXTRACT_TIP");
-            cbInsert.ToolTip = cResourceManager.GetStringByKey("IDS_PAGE_INSERT_TIP");
-            btnMove.ToolTip = cResourceManager.GetStringByKey("IDS_MOVE_PAGES");
+            btnRotateClk.Content = cResourceManager.GetString("IDS_PAGE_ROTAECLOCK");
+            btnRotateAnclk.Content = cResourceManager.GetString("IDS_PAGE_ROTAEANTICLOCK");
+            btnRemove.Content = cResourceManager.GetString("IDS_PAGE_REMOVE");
+            btnSplit.Content = cResourceManager.GetString("IDS_SPLIT");
+            btnMove.Content = cResourceManager.GetString("IDS_MOVE");
+            btnExtract.Content = cResourceManager.GetString("IDS_PAGE_EXTRACT");
+            cbInsert.Text = cResourceManager.GetString("IDS_PAGE_INSERT");
+            cbDuplicatePage.Content = cResourceManager.GetString("IDS_PAGE_DUP");
+            cbBlankPage.Content = cResourceManager.GetString("IDS_PAGE_BLANK");
+            cbFromPDF.Content = cResourceManager.GetString("IDS_PAGE_FROMPDF");
+            cbfromScanner.Content = cResourceManager.GetString("IDS_FROMSCANNER");
+            btnSmallView.ToolTip = cResourceManager.GetString("IDS_PAGES_SV");
+            btnMediumView.ToolTip = cResourceManager.GetString("IDS_PAGES_MV");
+            btnLargeView.ToolTip = cResourceManager.GetString("IDS_PAGES_LV");
+            lblSmallView.Text = cResourceManager.GetString("IDS_PAGES_SV");
+            lblMediumView.Text = cResourceManager.GetString("IDS_PAGES_MV");
+            lblLargeView.Text = cResourceManager.GetString("IDS_PAGES_LV");
+            btnSplit.ToolTip = cResourceManager.GetString("IDS_PAGE_SPLIT_TIP");
+            btnExtract.ToolTip = cResourceManager.GetString("IDS_PAGE_EXTRACT_TIP");
+            cbInsert.ToolTip = cResourceManager.GetString("IDS_PAGE_INSERT_TIP");
+            btnMove.ToolTip = cResourceManager.GetString("IDS_MOVE_PAGES");
         }
         private void SetToolBarMultilingual()
         {
@@ -89,9 +89,9 @@ namespace AdvancedPDFEditor.UserControls
             {
                 // These languages get a different button style and labels fixed at 50 pixels with
                 // an ellipsis; any other language keeps the XAML layout.
-                if (cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "de" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "es" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "sv" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "it"
-                    || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "no" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "fr" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "fi" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "ptbr"
-                    || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "nl" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "ru" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "da" || cGlobalSettings.ScanSettings.GetSelectedLanguage().Name == "ja")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "es" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "it"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0() == "no" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "da" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ja")
                 {
                     // btnMove is not restyled with the other five buttons.
                     btnRotateClk.Style = btnRotateAnclk.Style = btnRemove.Style = btnSplit.Style = btnExtract.Style = FindResource("pdfOptionButton_ML_Style") as Style;
@@ -106,7 +106,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("ucAction_Pages:: contentMultiLingual: ", Ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Pages:: contentMultiLingual: ", Ex);
             }
         }
         private void ucAction_Pages_Loaded(object sender, RoutedEventArgs e)
@@ -183,16 +183,16 @@ namespace AdvancedPDFEditor.UserControls
 
                 if (control.Tag != null)
                 {
-                    if (control.Tag is AdvancedPDFEditor.ControlMethods.eActionPages)
+                    if (control.Tag is eActionPages)
                     {
-                        _eActionPages = (AdvancedPDFEditor.ControlMethods.eActionPages)control.Tag;
-                        cGlobalSettings.ActionPages.DoPageWork(_eActionPages);
+                        _eActionPages = (eActionPages)control.Tag;
+                        cGlobalSettings.ActionPages.ToggleAction(_eActionPages);
                     }
                 }
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("ucAction_Pages:: BtnAction_Click: ", Ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Pages:: BtnAction_Click: ", Ex);
             }
         }
 
@@ -212,7 +212,7 @@ namespace AdvancedPDFEditor.UserControls
                         // only after SaveDocument has returned.
                         App.Current.Dispatcher.Invoke(() =>
                         {
-                            App.SaveDocument(App.Current.MainWindow, thumbNailView.TabItemID, 1);
+                            App.smethod_2(App.Current.MainWindow, thumbNailView.TabItemID, 1);
                         });
                         // When iSigncatch is 3 after the save, the wait window is closed and the
                         // insert is abandoned.
@@ -229,12 +229,12 @@ namespace AdvancedPDFEditor.UserControls
                     // This handler only refreshes the footer page number and records tracking; no
                     // insert call is made here.
                     cGlobalSettings.MainWindow.oMain.UpdateFooterUIPageNo();
-                    App.Tracking.RecordFeatureWithImageUsed(cTrackingParameters.eUTM_BTN_TYPE.InsertDuplicatePageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertDuplicatePageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                 }
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("ucAction_Pages:: cbDuplicatePage_PreviewMouseLeftButtonDown: ", Ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Pages:: cbDuplicatePage_PreviewMouseLeftButtonDown: ", Ex);
             }
         }
 
@@ -249,7 +249,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         App.Current.Dispatcher.Invoke(() =>
                         {
-                            App.SaveDocument(App.Current.MainWindow, thumbNailView.TabItemID, 1);
+                            App.smethod_2(App.Current.MainWindow, thumbNailView.TabItemID, 1);
                         });
                         if (cGlobalSettings.MainWindow.iSigncatch == 3)
                         {
@@ -260,13 +260,13 @@ namespace AdvancedPDFEditor.UserControls
                     }
                     ResetPageActionFlags();
                     PDFActionManager.GetInstance().InsertBlankPage();
-                    App.Tracking.RecordFeatureWithImageUsed(cTrackingParameters.eUTM_BTN_TYPE.InsertBlankPageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertBlankPageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                 }
 
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("ucAction_Pages:: cbBlankPage_PreviewMouseLeftButtonDown: ", Ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Pages:: cbBlankPage_PreviewMouseLeftButtonDown: ", Ex);
             }
         }
 
@@ -285,7 +285,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         App.Current.Dispatcher.Invoke(() =>
                         {
-                            App.SaveDocument(App.Current.MainWindow, thumbNailView.TabItemID, 1);
+                            App.smethod_2(App.Current.MainWindow, thumbNailView.TabItemID, 1);
                         });
                         if (cGlobalSettings.MainWindow.iSigncatch == 3)
                         {
@@ -301,12 +301,12 @@ namespace AdvancedPDFEditor.UserControls
                     bool bCountChanged = await cGlobalSettings.MainWindow.oMain.GetPDFPages();
                     if (bCountChanged)
                         PDFActionManager.GetInstance().InsertPagesFromPDF();
-                    App.Tracking.RecordFeatureWithImageUsed(cTrackingParameters.eUTM_BTN_TYPE.InsertFromPDFBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertFromPDFBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                 }
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("ucAction_Pages:: CbfromPDF_PreviewMouseLeftButtonDown: ", Ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Pages:: CbfromPDF_PreviewMouseLeftButtonDown: ", Ex);
             }
         }
 
@@ -334,7 +334,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("BtnSmallView_Click", Ex);
+                cGlobalSettings.cLogger_0.method_16("BtnSmallView_Click", Ex);
             }
         }
 
@@ -346,7 +346,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("BtnMediumView_Click", Ex);
+                cGlobalSettings.cLogger_0.method_16("BtnMediumView_Click", Ex);
             }
         }
 
@@ -358,7 +358,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("BtnLargeView_Click", Ex);
+                cGlobalSettings.cLogger_0.method_16("BtnLargeView_Click", Ex);
             }
         }
 
@@ -381,7 +381,7 @@ namespace AdvancedPDFEditor.UserControls
                             {
                                 App.Current.Dispatcher.Invoke(() =>
                                 {
-                                    App.SaveDocument(App.Current.MainWindow, singleThumbNailView.TabItemID, 1);
+                                    App.smethod_2(App.Current.MainWindow, singleThumbNailView.TabItemID, 1);
                                 });
                                 if (cGlobalSettings.MainWindow.iSigncatch == 3)
                                 {
@@ -395,7 +395,7 @@ namespace AdvancedPDFEditor.UserControls
                             cGlobalSettings.MainWindow.ScannerWindow = new frmGetImagesfromScanner();
                             cGlobalSettings.MainWindow.ScannerWindow.SetMode(cClientEnum.eScannerMode.InsertFromScanner);
                             cGlobalSettings.MainWindow.ShowChildWindow(cGlobalSettings.MainWindow.ScannerWindow, App.Current.MainWindow, true);
-                            App.Tracking.RecordFeatureWithImageUsed(cTrackingParameters.eUTM_BTN_TYPE.InsertFromScannerBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertFromScannerBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                         }
                     }
                 }
@@ -404,7 +404,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception Ex)
             {
-                cGlobalSettings.Logger.LogError("CbfromScanner_PreviewMouseLeftButtonDown", Ex);
+                cGlobalSettings.cLogger_0.method_16("CbfromScanner_PreviewMouseLeftButtonDown", Ex);
             }
         }
 

@@ -82,7 +82,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError(this.ToString() + "::" + "LoadString" + ": ", ex, true);
+                cGlobalSettings.cLogger_0.method_16(this.ToString() + "::" + "LoadString" + ": ", ex, true);
             }
         }
         /// <summary>
@@ -208,13 +208,13 @@ namespace AdvancedPDFEditor.UserControls
                     if (oControl.Tag is eActionSecurity)
                     {
                         eActionSecurity_0 = (eActionSecurity)oControl.Tag;
-                        ((MainWindow)App.object_0).cActionSecurity_0.method_1((eActionSecurity)eActionSecurity_0);
+                        ((MainWindow)App.object_0).cActionSecurity_0.ToggleAction((eActionSecurity)eActionSecurity_0);
                     }
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError(this.ToString() + "::" + "BtnAction_Click" + ": ", ex, true);
+                cGlobalSettings.cLogger_0.method_16(this.ToString() + "::" + "BtnAction_Click" + ": ", ex, true);
             }
         }
         /// <summary>
@@ -244,7 +244,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError(this.ToString() + "::" + "CbBatchProtect_PreviewMouseLeftButtonDown" + ": ", ex, true);
+                cGlobalSettings.cLogger_0.method_16(this.ToString() + "::" + "CbBatchProtect_PreviewMouseLeftButtonDown" + ": ", ex, true);
             }
 
         }
@@ -270,7 +270,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError(this.ToString() + "::" + "CbBatchUnProtect_PreviewMouseLeftButtonDown" + ": ", ex, true);
+                cGlobalSettings.cLogger_0.method_16(this.ToString() + "::" + "CbBatchUnProtect_PreviewMouseLeftButtonDown" + ": ", ex, true);
             }
         }
 

@@ -26,10 +26,10 @@ namespace AdvancedPDFEditor.UserControls
         /// </summary>
         private void LoadUserControl()
         {
-            if (App.objMainWindow != null)
+            if (App.object_0 != null)
             {
-                (App.objMainWindow as MainWindow).cActionTools = new ControlMethods.cActionTools();
-                this.DataContext = (App.objMainWindow as MainWindow).cActionTools;
+                (App.object_0 as MainWindow).cActionTools = new ControlMethods.cActionTools();
+                this.DataContext = (App.object_0 as MainWindow).cActionTools;
                 GetFeatureVisibilityss();
 
             }
@@ -38,7 +38,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if ((App.objMainWindow as MainWindow).GetProductType())
+                if ((App.object_0 as MainWindow).GetProductType())
                 {
                     btnRepair.Visibility = Visibility.Visible;
                     if (FeaturesAccessControl.IsFeatureLockedInApp(FeaturesAccessControl.eFeaturesInApp.Tools_Repair) && (!cGlobalSettings.IsFullVersion))
@@ -95,19 +95,19 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: LoadString: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: LoadString: ", exp);
             }
         }
 
         private void ContentMultilingual()
         {
-            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "de")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de")
             {
                 btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
 
             }
 
-            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "es")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "es")
             {
                 btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
                 cbBatchCompress.Margin = new System.Windows.Thickness(0, 0, -50, 0);
@@ -126,12 +126,12 @@ namespace AdvancedPDFEditor.UserControls
                 cbBatesNumber.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
             }
 
-            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "it")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "it")
             {
                 btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
             }
 
-            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "no")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "no")
             {
                 btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
                 cbBatchProcess.Width = 162;
@@ -140,7 +140,7 @@ namespace AdvancedPDFEditor.UserControls
                 cbOthers.Margin = new System.Windows.Thickness(5, 0, 5, 0);
             }
 
-            if ((cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "fr") || (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "fi"))
+            if ((cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr") || (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi"))
             {
                 cbBatchConvert.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                 cbBatchCreate.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
@@ -155,27 +155,27 @@ namespace AdvancedPDFEditor.UserControls
                 cbBatchOCR.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
             }
 
-            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "ptbr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr")
             {
                 btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
             }
 
-            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "nl")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl")
             {
                 btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
             }
 
-            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "ru")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru")
             {
                 btnMerge.Style = btnCompress.Style = btnBookmarks.Style = btnOCRPerform.Style = btnRepair.Style= this.FindResource("pdfOptionButton_ML_Style") as Style;
             }
 
-            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "da")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "da")
             {
                 btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
             }
 
-            if (cGlobalSettings.GlobalScanSettings.GetCountry().GetCountryCode() == "sv")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv")
             {
                 btnOCRPerform.Style = btnMerge.Style = btnCompress.Style = btnBookmarks.Style = this.FindResource("pdfOptionButton_ML_Style") as Style;
             }
@@ -187,8 +187,8 @@ namespace AdvancedPDFEditor.UserControls
             window = Window.GetWindow(this);
             LoadString();
             ContentMultilingual();
-            (App.objMainWindow as MainWindow).cActionTools = new ControlMethods.cActionTools();
-            this.DataContext = (App.objMainWindow as MainWindow).cActionTools;
+            (App.object_0 as MainWindow).cActionTools = new ControlMethods.cActionTools();
+            this.DataContext = (App.object_0 as MainWindow).cActionTools;
             btnOCRPerform.Visibility = Visibility.Visible;
 
             btnBookmarks.IsEnabled = true;
@@ -242,12 +242,12 @@ namespace AdvancedPDFEditor.UserControls
                 else if (_tempBtnTool.Tag is eActionTools)
                 {
                     eActionTools = (eActionTools)_tempBtnTool.Tag;
-                    (App.objMainWindow as MainWindow).cActionTools.ToolClick(eActionTools);
+                    (App.object_0 as MainWindow).cActionTools.ToggleAction(eActionTools);
                 }
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: BtnAction_Click: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: BtnAction_Click: ", exp);
             }
         }
 
@@ -255,28 +255,28 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
                 if (enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchConvert)
                 {
-                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
+                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
                     return;
                 }
 
-                else if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                else if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                 {
-                    if ((App.objMainWindow as MainWindow).CheckIfAnyDocument())
+                    if ((App.object_0 as MainWindow).CheckIfAnyDocument())
                     {
-                        (App.objMainWindow as MainWindow).HideHyperLinkGrid();
+                        (App.object_0 as MainWindow).HideHyperLinkGrid();
                         cGlobalSettings.IsBatchConvert = false;
-                        (((App.objMainWindow as MainWindow).oMain) as ucMain).BatchConvert(0);
-                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchConvertBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                        (((App.object_0 as MainWindow).oMain) as ucMain).BatchConvert(0);
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchConvertBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                 }
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchConvert_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbBatchConvert_PreviewMouseLeftButtonDown: ", exp);
             }
 
         }
@@ -285,28 +285,28 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
                 if (enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchCreate)
                 {
-                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCreate.ToString());
+                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCreate.ToString());
                     return;
                 }
-                else if ((App.objMainWindow as MainWindow).IsAnyThreadRunning()==false)
+                else if ((App.object_0 as MainWindow).IsAnyThreadRunning()==false)
                 {
-                    if ((App.objMainWindow as MainWindow).CheckIfAnyDocument())
+                    if ((App.object_0 as MainWindow).CheckIfAnyDocument())
                     {
-                        (App.objMainWindow as MainWindow).HideHyperLinkGrid();
+                        (App.object_0 as MainWindow).HideHyperLinkGrid();
                         cGlobalSettings.IsBatchConvert = false;
-                        (((App.objMainWindow as MainWindow).oMain) as ucMain).BatchCreate();
-                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchCreateBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                        (((App.object_0 as MainWindow).oMain) as ucMain).BatchCreate();
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchCreateBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
 
                     }
                 }
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchCreate_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbBatchCreate_PreviewMouseLeftButtonDown: ", exp);
             }
         }
 
@@ -314,51 +314,51 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                var enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+                var enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
                 if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchProtect))
                 {
-                    if ((App.objMainWindow as MainWindow).IsAnyThreadRunning()==true)
+                    if ((App.object_0 as MainWindow).IsAnyThreadRunning()==true)
                         return;
 
-                    if ((App.objMainWindow as MainWindow).CheckIfAnyDocument())
+                    if ((App.object_0 as MainWindow).CheckIfAnyDocument())
                     {
-                        (App.objMainWindow as MainWindow).ProtectPDF(App.objMainWindow as Window);
-                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchProtectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                        (App.object_0 as MainWindow).ProtectPDF(App.object_0 as Window);
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchProtectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
 
                     }
                 }
                 else
-                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchprotect.ToString());
+                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchprotect.ToString());
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchProtect_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbBatchProtect_PreviewMouseLeftButtonDown: ", exp);
             }
         }
         private void cbBatchUnProtect_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
                 if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchUnprotect))
                 {
-                    if ((App.objMainWindow as MainWindow).IsAnyThreadRunning()==true)
+                    if ((App.object_0 as MainWindow).IsAnyThreadRunning()==true)
                         return;
 
-                    if ((App.objMainWindow as MainWindow).CheckIfAnyDocument())
+                    if ((App.object_0 as MainWindow).CheckIfAnyDocument())
                     {
-                        (App.objMainWindow as MainWindow).UnprotectPDF(App.objMainWindow as Window);
-                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchUnprotectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                        (App.object_0 as MainWindow).UnprotectPDF(App.object_0 as Window);
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchUnprotectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                 }
                 else
-                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchunprotect.ToString());
+                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchunprotect.ToString());
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchUnProtect_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbBatchUnProtect_PreviewMouseLeftButtonDown: ", exp);
             }
         }
 
@@ -366,23 +366,23 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
                 if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchCompress))
                 {
-                    if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                    if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                     {
-                        (App.objMainWindow as MainWindow).CompressPDF();
-                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatchCompressBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                        (App.object_0 as MainWindow).CompressPDF();
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchCompressBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                 }
                 else
-                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCompress.ToString());
+                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCompress.ToString());
 
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchCompress_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbBatchCompress_PreviewMouseLeftButtonDown: ", exp);
             }
         }
 
@@ -390,48 +390,48 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.objMainWindow as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
                 if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchOCR))
                 {
-                    if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                    if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                     {
-                        (App.objMainWindow as MainWindow).OCRBatch();
-                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.cbBatchOcr.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                        (App.object_0 as MainWindow).OCRBatch();
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.cbBatchOcr.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                 }
                 else
-                    (App.objMainWindow as MainWindow).ShowForFullVersionPopUp(App.objMainWindow as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchOCR.ToString());
+                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchOCR.ToString());
 
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatchOCR_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbBatchOCR_PreviewMouseLeftButtonDown: ", exp);
             }
         }
         private void cbWordCount_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             try
             {
-                if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                 {
                     ucSingleThumbNailView objSingleViewPages = cGlobalSettings.GetucSingleThumbNailView();
                     if (objSingleViewPages != null)
                     {
-                        (App.objMainWindow as MainWindow).frmWordCount = new frmWordCount();
-                        (App.objMainWindow as MainWindow).frmWordCount.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
-                        (App.objMainWindow as MainWindow).OpenDialog((App.objMainWindow as MainWindow).frmWordCount);
-                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.WordCountBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                        (App.object_0 as MainWindow).frmWordCount = new frmWordCount();
+                        (App.object_0 as MainWindow).frmWordCount.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.object_0 as MainWindow).OpenDialog((App.object_0 as MainWindow).frmWordCount);
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.WordCountBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                     else
                     {
-                        (((App.objMainWindow as MainWindow).oMain) as ucMain).btnBrowse_Click(null, null);
+                        (((App.object_0 as MainWindow).oMain) as ucMain).btnBrowse_Click(null, null);
                     }
                 }
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbWordCount_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbWordCount_PreviewMouseLeftButtonDown: ", exp);
             }
         }
 
@@ -439,25 +439,25 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                 {
                     ucSingleThumbNailView objSingleViewPages = cGlobalSettings.GetucSingleThumbNailView();
                     if (objSingleViewPages != null)
                     {
-                        (App.objMainWindow as MainWindow).frmInsertPageNumber = new frmInsertPageNumber();
-                        (App.objMainWindow as MainWindow).frmInsertPageNumber.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
-                        (App.objMainWindow as MainWindow).OpenDialog((App.objMainWindow as MainWindow).frmInsertPageNumber);
-                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.InsertPageNumberBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                        (App.object_0 as MainWindow).frmInsertPageNumber = new frmInsertPageNumber();
+                        (App.object_0 as MainWindow).frmInsertPageNumber.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.object_0 as MainWindow).OpenDialog((App.object_0 as MainWindow).frmInsertPageNumber);
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertPageNumberBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                     else
                     {
-                        (((App.objMainWindow as MainWindow).oMain) as ucMain).btnBrowse_Click(null, null);
+                        (((App.object_0 as MainWindow).oMain) as ucMain).btnBrowse_Click(null, null);
                     }
                 }
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbInsertPagenumbers_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbInsertPagenumbers_PreviewMouseLeftButtonDown: ", exp);
             }
         }
 
@@ -465,27 +465,27 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if ((App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                if ((App.object_0 as MainWindow).IsAnyThreadRunning())
                     return;
-                if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                 {
                     ucSingleThumbNailView objSingleViewPages = cGlobalSettings.GetucSingleThumbNailView();
                     if (objSingleViewPages != null)
                     {
-                        (App.objMainWindow as MainWindow).frmBatesNumber = new frmBatesNumber();
-                        (App.objMainWindow as MainWindow).frmBatesNumber.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
-                        (App.objMainWindow as MainWindow).OpenDialog((App.objMainWindow as MainWindow).frmBatesNumber);
-                        App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.BatesNumbeBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                        (App.object_0 as MainWindow).frmBatesNumber = new frmBatesNumber();
+                        (App.object_0 as MainWindow).frmBatesNumber.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.object_0 as MainWindow).OpenDialog((App.object_0 as MainWindow).frmBatesNumber);
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatesNumbeBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                     else
                     {
-                        (((App.objMainWindow as MainWindow).oMain) as ucMain).btnBrowse_Click(null, null);
+                        (((App.object_0 as MainWindow).oMain) as ucMain).btnBrowse_Click(null, null);
                     }
                 }
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbBatesNumber_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbBatesNumber_PreviewMouseLeftButtonDown: ", exp);
             }
         }
 
@@ -493,11 +493,11 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                (((App.objMainWindow as MainWindow).oMain) as ucMain).btnMerge_Click(null, null);
+                (((App.object_0 as MainWindow).oMain) as ucMain).btnMerge_Click(null, null);
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: BtnMerge_Click: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: BtnMerge_Click: ", exp);
             }
         }
 
@@ -505,13 +505,13 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                (((App.objMainWindow as MainWindow).oMain) as ucMain).btnRepair_Click();
-                App.cTracking.TrackUserOperation(cTrackingParameters.eUTM_BTN_TYPE.RepairPDFBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                (((App.object_0 as MainWindow).oMain) as ucMain).btnRepair_Click();
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RepairPDFBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
 
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: BtnRepair_Click: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: BtnRepair_Click: ", exp);
             }
         }
 
@@ -519,20 +519,20 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!(App.objMainWindow as MainWindow).IsAnyThreadRunning())
+                if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                 {
-                    (App.objMainWindow as MainWindow).btnForms.Visibility = Visibility.Visible;
-                    (App.objMainWindow as MainWindow).SelectionType = (int)SelectionType.HIGH_LIGHT_TEXT;
+                    (App.object_0 as MainWindow).btnForms.Visibility = Visibility.Visible;
+                    (App.object_0 as MainWindow).SelectionType = (int)SelectionType.HIGH_LIGHT_TEXT;
                     cbOthers.SelectedIndex = -1;
-                    (((App.objMainWindow as MainWindow).oMain) as ucMain).stkChildrens.Children.Clear();
-                    (((App.objMainWindow as MainWindow).oMain) as ucMain).stkChildrens.Children.Add((App.objMainWindow as MainWindow).ucAction_Forms);
+                    (((App.object_0 as MainWindow).oMain) as ucMain).stkChildrens.Children.Clear();
+                    (((App.object_0 as MainWindow).oMain) as ucMain).stkChildrens.Children.Add((App.object_0 as MainWindow).ucAction_Forms);
                     cbForms.Visibility = Visibility.Collapsed;
                     cGlobalSettings.blnIsFormsFound = true;
                 }
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbForms_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbForms_PreviewMouseLeftButtonDown: ", exp);
             }
         }
 
@@ -540,15 +540,15 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                (App.objMainWindow as MainWindow).frmCustomPageRangeSettings = null;
-                (App.objMainWindow as MainWindow).frmCustomPageRangeSettings = new frmCustomPageRangeSettings();
-                (App.objMainWindow as MainWindow).frmCustomPageRangeSettings.LoadUserControl(cGlobalSettings.GetucSingleThumbNailView().singleThumbDocViewer.PageCount);
-                (App.objMainWindow as MainWindow).frmCustomPageRangeSettings.SetCustomPageRangeProcess(eCustomPageRangeProcess.ExportImages);
-                (App.objMainWindow as MainWindow).OpenDialog((App.objMainWindow as MainWindow).frmCustomPageRangeSettings);
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings = null;
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings = new frmCustomPageRangeSettings();
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings.LoadUserControl(cGlobalSettings.GetucSingleThumbNailView().singleThumbDocViewer.PageCount);
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings.SetCustomPageRangeProcess(eCustomPageRangeProcess.ExportImages);
+                (App.object_0 as MainWindow).OpenDialog((App.object_0 as MainWindow).frmCustomPageRangeSettings);
             }
             catch (Exception exp)
             {
-                cGlobalSettings.GlobalPDFViwerLogger.LogError("ucAction_Tools:: CbExtarctImages_PreviewMouseLeftButtonDown: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Tools:: CbExtarctImages_PreviewMouseLeftButtonDown: ", exp);
             }
         }
     }

@@ -24,19 +24,19 @@ namespace AdvancedPDFEditor.UserControls
 
         private void InitializeViewModel()
         {
-            if (App.MainWindow != null)
+            if (App.object_0 != null)
             {
-                ((MainWindow)App.MainWindow).cActionView_0 = new cActionView();
-                base.DataContext = ((MainWindow)App.MainWindow).cActionView_0;
+                ((MainWindow)App.object_0).cActionView_0 = new cActionView();
+                base.DataContext = ((MainWindow)App.object_0).cActionView_0;
             }
         }
         private void LoadLocalizedText()
         {
-            this.btnDefault.Content = cResourceManager.smethod_3("IDS_VIEW_ACTUAL");
-            this.btnFitWidth.Content = cResourceManager.smethod_3("IDS_VIEW_FITWIDTH");
-            this.btnFitPage.Content = cResourceManager.smethod_3("IDS_VIEW_FITPAGE");
-            this.btnSingleScrolling.Content = cResourceManager.smethod_3("IDS_VIEW_SCROLL");
-            this.btnSingleView.Content = cResourceManager.smethod_3("IDS_VIEW_SINGLE");
+            this.btnDefault.Content = cResourceManager.GetString("IDS_VIEW_ACTUAL");
+            this.btnFitWidth.Content = cResourceManager.GetString("IDS_VIEW_FITWIDTH");
+            this.btnFitPage.Content = cResourceManager.GetString("IDS_VIEW_FITPAGE");
+            this.btnSingleScrolling.Content = cResourceManager.GetString("IDS_VIEW_SCROLL");
+            this.btnSingleView.Content = cResourceManager.GetString("IDS_VIEW_SINGLE");
           
         }
         private void ApplyLanguageStyle()
@@ -56,8 +56,8 @@ namespace AdvancedPDFEditor.UserControls
             this.parentWindow = Window.GetWindow(this);
             this.LoadLocalizedText();
             this.ApplyLanguageStyle();
-            ((MainWindow)App.MainWindow).cActionView_0 = new cActionView();
-            base.DataContext = ((MainWindow)App.MainWindow).cActionView_0;
+            ((MainWindow)App.object_0).cActionView_0 = new cActionView();
+            base.DataContext = ((MainWindow)App.object_0).cActionView_0;
         }
 
         private void BtnAction_Click(object sender, RoutedEventArgs e)
@@ -73,27 +73,27 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     this.SelectedActionView = (eActionView)control.Tag;
                     if (this.SelectedActionView == eActionView.FitPage || this.SelectedActionView == eActionView.FitWidth)
-                        ((MainWindow)App.MainWindow).ucAction_Views_0.btnDefault.IsFocused = false;
+                        ((MainWindow)App.object_0).ucAction_Views_0.btnDefault.IsFocused = false;
                     else if (this.SelectedActionView != eActionView.Default)
                     {
                         if (this.SelectedActionView != eActionView.Single)
                         {
                             if (this.SelectedActionView == eActionView.SingleScrolling)
                             {
-                                ((MainWindow)App.MainWindow).ucAction_Views_0.btnSingleScrolling.IsFocused = true;
-                                ((MainWindow)App.MainWindow).ucAction_Views_0.btnSingleView.IsFocused = false;
+                                ((MainWindow)App.object_0).ucAction_Views_0.btnSingleScrolling.IsFocused = true;
+                                ((MainWindow)App.object_0).ucAction_Views_0.btnSingleView.IsFocused = false;
                             }
                         }
                         else
                         {
-                            ((MainWindow)App.MainWindow).ucAction_Views_0.btnSingleScrolling.IsFocused = false;
-                            (((MainWindow)App.MainWindow).ucAction_Views_0).btnSingleView.IsFocused = true;
+                            ((MainWindow)App.object_0).ucAction_Views_0.btnSingleScrolling.IsFocused = false;
+                            (((MainWindow)App.object_0).ucAction_Views_0).btnSingleView.IsFocused = true;
                         }
                     }
                     else
-                        ((MainWindow)App.MainWindow).ucAction_Views_0.btnDefault.IsFocused = true;
+                        ((MainWindow)App.object_0).ucAction_Views_0.btnDefault.IsFocused = true;
 
-                    ((MainWindow)App.MainWindow).cActionView_0.method_1(this.SelectedActionView);
+                    ((MainWindow)App.object_0).cActionView_0.ToggleAction(this.SelectedActionView);
                 }
             }
             catch (Exception ex)

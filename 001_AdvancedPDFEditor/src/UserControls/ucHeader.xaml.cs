@@ -45,7 +45,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             _parent = Window.GetWindow(this);
             //Binding title from resource file
-            txt_productName.Text = cResourceManager.GetResourceString("IDS_DU_APP_NAME");
+            txt_productName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
             UpdateUIData();
             SetLanguageFlagImage();
         }
@@ -55,26 +55,26 @@ namespace AdvancedPDFEditor.UserControls
             if (!cGlobalSettings.IsUserSettingsInProgress())
             {
                 #region Multi Tab
-                if ((App.MainViewModel.TabsViewModel.MultiTabItems != null) && (App.MainViewModel.TabsViewModel.MultiTabItems.Count > 0))
+                if ((App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null) && (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0))
                 {
-                    if (App.MainViewModel.TabsViewModel.MultiTabItems.Count > 1)
+                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 1)
                     {
-                        var fileDetails = App.MainViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.IsSaveOptionEnabled == true);
+                        var fileDetails = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.IsSaveOptionEnabled == true);
                         if (fileDetails != null)
                         {
                             //Prompt to close the files
-                            if (((MainWindow)App.MainAppWindow).CloseFrm != null)
+                            if (((MainWindow)App.object_0).CloseFrm != null)
                             {
-                                ((MainWindow)App.MainAppWindow).CloseFrm = null;
+                                ((MainWindow)App.object_0).CloseFrm = null;
                             }
 
-                            ((MainWindow)App.MainAppWindow).CloseFrm = new Views.frmClose();
-                            ((MainWindow)App.MainAppWindow).ShowFrameInCustomAlertBox(((MainWindow)App.MainAppWindow).CloseFrm, null, true);
+                            ((MainWindow)App.object_0).CloseFrm = new Views.frmClose();
+                            ((MainWindow)App.object_0).ShowFrameInCustomAlertBox(((MainWindow)App.object_0).CloseFrm, null, true);
                         }
                         else
                         {
-                            App.CloseAppCleanUp();
-                            ((MainWindow)App.MainAppWindow).ExitApplication();
+                            App.smethod_0();
+                            ((MainWindow)App.object_0).ExitApplication();
                         }
                     }
                     else
@@ -85,17 +85,17 @@ namespace AdvancedPDFEditor.UserControls
                 #endregion
                 else
                 {
-                    App.CloseAppCleanUp();
-                    ((MainWindow)App.MainAppWindow).ExitApplication();
+                    App.smethod_0();
+                    ((MainWindow)App.object_0).ExitApplication();
                 }
             }
             else
             {
-                ((MainWindow)App.MainAppWindow).NotifyIcon.Visibility = Visibility.Visible;
-                ((MainWindow)App.MainAppWindow).NotifyIcon.ShowBalloonTip(cGlobalSettings.GetProductName(), cResourceManager.GetResourceString("IDS_HOME_ALERT_RUNINBACKGROUND_MSG"), Hardcodet.Wpf.TaskbarNotification.BalloonIcon.Info);
-                ((Window)App.MainAppWindow).Hide();
+                ((MainWindow)App.object_0).NotifyIcon.Visibility = Visibility.Visible;
+                ((MainWindow)App.object_0).NotifyIcon.ShowBalloonTip(cGlobalSettings.GetProductName(), cResourceManager.GetString("IDS_HOME_ALERT_RUNINBACKGROUND_MSG"), Hardcodet.Wpf.TaskbarNotification.BalloonIcon.Info);
+                ((Window)App.object_0).Hide();
             }
-            App.Tracking.PageViewInvoke(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
         }
 
         #region Handling Close Button Event
@@ -106,51 +106,51 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                var currentTab = App.MainViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.IsSelected == true);
+                var currentTab = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.IsSelected == true);
                 if (currentTab != null)
                 {
-                    if (((MainWindow)App.MainAppWindow).ActionEdit != null && ((MainWindow)App.MainAppWindow).ActionForm != null)
+                    if (((MainWindow)App.object_0).ActionEdit != null && ((MainWindow)App.object_0).ActionForm != null)
                     {
-                        ((MainWindow)App.MainAppWindow).ActionForm.bCheck = ((MainWindow)App.MainAppWindow).ActionForm.bRadio = ((MainWindow)App.MainAppWindow).ActionForm.bText = ((MainWindow)App.MainAppWindow).ActionAnnotate.bAddNotes = ((MainWindow)App.MainAppWindow).ActionEdit.bTextCallout = ((MainWindow)App.MainAppWindow).ActionEdit.bText = false;
+                        ((MainWindow)App.object_0).ActionForm.bCheck = ((MainWindow)App.object_0).ActionForm.bRadio = ((MainWindow)App.object_0).ActionForm.bText = ((MainWindow)App.object_0).ActionAnnotate.bAddNotes = ((MainWindow)App.object_0).ActionEdit.bTextCallout = ((MainWindow)App.object_0).ActionEdit.bText = false;
                     }
 
                     if (currentTab.IsSaveOptionEnabled)
                     {
                         string URL = currentTab.PdfName;
-                        String sResourceMsg = cResourceManager.GetResourceString("IDS_BEFORESAVE");
+                        String sResourceMsg = cResourceManager.GetString("IDS_BEFORESAVE");
                         String sMessage = string.Format(sResourceMsg, URL);
-                        if (((MainWindow)App.MainAppWindow).CloseFrm != null)
-                            ((MainWindow)App.MainAppWindow).CloseFrmClose(((MainWindow)App.MainAppWindow).CloseFrm, null);
-                        if (((MainWindow)App.MainAppWindow).AlertBox != null) ((MainWindow)App.MainAppWindow).AlertBox = null;
-                        ((MainWindow)App.MainAppWindow).AlertBox = new frmAlertBox(sMessage, MessageBoxButton.YesNoCancel);
-                        ((MainWindow)App.MainAppWindow).ShowFrameInCustomAlertBox(((MainWindow)App.MainAppWindow).AlertBox, (Window)App.MainAppWindow, true);
+                        if (((MainWindow)App.object_0).CloseFrm != null)
+                            ((MainWindow)App.object_0).CloseFrmClose(((MainWindow)App.object_0).CloseFrm, null);
+                        if (((MainWindow)App.object_0).AlertBox != null) ((MainWindow)App.object_0).AlertBox = null;
+                        ((MainWindow)App.object_0).AlertBox = new frmAlertBox(sMessage, MessageBoxButton.YesNoCancel);
+                        ((MainWindow)App.object_0).ShowFrameInCustomAlertBox(((MainWindow)App.object_0).AlertBox, (Window)App.object_0, true);
 
-                        if (((MainWindow)App.MainAppWindow).AlertResult == 1)
+                        if (((MainWindow)App.object_0).AlertResult == 1)
                         {
-                            App.MainViewModel.TabsViewModel.CloseCurrentTab(true);
+                            App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
                         }
-                        else if (((MainWindow)App.MainAppWindow).AlertResult == 3)
+                        else if (((MainWindow)App.object_0).AlertResult == 3)
                         {
                             if (bcloseAll)
-                                App.MainViewModel.TabsViewModel.CloseCurrentTab(true);
+                                App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
                         }
-                        else if (((MainWindow)App.MainAppWindow).AlertResult == 0)
+                        else if (((MainWindow)App.object_0).AlertResult == 0)
                         {
                             await Task.Run(() =>
                             {
-                                ((ucMain)((MainWindow)App.MainAppWindow).oMain).Save(currentTab.PdfFullPath, true);
+                                ((ucMain)((MainWindow)App.object_0).oMain).Save(currentTab.PdfFullPath, true);
                             });
                             if (bcloseAll)
-                                App.MainViewModel.TabsViewModel.CloseCurrentTab(true);
+                                App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
                         }
                     }
                     else
-                        App.MainViewModel.TabsViewModel.CloseCurrentTab(true);
+                        App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError($"ucHeader:: closeCurrrenttab: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16($"ucHeader:: closeCurrrenttab: ", ex, true);
             }
         }
 
@@ -164,43 +164,43 @@ namespace AdvancedPDFEditor.UserControls
                 if (currentTab == null)
                     return;
 
-                if (((MainWindow)App.MainAppWindow).ActionEdit != null && ((MainWindow)App.MainAppWindow).ActionForm != null)
+                if (((MainWindow)App.object_0).ActionEdit != null && ((MainWindow)App.object_0).ActionForm != null)
                 {
-                    ((MainWindow)App.MainAppWindow).ActionForm.bCheck = ((MainWindow)App.MainAppWindow).ActionForm.bRadio = ((MainWindow)App.MainAppWindow).ActionForm.bText = ((MainWindow)App.MainAppWindow).ActionAnnotate.bAddNotes = ((MainWindow)App.MainAppWindow).ActionEdit.bTextCallout = ((MainWindow)App.MainAppWindow).ActionEdit.bText = false;
+                    ((MainWindow)App.object_0).ActionForm.bCheck = ((MainWindow)App.object_0).ActionForm.bRadio = ((MainWindow)App.object_0).ActionForm.bText = ((MainWindow)App.object_0).ActionAnnotate.bAddNotes = ((MainWindow)App.object_0).ActionEdit.bTextCallout = ((MainWindow)App.object_0).ActionEdit.bText = false;
                 }
 
                 if (!currentTab.IsSaveOptionEnabled)
                 {
-                    App.MainViewModel.TabsViewModel.CloseTab(currentTab);
+                    App.glEnOxfulL.FfafIhnHwLD.CloseTab(currentTab);
                     return;
                 }
 
-                string sMessage = string.Format(cResourceManager.GetResourceString("IDS_BEFORESAVE"), currentTab.PdfName);
-                if (((MainWindow)App.MainAppWindow).CloseFrm != null)
-                    ((MainWindow)App.MainAppWindow).CloseFrmClose(((MainWindow)App.MainAppWindow).CloseFrm, null);
-                if (((MainWindow)App.MainAppWindow).AlertBox != null) ((MainWindow)App.MainAppWindow).AlertBox = null;
-                ((MainWindow)App.MainAppWindow).AlertBox = new frmAlertBox(sMessage, MessageBoxButton.YesNoCancel);
-                ((MainWindow)App.MainAppWindow).ShowFrameInCustomAlertBox(((MainWindow)App.MainAppWindow).AlertBox, (Window)App.MainAppWindow, true);
+                string sMessage = string.Format(cResourceManager.GetString("IDS_BEFORESAVE"), currentTab.PdfName);
+                if (((MainWindow)App.object_0).CloseFrm != null)
+                    ((MainWindow)App.object_0).CloseFrmClose(((MainWindow)App.object_0).CloseFrm, null);
+                if (((MainWindow)App.object_0).AlertBox != null) ((MainWindow)App.object_0).AlertBox = null;
+                ((MainWindow)App.object_0).AlertBox = new frmAlertBox(sMessage, MessageBoxButton.YesNoCancel);
+                ((MainWindow)App.object_0).ShowFrameInCustomAlertBox(((MainWindow)App.object_0).AlertBox, (Window)App.object_0, true);
 
-                switch (((MainWindow)App.MainAppWindow).AlertResult)
+                switch (((MainWindow)App.object_0).AlertResult)
                 {
                     case 1:
-                        App.MainViewModel.TabsViewModel.CloseTab(currentTab);
+                        App.glEnOxfulL.FfafIhnHwLD.CloseTab(currentTab);
                         break;
                     case 3:
                         if (bcloseAll)
-                            App.MainViewModel.TabsViewModel.CloseTab(currentTab);
+                            App.glEnOxfulL.FfafIhnHwLD.CloseTab(currentTab);
                         break;
                     case 0:
-                        await Task.Run(() => ((ucMain)((MainWindow)App.MainAppWindow).oMain).Save(currentTab.PdfFullPath, false));
+                        await Task.Run(() => ((ucMain)((MainWindow)App.object_0).oMain).Save(currentTab.PdfFullPath, false));
                         if (bcloseAll)
-                            App.MainViewModel.TabsViewModel.CloseTab(currentTab);
+                            App.glEnOxfulL.FfafIhnHwLD.CloseTab(currentTab);
                         break;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError($"ucHeader:: closeCurrrenttab: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16($"ucHeader:: closeCurrrenttab: ", ex, true);
             }
         }
         #endregion Close Button
@@ -216,13 +216,13 @@ namespace AdvancedPDFEditor.UserControls
                 if (_parent.WindowState != WindowState.Maximized)
                 {
                     //To adjust the window maximize and we need to change the margine
-                    ((ucHome)((MainWindow)App.MainAppWindow).oHome).txtRecommendedTools.Margin = new Thickness(70, 0, 100, 0);
-                    ((ucHome)((MainWindow)App.MainAppWindow).oHome).grdrecentlist.Margin = new Thickness(70, 0, 40, 0);
+                    ((ucHome)((MainWindow)App.object_0).oHome).txtRecommendedTools.Margin = new Thickness(70, 0, 100, 0);
+                    ((ucHome)((MainWindow)App.object_0).oHome).grdrecentlist.Margin = new Thickness(70, 0, 40, 0);
 
                     resource = System.Windows.Application.Current.MainWindow.TryFindResource("restore_appDrawingImage");
                     hoverresource = System.Windows.Application.Current.MainWindow.TryFindResource("restore_apphoverDrawingImage");
 
-                    btn_maximise.ToolTip = cResourceManager.GetResourceString("IDS_RESTORE");
+                    btn_maximise.ToolTip = cResourceManager.GetString("IDS_RESTORE");
 
 
                     IntPtr handle = new WindowInteropHelper(_parent).EnsureHandle();
@@ -257,15 +257,15 @@ namespace AdvancedPDFEditor.UserControls
                 else
                 {
                     //To adjust the window maximize and we need to change the margine
-                    ((ucHome)((MainWindow)App.MainAppWindow).oHome).txtRecommendedTools.Margin = new Thickness(112, 0, 100, 0);
-                    ((ucHome)((MainWindow)App.MainAppWindow).oHome).grdrecentlist.Margin = new Thickness(115, 0, 40, 0);
+                    ((ucHome)((MainWindow)App.object_0).oHome).txtRecommendedTools.Margin = new Thickness(112, 0, 100, 0);
+                    ((ucHome)((MainWindow)App.object_0).oHome).grdrecentlist.Margin = new Thickness(115, 0, 40, 0);
 
                     resource = System.Windows.Application.Current.MainWindow.TryFindResource("maximize_appDrawingImage");
                     hoverresource = System.Windows.Application.Current.MainWindow.TryFindResource("maximize_hoverappDrawingImage");
 
                     _parent.WindowState = WindowState.Normal;
 
-                    btn_maximise.ToolTip = cResourceManager.GetResourceString("IDS_MAXIMIZE");
+                    btn_maximise.ToolTip = cResourceManager.GetString("IDS_MAXIMIZE");
                 }
                 if (btn_maximise != null)
                 {
@@ -274,13 +274,13 @@ namespace AdvancedPDFEditor.UserControls
                     btn_maximise.Tag = (System.Windows.Media.DrawingImage)hoverresource;
                 }
             }
-            App.Tracking.PageViewInvoke(cTrackingParameters.eUTM_BTN_TYPE.MaximizeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.MaximizeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
         }
 
         private void btn_minimise_Click(object sender, RoutedEventArgs e)
         {
             _parent.WindowState = WindowState.Minimized;
-            App.Tracking.PageViewInvoke(cTrackingParameters.eUTM_BTN_TYPE.MinimizeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.MinimizeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
         }
 
         public void UpdateUIData()
@@ -290,7 +290,7 @@ namespace AdvancedPDFEditor.UserControls
                 btn_registerNow.Visibility = Visibility.Collapsed;
 
                 // to apply trial version reminder logic
-                switch (((MainWindow)App.MainAppWindow).GetTrialType())
+                switch (((MainWindow)App.object_0).GetTrialType())
                 {
                     case cClientEnum.enProductStatus.Trial:
                         btn_registerNow.Visibility = Visibility.Visible;
@@ -305,24 +305,24 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError($"ucHeader:: UpdateUIData: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16($"ucHeader:: UpdateUIData: ", ex, true);
             }
         }
 
         private void SetToolTipForControls()
         {
             //Main Header
-            btnHome.ToolTip = cResourceManager.GetResourceString("IDS_HOME");
-            btnUndo.ToolTip = cResourceManager.GetResourceString("IDS_UNDO");
-            btnRedo.ToolTip = cResourceManager.GetResourceString("IDS_REDO");
-            btnSave.ToolTip = cResourceManager.GetResourceString("IDS_SAVE");
-            btnOpen.ToolTip = cResourceManager.GetResourceString("IDS_BTN_OPEN");
-            btnPrint.ToolTip = cResourceManager.GetResourceString("IDS_PRINT");
+            btnHome.ToolTip = cResourceManager.GetString("IDS_HOME");
+            btnUndo.ToolTip = cResourceManager.GetString("IDS_UNDO");
+            btnRedo.ToolTip = cResourceManager.GetString("IDS_REDO");
+            btnSave.ToolTip = cResourceManager.GetString("IDS_SAVE");
+            btnOpen.ToolTip = cResourceManager.GetString("IDS_BTN_OPEN");
+            btnPrint.ToolTip = cResourceManager.GetString("IDS_PRINT");
 
-            btn_registerNow.ToolTip = cResourceManager.GetResourceString("IDS_ACTIVATION");
-            btn_minimise.ToolTip = cResourceManager.GetResourceString("IDS_MINIMIZE");
-            btn_maximise.ToolTip = cResourceManager.GetResourceString("IDS_MAXIMIZE");
-            btnUserGuide.ToolTip = cResourceManager.GetResourceString("IDS_USERGUIDE");
+            btn_registerNow.ToolTip = cResourceManager.GetString("IDS_ACTIVATION");
+            btn_minimise.ToolTip = cResourceManager.GetString("IDS_MINIMIZE");
+            btn_maximise.ToolTip = cResourceManager.GetString("IDS_MAXIMIZE");
+            btnUserGuide.ToolTip = cResourceManager.GetString("IDS_USERGUIDE");
 
             mnuEnglish.Header = "English";
             mnuJapanese.Header = "日本語 (Japanese)";
@@ -341,8 +341,8 @@ namespace AdvancedPDFEditor.UserControls
 
         private void btn_registerNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainAppWindow).ShowActivationWindow((Window)App.MainAppWindow); // modalwindow
-            App.Tracking.PageViewInvoke(cTrackingParameters.eUTM_BTN_TYPE.ActivateBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
+            ((MainWindow)App.object_0).ShowActivationWindow((Window)App.object_0); // modalwindow
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
         }
 
         internal void btnUndo_Click(object sender, RoutedEventArgs e)
@@ -361,7 +361,7 @@ namespace AdvancedPDFEditor.UserControls
                 PDFActionManager.GetPdfViewerActionInstance().SetEnableStatus(pdfDocumentView);
                 PDFActionManager.GetPdfViewerActionInstance().SetAnnotationsStatus(pdfDocumentView);
             }
-            App.Tracking.PageViewInvoke(cTrackingParameters.eUTM_BTN_TYPE.UndoBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UndoBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
         }
 
         internal void btnRedo_Click(object sender, RoutedEventArgs e)
@@ -380,7 +380,7 @@ namespace AdvancedPDFEditor.UserControls
                 ComPdfKit.RefreshPage(comViewer);
                 ComPdfKit.ScrollToSelectedPage(comViewer);
             }
-            App.Tracking.PageViewInvoke(cTrackingParameters.eUTM_BTN_TYPE.RedoBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RedoBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
         }
 
 
@@ -392,13 +392,13 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                ((MainWindow)App.MainAppWindow).HomeActions.btnOpenClick();
-                ((MainWindow)App.MainAppWindow).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
+                ((MainWindow)App.object_0).cHome_0.ShowPDFFileDialog();
+                ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
                 cGlobalSettings.GetCurrentDocViewer().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError($"ucHeader::btnOpen_Click:", ex, true);
+                cGlobalSettings.cLogger_0.method_16($"ucHeader::btnOpen_Click:", ex, true);
             }
         }
 
@@ -407,10 +407,10 @@ namespace AdvancedPDFEditor.UserControls
 
         private void btn_menu_Click(object sender, RoutedEventArgs e)
         {
-            if (((MainWindow)App.MainAppWindow).IsMenuOpen) //open
-                ((MainWindow)App.MainAppWindow).SetMenuState(true);
+            if (((MainWindow)App.object_0).IsMenuOpen) //open
+                ((MainWindow)App.object_0).SetMenuState(true);
             else
-                ((MainWindow)App.MainAppWindow).SetMenuState(false);
+                ((MainWindow)App.object_0).SetMenuState(false);
         }
         /// <summary>
         /// Printing the document
@@ -421,13 +421,13 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                ThreadStart start = () => ((MainWindow)App.MainAppWindow).PrintDocument();
+                ThreadStart start = () => ((MainWindow)App.object_0).PrintDocument();
                 var thread = new Thread(start) { ApartmentState = ApartmentState.STA };
                 thread.Start();
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError($"ucHeader::btnPrint_Click:", ex, true);
+                cGlobalSettings.cLogger_0.method_16($"ucHeader::btnPrint_Click:", ex, true);
             }
         }
 
@@ -444,15 +444,15 @@ namespace AdvancedPDFEditor.UserControls
 
                 await Task.Run(() =>
                 {
-                    ((ucMain)((MainWindow)App.MainAppWindow).oMain).Save(url, true);
+                    ((ucMain)((MainWindow)App.object_0).oMain).Save(url, true);
                 });
 
 
-                App.Tracking.PageViewInvoke(cTrackingParameters.eUTM_BTN_TYPE.SaveBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SaveBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucHeader::btnSave_Click:", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucHeader::btnSave_Click:", ex, true);
             }
 
         }
@@ -469,30 +469,30 @@ namespace AdvancedPDFEditor.UserControls
                 var comViewer = cGlobalSettings.GetCurrentThumbnailUC();
                 if (comViewer != null)
                 {
-                    if (((ucMain)((MainWindow)App.MainAppWindow).oMain).SaveAndReload(comViewer))
+                    if (((ucMain)((MainWindow)App.object_0).oMain).SaveAndReload(comViewer))
                     {
                         cGlobalSettings.GetCurrentDocViewer().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
                     }
                     else
                         return;
                 }
-                Panel.SetZIndex((UIElement)((MainWindow)App.MainAppWindow).oMain, 100);
-                Panel.SetZIndex((UIElement)((MainWindow)App.MainAppWindow).oHome, 101);
-                ((ucMain)((MainWindow)App.MainAppWindow).oMain).grdBottom.Visibility = Visibility.Visible;
-                ((ucMain)((MainWindow)App.MainAppWindow).oMain).grdDropImage.Visibility = Visibility.Collapsed;
+                Panel.SetZIndex((UIElement)((MainWindow)App.object_0).oMain, 100);
+                Panel.SetZIndex((UIElement)((MainWindow)App.object_0).oHome, 101);
+                ((ucMain)((MainWindow)App.object_0).oMain).grdBottom.Visibility = Visibility.Visible;
+                ((ucMain)((MainWindow)App.object_0).oMain).grdDropImage.Visibility = Visibility.Collapsed;
 
-                ((ucHome)((MainWindow)App.MainAppWindow).oHome).zControl_Loaded(null, null);
-                ((MainWindow)App.MainAppWindow).oHeader.stkMainHeaderPanel.Visibility = Visibility.Collapsed;
-                ((MainWindow)App.MainAppWindow).btnHome.Visibility = Visibility.Visible;
-                ((MainWindow)App.MainAppWindow).SelectionType = (int)SelectionTypes.None;     // To show grid on the left side of Home
-                ((MainWindow)App.MainAppWindow).HideSideGrid(true);
-                if (((MainWindow)App.MainAppWindow).SignatureListWindow != null) // if user clicks on home button then close signature window
-                    ((MainWindow)App.MainAppWindow).SignatureListWindow.Close();
-                App.Tracking.PageViewInvoke(cTrackingParameters.eUTM_BTN_TYPE.BacktoHomeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
+                ((ucHome)((MainWindow)App.object_0).oHome).zControl_Loaded(null, null);
+                ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Collapsed;
+                ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Visible;
+                ((MainWindow)App.object_0).SelectionType = (int)SelectionTypes.None;     // To show grid on the left side of Home
+                ((MainWindow)App.object_0).HideSideGrid(true);
+                if (((MainWindow)App.object_0).SignatureListWindow != null) // if user clicks on home button then close signature window
+                    ((MainWindow)App.object_0).SignatureListWindow.Close();
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BacktoHomeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError($"ucHeader::btnHome_Click:", ex, true);
+                cGlobalSettings.cLogger_0.method_16($"ucHeader::btnHome_Click:", ex, true);
             }
 
         }
@@ -512,7 +512,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError($"ucHeader::UserControl_MouseLeftButtonDown:", ex, true);
+                cGlobalSettings.cLogger_0.method_16($"ucHeader::UserControl_MouseLeftButtonDown:", ex, true);
             }
         }
         #endregion
@@ -532,7 +532,7 @@ namespace AdvancedPDFEditor.UserControls
 
         private void SetLanguageFlagImage()
         {
-            switch (cGlobalSettings.ScanSettings.GetLanguage())
+            switch (cGlobalSettings.cScanSettings_0.method_24())
             {
                 case "de":
                     imgLang.Source = new BitmapImage(new Uri(@"/Resources/Flags/Deutsch.png", UriKind.Relative));
@@ -587,25 +587,25 @@ namespace AdvancedPDFEditor.UserControls
                 if (tagInfo != null)
                 {
                     string sLanguage = tagInfo.ToString();
-                    if (string.Compare(cGlobalSettings.ScanSettings.GetLanguage(), sLanguage, true) != 0)
+                    if (string.Compare(cGlobalSettings.cScanSettings_0.method_24(), sLanguage, true) != 0)
                     {
-                        string sMessage = cResourceManager.GetResourceString("IDS_RESTART_CONFIRM_MSG");
-                        ((MainWindow)App.MainAppWindow).AlertBox = new frmAlertBox(sMessage, MessageBoxButton.YesNo);
-                        ((MainWindow)App.MainAppWindow).ShowFrameInCustomAlertBox(((MainWindow)App.MainAppWindow).AlertBox, (Window)App.MainAppWindow, true);
-                        if (((MainWindow)App.MainAppWindow).AlertResult != 0)
+                        string sMessage = cResourceManager.GetString("IDS_RESTART_CONFIRM_MSG");
+                        ((MainWindow)App.object_0).AlertBox = new frmAlertBox(sMessage, MessageBoxButton.YesNo);
+                        ((MainWindow)App.object_0).ShowFrameInCustomAlertBox(((MainWindow)App.object_0).AlertBox, (Window)App.object_0, true);
+                        if (((MainWindow)App.object_0).AlertResult != 0)
                             return;
                         else
                         {
-                            cGlobalSettings.ScanSettings.SetLanguage(sLanguage);
-                            cGlobalSettings.ScanSettings.SaveSettings();
-                            ((MainWindow)App.MainAppWindow).RestartApplication(Process.GetCurrentProcess().Id);
+                            cGlobalSettings.cScanSettings_0.SetLanguage(sLanguage);
+                            cGlobalSettings.cScanSettings_0.SaveSettings();
+                            ((MainWindow)App.object_0).RestartApplication(Process.GetCurrentProcess().Id);
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError($"frmMain|cmLanguage_ItemClicked|{ex.Message}", false);
+                cGlobalSettings.cLogger_0.method_17($"frmMain|cmLanguage_ItemClicked|{ex.Message}", false);
             }
         }
         #endregion

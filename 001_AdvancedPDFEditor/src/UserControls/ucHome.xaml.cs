@@ -107,66 +107,66 @@ namespace AdvancedPDFEditor.UserControls
 
         private void SetLanguageContent()
         {
-            this.txtRecommendedTools.Text = cResourceManager.smethod_3("IDS_RECOMMENDED_TOOLS");
-            this.btnRecentFIles.Content = (object) cResourceManager.smethod_3("IDS_RECENT_Files");
-            this.btnCreatePDF.Content = (object) cResourceManager.smethod_3("IDS_ACTIVATION_MERGEHEADER");
-            this.btnStarFiles.Content = (object) cResourceManager.smethod_3("IDS_STARRED_Files");
-            this.btnRecentFolders.Content = (object) cResourceManager.smethod_3("IDS_RECENT_FOLDERS");
-            this.btnHomeSettingS.Content = (object) cResourceManager.smethod_3("IDS_SETTINGS");
-            this.btnHomeAbout.Content = (object) cResourceManager.smethod_3("IDS_ABOUT_US");
-            string openPdfText = cResourceManager.smethod_3("IDS_OPEN_PDF_FILE");
+            this.txtRecommendedTools.Text = cResourceManager.GetString("IDS_RECOMMENDED_TOOLS");
+            this.btnRecentFIles.Content = (object) cResourceManager.GetString("IDS_RECENT_Files");
+            this.btnCreatePDF.Content = (object) cResourceManager.GetString("IDS_ACTIVATION_MERGEHEADER");
+            this.btnStarFiles.Content = (object) cResourceManager.GetString("IDS_STARRED_Files");
+            this.btnRecentFolders.Content = (object) cResourceManager.GetString("IDS_RECENT_FOLDERS");
+            this.btnHomeSettingS.Content = (object) cResourceManager.GetString("IDS_SETTINGS");
+            this.btnHomeAbout.Content = (object) cResourceManager.GetString("IDS_ABOUT_US");
+            string openPdfText = cResourceManager.GetString("IDS_OPEN_PDF_FILE");
             this.btnOpenFiles.Content = (object) openPdfText;
             this.btnOpenPdfFile.Content = (object) openPdfText;
             ((System.Windows.Controls.ContentControl) this.btnBrowse).Content =
-                (object) cResourceManager.smethod_3("IDS_BROWSE");
-            this.txtRegVer.Text = cResourceManager.smethod_3("IDS_REGISTEREDVERSION");
-            this.txtNoMsg1.Text = cResourceManager.smethod_3("IDS_NOR_RECENTFILES");
-            this.txtNoMsg2.Text = cResourceManager.smethod_3("IDS_ANYPDFFILE");
-            this.txtMenuText.Text = cResourceManager.smethod_3("IDS_RECENT_Files");
-            this.btnOpenPdf.Content = (object) cResourceManager.smethod_3("IDS_OPEN_PDF_FILE");
-            this.btnOpenPdf.Description = cResourceManager.smethod_3("");
-            this.btnEditPdf.Content = (object) cResourceManager.smethod_3("IDS_HOME_EDITPDF");
-            this.btnEditPdf.Description = cResourceManager.smethod_3("IDS_HOME_EDITPDF_DES");
-            this.btnConvert.Content = (object) cResourceManager.smethod_3("");
-            this.btnConvert.Description = cResourceManager.smethod_3("");
-            this.btnCombine.Content = (object) cResourceManager.smethod_3("IDS_HOME_COMBINEPDF");
-            this.btnCombine.Description = cResourceManager.smethod_3("IDS_HOME_COMBINEPDF_DES");
-            this.btnAddNotes.Content = (object) cResourceManager.smethod_3("IDS_HOME_NOTESPDF");
-            this.btnAddNotes.Description = cResourceManager.smethod_3("IDS_HOME_NOTESPDF_DES");
-            this.btnPDFtoWord.Content = (object) cResourceManager.smethod_3("IDS_HOME_PDFTOWORD");
-            this.btnPDFtoWord.Description = cResourceManager.smethod_3("IDS_HOME_PDFTOWORD_DES");
-            this.btnPDFtoexcel.Content = (object) cResourceManager.smethod_3("IDS_HOME_PDFTOEXCEL");
-            this.btnPDFtoexcel.Description = cResourceManager.smethod_3("IDS_HOME_PDFTOEXCEL_DES");
-            this.btnProtextPDF.Content = (object) cResourceManager.smethod_3("");
-            this.btnProtextPDF.Description = cResourceManager.smethod_3("");
-            this.btnSignPdf.Content = (object) cResourceManager.smethod_3("");
-            this.btnSignPdf.Description = cResourceManager.smethod_3("");
-            this.btnCompressPdf.Content = (object) cResourceManager.smethod_3("");
-            this.btnCompressPdf.Description = cResourceManager.smethod_3("");
-            this.lblHeader.Text = cResourceManager.smethod_3("IDS_HOME_TRAIL_HEADER");
-            this.lblFeature1.Text = cResourceManager.smethod_3("IDS_HOME_TRAIL_FEATURE1");
-            this.lblFeature2.Text = cResourceManager.smethod_3("IDS_HOME_TRAIL_FEATURE2");
-            this.lblFeature3.Text = cResourceManager.smethod_3("IDS_HOME_TRAIL_FEATURE3");
-            this.lblFeature4.Text = cResourceManager.smethod_3("IDS_HOME_TRAIL_FEATURE4");
-            this.lblFeature5.Text = cResourceManager.smethod_3("IDS_HOME_TRAIL_FEATURE5");
+                (object) cResourceManager.GetString("IDS_BROWSE");
+            this.txtRegVer.Text = cResourceManager.GetString("IDS_REGISTEREDVERSION");
+            this.txtNoMsg1.Text = cResourceManager.GetString("IDS_NOR_RECENTFILES");
+            this.txtNoMsg2.Text = cResourceManager.GetString("IDS_ANYPDFFILE");
+            this.txtMenuText.Text = cResourceManager.GetString("IDS_RECENT_Files");
+            this.btnOpenPdf.Content = (object) cResourceManager.GetString("IDS_OPEN_PDF_FILE");
+            this.btnOpenPdf.Description = cResourceManager.GetString("");
+            this.btnEditPdf.Content = (object) cResourceManager.GetString("IDS_HOME_EDITPDF");
+            this.btnEditPdf.Description = cResourceManager.GetString("IDS_HOME_EDITPDF_DES");
+            this.btnConvert.Content = (object) cResourceManager.GetString("");
+            this.btnConvert.Description = cResourceManager.GetString("");
+            this.btnCombine.Content = (object) cResourceManager.GetString("IDS_HOME_COMBINEPDF");
+            this.btnCombine.Description = cResourceManager.GetString("IDS_HOME_COMBINEPDF_DES");
+            this.btnAddNotes.Content = (object) cResourceManager.GetString("IDS_HOME_NOTESPDF");
+            this.btnAddNotes.Description = cResourceManager.GetString("IDS_HOME_NOTESPDF_DES");
+            this.btnPDFtoWord.Content = (object) cResourceManager.GetString("IDS_HOME_PDFTOWORD");
+            this.btnPDFtoWord.Description = cResourceManager.GetString("IDS_HOME_PDFTOWORD_DES");
+            this.btnPDFtoexcel.Content = (object) cResourceManager.GetString("IDS_HOME_PDFTOEXCEL");
+            this.btnPDFtoexcel.Description = cResourceManager.GetString("IDS_HOME_PDFTOEXCEL_DES");
+            this.btnProtextPDF.Content = (object) cResourceManager.GetString("");
+            this.btnProtextPDF.Description = cResourceManager.GetString("");
+            this.btnSignPdf.Content = (object) cResourceManager.GetString("");
+            this.btnSignPdf.Description = cResourceManager.GetString("");
+            this.btnCompressPdf.Content = (object) cResourceManager.GetString("");
+            this.btnCompressPdf.Description = cResourceManager.GetString("");
+            this.lblHeader.Text = cResourceManager.GetString("IDS_HOME_TRAIL_HEADER");
+            this.lblFeature1.Text = cResourceManager.GetString("IDS_HOME_TRAIL_FEATURE1");
+            this.lblFeature2.Text = cResourceManager.GetString("IDS_HOME_TRAIL_FEATURE2");
+            this.lblFeature3.Text = cResourceManager.GetString("IDS_HOME_TRAIL_FEATURE3");
+            this.lblFeature4.Text = cResourceManager.GetString("IDS_HOME_TRAIL_FEATURE4");
+            this.lblFeature5.Text = cResourceManager.GetString("IDS_HOME_TRAIL_FEATURE5");
             ((System.Windows.Controls.ContentControl) this.btnUpgrade).Content =
-                (object) cResourceManager.smethod_3("IDS_PURCHASENOW");
+                (object) cResourceManager.GetString("IDS_PURCHASENOW");
             ((System.Windows.Controls.ContentControl) this.btnAlreadyPurchase).Content =
-                (object) cResourceManager.smethod_3("IDS_HOME_ALREADYPURCHASE");
+                (object) cResourceManager.GetString("IDS_HOME_ALREADYPURCHASE");
             ((System.Windows.FrameworkElement) this.btnListview).ToolTip =
-                (object) cResourceManager.smethod_3("IDS_TOOLTIP_LIST");
+                (object) cResourceManager.GetString("IDS_TOOLTIP_LIST");
             ((System.Windows.FrameworkElement) this.btnThumbview).ToolTip =
-                (object) cResourceManager.smethod_3("IDS_TOOLTIP_THUMB");
+                (object) cResourceManager.GetString("IDS_TOOLTIP_THUMB");
             ((System.Windows.FrameworkElement) this.btnCLearList).ToolTip =
-                (object) cResourceManager.smethod_3("IDS_CLEARLIST");
+                (object) cResourceManager.GetString("IDS_CLEARLIST");
             ((System.Windows.FrameworkElement) this.btnMoreOptions).ToolTip =
-                (object) cResourceManager.smethod_3("IDS_MOREOPTIONS");
+                (object) cResourceManager.GetString("IDS_MOREOPTIONS");
             ((System.Windows.Controls.HeaderedItemsControl) this.menuCreatePdf).Header =
-                (object) cResourceManager.smethod_3("IDS_BLANK_PDF");
+                (object) cResourceManager.GetString("IDS_BLANK_PDF");
             ((System.Windows.Controls.HeaderedItemsControl) this.menuSearchRedactPdf).Header =
-                (object) cResourceManager.smethod_3("IDS_SEC_SEARCHREDACT");
-            this.OpenFolder = cResourceManager.smethod_3("IDS_BATCHCONVERT_OPENFOLDER");
-            this.Open = cResourceManager.smethod_3("IDS_BTN_OPEN");
+                (object) cResourceManager.GetString("IDS_SEC_SEARCHREDACT");
+            this.OpenFolder = cResourceManager.GetString("IDS_BATCHCONVERT_OPENFOLDER");
+            this.Open = cResourceManager.GetString("IDS_BTN_OPEN");
         }
 
         internal void zControl_Loaded(object sender, RoutedEventArgs e)
@@ -181,10 +181,10 @@ namespace AdvancedPDFEditor.UserControls
                 this.LeftMenuItemType = 1;
                 ((System.Windows.UIElement) this.stkNorecentItems).Visibility = Visibility.Collapsed;
                 this.method_2();
-                ((MainWindow) App.object_0).cHome_0.method_0();
-                if (((MainWindow) App.object_0).cHome_0.observableCollection_0 != null)
+                ((MainWindow) App.object_0).cHome_0.LoadRecentFiles();
+                if (((MainWindow) App.object_0).cHome_0.observableRecentFiles != null)
                 {
-                    if (((MainWindow) App.object_0).cHome_0.observableCollection_0.Count > 0)
+                    if (((MainWindow) App.object_0).cHome_0.observableRecentFiles.Count > 0)
                         this.ViewItemType = 0;
                 }
 
@@ -245,7 +245,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     if (((MainWindow)App.object_0).cHome_0.RecentFilesList != null)
                         lstSource = ((IEnumerable<cRecentFiles>)((MainWindow)App.object_0).cHome_0.RecentFilesList).Where<cRecentFiles>((Func<cRecentFiles, bool>)(x => x.IsActiveFile)).OrderByDescending<cRecentFiles, DateTime>((Func<cRecentFiles, DateTime>)(x => x.DateLastOpened)).ToList<cRecentFiles>();
-                    this.txtMenuText.Text = cResourceManager.smethod_3("IDS_RECENT_Files");
+                    this.txtMenuText.Text = cResourceManager.GetString("IDS_RECENT_Files");
                 }
                 else if (LeftMenuItemType == 2)
                 {
@@ -257,7 +257,7 @@ namespace AdvancedPDFEditor.UserControls
                                 return x.IsActiveFile;
                             return false;
                         })).OrderByDescending<cRecentFiles, DateTime>((Func<cRecentFiles, DateTime>)(x => x.DateLastOpened)).ToList<cRecentFiles>();
-                    this.txtMenuText.Text = cResourceManager.smethod_3("IDS_STARRED_Files");
+                    this.txtMenuText.Text = cResourceManager.GetString("IDS_STARRED_Files");
                 }
                 if (lstSource != null && lstSource.Count > 0)
                 {
@@ -323,14 +323,14 @@ namespace AdvancedPDFEditor.UserControls
                     if (LeftMenuItemType == 1)
                     {
                         data = Application.Current.MainWindow.TryFindResource((object) "no_recent_filesDrawingImage");
-                        this.txtNoMsg1.Text = cResourceManager.smethod_3("IDS_NORECENTFILE");
-                        this.txtNoMsg2.Text = cResourceManager.smethod_3("IDS_NORECENTFILE_MSG");
+                        this.txtNoMsg1.Text = cResourceManager.GetString("IDS_NORECENTFILE");
+                        this.txtNoMsg2.Text = cResourceManager.GetString("IDS_NORECENTFILE_MSG");
                     }
                     else if (LeftMenuItemType == 2)
                     {
                         data = Application.Current.MainWindow.TryFindResource((object) "no_starred_filesDrawingImage");
-                        this.txtNoMsg1.Text = cResourceManager.smethod_3("IDS_NOSTARFILE");
-                        this.txtNoMsg2.Text = cResourceManager.smethod_3("IDS_NOSTARFILE_MSG");
+                        this.txtNoMsg1.Text = cResourceManager.GetString("IDS_NOSTARFILE");
+                        this.txtNoMsg2.Text = cResourceManager.GetString("IDS_NOSTARFILE_MSG");
                     }
                 }
 
@@ -349,19 +349,19 @@ namespace AdvancedPDFEditor.UserControls
 
         private void BindFoldersList()
         {
-            ((MainWindow) App.object_0).cHome_0.method_1();
+            ((MainWindow) App.object_0).cHome_0.LoadRecentFolders();
             object data = null;
             try
             {
                 ((UIElement) this.stkviewPanel).Visibility = Visibility.Visible;
-                this.txtMenuText.Text = cResourceManager.smethod_3("IDS_RECENT_FOLDERS");
+                this.txtMenuText.Text = cResourceManager.GetString("IDS_RECENT_FOLDERS");
                 ((UIElement) this.scroll_recentList).Visibility = Visibility.Collapsed;
                 ((UIElement) this.dgrecentFilesList).Visibility = Visibility.Collapsed;
                 ((UIElement) this.dgrecentFoldersList).Visibility = Visibility.Collapsed;
                 ((UIElement) this.btnThumbview).Visibility = Visibility.Collapsed;
                 ((UIElement) this.btnCLearList).Visibility = Visibility.Visible;
                 ((UIElement) this.btnListview).Visibility = Visibility.Visible;
-                List<cRecentFolders> list = ((IEnumerable<cRecentFolders>) ((MainWindow) App.object_0).cHome_0.observableCollection_1).Where<cRecentFolders>((Func<cRecentFolders, bool>)(x => x.bIsActive)).OrderByDescending<cRecentFolders, int>((Func<cRecentFolders, int>)(x => x.Id)).ToList<cRecentFolders>();
+                List<cRecentFolders> list = ((IEnumerable<cRecentFolders>) ((MainWindow) App.object_0).cHome_0.observableRecentFolders).Where<cRecentFolders>((Func<cRecentFolders, bool>)(x => x.bIsActive)).OrderByDescending<cRecentFolders, int>((Func<cRecentFolders, int>)(x => x.Id)).ToList<cRecentFolders>();
                 if (list != null && list.Count > 0)
                 {
                     ((UIElement)this.dgrecentFoldersList).Visibility = Visibility.Visible;
@@ -383,8 +383,8 @@ namespace AdvancedPDFEditor.UserControls
                     ((UIElement)this.btnOpenPdfFile).Visibility = Visibility.Collapsed;
                     ((UIElement)this.btnBrowse).Visibility = Visibility.Collapsed;
                     data = Application.Current.MainWindow.TryFindResource((object)"no_recent_filesDrawingImage");
-                    this.txtNoMsg1.Text = cResourceManager.smethod_3("IDS_NORECENTFOLDER");
-                    this.txtNoMsg2.Text = cResourceManager.smethod_3("IDS_NORECENTFOLDER_MSG");
+                    this.txtNoMsg1.Text = cResourceManager.GetString("IDS_NORECENTFOLDER");
+                    this.txtNoMsg2.Text = cResourceManager.GetString("IDS_NORECENTFOLDER_MSG");
                     this.ViewItemType = -1;
                 }
                 ((System.Windows.Controls.Image)this.ImgNoSource).Source = (ImageSource)((DrawingImage)data);
@@ -422,9 +422,9 @@ namespace AdvancedPDFEditor.UserControls
 
                 num = (int)(DateTime.Now - now).TotalDays;
                 if (num < 1.0)
-                    description = cResourceManager.smethod_3("IDS_Today") + " " + now.ToString("HH:mm:ss");
+                    description = cResourceManager.GetString("IDS_Today") + " " + now.ToString("HH:mm:ss");
                 else if (num == 1.0)
-                    description = cResourceManager.smethod_3("IDS_Yester") + " " + now.ToString("HH:mm:ss");
+                    description = cResourceManager.GetString("IDS_Yester") + " " + now.ToString("HH:mm:ss");
                 else
                     description = now.ToString("yyyy\\/MM\\/dd HH:mm:ss");
                 return description;
@@ -477,7 +477,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                bool? isOpened = ((MainWindow) App.object_0).cHome_0.method_6();
+                bool? isOpened = ((MainWindow) App.object_0).cHome_0.ShowPDFFileDialog();
                 if (isOpened == true)
                 {
                     ((MainWindow) App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
@@ -498,7 +498,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                bool? isOpened = ((MainWindow) App.object_0).cHome_0.method_6();
+                bool? isOpened = ((MainWindow) App.object_0).cHome_0.ShowPDFFileDialog();
                 if (isOpened == true)
                 {
                     ((MainWindow) App.object_0).DefaultSettings(eMainAction.Edit, eLeftNavigation.Home);
@@ -530,14 +530,14 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     ((ItemsControl) this.dgrecentFilesList).ItemsSource = (IEnumerable) null;
                     ((ItemsControl) this.dgrecentFilesList).Items.Clear();
-                    ((MainWindow) App.object_0).cHome_0.VkOfrIalpoj();
+                    ((MainWindow) App.object_0).cHome_0.CleanList();
                     this.method_3();
                 }
                 else
                 {
                     ((ItemsControl) this.dgrecentFoldersList).ItemsSource = (IEnumerable) null;
                     ((ItemsControl) this.dgrecentFoldersList).Items.Clear();
-                    ((MainWindow) App.object_0).cHome_0.method_2();
+                    ((MainWindow) App.object_0).cHome_0.CleanFoldersList();
                     this.BindFoldersList();
                 }
 
@@ -559,7 +559,7 @@ namespace AdvancedPDFEditor.UserControls
                 cRecentFiles recentFile = (cRecentFiles) control.Tag;
                 if (recentFile != null)
                 {
-                    ((MainWindow) App.object_0).cHome_0.AaWfrdtCyiy(recentFile.Id);
+                    ((MainWindow) App.object_0).cHome_0.RemoveItem(recentFile.Id);
                     this.method_3();
                 }
             }
@@ -581,7 +581,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         if (File.Exists(recentFile.FilePath))
                         {
-                            ((MainWindow) App.object_0).cHome_0.method_7(recentFile.FilePath);
+                            ((MainWindow) App.object_0).cHome_0.OpenPDFFile(recentFile.FilePath);
                             AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel = ((IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.glEnOxfulL.FfafIhnHwLD.MultiTabItems).Where<AdvancedPDFEditor.ViewModel.TabItemModel>((Func<AdvancedPDFEditor.ViewModel.TabItemModel, bool>)(x => x.IsSelected)).SingleOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>();
                             if (tabItemModel != null)
                             {
@@ -592,7 +592,7 @@ namespace AdvancedPDFEditor.UserControls
                         }
                         else
                         {
-                            ((MainWindow) App.object_0).cHome_0.AaWfrdtCyiy(recentFile.Id);
+                            ((MainWindow) App.object_0).cHome_0.RemoveItem(recentFile.Id);
                             this.method_3();
                         }
                     }
@@ -626,7 +626,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                bool? isOpened = ((MainWindow) App.object_0).cHome_0.method_6();
+                bool? isOpened = ((MainWindow) App.object_0).cHome_0.ShowPDFFileDialog();
                 if (isOpened == true)
                 {
                     ((MainWindow) App.object_0).DefaultSettings(eMainAction.Edit, eLeftNavigation.Home);
@@ -655,7 +655,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (!((MainWindow) App.object_0).method_47())
                 {
-                    bool? isOpened = ((MainWindow) App.object_0).cHome_0.method_6();
+                    bool? isOpened = ((MainWindow) App.object_0).cHome_0.ShowPDFFileDialog();
                     if (isOpened == true)
                     {
                         ((MainWindow) App.object_0).DefaultSettings(eMainAction.Tools, eLeftNavigation.Home);
@@ -728,7 +728,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                bool? isOpened = ((MainWindow) App.object_0).cHome_0.method_6();
+                bool? isOpened = ((MainWindow) App.object_0).cHome_0.ShowPDFFileDialog();
                 if (isOpened == true)
                 {
                     ((MainWindow) App.object_0).DefaultSettings(eMainAction.Create, eLeftNavigation.Home);
@@ -785,7 +785,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                bool? isOpened = ((MainWindow) App.object_0).cHome_0.method_6();
+                bool? isOpened = ((MainWindow) App.object_0).cHome_0.ShowPDFFileDialog();
                 if (isOpened == true)
                 {
                     ((MainWindow) App.object_0).DefaultSettings(eMainAction.Security, eLeftNavigation.Home);
@@ -812,7 +812,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                bool? isOpened = ((MainWindow) App.object_0).cHome_0.method_6();
+                bool? isOpened = ((MainWindow) App.object_0).cHome_0.ShowPDFFileDialog();
                 if (isOpened == true)
                 {
                     ((MainWindow) App.object_0).DefaultSettings(eMainAction.Edit, eLeftNavigation.Home);
@@ -849,16 +849,16 @@ namespace AdvancedPDFEditor.UserControls
                     if (s != null && s == ".pdf")
                     {
                         e.Effects = DragDropEffects.None;
-                        ((MainWindow) App.object_0).cHome_0.method_7(array[0].Trim());
+                        ((MainWindow) App.object_0).cHome_0.OpenPDFFile(array[0].Trim());
                     }
                     else
                         ((MainWindow) App.object_0).method_34(
-                            cResourceManager.smethod_3("IDS_SELECT_ONLYPDF"),
+                            cResourceManager.GetString("IDS_SELECT_ONLYPDF"),
                             (Window) App.object_0, false);
                 }
                 else
                     ((MainWindow) App.object_0).method_34(
-                        cResourceManager.smethod_3("IDS_SELECT_ONE_FILE"),
+                        cResourceManager.GetString("IDS_SELECT_ONE_FILE"),
                         (Window) App.object_0, false);
             }
             catch (Exception ex)
@@ -970,21 +970,21 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                ((MainWindow)App.object_0).cHome_0.method_0();
+                ((MainWindow)App.object_0).cHome_0.LoadRecentFiles();
                 Control control = (Control)sender;
                 if (control.Tag != null)
                 {
                     var selectedFile = (cRecentFiles)control.Tag;
                     if (selectedFile != null)
                     {
-                        var starredFile = ((IEnumerable<cRecentFiles>)((MainWindow)App.object_0).cHome_0.observableCollection_0)
+                        var starredFile = ((IEnumerable<cRecentFiles>)((MainWindow)App.object_0).cHome_0.observableRecentFiles)
                             .Where<cRecentFiles>(
                                 (Func<cRecentFiles, bool>) (x =>
                                     x.FileName.Trim().ToLower() == selectedFile.FileName.Trim().ToLower()))
                             .FirstOrDefault<cRecentFiles>();
                         starredFile.IsStarredFile = !starredFile.IsStarredFile;
                         ((MainWindow) App.object_0).cHome_0.RecentFilesList =
-                            ((MainWindow) App.object_0).cHome_0.observableCollection_0;
+                            ((MainWindow) App.object_0).cHome_0.observableRecentFiles;
                         this.method_3();
                     }
                     return;
@@ -1006,7 +1006,7 @@ namespace AdvancedPDFEditor.UserControls
                     cRecentFolders recentFolder = (cRecentFolders) control.Tag;
                     if (recentFolder != null)
                     {
-                        ((MainWindow) App.object_0).cHome_0.method_3(recentFolder.Id);
+                        ((MainWindow) App.object_0).cHome_0.RemoveFolderItem(recentFolder.Id);
                         this.BindFoldersList();
                     }
                 }
@@ -1021,7 +1021,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                bool? isOpened = ((MainWindow) App.object_0).cHome_0.method_6();
+                bool? isOpened = ((MainWindow) App.object_0).cHome_0.ShowPDFFileDialog();
                 if (isOpened == true)
                 {
                     ((MainWindow) App.object_0).DefaultSettings(eMainAction.Create, eLeftNavigation.Home);
@@ -1109,7 +1109,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         if (File.Exists(recentFile.FilePath))
                         {
-                            ((MainWindow) App.object_0).cHome_0.method_7(recentFile.FilePath);
+                            ((MainWindow) App.object_0).cHome_0.OpenPDFFile(recentFile.FilePath);
                             AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel = ((IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.glEnOxfulL.FfafIhnHwLD.MultiTabItems).Where<AdvancedPDFEditor.ViewModel.TabItemModel>((Func<AdvancedPDFEditor.ViewModel.TabItemModel, bool>)(x => x.IsSelected)).SingleOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>();
                             if (tabItemModel != null)
                             {
@@ -1120,7 +1120,7 @@ namespace AdvancedPDFEditor.UserControls
                         }
                         else
                         {
-                            ((MainWindow) App.object_0).cHome_0.AaWfrdtCyiy(recentFile.Id);
+                            ((MainWindow) App.object_0).cHome_0.RemoveItem(recentFile.Id);
                             this.method_3();
                         }
                     }
@@ -1173,7 +1173,7 @@ namespace AdvancedPDFEditor.UserControls
                     pdfLoadedDocument1 = new Syncfusion.Pdf.Parsing.PdfLoadedDocument((Stream) memoryStream1);
                     pdfLoadedDocument1.Save(path);
                     pdfLoadedDocument1.Dispose();
-                    ((MainWindow) App.object_0).cHome_0.method_7(path);
+                    ((MainWindow) App.object_0).cHome_0.OpenPDFFile(path);
                 }
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CreateBlakPdfBtn.ToString(),
@@ -1198,7 +1198,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                bool? isOpened = ((MainWindow) App.object_0).cHome_0.method_6();
+                bool? isOpened = ((MainWindow) App.object_0).cHome_0.ShowPDFFileDialog();
                 if (isOpened == true)
                 {
                     ((MainWindow) App.object_0).DefaultSettings(eMainAction.Security, eLeftNavigation.Home);

@@ -27,7 +27,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (showdialog == true)
                 {
                     App.object_0.IsEnabled = false;
-                    method_45(eActionConvert.const_23);
+                    method_45(eActionConvert.PdfAToPDF);
                     bool b = false;
                     name = GetFileNameWhenfilealreadyexist(openFileDialog.FileName);
                     await Task.Run(() => b = AppClasses.PdfCreate.smethod_0().method_6(openFileDialog.FileName, name));
@@ -35,7 +35,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (b)
                     {
                         method_46();
-                        method_47(name, eActionConvert.const_23, false);
+                        method_47(name, eActionConvert.PdfAToPDF, false);
                         App.glEnOxfulL.FfafIhnHwLD.method_19(name);
                         var SelectedTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                         if (SelectedTabItem != null)
@@ -57,7 +57,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         App.object_0.IsEnabled = true;
-                        App.object_0.method_34(cResourceManager.smethod_3("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
+                        App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
                     }
                 }
             }
@@ -74,7 +74,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (string.IsNullOrEmpty(txtSearchRedact.Text.ToLower().Trim()))
                 {
-                    App.object_0.method_34(cResourceManager.smethod_3("IDS_EMPTYTEXT"), App.object_0, false);
+                    App.object_0.method_34(cResourceManager.GetString("IDS_EMPTYTEXT"), App.object_0, false);
                     return;
                 }
 
@@ -100,7 +100,7 @@ namespace AdvancedPDFEditor.UserControls
                     txtMsg.Visibility = Visibility.Collapsed;
                     btnApply.IsEnabled = false;
                     txtSearchRedact.Text = string.Empty;
-                    App.object_0.method_34(cResourceManager.smethod_3("IDS_NOMATCH"), App.object_0, false);
+                    App.object_0.method_34(cResourceManager.GetString("IDS_NOMATCH"), App.object_0, false);
                 }
 
                 lstSearch.DataContext = redacts;
@@ -119,7 +119,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (cGlobalSettings.smethod_124().PageCount == 1)
                 {
-                    App.object_0.method_34(cResourceManager.smethod_3("IDS_ATLEAST_ONEPAGE_REMOVE"), App.object_0, false);
+                    App.object_0.method_34(cResourceManager.GetString("IDS_ATLEAST_ONEPAGE_REMOVE"), App.object_0, false);
                     return;
                 }
 
@@ -147,7 +147,7 @@ namespace AdvancedPDFEditor.UserControls
                 ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
                 if (thumbNailView.singleThumbDocViewer.PageCount == 1)
                 {
-                    App.object_0.method_34(cResourceManager.smethod_3("IDS_ATLEAST_ONEPAGE_SPLIT"), App.object_0, false);
+                    App.object_0.method_34(cResourceManager.GetString("IDS_ATLEAST_ONEPAGE_SPLIT"), App.object_0, false);
                     return;
                 }
 

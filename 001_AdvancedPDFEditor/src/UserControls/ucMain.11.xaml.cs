@@ -93,7 +93,7 @@ namespace AdvancedPDFEditor.UserControls
                     cGlobalSettings.cLogger_0.method_16("Unable to save loaded document:", a, true);
                     ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).nagConfirmation_0, null);
                     ((MainWindow)App.object_0).oMain.IsEnabled = true;
-                    ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_FILEINUSE"), (Window)App.object_0, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_FILEINUSE"), (Window)App.object_0, false);
                 }
             }
 
@@ -131,9 +131,9 @@ namespace AdvancedPDFEditor.UserControls
                     fileInfo = new FileInfo(ucSingleThumbNailView_0.method_2());
                     sizeInKb = fileInfo.Length / 1024f;
                     if (func_0 == null) func_0 = method_3;
-                    recentFile = ((MainWindow)App.object_0).cHome_0.observableCollection_0.Where(func_0).FirstOrDefault();
+                    recentFile = ((MainWindow)App.object_0).cHome_0.observableRecentFiles.Where(func_0).FirstOrDefault();
                     if (recentFile != null) recentFile.FileSize = sizeInKb.ToString("N2");
-                    ((MainWindow)App.object_0).cHome_0.RecentFilesList = ((MainWindow)App.object_0).cHome_0.observableCollection_0;
+                    ((MainWindow)App.object_0).cHome_0.RecentFilesList = ((MainWindow)App.object_0).cHome_0.observableRecentFiles;
                     ((ucMain)((MainWindow)App.object_0).oMain).method_90(ucSingleThumbNailView_0);
                     PDFActionManager.smethod_1().method_68(ucSingleThumbNailView_0);
                 }
@@ -242,7 +242,7 @@ namespace AdvancedPDFEditor.UserControls
             internal void method_1()
             {
                 ucSingleThumbNailView_0.grdLoading.Visibility = Visibility.Visible;
-                ucSingleThumbNailView_0.txtLoadMsg.Text = cResourceManager.smethod_3("IDS_PAGES_WAIT");
+                ucSingleThumbNailView_0.txtLoadMsg.Text = cResourceManager.GetString("IDS_PAGES_WAIT");
                 ucSingleThumbNailView_0.grdMainGrid.Visibility = Visibility.Collapsed;
                 ucSingleThumbNailView_0.IsEnabled = false;
             }
@@ -250,7 +250,7 @@ namespace AdvancedPDFEditor.UserControls
             internal void method_2()
             {
                 ucSingleThumbNailView_0.grdLoading.Visibility = Visibility.Collapsed;
-                ucSingleThumbNailView_0.txtLoadMsg.Text = cResourceManager.smethod_3("IDS_PAGES_WAIT");
+                ucSingleThumbNailView_0.txtLoadMsg.Text = cResourceManager.GetString("IDS_PAGES_WAIT");
                 ucSingleThumbNailView_0.grdMainGrid.Visibility = Visibility.Visible;
                 ucSingleThumbNailView_0.IsEnabled = true;
             }
@@ -345,7 +345,7 @@ namespace AdvancedPDFEditor.UserControls
 
             if (saveState.tabItemModel_0.IsSaveOptionEnabled)
             {
-                message = cResourceManager.smethod_3("IDS_SAVEFIRST");
+                message = cResourceManager.GetString("IDS_SAVEFIRST");
                 if (((MainWindow)App.object_0).frmAlertBox_0 != null) ((MainWindow)App.object_0).frmAlertBox_0 = null;
                 ((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(message, MessageBoxButton.OKCancel, null, false);
                 ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);

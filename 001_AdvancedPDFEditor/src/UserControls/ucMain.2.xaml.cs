@@ -34,12 +34,12 @@ namespace AdvancedPDFEditor.UserControls
             if (e.ChangedButton == MouseButton.Left)
             {
                 tbFreeTextOp.Text = Convert.ToString(Convert.ToInt16(cmbFreeTextOpacity.Value)) + "%";
-                if (App.m_MainWin != null && App.m_MainWin.cActionEdit_0 != null)
+                if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
                 {
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.m_MainWin.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
         }
@@ -50,12 +50,12 @@ namespace AdvancedPDFEditor.UserControls
             {
                 int intVal = (int)cmbFreeTextWIdth.Value;
                 tbFreeTextBdWidth.Text = Convert.ToString(intVal);
-                if (App.m_MainWin != null && App.m_MainWin.cActionEdit_0 != null)
+                if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
                 {
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.m_MainWin.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
         }
@@ -66,19 +66,19 @@ namespace AdvancedPDFEditor.UserControls
             {
                 int intVal = (int)cmbFreeTextCalloutWIdth.Value;
                 tbFreeTextCalloutBdWidth.Text = Convert.ToString(intVal);
-                if (App.m_MainWin != null && App.m_MainWin.cActionEdit_0 != null)
+                if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
                 {
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.m_MainWin.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
         }
 
         private void cpFreeText_ActualSelectedColorChanged(DependencyObject sender, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            if (App.m_MainWin != null && App.m_MainWin.cActionEdit_0 != null)
+            if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
             {
                 Syncfusion.Windows.Tools.Controls.ColorPickerPalette source = sender as Syncfusion.Windows.Tools.Controls.ColorPickerPalette;
                 if (source.Tag != null && source.Color != Colors.Transparent)
@@ -104,7 +104,7 @@ namespace AdvancedPDFEditor.UserControls
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.m_MainWin.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                     source.Color = Colors.Transparent;
                 }
             }
@@ -121,12 +121,12 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.m_MainWin != null && App.m_MainWin.cActionEdit_0 != null)
+                if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
                 {
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.m_MainWin.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
             catch (Exception ex)
@@ -139,12 +139,12 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.m_MainWin != null && App.m_MainWin.cActionEdit_0 != null)
+                if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
                 {
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.m_MainWin.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
             catch (Exception ex)
@@ -252,7 +252,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.m_MainWin != null && App.m_MainWin.cActionAnnotate_0 != null)
+                if (App.object_0 != null && App.object_0.cActionAnnotate_0 != null)
                 {
                     tbRbStampOp.Text = Convert.ToString(Convert.ToInt16(cmbRbStampOpacity.Value)) + '%';
                     float rgStampOpacity = (int)cmbRbStampOpacity.Value;
@@ -269,7 +269,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.m_MainWin != null && App.m_MainWin.cActionAnnotate_0 != null)
+                if (App.object_0 != null && App.object_0.cActionAnnotate_0 != null)
                 {
                     object resource = null;
                     switch (cbStampIcon.SelectedIndex)
@@ -360,7 +360,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.m_MainWin != null && App.m_MainWin.cActionAnnotate_0 != null)
+                if (App.object_0 != null && App.object_0.cActionAnnotate_0 != null)
                 {
                     float rgStampOpacity = (float)cmbRbStampOpacity.Value;
                     PDFActionManager.m_Instance.setRbStamp(cGlobalSettings.ActivePdfViewer, pdfRubberStampAnnotationIcon_0, rgStampOpacity);
@@ -395,7 +395,7 @@ namespace AdvancedPDFEditor.UserControls
 
         private void cpNotesBackColor_ActualSelectedColorChanged(DependencyObject sender, System.Windows.DependencyPropertyChangedEventArgs e)
         {
-            if (App.m_MainWin != null && App.m_MainWin.cActionEdit_0 != null)
+            if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
             {
                 if (cpNotesBackColor.IsExpanded)
                 {
@@ -415,7 +415,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.m_MainWin != null && App.m_MainWin.cActionEdit_0 != null)
+                if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
                 {
                     tbnotesOp.Text = Convert.ToString(Convert.ToInt16(cmbNotesOpacity.Value)) + '%';
                     float noteOpacity = (float)cmbNotesOpacity.Value;
@@ -453,7 +453,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             bdNotesColor.Background = new SolidColorBrush(col);
 
-            if (App.m_MainWin != null && App.m_MainWin.cActionEdit_0 != null)
+            if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
             {
                 float noteOpacity = (float)cmbNotesOpacity.Value;
                 PDFActionManager.m_Instance.addStickyNote(cGlobalSettings.ActivePdfViewer, noteOpacity, col);

@@ -57,7 +57,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("SaveAndReload",ex);
+                cGlobalSettings.cLogger_0.method_16("SaveAndReload", ex);
             }
             return retvalue;
         }
@@ -81,7 +81,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("BtnPreviousPage_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("BtnPreviousPage_Click", ex);
             }
         }
         private void BtnNextPage_Click(object sender, RoutedEventArgs e)
@@ -103,7 +103,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("BtnNextPage_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("BtnNextPage_Click", ex);
             }
         }
         internal void btnDigiSign_Click(object sender, RoutedEventArgs e)
@@ -144,14 +144,14 @@ namespace AdvancedPDFEditor.UserControls
                     _ucSingleThumbNailView.eLeftNavigation = eLeftNavigation.Signatures;
 
 
-                    App.cTracking.LogAction_reminder(cTrackingParameters.eUTM_BTN_TYPE.SignBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true,true,0,eReminderEventType.None, eReminderOfType.APO);
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SignBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true,true,0,eReminderEventType.None, eReminderOfType.APO);
 
                     #endregion
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: BtnDigiSign_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: BtnDigiSign_Click: ", ex);
             }
         }
         public bool IsDigitalSignatureExistWithProtection(ucSingleThumbNailView ucSingleThumbNailView)
@@ -185,7 +185,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: IsDigitalSignatureExistWithProtection: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: IsDigitalSignatureExistWithProtection: ", ex);
                 isDigitalSignExist = false;
             }
             finally
@@ -234,7 +234,7 @@ namespace AdvancedPDFEditor.UserControls
                             if (signature.IsSigned)
                             {
                                 ucSingleThumbNailView.isSignExists = true;
-                                digitalSign.Page = cResourceManager.FindResource("IDS_PAGE") + " " + (pageIndex + 1);
+                                digitalSign.Page = cResourceManager.GetString("IDS_PAGE") + " " + (pageIndex + 1);
                                 PdfSignatureValidationResult validationResult = signature.ValidateSignature();
                                 if (validationResult.IsSignatureValid && validationResult.IsValidAtSignedTime && (validationResult.IsValidAtCurrentTime || (validationResult.LtvVerificationInfo != null && validationResult.LtvVerificationInfo.IsLtvEnabled)))
                                 {
@@ -257,7 +257,7 @@ namespace AdvancedPDFEditor.UserControls
                                     Console.WriteLine("<<<<<Validation summary>>>>>>>");
                                     Console.WriteLine("Digitally Signed by: " + signature.Signature.Certificate.SubjectName);
                                     digitalSign.IssuerName = signature.Signature.Certificate.SubjectName;
-                                    digitalSign.SignName = cResourceManager.FindResource("IDS_SIGNATURE") + " " + iSignCount + ": " + cResourceManager.FindResource("IDS_DS_SignedBy") + " " + signature.Signature.Certificate.SubjectName;
+                                    digitalSign.SignName = cResourceManager.GetString("IDS_SIGNATURE") + " " + iSignCount + ": " + cResourceManager.GetString("IDS_DS_SignedBy") + " " + signature.Signature.Certificate.SubjectName;
                                     digitalSign.DocumentEdited = validationResult.IsDocumentModified;
                                     digitalSign.CertVerificationStatus = validationResult.SignatureStatus;
                                     Console.WriteLine("Valid From: " + signature.Signature.Certificate.ValidFrom);
@@ -270,11 +270,11 @@ namespace AdvancedPDFEditor.UserControls
                                     digitalSign.DigestAlgorithm = validationResult.DigestAlgorithm;
                                     digitalSign.Version = Convert.ToString(signature.Signature.Certificate.Version);
                                     if (signature.Signature.DocumentPermissions == PdfCertificationFlags.AllowComments)
-                                        digitalSign.Permission = cResourceManager.FindResource("IDS_DS_COMMENTS_ALLOWED");
+                                        digitalSign.Permission = cResourceManager.GetString("IDS_DS_COMMENTS_ALLOWED");
                                     else if (signature.Signature.DocumentPermissions != PdfCertificationFlags.AllowFormFill)
-                                        digitalSign.Permission = cResourceManager.FindResource("IDS_DS_NOALLOWED");
+                                        digitalSign.Permission = cResourceManager.GetString("IDS_DS_NOALLOWED");
                                     else
-                                        digitalSign.Permission = cResourceManager.FindResource("IDS_DS_FORMFILLIN_ALLOWED");
+                                        digitalSign.Permission = cResourceManager.GetString("IDS_DS_FORMFILLIN_ALLOWED");
                                     if (validationResult.LtvVerificationInfo == null)
                                     {
                                         DateTime dateTime = DateTime.Now;
@@ -324,7 +324,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ValidateDigitalSign:: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ValidateDigitalSign:: ", ex);
                 isValid = false;
             }
             finally

@@ -42,7 +42,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0 != null)
                     ((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0 = (frmWait)null;
-                ((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0 = new frmWait(cResourceManager.smethod_3("IDS_WAIT"), (System.Windows.Window)null);
+                ((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), (System.Windows.Window)null);
                 ((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).method_23(((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0, (System.Windows.Window)System.Windows.Application.Current.MainWindow, false);
                 if (ucSingleThumbNailView_0.bool_0)
                     loadedDocument1 = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(ucSingleThumbNailView_0.method_2(), ucSingleThumbNailView_0.string_1);
@@ -262,7 +262,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     str7 = "Reason: ";
                 }
-                if (cGlobalSettings.cDigitalSign_0.bShowReason && pdfSignature.Reason != cResourceManager.smethod_3("IDS_NOTAVAIL"))
+                if (cGlobalSettings.cDigitalSign_0.bShowReason && pdfSignature.Reason != cResourceManager.GetString("IDS_NOTAVAIL"))
                 {
                     str7 += pdfSignature.Reason;
                     pdfSignature.Appearance.Normal.Graphics.DrawString(str7, labelFont, Syncfusion.Pdf.Graphics.PdfBrushes.Black, (float) labelWidth + 10f, labelHeight);
@@ -513,13 +513,13 @@ namespace AdvancedPDFEditor.UserControls
             }
 
             System.Drawing.SizeF  sizeF5 = pdfFont.MeasureString("Reason: " + reason);
-            if (cGlobalSettings.cDigitalSign_0.bShowReason && !(reason == cResourceManager.smethod_3("IDS_NOTAVAIL")) && cGlobalSettings.cDigitalSign_0.bShowLabels)
+            if (cGlobalSettings.cDigitalSign_0.bShowReason && !(reason == cResourceManager.GetString("IDS_NOTAVAIL")) && cGlobalSettings.cDigitalSign_0.bShowLabels)
             {
                 doubleList.Add((double) sizeF5.Width);
                 height += (double) sizeF5.Height;
             }
             System.Drawing.SizeF  sizeF6 = pdfFont.MeasureString(reason);
-            if (cGlobalSettings.cDigitalSign_0.bShowReason && !(reason == cResourceManager.smethod_3("IDS_NOTAVAIL")) && !cGlobalSettings.cDigitalSign_0.bShowLabels)
+            if (cGlobalSettings.cDigitalSign_0.bShowReason && !(reason == cResourceManager.GetString("IDS_NOTAVAIL")) && !cGlobalSettings.cDigitalSign_0.bShowLabels)
             {
                 doubleList.Add((double) sizeF6.Width);
                 height += (double) sizeF6.Height;

@@ -73,7 +73,7 @@ namespace AdvancedPDFEditor.UserControls
 					{
 						method_46();
 						App.object_0.IsEnabled = true;
-						App.object_0.method_34(cResourceManager.smethod_3("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
+						App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
 					}
 				}
 			}
@@ -136,7 +136,7 @@ namespace AdvancedPDFEditor.UserControls
 					else
 					{
 						method_46();
-						App.object_0.method_34(cResourceManager.smethod_3("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
+						App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
 					}
 					App.object_0.IsEnabled = true;
 					pdfDocument = null;
@@ -163,7 +163,7 @@ namespace AdvancedPDFEditor.UserControls
 				if (flag == true)
 				{
 					App.object_0.IsEnabled = false;
-					method_45(eActionConvert.const_18);
+					method_45(eActionConvert.ImageToPDF);
 					fileName = string.Empty;
 					Aspose.Pdf.Document document = null;
 					await Task.Run<Aspose.Pdf.Document>(delegate
@@ -186,7 +186,7 @@ namespace AdvancedPDFEditor.UserControls
 						{
 							document.Save(outputPath);
 							method_46();
-							method_47(outputPath, eActionConvert.const_18, false);
+							method_47(outputPath, eActionConvert.ImageToPDF, false);
 							document.Dispose();
 							FileOpenAndSaveFromXmlAndJson fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
 							fileOpenAndSave.method_19(outputPath);
@@ -213,14 +213,14 @@ namespace AdvancedPDFEditor.UserControls
 						{
 							App.object_0.IsEnabled = true;
 							method_46();
-							App.object_0.method_34(cResourceManager.smethod_3("IDS_FILEPATHTOOLONG_MSG"), App.object_0, false);
+							App.object_0.method_34(cResourceManager.GetString("IDS_FILEPATHTOOLONG_MSG"), App.object_0, false);
 							return;
 						}
 					}
 					else
 					{
 						method_46();
-						App.object_0.method_34(cResourceManager.smethod_3("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
+						App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
 					}
 					App.object_0.IsEnabled = true;
 					document = null;
@@ -230,7 +230,7 @@ namespace AdvancedPDFEditor.UserControls
 			catch (Exception)
 			{
 				method_46();
-				App.object_0.method_34(cResourceManager.smethod_3("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
+				App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
 				App.object_0.IsEnabled = true;
 			}
 		}
@@ -249,7 +249,7 @@ namespace AdvancedPDFEditor.UserControls
 				if (flag == true)
 				{
 					App.object_0.IsEnabled = false;
-					method_45(eActionConvert.const_15);
+					method_45(eActionConvert.ExcelToPDF);
 					bool converted = false;
 					string outputPath = GetFileNameWhenfilealreadyexist(openFileDialog.FileName);
 					Task<bool> task = Task.Run<bool>(delegate
@@ -264,7 +264,7 @@ namespace AdvancedPDFEditor.UserControls
 					if (converted)
 					{
 						method_46();
-						method_47(outputPath, eActionConvert.const_15, false);
+						method_47(outputPath, eActionConvert.ExcelToPDF, false);
 						FileOpenAndSaveFromXmlAndJson fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
 						fileOpenAndSave.method_19(outputPath);
 						TabItemModel selectedTab = fileOpenAndSave.MultiTabItems.Where((TabItemModel x) => x.IsSelected).SingleOrDefault<TabItemModel>();
@@ -289,7 +289,7 @@ namespace AdvancedPDFEditor.UserControls
 					{
 						method_46();
 						App.object_0.IsEnabled = true;
-						App.object_0.method_34(cResourceManager.smethod_3("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
+						App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
 					}
 				}
 			}

@@ -34,7 +34,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (dialogResult == true)
                 {
                     App.Current.MainWindow.IsEnabled = false;
-                    StartCaptureAnimationProgress(eActionConvert.TextToPdf);
+                    StartCaptureAnimationProgress(eActionConvert.TextToPDF);
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
@@ -42,9 +42,9 @@ namespace AdvancedPDFEditor.UserControls
                     if (conversionStatus)
                     {
                         ShowCompleteAnimationProgress();
-                        FileItemOpenComplete(OutputFilePath, eActionConvert.TextToPdf, false);
-                        App.objFileOperations.AddFileRecent(OutputFilePath);
-                        var _currentTabItem = App.objtabService.MultiTabItems
+                        FileItemOpenComplete(OutputFilePath, eActionConvert.TextToPDF, false);
+                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)
@@ -68,7 +68,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         ShowCompleteAnimationProgress();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }
@@ -91,7 +91,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (dialogResult == true)
                 {
                     App.Current.MainWindow.IsEnabled = false;
-                    StartCaptureAnimationProgress(eActionConvert.Epub_toPdf_conversion);
+                    StartCaptureAnimationProgress(eActionConvert.EpubToPDF);
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
@@ -99,9 +99,9 @@ namespace AdvancedPDFEditor.UserControls
                     if (conversionStatus)
                     {
                         ShowCompleteAnimationProgress();
-                        FileItemOpenComplete(OutputFilePath, eActionConvert.Epub_toPdf_conversion, false);
-                        App.objFileOperations.AddFileRecent(OutputFilePath);
-                        var _currentTabItem = App.objtabService.MultiTabItems
+                        FileItemOpenComplete(OutputFilePath, eActionConvert.EpubToPDF, false);
+                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)
@@ -125,7 +125,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         ShowCompleteAnimationProgress();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }
@@ -157,8 +157,8 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         ShowCompleteAnimationProgress();
                         FileItemOpenComplete(OutputFilePath, eActionConvert.CADToPDF, false);
-                        App.objFileOperations.AddFileRecent(OutputFilePath);
-                        var _currentTabItem = App.objtabService.MultiTabItems
+                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)
@@ -182,7 +182,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         ShowCompleteAnimationProgress();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }
@@ -205,7 +205,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (dialogResult == true)
                 {
                     App.Current.MainWindow.IsEnabled = false;
-                    StartCaptureAnimationProgress(eActionConvert.HtmlToPdf);
+                    StartCaptureAnimationProgress(eActionConvert.HtmlToPDF);
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
@@ -213,9 +213,9 @@ namespace AdvancedPDFEditor.UserControls
                     if (conversionStatus)
                     {
                         ShowCompleteAnimationProgress();
-                        FileItemOpenComplete(OutputFilePath, eActionConvert.HtmlToPdf, false);
-                        App.objFileOperations.AddFileRecent(OutputFilePath);
-                        var _currentTabItem = App.objtabService.MultiTabItems
+                        FileItemOpenComplete(OutputFilePath, eActionConvert.HtmlToPDF, false);
+                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)
@@ -239,7 +239,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         ShowCompleteAnimationProgress();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }
@@ -270,8 +270,8 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         ShowCompleteAnimationProgress();
                         FileItemOpenComplete(OutputFilePath, eActionConvert.SvgToPdf, false);
-                        App.objFileOperations.AddFileRecent(OutputFilePath);
-                        var _currentTabItem = App.objtabService.MultiTabItems
+                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)
@@ -295,7 +295,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         ShowCompleteAnimationProgress();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetMessageResourceValue("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }

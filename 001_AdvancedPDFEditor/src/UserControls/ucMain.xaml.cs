@@ -16,32 +16,32 @@ namespace AdvancedPDFEditor.UserControls
                 ManualCheckLicense();
                 ContentMultilingual();
 
-                if (App.TabManager.TabHost.MultiTabItems != null && App.TabManager.TabHost.MultiTabItems.Count > 0)
+                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
-                    ((MainWindow)App.MainWindowInstance).btnHome.Visibility = Visibility.Collapsed;
+                    ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
 
-                    ((MainWindow)App.MainWindowInstance).SelectionType = 3;
+                    ((MainWindow)App.object_0).SelectionType = 3;
 
-                    ((Panel)((ucMain)((MainWindow)App.MainWindowInstance).oMain).stkChildrens).Children.Clear();
-                    ((Panel)((ucMain)((MainWindow)App.MainWindowInstance).oMain).stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionViews);
+                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Clear();
+                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
 
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.MainWindowInstance).ActionViews.btnDefault).IsFocused = true;
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.MainWindowInstance).ActionViews.btnFitWidth).IsFocused = false;
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.MainWindowInstance).ActionViews.btnFitPage).IsFocused = false;
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.MainWindowInstance).ActionViews.btnSingleScrolling).IsFocused = true;
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.MainWindowInstance).ActionViews.btnSingleView).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnDefault).IsFocused = true;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnFitWidth).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnFitPage).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnSingleScrolling).IsFocused = true;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnSingleView).IsFocused = false;
                 }
                 else
                 {
-                    ((MainWindow)App.MainWindowInstance).btnHome.Visibility = Visibility.Visible;
+                    ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Visible;
 
-                    ((MainWindow)App.MainWindowInstance).SelectionType = 14;
-                    ((MainWindow)App.MainWindowInstance).ShowHomepage(true);
+                    ((MainWindow)App.object_0).SelectionType = 14;
+                    ((MainWindow)App.object_0).ShowHomepage(true);
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: zControl_Loaded: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: zControl_Loaded: ", ex);
             }
         }
 
@@ -54,14 +54,14 @@ namespace AdvancedPDFEditor.UserControls
                 var ct = cGlobalSettings.GetThumbNailView();
                 ct.MainSubAction = eMainSubAction.None;
 
-                if (((MainWindow)App.MainWindowInstance).SelectionType == 4)
+                if (((MainWindow)App.object_0).SelectionType == 4)
                 {
                     HideThumbNailViewer();
 
-                    ((MainWindow)App.MainWindowInstance).SelectionType = 3;
+                    ((MainWindow)App.object_0).SelectionType = 3;
 
-                    ((Panel)((ucMain)((MainWindow)App.MainWindowInstance).oMain).stkChildrens).Children.Clear();
-                    ((Panel)((ucMain)((MainWindow)App.MainWindowInstance).oMain).stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionViews);
+                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Clear();
+                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
                 }
 
                 pdfDocumentView = cGlobalSettings.GetDocumentView();
@@ -71,13 +71,13 @@ namespace AdvancedPDFEditor.UserControls
                     int_0 = pdfDocumentView.MaximumZoomPercentage;
 
                 pdfDocumentView.ZoomTo(int_0);
-                App.Tracking.TrackEvent(
+                App.cTracking_0.method_0(
                     cTrackingParameters.eUTM_BTN_TYPE.ZoomPlusBtn.ToString(),
                     cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: btnPlus_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnPlus_Click: ", ex);
             }
             finally
             {
@@ -94,14 +94,14 @@ namespace AdvancedPDFEditor.UserControls
                 var subAction = cGlobalSettings.GetThumbNailView();
                 subAction.MainSubAction = eMainSubAction.None;
 
-                if (((MainWindow)App.MainWindowInstance).SelectionType == 4)
+                if (((MainWindow)App.object_0).SelectionType == 4)
                 {
                     HideThumbNailViewer();
 
-                    ((MainWindow)App.MainWindowInstance).SelectionType = 3;
+                    ((MainWindow)App.object_0).SelectionType = 3;
 
-                    ((Panel)((ucMain)((MainWindow)App.MainWindowInstance).oMain).stkChildrens).Children.Clear();
-                    ((Panel)((ucMain)((MainWindow)App.MainWindowInstance).oMain).stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionViews);
+                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Clear();
+                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
                 }
 
                 pdfDocumentView = cGlobalSettings.GetDocumentView();
@@ -111,13 +111,13 @@ namespace AdvancedPDFEditor.UserControls
                     int_0 = pdfDocumentView.MinimumZoomPercentage;
 
                 pdfDocumentView.ZoomTo(int_0);
-                App.Tracking.TrackEvent(
+                App.cTracking_0.method_0(
                     cTrackingParameters.eUTM_BTN_TYPE.ZoomMinusBtn.ToString(),
                     cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: btnMinus_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnMinus_Click: ", ex);
             }
             finally
             {
@@ -129,24 +129,24 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!((MainWindow)App.MainWindowInstance).isOpenForm())
+                if (!((MainWindow)App.object_0).isOpenForm())
                 {
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.MainWindowInstance).ActionTools.btnBookmarks).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionTools.btnBookmarks).IsFocused = false;
 
                     cGlobalSettings.GetDocumentView().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
 
                     HideThumbNailViewer();
 
-                    if (((MainWindow)App.MainWindowInstance).CompressPdfForm != null)
-                        ((MainWindow)App.MainWindowInstance).CompressPdfForm = null;
-                    ((MainWindow)App.MainWindowInstance).CompressPdfForm = new Views.frmCompressPDF();
-                    ((MainWindow)App.MainWindowInstance).CreateOpenForm(((MainWindow)App.MainWindowInstance).CompressPdfForm, null);
+                    if (((MainWindow)App.object_0).CompressPdfForm != null)
+                        ((MainWindow)App.object_0).CompressPdfForm = null;
+                    ((MainWindow)App.object_0).CompressPdfForm = new Views.frmCompressPDF();
+                    ((MainWindow)App.object_0).CreateOpenForm(((MainWindow)App.object_0).CompressPdfForm, null);
                 }
-                App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.CompressPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CompressPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: btnCompress_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnCompress_Click: ", ex);
             }
         }
 
@@ -154,26 +154,26 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!((MainWindow)App.MainWindowInstance).isOpenForm())
+                if (!((MainWindow)App.object_0).isOpenForm())
                 {
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.MainWindowInstance).ActionTools.btnBookmarks).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionTools.btnBookmarks).IsFocused = false;
 
-                    if (App.TabManager.TabHost.MultiTabItems != null && App.TabManager.TabHost.MultiTabItems.Count > 0)
+                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                     {
                         cGlobalSettings.GetDocumentView().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
                         HideThumbNailViewer();
                     }
 
-                    if (((MainWindow)App.MainWindowInstance).CombinePdfForm != null)
-                        ((MainWindow)App.MainWindowInstance).CombinePdfForm = null;
-                    ((MainWindow)App.MainWindowInstance).CombinePdfForm = new Nags.OpenCombinePDF();
-                    ((MainWindow)App.MainWindowInstance).CreateOpenForm(((MainWindow)App.MainWindowInstance).CombinePdfForm, null);
+                    if (((MainWindow)App.object_0).CombinePdfForm != null)
+                        ((MainWindow)App.object_0).CombinePdfForm = null;
+                    ((MainWindow)App.object_0).CombinePdfForm = new Nags.OpenCombinePDF();
+                    ((MainWindow)App.object_0).CreateOpenForm(((MainWindow)App.object_0).CombinePdfForm, null);
                 }
-                App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.CombinePdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CombinePdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: btnCombinePDF_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: btnCombinePDF_Click: ", ex);
             }
         }
 
@@ -184,85 +184,85 @@ namespace AdvancedPDFEditor.UserControls
                 switch (mainAction)
                 {
                     case eMainAction.File:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 0;
+                        ((MainWindow)App.object_0).SelectionType = 0;
                         break;
                     case eMainAction.Annotate:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 1;
+                        ((MainWindow)App.object_0).SelectionType = 1;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionAnnotate);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionAnnotate);
                         break;
                     case eMainAction.Edit:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 2;
+                        ((MainWindow)App.object_0).SelectionType = 2;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionEdit);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionEdit);
                         break;
                     case eMainAction.Views:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 3;
+                        ((MainWindow)App.object_0).SelectionType = 3;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionViews);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
                         break;
                     case eMainAction.Pages:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 4;
+                        ((MainWindow)App.object_0).SelectionType = 4;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
                         break;
                     default:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 1;
+                        ((MainWindow)App.object_0).SelectionType = 1;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionAnnotate);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionAnnotate);
                         break;
                     case eMainAction.Convert:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 7;
+                        ((MainWindow)App.object_0).SelectionType = 7;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionConvert);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionConvert);
                         break;
                     case eMainAction.Security:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 8;
+                        ((MainWindow)App.object_0).SelectionType = 8;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionSecurity);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionSecurity);
                         break;
                     case eMainAction.Split:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 9;
+                        ((MainWindow)App.object_0).SelectionType = 9;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
                         break;
                     case eMainAction.Extract:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 10;
+                        ((MainWindow)App.object_0).SelectionType = 10;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
                         break;
                     case eMainAction.Remove:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 11;
+                        ((MainWindow)App.object_0).SelectionType = 11;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
                         break;
                     case eMainAction.Rotate:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 12;
+                        ((MainWindow)App.object_0).SelectionType = 12;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
                         break;
                     case eMainAction.Tools:
-                        ((MainWindow)App.MainWindowInstance).SelectionType = 13;
+                        ((MainWindow)App.object_0).SelectionType = 13;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.MainWindowInstance).ActionTools);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionTools);
                         break;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: FillChildfromMenu: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: FillChildfromMenu: ", ex);
             }
         }
 
@@ -276,7 +276,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.MainWindowInstance != null)
+                if (App.object_0 != null)
                 {
                     if (((Syncfusion.Windows.Tools.Controls.ColorPickerPalette)SynCpHighlight).IsExpanded)
                     {
@@ -293,27 +293,27 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: SynCpHighlight_ColorChanged: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: SynCpHighlight_ColorChanged: ", ex);
             }
         }
         private void bdHighYellow_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetHighlightColor(System.Windows.Media.Color.FromRgb(255, 200, 1));
         }
         private void bdHighGreen_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetHighlightColor(System.Windows.Media.Color.FromRgb(253, 0, 1));
         }
         private void bdHighBlue_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetHighlightColor(System.Windows.Media.Color.FromRgb(255, 1, 114));
         }
         private void bdHighPink_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetHighlightColor(System.Windows.Media.Color.FromRgb(1, 170, 242));
         }
         private void bdHighMore_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -347,7 +347,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.MainWindowInstance != null)
+                if (App.object_0 != null)
                 {
                     if (!((Syncfusion.Windows.Tools.Controls.ColorPickerPalette)SynCpUnderline).IsExpanded)
                     {
@@ -364,27 +364,27 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: SynCpUnderline_ColorChanged: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: SynCpUnderline_ColorChanged: ", ex);
             }
         }
         private void bdUnderYellow_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetUnderlineColor(System.Windows.Media.Color.FromRgb(255, 200, 1));
         }
         private void bdUnderGreen_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetUnderlineColor(System.Windows.Media.Color.FromRgb(253, 0, 1));
         }
         private void bdUnderBlue_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetUnderlineColor(System.Windows.Media.Color.FromRgb(255, 1, 114));
         }
         private void bdUnderPink_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetUnderlineColor(System.Windows.Media.Color.FromRgb(1, 170, 242));
         }
         private void bdUnderMore_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -420,7 +420,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.MainWindowInstance != null)
+                if (App.object_0 != null)
                 {
                     if (((Syncfusion.Windows.Tools.Controls.ColorPickerPalette)SynCpStrike).IsExpanded)
                     {
@@ -437,27 +437,27 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: SynCpUnderline_ColorChanged: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: SynCpUnderline_ColorChanged: ", ex);
             }
         }
         private void bdStrikeYellow_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetStrikeColor(System.Windows.Media.Color.FromRgb(255, 200, 1));
         }
         private void bdStrikeGreen_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetStrikeColor(System.Windows.Media.Color.FromRgb(253, 0, 1));
         }
         private void bdStrikeBlue_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetStrikeColor(System.Windows.Media.Color.FromRgb(255, 1, 114));
         }
         private void bdStrikePink_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetStrikeColor(System.Windows.Media.Color.FromRgb(1, 170, 242));
         }
         private void bdStrikeMore_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -492,7 +492,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (App.MainWindowInstance != null)
+                if (App.object_0 != null)
                 {
                     if (!((Syncfusion.Windows.Tools.Controls.ColorPickerPalette)SynCpSquiggly).IsExpanded)
                     {
@@ -509,27 +509,27 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("ucMain:: SynCpUnderline_ColorChanged: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucMain:: SynCpUnderline_ColorChanged: ", ex);
             }
         }
         private void bdSquiglyYellow_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetSquigglyColor(System.Windows.Media.Color.FromRgb(255, 200, 1));
         }
         private void bdSquiglyGreen_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetSquigglyColor(System.Windows.Media.Color.FromRgb(253, 0, 1));
         }
         private void bdSquiglyBlue_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetSquigglyColor(System.Windows.Media.Color.FromRgb(255, 1, 114));
         }
         private void bdSquiglyPink_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            if (((MainWindow)App.MainWindowInstance).oMain != null)
+            if (((MainWindow)App.object_0).oMain != null)
                 SetSquigglyColor(System.Windows.Media.Color.FromRgb(1, 170, 242));
         }
     }

@@ -35,11 +35,11 @@ namespace AdvancedPDFEditor.ViewModel{
 	{
 		
 		        
-		public MultiTabViewModel oMultiTabViewModel = null;
+		public MultiTabViewModel FfafIhnHwLD = null;
 		public void InitMultiTabViewModel()
 		{
-			if (oMultiTabViewModel == null)
-				oMultiTabViewModel = new MultiTabViewModel();
+			if (FfafIhnHwLD == null)
+				FfafIhnHwLD = new MultiTabViewModel();
 
 
 		}
@@ -224,7 +224,7 @@ namespace AdvancedPDFEditor.ViewModel{
         /// <summary>
         /// CloseTabItemsCurrenttab
         /// </summary>
-        public async void CloseTabItemsCurrenttab(bool bCurrentTab = false)
+        public async void CloseCurrentTab(bool bCurrentTab = false)
         {
             try
             {
@@ -377,7 +377,7 @@ namespace AdvancedPDFEditor.ViewModel{
         /// ClosetabbyItem
         /// </summary>
         /// <param name="tabItemModel"></param>
-        public void ClosetabbyItem(TabItemModel tabItemModel)
+        public void CloseTab(TabItemModel tabItemModel)
         {
             if (tabItemModel != null)
             {
@@ -424,7 +424,7 @@ namespace AdvancedPDFEditor.ViewModel{
         /// <summary>
         /// Adding BindTabControl
         /// </summary>
-        public void BindTabControl(string _pdfFullPath)
+        public void method_19(string _pdfFullPath)
         {
             try
             {

@@ -128,7 +128,7 @@ namespace AdvancedPDFEditor.ViewModel
             {
                 cGlobalSettings.form_RETURN_CODES_0 = FORM_RETURN_CODES.DO_NOTHING;
                 ((MainWindow)App.object_0).AnyNagCTA_Clicked(cTrackingParameters.eNagName.registeractivatenow.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
-                App.cTracking_0.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.ActivationWindow.ToString(), true, eReminderEventType.Action2, eReminderOfType.APO);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.ActivationWindow.ToString(), true, eReminderEventType.Action2, eReminderOfType.APO);
             }, false);
         }
 
@@ -149,7 +149,7 @@ namespace AdvancedPDFEditor.ViewModel
             }
             catch (Exception exp)
             {
-                cGlobalSettings.cLogger_0.LogData("TrialOrPurchaseViewModel::CloseTrialPurchaseNag", exp);
+                cGlobalSettings.cLogger_0.method_16("TrialOrPurchaseViewModel::CloseTrialPurchaseNag", exp);
             }
         }
         #endregion
@@ -174,7 +174,7 @@ namespace AdvancedPDFEditor.ViewModel
             // success, so a rejected key leaves them untouched.
             try
             {
-                cGlobalSettings.cLogger_0.LogMessage("Activation Completed");
+                cGlobalSettings.cLogger_0.method_14("Activation Completed");
                 if (cGlobalSettings.cRegDetails.IRegister())
                 {
                     cGlobalSettings.clsFeatureControl_0.GetFeatureKeyValues();
@@ -183,7 +183,7 @@ namespace AdvancedPDFEditor.ViewModel
             }
             catch (Exception exp)
             {
-                cGlobalSettings.cLogger_0.LogData("ActivationViewModel.cs::ActivationCompleted()", exp);
+                cGlobalSettings.cLogger_0.method_16("ActivationViewModel.cs::ActivationCompleted()", exp);
             }
         }
 
@@ -225,7 +225,7 @@ namespace AdvancedPDFEditor.ViewModel
             }
             catch (Exception exp)
             {
-                cGlobalSettings.cLogger_0.LogData("ActivationViewModel.cs:: OBgActivationChecker_DoWork: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ActivationViewModel.cs:: OBgActivationChecker_DoWork: ", exp);
             }
 
         }
@@ -248,13 +248,13 @@ namespace AdvancedPDFEditor.ViewModel
                 else
                 {
                     string sMessage = string.Empty;
-                    sMessage = cResourceManager.GetResourceString("IDS_REGISTRATION_KEY_NOT_FOUND");
+                    sMessage = cResourceManager.GetString("IDS_REGISTRATION_KEY_NOT_FOUND");
                     MessageBox.Show(RegisterActivateWindow_, sMessage, cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
             }
             catch (Exception exp)
             {
-                cGlobalSettings.cLogger_0.LogData("ActivationViewModel.cs::ActivationNow()", exp);
+                cGlobalSettings.cLogger_0.method_16("ActivationViewModel.cs::ActivationNow()", exp);
             }
         }
 
@@ -280,7 +280,7 @@ namespace AdvancedPDFEditor.ViewModel
                 {
                     App.object_0.Dispatcher.Invoke(new Action(() =>
                     {
-                        MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetResourceString("IDS_REGISTRATION_KEY_NOT_FOUND"), cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetString("IDS_REGISTRATION_KEY_NOT_FOUND"), cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     }));
                     return;
                 }
@@ -321,21 +321,21 @@ namespace AdvancedPDFEditor.ViewModel
                     {
                         App.object_0.Dispatcher.Invoke(new Action(() =>
                         {
-                            MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetResourceString("IDS_UNREGISTERMESSAGE"), cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                            MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         }));
                     }
                     else
                     {
                         App.object_0.Dispatcher.Invoke(new Action(() =>
                         {
-                            MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetResourceString("IDS_ENTERVALIDKEY"), cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                            MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetString("IDS_ENTERVALIDKEY"), cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         }));
                     }
                 }
             }
             catch (Exception exp)
             {
-                cGlobalSettings.cLogger_0.LogData("ActivationViewModel.cs:: RegisterNow: ", exp);
+                cGlobalSettings.cLogger_0.method_16("ActivationViewModel.cs:: RegisterNow: ", exp);
             }
         }
 
@@ -366,7 +366,7 @@ namespace AdvancedPDFEditor.ViewModel
             // Same order as continue-trial: return code first, then hide, then tracking.
             cGlobalSettings.form_RETURN_CODES_0 = FORM_RETURN_CODES.CLOSE;
             CloseTrialPurchaseNag();
-            App.cTracking_0.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.ActivationWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.ActivationWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
         
         /// <summary>
@@ -383,7 +383,7 @@ namespace AdvancedPDFEditor.ViewModel
                 // even for an empty or rejected key.
                 this.ActivationKey = sActivationKey;
                 this.RegisterNow();               
-                App.cTracking_0.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.ActivateNowBtn.ToString(), cTrackingParameters.eProductName.ActivationWindow.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateNowBtn.ToString(), cTrackingParameters.eProductName.ActivationWindow.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
             }
             catch (Exception)
             {

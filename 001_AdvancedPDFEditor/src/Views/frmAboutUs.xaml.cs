@@ -20,17 +20,17 @@ namespace AdvancedPDFEditor.Views
 
         private void LocalizeMessages()
         {
-            txtAppName.Text = cResourceManager.GetResString("IDS_DU_APP_NAME");
-            txtEmailUs.Text = cResourceManager.GetResString("IDS_EMAIL_US");
-            txtPrivacyPolicy.Text = cResourceManager.GetResString("IDS_PRIVACY_POLICY");
-            txtEula.Text = cResourceManager.GetResString("IDS_EULA");
-            txtUninstallInstructions.Text = cResourceManager.GetResString("IDS_UNINSTALL_INSTRUCTIONS");
-            txtRefundPolicy.Text = cResourceManager.GetResString("IDS_REFUND");
-            txtTradeMark.Text = cResourceManager.GetResString("IDS_TRADEMARK");
-            txtWarning.Text = cResourceManager.GetResString("IDS_WARNING");
-            txtCopyright.Text = cResourceManager.GetResString("IDS_COPYRIGHT");
+            txtAppName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
+            txtEmailUs.Text = cResourceManager.GetString("IDS_EMAIL_US");
+            txtPrivacyPolicy.Text = cResourceManager.GetString("IDS_PRIVACY_POLICY");
+            txtEula.Text = cResourceManager.GetString("IDS_EULA");
+            txtUninstallInstructions.Text = cResourceManager.GetString("IDS_UNINSTALL_INSTRUCTIONS");
+            txtRefundPolicy.Text = cResourceManager.GetString("IDS_REFUND");
+            txtTradeMark.Text = cResourceManager.GetString("IDS_TRADEMARK");
+            txtWarning.Text = cResourceManager.GetString("IDS_WARNING");
+            txtCopyright.Text = cResourceManager.GetString("IDS_COPYRIGHT");
             txtVersion.Text = cGlobalSettings.GetVersion();
-		btnRegisterNow.Content = cResourceManager.GetResString("IDS_REGISTER_NOW");		
+		btnRegisterNow.Content = cResourceManager.GetString("IDS_REGISTER_NOW");		
 
 
         }
@@ -51,23 +51,23 @@ namespace AdvancedPDFEditor.Views
                 switch (productStatus)
                 {
                     case cClientEnum.enProductStatus.Trial:
-                        txtproductStatus.Text = cResourceManager.GetResString("IDS_TRIALVERSION") + " -";
+                        txtproductStatus.Text = cResourceManager.GetString("IDS_TRIALVERSION") + " -";
                         cl = (SolidColorBrush)Application.Current.Resources["cl_txt_normal"];
                         break;
 
                     case cClientEnum.enProductStatus.TrialExpired:
-                        txtproductStatus.Text = cResourceManager.GetResString("IDS_KEY_TRIAL_EXPIRED") + " -";
+                        txtproductStatus.Text = cResourceManager.GetString("IDS_KEY_TRIAL_EXPIRED") + " -";
                         cl = (SolidColorBrush)Application.Current.Resources["cl_txt_normal"];
                         break;
 
                     case cClientEnum.enProductStatus.Registered:
-                        txtproductStatus.Text = cResourceManager.GetResString("IDS_REGISTEREDVERSION") + " -";
+                        txtproductStatus.Text = cResourceManager.GetString("IDS_REGISTEREDVERSION") + " -";
                         btnRegisterNow.Visibility = Visibility.Collapsed;
                         cl = (SolidColorBrush)Application.Current.Resources["cl_txt_Link"];
 
                         if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "en" && cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.sgryZumoufv() == eSubscriptionType.Standard)
                         {
-                            txtproductStatus.Text = cResourceManager.GetResString("IDS_REGISTEREDVERSION_STANDARD_ABOUT") + " -";
+                            txtproductStatus.Text = cResourceManager.GetString("IDS_REGISTEREDVERSION_STANDARD_ABOUT") + " -";
                             cl = (SolidColorBrush)Application.Current.Resources["cl_txt_normal"];
                             if (cGlobalSettings.Upgardable())
                                 stkUpgradeStandard.Visibility = Visibility.Visible;
@@ -75,7 +75,7 @@ namespace AdvancedPDFEditor.Views
                         break;
 
                     case cClientEnum.enProductStatus.Expired:
-                        txtproductStatus.Text = cResourceManager.GetResString("IDS_KEY_EXPIRED") + " -";
+                        txtproductStatus.Text = cResourceManager.GetString("IDS_KEY_EXPIRED") + " -";
                         cl = (SolidColorBrush)Application.Current.Resources["cl_txt_orange"];
                         break;
                 }
@@ -98,7 +98,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 hostWindow = Window.GetWindow(this);
-                txt_productName.Text = cResourceManager.GetResString("IDS_DU_APP_NAME");
+                txt_productName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
 
 				btnRegisterNow.Visibility = System.Windows.Visibility.Visible;
 

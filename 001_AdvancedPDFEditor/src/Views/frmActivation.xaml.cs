@@ -42,31 +42,31 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                this.txtActivationAppName.Text = cResourceManager.smethod_3("IDS_DU_APP_NAME");
-                txtMainHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATIONHEADER");
-                txtsubHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_SUBHEADER");
-                txtMergeHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_MERGEHEADER");
-                txtMergesubHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_MERGESUBHEADER");
+                this.txtActivationAppName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
+                txtMainHeader.Text = cResourceManager.GetString("IDS_ACTIVATIONHEADER");
+                txtsubHeader.Text = cResourceManager.GetString("IDS_ACTIVATION_SUBHEADER");
+                txtMergeHeader.Text = cResourceManager.GetString("IDS_ACTIVATION_MERGEHEADER");
+                txtMergesubHeader.Text = cResourceManager.GetString("IDS_ACTIVATION_MERGESUBHEADER");
 
-                txtSplitHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_SPLITHEADER");
-                txtSplitsubHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_SPLITSUBHEADER");
-                txtRotateHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_REORDERHEADER");
-                txtRotatesubHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_REORDERSUBHEADER");
+                txtSplitHeader.Text = cResourceManager.GetString("IDS_ACTIVATION_SPLITHEADER");
+                txtSplitsubHeader.Text = cResourceManager.GetString("IDS_ACTIVATION_SPLITSUBHEADER");
+                txtRotateHeader.Text = cResourceManager.GetString("IDS_ACTIVATION_REORDERHEADER");
+                txtRotatesubHeader.Text = cResourceManager.GetString("IDS_ACTIVATION_REORDERSUBHEADER");
 
-                txtProtectHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_PROTECTHEADER");
-                txtProtectsubHeader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_PROTECTSUBHEADER");
+                txtProtectHeader.Text = cResourceManager.GetString("IDS_ACTIVATION_PROTECTHEADER");
+                txtProtectsubHeader.Text = cResourceManager.GetString("IDS_ACTIVATION_PROTECTSUBHEADER");
 
-                txtMoneyBackHeader.Text = string.Format(cResourceManager.smethod_3("IDS_ACTIVATION_MONEYBACKHEADER"), Convert.ToInt32(60));
-                txtMoneyBackHeader1.Text = cResourceManager.smethod_3("IDS_ACTIVATION_MONEYBACKHEADER1");
-                btnPurchaseNow.Content = cResourceManager.smethod_3("IDS_PURCHASENOW");
+                txtMoneyBackHeader.Text = string.Format(cResourceManager.GetString("IDS_ACTIVATION_MONEYBACKHEADER"), Convert.ToInt32(60));
+                txtMoneyBackHeader1.Text = cResourceManager.GetString("IDS_ACTIVATION_MONEYBACKHEADER1");
+                btnPurchaseNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
 
-                txtalreadykey.Text = cResourceManager.smethod_3("IDS_ACTIVATION_ALREADYKEY");
-                txtkeyheader.Text = cResourceManager.smethod_3("IDS_ACTIVATION_ALREADYKEYHEADER");
-                txtkeyheader1.Text = cResourceManager.smethod_3("IDS_ACTIVATION_ALREADYKEYHEADER1");
-                btnRegisterNow.Content = cResourceManager.smethod_3("IDS_ACTIVATIONNOWUPPER");
-                this.txtCopyPaste.Content = cResourceManager.smethod_3("IDS_ACTIVATION_COPYPASTE");
+                txtalreadykey.Text = cResourceManager.GetString("IDS_ACTIVATION_ALREADYKEY");
+                txtkeyheader.Text = cResourceManager.GetString("IDS_ACTIVATION_ALREADYKEYHEADER");
+                txtkeyheader1.Text = cResourceManager.GetString("IDS_ACTIVATION_ALREADYKEYHEADER1");
+                btnRegisterNow.Content = cResourceManager.GetString("IDS_ACTIVATIONNOWUPPER");
+                this.txtCopyPaste.Content = cResourceManager.GetString("IDS_ACTIVATION_COPYPASTE");
 
-                this.txtMoneyBackHeader.Text = cResourceManager.smethod_3("IDS_60DAYSGUARANTEE");
+                this.txtMoneyBackHeader.Text = cResourceManager.GetString("IDS_60DAYSGUARANTEE");
             }
             catch (System.Exception ex)
             {

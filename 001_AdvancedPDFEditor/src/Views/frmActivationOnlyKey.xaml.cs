@@ -60,13 +60,13 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmActivation.cs::LoadStrings()", ex);
+                cGlobalSettings.cLogger_0.method_16("frmActivation.cs::LoadStrings()", ex);
             }
         }
 
         private void ContentMultilingual()
         {
-            if (cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "ja" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "it" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "fr" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "ru")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ja" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "it" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru")
                 btnRegisterNow.Style = this.FindResource("activate_btn") as Style;
         }
         private void Init()
@@ -80,7 +80,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmActivationOnlyKey:: Init: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmActivationOnlyKey:: Init: ", ex);
             }
         }
         #endregion
@@ -106,7 +106,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmActivation:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmActivation:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex);
             }
         }
 
@@ -121,7 +121,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmActivation:: txtCopyPaste_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmActivation:: txtCopyPaste_Click: ", ex);
             }
         }
 
@@ -134,7 +134,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmActivation::Window_MouseLeftButtonDown:", ex);
+                cGlobalSettings.cLogger_0.method_16("frmActivation::Window_MouseLeftButtonDown:", ex);
             }
         }
         #endregion

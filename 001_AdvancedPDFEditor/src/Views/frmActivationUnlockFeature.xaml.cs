@@ -38,18 +38,18 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmActivationUnlockFeature.cs::LoadStrings()", ex);
+                cGlobalSettings.cLogger_0.method_16("frmActivationUnlockFeature.cs::LoadStrings()", ex);
             }
         }
         private void ContentMultilingual()
         {
-            if (cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "fi" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "ru" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "no" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "ptbr" ||
-              cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "nl" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "de" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "es")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "no" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr" ||
+              cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "de" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "es")
             {
                 txtMsg1.FontSize = 22;
                 txtMsg1.Margin = new Thickness(0, 20, 0, 0);
             }
-            if (cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "it" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "fr" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "ja")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "it" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ja")
             {
                 btnActivate.Style = this.FindResource("btn_activate_style") as Style;
                 txtMsg1.FontSize = 22;
@@ -76,12 +76,12 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                TelveVio.App.mainWindow.CloseChildWindow(TelveVio.App.mainWindow.objActivationUnlockFeature, null);
+                App.object_0.CloseChildWindow(App.object_0.objActivationUnlockFeature, null);
 
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmActivationUnlockFeature:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmActivationUnlockFeature:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex);
             }
         }
         private void Grid_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -93,15 +93,15 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmActivationUnlockFeature::Window_MouseLeftButtonDown:", ex);
+                cGlobalSettings.cLogger_0.method_16("frmActivationUnlockFeature::Window_MouseLeftButtonDown:", ex);
             }
         }
 
         private void btnActivate_Click(object sender, RoutedEventArgs e)
         {
-            TelveVio.App.mainWindow.CloseChildWindow(TelveVio.App.mainWindow.objActivationUnlockFeature, null);
-            TelveVio.App.mainWindow.ShowActivationWindow(FromApp, cTrackingParameters.eNagActionType.ActivateNowBtn.ToString());
-            TelveVio.App.objTracking.TrackButtonClick(cTrackingParameters.eUTM_BTN_TYPE.ActivateNowBtn.ToString(), cTrackingParameters.eProductName.UnlockFeatureNag.ToString());
+            App.object_0.CloseChildWindow(App.object_0.objActivationUnlockFeature, null);
+            App.object_0.ShowActivationWindow(FromApp, cTrackingParameters.eNagActionType.ActivateNowBtn.ToString());
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateNowBtn.ToString(), cTrackingParameters.eProductName.UnlockFeatureNag.ToString());
         }
         #endregion
     }

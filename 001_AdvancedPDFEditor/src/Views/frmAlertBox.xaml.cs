@@ -47,7 +47,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if (cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "de")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de")
                 {
                     txtSavetext.FontSize = 14;
 
@@ -56,7 +56,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.FormatAndSave("frmAlert:: contentMultiLingual: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmAlert:: contentMultiLingual: ", ex, true);
             }
         }
         #endregion
@@ -106,7 +106,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.FormatAndSave("frmAlert:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmAlert:: Window_Loaded: ", ex, true);
             }
         }
 
@@ -118,21 +118,21 @@ namespace AdvancedPDFEditor.Views
                 {
                     case MessageBoxButton.OK:
                     case MessageBoxButton.OKCancel:
-                        ((MainWindow)App.MainWindowObject).iDlgResult = 2;//yes-ok
+                        ((MainWindow)App.object_0).iDlgResult = 2;//yes-ok
                         break;
                     case MessageBoxButton.YesNoCancel:
                     case MessageBoxButton.YesNo:
-                        ((MainWindow)App.MainWindowObject).iDlgResult = 0;//yes
+                        ((MainWindow)App.object_0).iDlgResult = 0;//yes
                         break;
                 }
                 Close();
-                ((UIElement)App.MainWindowObject).Effect = null;
-                ((UIElement)App.MainWindowObject).Opacity = 1;
+                ((UIElement)App.object_0).Effect = null;
+                ((UIElement)App.object_0).Opacity = 1;
                
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.FormatAndSave("frmAlert:: btnOK_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmAlert:: btnOK_Click: ", ex, true);
             }
         }
 
@@ -144,17 +144,17 @@ namespace AdvancedPDFEditor.Views
                 {
                     case MessageBoxButton.YesNoCancel:
                     case MessageBoxButton.YesNo:
-                        ((MainWindow)App.MainWindowObject).iDlgResult = 1;//No
+                        ((MainWindow)App.object_0).iDlgResult = 1;//No
                         break;
                 }
                 Close();
-                ((UIElement)App.MainWindowObject).Effect = null;
-                ((UIElement)App.MainWindowObject).Opacity = 1;
+                ((UIElement)App.object_0).Effect = null;
+                ((UIElement)App.object_0).Opacity = 1;
                 
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.FormatAndSave("frmAlert:: btnNo_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmAlert:: btnNo_Click: ", ex, true);
             }
         }
 
@@ -167,26 +167,26 @@ namespace AdvancedPDFEditor.Views
                 {
                     case MessageBoxButton.OKCancel:
                     case MessageBoxButton.YesNoCancel:
-                        ((MainWindow)App.MainWindowObject).iDlgResult = 3;//Cancel
+                        ((MainWindow)App.object_0).iDlgResult = 3;//Cancel
                         break;
                 }
                 Close();
-                ((UIElement)App.MainWindowObject).Effect = null;
-                ((UIElement)App.MainWindowObject).Opacity = 1;
+                ((UIElement)App.object_0).Effect = null;
+                ((UIElement)App.object_0).Opacity = 1;
                
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.FormatAndSave("frmAlert:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmAlert:: btnCancel_Click: ", ex, true);
             }
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowObject).iDlgResult = 3;//Cancel
+            ((MainWindow)App.object_0).iDlgResult = 3;//Cancel
             Close();
-            ((UIElement)App.MainWindowObject).Effect = null;
-            ((UIElement)App.MainWindowObject).Opacity = 1;
+            ((UIElement)App.object_0).Effect = null;
+            ((UIElement)App.object_0).Opacity = 1;
         }
 
         private void chkAlert_Click(object sender, RoutedEventArgs e)
@@ -203,11 +203,11 @@ namespace AdvancedPDFEditor.Views
                     cGlobalSettings.SetSettingsRegKey("bdsm", 0, Microsoft.Win32.RegistryValueKind.DWord);
                 }
 
-                App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.DonotShowAgainBtn.ToString(), cTrackingParameters.eProductName.ALertBoxWindow.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.DonotShowAgainBtn.ToString(), cTrackingParameters.eProductName.ALertBoxWindow.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.FormatAndSave("AlertBox:: chkAlert_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("AlertBox:: chkAlert_Click: ", ex, true);
             }
         }
         #endregion

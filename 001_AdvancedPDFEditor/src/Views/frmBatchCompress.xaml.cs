@@ -207,39 +207,39 @@ namespace AdvancedPDFEditor.Views
 
         private void LoadLanguageText()
         {
-            this.lblMsg.Text = cResourceManager.smethod_3("IDS_BATCHCOMPRESS_HEADER_MSG");
-            this.lblMsg1.Text = cResourceManager.smethod_3("IDS_BATCHCOMPRESS_MSG1");
-            this.lblMsg2.Text = cResourceManager.smethod_3("IDS_BATCHCONVERT_MSG2");
-            this.txt_productName.Text = cResourceManager.smethod_3("IDS_DU_APP_NAME");
-            this.btnCompress.Content = cResourceManager.smethod_3("");
-            this.lblCompressMode.Text = cResourceManager.smethod_3("IDS_BATCHCOMPRESS_MODE");
-            this.chkIncludeSubFolders.Content = cResourceManager.smethod_3("IDS_INCLUDE_SUBDIRECTIES");
-            this.rdoHigh.Content = cResourceManager.smethod_3("IDS_HIGH_TEXT");
-            this.rdoHigh.ToolTip = cResourceManager.smethod_3("IDS_HIGH_MSG");
-            this.rdoMed.Content = cResourceManager.smethod_3("IDS_MEDIUM_TEXT");
-            this.rdoMed.ToolTip = cResourceManager.smethod_3("IDS_MEDIUM_MSG");
-            this.rdoLow.Content = cResourceManager.smethod_3("IDS_LOW_TEXT");
-            this.rdoLow.ToolTip = cResourceManager.smethod_3("IDS_LOW_MSG");
-            this.lblOutputFolder.Text = cResourceManager.smethod_3("IDS_BATCHCONVERT_FOLDER");
-            this.lblSelectFormat.Text = cResourceManager.smethod_3("IDS_BATCHCONVERT_FORMAT");
-            this.txt_limit.Text = string.Format(cResourceManager.smethod_3("IDS_FILE_LIMIT"), cGlobalSettings.int_3);
-            this.btnUpgradeNow.Content = cResourceManager.smethod_3("IDS_PURCHASENOW");
-            this.colFileName.Header = cResourceManager.smethod_3("IDS_DG_FILENAME");
-            this.colFolderPath.Header = cResourceManager.smethod_3("IDS_DG_FOLPATH");
-            this.colSize.Header = cResourceManager.smethod_3("IDS_DG_SIZE");
-            this.colStatus.Header = cResourceManager.smethod_3("IDS_DG_STATUS");
-            this.colAction.Header = cResourceManager.smethod_3("IDS_DG_ACITON");
-            this.colPageCount.Header = cResourceManager.smethod_3("IDS_DG_PGCOUNT");
-            this.BatchLable.Text = cResourceManager.smethod_3("IDS_BATCHCOMPRESS_HEADER_MSG");
-            this.btnAdd.Text = (this.btnAddInner.Text = cResourceManager.smethod_3(""));
-            this.cbAddFilesInner.Content = (this.cbAddFiles.Content = cResourceManager.smethod_3(""));
-            this.cbAddFolderInner.Content = (this.cbAddFolder.Content = cResourceManager.smethod_3(""));
-            this.btnRemoveAll.Content = cResourceManager.smethod_3("");
-            this.Open = cResourceManager.smethod_3("IDS_BTN_OPEN");
-            this.OpenFile = cResourceManager.smethod_3("IDS_BATCHCONVERT_OPENFILE");
-            this.OpenFolder = cResourceManager.smethod_3("IDS_BATCHCONVERT_OPENFOLDER");
-            this.Unlock = cResourceManager.smethod_3("IDS_TOOLTIP_UNLOCK");
-            this.Remove = cResourceManager.smethod_3("IDS_PAGE_REMOVE");
+            this.lblMsg.Text = cResourceManager.GetString("IDS_BATCHCOMPRESS_HEADER_MSG");
+            this.lblMsg1.Text = cResourceManager.GetString("IDS_BATCHCOMPRESS_MSG1");
+            this.lblMsg2.Text = cResourceManager.GetString("IDS_BATCHCONVERT_MSG2");
+            this.txt_productName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
+            this.btnCompress.Content = cResourceManager.GetString("");
+            this.lblCompressMode.Text = cResourceManager.GetString("IDS_BATCHCOMPRESS_MODE");
+            this.chkIncludeSubFolders.Content = cResourceManager.GetString("IDS_INCLUDE_SUBDIRECTIES");
+            this.rdoHigh.Content = cResourceManager.GetString("IDS_HIGH_TEXT");
+            this.rdoHigh.ToolTip = cResourceManager.GetString("IDS_HIGH_MSG");
+            this.rdoMed.Content = cResourceManager.GetString("IDS_MEDIUM_TEXT");
+            this.rdoMed.ToolTip = cResourceManager.GetString("IDS_MEDIUM_MSG");
+            this.rdoLow.Content = cResourceManager.GetString("IDS_LOW_TEXT");
+            this.rdoLow.ToolTip = cResourceManager.GetString("IDS_LOW_MSG");
+            this.lblOutputFolder.Text = cResourceManager.GetString("IDS_BATCHCONVERT_FOLDER");
+            this.lblSelectFormat.Text = cResourceManager.GetString("IDS_BATCHCONVERT_FORMAT");
+            this.txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.int_3);
+            this.btnUpgradeNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
+            this.colFileName.Header = cResourceManager.GetString("IDS_DG_FILENAME");
+            this.colFolderPath.Header = cResourceManager.GetString("IDS_DG_FOLPATH");
+            this.colSize.Header = cResourceManager.GetString("IDS_DG_SIZE");
+            this.colStatus.Header = cResourceManager.GetString("IDS_DG_STATUS");
+            this.colAction.Header = cResourceManager.GetString("IDS_DG_ACITON");
+            this.colPageCount.Header = cResourceManager.GetString("IDS_DG_PGCOUNT");
+            this.BatchLable.Text = cResourceManager.GetString("IDS_BATCHCOMPRESS_HEADER_MSG");
+            this.btnAdd.Text = (this.btnAddInner.Text = cResourceManager.GetString(""));
+            this.cbAddFilesInner.Content = (this.cbAddFiles.Content = cResourceManager.GetString(""));
+            this.cbAddFolderInner.Content = (this.cbAddFolder.Content = cResourceManager.GetString(""));
+            this.btnRemoveAll.Content = cResourceManager.GetString("");
+            this.Open = cResourceManager.GetString("IDS_BTN_OPEN");
+            this.OpenFile = cResourceManager.GetString("IDS_BATCHCONVERT_OPENFILE");
+            this.OpenFolder = cResourceManager.GetString("IDS_BATCHCONVERT_OPENFOLDER");
+            this.Unlock = cResourceManager.GetString("IDS_TOOLTIP_UNLOCK");
+            this.Remove = cResourceManager.GetString("IDS_PAGE_REMOVE");
         }
 
         private void ContentMultilingual()
@@ -320,19 +320,19 @@ namespace AdvancedPDFEditor.Views
                 this.outputFolderItems = new List<ConversionFormatData>();
                 this.outputFolderItems.Add(new ConversionFormatData
                 {
-                    Content = cResourceManager.smethod_3("IDS_ORIGINALFOLDER")
+                    Content = cResourceManager.GetString("IDS_ORIGINALFOLDER")
                 });
                 this.outputFolderItems.Add(new ConversionFormatData
                 {
-                    Content = cResourceManager.smethod_3("IDS_DEKSTOP")
+                    Content = cResourceManager.GetString("IDS_DEKSTOP")
                 });
                 this.outputFolderItems.Add(new ConversionFormatData
                 {
-                    Content = cResourceManager.smethod_3("IDS_DOCUMENTS")
+                    Content = cResourceManager.GetString("IDS_DOCUMENTS")
                 });
                 this.outputFolderItems.Add(new ConversionFormatData
                 {
-                    Content = cResourceManager.smethod_3("IDS_CUSTOMFOLDER")
+                    Content = cResourceManager.GetString("IDS_CUSTOMFOLDER")
                 });
                 this.cbOutputFolder.ItemsSource = this.outputFolderItems;
                 this.cbOutputFolder.SelectedIndex = 0;
@@ -374,7 +374,7 @@ namespace AdvancedPDFEditor.Views
                     array = Directory.GetFiles(commonOpenFileDialog.FileName, "*.pdf", includeSubFolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly);
                     if ((array == null || array.Count<string>() <= 0))
                     {
-                        ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
                         return;
                     }
                     this.AddRecords(array);
@@ -443,7 +443,7 @@ namespace AdvancedPDFEditor.Views
             {
                 ((MainWindow)App.object_0).frmWait_0 = null;
             }
-            ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.smethod_3("IDS_WAIT"), null);
+            ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
             ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
             cPdfDetails cPdfDetails = null;
             PdfLoadedDocument pdfLoadedDocument = null;
@@ -515,7 +515,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 if (limitReached)
                 {
-                    string str = string.Format(cResourceManager.smethod_3("IDS_FILE_LIMIT"), cGlobalSettings.int_3);
+                    string str = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.int_3);
                     ((MainWindow)App.object_0).method_34(str, (Window)App.object_0, false);
                     ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, null);
                 }
@@ -635,7 +635,7 @@ namespace AdvancedPDFEditor.Views
                     }.Start();
                     return;
                 }
-                ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_BATCHCONVERT_MSG"), (Window)App.object_0, false);
+                ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)App.object_0, false);
             }
             catch (Exception ex)
             {
@@ -769,7 +769,7 @@ namespace AdvancedPDFEditor.Views
                         this.AddRecords(array);
                         return;
                     }
-                    ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
                 }
             }
             catch (Exception ex)
@@ -898,19 +898,19 @@ namespace AdvancedPDFEditor.Views
             this.outputFolderItems = new List<ConversionFormatData>();
             this.outputFolderItems.Add(new ConversionFormatData
             {
-                Content = cResourceManager.smethod_3("IDS_ORIGINALFOLDER")
+                Content = cResourceManager.GetString("IDS_ORIGINALFOLDER")
             });
             this.outputFolderItems.Add(new ConversionFormatData
             {
-                Content = cResourceManager.smethod_3("IDS_DEKSTOP")
+                Content = cResourceManager.GetString("IDS_DEKSTOP")
             });
             this.outputFolderItems.Add(new ConversionFormatData
             {
-                Content = cResourceManager.smethod_3("IDS_DOCUMENTS")
+                Content = cResourceManager.GetString("IDS_DOCUMENTS")
             });
             this.outputFolderItems.Add(new ConversionFormatData
             {
-                Content = cResourceManager.smethod_3("IDS_CUSTOMFOLDER")
+                Content = cResourceManager.GetString("IDS_CUSTOMFOLDER")
             });
             this.outputFolderItems.Add(new ConversionFormatData
             {

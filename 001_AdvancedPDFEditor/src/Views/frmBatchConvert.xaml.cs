@@ -63,7 +63,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert:: Window_Loaded: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert:: Window_Loaded: ", ex);
             }
         }
 
@@ -111,31 +111,31 @@ namespace AdvancedPDFEditor.Views
 
         private void ContentMultilingual()
         {
-            if (cGlobalSettings.cScanSettings.GetLanguage().GetName() != "en")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() != "en")
             {
                 alert_img_icon.VerticalAlignment = System.Windows.VerticalAlignment.Top;
                 btnAddInner.Width = 200;
                 txt_limit.Width = 300;
                 btnAdd.Width = 230;
             }
-            if (cGlobalSettings.cScanSettings.GetLanguage().GetName() == "sv")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv")
                 colFolderPath.Width = 130;
-            if (cGlobalSettings.cScanSettings.GetLanguage().GetName() == "it")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "it")
                 colStatus.Width = 155;
-            if (cGlobalSettings.cScanSettings.GetLanguage().GetName() == "fr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
             {
                 btnConvert.Style = FindResource("btn_convert_styl") as Style;
                 colPageCount.Width = 150;
                 txt_limit.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                 stkNote.Margin = new Thickness(-45, 0, 0, 0);
             }
-            if (cGlobalSettings.cScanSettings.GetLanguage().GetName() == "ptbr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr")
             {
                 colStatus.Width = 160;
                 colFileName.Width = 145;
                 colAction.Width = 90;
             }
-            if (cGlobalSettings.cScanSettings.GetLanguage().GetName() == "ru")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru")
             {
                 colStatus.Width = 160;
                 colFileName.Width = 145;
@@ -184,7 +184,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|LoadComboBox", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|LoadComboBox", ex);
             }
         }
 
@@ -203,7 +203,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|LoadOutputFolderComboBox", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|LoadOutputFolderComboBox", ex);
             }
         }
 
@@ -249,11 +249,11 @@ namespace AdvancedPDFEditor.Views
                     }
                 }
 
-                App.cTracking_0.ProcessTracking(cTrackingParameters.eUTM_BTN_TYPE.AddFolderBtn.ToString(), cTrackingParameters.eProductName.ConvertPdfWindow.ToString(), true);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AddFolderBtn.ToString(), cTrackingParameters.eProductName.ConvertPdfWindow.ToString(), true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|cbAddFolder_PreviewMouseLeftButtonDown", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|cbAddFolder_PreviewMouseLeftButtonDown", ex);
             }
         }
 
@@ -286,13 +286,13 @@ namespace AdvancedPDFEditor.Views
                     if (dlg.FileNames.Length == 0)
                         return;
                     AddRecords(dlg.FileNames);
-                        App.cTracking_0.ProcessTracking(cTrackingParameters.eUTM_BTN_TYPE.AddFileBtn.ToString(), cTrackingParameters.eProductName.ConvertPdfWindow.ToString(), true);
+                        App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AddFileBtn.ToString(), cTrackingParameters.eProductName.ConvertPdfWindow.ToString(), true);
                     return;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|cbAddFiles_PreviewMouseLeftButtonDown", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|cbAddFiles_PreviewMouseLeftButtonDown", ex);
             }
         }
 
@@ -307,7 +307,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert:: IsExist: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert:: IsExist: ", ex);
             }
             return flag;
         }
@@ -388,7 +388,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|AddRecords", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|AddRecords", ex);
             }
             finally
             {
@@ -415,7 +415,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|btnRemoveAll_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|btnRemoveAll_Click", ex);
             }
         }
 
@@ -460,7 +460,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("ProcessEnabledDisabled", ex);
+                cGlobalSettings.cLogger_0.method_16("ProcessEnabledDisabled", ex);
             }
         }
 
@@ -482,11 +482,11 @@ namespace AdvancedPDFEditor.Views
                 };
                 t.Start();
 
-                App.cTracking_0.ProcessTracking(cTrackingParameters.eUTM_BTN_TYPE.ApplyConvertBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ApplyConvertBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("btnConvert_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("btnConvert_Click", ex);
             }
         }
 
@@ -602,14 +602,14 @@ namespace AdvancedPDFEditor.Views
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger_0.LogException("BatchConvert Inner Exception", ex);
+                        cGlobalSettings.cLogger_0.method_16("BatchConvert Inner Exception", ex);
                         ProcessEnabledDisabled(false);
                     }
                 }));
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|btnConvert_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|btnConvert_Click", ex);
                 ProcessEnabledDisabled(false);
             }
         }
@@ -705,7 +705,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|cbFormat_SelectionChanged", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|cbFormat_SelectionChanged", ex);
                 ProcessEnabledDisabled(false);
             }
         }
@@ -788,7 +788,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|brdMain_Drop", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|brdMain_Drop", ex);
             }
         }
 
@@ -808,7 +808,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|btnUnlock_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|btnUnlock_Click", ex);
             }
         }
 
@@ -835,7 +835,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|btnRemove_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|btnRemove_Click", ex);
             }
         }
 
@@ -854,7 +854,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|btnSettings_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|btnSettings_Click", ex);
             }
         }
 
@@ -945,7 +945,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|RdoText_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|RdoText_Click", ex);
             }
         }
 
@@ -958,7 +958,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|RdoFlow_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|RdoFlow_Click", ex);
             }
         }
 
@@ -970,7 +970,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|RdoAdvanced_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|RdoAdvanced_Click", ex);
             }
         }
 
@@ -982,7 +982,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|ChkMinimize_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|ChkMinimize_Click", ex);
             }
         }
 
@@ -994,7 +994,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogException("frmBatchConvert|ChkBlank_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|ChkBlank_Click", ex);
             }
         }
 

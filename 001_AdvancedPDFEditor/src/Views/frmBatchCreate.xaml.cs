@@ -91,22 +91,22 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if (cGlobalSettings.cScanSettings.GetLanguage().Code != "en")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() != "en")
                 {
                     btnAddInner.Width = 200;
                     txt_limit.Width = 300;
                     btnAdd.Width = 230;
                 }
 
-                if (cGlobalSettings.cScanSettings.GetLanguage().Code == "sv")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv")
                     colFolPath.Width = 140;
 
-                if (cGlobalSettings.cScanSettings.GetLanguage().Code == "it" || cGlobalSettings.cScanSettings.GetLanguage().Code == "ru")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "it" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru")
                     colStatus.Width = 155;
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert:: ContentMultilingual: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert:: ContentMultilingual: ", ex, true);
             }
         }
 
@@ -135,7 +135,7 @@ namespace AdvancedPDFEditor.Views
 
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert:: Window_Loaded: ", ex, true);
             }
         }
 
@@ -158,7 +158,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchCreate|LoadComboBox", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchCreate|LoadComboBox", ex, true);
             }
         }
 
@@ -179,7 +179,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchCreate|LoadOutputFolderComboBox", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchCreate|LoadOutputFolderComboBox", ex, true);
             }
         }
 
@@ -218,7 +218,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchCreate|cbAddFiles_PreviewMouseLeftButtonDown", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchCreate|cbAddFiles_PreviewMouseLeftButtonDown", ex, true);
             }
         }
 
@@ -258,7 +258,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchCreate|cbAddFolder_PreviewMouseLeftButtonDown", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchCreate|cbAddFolder_PreviewMouseLeftButtonDown", ex, true);
             }
         }
         private bool IsExist(string path)
@@ -272,7 +272,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchCreate:: IsExist: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchCreate:: IsExist: ", ex, true);
             }
 
             return isExist;
@@ -333,7 +333,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchCreate|AddRecords", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchCreate|AddRecords", ex, true);
             }
             finally
             {
@@ -364,7 +364,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchCreate|btnRemoveAll_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchCreate|btnRemoveAll_Click", ex, true);
             }
         }
 
@@ -411,7 +411,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("ProcessEnabledDisabled", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ProcessEnabledDisabled", ex, true);
             }
         }
         private void btnCreate_Click(object sender, RoutedEventArgs e)
@@ -425,7 +425,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     #region Tracking
 
-                    App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.CreatePdfBtn.ToString(), cTrackingParameters.eProductName.BatchCreateWIndow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CreatePdfBtn.ToString(), cTrackingParameters.eProductName.BatchCreateWIndow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
 
                     #endregion
 
@@ -434,7 +434,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("btnCreate_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("btnCreate_Click", ex, true);
             }
         }
 
@@ -594,14 +594,14 @@ namespace AdvancedPDFEditor.Views
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger.Error("BatchCreate Inner Exception", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("BatchCreate Inner Exception", ex, true);
                         ProcessEnabledDisabled(false);
                     }
                 }));
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchCreate|btnCreate_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchCreate|btnCreate_Click", ex, true);
                 ProcessEnabledDisabled(false);
             }
 
@@ -664,7 +664,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert|brdMain_Drop", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|brdMain_Drop", ex, true);
             }
             finally
             {
@@ -689,7 +689,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert|btnUnlock_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|btnUnlock_Click", ex, true);
             }
         }
 
@@ -718,7 +718,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert|btnRemove_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|btnRemove_Click", ex, true);
             }
         }
 
@@ -743,7 +743,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert|btnSettings_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|btnSettings_Click", ex, true);
             }
         }
 
@@ -848,7 +848,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert|RdoText_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|RdoText_Click", ex, true);
             }
         }
 
@@ -860,7 +860,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert|RdoFlow_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|RdoFlow_Click", ex, true);
             }
         }
 
@@ -871,7 +871,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert|ChkMinimize_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|ChkMinimize_Click", ex, true);
             }
         }
 
@@ -882,7 +882,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("frmBatchConvert|ChkBlank_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|ChkBlank_Click", ex, true);
             }
         }
     }

@@ -116,45 +116,45 @@ namespace AdvancedPDFEditor.Views
 
         private void LoadLanguage()
         {
-            BatchLable.Text = cResourceManager.smethod_3("IDS_BATCHOCR_HEADER_MSG");
-            btnAdd.Text = btnAddInner.Text = cResourceManager.smethod_3( "IDS_ADD");
-            cbAddFiles.Content = cbAddFilesInner.Content = cResourceManager.smethod_3("IDS_FILES");
-            cbAddFolder.Content = cbAddFolderInner.Content = cResourceManager.smethod_3( "IDS_FOLDER");
-            btnRemoveAll.Content = cResourceManager.smethod_3( "IDS_PAGE_REMOVEALL");
-            colFileName.Header = cResourceManager.smethod_3("IDS_DG_FILENAME");
-            colFolderPath.Header = cResourceManager.smethod_3("IDS_DG_FOLPATH");
-            colPageCount.Header = cResourceManager.smethod_3("IDS_DG_PGCOUNT");
-            colSize.Header = cResourceManager.smethod_3("IDS_DG_SIZE");
-            colStatus.Header = cResourceManager.smethod_3("IDS_DG_STATUS");
-            colAction.Header = cResourceManager.smethod_3("IDS_DG_ACITON");
-            lblMsg.Text = cResourceManager.smethod_3("IDS_BATCHOCR_HEADER_MSG");
-            lblMsg1.Text = cResourceManager.smethod_3("IDS_BATCHCONVERT_MSG1");
-            lblMsg2.Text = cResourceManager.smethod_3("IDS_BATCHCONVERT_MSG2");
-            txt_productName.Text = cResourceManager.smethod_3("IDS_DU_APP_NAME");
-            btnConvert.Content = cResourceManager.smethod_3("IDS_OCRNOW");
-            lblOption.Text = cResourceManager.smethod_3("IDS_OCROPTION") + ":";
-            lblLang.Text = cResourceManager.smethod_3("IDS_OCR_LANG") + ":";
-            lblOutputFolder.Text = cResourceManager.smethod_3( "IDS_BATCHCONVERT_FOLDER");
-            lblConvertMode.Text = cResourceManager.smethod_3( "IDS_BATCHCONVERT_MODE");
-            lblLayoutOption.Text = cResourceManager.smethod_3("IDS_LAYOUTOpt") + ":";
-            lblContentOption.Text = cResourceManager.smethod_3("IDS_CONTENTOPT") + ":";
-            lblWorksheetOption.Text = cResourceManager.smethod_3("IDS_WORKSHEETOPT") + ":";
-            rdoAllContent.Content = cResourceManager.smethod_3("IDS_ALLCONTENT");
-            rdoOnlyText.Content = cResourceManager.smethod_3("IDS_ONLYTEXT");
-            rdoOnlyTable.Content = cResourceManager.smethod_3("IDS_ONLYTABLE");
-            rdoForEachPage.Content = cResourceManager.smethod_3("IDS_FORPAGE");
-            rdoForEachTable.Content = cResourceManager.smethod_3("IDS_FORTABLE");
-            rdoDocument.Content = cResourceManager.smethod_3("IDS_FORDOC");
-            rdoFlow.Content = cResourceManager.smethod_3("IDS_FLOWLAYOUT");
-            rdoPage.Content = cResourceManager.smethod_3("IDS_PAGELAYOUT");
-            txt_limit.Text = String.Format(cResourceManager.smethod_3("IDS_FILE_CONVERT"), cGlobalSettings.int_2);
-            btnUpgradeNow.Content = cResourceManager.smethod_3("IDS_PURCHASENOW");
-            Open = cResourceManager.smethod_3("IDS_BTN_OPEN");
-            OpenFile = cResourceManager.smethod_3("IDS_BATCHCONVERT_OPENFILE");
-            OpenFolder = cResourceManager.smethod_3("IDS_BATCHCONVERT_OPENFOLDER");
-            Unlock = cResourceManager.smethod_3("IDS_TOOLTIP_UNLOCK");
-            Remove = cResourceManager.smethod_3("IDS_PAGE_REMOVE");
-            Error = cResourceManager.smethod_3("IDS_CONVERT_ERROR");
+            BatchLable.Text = cResourceManager.GetString("IDS_BATCHOCR_HEADER_MSG");
+            btnAdd.Text = btnAddInner.Text = cResourceManager.GetString( "IDS_ADD");
+            cbAddFiles.Content = cbAddFilesInner.Content = cResourceManager.GetString("IDS_FILES");
+            cbAddFolder.Content = cbAddFolderInner.Content = cResourceManager.GetString( "IDS_FOLDER");
+            btnRemoveAll.Content = cResourceManager.GetString( "IDS_PAGE_REMOVEALL");
+            colFileName.Header = cResourceManager.GetString("IDS_DG_FILENAME");
+            colFolderPath.Header = cResourceManager.GetString("IDS_DG_FOLPATH");
+            colPageCount.Header = cResourceManager.GetString("IDS_DG_PGCOUNT");
+            colSize.Header = cResourceManager.GetString("IDS_DG_SIZE");
+            colStatus.Header = cResourceManager.GetString("IDS_DG_STATUS");
+            colAction.Header = cResourceManager.GetString("IDS_DG_ACITON");
+            lblMsg.Text = cResourceManager.GetString("IDS_BATCHOCR_HEADER_MSG");
+            lblMsg1.Text = cResourceManager.GetString("IDS_BATCHCONVERT_MSG1");
+            lblMsg2.Text = cResourceManager.GetString("IDS_BATCHCONVERT_MSG2");
+            txt_productName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
+            btnConvert.Content = cResourceManager.GetString("IDS_OCRNOW");
+            lblOption.Text = cResourceManager.GetString("IDS_OCROPTION") + ":";
+            lblLang.Text = cResourceManager.GetString("IDS_OCR_LANG") + ":";
+            lblOutputFolder.Text = cResourceManager.GetString( "IDS_BATCHCONVERT_FOLDER");
+            lblConvertMode.Text = cResourceManager.GetString( "IDS_BATCHCONVERT_MODE");
+            lblLayoutOption.Text = cResourceManager.GetString("IDS_LAYOUTOpt") + ":";
+            lblContentOption.Text = cResourceManager.GetString("IDS_CONTENTOPT") + ":";
+            lblWorksheetOption.Text = cResourceManager.GetString("IDS_WORKSHEETOPT") + ":";
+            rdoAllContent.Content = cResourceManager.GetString("IDS_ALLCONTENT");
+            rdoOnlyText.Content = cResourceManager.GetString("IDS_ONLYTEXT");
+            rdoOnlyTable.Content = cResourceManager.GetString("IDS_ONLYTABLE");
+            rdoForEachPage.Content = cResourceManager.GetString("IDS_FORPAGE");
+            rdoForEachTable.Content = cResourceManager.GetString("IDS_FORTABLE");
+            rdoDocument.Content = cResourceManager.GetString("IDS_FORDOC");
+            rdoFlow.Content = cResourceManager.GetString("IDS_FLOWLAYOUT");
+            rdoPage.Content = cResourceManager.GetString("IDS_PAGELAYOUT");
+            txt_limit.Text = String.Format(cResourceManager.GetString("IDS_FILE_CONVERT"), cGlobalSettings.int_2);
+            btnUpgradeNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
+            Open = cResourceManager.GetString("IDS_BTN_OPEN");
+            OpenFile = cResourceManager.GetString("IDS_BATCHCONVERT_OPENFILE");
+            OpenFolder = cResourceManager.GetString("IDS_BATCHCONVERT_OPENFOLDER");
+            Unlock = cResourceManager.GetString("IDS_TOOLTIP_UNLOCK");
+            Remove = cResourceManager.GetString("IDS_PAGE_REMOVE");
+            Error = cResourceManager.GetString("IDS_CONVERT_ERROR");
         }
 
         private void ContentMultilingual()
@@ -218,8 +218,8 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 lstOCRDataOption = new List<OCRData>();
-                lstOCRDataOption.Add(new OCRData { OCROptions = cResourceManager.smethod_3("IDS_OCR_OPTIONS_OTHERS") });
-                lstOCRDataOption.Add(new OCRData { OCROptions = cResourceManager.smethod_3("IDS_OCR_OPTIONS_PDF") });
+                lstOCRDataOption.Add(new OCRData { OCROptions = cResourceManager.GetString("IDS_OCR_OPTIONS_OTHERS") });
+                lstOCRDataOption.Add(new OCRData { OCROptions = cResourceManager.GetString("IDS_OCR_OPTIONS_PDF") });
                 cbOption.ItemsSource = lstOCRDataOption;
                 cbOption.SelectedIndex = 0;
                 cbOption.ToolTip = lstOCRDataOption;
@@ -235,10 +235,10 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 lstOutputFolderData = new List<OCRData>();
-                lstOutputFolderData.Add(new OCRData { Content = cResourceManager.smethod_3("IDS_ORIGINALFOLDER") });
-                lstOutputFolderData.Add(new OCRData { Content = cResourceManager.smethod_3("IDS_DEKSTOP") });
-                lstOutputFolderData.Add(new OCRData { Content = cResourceManager.smethod_3("IDS_DOCUMENTS") });
-                lstOutputFolderData.Add(new OCRData { Content = cResourceManager.smethod_3( "IDS_CUSTOMFOLDER") });
+                lstOutputFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_ORIGINALFOLDER") });
+                lstOutputFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_DEKSTOP") });
+                lstOutputFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_DOCUMENTS") });
+                lstOutputFolderData.Add(new OCRData { Content = cResourceManager.GetString( "IDS_CUSTOMFOLDER") });
                 cbOutputFolder.ItemsSource = lstOutputFolderData;
                 cbOutputFolder.SelectedIndex = 0;
             }
@@ -358,7 +358,7 @@ namespace AdvancedPDFEditor.Views
                         AddRecords(getFiles);
                     else
                     {
-                        ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
                         return;
                     }
                 }
@@ -409,12 +409,12 @@ namespace AdvancedPDFEditor.Views
 
         internal void AddRecords(string[] pdffiles)
         {
-            Open = cResourceManager.smethod_3("IDS_BTN_OPEN");
+            Open = cResourceManager.GetString("IDS_BTN_OPEN");
             ucSingleThumbNailView view = null;
             view = cGlobalSettings.smethod_126();
 
             if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).frmWait_0 = null;
-            ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.smethod_3("IDS_WAIT"), null);
+            ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
             ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
 
             if (((MainWindow)App.object_0).observableCollection_3 == null) ((MainWindow)App.object_0).observableCollection_3 = new ObservableCollection<cPdfDetails>();
@@ -547,7 +547,7 @@ namespace AdvancedPDFEditor.Views
                 List<cPdfDetails> lstProtected = ((MainWindow)App.object_0).observableCollection_3.Where(x => x.IsProtected == true && x.password == null).ToList();
                 if (lstProtected.Count() > 0)
                 {
-                    ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_BATCHCONVERT_MSG"), (Window)App.object_0, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)App.object_0, false);
                     return;
                 }
 
@@ -718,7 +718,7 @@ namespace AdvancedPDFEditor.Views
                     pdfItem.bVisible = Visibility.Collapsed;
 
                 pdfItem.outPath = outputPath;
-                Error = cResourceManager.smethod_3("IDS_CONVERT_ERROR");
+                Error = cResourceManager.GetString("IDS_CONVERT_ERROR");
             }
             this.Dispatcher.Invoke((Action)(() =>
             {
@@ -771,7 +771,7 @@ namespace AdvancedPDFEditor.Views
                     }
                     else
                     {
-                        ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
                         return;
                     }
                 }
@@ -879,10 +879,10 @@ namespace AdvancedPDFEditor.Views
         {
             lstOutputFolderData.Clear();
             lstOutputFolderData = new List<OCRData>();
-            lstOutputFolderData.Add(new OCRData { Content = cResourceManager.smethod_3("IDS_ORIGINALFOLDER") });
-            lstOutputFolderData.Add(new OCRData { Content = cResourceManager.smethod_3( "IDS_DEKSTOP") });
-            lstOutputFolderData.Add(new OCRData { Content = cResourceManager.smethod_3( "IDS_DOCUMENTS") });
-            lstOutputFolderData.Add(new OCRData { Content = cResourceManager.smethod_3("IDS_CUSTOMFOLDER") });
+            lstOutputFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_ORIGINALFOLDER") });
+            lstOutputFolderData.Add(new OCRData { Content = cResourceManager.GetString( "IDS_DEKSTOP") });
+            lstOutputFolderData.Add(new OCRData { Content = cResourceManager.GetString( "IDS_DOCUMENTS") });
+            lstOutputFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_CUSTOMFOLDER") });
             lstOutputFolderData.Add(new OCRData { Content = filepath });
             cbOutputFolder.ItemsSource = lstOutputFolderData;
             cbOutputFolder.SelectedIndex = 4;

@@ -58,7 +58,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.ErrorLog("frmBatchPassword:: Window_Loaded: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchPassword:: Window_Loaded: ", ex);
             }
         }
 
@@ -122,12 +122,12 @@ namespace AdvancedPDFEditor.Views
                 }
                 this.Close();
 
-                App.objTracking.AddButtonActionEvent(cTrackingParameters.eUTM_BTN_TYPE.OpenBtn.ToString(), cTrackingParameters.eProductName.BatchPasswordWindow.ToString(),
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OpenBtn.ToString(), cTrackingParameters.eProductName.BatchPasswordWindow.ToString(),
                    true, true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.ErrorLog("frmBatchPassword:: btnOK_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchPassword:: btnOK_Click: ", ex);
             }
         }
 
@@ -137,12 +137,12 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 this.Close();
-                App.objTracking.AddButtonActionEvent(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BatchPasswordWindow.ToString(),
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BatchPasswordWindow.ToString(),
                          true, true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.ErrorLog("frmBatchPassword:: btnCancel_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchPassword:: btnCancel_Click: ", ex);
             }
 
         }
@@ -156,7 +156,7 @@ namespace AdvancedPDFEditor.Views
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
-            App.objTracking.AddButtonActionEvent(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BatchPasswordWindow.ToString(),
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BatchPasswordWindow.ToString(),
                        true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
 
@@ -267,13 +267,13 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.objMainWindow).OpenSettingsWindow((Window)App.objMainWindow, frmSettings.enSettingsTabs.SecuritySetting);
-                App.objTracking.AddButtonActionEvent(cTrackingParameters.eUTM_BTN_TYPE.PresetPasswordBtn.ToString(), cTrackingParameters.eProductName.BatchPasswordWindow.ToString(),
+                ((MainWindow)App.object_0).OpenSettingsWindow((Window)App.object_0, frmSettings.enSettingsTabs.SecuritySetting);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.PresetPasswordBtn.ToString(), cTrackingParameters.eProductName.BatchPasswordWindow.ToString(),
                                true, true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.ErrorLog("frmBatchPassword::btnPresetPwd_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchPassword::btnPresetPwd_Click", ex);
             }
         }
 

@@ -100,56 +100,56 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 /***************************************Top Menu******************************************************************************************/
-                chk_skip.Content = cResourceManager.smethod_3("");
-                txtPwdBox.Tag = cResourceManager.smethod_3("IDS_SHOWPWD");
-                this.lblTotal.Text = cResourceManager.smethod_3("");
+                chk_skip.Content = cResourceManager.GetString("");
+                txtPwdBox.Tag = cResourceManager.GetString("IDS_SHOWPWD");
+                this.lblTotal.Text = cResourceManager.GetString("");
 
-                this.txt_protectMode.Text = cResourceManager.smethod_3("");
+                this.txt_protectMode.Text = cResourceManager.GetString("");
                 this.txt_productName.Text = cGlobalSettings.smethod_40();
-                txt_limit.Text = string.Format(cResourceManager.smethod_3("IDS_FILE_LIMIT"), cGlobalSettings.int_3);
-                btnUpgradeNow.Content = cResourceManager.smethod_3("IDS_PURCHASENOW");
+                txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.int_3);
+                btnUpgradeNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
                 /*************************************Top Menu********************************************************************************************/
 
                 /********************************Home screen options**********************************************************************************/
-                BatchLable.Text = lblMsg.Text = cResourceManager.smethod_3("");
-                btnAdd.Text = btnAddInner.Text = cResourceManager.smethod_3("");
-                cbAddFiles.Content = cbAddFilesInner.Content = cResourceManager.smethod_3("");
-                cbAddFolder.Content = cbAddFolderInner.Content = cResourceManager.smethod_3("");
-                btnRemoveAll.Content = cResourceManager.smethod_3("");
+                BatchLable.Text = lblMsg.Text = cResourceManager.GetString("");
+                btnAdd.Text = btnAddInner.Text = cResourceManager.GetString("");
+                cbAddFiles.Content = cbAddFilesInner.Content = cResourceManager.GetString("");
+                cbAddFolder.Content = cbAddFolderInner.Content = cResourceManager.GetString("");
+                btnRemoveAll.Content = cResourceManager.GetString("");
                 /*******************************Bottom Menu**************************************************************************************************/
-                this.btnConvert.Content = cResourceManager.smethod_3("");
-                chkIncludeSubFolders.Content = cResourceManager.smethod_3("IDS_INCLUDE_SUBDIRECTIES");
+                this.btnConvert.Content = cResourceManager.GetString("");
+                chkIncludeSubFolders.Content = cResourceManager.GetString("IDS_INCLUDE_SUBDIRECTIES");
 
-                chkProtected.Content = cResourceManager.smethod_3("IDS_PROTECT_ENCYPTED_COPY");
+                chkProtected.Content = cResourceManager.GetString("IDS_PROTECT_ENCYPTED_COPY");
 
-                this.rb_default.Content = cResourceManager.smethod_3("IDS_PROTECT_MODE_DEFAULT");
-                this.rb_fast.Content = cResourceManager.smethod_3("IDS_PROTECT_MODE_FAST");
+                this.rb_default.Content = cResourceManager.GetString("IDS_PROTECT_MODE_DEFAULT");
+                this.rb_fast.Content = cResourceManager.GetString("IDS_PROTECT_MODE_FAST");
                 /*******************************************************************************************************************************/
                 
                 /********************************Grid view style************************************************************************************/
-                this.colFileName.Header = (cResourceManager.smethod_3("IDS_DG_FILENAME"));
-                this.colFolderPath.Header = (cResourceManager.smethod_3("IDS_DG_FOLPATH"));
-                this.colPageCount.Header = (cResourceManager.smethod_3("IDS_DG_PGCOUNT"));
-                this.colSize.Header = (cResourceManager.smethod_3("IDS_DG_SIZE"));
-                this.colStatus.Header = (cResourceManager.smethod_3("IDS_DG_STATUS"));
-                this.colAction.Header = (cResourceManager.smethod_3("IDS_DG_ACITON"));
+                this.colFileName.Header = (cResourceManager.GetString("IDS_DG_FILENAME"));
+                this.colFolderPath.Header = (cResourceManager.GetString("IDS_DG_FOLPATH"));
+                this.colPageCount.Header = (cResourceManager.GetString("IDS_DG_PGCOUNT"));
+                this.colSize.Header = (cResourceManager.GetString("IDS_DG_SIZE"));
+                this.colStatus.Header = (cResourceManager.GetString("IDS_DG_STATUS"));
+                this.colAction.Header = (cResourceManager.GetString("IDS_DG_ACITON"));
                 
                 /**********************************Output folder******************************************************************************************/
-                this.lblOutputFolder.Text = cResourceManager.smethod_3("IDS_BATCHCONVERT_FOLDER");
+                this.lblOutputFolder.Text = cResourceManager.GetString("IDS_BATCHCONVERT_FOLDER");
 
                 /******************************Protect PDF password*****************************************************/
-                this.lblSelectFormat.Text = cResourceManager.smethod_3("IDS_BACHPROTECT_SETPWD") + ":";
+                this.lblSelectFormat.Text = cResourceManager.GetString("IDS_BACHPROTECT_SETPWD") + ":";
 
                 /*************************************Tool Tip**********************************************************/
-                Unlock = cResourceManager.smethod_3("IDS_TOOLTIP_UNLOCK");
-                Remove = cResourceManager.smethod_3("IDS_PAGE_REMOVE");
+                Unlock = cResourceManager.GetString("IDS_TOOLTIP_UNLOCK");
+                Remove = cResourceManager.GetString("IDS_PAGE_REMOVE");
                 /*******************************Batch Sub Process***************************************************/
-                btn_SelCopt2Fol.Content = cResourceManager.smethod_3("IDS_PROTECT_COPT_TO_FOLDER");
-                btn_SelExp2CSV.Content = cResourceManager.smethod_3("IDS_PROTECT_EXPORT");
+                btn_SelCopt2Fol.Content = cResourceManager.GetString("IDS_PROTECT_COPT_TO_FOLDER");
+                btn_SelExp2CSV.Content = cResourceManager.GetString("IDS_PROTECT_EXPORT");
 
                 /********************Exporty and copy files***********************************/
-                this.btnExportOutput.Content = cResourceManager.smethod_3("IDS_PROTECT_EXPORT");
-                this.btnCopyFiles.Content = cResourceManager.smethod_3("IDS_PROTECT_COPT_TO_FOLDER");
+                this.btnExportOutput.Content = cResourceManager.GetString("IDS_PROTECT_EXPORT");
+                this.btnCopyFiles.Content = cResourceManager.GetString("IDS_PROTECT_COPT_TO_FOLDER");
 
             }
             catch (Exception ex)
@@ -232,15 +232,15 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 cb_Filter.Items.Clear();
-                cb_Filter.Items.Add(cResourceManager.smethod_3(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.ALL)));
-                cb_Filter.Items.Add(cResourceManager.smethod_3(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.PROTECTED)));
-                cb_Filter.Items.Add(cResourceManager.smethod_3(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.UNPROTECTED)));
-                cb_Filter.Items.Add(cResourceManager.smethod_3(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.CORRUPT)));
+                cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.ALL)));
+                cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.PROTECTED)));
+                cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.UNPROTECTED)));
+                cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.CORRUPT)));
                 if (showProcessFilters)
                 {
-                    cb_Filter.Items.Add(cResourceManager.smethod_3(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.SKIPPED)));
-                    cb_Filter.Items.Add(cResourceManager.smethod_3(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.FAILED)));
-                    cb_Filter.Items.Add(cResourceManager.smethod_3(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.SUCCESSFUL)));
+                    cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.SKIPPED)));
+                    cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.FAILED)));
+                    cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.SUCCESSFUL)));
                     cb_Filter.SelectedIndex = 0;
                 }
                 else
@@ -255,10 +255,10 @@ namespace AdvancedPDFEditor.Views
         void LoadThresholds()
         {
             outputFolders = new List<ConversionFormatData>();
-            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.smethod_3("IDS_ORIGINALFOLDER") });
-            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.smethod_3("IDS_DEKSTOP") });
-            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.smethod_3("IDS_DOCUMENTS") });
-            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.smethod_3("IDS_CUSTOMFOLDER") });
+            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.GetString("IDS_ORIGINALFOLDER") });
+            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.GetString("IDS_DEKSTOP") });
+            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.GetString("IDS_DOCUMENTS") });
+            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.GetString("IDS_CUSTOMFOLDER") });
             this.cbOutputFolder.ItemsSource = outputFolders;
             cbOutputFolder.SelectedIndex = (int)eOutputFolder.Org;
         }
@@ -267,10 +267,10 @@ namespace AdvancedPDFEditor.Views
         {
             outputFolders.Clear();
             outputFolders = new List<ConversionFormatData>();
-            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.smethod_3("IDS_ORIGINALFOLDER") });
-            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.smethod_3("IDS_DEKSTOP") });
-            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.smethod_3("IDS_DOCUMENTS") });
-            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.smethod_3("IDS_CUSTOMFOLDER") });
+            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.GetString("IDS_ORIGINALFOLDER") });
+            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.GetString("IDS_DEKSTOP") });
+            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.GetString("IDS_DOCUMENTS") });
+            outputFolders.Add(new ConversionFormatData() { Content = cResourceManager.GetString("IDS_CUSTOMFOLDER") });
             outputFolders.Add(new ConversionFormatData() { Content = customFolder });
             this.cbOutputFolder.ItemsSource = outputFolders;
             cbOutputFolder.SelectedIndex = outputFolders.Count - 1;
@@ -321,7 +321,7 @@ namespace AdvancedPDFEditor.Views
             {
                 var folderSelectDialog = new FolderSelectDialog
                 {
-                    Title = cResourceManager.smethod_3("IDS_CUSTOM_FOLDER_DIALOG_TITLE")
+                    Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE")
                 };
 
                 stopRequested = false;
@@ -360,7 +360,7 @@ namespace AdvancedPDFEditor.Views
                                 this.DisplayWaitPopUp(false);
                                 int countAfter = pdfFiles != null ? pdfFiles.Count : 0;
                                 if (countBefore == countAfter)
-                                    ((MainWindow)(App.object_0)).method_34(cResourceManager.smethod_3("IDS_FILE_ALREADY_PROTECTLIST"), (Window)(App.object_0), false);
+                                    ((MainWindow)(App.object_0)).method_34(cResourceManager.GetString("IDS_FILE_ALREADY_PROTECTLIST"), (Window)(App.object_0), false);
                             });
                         }
                     })
@@ -415,7 +415,7 @@ namespace AdvancedPDFEditor.Views
                                     int countAfter = pdfFiles == null ? 0 : pdfFiles.Count;
                                     if (countBefore == countAfter)
                                     {
-                                        ((MainWindow)(App.object_0)).method_34(cResourceManager.smethod_3("IDS_FILE_ALREADY_PROTECTLIST"), (Window)(App.object_0), false);
+                                        ((MainWindow)(App.object_0)).method_34(cResourceManager.GetString("IDS_FILE_ALREADY_PROTECTLIST"), (Window)(App.object_0), false);
                                     }
                                 });
                             }
@@ -586,7 +586,7 @@ namespace AdvancedPDFEditor.Views
                 try
                 {
                     FileCount = pdfFiles.Count(p => p.bHideRow == false);
-                    AppFunctions.smethod_35(txtCount, string.Format(cResourceManager.smethod_3("IDS_FILES_COUNT"), FileCount));
+                    AppFunctions.smethod_35(txtCount, string.Format(cResourceManager.GetString("IDS_FILES_COUNT"), FileCount));
                     txtMsg.Text = string.Format("{0} files added", pdfFiles.Count);
                 }
                 catch (Exception)
@@ -695,7 +695,7 @@ namespace AdvancedPDFEditor.Views
                     password = txtPwdBox.Password;
                 if ((string.IsNullOrEmpty(password)))
                 {
-                    ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_PWD_BLANK"), (Window)App.object_0, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_PWD_BLANK"), (Window)App.object_0, false);
                     return;
                 }
                 bool createProtectedFolder = chkProtected.IsChecked == true;
@@ -708,7 +708,7 @@ namespace AdvancedPDFEditor.Views
 
                 if (pdfFiles.Any(p => p.IsProtected && String.IsNullOrEmpty(p.password) ? true : false))
                 {
-                    ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_BATCHCONVERT_MSG"), (Window)(App.object_0), false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)(App.object_0), false);
                     return;
                 }
 
@@ -1088,7 +1088,7 @@ namespace AdvancedPDFEditor.Views
                         this.outputFolder = lastOutputFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
                         break;
                     case eOutputFolder.Custom:
-                        FolderSelectDialog folderSelectDialog = new FolderSelectDialog() { Title = cResourceManager.smethod_3("IDS_CUSTOM_FOLDER_DIALOG_TITLE") };
+                        FolderSelectDialog folderSelectDialog = new FolderSelectDialog() { Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE") };
                         folderSelectDialog.method_1(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
                         if (!folderSelectDialog.method_3(((MainWindow)(App.object_0)).intptr_0))
                             this.cbOutputFolder.SelectedIndex = (int)eOutputFolder.Documents;
@@ -1279,13 +1279,13 @@ namespace AdvancedPDFEditor.Views
                 {
                     ExportData.smethod_0(batchProtectOutput, OutPut);
                     if (!File.Exists(OutPut))
-                        ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_EXPORT3"), (Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_EXPORT3"), (Window)App.object_0, false);
                     else
-                        ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_EXPORT1"), (Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_EXPORT1"), (Window)App.object_0, false);
 
                 }
                 else
-                    ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_EXPORT2"), (Window)App.object_0, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_EXPORT2"), (Window)App.object_0, false);
             }
         }
         private void cb_Filter_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -37,10 +37,10 @@ namespace AdvancedPDFEditor.Views
         /// </summary>
         void Content()
         {
-            lblX.Text = cResourceManager.GetText("IDS_RESOLUTIONX");
-            lblY.Text = cResourceManager.GetText("IDS_RESOLUTIONY");
-            btnOK.Content = cResourceManager.GetText("IDS_OK");
-            btnCancel.Content = cResourceManager.GetText("IDS_BTN_CANCEL").ToUpper();
+            lblX.Text = cResourceManager.GetString("IDS_RESOLUTIONX");
+            lblY.Text = cResourceManager.GetString("IDS_RESOLUTIONY");
+            btnOK.Content = cResourceManager.GetString("IDS_OK");
+            btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL").ToUpper();
             // All three panels share one grid cell, so each is collapsed first and only the one
             // for the current mode is made visible; otherwise they would overlap.
             stkWordSettings.Visibility = System.Windows.Visibility.Collapsed;
@@ -52,12 +52,12 @@ namespace AdvancedPDFEditor.Views
                 case cClientEnum.eConvertMode.Word:
                     stkWordSettings.Visibility = System.Windows.Visibility.Visible;
                     Img.Source = new BitmapImage(new Uri("/Resources/word_format.png", UriKind.Relative));
-                    lblHeaderText.Text = cResourceManager.GetText("IDS_CONVERTOWORD");
+                    lblHeaderText.Text = cResourceManager.GetString("IDS_CONVERTOWORD");
                     txtResoltionX.Text = Convert.ToString(cPdfConvertSettings.PdfToWordResoltionX);
                     txtResoltionY.Text = Convert.ToString(cPdfConvertSettings.PdfToWordResoltionY);
-                    rdoText.ToolTip = cResourceManager.GetText("IDS_TEXTBOX_FLOW");
-                    rdoFlow.ToolTip = cResourceManager.GetText("IDS_FLOWMODE_FLOW");
-                    rdoEnFlow.ToolTip = cResourceManager.GetText("IDS_ENHANCEDFLOW_FLOW");
+                    rdoText.ToolTip = cResourceManager.GetString("IDS_TEXTBOX_FLOW");
+                    rdoFlow.ToolTip = cResourceManager.GetString("IDS_FLOWMODE_FLOW");
+                    rdoEnFlow.ToolTip = cResourceManager.GetString("IDS_ENHANCEDFLOW_FLOW");
 
                     // A saved mode other than these three leaves every radio button unchecked,
                     // which GetWordConvertMode then reads as EnhancedFlow.
@@ -78,21 +78,21 @@ namespace AdvancedPDFEditor.Views
                 case cClientEnum.eConvertMode.Excel:
                     stkExcelSettings.Visibility = System.Windows.Visibility.Visible;
                     Img.Source = new BitmapImage(new Uri("/Resources/excel_format.png", UriKind.Relative));
-                    lblHeaderText.Text = cResourceManager.GetText("IDS_CONVERTOEXCEL");
+                    lblHeaderText.Text = cResourceManager.GetString("IDS_CONVERTOEXCEL");
                     chkBlank.IsChecked = cPdfConvertSettings.PdfToExcelBlankAtTop;
-                    chkBlank.ToolTip = cResourceManager.GetText("IDS_BLANKATFIRST");
+                    chkBlank.ToolTip = cResourceManager.GetString("IDS_BLANKATFIRST");
                     chkMinimize.IsChecked = cPdfConvertSettings.PdfToExcelMinimizeSheets;
-                    chkMinimize.ToolTip = cResourceManager.GetText("IDS_MINIMIZESHEETS");
+                    chkMinimize.ToolTip = cResourceManager.GetString("IDS_MINIMIZESHEETS");
                     break;
 
                 case cClientEnum.eConvertMode.PowerPoint:
                     stkPptSettings.Visibility = System.Windows.Visibility.Visible;
                     Img.Source = new BitmapImage(new Uri("/Resources/ppt_format.png", UriKind.Relative));
-                    lblHeaderText.Text = cResourceManager.GetText("IDS_CONVERTOPPT");
+                    lblHeaderText.Text = cResourceManager.GetString("IDS_CONVERTOPPT");
                     chlSlides.IsChecked = cPdfConvertSettings.PdfToPowerPointSaveSlidesAsImage;
-                    chlSlides.ToolTip = cResourceManager.GetText("IDS_SLIDESASIMAGE");
+                    chlSlides.ToolTip = cResourceManager.GetString("IDS_SLIDESASIMAGE");
                     chlSeperateImages.IsChecked = cPdfConvertSettings.PdfToPowerPointSlidesSeperateImages;
-                    chlSeperateImages.ToolTip = cResourceManager.GetText("IDS_SEPERATEIMAGES");
+                    chlSeperateImages.ToolTip = cResourceManager.GetString("IDS_SEPERATEIMAGES");
                     break;
             }
         }
@@ -105,14 +105,14 @@ namespace AdvancedPDFEditor.Views
         {
             // For these language codes the resolution boxes widen from 140 to 180, and for ru and
             // es below they shrink to 100. Any other language keeps the 140 set in XAML.
-            if (cGlobalSettings.ScanSettings.Language.strSelectedButtonName == "it" || cGlobalSettings.ScanSettings.Language.strSelectedButtonName == "fr" || cGlobalSettings.ScanSettings.Language.strSelectedButtonName == "ptbr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "it" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr")
             {
                 txtResoltionX.Width = 180;
                 txtResoltionY.Width = 180;
             }
 
 
-            if (cGlobalSettings.ScanSettings.Language.strSelectedButtonName == "ru" || cGlobalSettings.ScanSettings.Language.strSelectedButtonName == "es")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "es")
             {
                 txtResoltionX.Width = 100;
                 txtResoltionY.Width = 100;
@@ -137,7 +137,7 @@ namespace AdvancedPDFEditor.Views
             {
                 // A failure in either step is logged and the window is still shown, possibly with
                 // some controls left unfilled.
-                cGlobalSettings.Logger.LogError("frmBatchSettings:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchSettings:: Window_Loaded: ", ex, true);
             }
         }
 
@@ -163,12 +163,12 @@ namespace AdvancedPDFEditor.Views
 
                         // The batch window is only updated when it is open; the settings above are
                         // saved either way.
-                        if (((MainWindow)App.MainWindowInstance).frmBatchConvert != null)
+                        if (((MainWindow)App.object_0).frmBatchConvert != null)
                         {
                             if (cPdfConvertSettings.PdfToWordMode == DocSaveOptions.RecognitionMode.Flow)
-                                ((MainWindow)App.MainWindowInstance).frmBatchConvert.rdoFlow.IsChecked = true;
+                                ((MainWindow)App.object_0).frmBatchConvert.rdoFlow.IsChecked = true;
                             else if (cPdfConvertSettings.PdfToWordMode == DocSaveOptions.RecognitionMode.Textbox)
-                                ((MainWindow)App.MainWindowInstance).frmBatchConvert.rdoText.IsChecked = true;
+                                ((MainWindow)App.object_0).frmBatchConvert.rdoText.IsChecked = true;
                         }
                         break;
 
@@ -178,10 +178,10 @@ namespace AdvancedPDFEditor.Views
                         cPdfConvertSettings.PdfToExcelBlankAtTop = chkBlank.IsChecked.Value;
                         cPdfConvertSettings.PdfToExcelMinimizeSheets = chkMinimize.IsChecked.Value;
 
-                        if (((MainWindow)App.MainWindowInstance).frmBatchConvert != null)
+                        if (((MainWindow)App.object_0).frmBatchConvert != null)
                         {
-                            ((MainWindow)App.MainWindowInstance).frmBatchConvert.chkBlank.IsChecked = cPdfConvertSettings.PdfToExcelBlankAtTop;
-                            ((MainWindow)App.MainWindowInstance).frmBatchConvert.chkMinimize.IsChecked = cPdfConvertSettings.PdfToExcelMinimizeSheets;
+                            ((MainWindow)App.object_0).frmBatchConvert.chkBlank.IsChecked = cPdfConvertSettings.PdfToExcelBlankAtTop;
+                            ((MainWindow)App.object_0).frmBatchConvert.chkMinimize.IsChecked = cPdfConvertSettings.PdfToExcelMinimizeSheets;
                         }
                         break;
 
@@ -190,14 +190,14 @@ namespace AdvancedPDFEditor.Views
                         cPdfConvertSettings.PdfToPowerPointSlidesSeperateImages = chlSeperateImages.IsChecked.Value;
                         break;
                 }
-                ((MainWindow)App.MainWindowInstance).CloseChildWindow(((MainWindow)App.MainWindowInstance).frmBatchSettings, null);
+                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmBatchSettings, null);
                 // Tracking runs after the window is closed. An exception earlier in this block
                 // skips both the close and the tracking.
-                App.Tracking.TrackClick(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.BatchConvertSettingsWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.BatchConvertSettingsWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmBatchSettings:: btnOK_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchSettings:: btnOK_Click: ", ex, true);
             }
         }
 
@@ -210,12 +210,12 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.MainWindowInstance).CloseChildWindow(((MainWindow)App.MainWindowInstance).frmBatchSettings, null);
-                App.Tracking.TrackClick(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BatchConvertSettingsWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmBatchSettings, null);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BatchConvertSettingsWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmBatchPassword:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchPassword:: btnCancel_Click: ", ex, true);
             }
         }
 
@@ -226,9 +226,9 @@ namespace AdvancedPDFEditor.Views
         /// <param name="e">Routed Event Args</param>
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowInstance).CloseChildWindow(((MainWindow)App.MainWindowInstance).frmBatchSettings, null);
+            ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmBatchSettings, null);
             // Unlike OK and Cancel, the close button reports eReminderEventType.Close.
-            App.Tracking.TrackClick(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BatchConvertSettingsWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BatchConvertSettingsWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
 
         /// <summary>

@@ -119,44 +119,44 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                txtPwdBox.Tag = (cResourceManager.GetResourceValueByKey("IDS_SHOWPWD"));
-                lblMsg1.Text = cResourceManager.GetResourceValueByKey("IDS_BATCHUNPROTECT_MSG1");
+                txtPwdBox.Tag = (cResourceManager.GetString("IDS_SHOWPWD"));
+                lblMsg1.Text = cResourceManager.GetString("IDS_BATCHUNPROTECT_MSG1");
 
                 txt_productName.Text = cGlobalSettings.GetProductName();
-                txt_limit.Text = string.Format(cResourceManager.GetResourceValueByKey("IDS_FILE_LIMIT"), cGlobalSettings.FileLimitDisplayCount);
-                lblTotal.Text = cResourceManager.GetResourceValueByKey("");
+                txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.FileLimitDisplayCount);
+                lblTotal.Text = cResourceManager.GetString("");
                 txt_productName.Text = cGlobalSettings.GetProductName();
-                txt_limit.Text = string.Format(cResourceManager.GetResourceValueByKey("IDS_FILE_LIMIT"), cGlobalSettings.FileLimitDisplayCount);
-                btnUpgradeNow.Content = cResourceManager.GetResourceValueByKey("IDS_PURCHASENOW");
-                chkIncludeSubFolders.Content = cResourceManager.GetResourceValueByKey("IDS_INCLUDE_SUBDIRECTIES");
-                chkUnprotected.Content = cResourceManager.GetResourceValueByKey("IDS_UNPROTECT_UNENCYPTED_COPY");
-                BatchLable.Text = this.lblMsg.Text = cResourceManager.GetResourceValueByKey("IDS_BATCHUNPROTECT");
-                btnAdd.Text = btnAddInner.Text = cResourceManager.GetResourceValueByKey("IDS_ADD_DIALOG_TITLE");
-                cbAddFiles.Content = cbAddFilesInner.Content = cResourceManager.GetResourceValueByKey("IDS_ADD_FILE");
-                cbAddFolder.Content = cbAddFolderInner.Content = cResourceManager.GetResourceValueByKey("IDS_ADD_FOLDER");
-                btnRemoveAll.Content = cResourceManager.GetResourceValueByKey("IDS_REMOVE_ALL");
-                btnConvert.Content = cResourceManager.GetResourceValueByKey("IDS_BATCHUNPROTECT_BTN");
+                txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.FileLimitDisplayCount);
+                btnUpgradeNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
+                chkIncludeSubFolders.Content = cResourceManager.GetString("IDS_INCLUDE_SUBDIRECTIES");
+                chkUnprotected.Content = cResourceManager.GetString("IDS_UNPROTECT_UNENCYPTED_COPY");
+                BatchLable.Text = this.lblMsg.Text = cResourceManager.GetString("IDS_BATCHUNPROTECT");
+                btnAdd.Text = btnAddInner.Text = cResourceManager.GetString("IDS_ADD_DIALOG_TITLE");
+                cbAddFiles.Content = cbAddFilesInner.Content = cResourceManager.GetString("IDS_ADD_FILE");
+                cbAddFolder.Content = cbAddFolderInner.Content = cResourceManager.GetString("IDS_ADD_FOLDER");
+                btnRemoveAll.Content = cResourceManager.GetString("IDS_REMOVE_ALL");
+                btnConvert.Content = cResourceManager.GetString("IDS_BATCHUNPROTECT_BTN");
 
-                colFilename.Header = cResourceManager.GetResourceValueByKey("IDS_DG_FILENAME");
-                colFolderPath.Header = cResourceManager.GetResourceValueByKey("IDS_DG_FOLPATH");
-                colPageCount.Header = cResourceManager.GetResourceValueByKey("IDS_DG_PGCOUNT");
-                colSize.Header = cResourceManager.GetResourceValueByKey("IDS_DG_SIZE");
-                colStatus.Header = cResourceManager.GetResourceValueByKey("IDS_DG_STATUS");
-                colActions.Header = cResourceManager.GetResourceValueByKey("IDS_DG_ACITON");
+                colFilename.Header = cResourceManager.GetString("IDS_DG_FILENAME");
+                colFolderPath.Header = cResourceManager.GetString("IDS_DG_FOLPATH");
+                colPageCount.Header = cResourceManager.GetString("IDS_DG_PGCOUNT");
+                colSize.Header = cResourceManager.GetString("IDS_DG_SIZE");
+                colStatus.Header = cResourceManager.GetString("IDS_DG_STATUS");
+                colActions.Header = cResourceManager.GetString("IDS_DG_ACITON");
 
-                lblOutputFolder.Text = cResourceManager.GetResourceValueByKey("IDS_BATCHCONVERT_FOLDER");
-                lblSelectFormat.Text= cResourceManager.GetResourceValueByKey("IDS_BACHUNPROTECT_ENTERPWD");
+                lblOutputFolder.Text = cResourceManager.GetString("IDS_BATCHCONVERT_FOLDER");
+                lblSelectFormat.Text= cResourceManager.GetString("IDS_BACHUNPROTECT_ENTERPWD");
 
-                Unlock = cResourceManager.GetResourceValueByKey("IDS_TOOLTIP_UNLOCK");
-                Remove = cResourceManager.GetResourceValueByKey("IDS_PAGE_REMOVE");
-                btn_copy.Content= cResourceManager.GetResourceValueByKey("IDS_PROTECT_COPT_TO_FOLDER") ;
-                btn_Export.Content = cResourceManager.GetResourceValueByKey("IDS_PROTECT_EXPORT");
-                btn_SelExp2CSV.Content = cResourceManager.GetResourceValueByKey("IDS_PROTECT_EXPORT");
-                btn_SelCopt2Fol.Content = cResourceManager.GetResourceValueByKey("IDS_PROTECT_COPT_TO_FOLDER");
+                Unlock = cResourceManager.GetString("IDS_TOOLTIP_UNLOCK");
+                Remove = cResourceManager.GetString("IDS_PAGE_REMOVE");
+                btn_copy.Content= cResourceManager.GetString("IDS_PROTECT_COPT_TO_FOLDER") ;
+                btn_Export.Content = cResourceManager.GetString("IDS_PROTECT_EXPORT");
+                btn_SelExp2CSV.Content = cResourceManager.GetString("IDS_PROTECT_EXPORT");
+                btn_SelCopt2Fol.Content = cResourceManager.GetString("IDS_PROTECT_COPT_TO_FOLDER");
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: LoadStrings: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: LoadStrings: ", ex, true);
             }
         }
         /// <summary>
@@ -167,42 +167,42 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 #region Adjusting Width According to Length of text in some langauges
-                if (cGlobalSettings.oScanSettings.SelectedLanguage.Languagecode != "en")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() != "en")
                 {
                     btnAddInner.Width = 200;
                     txt_limit.Width = 300;
                     btnAdd.Width = 230;
                 }
 
-                if (cGlobalSettings.oScanSettings.SelectedLanguage.Languagecode == "sv")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv")
                 {
                     colFolderPath.Width = 140;
                 }
 
-                if (cGlobalSettings.oScanSettings.SelectedLanguage.Languagecode == "it")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "it")
                 {
                     colStatus.Width = 155;
                 }
-                if (cGlobalSettings.oScanSettings.SelectedLanguage.Languagecode == "fr" || cGlobalSettings.oScanSettings.SelectedLanguage.Languagecode == "nl")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl")
                 {
 
                     btnConvert.Style = this.FindResource("styl_unprotect_ML") as Style;
                     colPageCount.Width = 150;
                 }
 
-                if (cGlobalSettings.oScanSettings.SelectedLanguage.Languagecode == "ptbr")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr")
                 {
                     colStatus.Width = 160;
                     colFilename.Width = 145;
                     colActions.Width = 90;
                 }
-                if (cGlobalSettings.oScanSettings.SelectedLanguage.Languagecode == "ru")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru")
                 {
                     colStatus.Width = 160;
                     colFilename.Width = 145;
                     btnConvert.Style = this.FindResource("styl_unprotect_ML") as Style;
                 }
-                if (cGlobalSettings.oScanSettings.SelectedLanguage.Languagecode == "da")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "da")
                 {
                     btnConvert.Style = this.FindResource("styl_unprotect_ML") as Style;
                 }
@@ -210,7 +210,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: ContentMultilingual: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: ContentMultilingual: ", ex, true);
             }
         }
 
@@ -235,7 +235,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: Init: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: Init: ", ex, true);
             }
         }
         /// <summary>
@@ -252,16 +252,16 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 cb_Filter.Items.Clear();
-                cb_Filter.Items.Add(cResourceManager.GetResourceValueByKey(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.ALL)));
-                cb_Filter.Items.Add(cResourceManager.GetResourceValueByKey(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.PROTECTED)));
-                cb_Filter.Items.Add(cResourceManager.GetResourceValueByKey(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.UNPROTECTED)));
-                cb_Filter.Items.Add(cResourceManager.GetResourceValueByKey(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.CORRUPT)));
+                cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.ALL)));
+                cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.PROTECTED)));
+                cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.UNPROTECTED)));
+                cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.CORRUPT)));
 
                 if (IsFinish)
                 {
-                    cb_Filter.Items.Add(cResourceManager.GetResourceValueByKey(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.SKIPPED)));
-                    cb_Filter.Items.Add(cResourceManager.GetResourceValueByKey(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.FAILED)));
-                    cb_Filter.Items.Add(cResourceManager.GetResourceValueByKey(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.SUCCESSFUL)));
+                    cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.SKIPPED)));
+                    cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.FAILED)));
+                    cb_Filter.Items.Add(cResourceManager.GetString(string.Format("IDS_FILTER_{0}", cClientEnum.eStatusFilter.SUCCESSFUL)));
 
                     cb_Filter.SelectedIndex = 0;
                 }
@@ -270,7 +270,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchConvert:: LoadFilterComboBox: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert:: LoadFilterComboBox: ", ex, true);
             }
         }
         /// <summary>
@@ -281,19 +281,19 @@ namespace AdvancedPDFEditor.Views
             oConversionFormats = new List<ConversionFormatData>();
             oConversionFormats.Add(new ConversionFormatData
             {
-                Content = cResourceManager.GetResourceValueByKey("IDS_ORIGINALFOLDER"),
+                Content = cResourceManager.GetString("IDS_ORIGINALFOLDER"),
             });
             oConversionFormats.Add(new ConversionFormatData
             {
-                Content = cResourceManager.GetResourceValueByKey("IDS_DEKSTOP"),
+                Content = cResourceManager.GetString("IDS_DEKSTOP"),
             });
             oConversionFormats.Add(new ConversionFormatData
             {
-                Content = cResourceManager.GetResourceValueByKey("IDS_DOCUMENTS"),
+                Content = cResourceManager.GetString("IDS_DOCUMENTS"),
             });
             oConversionFormats.Add(new ConversionFormatData
             {
-                Content = cResourceManager.GetResourceValueByKey("IDS_CUSTOMFOLDER")
+                Content = cResourceManager.GetString("IDS_CUSTOMFOLDER")
             });
             cbOutputFolder.ItemsSource = oConversionFormats;
             cbOutputFolder.SelectedIndex = 0;
@@ -305,20 +305,20 @@ namespace AdvancedPDFEditor.Views
             oConversionFormats = new List<ConversionFormatData>();
             oConversionFormats.Add(new ConversionFormatData
             {
-                Content = cResourceManager.GetResourceValueByKey("IDS_ORIGINALFOLDER"),
+                Content = cResourceManager.GetString("IDS_ORIGINALFOLDER"),
             });
             oConversionFormats.Add(new ConversionFormatData
             {
-                Content = cResourceManager.GetResourceValueByKey("IDS_DEKSTOP"),
+                Content = cResourceManager.GetString("IDS_DEKSTOP"),
             });
             oConversionFormats.Add(new ConversionFormatData
             {
-                Content = cResourceManager.GetResourceValueByKey("IDS_DOCUMENTS"),
+                Content = cResourceManager.GetString("IDS_DOCUMENTS"),
             });
 
             oConversionFormats.Add(new ConversionFormatData
             {
-                Content = cResourceManager.GetResourceValueByKey("IDS_CUSTOMFOLDER"),
+                Content = cResourceManager.GetString("IDS_CUSTOMFOLDER"),
             });
             oConversionFormats.Add(new ConversionFormatData
             {
@@ -339,7 +339,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: Window_Loaded: ", ex, true);
             }
         }
         private void btnClose_Click(object sender, RoutedEventArgs e)
@@ -354,8 +354,8 @@ namespace AdvancedPDFEditor.Views
             {
                 cancelled = false;
                 oFolderSelectDialog = new FolderSelectDialog();
-                oFolderSelectDialog.Title = cResourceManager.GetResourceValueByKey("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
-                if (oFolderSelectDialog.ShowDialog(((MainWindow)App.mMainWindow).WindowHandle))
+                oFolderSelectDialog.Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
+                if (oFolderSelectDialog.ShowDialog(((MainWindow)App.object_0).WindowHandle))
                 {
                     ShowWaitProcess(true);
                     bool bIncludeSubFolder = chkIncludeSubFolders.IsChecked == true ? true : false;
@@ -374,13 +374,13 @@ namespace AdvancedPDFEditor.Views
                                 }
                                 catch (Exception ex)
                                 {
-                                    cGlobalSettings.oLogger.LogError("cbAddFolder", ex, true);
+                                    cGlobalSettings.cLogger_0.method_16("cbAddFolder", ex, true);
                                 }
                             }
                         }
                         catch (Exception ex)
                         {
-                            cGlobalSettings.oLogger.LogError("cbAddFolder-1", ex, true);
+                            cGlobalSettings.cLogger_0.method_16("cbAddFolder-1", ex, true);
                         }
                         finally
                         {
@@ -389,7 +389,7 @@ namespace AdvancedPDFEditor.Views
                                 ShowWaitProcess(false);
                                 int iCountAfterAdd = oList != null ? oList.Count : 0;
                                 if (iCountBeforeAdd == iCountAfterAdd)
-                                    ((MainWindow)App.mMainWindow).ShowMessage(cResourceManager.GetResourceValueByKey("IDS_FILE_ALREADY_UNPROTECTLIST"), App.mMainWindow, false);
+                                    ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_FILE_ALREADY_UNPROTECTLIST"), App.object_0, false);
                             }));
                         }
                     });
@@ -399,7 +399,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect|cbAddFolder_PreviewMouseLeftButtonDown", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect|cbAddFolder_PreviewMouseLeftButtonDown", ex, true);
             }
         }
         private void cbAddFilesInner_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -430,7 +430,7 @@ namespace AdvancedPDFEditor.Views
                         }
                         catch (Exception ex)
                         {
-                            cGlobalSettings.oLogger.LogError("cbAddFiles", ex, true);
+                            cGlobalSettings.cLogger_0.method_16("cbAddFiles", ex, true);
                         }
                         finally
                         {
@@ -439,7 +439,7 @@ namespace AdvancedPDFEditor.Views
                                 ShowWaitProcess(false);
                                 int iCountAfterAdd = oList != null ? oList.Count : 0;
                                 if (iCountBeforeAdd == iCountAfterAdd)
-                                    ((MainWindow)App.mMainWindow).ShowMessage(cResourceManager.GetResourceValueByKey("IDS_FILE_ALREADY_UNPROTECTLIST"), App.mMainWindow, false);
+                                    ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_FILE_ALREADY_UNPROTECTLIST"), App.object_0, false);
                             }));
                         }
                     });
@@ -450,7 +450,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect|cbAddFiles_PreviewMouseLeftButtonDown", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect|cbAddFiles_PreviewMouseLeftButtonDown", ex, true);
             }
         }
 
@@ -487,7 +487,7 @@ namespace AdvancedPDFEditor.Views
                         processResetEvent.WaitOne();
                         if (cancelled)
                         {
-                            cGlobalSettings.oLogger.LogMessage("\tStarted for PDF file:\t{0}", filepath);
+                            cGlobalSettings.cLogger_0.method_14("\tStarted for PDF file:\t{0}", filepath);
                             break;
                         }
                         if (Path.GetExtension(filepath).ToLower().Trim() != ".pdf")
@@ -526,7 +526,7 @@ namespace AdvancedPDFEditor.Views
                             if (tempDoc == null)
                             {
                                 oPdfRecord.ProcessStatus = eBatchDataProcessStatus.Corrupt;
-                                cGlobalSettings.oLogger.LogMessage("Corrupt file: {0}", oPdfRecord.filePath);
+                                cGlobalSettings.cLogger_0.method_14("Corrupt file: {0}", oPdfRecord.filePath);
                             }
                             else
                                 oPdfRecord.pagecount = tempDoc.Pages.Count;
@@ -550,7 +550,7 @@ namespace AdvancedPDFEditor.Views
                             }
                             else
                             {
-                                cGlobalSettings.oLogger.LogMessage("\tIgnored\t{0}", oPdfRecord.filePath);
+                                cGlobalSettings.cLogger_0.method_14("\tIgnored\t{0}", oPdfRecord.filePath);
                             }
                         }));
 
@@ -559,7 +559,7 @@ namespace AdvancedPDFEditor.Views
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.oLogger.LogError("While Load Document:: ", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("While Load Document:: ", ex, true);
                     }
                     finally
                     {
@@ -573,7 +573,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect|AddRecords", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect|AddRecords", ex, true);
             }
         }
         #endregion
@@ -586,7 +586,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     totalPdfCount = oList.Where(p => p.bHideRow == false).Count();
                     //AddTextbox real time total count of the files
-                    AppFunctions.UpdateTextBlockInline(txtCount, String.Format(cResourceManager.GetResourceValueByKey("IDS_FILES_COUNT"), totalPdfCount));
+                    AppFunctions.UpdateTextBlockInline(txtCount, String.Format(cResourceManager.GetString("IDS_FILES_COUNT"), totalPdfCount));
                     txtMsg.Text = string.Format("{0} files added", oList.Count);
                 }
                 catch (Exception)
@@ -641,7 +641,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect|btnRemoveAll_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect|btnRemoveAll_Click", ex, true);
             }
         }
       
@@ -660,7 +660,7 @@ namespace AdvancedPDFEditor.Views
                     return true;
                 }
             }
-            catch (Exception ex) { cGlobalSettings.oLogger.LogError(" RemoveRecord: ", ex, true); }
+            catch (Exception ex) { cGlobalSettings.cLogger_0.method_16(" RemoveRecord: ", ex, true); }
             return false;
         }
 
@@ -672,7 +672,7 @@ namespace AdvancedPDFEditor.Views
                 if ((!cGlobalSettings.cRegDetails.mIsAppActivated || cGlobalSettings.cRegDetails.mIsTrialSoftware) &&
                     cGlobalSettings.FileLimitCountUsed >= cGlobalSettings.FileDailyLimitCount)
                 {
-                    ((MainWindow)App.mMainWindow).ShowFreetrialLimitExceed(App.mMainWindow);
+                    ((MainWindow)App.object_0).ShowFreetrialLimitExceed(App.object_0);
                     return;
                 }
                 cancelled = false;
@@ -684,7 +684,7 @@ namespace AdvancedPDFEditor.Views
 
                     bool IsCreateUnprotectedFolder = chkUnprotected.IsChecked == true;
                      
-                    cGlobalSettings.oLogger.LogMessage("Create Unprotected Folder: {0}\r\nOutput Folder: {1}", new object[] { IsCreateUnprotectedFolder ? "Yes" : "No", !String.IsNullOrEmpty(outputFolder) ? outputFolder : "Same Path" });
+                    cGlobalSettings.cLogger_0.method_14("Create Unprotected Folder: {0}\r\nOutput Folder: {1}", new object[] { IsCreateUnprotectedFolder ? "Yes" : "No", !String.IsNullOrEmpty(outputFolder) ? outputFolder : "Same Path" });
 
                     cGlobalSettings.oBatchProcess = eBatchProcess.Unprotect;
                     HideProgressBar();
@@ -696,13 +696,13 @@ namespace AdvancedPDFEditor.Views
                 }
                 else
                 {
-                    ((MainWindow)App.mMainWindow).ShowMessage(cResourceManager.GetResourceValueByKey("IDS_PWD_BLANK"), App.mMainWindow, false);
+                    ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_PWD_BLANK"), App.object_0, false);
                 }
 
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("btnConvert_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("btnConvert_Click", ex, true);
             }
         }
         private void HideProgressBar()
@@ -770,11 +770,11 @@ namespace AdvancedPDFEditor.Views
                         processResetEvent.WaitOne();
                         if (cancelled)
                         {
-                            cGlobalSettings.oLogger.LogMessage("\tStarted for PDF file:\t{0}", oList[iFile].filePath);
+                            cGlobalSettings.cLogger_0.method_14("\tStarted for PDF file:\t{0}", oList[iFile].filePath);
                             break;
                         }
 
-                        cGlobalSettings.oLogger.LogMessage("\tStarted for PDF file:\t{0}", oList[iFile].filePath);
+                        cGlobalSettings.cLogger_0.method_14("\tStarted for PDF file:\t{0}", oList[iFile].filePath);
                         UpdateProtectStatus(iFile, eBatchDataProcessStatus.Running);
                         try
                         {
@@ -810,7 +810,7 @@ namespace AdvancedPDFEditor.Views
                             UpdateProtectStatus(iFile, eBatchDataProcessStatus.Failed);
                             oList[iFile].outPath = "";
                             oList[iFile].ErrorMsg = "Not able to process, failed to unprotect a PDF";
-                            cGlobalSettings.oLogger.LogMessage("\tStatus:{0}\t{1}\t{2}", oList[iFile].ErrorMsg, oList[iFile].filePath, oList[iFile].outPath);
+                            cGlobalSettings.cLogger_0.method_14("\tStatus:{0}\t{1}\t{2}", oList[iFile].ErrorMsg, oList[iFile].filePath, oList[iFile].outPath);
                         }
                         else
                         {
@@ -830,7 +830,7 @@ namespace AdvancedPDFEditor.Views
                             }
                             catch (Exception ex)
                             {
-                                cGlobalSettings.oLogger.LogError("StartBatchProcess:: While Saving file. - ", ex, true);
+                                cGlobalSettings.cLogger_0.method_16("StartBatchProcess:: While Saving file. - ", ex, true);
                                 oList[iFile].ErrorMsg = "Not able to process, failed to unprotect a PDF";
                                 UpdateProtectStatus(iFile, eBatchDataProcessStatus.Failed);
                             }
@@ -840,11 +840,11 @@ namespace AdvancedPDFEditor.Views
                     {
                         oList[iFile].ErrorMsg = exTemp.Message;
                         UpdateProtectStatus(iFile, eBatchDataProcessStatus.Failed);
-                        cGlobalSettings.oLogger.LogError("btnConvert_Click: While removing password;\t" + oList[iFile].filePath, exTemp, true);
+                        cGlobalSettings.cLogger_0.method_16("btnConvert_Click: While removing password;\t" + oList[iFile].filePath, exTemp, true);
                     }
                     finally
                     {
-                        cGlobalSettings.oLogger.LogMessage("\tStatus:{0}\t{1}\t{2}", oList[iFile].ProcessStatus, oList[iFile].filePath, oList[iFile].outPath);
+                        cGlobalSettings.cLogger_0.method_14("\tStatus:{0}\t{1}\t{2}", oList[iFile].ProcessStatus, oList[iFile].filePath, oList[iFile].outPath);
                         if (oPdfSecurity != null) oPdfSecurity.ClearPassword();
                         oPdfSecurity = null;
                         if (doc != null)
@@ -861,7 +861,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: StartBatchProcess: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: StartBatchProcess: ", ex, true);
             }
             finally
             {
@@ -880,13 +880,13 @@ namespace AdvancedPDFEditor.Views
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.oLogger.LogError("ODoc_SaveProgress:: While show save progress:: ", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("ODoc_SaveProgress:: While show save progress:: ", ex, true);
                     }
                 }));
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: ODoc_SaveProgress: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: ODoc_SaveProgress: ", ex, true);
             }
         }
         private string GetOutPutPath(string sInPath, bool IsCreateUnprotectedFolder)
@@ -928,7 +928,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: UpdateProtectStatus: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: UpdateProtectStatus: ", ex, true);
             }
         }
         /// <summary>
@@ -973,13 +973,13 @@ namespace AdvancedPDFEditor.Views
                             break;
                     }
 
-                    ((MainWindow)App.mMainWindow).ShowBatchProcessSummary(this, oBatchSummaryData);
+                    ((MainWindow)App.object_0).ShowBatchProcessSummary(this, oBatchSummaryData);
                 }));
 
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect | ShowSummary()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect | ShowSummary()", ex, true);
             }
         }
         #endregion
@@ -1020,7 +1020,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: cb_Filter_SelectionChanged: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: cb_Filter_SelectionChanged: ", ex, true);
             }
 
 
@@ -1075,7 +1075,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: SetRowVisibilityStatus: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: SetRowVisibilityStatus: ", ex, true);
             }
         }
         private void btn_Export_Click(object sender, RoutedEventArgs e)
@@ -1115,12 +1115,12 @@ namespace AdvancedPDFEditor.Views
                     ExportData.ConvertOutputToCSV(lstexport, filePath);
 
                     if (File.Exists(filePath))
-                        ((MainWindow)App.mMainWindow).ShowMessage(cResourceManager.GetResourceValueByKey("IDS_EXPORT1"), App.mMainWindow, false);
+                        ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_EXPORT1"), App.object_0, false);
                     else
-                        ((MainWindow)App.mMainWindow).ShowMessage(cResourceManager.GetResourceValueByKey("IDS_EXPORT3"), App.mMainWindow, false);
+                        ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_EXPORT3"), App.object_0, false);
                 }
                 else
-                    ((MainWindow)App.mMainWindow).ShowMessage(cResourceManager.GetResourceValueByKey("IDS_EXPORT2"), App.mMainWindow, false);
+                    ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_EXPORT2"), App.object_0, false);
             }
         }
         private void copyList()
@@ -1142,7 +1142,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchConvert:: btn_copy_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert:: btn_copy_Click: ", ex, true);
             }
         }       
        
@@ -1161,13 +1161,13 @@ namespace AdvancedPDFEditor.Views
                         processResetEvent.WaitOne();
                         if (cancelled)
                         {
-                            cGlobalSettings.oLogger.LogMessage("\tStarted for PDF file:\t{0}", oList[iFile].filePath);
+                            cGlobalSettings.cLogger_0.method_14("\tStarted for PDF file:\t{0}", oList[iFile].filePath);
                             break;
                         }
 
                         if (!oList[iFile].bHideRow)
                         {
-                            cGlobalSettings.oLogger.LogMessage("\tStarted copy for PDF file:\t{0}", oList[iFile].filePath);
+                            cGlobalSettings.cLogger_0.method_14("\tStarted copy for PDF file:\t{0}", oList[iFile].filePath);
                             UpdateProtectStatus(iFile, eBatchDataProcessStatus.Running);
                             string outPath = GetUniqueFilepath(Path.Combine(destFolder, oList[iFile].fileName));
                             File.Copy(oList[iFile].filePath, outPath);
@@ -1177,13 +1177,13 @@ namespace AdvancedPDFEditor.Views
                     catch (Exception exTemp)
                     {
                         UpdateProtectStatus(iFile, eBatchDataProcessStatus.Failed);
-                        cGlobalSettings.oLogger.LogError("While copy file: " + oList[iFile].filePath, exTemp, true);
+                        cGlobalSettings.cLogger_0.method_16("While copy file: " + oList[iFile].filePath, exTemp, true);
                     }
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("StartCopyFiles:: frmBatchConvert: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("StartCopyFiles:: frmBatchConvert: ", ex, true);
             }
             finally
             {
@@ -1221,7 +1221,7 @@ namespace AdvancedPDFEditor.Views
 
         private void Minimize_Click(object sender, RoutedEventArgs e)
         {
-            App.mMainWindow.WindowState = WindowState.Minimized;
+            App.object_0.WindowState = WindowState.Minimized;
         }
         private void brdMain_Drop(object sender, DragEventArgs e)
         {
@@ -1236,7 +1236,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect|brdMain_Drop", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect|brdMain_Drop", ex, true);
             }
         }
         #endregion
@@ -1254,20 +1254,20 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect|btnUnlock_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect|btnUnlock_Click", ex, true);
             }
         }
         private void ShowUnlockPDFDialog(cPdfDetails CPdfDetail)
         {
             try
             {
-                ((MainWindow)App.mMainWindow).oFrmBatchPassword = null; 
-                ((MainWindow)App.mMainWindow).oFrmBatchPassword = new frmBatchPassword(CPdfDetail);
-                ((MainWindow)App.mMainWindow).ShowWindow(((MainWindow)App.mMainWindow).oFrmBatchPassword, null, true);
+                ((MainWindow)App.object_0).oFrmBatchPassword = null; 
+                ((MainWindow)App.object_0).oFrmBatchPassword = new frmBatchPassword(CPdfDetail);
+                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).oFrmBatchPassword, null, true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect | ShowUnlockPDFDialog()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect | ShowUnlockPDFDialog()", ex, true);
             }
         }
         private void btnRemove_Click(object sender, RoutedEventArgs e)
@@ -1292,13 +1292,13 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect|btnRemove_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect|btnRemove_Click", ex, true);
             }
         }
 
         private void btnUpgradeNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.mMainWindow).ChangeFreeTrialStatusMessage(cTrackingParameters.eNagName.BatchProtect.ToString(), cTrackingParameters.eNagActionType.btnBuyNow.ToString(), -1);
+            ((MainWindow)App.object_0).ChangeFreeTrialStatusMessage(cTrackingParameters.eNagName.BatchProtect.ToString(), cTrackingParameters.eNagActionType.btnBuyNow.ToString(), -1);
         }
 
         private void btnSettings_Click(object sender, RoutedEventArgs e)
@@ -1308,7 +1308,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect|btnSettings_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect|btnSettings_Click", ex, true);
             }
         }
         private void cbOutputFolder_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -1327,9 +1327,9 @@ namespace AdvancedPDFEditor.Views
                     case eOutputFolder.Custom:
 
                         FolderSelectDialog oFolderSelectDialog = new FolderSelectDialog();
-                        oFolderSelectDialog.Title = cResourceManager.GetResourceValueByKey("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
+                        oFolderSelectDialog.Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
                         oFolderSelectDialog.SetSelectedPath(System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
-                        if (!oFolderSelectDialog.ShowDialog(((MainWindow)App.mMainWindow).WindowHandle))
+                        if (!oFolderSelectDialog.ShowDialog(((MainWindow)App.object_0).WindowHandle))
                             cbOutputFolder.SelectedIndex = 2;
                         else
                         {
@@ -1396,7 +1396,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("ProcessEnabledDisabled", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ProcessEnabledDisabled", ex, true);
             }
         }
 
@@ -1431,7 +1431,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.oLogger.LogError("frmBatchUnprotect:: ShowBatchSubProcessOptions: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchUnprotect:: ShowBatchSubProcessOptions: ", ex, true);
             }
         }
 

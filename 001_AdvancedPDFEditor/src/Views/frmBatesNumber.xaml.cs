@@ -34,21 +34,21 @@ namespace AdvancedPDFEditor.Views
         ObservableCollection<SelectedPosition> list = new ObservableCollection<SelectedPosition>();
         private void SetResourceContent()
         {
-            txtHeader.Text = cResourceManager.GetResourceValue("IDS_BATESNUMBERHEADER");
-            rdoAll.Content = cResourceManager.GetResourceValue("IDS_CUSTOM_PAGE_SETTINGS_ALL");
-            rdoEven.Content = cResourceManager.GetResourceValue("IDS_CUSTOM_PAGE_SETTINGS_EVEN");
-            rdoOdd.Content = cResourceManager.GetResourceValue("IDS_CUSTOM_PAGE_SETTINGS_ODD");
-            rdoCustom.Content = cResourceManager.GetResourceValue("IDS_CUSTOM_PAGE_SETTINGS_PAGERANGE");
-            tbEnterNumber.Text = cResourceManager.GetResourceValue("IDS_BATESNUMBER_MSG");
-            lblInsert.Text = cResourceManager.GetResourceValue("IDS_PAGE_INSERT")+":";
-            lblPosition.Text = cResourceManager.GetResourceValue("IDS_IPN_Position") + ":";
-            lblPrefix.Text = cResourceManager.GetResourceValue("IDS_IPN_PREFIX") + ":";
-            lblSuffix.Text = cResourceManager.GetResourceValue("IDS_SUFFIX") + ":";
-            lblStartAt.Text = cResourceManager.GetResourceValue("IDS_BATES_STARTAT") + ":";
-            chkReverse.Content = cResourceManager.GetResourceValue("IDS_BATESNUMBERREVERSE");
-            btnOK.Content = cResourceManager.GetResourceValue("IDS_Add_BTN").ToUpper();
-            btnCancel.Content = cResourceManager.GetResourceValue("IDS_BTN_CANCEL").ToUpper();
-            btnInfo.Content = cResourceManager.GetResourceValue("IDS_EXAMPLE");
+            txtHeader.Text = cResourceManager.GetString("IDS_BATESNUMBERHEADER");
+            rdoAll.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_ALL");
+            rdoEven.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_EVEN");
+            rdoOdd.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_ODD");
+            rdoCustom.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_PAGERANGE");
+            tbEnterNumber.Text = cResourceManager.GetString("IDS_BATESNUMBER_MSG");
+            lblInsert.Text = cResourceManager.GetString("IDS_PAGE_INSERT")+":";
+            lblPosition.Text = cResourceManager.GetString("IDS_IPN_Position") + ":";
+            lblPrefix.Text = cResourceManager.GetString("IDS_IPN_PREFIX") + ":";
+            lblSuffix.Text = cResourceManager.GetString("IDS_SUFFIX") + ":";
+            lblStartAt.Text = cResourceManager.GetString("IDS_BATES_STARTAT") + ":";
+            chkReverse.Content = cResourceManager.GetString("IDS_BATESNUMBERREVERSE");
+            btnOK.Content = cResourceManager.GetString("IDS_Add_BTN").ToUpper();
+            btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL").ToUpper();
+            btnInfo.Content = cResourceManager.GetString("IDS_EXAMPLE");
             #region Position Image
             btnTopLeft.Content = new System.Windows.Media.Imaging.BitmapImage(new Uri("/Resources/Position/top_left_box.png", UriKind.Relative));
             btnTopMiddle.Content = new System.Windows.Media.Imaging.BitmapImage(new Uri("/Resources/Position/top_mid_box.png", UriKind.Relative));
@@ -61,33 +61,33 @@ namespace AdvancedPDFEditor.Views
             btnBottomRight.Content = new System.Windows.Media.Imaging.BitmapImage(new Uri("/Resources/Position/bottom_right_box.png", UriKind.Relative));
             #endregion
             #region BtnPosition  Tool tip 
-            btnTopLeft.Tag = cResourceManager.GetResourceValue("IDS_IPM_TOPLEFT");
-            btnTopMiddle.Tag = cResourceManager.GetResourceValue("IDS_IPM_TOPCENTER");
-            btnTopRight.Tag = cResourceManager.GetResourceValue("IDS_IPM_TOPRIGHT");
-            btnMidLeft.Tag = cResourceManager.GetResourceValue("IDS_IPM_MIDLEFT");
-            btnMidMiddle.Tag = cResourceManager.GetResourceValue("IDS_IPM_MIDCENTER");
-            btnMidRight.Tag = cResourceManager.GetResourceValue("IDS_IPM_MIDRIGHT");
-            btnbottomLeft.Tag = cResourceManager.GetResourceValue("IDS_IPM_BOTLEFT");
-            btnBottomMiddle.Tag = cResourceManager.GetResourceValue("IDS_IPM_BOTCENTER");
-            btnBottomRight.Tag = cResourceManager.GetResourceValue("IDS_IPM_BOTRIGHT");
+            btnTopLeft.Tag = cResourceManager.GetString("IDS_IPM_TOPLEFT");
+            btnTopMiddle.Tag = cResourceManager.GetString("IDS_IPM_TOPCENTER");
+            btnTopRight.Tag = cResourceManager.GetString("IDS_IPM_TOPRIGHT");
+            btnMidLeft.Tag = cResourceManager.GetString("IDS_IPM_MIDLEFT");
+            btnMidMiddle.Tag = cResourceManager.GetString("IDS_IPM_MIDCENTER");
+            btnMidRight.Tag = cResourceManager.GetString("IDS_IPM_MIDRIGHT");
+            btnbottomLeft.Tag = cResourceManager.GetString("IDS_IPM_BOTLEFT");
+            btnBottomMiddle.Tag = cResourceManager.GetString("IDS_IPM_BOTCENTER");
+            btnBottomRight.Tag = cResourceManager.GetString("IDS_IPM_BOTRIGHT");
             #endregion
         }
         private void SetInfoContent()
         {
             try
             {
-                if (cGlobalSettings.cScanSettings_0.GetLanguage().GetCulture() == "es" || cGlobalSettings.cScanSettings_0.GetLanguage().GetCulture() == "de"
-                    || cGlobalSettings.cScanSettings_0.GetLanguage().GetCulture() == "fi" || cGlobalSettings.cScanSettings_0.GetLanguage().GetCulture() == "nl"
-                    || cGlobalSettings.cScanSettings_0.GetLanguage().GetCulture() == "ptbr" || cGlobalSettings.cScanSettings_0.GetLanguage().GetCulture() == "ru"
-                    || cGlobalSettings.cScanSettings_0.GetLanguage().GetCulture() == "no" || cGlobalSettings.cScanSettings_0.GetLanguage().GetCulture() == "fr"
-                    || cGlobalSettings.cScanSettings_0.GetLanguage().GetCulture() == "sv")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "es" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "de"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0() == "no" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv")
                 {
                     ImgInfo.ToolTip = btnInfo.Content;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("ucAction_Pages:: contentMultiLingual: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Pages:: contentMultiLingual: ", ex, true);
             }
         }
         #region Events
@@ -114,7 +114,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmBatesNumber:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatesNumber:: Window_Loaded: ", ex, true);
             }
         }
         private void btnOK_Click(object sender, RoutedEventArgs e)
@@ -150,7 +150,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 Save();
             }
-            App.oTracking.CreateTracking(cTrackingParameters.eUTM_BTN_TYPE.SubmitBtn.ToString(), cTrackingParameters.eProductName.BatesNumberWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SubmitBtn.ToString(), cTrackingParameters.eProductName.BatesNumberWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
         }
         private async void Save()
         {
@@ -162,10 +162,10 @@ namespace AdvancedPDFEditor.Views
             {
                 if (!string.IsNullOrEmpty(txtStartAt.Text))
                 {
-                    if (((MainWindow)App.oMainWindow).frmWait_0 != null)
-                        ((MainWindow)App.oMainWindow).frmWait_0 = null;
-                    ((MainWindow)App.oMainWindow).frmWait_0 = new frmWait(cResourceManager.GetResourceValue("IDS_WAIT"), null);
-                    ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmWait_0, (MainWindow)App.oMainWindow, false);
+                    if (((MainWindow)App.object_0).frmWait_0 != null)
+                        ((MainWindow)App.object_0).frmWait_0 = null;
+                    ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0, false);
                     docDetail = cGlobalSettings.GetSingleDocumentData();
                     if (!docDetail.IsPasswordProtected)
                         pdfLoadedDocument = new PdfLoadedDocument(docDetail.GetFullPath());
@@ -222,16 +222,16 @@ namespace AdvancedPDFEditor.Views
                         }
                         catch (Exception ex)
                         {
-                            cGlobalSettings.cLogger_0.ErrorLog("frmbatesNumber:: BatesNumberProcess: ", ex, true);
-                            ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmWait_0, (MainWindow)App.oMainWindow);
-                            ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmBatesNumber_0);
+                            cGlobalSettings.cLogger_0.method_16("frmbatesNumber:: BatesNumberProcess: ", ex, true);
+                            ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                            ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
                         }
                     });
 
                     string fileName = System.IO.Path.GetFileNameWithoutExtension(docDetail.GetFullPath());
                     string fullPathName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(docDetail.GetFullPath()), fileName);
 
-                    string outputPath = ((ucMain)((MainWindow)App.oMainWindow).oMain).GetFileNameWhenfilealreadyexist(fullPathName);
+                    string outputPath = ((ucMain)((MainWindow)App.object_0).oMain).GetFileNameWhenfilealreadyexist(fullPathName);
                     pdfLoadedDocument.FileStructure.IncrementalUpdate = false;
                     // Sets PDF version for saving
                     pdfLoadedDocument.FileStructure.Version = version;
@@ -240,27 +240,27 @@ namespace AdvancedPDFEditor.Views
                     pdfLoadedDocument.Save(outputPath);
 
 
-                    ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmWait_0, (MainWindow)App.oMainWindow);
-                    ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmBatesNumber_0);
+                    ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                    ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
 
-                    System.Windows.Controls.Panel.SetZIndex(((MainWindow)App.oMainWindow).oMain, 101);
-                    System.Windows.Controls.Panel.SetZIndex(((MainWindow)App.oMainWindow).oHome, 100);
-                    ((MainWindow)App.oMainWindow).oHeader.stkMainHeaderPanel.Visibility = System.Windows.Visibility.Visible;
-                    App.ThemeViewModel.oProductSelectionModel.OpenUserSelectedFile(outputPath);
+                    System.Windows.Controls.Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
+                    System.Windows.Controls.Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
+                    ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = System.Windows.Visibility.Visible;
+                    App.glEnOxfulL.FfafIhnHwLD.method_19(outputPath);
                     #region MultiTab 
-                    if (((MainWindow)App.oMainWindow).ucMultiTabView_0 == null)
+                    if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                     {
-                        ((MainWindow)App.oMainWindow).ucMultiTabView_0 = new ucMultiTabView();
-                        ((ucMain)((MainWindow)App.oMainWindow).oMain).grdTab.Children.Add(((MainWindow)App.oMainWindow).ucMultiTabView_0);
+                        ((MainWindow)App.object_0).ucMultiTabView_0 = new ucMultiTabView();
+                        ((ucMain)((MainWindow)App.object_0).oMain).grdTab.Children.Add(((MainWindow)App.object_0).ucMultiTabView_0);
                     }
                     #endregion
                 }
             }
             catch(Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmbatesNumber:: BatesNumberProcess: ", ex, true);
-                ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmWait_0, (MainWindow)App.oMainWindow);
-                ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmBatesNumber_0);
+                cGlobalSettings.cLogger_0.method_16("frmbatesNumber:: BatesNumberProcess: ", ex, true);
+                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
             }
             finally
             {
@@ -306,9 +306,9 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmbatesNumber:: GetFormat: ", ex, true);
-                ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmWait_0, (MainWindow)App.oMainWindow);
-                ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmBatesNumber_0);
+                cGlobalSettings.cLogger_0.method_16("frmbatesNumber:: GetFormat: ", ex, true);
+                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
             }
             return format;
         }
@@ -316,19 +316,19 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmBatesNumber_0);
-                App.oTracking.CreateTracking(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BatesNumberWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BatesNumberWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmCustomPageRangeSettings:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmCustomPageRangeSettings:: btnCancel_Click: ", ex, true);
             }
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.oMainWindow).CenterWindowOnScreen(((MainWindow)App.oMainWindow).frmBatesNumber_0);
-            App.oTracking.CreateTracking(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BatesNumberWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
+            ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BatesNumberWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
         private void txtPageRange_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
@@ -380,7 +380,7 @@ namespace AdvancedPDFEditor.Views
                                     if (!IsValidRange(rangeValue.Trim()))
                                     {
                                         txtErrorMsg.Visibility = Visibility.Visible;
-                                        txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_INVAILD_RANGE");
+                                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                         return false;
                                     }
                                 }
@@ -389,7 +389,7 @@ namespace AdvancedPDFEditor.Views
                                     if (Convert.ToInt32(rangeValue) > PageCount)
                                     {
                                         txtErrorMsg.Visibility = Visibility.Visible;
-                                        txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_INVAILD_RANGE");
+                                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                         return false;
                                     }
                                     cGlobalSettings.FooterRanges.Add(Convert.ToInt32(rangeValue.Trim()));
@@ -404,7 +404,7 @@ namespace AdvancedPDFEditor.Views
                             if (!IsValidRange(arrarRange.Trim()))
                             {
                                 txtErrorMsg.Visibility = Visibility.Visible;
-                                txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_INVAILD_RANGE");
+                                txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                 return false;
                             }
                         }
@@ -417,7 +417,7 @@ namespace AdvancedPDFEditor.Views
                             else
                             {
                                 txtErrorMsg.Visibility = Visibility.Visible;
-                                txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_INVAILD_RANGE");
+                                txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                 return false;
                             }
                         }
@@ -427,16 +427,16 @@ namespace AdvancedPDFEditor.Views
                 else
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_ENTER_VALUE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                     return false;
                 }
             }
 
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmCustomPageRangeSettings:: IsValid: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmCustomPageRangeSettings:: IsValid: ", ex, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_ENTER_VALUE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 return false;
             }
         }
@@ -474,7 +474,7 @@ namespace AdvancedPDFEditor.Views
                 if (hyphenCount > 2)
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return false;
                 }
                 string Firstval = val.Split('-')[0];
@@ -482,28 +482,28 @@ namespace AdvancedPDFEditor.Views
                 if (string.IsNullOrEmpty(Firstval) || string.IsNullOrEmpty(lastval))
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return false;
                 }
                 if (Convert.ToInt32(Firstval) > Convert.ToInt32(lastval))
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return false;
                 }
                 if (Convert.ToInt32(Firstval) <= 0 || Convert.ToInt32(lastval) <= 0)
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return false;
                 }
                 return true;
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmCustomPageRangeSettings:: IsValidString: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmCustomPageRangeSettings:: IsValidString: ", ex, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.GetResourceValue("IDS_ENTER_VALUE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 return false;
             }
         }
@@ -567,7 +567,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmBatesNumber:: GetLocation: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatesNumber:: GetLocation: ", ex, true);
             }
             return location;
         }
@@ -932,7 +932,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmBatesNumber:: TxtStartAt_TextChanged: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatesNumber:: TxtStartAt_TextChanged: ", ex, true);
             }
         }
     }

@@ -77,7 +77,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("frmBlankpageSettings:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBlankpageSettings:: Window_Loaded: ", ex, true);
             }
         }
 
@@ -104,7 +104,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("frmBlankpageSettings:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBlankpageSettings:: Window_Loaded: ", ex, true);
             }
         }
 
@@ -205,11 +205,11 @@ namespace AdvancedPDFEditor.Views
                 }
                 cGlobalSettings.UpdateThumbnailPanel();
 
-                App.cTracking_0.Track(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), showPopUp: true);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), firePixel: true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("frmBatchSettings:: btnOK_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchSettings:: btnOK_Click: ", ex, true);
             }
             finally
             {
@@ -230,11 +230,11 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 App.object_0.method_24(App.object_0.frmBlankpageSettings_0, null);
-                App.cTracking_0.Track(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), showPopUp: true);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), firePixel: true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("frmBatchPassword:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBatchPassword:: btnCancel_Click: ", ex, true);
             }
         }
 
@@ -246,7 +246,7 @@ namespace AdvancedPDFEditor.Views
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             App.object_0.method_24(App.object_0.frmBlankpageSettings_0, null);
-            App.cTracking_0.Track(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), showPopUp: true, reminderEventType: eReminderEventType.Close);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), firePixel: true, reminderEventType: eReminderEventType.Close);
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("txtCurrentPage_TextChanged:: frmBlankPage: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("txtCurrentPage_TextChanged:: frmBlankPage: ", ex, true);
             }
         }
         #endregion

@@ -84,7 +84,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalErrorLogs.LogError("frmBookmarks.cs::LoadStrings()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBookmarks.cs::LoadStrings()", ex, true);
             }
         }
         private void ContentMultilingual()
@@ -94,18 +94,18 @@ namespace AdvancedPDFEditor.Views
                 // These languages get a smaller label font. Russian also caps the label width and
                 // puts the full text in a tooltip. Errors are swallowed, so a layout tweak never
                 // stops the dialog from loading.
-                if (cGlobalSettings.GlobalUserSettings.LanguageCode.Trim() == "de"
-                    || cGlobalSettings.GlobalUserSettings.LanguageCode.Trim() == "fr"
-                    || cGlobalSettings.GlobalUserSettings.LanguageCode.Trim() == "fi"
-                    || cGlobalSettings.GlobalUserSettings.LanguageCode.Trim() == "nl"
-                    || cGlobalSettings.GlobalUserSettings.LanguageCode.Trim() == "da"
-                    || cGlobalSettings.GlobalUserSettings.LanguageCode.Trim() == "sv"
-                    || cGlobalSettings.GlobalUserSettings.LanguageCode.Trim() == "it")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0().Trim() == "de"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0().Trim() == "fr"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0().Trim() == "fi"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0().Trim() == "nl"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0().Trim() == "da"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0().Trim() == "sv"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0().Trim() == "it")
                 {
                     lblBookmark.FontSize = 12;
                     lblDes.FontSize = 12;
                 }
-                else if (cGlobalSettings.GlobalUserSettings.LanguageCode.Trim() == "ru")
+                else if (cGlobalSettings.cScanSettings_0.method_16().method_0().Trim() == "ru")
                 {
                     lblBookmark.FontSize = 12;
                     lblDes.FontSize = 12;
@@ -134,7 +134,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalErrorLogs.LogError("frmBookmarks.cs::Window_Loaded()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBookmarks.cs::Window_Loaded()", ex, true);
             }
         }
 
@@ -144,11 +144,11 @@ namespace AdvancedPDFEditor.Views
             {
                 // Close marks the dialog as dismissed without a result.
                 _BookmarkAction = eBookmarkAction.Close;
-                ((MainWindow)(App.AppWindow)).RemoveCallOutInsert(((MainWindow)(App.AppWindow)).frmBookmarks_, null);
+                ((MainWindow)(App.object_0)).RemoveCallOutInsert(((MainWindow)(App.object_0)).frmBookmarks_, null);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalErrorLogs.LogError("frmBookmarks.cs:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBookmarks.cs:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
 
@@ -162,7 +162,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalErrorLogs.LogError("frmBookmarks::Window_MouseLeftButtonDown:", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBookmarks::Window_MouseLeftButtonDown:", ex, true);
             }
         }
 
@@ -200,7 +200,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalErrorLogs.LogError("txtCurrentPage_TextChanged:: frmInsertFromPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("txtCurrentPage_TextChanged:: frmInsertFromPdf: ", ex, true);
             }
         }
 
@@ -209,12 +209,12 @@ namespace AdvancedPDFEditor.Views
 			try
 			{
                 _BookmarkAction = eBookmarkAction.Close;
-                ((MainWindow)(App.AppWindow)).RemoveCallOutInsert(((MainWindow)(App.AppWindow)).frmBookmarks_, null);
+                ((MainWindow)(App.object_0)).RemoveCallOutInsert(((MainWindow)(App.object_0)).frmBookmarks_, null);
                 
             }
 			catch (Exception ex)
 			{
-				cGlobalSettings.GlobalErrorLogs.LogError("frmBookmarks:: btnCancel_Click: ", ex, true);
+				cGlobalSettings.cLogger_0.method_16("frmBookmarks:: btnCancel_Click: ", ex, true);
 			}
 		}
 
@@ -237,11 +237,11 @@ namespace AdvancedPDFEditor.Views
                 // Action is set before the main window is told to remove the dialog, because the
                 // main window reads the outcome and then closes it.
                 _BookmarkAction = eBookmarkAction.Add;
-                ((MainWindow)(App.AppWindow)).RemoveCallOutInsert(((MainWindow)(App.AppWindow)).frmBookmarks_, null);                
+                ((MainWindow)(App.object_0)).RemoveCallOutInsert(((MainWindow)(App.object_0)).frmBookmarks_, null);                
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalErrorLogs.LogError("frmBookmarks:: BtnAdd_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmBookmarks:: BtnAdd_Click: ", ex, true);
             }
         }
         /// <summary>

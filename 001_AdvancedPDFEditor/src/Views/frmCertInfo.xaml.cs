@@ -31,16 +31,16 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                this.lblHeader.Text = cResourceManager.GetLoadResourceString("IDS_CDS_STI");
-                this.txtMsgfeature1.Text = cResourceManager.GetLoadResourceString("IDS_CDS_SM_1");
-                this.txtMsgfeature2.Text = cResourceManager.GetLoadResourceString("IDS_CDS_SM_2");
-                this.txtMsgfeature_tp1.Text = cResourceManager.GetLoadResourceString("IDS_CDS_SM_1_tooltip");
-                this.txtMsgfeature_tp2.Text = cResourceManager.GetLoadResourceString("IDS_CDS_SM_2_TOOLTIP");
-                this.btnOK.Content = cResourceManager.GetLoadResourceString("IDS_OK");
+                this.lblHeader.Text = cResourceManager.GetString("IDS_CDS_STI");
+                this.txtMsgfeature1.Text = cResourceManager.GetString("IDS_CDS_SM_1");
+                this.txtMsgfeature2.Text = cResourceManager.GetString("IDS_CDS_SM_2");
+                this.txtMsgfeature_tp1.Text = cResourceManager.GetString("IDS_CDS_SM_1_tooltip");
+                this.txtMsgfeature_tp2.Text = cResourceManager.GetString("IDS_CDS_SM_2_TOOLTIP");
+                this.btnOK.Content = cResourceManager.GetString("IDS_OK");
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmPermissionInfo.cs::LoadStrings()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmPermissionInfo.cs::LoadStrings()", ex, true);
             }
         }
 
@@ -109,7 +109,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmPermissionInfo:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmPermissionInfo:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
 
@@ -124,7 +124,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmActivationUnlockFeature::Window_MouseLeftButtonDown:", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmActivationUnlockFeature::Window_MouseLeftButtonDown:", ex, true);
             }
         }
 

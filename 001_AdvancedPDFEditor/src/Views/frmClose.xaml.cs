@@ -38,7 +38,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("frmClose:: LoadStrings ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmClose:: LoadStrings ", ex, true);
             }
         }
 
@@ -70,7 +70,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("frmAlert:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmAlert:: Window_Loaded: ", ex, true);
             }
         }
 
@@ -89,12 +89,12 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                App.glEnOxfulL.FfafIhnHwLD.method_16(false);
-                App.cTracking_0.Track(cTrackingParameters.eUTM_BTN_TYPE.CloseAllTabsBtn.ToString(), cTrackingParameters.eProductName.MainCloseWindow.ToString(), showPopUp: true);
+                App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(false);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseAllTabsBtn.ToString(), cTrackingParameters.eProductName.MainCloseWindow.ToString(), firePixel: true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("frmClose:: btnCloseAll_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmClose:: btnCloseAll_Click: ", ex, true);
             }
         }
 
@@ -110,11 +110,11 @@ namespace AdvancedPDFEditor.Views
                 // The current tab is closed before this dialog is dismissed.
                 App.object_0.oHeader.method_3(false);
                 App.object_0.method_24(App.object_0.frmClose_0, null);
-                App.cTracking_0.Track(cTrackingParameters.eUTM_BTN_TYPE.CloseCurrentTabBtn.ToString(), cTrackingParameters.eProductName.MainCloseWindow.ToString(), showPopUp: true);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseCurrentTabBtn.ToString(), cTrackingParameters.eProductName.MainCloseWindow.ToString(), firePixel: true);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.LogError("frmClose:: btnCurrent_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmClose:: btnCurrent_Click: ", ex, true);
             }
         }
 
@@ -126,7 +126,7 @@ namespace AdvancedPDFEditor.Views
         private void btnExit_Click(object sender, RoutedEventArgs e)
         {
             // Tracked first, so the event is sent before the exit calls that follow.
-            App.cTracking_0.Track(cTrackingParameters.eUTM_BTN_TYPE.ExitBtn.ToString(), cTrackingParameters.eProductName.MainCloseWindow.ToString(), showPopUp: true);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ExitBtn.ToString(), cTrackingParameters.eProductName.MainCloseWindow.ToString(), firePixel: true);
             App.object_0.method_32();
             App.smethod_0();
         }

@@ -106,8 +106,8 @@ namespace AdvancedPDFEditor.Views
         private void LoadStrings()
         {
             lbl_ProductName.Text = cGlobalSettings.smethod_40();
-            lblDetails.Text = cResourceManager.smethod_3("IDS_GETTING_REQUIRED_COMPONENTS");
-            btnCancel.Content = cResourceManager.smethod_3("IDS_BTN_CANCEL");
+            lblDetails.Text = cResourceManager.GetString("IDS_GETTING_REQUIRED_COMPONENTS");
+            btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL");
         }
 
         protected override void OnContentRendered(EventArgs e)
@@ -198,9 +198,9 @@ namespace AdvancedPDFEditor.Views
                     {
                         lblCounter.Text = string.Format("{0}/{1}", i+1, method_2().Count);
                         if(downloadType == eRuntimeDownloadType.OCR)
-                            lblupdatetitle1.Text = cResourceManager.smethod_3("IDS_DOWNLOAD_OCR_COMPONENTS");
+                            lblupdatetitle1.Text = cResourceManager.GetString("IDS_DOWNLOAD_OCR_COMPONENTS");
                         else
-                            lblupdatetitle1.Text = cResourceManager.smethod_3("IDS_DOWNLOAD_COMPONENTS_CONVERT");
+                            lblupdatetitle1.Text = cResourceManager.GetString("IDS_DOWNLOAD_COMPONENTS_CONVERT");
                     });
                     string downloadedPath = "";
                     switch (method_2()[i].method_0())

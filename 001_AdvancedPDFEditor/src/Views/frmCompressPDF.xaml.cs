@@ -104,7 +104,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("Compress:: Window_Loaded: ", ex);
+                cGlobalSettings.cLogger_0.method_16("Compress:: Window_Loaded: ", ex);
             }
             finally
             {
@@ -118,7 +118,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if (cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "de")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de")
                 {
                     this.txtHighMsg.FontSize = 12;
                     this.txtMediumMsg.FontSize = 12;
@@ -132,7 +132,7 @@ namespace AdvancedPDFEditor.Views
                     this.btnCancel.Margin = new Thickness(10, 10, 5, 0);
                     this.btnApply.Width = 120;                    
                 }
-                if (cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "es")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "es")
                 {
                     this.txtHighMsg.FontSize = 12;
                     this.txtMediumMsg.FontSize = 12;
@@ -145,21 +145,21 @@ namespace AdvancedPDFEditor.Views
                     this.btnCancel.Width = 110;
                     this.btnCancel.Margin = new Thickness(10, 10, 5, 0);
                 }
-                if (cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "sv" ||
-                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "it" ||
-                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "no" ||
-                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "fr" ||
-                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "ptbr" ||
-                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "nl" ||
-                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "ru" ||
-                    cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "da")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "it" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "no" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "da")
                 {
                     this.txtHighMsg.Width = 300;
                     this.txtMediumMsg.Width = 300;
                     this.txtLowMsg.Width = 300;
                     this.txtMsgComp.Width = 300;
                 }
-                if (cGlobalSettings.objcScanSettings.GetLocaleInfo().GetLanguageCode() == "fi")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi")
                 {
                     this.txtHighMsg.Width = 300;
                     this.txtMediumMsg.Width = 300;
@@ -172,7 +172,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("ContentMultilingual", ex);
+                cGlobalSettings.cLogger_0.method_16("ContentMultilingual", ex);
             }
 
         }
@@ -193,7 +193,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("Compress:: btnBrowse_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("Compress:: btnBrowse_Click: ", ex);
             }
         }
         private void btnCancel_Click(object sender, RoutedEventArgs e)
@@ -235,7 +235,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("COmpress:: ImgHigh_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("COmpress:: ImgHigh_PreviewMouseLeftButtonDown: ", ex);
             }
 
 
@@ -264,7 +264,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("COmpress:: ImgMedium_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("COmpress:: ImgMedium_PreviewMouseLeftButtonDown: ", ex);
             }
 
 
@@ -293,7 +293,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("COmpress:: ImgLow_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("COmpress:: ImgLow_PreviewMouseLeftButtonDown: ", ex);
             }
 
         }
@@ -322,7 +322,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("COmpress:: SetImageSource: ", ex);
+                cGlobalSettings.cLogger_0.method_16("COmpress:: SetImageSource: ", ex);
             }
 
         }
@@ -374,7 +374,7 @@ namespace AdvancedPDFEditor.Views
                             }
                             catch (ArgumentException ax)
                             {
-                                cGlobalSettings.cLogger.Error("Save after compressPdf: ", ax);
+                                cGlobalSettings.cLogger_0.method_16("Save after compressPdf: ", ax);
                                 //After compress with autodetect image bw option being selected, color image throw exception. so trying handling exception and replace the color image with converted bw
                                 foreach (PdfLoadedPage page in pages)
                                 {
@@ -393,7 +393,7 @@ namespace AdvancedPDFEditor.Views
                             }
                             catch (Exception ex)
                             {
-                                cGlobalSettings.cLogger.Error("Save after compressPdf: ", ex);
+                                cGlobalSettings.cLogger_0.method_16("Save after compressPdf: ", ex);
                                 return;
                             }
 
@@ -451,13 +451,13 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("Compress:: Apply: ", ex);
+                cGlobalSettings.cLogger_0.method_16("Compress:: Apply: ", ex);
                 HideActionConvertWindow();
                 ((MainWindow)App.Current).frmCompressPDF.IsEnabled = true;
             }
             finally
             {
-                App.ReleaseMemory();
+                App.smethod_0();
             }
         }
 
@@ -490,11 +490,11 @@ namespace AdvancedPDFEditor.Views
             {
                 ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).frmCompressPDF);
                 ((MainWindow)App.Current).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
-                App.oMainWindow.oDocumentViewer.OpenDocument(_OutputFile);
+                App.object_0.oDocumentViewer.OpenDocument(_OutputFile);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.Error("Compress:: btnOpen_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("Compress:: btnOpen_Click: ", ex);
             }
         }
 

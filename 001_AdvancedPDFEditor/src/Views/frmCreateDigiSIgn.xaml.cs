@@ -58,35 +58,35 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                this.lblHeader.Text = cResourceManager.smethod_3("IDS_CDS_HEADER");
-                this.lblMethod.Text = cResourceManager.smethod_3("IDS_CDS_SM");
-                ((ContentControl)this.rdoPfx).Content = cResourceManager.smethod_3("IDS_CDS_SM_1");
-                ((ContentControl)this.rdoUsb).Content = cResourceManager.smethod_3("IDS_CDS_SM_2");
-                this.lblOrg.Text = cResourceManager.smethod_3("IDS_CDS_Org");
-                this.lblBrowse.Text = cResourceManager.smethod_3("IDS_CDS_Cert");
-                this.lblValidfrom.Text = cResourceManager.smethod_3("IDS_CDS_VALIDFROM");
-                this.lblValidto.Text = cResourceManager.smethod_3("IDS_CDS_VALIDTO");
-                this.lblReason.Text = cResourceManager.smethod_3("IDS_DS_REASON");
-                this.lblLocation.Text = cResourceManager.smethod_3("IDS_DS_LOCATION");
-                this.lblPermission.Text = cResourceManager.smethod_3("IDS_CDS_PER") + ":";
-                ((ContentControl)this.chkLTV).Content = cResourceManager.smethod_3("IDS_CDS_LTV");
-                ((TextBlock)this.lblConfigure).Text = cResourceManager.smethod_3("IDS_DIGITALSIGN_CG") + ":";
-                ((ContentControl)this.chkLabels).Content = cResourceManager.smethod_3("IDS_DIGITALSIGN_LABELS");
-                ((ContentControl)this.chkName).Content = cResourceManager.smethod_3("IDS_DIGITALSIGN_NAME");
-                ((ContentControl)this.chkDate).Content = cResourceManager.smethod_3("IDS_DIGITALSIGN_DATE");
-                ((ContentControl)this.chkIssuer).Content = cResourceManager.smethod_3("IDS_DIGITALSIGN_ISSUER");
-                ((ContentControl)this.chkLogo).Content = cResourceManager.smethod_3("IDS_DIGITALSIGN_LOGO");
-                ((ContentControl)this.chkWithBorder).Content = cResourceManager.smethod_3("IDS_FORMS_WITHBORDER");
-                ((ContentControl)this.chkLocation).Content = cResourceManager.smethod_3("IDS_DS_LOCATION").Replace(":", "");
-                ((ContentControl)this.chkReason).Content = cResourceManager.smethod_3("IDS_DS_REASON").Replace(":", "");
-                ((ContentControl)this.rdoFormFill).Content = cResourceManager.smethod_3("IDS_DS_FORMFILLIN_ALLOWED_TXT");
-                ((ContentControl)this.rdoComments).Content = cResourceManager.smethod_3("IDS_DS_COMMENTS_ALLOWED_TXT");
-                ((ContentControl)this.rdoNotAllowed).Content = cResourceManager.smethod_3("IDS_DS_NOALLOWED_TXT");
-                ((ContentControl)this.btnCreateSign).Content = cResourceManager.smethod_3("IDS_CDS_Sign");
-                ((ContentControl)this.btnCancel).Content = cResourceManager.smethod_3("IDS_CLOSE");
-                ((ContentControl)this.btnBrowse).Content = cResourceManager.smethod_3("IDS_BROWSE");
-                ((ContentControl)this.btnClear).Content = cResourceManager.smethod_3("IDS_SIGN_CLEAR");
-                ((ContentControl)this.btnShowCert).Content = cResourceManager.smethod_3("IDS_SHOW_CERT");
+                this.lblHeader.Text = cResourceManager.GetString("IDS_CDS_HEADER");
+                this.lblMethod.Text = cResourceManager.GetString("IDS_CDS_SM");
+                ((ContentControl)this.rdoPfx).Content = cResourceManager.GetString("IDS_CDS_SM_1");
+                ((ContentControl)this.rdoUsb).Content = cResourceManager.GetString("IDS_CDS_SM_2");
+                this.lblOrg.Text = cResourceManager.GetString("IDS_CDS_Org");
+                this.lblBrowse.Text = cResourceManager.GetString("IDS_CDS_Cert");
+                this.lblValidfrom.Text = cResourceManager.GetString("IDS_CDS_VALIDFROM");
+                this.lblValidto.Text = cResourceManager.GetString("IDS_CDS_VALIDTO");
+                this.lblReason.Text = cResourceManager.GetString("IDS_DS_REASON");
+                this.lblLocation.Text = cResourceManager.GetString("IDS_DS_LOCATION");
+                this.lblPermission.Text = cResourceManager.GetString("IDS_CDS_PER") + ":";
+                ((ContentControl)this.chkLTV).Content = cResourceManager.GetString("IDS_CDS_LTV");
+                ((TextBlock)this.lblConfigure).Text = cResourceManager.GetString("IDS_DIGITALSIGN_CG") + ":";
+                ((ContentControl)this.chkLabels).Content = cResourceManager.GetString("IDS_DIGITALSIGN_LABELS");
+                ((ContentControl)this.chkName).Content = cResourceManager.GetString("IDS_DIGITALSIGN_NAME");
+                ((ContentControl)this.chkDate).Content = cResourceManager.GetString("IDS_DIGITALSIGN_DATE");
+                ((ContentControl)this.chkIssuer).Content = cResourceManager.GetString("IDS_DIGITALSIGN_ISSUER");
+                ((ContentControl)this.chkLogo).Content = cResourceManager.GetString("IDS_DIGITALSIGN_LOGO");
+                ((ContentControl)this.chkWithBorder).Content = cResourceManager.GetString("IDS_FORMS_WITHBORDER");
+                ((ContentControl)this.chkLocation).Content = cResourceManager.GetString("IDS_DS_LOCATION").Replace(":", "");
+                ((ContentControl)this.chkReason).Content = cResourceManager.GetString("IDS_DS_REASON").Replace(":", "");
+                ((ContentControl)this.rdoFormFill).Content = cResourceManager.GetString("IDS_DS_FORMFILLIN_ALLOWED_TXT");
+                ((ContentControl)this.rdoComments).Content = cResourceManager.GetString("IDS_DS_COMMENTS_ALLOWED_TXT");
+                ((ContentControl)this.rdoNotAllowed).Content = cResourceManager.GetString("IDS_DS_NOALLOWED_TXT");
+                ((ContentControl)this.btnCreateSign).Content = cResourceManager.GetString("IDS_CDS_Sign");
+                ((ContentControl)this.btnCancel).Content = cResourceManager.GetString("IDS_CLOSE");
+                ((ContentControl)this.btnBrowse).Content = cResourceManager.GetString("IDS_BROWSE");
+                ((ContentControl)this.btnClear).Content = cResourceManager.GetString("IDS_SIGN_CLEAR");
+                ((ContentControl)this.btnShowCert).Content = cResourceManager.GetString("IDS_SHOW_CERT");
             }
             catch (Exception ex)
             {
@@ -160,7 +160,7 @@ namespace AdvancedPDFEditor.Views
                         new CertClass
                         {
                             Path = string.Empty,
-                            CertName = cResourceManager.smethod_3("IDS_SLECT_CERT"),
+                            CertName = cResourceManager.GetString("IDS_SLECT_CERT"),
                             CGValue = 0
                         }
                     };
@@ -431,8 +431,8 @@ namespace AdvancedPDFEditor.Views
             try { 
                 ucSingleThumbNailView ucSingleThumbNailView = cGlobalSettings.smethod_126();
                 cGlobalSettings.cDigitalSign_0 = new cDigitalSign();
-                cGlobalSettings.cDigitalSign_0.Location = (string.IsNullOrEmpty(this.txtLocation.Text) ? cResourceManager.smethod_3("IDS_NOTAVAIL") : this.txtLocation.Text);
-                cGlobalSettings.cDigitalSign_0.Reason = (string.IsNullOrEmpty(this.txtReason.Text) ? cResourceManager.smethod_3("IDS_NOTAVAIL") : this.txtReason.Text);
+                cGlobalSettings.cDigitalSign_0.Location = (string.IsNullOrEmpty(this.txtLocation.Text) ? cResourceManager.GetString("IDS_NOTAVAIL") : this.txtLocation.Text);
+                cGlobalSettings.cDigitalSign_0.Reason = (string.IsNullOrEmpty(this.txtReason.Text) ? cResourceManager.GetString("IDS_NOTAVAIL") : this.txtReason.Text);
                 cGlobalSettings.cDigitalSign_0.LTvEnabled = this.chkLTV.IsChecked.Value;
                 cGlobalSettings.cDigitalSign_0.BorderEnabled = this.chkWithBorder.IsChecked.Value;
                 cGlobalSettings.cDigitalSign_0.bShowName = this.chkName.IsChecked.Value;

@@ -93,21 +93,21 @@ namespace AdvancedPDFEditor.Views
             this.Height = 300;
             this.Width = 400;
             stkDup.Visibility = Visibility.Collapsed;
-            rdoSplitGroup.Content = cResourceManager.smethod_3("IDS_CUSTOM_PAGE_SETTINGS_SIZE");
-            rdoAll.Content = cResourceManager.smethod_3("IDS_CUSTOM_PAGE_SETTINGS_ALL");
-            rdoEven.Content = cResourceManager.smethod_3("IDS_CUSTOM_PAGE_SETTINGS_EVEN");
-            rdoOdd.Content = cResourceManager.smethod_3("IDS_CUSTOM_PAGE_SETTINGS_ODD");
-            rdoCustom.Content = cResourceManager.smethod_3("IDS_CUSTOM_PAGE_SETTINGS_PAGERANGE");
-            btnOK.Content = cResourceManager.smethod_3("IDS_OK");
-            btnCancel.Content = cResourceManager.smethod_3("IDS_BTN_CANCEL").ToUpper();
-            btnInfo.Content = cResourceManager.smethod_3("IDS_EXAMPLE");
-            ImgInfoPagesize.ToolTip = cResourceManager.smethod_3("IDS_SPLIT_TOOLTIP");
+            rdoSplitGroup.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_SIZE");
+            rdoAll.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_ALL");
+            rdoEven.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_EVEN");
+            rdoOdd.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_ODD");
+            rdoCustom.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_PAGERANGE");
+            btnOK.Content = cResourceManager.GetString("IDS_OK");
+            btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL").ToUpper();
+            btnInfo.Content = cResourceManager.GetString("IDS_EXAMPLE");
+            ImgInfoPagesize.ToolTip = cResourceManager.GetString("IDS_SPLIT_TOOLTIP");
 
             switch (this.method_2())
             {
                 case eCustomPageRangeProcess.Split:
-                    txtHeader.Text = cResourceManager.smethod_3("IDS_SPLIT_PDFPAGES");
-                    lblOperation.Text = cResourceManager.smethod_3("IDS_SPLIT") + ":";
+                    txtHeader.Text = cResourceManager.GetString("IDS_SPLIT_PDFPAGES");
+                    lblOperation.Text = cResourceManager.GetString("IDS_SPLIT") + ":";
                     // All is hidden for Split because choosing it would select every page, and
                     // SplitPages refuses that.
                     rdoAll.Visibility = Visibility.Collapsed;
@@ -123,8 +123,8 @@ namespace AdvancedPDFEditor.Views
 
                     break;
                 case eCustomPageRangeProcess.Extract:
-                    txtHeader.Text = cResourceManager.smethod_3("IDS_EXTRACT_PDFPAGES");
-                    lblOperation.Text = cResourceManager.smethod_3("IDS_PAGE_EXTRACT") + ":";
+                    txtHeader.Text = cResourceManager.GetString("IDS_EXTRACT_PDFPAGES");
+                    lblOperation.Text = cResourceManager.GetString("IDS_PAGE_EXTRACT") + ":";
                     rdoAll.Visibility = Visibility.Visible;
                     stkSplitGroup.Visibility = Visibility.Collapsed;
 
@@ -134,8 +134,8 @@ namespace AdvancedPDFEditor.Views
 
                     break;
                 case eCustomPageRangeProcess.Remove:
-                    txtHeader.Text = cResourceManager.smethod_3("IDS_REMOVE_PDFPAGES");
-                    lblOperation.Text = cResourceManager.smethod_3("IDS_PAGE_REMOVE") + ":";
+                    txtHeader.Text = cResourceManager.GetString("IDS_REMOVE_PDFPAGES");
+                    lblOperation.Text = cResourceManager.GetString("IDS_PAGE_REMOVE") + ":";
                     // All is hidden here for the same reason: RemovePages refuses a selection of
                     // every page.
                     rdoAll.Visibility = Visibility.Collapsed;
@@ -150,11 +150,11 @@ namespace AdvancedPDFEditor.Views
                     this.Height = 400;
                     this.Width = 452;
                     stkDup.Visibility = Visibility.Visible;
-                    lblInsertLocation.Text = cResourceManager.smethod_3("IDS_INSERT_LOCATION");
-                    rdomovebefore.Content = cResourceManager.smethod_3("IDS_BEFOREPAGE");
-                    rdomoveafter.Content = cResourceManager.smethod_3("IDS_AFTERPAGE");
-                    txtHeader.Text = cResourceManager.smethod_3("IDS_DUP_PDFPAGES");
-                    lblOperation.Text = cResourceManager.smethod_3("IDS_DUPLICATE") + ":";
+                    lblInsertLocation.Text = cResourceManager.GetString("IDS_INSERT_LOCATION");
+                    rdomovebefore.Content = cResourceManager.GetString("IDS_BEFOREPAGE");
+                    rdomoveafter.Content = cResourceManager.GetString("IDS_AFTERPAGE");
+                    txtHeader.Text = cResourceManager.GetString("IDS_DUP_PDFPAGES");
+                    lblOperation.Text = cResourceManager.GetString("IDS_DUPLICATE") + ":";
                     rdoAll.Visibility = Visibility.Visible;
                     stkSplitGroup.Visibility = Visibility.Collapsed;
 
@@ -164,8 +164,8 @@ namespace AdvancedPDFEditor.Views
 
                     break;
                 case eCustomPageRangeProcess.RemoveWatermark:
-                    txtHeader.Text = cResourceManager.smethod_3("IDS_WATERAMRK_REMOVE");
-                    lblOperation.Text = cResourceManager.smethod_3("IDS_PAGE_REMOVE") + ":";
+                    txtHeader.Text = cResourceManager.GetString("IDS_WATERAMRK_REMOVE");
+                    lblOperation.Text = cResourceManager.GetString("IDS_PAGE_REMOVE") + ":";
                     rdoAll.Visibility = Visibility.Visible;
                     stkSplitGroup.Visibility = Visibility.Collapsed;
 
@@ -175,8 +175,8 @@ namespace AdvancedPDFEditor.Views
 
                     break;
                 case eCustomPageRangeProcess.Crop:
-                    txtHeader.Text = cResourceManager.smethod_3("IDS_CROP_PDF");
-                    lblOperation.Text = cResourceManager.smethod_3("IDS_CROP") + ":";
+                    txtHeader.Text = cResourceManager.GetString("IDS_CROP_PDF");
+                    lblOperation.Text = cResourceManager.GetString("IDS_CROP") + ":";
                     rdoAll.Visibility = Visibility.Visible;
                     stkSplitGroup.Visibility = Visibility.Collapsed;
 
@@ -188,8 +188,8 @@ namespace AdvancedPDFEditor.Views
 
                 case eCustomPageRangeProcess.ExportImages:
                     {
-                        txtHeader.Text = cResourceManager.smethod_3("IDS_EXPORT_IMAGES_HEADER");
-                        lblOperation.Text = cResourceManager.smethod_3("IDS_PAGE_EXTRACT") + ":";
+                        txtHeader.Text = cResourceManager.GetString("IDS_EXPORT_IMAGES_HEADER");
+                        lblOperation.Text = cResourceManager.GetString("IDS_PAGE_EXTRACT") + ":";
                         rdoAll.Visibility = Visibility.Visible;
                         stkSplitGroup.Visibility = Visibility.Collapsed;
 
@@ -338,7 +338,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     var MainWindow = ((MainWindow)App.object_0);
                     MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
-                    MainWindow.method_34(cResourceManager.smethod_3("IDS_ATLEAST_ONEPAGE_SPLIT"), (Window)App.object_0, false);
+                    MainWindow.method_34(cResourceManager.GetString("IDS_ATLEAST_ONEPAGE_SPLIT"), (Window)App.object_0, false);
                 }
             }
         }
@@ -386,7 +386,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     var MainWindow = ((MainWindow)App.object_0);
                     MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
-                    MainWindow.method_34(cResourceManager.smethod_3("IDS_ATLEAST_ONEPAGE_REMOVE"), (Window)App.object_0, false);
+                    MainWindow.method_34(cResourceManager.GetString("IDS_ATLEAST_ONEPAGE_REMOVE"), (Window)App.object_0, false);
                 }
                 else
                 {
@@ -568,7 +568,7 @@ namespace AdvancedPDFEditor.Views
                 if (string.IsNullOrEmpty(txtGroupPage.Text))
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.smethod_3("IDS_ENTER_VALUE_SPLIT_GRP");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE_SPLIT_GRP");
                     return false;
                 }
                 else
@@ -581,7 +581,7 @@ namespace AdvancedPDFEditor.Views
                         if (number <= 0)
                         {
                             txtErrorMsg.Visibility = Visibility.Visible;
-                            txtErrorMsg.Text = cResourceManager.smethod_3("IDS_INVAILD_RANGE");
+                            txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                             return false;
                         }
 
@@ -589,7 +589,7 @@ namespace AdvancedPDFEditor.Views
                     else
                     {
                         txtErrorMsg.Visibility = Visibility.Visible;
-                        txtErrorMsg.Text = cResourceManager.smethod_3("IDS_ENTER_VALUE_SPLIT_GRP1");
+                        txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE_SPLIT_GRP1");
                         return false;
                     }
                 }
@@ -599,7 +599,7 @@ namespace AdvancedPDFEditor.Views
             {
                 cGlobalSettings.cLogger_0.method_16("frmCustomPageRangeSettings:: IsValidSpitGrp: ", ex, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.smethod_3("IDS_ENTER_VALUE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 return false;
             }
 
@@ -618,7 +618,7 @@ namespace AdvancedPDFEditor.Views
                 if (string.IsNullOrEmpty(txtPageRange.Text))
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.smethod_3("IDS_ENTER_VALUE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                     return false;
                 }
                 string pageNumbers = txtPageRange.Text.Trim();
@@ -638,7 +638,7 @@ namespace AdvancedPDFEditor.Views
                                 if (!this.AddPageRange(pageRange.Trim()))
                                 {
                                     txtErrorMsg.Visibility = Visibility.Visible;
-                                    txtErrorMsg.Text = cResourceManager.smethod_3("IDS_INVAILD_RANGE");
+                                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                     return false;
                                 }
 
@@ -646,7 +646,7 @@ namespace AdvancedPDFEditor.Views
                             else if (Convert.ToInt32(pageRange) > method_0() || Convert.ToInt32(pageRange) <= 0)
                             {
                                 txtErrorMsg.Visibility = Visibility.Visible;
-                                txtErrorMsg.Text = cResourceManager.smethod_3("IDS_INVAILD_RANGE");
+                                txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                 return false;
                             }
                             else
@@ -661,14 +661,14 @@ namespace AdvancedPDFEditor.Views
                     if (!this.AddPageRange(pageNumbers.Trim()))
                     {
                         txtErrorMsg.Visibility = Visibility.Visible;
-                        txtErrorMsg.Text = cResourceManager.smethod_3("IDS_INVAILD_RANGE");
+                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                         return false;
                     }
                 }
                 else if (Convert.ToInt32(pageNumbers.Trim()) > method_0() || Convert.ToInt32(pageNumbers.Trim()) <= 0)
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.smethod_3("IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return false;
                 }
                 else
@@ -682,7 +682,7 @@ namespace AdvancedPDFEditor.Views
                 // It shows IDS_ENTER_VALUE rather than the range message.
                 cGlobalSettings.cLogger_0.method_16("frmCustomPageRangeSettings:: IsValid: ", ex, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.smethod_3("IDS_ENTER_VALUE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 return false;
             }
             return true;
@@ -730,7 +730,7 @@ namespace AdvancedPDFEditor.Views
                 if (num > 2)
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.smethod_3("IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return false;
                 }
                 string text = range.Split(new Char[] { '-' })[0];
@@ -738,7 +738,7 @@ namespace AdvancedPDFEditor.Views
                 if (string.IsNullOrEmpty(text) || string.IsNullOrEmpty(text2))
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.smethod_3("IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return false;
                 }
                 if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(text2))
@@ -748,14 +748,14 @@ namespace AdvancedPDFEditor.Views
                         if (Convert.ToInt32(text) <= 0 || Convert.ToInt32(text2) <= 0)
                         {
                             txtErrorMsg.Visibility = Visibility.Visible;
-                            txtErrorMsg.Text = cResourceManager.smethod_3("IDS_INVAILD_RANGE");
+                            txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                             return false;
                         }
                     }
                     else
                     {
                         txtErrorMsg.Visibility = Visibility.Visible;
-                        txtErrorMsg.Text = cResourceManager.smethod_3("IDS_INVAILD_RANGE");
+                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                         return false;
                     }
                 }
@@ -764,7 +764,7 @@ namespace AdvancedPDFEditor.Views
             {
                 cGlobalSettings.cLogger_0.method_16("frmCustomPageRangeSettings:: IsValidString: ", ex, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.smethod_3("IDS_ENTER_VALUE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 return false;
             }
             return true;

@@ -17,12 +17,12 @@ namespace AdvancedPDFEditor.Views
         }
         private void LoadStrings()
         {
-            this.txtProdName.Text = cResourceManager.smethod_3("IDS_DU_APP_NAME");
-            this.txtFilename.Text = cResourceManager.smethod_3("IDS_DEFAULTVIEWER_MSG");
-            this.txtConfirmMsg.Text = cResourceManager.smethod_3("IDS_DEFAULTVIEWER_MSG1");
-            this.chkAlert.Content = cResourceManager.smethod_3("IDS_DONOTSHOW");
-            this.btnsetdefault.Content = cResourceManager.smethod_3("IDS_YES").ToUpper();
-            this.btnNo.Content = cResourceManager.smethod_3("IDS_NO").ToUpper();
+            this.txtProdName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
+            this.txtFilename.Text = cResourceManager.GetString("IDS_DEFAULTVIEWER_MSG");
+            this.txtConfirmMsg.Text = cResourceManager.GetString("IDS_DEFAULTVIEWER_MSG1");
+            this.chkAlert.Content = cResourceManager.GetString("IDS_DONOTSHOW");
+            this.btnsetdefault.Content = cResourceManager.GetString("IDS_YES").ToUpper();
+            this.btnNo.Content = cResourceManager.GetString("IDS_NO").ToUpper();
         }
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {

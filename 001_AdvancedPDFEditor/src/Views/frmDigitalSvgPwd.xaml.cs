@@ -57,7 +57,7 @@ namespace AdvancedPDFEditor.Views
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger.LogError("frmCreateDigiSIgnPwd.cs::LoadStrings()", ex, true);
+				cGlobalSettings.cLogger_0.method_16("frmCreateDigiSIgnPwd.cs::LoadStrings()", ex, true);
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace AdvancedPDFEditor.Views
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger.LogError("frmCreateDigiSIgnPwd.cs::Window_Loaded()", ex, true);
+				cGlobalSettings.cLogger_0.method_16("frmCreateDigiSIgnPwd.cs::Window_Loaded()", ex, true);
 			}
 		}
 
@@ -101,11 +101,11 @@ namespace AdvancedPDFEditor.Views
 			try
 			{
 				this.Close();
-				(App.CurrentMainWindow as AdvancedPDFEditor.MainWindow).frmDigitalSvgPwd = null;
+				(App.object_0 as AdvancedPDFEditor.MainWindow).frmDigitalSvgPwd = null;
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger.LogError("frmCreateDigiSIgnPwd:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
+				cGlobalSettings.cLogger_0.method_16("frmCreateDigiSIgnPwd:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace AdvancedPDFEditor.Views
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger.LogError("frmSignAdvancedProperty::Window_MouseLeftButtonDown:", ex, true);
+				cGlobalSettings.cLogger_0.method_16("frmSignAdvancedProperty::Window_MouseLeftButtonDown:", ex, true);
 			}
 		}
 
@@ -137,11 +137,11 @@ namespace AdvancedPDFEditor.Views
 			try
 			{
 				this.Close();
-				(App.CurrentMainWindow as AdvancedPDFEditor.MainWindow).frmDigitalSvgPwd = null;
+				(App.object_0 as AdvancedPDFEditor.MainWindow).frmDigitalSvgPwd = null;
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger.LogError("frmCreateDigiSIgnPwd:: btnCancel_Click: ", ex, true);
+				cGlobalSettings.cLogger_0.method_16("frmCreateDigiSIgnPwd:: btnCancel_Click: ", ex, true);
 			}
 		}
 
@@ -169,7 +169,7 @@ namespace AdvancedPDFEditor.Views
 				cGlobalSettings.SelectedCertificateName = syncCert.SubjectName;
 				cGlobalSettings.IsCertificateSelected = true;
 
-				AdvancedPDFEditor.MainWindow mainWindow = App.CurrentMainWindow as AdvancedPDFEditor.MainWindow;
+				AdvancedPDFEditor.MainWindow mainWindow = App.object_0 as AdvancedPDFEditor.MainWindow;
 				frmCreateDigiSIgn createDigiSign = mainWindow.frmCreateDigiSIgn;
 				int configValue = createDigiSign.SetConfigureGraphic();
 				if (createDigiSign.lstPfxData == null)
@@ -204,7 +204,7 @@ namespace AdvancedPDFEditor.Views
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger.LogError("frmCreateDigiSIgnPwd:: BtnOk_Click: ", ex, true);
+				cGlobalSettings.cLogger_0.method_16("frmCreateDigiSIgnPwd:: BtnOk_Click: ", ex, true);
 				txtErrorMsg.Visibility = Visibility.Visible;
 				txtErrorMsg.Text = cResourceManager.GetString("");
 			}

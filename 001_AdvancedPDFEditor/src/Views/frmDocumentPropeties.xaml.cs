@@ -73,34 +73,34 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {                
-                txtHeader.Text = cResourceManager.smethod_3("IDS_DP_HEADER");
-                tbDes.Header = cResourceManager.smethod_3("IDS_DESCRIPTION_HEADER");
-                tbSec.Header = cResourceManager.smethod_3("IDS_TAB_SECURITY_HEADER");                
-                tbFont.Header = cResourceManager.smethod_3("IDS_DP_FONT_HEADER");
-                btnOK.Content = cResourceManager.smethod_3("IDS_OK");
+                txtHeader.Text = cResourceManager.GetString("IDS_DP_HEADER");
+                tbDes.Header = cResourceManager.GetString("IDS_DESCRIPTION_HEADER");
+                tbSec.Header = cResourceManager.GetString("IDS_TAB_SECURITY_HEADER");                
+                tbFont.Header = cResourceManager.GetString("IDS_DP_FONT_HEADER");
+                btnOK.Content = cResourceManager.GetString("IDS_OK");
 
-                lblFileName.Text = cResourceManager.smethod_3("IDS_DG_FILENAME") + ":";
-                lblFileSize.Text = cResourceManager.smethod_3("IDS_DP_DESCRIPTION_SIZE") + ":";
-                lblAuthor.Text = cResourceManager.smethod_3("IDS_DP_DESCRIPTION_AUT") + ":";
-                lblTitle.Text = cResourceManager.smethod_3("IDS_DP_DESCRIPTION_TITLE") + ":";
-                lblSubject.Text = cResourceManager.smethod_3("IDS_DP_DESCRIPTION_SUB") + ":";
-                lblxPageCount.Text = cResourceManager.smethod_3("IDS_DG_PGCOUNT") + ":";
-                lblLastModified.Text = cResourceManager.smethod_3("IDS_DP_DESCRIPTION_LASTMOD") + ":";
-                lblApp.Text = cResourceManager.smethod_3("IDS_DP_DESCRIPTION_App") + ":";
-                lblVersion.Text = cResourceManager.smethod_3("IDS_DP_DES_PDFVERSION") + ":";
-                lblKeywords.Text = cResourceManager.smethod_3("IDS_DP_DES_KEYWORDS") + ":";
-                lblProducer.Text = cResourceManager.smethod_3( "")+ ":";
+                lblFileName.Text = cResourceManager.GetString("IDS_DG_FILENAME") + ":";
+                lblFileSize.Text = cResourceManager.GetString("IDS_DP_DESCRIPTION_SIZE") + ":";
+                lblAuthor.Text = cResourceManager.GetString("IDS_DP_DESCRIPTION_AUT") + ":";
+                lblTitle.Text = cResourceManager.GetString("IDS_DP_DESCRIPTION_TITLE") + ":";
+                lblSubject.Text = cResourceManager.GetString("IDS_DP_DESCRIPTION_SUB") + ":";
+                lblxPageCount.Text = cResourceManager.GetString("IDS_DG_PGCOUNT") + ":";
+                lblLastModified.Text = cResourceManager.GetString("IDS_DP_DESCRIPTION_LASTMOD") + ":";
+                lblApp.Text = cResourceManager.GetString("IDS_DP_DESCRIPTION_App") + ":";
+                lblVersion.Text = cResourceManager.GetString("IDS_DP_DES_PDFVERSION") + ":";
+                lblKeywords.Text = cResourceManager.GetString("IDS_DP_DES_KEYWORDS") + ":";
+                lblProducer.Text = cResourceManager.GetString( "")+ ":";
                
-                lblAdd.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_METHOD") + ":";
-                lblprinting.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_PRINT") + ":";
-                lblCopy.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_COPY") + ":";
-                lblAccess.Text =  cResourceManager.smethod_3("IDS_DP_SECURITY_ACCESS") + ":";
-                lblDoc.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_ASSEMBLY") + ":";
-                lblChange.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_EDITING") + ":";
-                lblComment.Text =cResourceManager.smethod_3("IDS_DP_SECURITY_COMMENT") + ":";
-                lblSign.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_SIGN") + ":";
-                lblFill.Text =  cResourceManager.smethod_3("IDS_DP_SECURITY_FILL") + ":";
-                Type = cResourceManager.smethod_3("IDS_FONT_TYPE") + ": ";
+                lblAdd.Text = cResourceManager.GetString("IDS_DP_SECURITY_METHOD") + ":";
+                lblprinting.Text = cResourceManager.GetString("IDS_DP_SECURITY_PRINT") + ":";
+                lblCopy.Text = cResourceManager.GetString("IDS_DP_SECURITY_COPY") + ":";
+                lblAccess.Text =  cResourceManager.GetString("IDS_DP_SECURITY_ACCESS") + ":";
+                lblDoc.Text = cResourceManager.GetString("IDS_DP_SECURITY_ASSEMBLY") + ":";
+                lblChange.Text = cResourceManager.GetString("IDS_DP_SECURITY_EDITING") + ":";
+                lblComment.Text =cResourceManager.GetString("IDS_DP_SECURITY_COMMENT") + ":";
+                lblSign.Text = cResourceManager.GetString("IDS_DP_SECURITY_SIGN") + ":";
+                lblFill.Text =  cResourceManager.GetString("IDS_DP_SECURITY_FILL") + ":";
+                Type = cResourceManager.GetString("IDS_FONT_TYPE") + ": ";
             }
             catch (System.Exception ex)
             {
@@ -228,37 +228,37 @@ namespace AdvancedPDFEditor.Views
             #region  Exception Handling
             try
             {
-                txtnSecurity.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_NOT");
-                txtPrint.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_ALLOW");
-                txtCopy.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_ALLOW");
-                txtAccess.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_ALLOW");
-                txtDoc.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_ALLOW");
-                txtComment.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_ALLOW");
-                txtSign.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_ALLOW");
-                txtFill.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_ALLOW");
-                txtChange.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_ALLOW");
+                txtnSecurity.Text = cResourceManager.GetString("IDS_DP_SECURITY_NOT");
+                txtPrint.Text = cResourceManager.GetString("IDS_DP_SECURITY_ALLOW");
+                txtCopy.Text = cResourceManager.GetString("IDS_DP_SECURITY_ALLOW");
+                txtAccess.Text = cResourceManager.GetString("IDS_DP_SECURITY_ALLOW");
+                txtDoc.Text = cResourceManager.GetString("IDS_DP_SECURITY_ALLOW");
+                txtComment.Text = cResourceManager.GetString("IDS_DP_SECURITY_ALLOW");
+                txtSign.Text = cResourceManager.GetString("IDS_DP_SECURITY_ALLOW");
+                txtFill.Text = cResourceManager.GetString("IDS_DP_SECURITY_ALLOW");
+                txtChange.Text = cResourceManager.GetString("IDS_DP_SECURITY_ALLOW");
                 if (loadedDocument.Security != null && loadedDocument.Security.Permissions != 0)
                 {
                     PdfEncryptionAlgorithm encryptionAlgorithm = loadedDocument.Security.Algorithm;
                     PdfEncryptionKeySize keySize = loadedDocument.Security.KeySize;
                     PdfEncryptionOptions encryptOptions = loadedDocument.Security.EncryptionOptions;
                     if (!loadedDocument.Security.Permissions.HasFlag(PdfPermissionsFlags.CopyContent))
-                        txtCopy.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_NO_ALLOW");
+                        txtCopy.Text = cResourceManager.GetString("IDS_DP_SECURITY_NO_ALLOW");
                     if (!loadedDocument.Security.Permissions.HasFlag(PdfPermissionsFlags.AccessibilityCopyContent))
-                        txtAccess.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_NO_ALLOW");
+                        txtAccess.Text = cResourceManager.GetString("IDS_DP_SECURITY_NO_ALLOW");
                     if (!loadedDocument.Security.Permissions.HasFlag(PdfPermissionsFlags.AssembleDocument))
-                        txtDoc.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_NO_ALLOW");
+                        txtDoc.Text = cResourceManager.GetString("IDS_DP_SECURITY_NO_ALLOW");
                     if (!loadedDocument.Security.Permissions.HasFlag(PdfPermissionsFlags.EditAnnotations))
-                        txtComment.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_NO_ALLOW");
+                        txtComment.Text = cResourceManager.GetString("IDS_DP_SECURITY_NO_ALLOW");
                     if (!loadedDocument.Security.Permissions.HasFlag(PdfPermissionsFlags.FillFields))
                     {
-                        txtSign.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_NO_ALLOW");
-                        txtFill.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_NO_ALLOW");
+                        txtSign.Text = cResourceManager.GetString("IDS_DP_SECURITY_NO_ALLOW");
+                        txtFill.Text = cResourceManager.GetString("IDS_DP_SECURITY_NO_ALLOW");
                     }
                     if (!loadedDocument.Security.Permissions.HasFlag(PdfPermissionsFlags.EditContent))
-                        txtChange.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_NO_ALLOW");
+                        txtChange.Text = cResourceManager.GetString("IDS_DP_SECURITY_NO_ALLOW");
                     if (!loadedDocument.Security.Permissions.HasFlag(PdfPermissionsFlags.Print))
-                        txtPrint.Text = cResourceManager.smethod_3("IDS_DP_SECURITY_NO_ALLOW");
+                        txtPrint.Text = cResourceManager.GetString("IDS_DP_SECURITY_NO_ALLOW");
                     if (encryptionAlgorithm == PdfEncryptionAlgorithm.RC4 && keySize == PdfEncryptionKeySize.Key128Bit)
                         txtnSecurity.Text = "RC4 128 bit Encyption";
                     else if (!(encryptionAlgorithm == PdfEncryptionAlgorithm.AES && keySize == PdfEncryptionKeySize.Key128Bit))

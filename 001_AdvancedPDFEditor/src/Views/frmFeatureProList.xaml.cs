@@ -22,13 +22,13 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                txtActivationAppName.Text = cResourceManager.smethod_3("IDS_DU_APP_NAME");
-                txtHeader.Text = cResourceManager.smethod_3("IDS_UPGRADE_TO_PRO");
-                txt_subHead.Text = cResourceManager.smethod_3("IDS_UPGRADE_TO_ALL_PRO");
-                lblFeatures.Text = cResourceManager.smethod_3("IDS_PRO_VERSION_FEATURES");
-                lblStandard.Text = cResourceManager.smethod_3("IDS_PRO_Standard");
-                lblPro.Text = cResourceManager.smethod_3("IDS_PRO_VERSION");
-                btnFiletr.Content = cResourceManager.smethod_3("IDS_TRIAL_FILTERPRO");
+                txtActivationAppName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
+                txtHeader.Text = cResourceManager.GetString("IDS_UPGRADE_TO_PRO");
+                txt_subHead.Text = cResourceManager.GetString("IDS_UPGRADE_TO_ALL_PRO");
+                lblFeatures.Text = cResourceManager.GetString("IDS_PRO_VERSION_FEATURES");
+                lblStandard.Text = cResourceManager.GetString("IDS_PRO_Standard");
+                lblPro.Text = cResourceManager.GetString("IDS_PRO_VERSION");
+                btnFiletr.Content = cResourceManager.GetString("IDS_TRIAL_FILTERPRO");
                 btnFiletr.Tag = "0";
             }
             catch (Exception ex)
@@ -142,7 +142,7 @@ namespace AdvancedPDFEditor.Views
                     featuresProListViewModel = new FeaturesProListViewModel();
                     featuresProListViewModel.method_12();
                     featuresListView.ItemsSource = featuresProListViewModel.FeaturesList;
-                    btnFiletr.Content = cResourceManager.smethod_3("IDS_STOP_COMPARE");
+                    btnFiletr.Content = cResourceManager.GetString("IDS_STOP_COMPARE");
                     btnFiletr.Tag = "1";
                 }
                 else
@@ -150,7 +150,7 @@ namespace AdvancedPDFEditor.Views
                     featuresProListViewModel = new FeaturesProListViewModel();
                     featuresProListViewModel.rijaxQgaZF();
                     featuresListView.ItemsSource = featuresProListViewModel.FeaturesList;
-                    btnFiletr.Content = cResourceManager.smethod_3("IDS_TRIAL_FILTERPRO");
+                    btnFiletr.Content = cResourceManager.GetString("IDS_TRIAL_FILTERPRO");
                     btnFiletr.Tag = "0";
                 }
             }

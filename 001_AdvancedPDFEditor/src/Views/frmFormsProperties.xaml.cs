@@ -114,7 +114,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmFormsProperties.cs::LoadStrings()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmFormsProperties.cs::LoadStrings()", ex, true);
             }
         }
 
@@ -123,7 +123,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if (cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "de")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de")
                 {
                     btnAdd.Style = this.FindResource("stylTransBlue_ML") as Style;
                     lblbdColor.FontSize = 13;
@@ -131,15 +131,15 @@ namespace AdvancedPDFEditor.Views
                     lblfntSize.FontSize = 13;
 
                 }
-                if (cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "no")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "no")
                 {
                     lblbdColor.FontSize = 13;
                     lblfntSize.FontSize = 13;
 
                 }
 
-                if (cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "es" || cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "ru"
-                    || cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "it" || cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "fr")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "es" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru"
+                    || cGlobalSettings.cScanSettings_0.method_16().method_0() == "it" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
                 {
 
                     lblbdColor.MaxWidth = lblfillColor.MaxWidth = lblfntColor.MaxWidth = lblfntSize.MaxWidth = 95;
@@ -155,14 +155,14 @@ namespace AdvancedPDFEditor.Views
 
                 }
 
-                if (cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "fi")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi")
                 {
 
                     lblitem.FontSize = 13;
 
                     lblitemList.FontSize = 13;
                 }
-                if (cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "sv" || cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "ptbr")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr")
                 {
 
                     lblbdColor.MaxWidth = lblfillColor.MaxWidth = lblfntColor.MaxWidth = lblfntSize.MaxWidth = 95;
@@ -173,7 +173,7 @@ namespace AdvancedPDFEditor.Views
                     lblfntSize.ToolTip = lblfntSize.Text;
                     lblfntColor.ToolTip = lblfntColor.Text;
                 }
-                if (cGlobalSettings.ScanSettings.cLanguage.GetLanguageCode() == "nl")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl")
                 {
                     lblfntColor.MaxWidth = lblfntSize.MaxWidth = 95;
 
@@ -190,7 +190,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmFormsProperties.cs::ContentMultilingual()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmFormsProperties.cs::ContentMultilingual()", ex, true);
             }
 
         }
@@ -243,18 +243,18 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                (App.CurrentMainWindow as MainWindow).CloseLocalWindow((App.CurrentMainWindow as MainWindow).FormsPropertiesWindow, App.CurrentMainWindow as Window);
+                (App.object_0 as MainWindow).CloseLocalWindow((App.object_0 as MainWindow).FormsPropertiesWindow, App.object_0 as Window);
                 if (this.FieldValue == eFormFields.Text)
-                    (App.CurrentMainWindow as MainWindow).ActionForm.bText = false;
+                    (App.object_0 as MainWindow).ActionForm.bText = false;
                 if (this.FieldValue == eFormFields.List)
-                    (App.CurrentMainWindow as MainWindow).ActionForm.bList = false;
+                    (App.object_0 as MainWindow).ActionForm.bList = false;
                 if (this.FieldValue == eFormFields.Combo)
-                    (App.CurrentMainWindow as MainWindow).ActionForm.bCombo = false;
+                    (App.object_0 as MainWindow).ActionForm.bCombo = false;
 
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmFormsProperties:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmFormsProperties:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
             }
 
             
@@ -269,7 +269,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception p)
             {
-                cGlobalSettings.Logger.LogError("frmFormsProperties::Window_MouseLeftButtonDown:", p, true);
+                cGlobalSettings.cLogger_0.method_16("frmFormsProperties::Window_MouseLeftButtonDown:", p, true);
             }
 
 
@@ -277,7 +277,7 @@ namespace AdvancedPDFEditor.Views
 
         private void Window_Loaded_1(object sender, RoutedEventArgs e)
         {
-            (App.CurrentMainWindow as MainWindow).CloseLocalWindow((App.CurrentMainWindow as MainWindow).FormsPropertiesWindow, App.CurrentMainWindow as Window);
+            (App.object_0 as MainWindow).CloseLocalWindow((App.object_0 as MainWindow).FormsPropertiesWindow, App.object_0 as Window);
         }
 
         private void chkPasswordBox_Click(object sender, RoutedEventArgs e)
@@ -331,14 +331,14 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmFormsProperties:: OpenColorPlate: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmFormsProperties:: OpenColorPlate: ", ex, true);
             }
 
         }
 
         private void ComboBox_ColorChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            if (App.CurrentMainWindow != null && (App.CurrentMainWindow as MainWindow).ActionForm != null)
+            if (App.object_0 != null && (App.object_0 as MainWindow).ActionForm != null)
             {
                 ColorPickerPalette cmbFreeText = d as ColorPickerPalette;
                 if (cmbFreeText.Tag != null && cmbFreeText.Color != Colors.Transparent)
@@ -407,7 +407,7 @@ namespace AdvancedPDFEditor.Views
                     FreeBox = false;
             }
 
-            (App.CurrentMainWindow as MainWindow).CloseLocalWindow((App.CurrentMainWindow as MainWindow).FormsPropertiesWindow, App.CurrentMainWindow as Window);
+            (App.object_0 as MainWindow).CloseLocalWindow((App.object_0 as MainWindow).FormsPropertiesWindow, App.object_0 as Window);
 
         }
 
@@ -416,18 +416,18 @@ namespace AdvancedPDFEditor.Views
             try
             {
 
-                (App.CurrentMainWindow as MainWindow).CloseLocalWindow((App.CurrentMainWindow as MainWindow).FormsPropertiesWindow, App.CurrentMainWindow as Window);
+                (App.object_0 as MainWindow).CloseLocalWindow((App.object_0 as MainWindow).FormsPropertiesWindow, App.object_0 as Window);
                 if (this.FieldValue == eFormFields.Text)
-                    (App.CurrentMainWindow as MainWindow).ActionForm.bText = false;
+                    (App.object_0 as MainWindow).ActionForm.bText = false;
                 if (this.FieldValue == eFormFields.List)
-                    (App.CurrentMainWindow as MainWindow).ActionForm.bList = false;
+                    (App.object_0 as MainWindow).ActionForm.bList = false;
                 if (this.FieldValue == eFormFields.Combo)
-                    (App.CurrentMainWindow as MainWindow).ActionForm.bCombo = false;
+                    (App.object_0 as MainWindow).ActionForm.bCombo = false;
 
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmFormsProperties:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmFormsProperties:: btnCancel_Click: ", ex, true);
             }
         }
 
@@ -451,7 +451,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmFormsProperties:: BtnAdd_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmFormsProperties:: BtnAdd_Click: ", ex, true);
             }
         }
 
@@ -476,7 +476,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogError("frmFormsProperties:: BtnRemove_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmFormsProperties:: BtnRemove_Click: ", ex, true);
             }
         }
 

@@ -57,9 +57,9 @@ namespace AdvancedPDFEditor.Views
                 // Only the "fr", "ptbr" and "ru" languages get the example text as a tooltip.
                 // Other languages show it only through btnInfo on hover. Exceptions are swallowed
                 // so the language lookup cannot stop the dialog from loading.
-                if (cGlobalSettings.cScanSettings.GetMultilingualLanguage().GetAcronym() == "fr" ||
-                cGlobalSettings.cScanSettings.GetMultilingualLanguage().GetAcronym() == "ptbr" ||
-                cGlobalSettings.cScanSettings.GetMultilingualLanguage().GetAcronym() == "ru")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru")
                     this.ImgInfo.ToolTip = this.btnInfo.Content;
             }
             catch (Exception)
@@ -91,7 +91,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("frmInsertFromPdf:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmInsertFromPdf:: Window_Loaded: ", ex, true);
             }
         }
 
@@ -155,8 +155,8 @@ namespace AdvancedPDFEditor.Views
                     thumbView.intInsertNoOfPages = 0;
                     #endregion
                 }
-                ((MainWindow)App.MainWindowInstance).CloseChildWindow(((MainWindow)App.MainWindowInstance).insertFromPdfWindow, null);
-                ((MainWindow)App.MainWindowInstance).IsPageTabStripControlChanged();
+                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).insertFromPdfWindow, null);
+                ((MainWindow)App.object_0).IsPageTabStripControlChanged();
 
                 pdfDocument = new PdfDocument();
                 if (!cPdfDetails.IsProtected)
@@ -196,7 +196,7 @@ namespace AdvancedPDFEditor.Views
                 //Insert from PdfDocument
                 PdfLoadedDocument loadedDoc = new PdfLoadedDocument(memoryStreaminsertpdf);
                 int intID = thumbView.TabItemID;
-                TabItemModel selectedTabItem = App.MainViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabItemID == intID);
+                TabItemModel selectedTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == intID);
                 ((selectedTabItem.TabContentControl as ucSingleThumbNailView).InsertPagesFromDocument(selectedTabItem.PdfFullPath, loadedDoc));
                 inputDoc = null;
                 // These branches treat Custom as "after page iCurrentPage", so a "before" choice
@@ -226,11 +226,11 @@ namespace AdvancedPDFEditor.Views
                 }
                 cGlobalSettings.InsertFromPdf();
                 // This is recorded only when the insert finishes without an exception.
-                App.cTracking.RecordButtonProductEvent(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.InsertFromPdfSettingWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.InsertFromPdfSettingWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("frmInsertFromPdf:: btnOK_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmInsertFromPdf:: btnOK_Click: ", ex, true);
             }
             finally
             {
@@ -318,7 +318,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("frmInsertFromPdf:: IsValid: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmInsertFromPdf:: IsValid: ", ex, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
                 txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 flag = false;
@@ -396,7 +396,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("frmInsertFromPdf:: IsValidString: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmInsertFromPdf:: IsValidString: ", ex, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
                 txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 flag = false;
@@ -408,20 +408,20 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.MainWindowInstance).CloseChildWindow(((MainWindow)App.MainWindowInstance).insertFromPdfWindow, null);
-                App.cTracking.RecordButtonProductEvent(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.InsertFromPdfSettingWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).insertFromPdfWindow, null);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.InsertFromPdfSettingWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("frmInsertFromPdf:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmInsertFromPdf:: btnCancel_Click: ", ex, true);
             }
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowInstance).CloseChildWindow(((MainWindow)App.MainWindowInstance).insertFromPdfWindow, null);
+            ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).insertFromPdfWindow, null);
             // Close is tracked with its own reminder event type, unlike Cancel.
-            App.cTracking.RecordButtonProductEvent(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.InsertFromPdfSettingWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.InsertFromPdfSettingWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
 
         private void rdolast_Click(object sender, RoutedEventArgs e)
@@ -487,7 +487,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("txtCurrentPage_TextChanged:: frmInsertFromPdf: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("txtCurrentPage_TextChanged:: frmInsertFromPdf: ", ex, true);
             }
         }
 

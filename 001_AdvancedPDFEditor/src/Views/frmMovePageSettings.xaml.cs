@@ -50,15 +50,15 @@ namespace AdvancedPDFEditor.Views
         /// </summary>
         private void SetLabel()
         {
-            lblHeader.Text = cResourceManager.GetLanguageString("IDS_MOVEPAGE");
-            lblPagesMove.Text = cResourceManager.GetLanguageString("IDS_MOVEPAGE_PAGESMOVE") + ":";
-            lblMovePages.Text = cResourceManager.GetLanguageString("IDS_MOVEPAGE_MOVEPAGE") + ":";
-            lblPageRange.Text = cResourceManager.GetLanguageString("IDS_CUSTOM_PAGE_SETTINGS_PAGERANGE");
-            rdomovebefore.Content = cResourceManager.GetLanguageString("IDS_MOVEPAGE_MOVEBEFORE");
-            rdomoveafter.Content = cResourceManager.GetLanguageString("IDS_MOVEPAGE_MOVEAFTER");
-            btnOK.Content = cResourceManager.GetLanguageString("IDS_OK");
-            btnCancel.Content = cResourceManager.GetLanguageString("IDS_BTN_CANCEL").ToUpper();
-            btnInfo.Content = cResourceManager.GetLanguageString("IDS_EXAMPLE");
+            lblHeader.Text = cResourceManager.GetString("IDS_MOVEPAGE");
+            lblPagesMove.Text = cResourceManager.GetString("IDS_MOVEPAGE_PAGESMOVE") + ":";
+            lblMovePages.Text = cResourceManager.GetString("IDS_MOVEPAGE_MOVEPAGE") + ":";
+            lblPageRange.Text = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_PAGERANGE");
+            rdomovebefore.Content = cResourceManager.GetString("IDS_MOVEPAGE_MOVEBEFORE");
+            rdomoveafter.Content = cResourceManager.GetString("IDS_MOVEPAGE_MOVEAFTER");
+            btnOK.Content = cResourceManager.GetString("IDS_OK");
+            btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL").ToUpper();
+            btnInfo.Content = cResourceManager.GetString("IDS_EXAMPLE");
             // Loading this dialog resets the global insert mode to None.
             cGlobalSettings.eInsertMode = cClientEnum.eInsertMode.None;
         }
@@ -72,11 +72,11 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 //Tooltip Image name
-                if (cGlobalSettings.cScanSettings.cLanguage.Name == "sv" || cGlobalSettings.cScanSettings.cLanguage.Name == "no" ||
-                  cGlobalSettings.cScanSettings.cLanguage.Name == "fi" || cGlobalSettings.cScanSettings.cLanguage.Name == "es" ||
-                  cGlobalSettings.cScanSettings.cLanguage.Name == "nl" || cGlobalSettings.cScanSettings.cLanguage.Name == "de" ||
-                  cGlobalSettings.cScanSettings.cLanguage.Name == "fi" || cGlobalSettings.cScanSettings.cLanguage.Name == "ptbr" ||
-                   cGlobalSettings.cScanSettings.cLanguage.Name == "ru" || cGlobalSettings.cScanSettings.cLanguage.Name == "fr")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "no" ||
+                  cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "es" ||
+                  cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "de" ||
+                  cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr" ||
+                   cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
                 {
                     ImgInfo.ToolTip = btnInfo.Content;
                 }
@@ -84,7 +84,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("ucAction_Pages:: contentMultiLingual: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucAction_Pages:: contentMultiLingual: ", ex);
             }
         }
 
@@ -115,7 +115,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("frmMovePageSettings:: Window_Loaded: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmMovePageSettings:: Window_Loaded: ", ex);
 
             }
         }
@@ -144,7 +144,7 @@ namespace AdvancedPDFEditor.Views
                 // shows the message that IsValid set.
                 if (IsValid())
                 {
-                    ((MainWindow)App.objMainWindow).ShowHideWindows(((MainWindow)App.objMainWindow).frmMovePageSettings, null);
+                    ((MainWindow)App.object_0).ShowHideWindows(((MainWindow)App.object_0).frmMovePageSettings, null);
 
                     // The target page stays where it is as the anchor, so the first copy of it is
                     // dropped from the selection. Without this it would be removed from pageIndex
@@ -224,7 +224,7 @@ namespace AdvancedPDFEditor.Views
                     (pdfDoc as PdfDocumentBase).Save(ms);
                     PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(ms);
 
-                    var dataSelectedTabItems = App.vmMainViewModel.TabItemsVM.MultiTabItems.FirstOrDefault(x => x.TabItemID == ucSingleThumbNail.TabItemID);
+                    var dataSelectedTabItems = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == ucSingleThumbNail.TabItemID);
 
                     (dataSelectedTabItems.TabContentControl as ucSingleThumbNailView).UpdateFiles(dataSelectedTabItems.PdfFullPath, pdfLoadedDocument);
 
@@ -232,12 +232,12 @@ namespace AdvancedPDFEditor.Views
                     // in place. The OK click is tracked only on the success path.
                     cGlobalSettings.eInsertPage = cClientEnum.eInsertPage.Move;
                     cGlobalSettings.RegeneratePageOnPaste();
-                    App.cTracking.AddUsageTracking(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString());
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString());
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("MovePageWindow:: btnOK_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("MovePageWindow:: btnOK_Click: ", ex);
             }
             finally
             {
@@ -261,7 +261,7 @@ namespace AdvancedPDFEditor.Views
                 if (string.IsNullOrEmpty(txtPagestoMove.Text))
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_ENTER_VALUE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                     return false;
                 }
 
@@ -284,7 +284,7 @@ namespace AdvancedPDFEditor.Views
                             if (!RangeCheck(str.Trim()))
                             {
                                 txtErrorMsg.Visibility = Visibility.Visible;
-                                txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_INVAILD_RANGE");
+                                txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                 return false;
                             }
                         }
@@ -296,7 +296,7 @@ namespace AdvancedPDFEditor.Views
                             if (Convert.ToInt32(str) > cPdfDetails.pagecount || Convert.ToInt32(str) <= 0)
                             {
                                 txtErrorMsg.Visibility = Visibility.Visible;
-                                txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_INVAILD_RANGE");
+                                txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                 return false;
                             }
                             cGlobalSettings.lstDeletedPageNumber.Add(Convert.ToInt32(str.Trim()));
@@ -308,7 +308,7 @@ namespace AdvancedPDFEditor.Views
                     if (!RangeCheck(strPageTMove.Trim()))
                     {
                         txtErrorMsg.Visibility = Visibility.Visible;
-                        txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_INVAILD_RANGE");
+                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                         return false;
                     }
                 }
@@ -317,7 +317,7 @@ namespace AdvancedPDFEditor.Views
                     if (Convert.ToInt32(strPageTMove.Trim()) > cPdfDetails.pagecount || Convert.ToInt32(strPageTMove.Trim()) <= 0)
                     {
                         txtErrorMsg.Visibility = Visibility.Visible;
-                        txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_INVAILD_RANGE");
+                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                         return false;
                     }
                     cGlobalSettings.lstDeletedPageNumber.Add(Convert.ToInt32(strPageTMove.Trim()));
@@ -326,9 +326,9 @@ namespace AdvancedPDFEditor.Views
             catch (Exception ex)
             {
                 // Parse failures from Convert.ToInt32 end here rather than in the range message.
-                cGlobalSettings.cLogger.LogError("frmMovePageSettings:: IsValid: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmMovePageSettings:: IsValid: ", ex);
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_ENTER_VALUE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 return false;
             }
             return true;
@@ -386,7 +386,7 @@ namespace AdvancedPDFEditor.Views
             if (dassCount > 2)
             {
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_INVAILD_RANGE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                 return false;
             }
 
@@ -404,14 +404,14 @@ namespace AdvancedPDFEditor.Views
                         if (Convert.ToInt32(firstValue) > Convert.ToInt32(secondValue))
                         {
                             txtErrorMsg.Visibility = Visibility.Visible;
-                            txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_INVAILD_RANGE");
+                            txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                             return false;
                         }
 
                         if (Convert.ToInt32(firstValue) <= 0 || Convert.ToInt32(secondValue) <= 0)
                         {
                             txtErrorMsg.Visibility = Visibility.Visible;
-                            txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_INVAILD_RANGE");
+                            txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                             return false;
                         }
                     }
@@ -419,7 +419,7 @@ namespace AdvancedPDFEditor.Views
                 else
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return (false);
                 }
 
@@ -427,9 +427,9 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("frmMovePageSettings:: IsValidString: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmMovePageSettings:: IsValidString: ", ex);
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.GetLanguageString("IDS_ENTER_VALUE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 return false;
             }
 
@@ -446,19 +446,19 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.objMainWindow).ShowHideWindows(((MainWindow)App.objMainWindow).frmMovePageSettings, null);
-                App.cTracking.AddUsageTracking(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString());
+                ((MainWindow)App.object_0).ShowHideWindows(((MainWindow)App.object_0).frmMovePageSettings, null);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString());
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("MovePageSettingWindow:: btnCancel_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("MovePageSettingWindow:: btnCancel_Click: ", ex);
             }
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.objMainWindow).ShowHideWindows(((MainWindow)App.objMainWindow).frmMovePageSettings, null);
-            App.cTracking.AddUsageTracking(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString(),
+            ((MainWindow)App.object_0).ShowHideWindows(((MainWindow)App.object_0).frmMovePageSettings, null);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString(),
                 eventType: eReminderEventType.Close);
         }
 
@@ -530,7 +530,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("txtCurrentPage_TextChanged:: frmBlankPage: ", ex);
+                cGlobalSettings.cLogger_0.method_16("txtCurrentPage_TextChanged:: frmBlankPage: ", ex);
             }
 
         }

@@ -54,10 +54,10 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 txt_productName.Text = cGlobalSettings.smethod_31();
-                txtPwdBox.Tag = cResourceManager.smethod_3("IDS_SHOWPWD");
-                btnCancel.Content = cResourceManager.smethod_3("IDS_BTN_CANCEL");
-                btnAction.Content = cResourceManager.smethod_3("IDS_UNLOCK");
-                lblAdvancedSecurity.Text = cResourceManager.smethod_3("IDS_AS_USERPWD3");
+                txtPwdBox.Tag = cResourceManager.GetString("IDS_SHOWPWD");
+                btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL");
+                btnAction.Content = cResourceManager.GetString("IDS_UNLOCK");
+                lblAdvancedSecurity.Text = cResourceManager.GetString("IDS_AS_USERPWD3");
                 DrawingImage drawingImage = null;
                 activeView = cGlobalSettings.smethod_126();
                 if (activeView != null)
@@ -65,22 +65,22 @@ namespace AdvancedPDFEditor.Views
                     if (SecurityMode == 0)
                     {
                         drawingImage = (Application.Current.MainWindow.TryFindResource("unlock_pdfDrawingImage_New") as DrawingImage);
-                        txtMsg1.Text = cResourceManager.smethod_3("IDS_UNLOCK");
-                        txtMsg2.Text = cResourceManager.smethod_3("IDS_UNLOCK_MSG2");
+                        txtMsg1.Text = cResourceManager.GetString("IDS_UNLOCK");
+                        txtMsg2.Text = cResourceManager.GetString("IDS_UNLOCK_MSG2");
                     }
                     else if (SecurityMode == 1)
                     {
                         drawingImage = (Application.Current.MainWindow.TryFindResource("unlock_pdfDrawingImage_New") as DrawingImage);
-                        txtMsg1.Text = cResourceManager.smethod_3("IDS_UNLOCK");
-                        txtMsg2.Text = cResourceManager.smethod_3("IDS_UNLOCK_PERMISSIONPWD");
+                        txtMsg1.Text = cResourceManager.GetString("IDS_UNLOCK");
+                        txtMsg2.Text = cResourceManager.GetString("IDS_UNLOCK_PERMISSIONPWD");
                     }
                     else
                     {
                         lblAdvancedSecurity.Visibility = Visibility.Visible;
                         drawingImage = (Application.Current.MainWindow.TryFindResource("remove_passwordDrawingImage") as DrawingImage);
-                        btnAction.Content = cResourceManager.smethod_3("IDS_REMOVEPWD");
-                        txtMsg1.Text = cResourceManager.smethod_3("IDS_REMOVEPWD");
-                        txtMsg2.Text = cResourceManager.smethod_3("IDS_REMOVEPWD_MSG2");
+                        btnAction.Content = cResourceManager.GetString("IDS_REMOVEPWD");
+                        txtMsg1.Text = cResourceManager.GetString("IDS_REMOVEPWD");
+                        txtMsg2.Text = cResourceManager.GetString("IDS_REMOVEPWD_MSG2");
                     }
                     imgIcon.Source = drawingImage;
                 }
@@ -154,7 +154,7 @@ namespace AdvancedPDFEditor.Views
                         catch (Exception)
                         {
                             txtErrorMsg.Visibility = Visibility.Visible;
-                            txtErrorMsg.Text = cResourceManager.smethod_3("");
+                            txtErrorMsg.Text = cResourceManager.GetString("");
                         }
                     }
                     else
@@ -186,14 +186,14 @@ namespace AdvancedPDFEditor.Views
                         catch (Exception)
                         {
                             txtErrorMsg.Visibility = Visibility.Visible;
-                            txtErrorMsg.Text = cResourceManager.smethod_3("");
+                            txtErrorMsg.Text = cResourceManager.GetString("");
                         }
                     }
                 }
                 else
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.smethod_3("IDS_PWD_BLANK");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_PWD_BLANK");
                 }
             }
             catch (Exception ex)
@@ -232,7 +232,7 @@ namespace AdvancedPDFEditor.Views
                     catch (Exception)
                     {
                         txtErrorMsg.Visibility = Visibility.Visible;
-                        txtErrorMsg.Text = cResourceManager.smethod_3("");
+                        txtErrorMsg.Text = cResourceManager.GetString("");
                         return;
                     }
                     App.smethod_3(false);
@@ -258,7 +258,7 @@ namespace AdvancedPDFEditor.Views
                         if (pdfLoadedDocument.Security != null && string.IsNullOrEmpty(pdfLoadedDocument.Security.OwnerPassword))
                         {
                             txtErrorMsg.Visibility = Visibility.Visible;
-                            txtErrorMsg.Text = cResourceManager.smethod_3("");
+                            txtErrorMsg.Text = cResourceManager.GetString("");
                         }
                         else
                         {
@@ -273,7 +273,7 @@ namespace AdvancedPDFEditor.Views
                     catch (Exception)
                     {
                         txtErrorMsg.Visibility = Visibility.Visible;
-                        txtErrorMsg.Text = cResourceManager.smethod_3("");
+                        txtErrorMsg.Text = cResourceManager.GetString("");
                     }
                 }
             }

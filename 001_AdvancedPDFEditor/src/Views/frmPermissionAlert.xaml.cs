@@ -30,20 +30,20 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 //Slogan
-                lblHeader.Text = cResourceManager.smethod_3("IDS_PWD");
+                lblHeader.Text = cResourceManager.GetString("IDS_PWD");
                 //HeaderMessage
-                txtHeaderMsg.Text = cResourceManager.smethod_3("IDS_PERMISSION_ALERT_HEADER");
+                txtHeaderMsg.Text = cResourceManager.GetString("IDS_PERMISSION_ALERT_HEADER");
 
                 //Features
-                txtMsgfeature1.Text = cResourceManager.smethod_3("IDS_PERMISSION_SAVE_CLOSE");
+                txtMsgfeature1.Text = cResourceManager.GetString("IDS_PERMISSION_SAVE_CLOSE");
                 // ContentMultilingual, which runs after this, may shrink these two texts for
                 // Russian.
-                txtMsgfeature2.Text = cResourceManager.smethod_3("IDS_PERMISSION_ALERT");
+                txtMsgfeature2.Text = cResourceManager.GetString("IDS_PERMISSION_ALERT");
 
-                chkAlert.Content = cResourceManager.smethod_3("IDS_DONOTSHOW");
+                chkAlert.Content = cResourceManager.GetString("IDS_DONOTSHOW");
 
                 //Bottom Button
-                btnOK.Content = cResourceManager.smethod_3("IDS_OK");
+                btnOK.Content = cResourceManager.GetString("IDS_OK");
             }
             catch (Exception ex)
             {

@@ -28,21 +28,21 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                lblHeader.Text = cResourceManager.ReadString("IDS_CDS_PER");
-                txtHeaderMsg.Text = cResourceManager.ReadString("IDS_CDS_SDP");
-                txtMsgfeature1.Text = cResourceManager.ReadString("IDS_DS_FORMFILLIN_ALLOWED_TXT");
-                txtMsgfeature2.Text = cResourceManager.ReadString("IDS_DS_COMMENTS_ALLOWED_TXT");
-                txtMsgfeature3.Text = cResourceManager.ReadString("IDS_DS_NOALLOWED_TXT");
-                txtMsgfeature4.Text = cResourceManager.ReadString("IDS_CDS_LTV");
-                txtMsgfeature_tp1.Text = cResourceManager.ReadString("IDS_DS_COMMENTS_ALLOWED_TXT_TOOLTIP");
-                txtMsgfeature_tp2.Text = cResourceManager.ReadString("IDS_DS_COMMENTS_ALLOWED_TXT_TOOLTIP");
-                txtMsgfeature_tp3.Text = cResourceManager.ReadString("IDS_DS_NOALLOWED_TOOLTIP");
-                txtMsgfeature_tp4.Text = cResourceManager.ReadString("IDS_CDS_LTV_TOOLTIP");
-                btnOK.Content = cResourceManager.ReadString("IDS_OK");
+                lblHeader.Text = cResourceManager.GetString("IDS_CDS_PER");
+                txtHeaderMsg.Text = cResourceManager.GetString("IDS_CDS_SDP");
+                txtMsgfeature1.Text = cResourceManager.GetString("IDS_DS_FORMFILLIN_ALLOWED_TXT");
+                txtMsgfeature2.Text = cResourceManager.GetString("IDS_DS_COMMENTS_ALLOWED_TXT");
+                txtMsgfeature3.Text = cResourceManager.GetString("IDS_DS_NOALLOWED_TXT");
+                txtMsgfeature4.Text = cResourceManager.GetString("IDS_CDS_LTV");
+                txtMsgfeature_tp1.Text = cResourceManager.GetString("IDS_DS_COMMENTS_ALLOWED_TXT_TOOLTIP");
+                txtMsgfeature_tp2.Text = cResourceManager.GetString("IDS_DS_COMMENTS_ALLOWED_TXT_TOOLTIP");
+                txtMsgfeature_tp3.Text = cResourceManager.GetString("IDS_DS_NOALLOWED_TOOLTIP");
+                txtMsgfeature_tp4.Text = cResourceManager.GetString("IDS_CDS_LTV_TOOLTIP");
+                btnOK.Content = cResourceManager.GetString("IDS_OK");
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmPermissionInfo.cs::LoadStrings()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmPermissionInfo.cs::LoadStrings()", ex, true);
             }
         }
 
@@ -51,7 +51,7 @@ namespace AdvancedPDFEditor.Views
         /// </summary>
         void SetLanguageMargin()
         {
-            if (cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "de")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de")
             {
                 txtMsgfeature1.MaxWidth = 515;
                 txtMsgfeature1.Height = 25;
@@ -67,7 +67,7 @@ namespace AdvancedPDFEditor.Views
                 lblSep4.Margin = new Thickness(0, -10, 0, 0);
 
             }
-            else if (cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "fr")
+            else if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
             {
                 txtMsgfeature_tp1.FontSize = 12;
                 txtMsgfeature_tp2.FontSize = 12;
@@ -78,7 +78,7 @@ namespace AdvancedPDFEditor.Views
                 lblSep4.Margin = new Thickness(0, -10, 0, 0);
 
             }
-            else if (cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "es")
+            else if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "es")
             {
                 txtMsgfeature1.MaxWidth = 515;
                 txtMsgfeature1.Height = 25;
@@ -89,7 +89,7 @@ namespace AdvancedPDFEditor.Views
                 lblSep4.Margin = new Thickness(0, -13, 0, 0);
 
             }
-            else if (cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "ru" || cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "no")
+            else if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "no")
             {
                 txtMsgfeature2.MaxWidth = 515;
                 txtMsgfeature2.Height = 25;
@@ -105,7 +105,7 @@ namespace AdvancedPDFEditor.Views
                 lblSep4.Margin = new Thickness(0, -13, 0, 0);
 
             }
-            else if (cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "sv" || cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "it")
+            else if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "it")
             {
                 txtMsgfeature2.MaxWidth = 515;
                 txtMsgfeature2.Height = 25;
@@ -118,7 +118,7 @@ namespace AdvancedPDFEditor.Views
                 txtMsgfeature_tp4.FontSize = 12;
 
             }
-            else if (cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "ptbr")
+            else if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr")
             {
                 txtMsgfeature2.MaxWidth = 515;
                 txtMsgfeature2.Height = 25;
@@ -134,7 +134,7 @@ namespace AdvancedPDFEditor.Views
                 lblSep4.Margin = new Thickness(0, -13, 0, 0);
 
             }
-            else if (cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "nl")
+            else if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl")
             {
                 txtMsgfeature2.MaxWidth = 515;
                 txtMsgfeature2.Height = 25;
@@ -145,7 +145,7 @@ namespace AdvancedPDFEditor.Views
                 lblSep4.Margin = new Thickness(0, -13, 0, 0);
 
             }
-            else if (cGlobalSettings.cScanSettings_0.GetSelectedLanguage().GetLanguageCode() == "da")
+            else if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "da")
             {
                 stk_perm4.Margin = new Thickness(0, -13, 20, -5);
                 lblSep4.Margin = new Thickness(0, -13, 0, 0);
@@ -181,7 +181,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmPermissionInfo:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmPermissionInfo:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
         internal Window Win = null;
@@ -196,7 +196,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmActivationUnlockFeature::Window_MouseLeftButtonDown:", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmActivationUnlockFeature::Window_MouseLeftButtonDown:", ex, true);
             }
         }
         /// <summary>

@@ -227,7 +227,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmBatchConvert:: Window_Loaded: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmBatchConvert:: Window_Loaded: ", ex);
             }
         }
 
@@ -245,7 +245,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF|LoadOutputFolderComboBox", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF|LoadOutputFolderComboBox", ex);
             }
         }
 
@@ -284,11 +284,11 @@ namespace AdvancedPDFEditor.Views
                         return;
                     }
                 }
-                App.cTracking.TrackClicking(cTrackingParameters.eUTM_BTN_TYPE.AddFolderBtn.ToString(), cTrackingParameters.eProductName.ConvertPdfWindow.ToString(), true, true,actionModeType: eReminderEventType.None);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AddFolderBtn.ToString(), cTrackingParameters.eProductName.ConvertPdfWindow.ToString(), true, true,remindereventType: eReminderEventType.None);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF|cbAddFolder_PreviewMouseLeftButtonDown", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF|cbAddFolder_PreviewMouseLeftButtonDown", ex);
             }
         }
 
@@ -315,7 +315,7 @@ namespace AdvancedPDFEditor.Views
                         if (dlg.FileNames.Length > 0)
                         {
                             AddRecords(dlg.FileNames);
-                            App.cTracking.TrackClicking(cTrackingParameters.eUTM_BTN_TYPE.AddFileBtn.ToString(), cTrackingParameters.eProductName.ConvertPdfWindow.ToString(), true, true,actionModeType: eReminderEventType.None);
+                            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AddFileBtn.ToString(), cTrackingParameters.eProductName.ConvertPdfWindow.ToString(), true, true,remindereventType: eReminderEventType.None);
                         }
                     }
                 }
@@ -326,7 +326,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF|cbAddFiles_PreviewMouseLeftButtonDown", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF|cbAddFiles_PreviewMouseLeftButtonDown", ex);
             }
         }
 
@@ -341,7 +341,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF:: IsExist: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF:: IsExist: ", ex);
             }
             return bExist;
         }
@@ -403,7 +403,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF|AddRecords", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF|AddRecords", ex);
             }
         }
 
@@ -426,7 +426,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF|btnRemoveAll_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF|btnRemoveAll_Click", ex);
             }
         }
 
@@ -471,7 +471,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("ProcessEnabledDisabled", ex);
+                cGlobalSettings.cLogger_0.method_16("ProcessEnabledDisabled", ex);
             }
         }
 
@@ -485,7 +485,7 @@ namespace AdvancedPDFEditor.Views
                     object cCurrentDocInfo = "RepairPDF";
                     System.Threading.Thread thrConvert = new System.Threading.Thread(delegate () { ProcessFiles(); }) { Name = cCurrentDocInfo.ToString() };
                     thrConvert.Start();
-                    App.cTracking.TrackClicking(cTrackingParameters.eUTM_BTN_TYPE.ApplyConvertBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, actionModeType: eReminderEventType.None);
+                    App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ApplyConvertBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, remindereventType: eReminderEventType.None);
                 }
                 else
                 {
@@ -495,7 +495,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("btnConvert_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("btnConvert_Click", ex);
             }
         }
 
@@ -546,14 +546,14 @@ namespace AdvancedPDFEditor.Views
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.objclsLogger.LogError("RepairPDF Inner Exception", ex);
+                        cGlobalSettings.cLogger_0.method_16("RepairPDF Inner Exception", ex);
                         ProcessEnabledDisabled(false);
                     }
                 }));
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF|btnConvert_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF|btnConvert_Click", ex);
                 ProcessEnabledDisabled(false);
             }
         }
@@ -604,7 +604,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF|brdMain_Drop", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF|brdMain_Drop", ex);
             }
         }
 
@@ -628,7 +628,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF|btnUnlock_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF|btnUnlock_Click", ex);
             }
         }
 
@@ -655,7 +655,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objclsLogger.LogError("frmRepairPDF|btnRemove_Click", ex);
+                cGlobalSettings.cLogger_0.method_16("frmRepairPDF|btnRemove_Click", ex);
             }
         }
 

@@ -21,12 +21,12 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                lblHeader.Text = cResourceManager.smethod_3("IDS_TAB_SECURITY_HEADER");
-                txtHeaderMsg.Text = cResourceManager.smethod_3("IDS_SD");
-                txtMsgfeature3.Text = cResourceManager.smethod_3("IDS_ASI_F3");
-                txtMsgfeature4.Text = cResourceManager.smethod_3("IDS_ASI_F4");
-                txtMsgfeature5.Text = cResourceManager.smethod_3("IDS_ASI_F5");
-                btnOK.Content = cResourceManager.smethod_3("IDS_OK");
+                lblHeader.Text = cResourceManager.GetString("IDS_TAB_SECURITY_HEADER");
+                txtHeaderMsg.Text = cResourceManager.GetString("IDS_SD");
+                txtMsgfeature3.Text = cResourceManager.GetString("IDS_ASI_F3");
+                txtMsgfeature4.Text = cResourceManager.GetString("IDS_ASI_F4");
+                txtMsgfeature5.Text = cResourceManager.GetString("IDS_ASI_F5");
+                btnOK.Content = cResourceManager.GetString("IDS_OK");
             }
             catch (Exception ex)
             {

@@ -137,12 +137,12 @@ namespace AdvancedPDFEditor.Views
 
                 if (this.SecurityAction == eSecurityAction.Unprotect)
                 {
-                    this.txtHeader.Text = cResourceManager.smethod_3("IDS_UNPROTECT_AS_HEADER");
+                    this.txtHeader.Text = cResourceManager.GetString("IDS_UNPROTECT_AS_HEADER");
                     obj = System.Windows.Application.Current.MainWindow.TryFindResource("unpassword_iconDrawingImage");
                 }
                 else
                 {
-                    this.txtHeader.Text = cResourceManager.smethod_3("IDS_PROTECT_AS_HEADER");
+                    this.txtHeader.Text = cResourceManager.GetString("IDS_PROTECT_AS_HEADER");
                     obj = System.Windows.Application.Current.MainWindow.TryFindResource("password_iconDrawingImage");
                 }
 
@@ -152,36 +152,36 @@ namespace AdvancedPDFEditor.Views
                 this.ImgHeader.Source = (ImageSource)obj;
 
 
-                this.chkOpenPwd.Content = cResourceManager.smethod_3("IDS_ASI_M1");
-                this.chkAdvancedSecurity.Content = cResourceManager.smethod_3("IDS_ASI_M2");
+                this.chkOpenPwd.Content = cResourceManager.GetString("IDS_ASI_M1");
+                this.chkAdvancedSecurity.Content = cResourceManager.GetString("IDS_ASI_M2");
 
-                this.lblPrint.Text = cResourceManager.smethod_3("IDS_ASI_M3");
-                this.cbPrint.Content = cResourceManager.smethod_3("IDS_ASI_PRINT1");
-                this.cbLowerPrint.Content = cResourceManager.smethod_3("IDS_ASI_PRINT2");
-                this.cbHigherPrint.Content = cResourceManager.smethod_3("IDS_ASI_PRINT3");
+                this.lblPrint.Text = cResourceManager.GetString("IDS_ASI_M3");
+                this.cbPrint.Content = cResourceManager.GetString("IDS_ASI_PRINT1");
+                this.cbLowerPrint.Content = cResourceManager.GetString("IDS_ASI_PRINT2");
+                this.cbHigherPrint.Content = cResourceManager.GetString("IDS_ASI_PRINT3");
 
-                this.lblChanges.Text = cResourceManager.smethod_3("IDS_ASI_M4");
-                this.cbAllRestrict.Content = cResourceManager.smethod_3("IDS_ASI_ChangePer1");
-                this.cbDocAssembly.Content = cResourceManager.smethod_3("IDS_ASI_ChangePer2");
-                this.cbEditContent.Content = cResourceManager.smethod_3("IDS_ASI_ChangePer3");
-                this.cbEditAnnot.Content = cResourceManager.smethod_3("IDS_ASI_ChangePer4");
+                this.lblChanges.Text = cResourceManager.GetString("IDS_ASI_M4");
+                this.cbAllRestrict.Content = cResourceManager.GetString("IDS_ASI_ChangePer1");
+                this.cbDocAssembly.Content = cResourceManager.GetString("IDS_ASI_ChangePer2");
+                this.cbEditContent.Content = cResourceManager.GetString("IDS_ASI_ChangePer3");
+                this.cbEditAnnot.Content = cResourceManager.GetString("IDS_ASI_ChangePer4");
 
-                this.lblCompataible.Text = cResourceManager.smethod_3("IDS_ASI_M7");
-                this.chkCopy.Content = cResourceManager.smethod_3("IDS_ASI_M5");
-                this.chkAcccessCopy.Content = cResourceManager.smethod_3("IDS_ASI_M6");
+                this.lblCompataible.Text = cResourceManager.GetString("IDS_ASI_M7");
+                this.chkCopy.Content = cResourceManager.GetString("IDS_ASI_M5");
+                this.chkAcccessCopy.Content = cResourceManager.GetString("IDS_ASI_M6");
 
-                this.lblDesEncryptionLevel.Text = cResourceManager.smethod_3("IDS_ASI_F4_Des");
+                this.lblDesEncryptionLevel.Text = cResourceManager.GetString("IDS_ASI_F4_Des");
 
-                this.rdoEncryptDefault.Content = cResourceManager.smethod_3("IDS_ASI_M8");
-                this.rdoExceptmetadata.Content = cResourceManager.smethod_3("IDS_ASI_M9");
-                this.rdoEncryptattachments.Content = cResourceManager.smethod_3("IDS_ASI_M10");
+                this.rdoEncryptDefault.Content = cResourceManager.GetString("IDS_ASI_M8");
+                this.rdoExceptmetadata.Content = cResourceManager.GetString("IDS_ASI_M9");
+                this.rdoEncryptattachments.Content = cResourceManager.GetString("IDS_ASI_M10");
 
-                this.cbAdobe6.Content = cResourceManager.smethod_3("IDS_ASI_F3_Header");
-                this.cbAdobe7.Content = cResourceManager.smethod_3("IDS_ASI_F4_Header");
-                this.cbAdobe9.Content = cResourceManager.smethod_3("IDS_ASI_F5_Header");
+                this.cbAdobe6.Content = cResourceManager.GetString("IDS_ASI_F3_Header");
+                this.cbAdobe7.Content = cResourceManager.GetString("IDS_ASI_F4_Header");
+                this.cbAdobe9.Content = cResourceManager.GetString("IDS_ASI_F5_Header");
 
-                this.btnAction.Content = cResourceManager.smethod_3("IDS_SAVE");
-                this.btnCancel.Content = cResourceManager.smethod_3("IDS_BTN_CANCEL");
+                this.btnAction.Content = cResourceManager.GetString("IDS_SAVE");
+                this.btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL");
                 // Hidden rather than Collapsed, so the checkbox keeps its space in the layout
                 // whatever smethod_168() returns.
                 if (!cGlobalSettings.smethod_168())
@@ -238,17 +238,17 @@ namespace AdvancedPDFEditor.Views
                     if (ucSingleThumbNailView.eSecurityLevel_0 == eSecurityLevel.RC4_128)
                     {
                         this.cbSecurityLevel.SelectedIndex = 0;
-                        lblDesEncryptionLevel.Text = cResourceManager.smethod_3("IDS_ASI_F3_Des");
+                        lblDesEncryptionLevel.Text = cResourceManager.GetString("IDS_ASI_F3_Des");
                     }
                     else if (ucSingleThumbNailView.eSecurityLevel_0 == eSecurityLevel.AES_128)
                     {
                         this.cbSecurityLevel.SelectedIndex = 1;
-                        lblDesEncryptionLevel.Text = cResourceManager.smethod_3("IDS_ASI_F4_Des");
+                        lblDesEncryptionLevel.Text = cResourceManager.GetString("IDS_ASI_F4_Des");
                     }
                     else
                     {
                         this.cbSecurityLevel.SelectedIndex = 2;
-                        lblDesEncryptionLevel.Text = cResourceManager.smethod_3("IDS_ASI_F5_Des");
+                        lblDesEncryptionLevel.Text = cResourceManager.GetString("IDS_ASI_F5_Des");
                     }
 
                     if (ucSingleThumbNailView.eEncryptLevel_0 == eEncryptLevel.All)
@@ -406,14 +406,14 @@ namespace AdvancedPDFEditor.Views
                     if (IsOpenPwd.GetValueOrDefault() == boolDB && string.IsNullOrEmpty(passfield1))
                     {
                         this.txtErrorMsg.Visibility = Visibility.Visible;
-                        this.txtErrorMsg.Text = cResourceManager.smethod_3("IDS_PWD_BLANK");
+                        this.txtErrorMsg.Text = cResourceManager.GetString("IDS_PWD_BLANK");
                         return;
                     }
 
                     if (IsPermsnPwd.GetValueOrDefault() == boolDB && string.IsNullOrEmpty(passfield2))
                     {
                         this.txtErrorMsg.Visibility = Visibility.Visible;
-                        this.txtErrorMsg.Text = cResourceManager.smethod_3("IDS_SECURITY_MP");
+                        this.txtErrorMsg.Text = cResourceManager.GetString("IDS_SECURITY_MP");
                         return;
                     }
 
@@ -487,7 +487,7 @@ namespace AdvancedPDFEditor.Views
                 // its cause.
                 cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::PasswordActionsPDF()", ex, true);
 
-                ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_FILEINUSE"), (Window)App.object_0, false);
+                ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_FILEINUSE"), (Window)App.object_0, false);
             }
         }
         /// <summary>
@@ -573,16 +573,16 @@ namespace AdvancedPDFEditor.Views
 
                     if (this.cbSecurityLevel.SelectedIndex == 0)
                     {
-                        this.lblDesEncryptionLevel.Text = cResourceManager.smethod_3("IDS_ASI_F3_Des");
+                        this.lblDesEncryptionLevel.Text = cResourceManager.GetString("IDS_ASI_F3_Des");
                         this.rdoEncryptattachments.IsEnabled = false;
                     }
                     else if (this.cbSecurityLevel.SelectedIndex == 1)
                     {
-                        this.lblDesEncryptionLevel.Text = cResourceManager.smethod_3("IDS_ASI_F4_Des");
+                        this.lblDesEncryptionLevel.Text = cResourceManager.GetString("IDS_ASI_F4_Des");
                     }
                     else if (this.cbSecurityLevel.SelectedIndex == 2)
                     {
-                        this.lblDesEncryptionLevel.Text = cResourceManager.smethod_3("IDS_ASI_F5_Des");
+                        this.lblDesEncryptionLevel.Text = cResourceManager.GetString("IDS_ASI_F5_Des");
 
                     }
                 }

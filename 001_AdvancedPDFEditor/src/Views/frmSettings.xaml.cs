@@ -73,17 +73,17 @@ namespace AdvancedPDFEditor.Views
 
 		private void InitLocaleStrings()
 		{
-			txt_productName.Text = cResourceManager.smethod_3("IDS_DU_APP_NAME");
-			txtdialogtitle.Text = string.Format("- {0}", cResourceManager.smethod_3("IDS_SETTINGS"));
+			txt_productName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
+			txtdialogtitle.Text = string.Format("- {0}", cResourceManager.GetString("IDS_SETTINGS"));
 
-			tbGeneralSettings.Header = cResourceManager.smethod_3("IDS_TAB_GENERAL_HEADER");
+			tbGeneralSettings.Header = cResourceManager.GetString("IDS_TAB_GENERAL_HEADER");
 
-			btnCancel.Content = cResourceManager.smethod_3("IDS_BTN_CANCEL");
-			btnApply.Content = cResourceManager.smethod_3("IDS_APPLY");
-			btnGenSet.Content = cResourceManager.smethod_3("IDS_TAB_GENERAL_HEADER");
-			btnSecurity.Content = cResourceManager.smethod_3("IDS_TAB_SECURITY_HEADER");
-			btnRestSettings.Content = cResourceManager.smethod_3("IDS_RESET");
-			btnSaveSettingMsg.Content = cResourceManager.smethod_3("IDS_SETTINGS_APPLIED");
+			btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL");
+			btnApply.Content = cResourceManager.GetString("IDS_APPLY");
+			btnGenSet.Content = cResourceManager.GetString("IDS_TAB_GENERAL_HEADER");
+			btnSecurity.Content = cResourceManager.GetString("IDS_TAB_SECURITY_HEADER");
+			btnRestSettings.Content = cResourceManager.GetString("IDS_RESET");
+			btnSaveSettingMsg.Content = cResourceManager.GetString("IDS_SETTINGS_APPLIED");
 		}
 
 		private void SetLocaleProperties()

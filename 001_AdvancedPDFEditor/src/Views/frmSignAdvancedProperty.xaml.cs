@@ -36,16 +36,16 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                lblHeader.Text = cResourceManager.ReadString("IDS_Sign_ADVANCED_PROP");
-                txtHeaderMsg.Text = cResourceManager.ReadString("IDS_DS_SIGN_DETAILS");
-                AppFunctions.SetMessageTextSetting(txtMsgfeature1, string.Format(cResourceManager.ReadString("IDS_ADVANCED_SIGNEDBY"), cGlobalSettings.GetCurrentUserName()), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
-                AppFunctions.SetMessageTextSetting(txtMsgfeature2, string.Format(cResourceManager.ReadString("IDS_ADVANCED_HASHALGO"), Data.DigestAlgorithm), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
-                AppFunctions.SetMessageTextSetting(txtMsgfeature3, string.Format(cResourceManager.ReadString("IDS_ADVANCED_SIGNALGO"), Data.SignatureAlgorithm), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
-                btnCancel.Content = cResourceManager.ReadString("IDS_CLOSE");
+                lblHeader.Text = cResourceManager.GetString("IDS_Sign_ADVANCED_PROP");
+                txtHeaderMsg.Text = cResourceManager.GetString("IDS_DS_SIGN_DETAILS");
+                AppFunctions.SetMessageTextSetting(txtMsgfeature1, string.Format(cResourceManager.GetString("IDS_ADVANCED_SIGNEDBY"), cGlobalSettings.GetCurrentUserName()), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
+                AppFunctions.SetMessageTextSetting(txtMsgfeature2, string.Format(cResourceManager.GetString("IDS_ADVANCED_HASHALGO"), Data.DigestAlgorithm), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
+                AppFunctions.SetMessageTextSetting(txtMsgfeature3, string.Format(cResourceManager.GetString("IDS_ADVANCED_SIGNALGO"), Data.SignatureAlgorithm), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
+                btnCancel.Content = cResourceManager.GetString("IDS_CLOSE");
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmSignValidation.cs::LoadStrings()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignValidation.cs::LoadStrings()", ex, true);
             }
         }
         #endregion
@@ -77,7 +77,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmSignAdvancedProperty:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignAdvancedProperty:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
         internal Window Win = null;
@@ -92,7 +92,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmSignAdvancedProperty::Window_MouseLeftButtonDown:", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignAdvancedProperty::Window_MouseLeftButtonDown:", ex, true);
             }
         }
         /// <summary>
@@ -108,7 +108,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.ErrorLog("frmSignAdvancedProperty:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignAdvancedProperty:: btnCancel_Click: ", ex, true);
             }
         }
 

@@ -37,13 +37,13 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                this.lblHeader.Text = cResourceManager.GetLoadResourceString("IDS_Sign_PROP");
+                this.lblHeader.Text = cResourceManager.GetString("IDS_Sign_PROP");
 
-                this.lblSummary.Text = cResourceManager.GetLoadResourceString("IDS_VALIDATE_SUMMARY");
-                this.lblTime.Text = cResourceManager.GetLoadResourceString("IDS_DS_TIME");
-                this.lblLocation.Text = cResourceManager.GetLoadResourceString("IDS_DS_LOCATION");
-                this.lblReason.Text = cResourceManager.GetLoadResourceString("IDS_DS_REASON");
-                this.lblSignedby.Text = cResourceManager.GetLoadResourceString("IDS_DS_SignedBy") + ":";
+                this.lblSummary.Text = cResourceManager.GetString("IDS_VALIDATE_SUMMARY");
+                this.lblTime.Text = cResourceManager.GetString("IDS_DS_TIME");
+                this.lblLocation.Text = cResourceManager.GetString("IDS_DS_LOCATION");
+                this.lblReason.Text = cResourceManager.GetString("IDS_DS_REASON");
+                this.lblSignedby.Text = cResourceManager.GetString("IDS_DS_SignedBy") + ":";
 
 
 
@@ -53,41 +53,41 @@ namespace AdvancedPDFEditor.Views
                 {
                     Imageresource = Application.Current.MainWindow.TryFindResource("invalid_signatureDrawingImage");
                     if (Data.DocumentEdited)
-                        txtHeaderMsg.Text = cResourceManager.GetLoadResourceString("IDS_DigiSign_Invalid");
+                        txtHeaderMsg.Text = cResourceManager.GetString("IDS_DigiSign_Invalid");
                     else
-                        txtHeaderMsg.Text = cResourceManager.GetLoadResourceString("IDS_DigiSign_Unknown");
+                        txtHeaderMsg.Text = cResourceManager.GetString("IDS_DigiSign_Unknown");
                 }
                 else
                 {
                     Imageresource = Application.Current.MainWindow.TryFindResource("valid_signatureDrawingImage");
-                    AppFunctions.SetTextBlocInviewer(txtHeaderMsg, string.Format(cResourceManager.GetLoadResourceString("IDS_DigiSign_Valid"), Data.IssuerName), new SolidColorBrush(Color.FromRgb(0, 0, 0)), false, false, 15.0);
+                    AppFunctions.SetTextBlocInviewer(txtHeaderMsg, string.Format(cResourceManager.GetString("IDS_DigiSign_Valid"), Data.IssuerName), new SolidColorBrush(Color.FromRgb(0, 0, 0)), false, false, 15.0);
                     txtHeaderMsg.ToolTip = txtHeaderMsg.Text;
                 }
 
                 if (!Data.DocumentEdited)
-                    this.txtMsgfeature1.Text = cResourceManager.GetLoadResourceString("IDS_DigiSign_MSg1");
+                    this.txtMsgfeature1.Text = cResourceManager.GetString("IDS_DigiSign_MSg1");
                 else
-                    this.txtMsgfeature1.Text = cResourceManager.GetLoadResourceString("IDS_DigiSign_MSg2");
+                    this.txtMsgfeature1.Text = cResourceManager.GetString("IDS_DigiSign_MSg2");
 
-                this.txtResaon.Text = !string.IsNullOrEmpty(Data.Reason) ? Data.Reason : cResourceManager.GetLoadResourceString("IDS_NOTAVAIL");
-                this.txtLocation.Text = string.IsNullOrEmpty(Data.Location) ? cResourceManager.GetLoadResourceString("IDS_NOTAVAIL") : Data.Location;
+                this.txtResaon.Text = !string.IsNullOrEmpty(Data.Reason) ? Data.Reason : cResourceManager.GetString("IDS_NOTAVAIL");
+                this.txtLocation.Text = string.IsNullOrEmpty(Data.Location) ? cResourceManager.GetString("IDS_NOTAVAIL") : Data.Location;
 
                 this.txtSignedBy.Text = Data.IssuerName;
                 this.txtTime.Text = Data.SignedDate;
-                this.txtMsgfeature3.Text = cResourceManager.GetLoadResourceString("IDS_SIGNPROP_CLOCK");
+                this.txtMsgfeature3.Text = cResourceManager.GetString("IDS_SIGNPROP_CLOCK");
 
 
                 imgIcon.Source = (ImageSource)Imageresource;
 
-                this.btnAdd.Content = cResourceManager.GetLoadResourceString("IDS_ADDCERT");
-                this.btnValidate.Content = cResourceManager.GetLoadResourceString("IDS_CERT_VALIDATE");
-                this.btnShowCert.Content = cResourceManager.GetLoadResourceString("IDS_SHOW_CERT");
-                this.btnAdvanced.Content = cResourceManager.GetLoadResourceString("IDS_ADVANCEDPROPERTY");
-                this.btnCancel.Content = cResourceManager.GetLoadResourceString("IDS_CLOSE");
+                this.btnAdd.Content = cResourceManager.GetString("IDS_ADDCERT");
+                this.btnValidate.Content = cResourceManager.GetString("IDS_CERT_VALIDATE");
+                this.btnShowCert.Content = cResourceManager.GetString("IDS_SHOW_CERT");
+                this.btnAdvanced.Content = cResourceManager.GetString("IDS_ADVANCEDPROPERTY");
+                this.btnCancel.Content = cResourceManager.GetString("IDS_CLOSE");
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmSignProperties.cs::LoadStrings()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignProperties.cs::LoadStrings()", ex, true);
             }
         }
 
@@ -120,13 +120,13 @@ namespace AdvancedPDFEditor.Views
                     || ((MainWindow)App.object_0).method_87(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.TrustedPeople) || ((MainWindow)App.object_0).method_87(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.TrustedPublisher) || ((MainWindow)App.object_0).method_87(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.CertificateAuthority)))
                 {
                     this.btnAdd.Visibility = Visibility.Visible;
-                    this.txtMsgfeature2.Text = cResourceManager.GetLoadResourceString("IDS_DigiSign_Signer_INVALID");
+                    this.txtMsgfeature2.Text = cResourceManager.GetString("IDS_DigiSign_Signer_INVALID");
                     lblSep2.Padding = txtMsgfeature2.Padding = new Thickness(0.0, 5.0, 0.0, 0.0);
                 }
                 else
                 {
                     this.btnAdd.Visibility = Visibility.Collapsed;
-                    this.txtMsgfeature2.Text = cResourceManager.GetLoadResourceString("IDS_DigiSign_Signer_VALID");
+                    this.txtMsgfeature2.Text = cResourceManager.GetString("IDS_DigiSign_Signer_VALID");
                     lblSep2.Padding = txtMsgfeature2.Padding = new Thickness(0.0, 10.0, 0.0, 0.0);
                 }
 
@@ -146,7 +146,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmSignProperties:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignProperties:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex, true);
             }
         }
 
@@ -161,7 +161,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmSignProperties::Window_MouseLeftButtonDown:", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignProperties::Window_MouseLeftButtonDown:", ex, true);
             }
         }
 
@@ -173,7 +173,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmSignProperties:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignProperties:: btnCancel_Click: ", ex, true);
             }
         }
 
@@ -194,7 +194,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmSignProperties:: BtnAdd_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignProperties:: BtnAdd_Click: ", ex, true);
             }
             finally
             {
@@ -210,7 +210,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmSignProperties:: BtnShowCert_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignProperties:: BtnShowCert_Click: ", ex, true);
             }
         }
 
@@ -246,7 +246,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Log("frmSignProperties:: BtnValidate_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSignProperties:: BtnValidate_Click: ", ex, true);
             }
         }
 

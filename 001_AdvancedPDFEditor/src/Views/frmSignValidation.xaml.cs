@@ -60,17 +60,17 @@ namespace AdvancedPDFEditor.Views
                     txtMsgfeature1.Text = cResourceManager.GetString("IDS_DigiSign_MSg1");
 
                 bool IsValidCertificate = false;
-                IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.Root);
+                IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.Root);
                 if (!IsValidCertificate)
-                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.AuthRoot);
+                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.AuthRoot);
                 if (!IsValidCertificate)
-                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.My);
+                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.My);
                 if (!IsValidCertificate)
-                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.TrustedPeople);
+                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.TrustedPeople);
                 if (!IsValidCertificate)
-                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.TrustedPublisher);
+                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.TrustedPublisher);
                 if (!IsValidCertificate)
-                    IsValidCertificate = TelveVio.App.mainWindow.FindCertificatesFromStore(Data.Certificate, StoreName.CertificateAuthority);
+                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.CertificateAuthority);
                 if (IsValidCertificate)
                     txtMsgfeature3.Text = cResourceManager.GetString("IDS_DigiSign_Signer_VALID");
                 else
@@ -93,7 +93,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmSignValidation.cs::LoadStrings()", ex);
+                cGlobalSettings.cLogger_0.method_16("frmSignValidation.cs::LoadStrings()", ex);
             }
         }
 
@@ -117,7 +117,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if (cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "nl" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "fi" || cGlobalSettings.objScanSettings.GetLanguage().GetCode() == "ptbr")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr")
                     btnSignProperties.Style = this.FindResource("btnSignProperties_ML") as Style;
             }
             catch (Exception ex)
@@ -128,11 +128,11 @@ namespace AdvancedPDFEditor.Views
             try
             {
 
-                TelveVio.App.mainWindow.CloseChildWindow(TelveVio.App.mainWindow.objSignValidation, null);
+                App.object_0.CloseChildWindow(App.object_0.objSignValidation, null);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmSignValidation:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmSignValidation:: imgCloseButton_PreviewMouseLeftButtonDown: ", ex);
             }
         }
         private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -144,17 +144,17 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmActivationUnlockFeature::Window_MouseLeftButtonDown:", ex);
+                cGlobalSettings.cLogger_0.method_16("frmActivationUnlockFeature::Window_MouseLeftButtonDown:", ex);
             }
         }
         private void btnSignProperties_Click(object sender, RoutedEventArgs e)
         {
-            TelveVio.App.mainWindow.CloseChildWindow(TelveVio.App.mainWindow.objSignValidation, null);
-            TelveVio.App.objTracking.TrackButtonClick(cTrackingParameters.eUTM_BTN_TYPE.SignPropertyBtn.ToString(), cTrackingParameters.eProductName.DigitalSignValidateWindow.ToString());
-            TelveVio.App.mainWindow.objSignProperties = null;
-            TelveVio.App.mainWindow.objSignProperties = new frmSignProperties();
-            TelveVio.App.mainWindow.objSignProperties.Data = Data;
-            TelveVio.App.mainWindow.ShowChildWindow(TelveVio.App.mainWindow.objSignProperties, TelveVio.App.mainWindow, true);
+            App.object_0.CloseChildWindow(App.object_0.objSignValidation, null);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SignPropertyBtn.ToString(), cTrackingParameters.eProductName.DigitalSignValidateWindow.ToString());
+            App.object_0.objSignProperties = null;
+            App.object_0.objSignProperties = new frmSignProperties();
+            App.object_0.objSignProperties.Data = Data;
+            App.object_0.ShowChildWindow(App.object_0.objSignProperties, App.object_0, true);
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
@@ -162,11 +162,11 @@ namespace AdvancedPDFEditor.Views
             try
             {
 
-                TelveVio.App.mainWindow.CloseChildWindow(TelveVio.App.mainWindow.objSignValidation, null);
+                App.object_0.CloseChildWindow(App.object_0.objSignValidation, null);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.objLogger.WriteException("frmSignValidation:: btnCancel_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmSignValidation:: btnCancel_Click: ", ex);
             }
         }
         #endregion

@@ -108,7 +108,7 @@ namespace AdvancedPDFEditor.Views
                             ((MainWindow)App.Current.MainWindow).frmWait_0.Close();
 
                     stkProgress.Visibility = System.Windows.Visibility.Visible;
-                    lblProgress.Text = cResourceManager.GetResourceMessage(this, "IDS_OCR_PROGRESS");
+                    lblProgress.Text = cResourceManager.GetString("IDS_OCR_PROGRESS");
                     // Treats Progress as finished pages out of the document's total, so 3 of 12
                     // gives 25. The multiplication is done in int before the cast. totalPages must
                     // be set through SetOCROptions first, since zero gives no finite percentage.
@@ -116,7 +116,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 catch (Exception ex)
                 {
-                    cGlobalSettings.cLogger_0.Error("frmSingleOCR:: GetProgress: ", ex, true);
+                    cGlobalSettings.cLogger_0.method_16("frmSingleOCR:: GetProgress: ", ex, true);
                 }
             }));
 
@@ -125,29 +125,29 @@ namespace AdvancedPDFEditor.Views
         #region Load multilingual controls
         private void LoadMultilingualControls()
         {
-            txtHeader.Text = cResourceManager.GetResourceMessage(this, "IDS_OCR_HEADER");
-            rdoAll.Content = cResourceManager.GetResourceMessage(this, "IDS_CUSTOM_PAGE_SETTINGS_ALL");
-            rdoCurrent.Content = cResourceManager.GetResourceMessage(this, "IDS_CURRENTPAGE");
-            rdoCustom.Content = cResourceManager.GetResourceMessage(this, "IDS_CUSTOM_PAGE_SETTINGS_PAGERANGE");
-            lblOption.Text = cResourceManager.GetResourceMessage(this, "IDS_OCROPTION") + ":";
-            lblLang.Text = cResourceManager.GetResourceMessage(this, "IDS_OCR_LANG") + ":";
-            lblOutputFolder.Text = cResourceManager.GetResourceMessage(this, "IDS_BATCHCONVERT_FOLDER");
-            lblConvertMode.Text = cResourceManager.GetResourceMessage(this, "IDS_BATCHCONVERT_MODE");
-            lblLayoutOption.Text = cResourceManager.GetResourceMessage(this, "IDS_LAYOUTOpt") + ":";
-            lblContentOption.Text = cResourceManager.GetResourceMessage(this, "IDS_CONTENTOPT") + ":";
-            lblWorksheetOption.Text = cResourceManager.GetResourceMessage(this, "IDS_WORKSHEETOPT") + ":";
-            rdoAllContent.Content = cResourceManager.GetResourceMessage(this, "IDS_ALLCONTENT");
-            rdoOnlyText.Content = cResourceManager.GetResourceMessage(this, "IDS_ONLYTEXT");
-            rdoOnlyTable.Content = cResourceManager.GetResourceMessage(this, "IDS_ONLYTABLE");
-            rdoForEachPage.Content = cResourceManager.GetResourceMessage(this, "IDS_FORPAGE");
-            rdoForEachTable.Content = cResourceManager.GetResourceMessage(this, "IDS_FORTABLE");
-            rdoDocument.Content = cResourceManager.GetResourceMessage(this, "IDS_FORDOC");
-            rdoFlowTable.Content = cResourceManager.GetResourceMessage(this, "IDS_FLOWLAYOUT_TABLE");
-            rdoFlow.Content = cResourceManager.GetResourceMessage(this, "IDS_FLOWLAYOUT");
-            rdoPage.Content = cResourceManager.GetResourceMessage(this, "IDS_PAGELAYOUT");
-            btnOCR.Content = cResourceManager.GetResourceMessage(this, "IDS_TOOLS_PERFORMOCR");
-            btnCancel.Content = cResourceManager.GetResourceMessage(this, "IDS_STOP");
-            btnInfo.Content = cResourceManager.GetResourceMessage(this, "IDS_EXAMPLE");
+            txtHeader.Text = cResourceManager.GetString("IDS_OCR_HEADER");
+            rdoAll.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_ALL");
+            rdoCurrent.Content = cResourceManager.GetString("IDS_CURRENTPAGE");
+            rdoCustom.Content = cResourceManager.GetString("IDS_CUSTOM_PAGE_SETTINGS_PAGERANGE");
+            lblOption.Text = cResourceManager.GetString("IDS_OCROPTION") + ":";
+            lblLang.Text = cResourceManager.GetString("IDS_OCR_LANG") + ":";
+            lblOutputFolder.Text = cResourceManager.GetString("IDS_BATCHCONVERT_FOLDER");
+            lblConvertMode.Text = cResourceManager.GetString("IDS_BATCHCONVERT_MODE");
+            lblLayoutOption.Text = cResourceManager.GetString("IDS_LAYOUTOpt") + ":";
+            lblContentOption.Text = cResourceManager.GetString("IDS_CONTENTOPT") + ":";
+            lblWorksheetOption.Text = cResourceManager.GetString("IDS_WORKSHEETOPT") + ":";
+            rdoAllContent.Content = cResourceManager.GetString("IDS_ALLCONTENT");
+            rdoOnlyText.Content = cResourceManager.GetString("IDS_ONLYTEXT");
+            rdoOnlyTable.Content = cResourceManager.GetString("IDS_ONLYTABLE");
+            rdoForEachPage.Content = cResourceManager.GetString("IDS_FORPAGE");
+            rdoForEachTable.Content = cResourceManager.GetString("IDS_FORTABLE");
+            rdoDocument.Content = cResourceManager.GetString("IDS_FORDOC");
+            rdoFlowTable.Content = cResourceManager.GetString("IDS_FLOWLAYOUT_TABLE");
+            rdoFlow.Content = cResourceManager.GetString("IDS_FLOWLAYOUT");
+            rdoPage.Content = cResourceManager.GetString("IDS_PAGELAYOUT");
+            btnOCR.Content = cResourceManager.GetString("IDS_TOOLS_PERFORMOCR");
+            btnCancel.Content = cResourceManager.GetString("IDS_STOP");
+            btnInfo.Content = cResourceManager.GetString("IDS_EXAMPLE");
             // Stop stays disabled until a run starts; ConvertEndProcess_Inner toggles it.
             btnCancel.IsEnabled = false;
             // Filling the folder list selects index 0, raising cbOutputFolder_SelectionChanged for
@@ -230,7 +230,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR:: Window_Loaded: ", ex, true);
             }
         }
         private void ContentOptions(int options = 0)
@@ -295,20 +295,20 @@ namespace AdvancedPDFEditor.Views
             {
                 int selectedIndex = cbConvertMode.SelectedIndex;
                 OCROperations.Instance.UIMenuEnabled(selectedIndex);
-                App.ApplicationTracking.AddTrackMsg(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(),
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(),
                     cTrackingParameters.eProductName.const_23.ToString(), true, true, 0, eReminderEventType.None,
                     eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR:: btnCancel_Click: ", ex, true);
             }
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
-            App.ApplicationTracking.AddTrackMsg(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(),
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(),
                     cTrackingParameters.eProductName.const_23.ToString(), true, true, 0, eReminderEventType.Close,
                     eReminderOfType.APO);
         }
@@ -415,7 +415,7 @@ namespace AdvancedPDFEditor.Views
                                     if (!IsValidRange(custom_Pages.Trim()))
                                     {
                                         txtErrorMsg.Visibility = Visibility.Visible;
-                                        txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_INVAILD_RANGE");
+                                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                         return false;
                                     }
                                 }
@@ -427,7 +427,7 @@ namespace AdvancedPDFEditor.Views
                                         Convert.ToInt32(custom_Pages) <= 0)
                                     {
                                         txtErrorMsg.Visibility = Visibility.Visible;
-                                        txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_INVAILD_RANGE");
+                                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                                         return false;
                                     }
                                     else
@@ -442,7 +442,7 @@ namespace AdvancedPDFEditor.Views
                         if (!IsValidRange(pageRange.Trim()))
                         {
                             txtErrorMsg.Visibility = Visibility.Visible;
-                            txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_INVAILD_RANGE");
+                            txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                             return false;
                         }
                     }
@@ -451,7 +451,7 @@ namespace AdvancedPDFEditor.Views
                         Convert.ToInt32(pageRange.Trim()) <= 0)
                     {
                         txtErrorMsg.Visibility = Visibility.Visible;
-                        txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_INVAILD_RANGE");
+                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                         return false;
                     }
                     else
@@ -460,7 +460,7 @@ namespace AdvancedPDFEditor.Views
                 else
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_ENTER_VALUE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                     return false;
                 }
             }
@@ -468,9 +468,9 @@ namespace AdvancedPDFEditor.Views
             {
                 // A failure part way leaves earlier pages in list_2, but the false result means no
                 // run starts.
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR:: IsValid: ", Err, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR:: IsValid: ", Err, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_ENTER_VALUE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 return false;
             }
             return true;
@@ -515,7 +515,7 @@ namespace AdvancedPDFEditor.Views
                 if (split_chars_occurance_cnt > 2)
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return false;
                 }
 
@@ -525,7 +525,7 @@ namespace AdvancedPDFEditor.Views
                 if (string.IsNullOrEmpty(from_page) || string.IsNullOrEmpty(to_page))
                 {
                     txtErrorMsg.Visibility = Visibility.Visible;
-                    txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_INVAILD_RANGE");
+                    txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                     return false;
                 }
                 if (!(string.IsNullOrEmpty(from_page)) && !(string.IsNullOrEmpty(to_page)))
@@ -539,16 +539,16 @@ namespace AdvancedPDFEditor.Views
                     else
                     {
                         txtErrorMsg.Visibility = Visibility.Visible;
-                        txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_INVAILD_RANGE");
+                        txtErrorMsg.Text = cResourceManager.GetString("IDS_INVAILD_RANGE");
                         return false;
                     }
                 }
             }
             catch (Exception Err)
             {
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR:: IsValidString: ", Err, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR:: IsValidString: ", Err, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
-                txtErrorMsg.Text = cResourceManager.GetResourceMessage(this, "IDS_ENTER_VALUE");
+                txtErrorMsg.Text = cResourceManager.GetString("IDS_ENTER_VALUE");
                 return false;
             }
             return true;
@@ -572,16 +572,16 @@ namespace AdvancedPDFEditor.Views
                 // Item order must match cClientEnum.eOutputFolder, since
                 // cbOutputFolder_SelectionChanged casts the index to it.
                 OcrFolderData = new List<OCRData>();
-                OcrFolderData.Add(new OCRData { Content = cResourceManager.GetResourceMessage(this, "IDS_ORIGINALFOLDER") });
-                OcrFolderData.Add(new OCRData { Content = cResourceManager.GetResourceMessage(this, "IDS_DEKSTOP") });
-                OcrFolderData.Add(new OCRData { Content = cResourceManager.GetResourceMessage(this, "IDS_DOCUMENTS") });
-                OcrFolderData.Add(new OCRData { Content = cResourceManager.GetResourceMessage(this, "IDS_CUSTOMFOLDER") });
+                OcrFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_ORIGINALFOLDER") });
+                OcrFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_DEKSTOP") });
+                OcrFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_DOCUMENTS") });
+                OcrFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_CUSTOMFOLDER") });
                 cbOutputFolder.ItemsSource = OcrFolderData;
                 cbOutputFolder.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR|LoadOutputFolderComboBox", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR|LoadOutputFolderComboBox", ex, true);
             }
         }
         private void LoadOCROptionsData()
@@ -599,12 +599,12 @@ namespace AdvancedPDFEditor.Views
                         ocrOptionsData.Add(new OCRData
                         {
                             Id = 0,
-                            OCROptions = cResourceManager.GetResourceMessage(this, "IDS_OCR_OPTIONS_OTHERS")
+                            OCROptions = cResourceManager.GetString("IDS_OCR_OPTIONS_OTHERS")
                         });
                         ocrOptionsData.Add(new OCRData
                         {
                             Id = 1,
-                            OCROptions = cResourceManager.GetResourceMessage(this, "IDS_OCR_OPTIONS_PDF")
+                            OCROptions = cResourceManager.GetString("IDS_OCR_OPTIONS_PDF")
                         });
                         cbOption.ItemsSource = ocrOptionsData;
                         cbOption.SelectedIndex = 1;
@@ -615,7 +615,7 @@ namespace AdvancedPDFEditor.Views
                         ocrOptionsData.Add(new OCRData
                         {
                             Id = 1,
-                            OCROptions = cResourceManager.GetResourceMessage(this, "IDS_OCR_OPTIONS_PDF")
+                            OCROptions = cResourceManager.GetString("IDS_OCR_OPTIONS_PDF")
                         });
                         cbOption.ItemsSource = ocrOptionsData;
                         cbOption.SelectedIndex = 0;
@@ -625,19 +625,19 @@ namespace AdvancedPDFEditor.Views
                 ocrOptionsData.Add(new OCRData
                 {
                     Id = 0,
-                    OCROptions = cResourceManager.GetResourceMessage(this, "IDS_OCR_OPTIONS_OTHERS")
+                    OCROptions = cResourceManager.GetString("IDS_OCR_OPTIONS_OTHERS")
                 });
                 ocrOptionsData.Add(new OCRData
                 {
                     Id = 1,
-                    OCROptions = cResourceManager.GetResourceMessage(this, "IDS_OCR_OPTIONS_PDF")
+                    OCROptions = cResourceManager.GetString("IDS_OCR_OPTIONS_PDF")
                 });
                 cbOption.ItemsSource = ocrOptionsData;
                 cbOption.SelectedIndex = 0;
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR|LoadOCROptionsData", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR|LoadOCROptionsData", ex, true);
             }
         }
         #endregion
@@ -702,10 +702,10 @@ namespace AdvancedPDFEditor.Views
             // assigned because the bound ComboBox does not see changes made to a List<T>.
             OcrFolderData.Clear();
             OcrFolderData = new List<OCRData>();
-            OcrFolderData.Add(new OCRData { Content = cResourceManager.GetResourceMessage(this, "IDS_ORIGINALFOLDER") });
-            OcrFolderData.Add(new OCRData { Content = cResourceManager.GetResourceMessage(this, "IDS_DEKSTOP") });
-            OcrFolderData.Add(new OCRData { Content = cResourceManager.GetResourceMessage(this, "IDS_DOCUMENTS") });
-            OcrFolderData.Add(new OCRData { Content = cResourceManager.GetResourceMessage(this, "IDS_CUSTOMFOLDER") });
+            OcrFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_ORIGINALFOLDER") });
+            OcrFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_DEKSTOP") });
+            OcrFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_DOCUMENTS") });
+            OcrFolderData.Add(new OCRData { Content = cResourceManager.GetString("IDS_CUSTOMFOLDER") });
             OcrFolderData.Add(new OCRData { Content = fName });
             cbOutputFolder.ItemsSource = OcrFolderData;
             // Selecting the appended item re-enters cbOutputFolder_SelectionChanged, which stores
@@ -789,7 +789,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR|CbOption_SelectionChanged", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR|CbOption_SelectionChanged", ex, true);
             }
         }
         #endregion
@@ -832,7 +832,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR|CbConvertMode_SelectionChanged", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR|CbConvertMode_SelectionChanged", ex, true);
             }
         }
 
@@ -868,13 +868,13 @@ namespace AdvancedPDFEditor.Views
                     }
                 }
                 // Tracked on every click, including clicks that start no run.
-                App.ApplicationTracking.AddTrackMsg(cTrackingParameters.eUTM_BTN_TYPE.PerformOcrBtn.ToString(),
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.PerformOcrBtn.ToString(),
                     cTrackingParameters.eProductName.const_23.ToString(), true, true, 0, eReminderEventType.None,
                     eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR|BtnOCR_Click", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR|BtnOCR_Click", ex, true);
             }
         }
         #region PerformOCR
@@ -924,7 +924,7 @@ namespace AdvancedPDFEditor.Views
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger_0.Error("frmSingleOCR|BtnOCR_Click", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("frmSingleOCR|BtnOCR_Click", ex, true);
                     }
                 }));
                 // Index 0 is the original-folder item, so output goes next to the source file. Any
@@ -944,12 +944,12 @@ namespace AdvancedPDFEditor.Views
                         // progress value below is set while its panel is still collapsed.
                         ConvertEndProcess_Inner(true);
                         stkProgress.Visibility = System.Windows.Visibility.Collapsed;
-                        lblProgress.Text = cResourceManager.GetResourceMessage(this, "IDS_OCR_PROGRESS");
+                        lblProgress.Text = cResourceManager.GetString("IDS_OCR_PROGRESS");
                         progressBar.Value = 0.5;
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger_0.Error("frmSingleOCR|BtnOCR_Click", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("frmSingleOCR|BtnOCR_Click", ex, true);
                     }
                 }));
                 // Only the non-PDF option shows a wait window. GetProgress closes it at the first
@@ -962,7 +962,7 @@ namespace AdvancedPDFEditor.Views
                         {
                             if (((MainWindow)App.Current.MainWindow).frmWait_0 != null)
                                 ((MainWindow)App.Current.MainWindow).frmWait_0 = null;
-                            ((MainWindow)App.Current.MainWindow).frmWait_0 = new frmWait(cResourceManager.GetResourceMessage(
+                            ((MainWindow)App.Current.MainWindow).frmWait_0 = new frmWait(cResourceManager.GetString(
                                 this, "IDS_OCR_PROGRESS"), null);
                             ((MainWindow)App.Current.MainWindow).frmWait_0.Topmost = true;
                             ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmWait_0,
@@ -970,7 +970,7 @@ namespace AdvancedPDFEditor.Views
                         }
                         catch (Exception ex)
                         {
-                            cGlobalSettings.cLogger_0.Error("frmSingleOCR|BtnOCR_Click", ex, true);
+                            cGlobalSettings.cLogger_0.method_16("frmSingleOCR|BtnOCR_Click", ex, true);
                         }
                     }));
                 }
@@ -990,12 +990,12 @@ namespace AdvancedPDFEditor.Views
                                     this.IsEnabled = false;
                                     btnCancel.IsEnabled = false;
                                     stkProgress.Visibility = System.Windows.Visibility.Visible;
-                                    lblProgress.Text = cResourceManager.GetResourceMessage(this, "IDS_OCR_PROGRESS");
+                                    lblProgress.Text = cResourceManager.GetString("IDS_OCR_PROGRESS");
                                     progressBar.Value = 20;
                                 }
                                 catch (Exception ex)
                                 {
-                                    cGlobalSettings.cLogger_0.Error("frmSingleOCR|BtnOCR_Click", ex, true);
+                                    cGlobalSettings.cLogger_0.method_16("frmSingleOCR|BtnOCR_Click", ex, true);
                                 }
                             }));
                             // The page selection reaches the engine only on this searchable PDF
@@ -1014,12 +1014,12 @@ namespace AdvancedPDFEditor.Views
                                 {
                                     this.IsEnabled = false;
                                     stkProgress.Visibility = System.Windows.Visibility.Visible;
-                                    lblProgress.Text = cResourceManager.GetResourceMessage(this, "IDS_OCR_PROGRESS");
+                                    lblProgress.Text = cResourceManager.GetString("IDS_OCR_PROGRESS");
                                     progressBar.Value = 100;
                                 }
                                 catch (Exception ex)
                                 {
-                                    cGlobalSettings.cLogger_0.Error("frmSingleOCR|BtnOCR_Click", ex, true);
+                                    cGlobalSettings.cLogger_0.method_16("frmSingleOCR|BtnOCR_Click", ex, true);
                                 }
                             }));
                             // Passing true makes ConvertEndProcess open the result in a tab
@@ -1072,7 +1072,7 @@ namespace AdvancedPDFEditor.Views
                                         }
                                         catch (Exception ex)
                                         {
-                                            cGlobalSettings.cLogger_0.Error("frmSingleOCR|BtnOCR_Click", ex, true);
+                                            cGlobalSettings.cLogger_0.method_16("frmSingleOCR|BtnOCR_Click", ex, true);
                                         }
                                     }));
                                 // The intermediate .docx is deleted whether or not the PDF was
@@ -1085,7 +1085,7 @@ namespace AdvancedPDFEditor.Views
                                 }
                                 catch (Exception ex)
                                 {
-                                    cGlobalSettings.cLogger_0.Error("Unable to delete file:" , ex, true);
+                                    cGlobalSettings.cLogger_0.method_16("Unable to delete file:", ex, true);
                                 }
                                 break;
                             }
@@ -1096,18 +1096,18 @@ namespace AdvancedPDFEditor.Views
                                 try
                                 {
                                     if (!string.IsNullOrEmpty(errorMessage))
-                                        cGlobalSettings.cLogger_0.Info("Error message:" + errorMessage, false);
+                                        cGlobalSettings.cLogger_0.method_17("Error message:" + errorMessage, false);
                                     ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
                                     ((MainWindow)App.Current.MainWindow).frmWait_0.Close();
                                     ConvertEndProcess_Inner(false);
                                     if (!string.IsNullOrEmpty(errorMessage))
                                         ((MainWindow)App.Current.MainWindow).ShowMessageWindow(
-                                            cResourceManager.GetResourceMessage(this, "IDS_CONVERT_ERROR"),
+                                            cResourceManager.GetString("IDS_CONVERT_ERROR"),
                                             (Window)App.Current.MainWindow, false);
                                 }
                                 catch (Exception ex)
                                 {
-                                    cGlobalSettings.cLogger_0.Error("frmSingleOCR|ConvertEndProcess_Inner", ex, true);
+                                    cGlobalSettings.cLogger_0.method_16("frmSingleOCR|ConvertEndProcess_Inner", ex, true);
                                 }
                             }));
                         }
@@ -1217,7 +1217,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.Error("frmSingleOCR|PerformOCR", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmSingleOCR|PerformOCR", ex, true);
             }
         }
 
@@ -1248,7 +1248,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 catch (Exception ex)
                 {
-                    cGlobalSettings.cLogger_0.Error("frmSingleOCR|EnabledDisabled", ex, true);
+                    cGlobalSettings.cLogger_0.method_16("frmSingleOCR|EnabledDisabled", ex, true);
                 }
             }));
         }
@@ -1290,7 +1290,7 @@ namespace AdvancedPDFEditor.Views
                             Panel.SetZIndex(((MainWindow)(App.Current.MainWindow)).oMain, 101);
                             Panel.SetZIndex(((MainWindow)(App.Current.MainWindow)).oHome, 100);
                             ((MainWindow)(App.Current.MainWindow)).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
-                            App.AppManager.FileOpener.OpenFile(filepath);
+                            App.glEnOxfulL.FfafIhnHwLD.method_19(filepath);
                             if (((MainWindow)(App.Current.MainWindow)).ucMultiTabView_0 == null)
                             {
                                 ((MainWindow)(App.Current.MainWindow)).ucMultiTabView_0 = new ucMultiTabView();
@@ -1301,7 +1301,7 @@ namespace AdvancedPDFEditor.Views
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger_0.Error("frmSingleOCR|ConvertEndProcess_Inner", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("frmSingleOCR|ConvertEndProcess_Inner", ex, true);
                     }
                 }));
             else
@@ -1312,19 +1312,19 @@ namespace AdvancedPDFEditor.Views
                         // A failure with an empty error message just closes the dialog; only a
                         // message brings up the error window.
                         if (!string.IsNullOrEmpty(errorMessage))
-                            cGlobalSettings.cLogger_0.Info("Error message:" + errorMessage, false);
+                            cGlobalSettings.cLogger_0.method_17("Error message:" + errorMessage, false);
                         if (((MainWindow)App.Current.MainWindow).frmWait_0 != null)
                             ((MainWindow)App.Current.MainWindow).frmWait_0.Close();
                         ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
                         ConvertEndProcess_Inner(false);
                         if (!string.IsNullOrEmpty(errorMessage))
                             ((MainWindow)App.Current.MainWindow).ShowMessageWindow(
-                                cResourceManager.GetResourceMessage(this, "IDS_CONVERT_ERROR"),
+                                cResourceManager.GetString("IDS_CONVERT_ERROR"),
                                 (Window)App.Current.MainWindow, false);
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.cLogger_0.Error("frmSingleOCR|ConvertEndProcess_Inner", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("frmSingleOCR|ConvertEndProcess_Inner", ex, true);
                     }
                 }));
         }

@@ -38,7 +38,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalLogger.AppendError("frmTrailFeatureListNew:: Init: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmTrailFeatureListNew:: Init: ", ex);
             }
         }
 
@@ -67,7 +67,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalLogger.AppendError("frmTrailFeatureListNew.cs::LoadStrings()", ex);
+                cGlobalSettings.cLogger_0.method_16("frmTrailFeatureListNew.cs::LoadStrings()", ex);
             }
         }
 
@@ -81,12 +81,12 @@ namespace AdvancedPDFEditor.Views
                 // Codes are compared with ordinal, case-sensitive equality, so only these exact
                 // lower-case codes match. These six drop the feature lines from the XAML size 14
                 // to 13.
-                if (cGlobalSettings.ScanSettings.getAppLang().getCode() == "de" ||
-                    cGlobalSettings.ScanSettings.getAppLang().getCode() == "sv" ||
-                    cGlobalSettings.ScanSettings.getAppLang().getCode() == "no" ||
-                    cGlobalSettings.ScanSettings.getAppLang().getCode() == "fr" ||
-                    cGlobalSettings.ScanSettings.getAppLang().getCode() == "fi" ||
-                    cGlobalSettings.ScanSettings.getAppLang().getCode() == "nl")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "no" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi" ||
+                    cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl")
                 {
                     txtFeature1.FontSize = 13;
                     txtFeature2.FontSize = 13;
@@ -98,7 +98,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 // French also falls in the list above, so it gets both the smaller feature font
                 // and this button style.
-                if (cGlobalSettings.ScanSettings.getAppLang().getCode() == "fr")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
                 {
                     // FindResource throws when the key cannot be found; the catch below logs it.
                     btnUpgrade.Style = this.FindResource("btn_upgradeNow_ML_styl") as System.Windows.Style;
@@ -106,7 +106,7 @@ namespace AdvancedPDFEditor.Views
                 }
 
                 // Russian shrinks the feature lines to 13 and the main header from 22 to 20.
-                if (cGlobalSettings.ScanSettings.getAppLang().getCode() == "ru")
+                if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru")
                 {
                     txtFeature1.FontSize = 13;
                     txtFeature2.FontSize = 13;
@@ -122,7 +122,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalLogger.AppendError("frmTrailFeatureListNew:: contentMultiLingual: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmTrailFeatureListNew:: contentMultiLingual: ", ex);
             }
         }
 
@@ -174,7 +174,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalLogger.AppendError("frmTrialFeatureListNew:: UpdateUIData: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmTrialFeatureListNew:: UpdateUIData: ", ex);
             }
 
         }
@@ -186,12 +186,12 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)AdvancedPDFEditor.App.GetCurrent).CloseWindow(((MainWindow)AdvancedPDFEditor.App.GetCurrent).TrailFeatureListNewWindow);
-                App.Tracking.SendNagEvents(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.TrialExpireNg.ToString(), true, true, DaysLeft: 0, evetType: eReminderEventType.Close, remindof: eReminderOfType.APO);
+                ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrailFeatureListNewWindow);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.TrialExpireNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Close, reminderofferType: eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalLogger.AppendError("frmTrailFeatureListNew:: btnClose_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmTrailFeatureListNew:: btnClose_Click: ", ex);
             }
         }
         /// <summary>
@@ -199,15 +199,15 @@ namespace AdvancedPDFEditor.Views
         /// </summary>
         private void btnUpgrade_Click(object sender, RoutedEventArgs e)
         {            
-            ((MainWindow)AdvancedPDFEditor.App.GetCurrent).CloseWindow(((MainWindow)AdvancedPDFEditor.App.GetCurrent).TrailFeatureListNewWindow);
+            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrailFeatureListNewWindow);
             // Expired or registered users are reported as TrialExpireNag, users still in their
             // trial as freetrialpremiumfeatures.
             if ((cGlobalSettings.cRegDetails.IsExpired() || cGlobalSettings.cRegDetails.IsRegistered()))
-                ((MainWindow)AdvancedPDFEditor.App.GetCurrent).Upgrade_Event(cTrackingParameters.eNagName.TrialExpireNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+                ((MainWindow)App.object_0).Upgrade_Event(cTrackingParameters.eNagName.TrialExpireNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
             else
-                ((MainWindow)AdvancedPDFEditor.App.GetCurrent).Upgrade_Event(cTrackingParameters.eNagName.freetrialpremiumfeatures.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+                ((MainWindow)App.object_0).Upgrade_Event(cTrackingParameters.eNagName.freetrialpremiumfeatures.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
             // The product name is TrialExpireNg for both branches above.
-            App.Tracking.SendNagEvents(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.TrialExpireNg.ToString(), true, true, DaysLeft: 0, evetType: eReminderEventType.Action1, remindof: eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.TrialExpireNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Action1, reminderofferType: eReminderOfType.APO);
         }
 
         /// <summary>
@@ -215,10 +215,10 @@ namespace AdvancedPDFEditor.Views
         /// </summary>
         private void btnAlreadyPurchase_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)AdvancedPDFEditor.App.GetCurrent).CloseWindow(((MainWindow)AdvancedPDFEditor.App.GetCurrent).TrailFeatureListNewWindow);
-            ((MainWindow)AdvancedPDFEditor.App.GetCurrent).OpenActivationWindow((Window)AdvancedPDFEditor.App.GetCurrent);
+            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrailFeatureListNewWindow);
+            ((MainWindow)App.object_0).OpenActivationWindow((Window)App.object_0);
             
-            App.Tracking.SendNagEvents(cTrackingParameters.eUTM_BTN_TYPE.AlreadyPurchaseBtn.ToString(), cTrackingParameters.eProductName.TrialExpireNg.ToString(), true, true, DaysLeft: 0, evetType: eReminderEventType.Action2, remindof: eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AlreadyPurchaseBtn.ToString(), cTrackingParameters.eProductName.TrialExpireNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Action2, reminderofferType: eReminderOfType.APO);
         }
 
         /// <summary>
@@ -236,7 +236,7 @@ namespace AdvancedPDFEditor.Views
 
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalLogger.AppendError("frmUpgrade::Window_MouseLeftButtonDown:", ex);
+                cGlobalSettings.cLogger_0.method_16("frmUpgrade::Window_MouseLeftButtonDown:", ex);
             }
         }
     }

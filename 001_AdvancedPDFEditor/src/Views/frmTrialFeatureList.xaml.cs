@@ -105,7 +105,7 @@ namespace AdvancedPDFEditor.Views
             {
                 if(imgMOneyBack1.Source != null)
                 imgMOneyBack1.Source = null;
-                string asLang = cGlobalSettings.cScanSettings.GetSelectedLanguage().ToLower();
+                string asLang = cGlobalSettings.cScanSettings_0.method_24().ToLower();
                 switch (asLang)
                 {
                     case "de":
@@ -119,7 +119,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("LoadMBGLogoLang: ", ex);
+                cGlobalSettings.cLogger_0.method_16("LoadMBGLogoLang: ", ex);
             }
         }
         #endregion
@@ -231,7 +231,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger.LogError("frmTrialFeatureList:: UpdateUIData: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmTrialFeatureList:: UpdateUIData: ", ex);
 
             }
         }

@@ -48,7 +48,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalLogger.AppendError("frmTrialFeatureWIthPro.cs::LoadStrings()", ex);
+                cGlobalSettings.cLogger_0.method_16("frmTrialFeatureWIthPro.cs::LoadStrings()", ex);
             }
         }
 
@@ -75,15 +75,15 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)AdvancedPDFEditor.App.GetCurrent).CloseWindow(((MainWindow)AdvancedPDFEditor.App.GetCurrent).TrialFeatureWithProWindow);
+                ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrialFeatureWithProWindow);
                 // Sent only after the close succeeds; if closing throws, no close event is
                 // reported. DaysLeft is always 0 from this window.
-                App.Tracking.SendNagEvents(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), IsRetryReport: true, isInternet: true, DaysLeft: 0, evetType: eReminderEventType.Close, remindof: eReminderOfType.APO);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), IsRetryReport: true, isInternet: true, nagCounter: 0, remindereventType: eReminderEventType.Close, reminderofferType: eReminderOfType.APO);
             }
                 
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalLogger.AppendError("frmTrialFeatureWIthPro:: btnClose_Click: ", ex);
+                cGlobalSettings.cLogger_0.method_16("frmTrialFeatureWIthPro:: btnClose_Click: ", ex);
             }
         }
 
@@ -93,11 +93,11 @@ namespace AdvancedPDFEditor.Views
         private void btnUpgrade_Click(object sender, RoutedEventArgs e)
         {
             
-            ((MainWindow)AdvancedPDFEditor.App.GetCurrent).CloseWindow(((MainWindow)AdvancedPDFEditor.App.GetCurrent).TrialFeatureWithProWindow);
+            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrialFeatureWithProWindow);
             // The window is already closed when the page opens; if opening throws, the tracking
             // event below is not sent and the exception leaves this handler.
             AppFunctions.OpenUrl(clsUrls.OpenUrlModule("https://www.pdfeditor.example/price/", false));
-            App.Tracking.SendNagEvents(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), true, true, DaysLeft: 0, evetType: eReminderEventType.Action1, remindof: eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Action1, reminderofferType: eReminderOfType.APO);
 
         }
 
@@ -106,11 +106,11 @@ namespace AdvancedPDFEditor.Views
         /// </summary>      
         private void btnTryNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)AdvancedPDFEditor.App.GetCurrent).CloseWindow(((MainWindow)AdvancedPDFEditor.App.GetCurrent).TrialFeatureWithProWindow);
-            ((MainWindow)AdvancedPDFEditor.App.GetCurrent).OpenActivationWindow((Window)AdvancedPDFEditor.App.GetCurrent);
+            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrialFeatureWithProWindow);
+            ((MainWindow)App.object_0).OpenActivationWindow((Window)App.object_0);
             // Reported with the same button type and Action2 as the activation button of the other
             // window; only the product name tells them apart.
-            App.Tracking.SendNagEvents(cTrackingParameters.eUTM_BTN_TYPE.AlreadyPurchaseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), true, true, DaysLeft: 0, evetType: eReminderEventType.Action2, remindof: eReminderOfType.APO);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AlreadyPurchaseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Action2, reminderofferType: eReminderOfType.APO);
 
         }
 
@@ -129,7 +129,7 @@ namespace AdvancedPDFEditor.Views
 
             catch (Exception ex)
             {
-                cGlobalSettings.GlobalLogger.AppendError("frmTrialFeatureWIthPro::Window_MouseLeftButtonDown:", ex);
+                cGlobalSettings.cLogger_0.method_16("frmTrialFeatureWIthPro::Window_MouseLeftButtonDown:", ex);
             }
         }
 

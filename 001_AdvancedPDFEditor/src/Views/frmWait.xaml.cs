@@ -41,7 +41,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.FormatAndSave("frmWait:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmWait:: Window_Loaded: ", ex, true);
             }
         }
         #endregion

@@ -76,19 +76,19 @@ namespace AdvancedPDFEditor.Views
         private void SetInfoBtnPosition()
         {
             // For French
-            if (cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "fr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
                 btnWordCount.Width = 155;
 
             // For these languages show the example text as tooltip of the info image
-            if (cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "es" ||
-                cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "de" ||
-                cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "no" ||
-                cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "nl" ||
-                cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "sv" ||
-                cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "fi" ||
-                cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "ptbr" ||
-                cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "ru" ||
-                cGlobalSettings.ScanSettings.GetLanguage().GetCode() == "fr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "es" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "de" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "no" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
 
                 ImgInfo.ToolTip = btnInfo.Content;
         }
@@ -111,17 +111,17 @@ namespace AdvancedPDFEditor.Views
                         if (value > 0 && value <= 100)
                             progressBar.Value = value;
 
-                        ((MainWindow)App.MainWindowObject).WordCountWindow.txtWordCount.Text = status + " " + cResourceManager.GetString(@"IDS_GWN_WORDS");
+                        ((MainWindow)App.object_0).WordCountWindow.txtWordCount.Text = status + " " + cResourceManager.GetString(@"IDS_GWN_WORDS");
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.Logger.WriteException("frmWordCount:: UpdateProgressInner: ", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("frmWordCount:: UpdateProgressInner: ", ex, true);
                     }
                 });
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.WriteException("frmWordCount:: UpdateProgress: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmWordCount:: UpdateProgress: ", ex, true);
             }
         }
 
@@ -148,7 +148,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.WriteException("frmWordCount:: Window_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmWordCount:: Window_Loaded: ", ex, true);
             }
         }
 
@@ -174,7 +174,7 @@ namespace AdvancedPDFEditor.Views
                     }
                     catch (Exception ex)
                     {
-                        cGlobalSettings.Logger.WriteException("frmWordCount:: GetWordCount_Inner: ", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("frmWordCount:: GetWordCount_Inner: ", ex, true);
                     }
                 });
             }
@@ -182,7 +182,7 @@ namespace AdvancedPDFEditor.Views
             {
                 // The inner catch already logs failures from the count itself, so this only
                 // catches errors in building the page list.
-                cGlobalSettings.Logger.WriteException("frmWordCount:: GetWordCount: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmWordCount:: GetWordCount: ", ex, true);
             }
             finally
             {
@@ -200,15 +200,15 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).WordCountWindow, null);
+                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).WordCountWindow, null);
                 // Tracking runs after the window is asked to close, with the Cancel button type
                 // and no reminder event.
-                App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.WordCountWindow.ToString(),
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.WordCountWindow.ToString(),
                                          true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.WriteException("frmWordCount:: btnCancel_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmWordCount:: btnCancel_Click: ", ex, true);
             }
         }
 
@@ -219,9 +219,9 @@ namespace AdvancedPDFEditor.Views
         /// <param name="e"></param>
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.MainWindowObject).CloseChildWindow(((MainWindow)App.MainWindowObject).WordCountWindow, null);
+            ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).WordCountWindow, null);
             // Close is tracked with eReminderEventType.Close, while Cancel is tracked with None.
-            App.Tracking.TrackEvent(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.WordCountWindow.ToString(),
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.WordCountWindow.ToString(),
                                             true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
 
@@ -368,7 +368,7 @@ namespace AdvancedPDFEditor.Views
             {
                 // Text that is not a number, or is too large for an int, throws in Convert.ToInt32
                 // and ends here with the "enter value" message instead of the "invalid range" one.
-                cGlobalSettings.Logger.WriteException("frmCustomPageRangeSettings:: IsValid: ", srcExcep, true);
+                cGlobalSettings.cLogger_0.method_16("frmCustomPageRangeSettings:: IsValid: ", srcExcep, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
                 txtErrorMsg.Text = cResourceManager.GetString(@"IDS_ENTER_VALUE");
                 return false;
@@ -460,7 +460,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception srcExcep)
             {
-                cGlobalSettings.Logger.WriteException("frmCustomPageRangeSettings:: IsValidString: ", srcExcep, true);
+                cGlobalSettings.cLogger_0.method_16("frmCustomPageRangeSettings:: IsValidString: ", srcExcep, true);
                 txtErrorMsg.Visibility = Visibility.Visible;
                 txtErrorMsg.Text = cResourceManager.GetString(@"IDS_ENTER_VALUE");
                 return false;
@@ -528,7 +528,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.WriteException("frmWordCount:: BtnWordCount_Click: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("frmWordCount:: BtnWordCount_Click: ", ex, true);
             }
         }
     }

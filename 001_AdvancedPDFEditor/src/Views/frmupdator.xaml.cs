@@ -55,7 +55,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception err)
             {
-                cGlobalSettings.cLogger.LogError("UpdateProgress \t oUpdater_oShowUpdateInitializedEvent:: ", err);
+                cGlobalSettings.cLogger_0.method_16("UpdateProgress \t oUpdater_oShowUpdateInitializedEvent:: ", err);
             }
         }
 
@@ -74,7 +74,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception err)
             {
-                cGlobalSettings.cLogger.LogError("UpdateProgress \t DisplayStatus", err);
+                cGlobalSettings.cLogger_0.method_16("UpdateProgress \t DisplayStatus", err);
             }
         }
 
@@ -99,7 +99,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception err)
             {
-                cGlobalSettings.cLogger.LogError("UpdateProgress \t DisplayStatus", err);
+                cGlobalSettings.cLogger_0.method_16("UpdateProgress \t DisplayStatus", err);
             }
         }
 
@@ -160,7 +160,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception err)
             {
-                cGlobalSettings.cLogger.LogError("UpdateProgress \t oUpdater_oShowUpdateFinishedEvent", err);
+                cGlobalSettings.cLogger_0.method_16("UpdateProgress \t oUpdater_oShowUpdateFinishedEvent", err);
             }
         }
 
@@ -223,7 +223,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception err)
             {
-                cGlobalSettings.cLogger.LogError("UpdateProgress \t StartUpdater", err);
+                cGlobalSettings.cLogger_0.method_16("UpdateProgress \t StartUpdater", err);
             }
         }
         #endregion
@@ -244,7 +244,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception err)
             {
-                cGlobalSettings.cLogger.LogError("UpdateProgress \t frmUpdateProgress_Loaded", err);
+                cGlobalSettings.cLogger_0.method_16("UpdateProgress \t frmUpdateProgress_Loaded", err);
             }
         }
         private void UpdateProgress(object sender)
@@ -265,7 +265,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception err)
             {
-                cGlobalSettings.cLogger.LogError("UpdateProgress \t btnOK_Click", err);
+                cGlobalSettings.cLogger_0.method_16("UpdateProgress \t btnOK_Click", err);
             }
 
         }

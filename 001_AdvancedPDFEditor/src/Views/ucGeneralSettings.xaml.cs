@@ -53,7 +53,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("ucGeneralSettings:: Init: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucGeneralSettings:: Init: ", ex);
             }
         }
 
@@ -95,7 +95,7 @@ namespace AdvancedPDFEditor.Views
             // ItemsSource must be set first. Setting SelectedIndex raises SelectionChanged, which
             // returns early because the tag matches the saved language (case-insensitive).
             this.cboLanguage.SelectedIndex = this._lstLanguages
-                .Where(p => string.Compare(cGlobalSettings.ScanSettings.GetSelectedLanguage(), p.Tag, true) == 0)
+                .Where(p => string.Compare(cGlobalSettings.cScanSettings_0.method_24(), p.Tag, true) == 0)
                 .FirstOrDefault().LanguageIdx;            
         }
 
@@ -130,7 +130,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("ucGeneralSettings:: LoadSettings: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucGeneralSettings:: LoadSettings: ", ex);
             }
         }
 
@@ -151,14 +151,14 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("ucGeneralSettings:: LoadStrings: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucGeneralSettings:: LoadStrings: ", ex);
             }
         }
 
         private void AdjustContentSnippet()
         {
             // Widens the combo box only for the "ptbr" language tag.
-            if (cGlobalSettings.ScanSettings.GetSelectedLanguage().ToLower() == "ptbr")
+            if (cGlobalSettings.cScanSettings_0.method_24().ToLower() == "ptbr")
                 cboLanguage.Width = 260;
         }
 
@@ -172,7 +172,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("ucGeneralSettings:: UpdateUIData: ", ex);
+                cGlobalSettings.cLogger_0.method_16("ucGeneralSettings:: UpdateUIData: ", ex);
             }
         }
 
@@ -220,7 +220,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 catch (Exception ex) // security exception and other
                 {
-                    cGlobalSettings.Logger.LogException("RunHelperApp:: ", ex);
+                    cGlobalSettings.cLogger_0.method_16("RunHelperApp:: ", ex);
                 }
             }
             else
@@ -261,7 +261,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 catch (Exception ex) // security exception and other
                 {
-                    cGlobalSettings.Logger.LogException("RunHelperApp_Updates:: ", ex);
+                    cGlobalSettings.cLogger_0.method_16("RunHelperApp_Updates:: ", ex);
                 }
             }
             else
@@ -300,7 +300,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex) // security exception and other
             {
-                cGlobalSettings.Logger.LogException("RunHelperApp_VirtualPrinter:: ", ex);
+                cGlobalSettings.cLogger_0.method_16("RunHelperApp_VirtualPrinter:: ", ex);
             }
 
             return bIsChecked;
@@ -321,35 +321,35 @@ namespace AdvancedPDFEditor.Views
 
                 // This early return is what stops a prompt when code sets SelectedIndex itself, as
                 // the revert below does.
-                if (string.Compare(cGlobalSettings.ScanSettings.GetSelectedLanguage(), _tag, true) == 0)
+                if (string.Compare(cGlobalSettings.cScanSettings_0.method_24(), _tag, true) == 0)
                     return;
 
                 _confirmMsg = cResourceManager.GetString("IDS_RESTART_CONFIRM_MSG");
 
-                ((MainWindow)App.MainWindowObject).AlertBox = new frmAlertBox(_confirmMsg, MessageBoxButton.YesNo, null, false);
-                ((MainWindow)App.MainWindowObject).SetWindowMousePos(((MainWindow)App.MainWindowObject).AlertBox, (Window)App.MainWindowObject, true);
+                ((MainWindow)App.object_0).AlertBox = new frmAlertBox(_confirmMsg, MessageBoxButton.YesNo, null, false);
+                ((MainWindow)App.object_0).SetWindowMousePos(((MainWindow)App.object_0).AlertBox, (Window)App.object_0, true);
 
-                if (((MainWindow)App.MainWindowObject).AlertResult == 0) // Yes
+                if (((MainWindow)App.object_0).AlertResult == 0) // Yes
                 {
                     // The save happens before the restart so the new process starts with the
                     // chosen language.
-                    cGlobalSettings.ScanSettings.SetSelectedLanguage(_tag);
-                    cGlobalSettings.ScanSettings.Save();
+                    cGlobalSettings.cScanSettings_0.SetLanguage(_tag);
+                    cGlobalSettings.cScanSettings_0.SaveSettings();
 
-                    ((MainWindow)App.MainWindowObject).RestartApp(Process.GetCurrentProcess().Id);
+                    ((MainWindow)App.object_0).RestartApp(Process.GetCurrentProcess().Id);
                 }
                 else
                 {
                     // Changing SelectedIndex re-enters this handler. The tag then equals the saved
                     // language, so it returns without asking again. This lookup compares tags
                     // case-sensitively.
-                    Int32 _previouslySelectedIdx = this._lstLanguages.Where(p => p.Tag == cGlobalSettings.ScanSettings.GetSelectedLanguage()).FirstOrDefault().LanguageIdx;
+                    Int32 _previouslySelectedIdx = this._lstLanguages.Where(p => p.Tag == cGlobalSettings.cScanSettings_0.method_24()).FirstOrDefault().LanguageIdx;
                     cboLanguage.SelectedIndex = _previouslySelectedIdx;
                 }
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException(String.Format("frmMain|cmLanguage_ItemClicked|{0}", ex.Message));
+                cGlobalSettings.cLogger_0.method_17(String.Format("frmMain|cmLanguage_ItemClicked|{0}", ex.Message));
             }
         }
 

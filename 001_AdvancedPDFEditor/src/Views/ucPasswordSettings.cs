@@ -79,15 +79,15 @@ namespace AdvancedPDFEditor.Views
 			try
 			{
 				string pwdString;
-				ShowPwd = cResourceManager.smethod_3("IDS_SHOWPWD");
+				ShowPwd = cResourceManager.GetString("IDS_SHOWPWD");
 				chkAuto.IsChecked = cGlobalSettings.smethod_156();
-				txtGenSecurityHeader.Text = cResourceManager.smethod_3("IDS_GENERAL_SECURITY_HEADER");
-				txtSecurity.Text = cResourceManager.smethod_3("IDS_TAB_SECURITY_HEADER");
-				chkAuto.Content = cResourceManager.smethod_3("IDS_GENERAL_SECURITY_CHKBOX");
-				lblPreset.Text = cResourceManager.smethod_3("IDS_PRESET");
-				lblP1.Text = cResourceManager.smethod_3("IDS_PWD") + " 1:";
-				lblP2.Text = cResourceManager.smethod_3("IDS_PWD") + " 2:";
-				lblP3.Text = cResourceManager.smethod_3("IDS_PWD") + " 3:";
+				txtGenSecurityHeader.Text = cResourceManager.GetString("IDS_GENERAL_SECURITY_HEADER");
+				txtSecurity.Text = cResourceManager.GetString("IDS_TAB_SECURITY_HEADER");
+				chkAuto.Content = cResourceManager.GetString("IDS_GENERAL_SECURITY_CHKBOX");
+				lblPreset.Text = cResourceManager.GetString("IDS_PRESET");
+				lblP1.Text = cResourceManager.GetString("IDS_PWD") + " 1:";
+				lblP2.Text = cResourceManager.GetString("IDS_PWD") + " 2:";
+				lblP3.Text = cResourceManager.GetString("IDS_PWD") + " 3:";
 				// Both controls of a row get the same value, so whichever view is visible shows
 				// the stored preset.
 				txtPassword1.Text = (txtPwdBox1.Password = (pwdString = cGlobalSettings.smethod_171(cGlobalSettings.smethod_150())));

@@ -388,7 +388,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_PDFA_MSG_PREVENT"), (MainWindow)App.object_0, false);
+                ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_PDFA_MSG_PREVENT"), (MainWindow)App.object_0, false);
                 if (((MainWindow)App.object_0).int_0 == 2)
                 {
                    bool_5 = false;
@@ -532,7 +532,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_DIGISIGN_ENABLEEDITING"), (MainWindow)App.object_0, false);
+                ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_DIGISIGN_ENABLEEDITING"), (MainWindow)App.object_0, false);
                 if (((MainWindow)App.object_0).int_0 == 2)
                 {
                     bool_5 = false;

@@ -324,7 +324,7 @@ namespace AdvancedPDFEditor.Views
         private void ShowLoadingPanel()
         {
             ((UIElement)this.grdLoading).Visibility = Visibility.Visible;
-            this.txtLoadMsg.Text = cResourceManager.smethod_3("IDS_PDF_WAIT");
+            this.txtLoadMsg.Text = cResourceManager.GetString("IDS_PDF_WAIT");
             ((UIElement)this.grdMainGrid).Visibility = Visibility.Collapsed;
             ((MainWindow)App.object_0).ucMultiTabView_0.IsEnabled = false;
         }
@@ -343,7 +343,7 @@ namespace AdvancedPDFEditor.Views
         {
             if (((MainWindow)App.object_0).frmAlertBox_0 != null)
                 ((MainWindow)App.object_0).frmAlertBox_0 = (frmAlertBox)null;
-            ((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(cResourceManager.smethod_3("IDS_INVALID_PDF_REPAIR"), MessageBoxButton.YesNo);
+            ((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(cResourceManager.GetString("IDS_INVALID_PDF_REPAIR"), MessageBoxButton.YesNo);
             ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
             if (((MainWindow)App.object_0).int_0 == 1 || ((MainWindow)App.object_0).int_0 == 3)
             {
@@ -371,7 +371,7 @@ namespace AdvancedPDFEditor.Views
                 string outPath = Path.GetDirectoryName(this.method_2());
                 if (!pdfRepair.method_4(this.method_2(), ref outPath))
                 {
-                    ((MainWindow)App.object_0).method_34(cResourceManager.smethod_3("IDS_INVALID_PDF"), (Window)App.object_0);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_INVALID_PDF"), (Window)App.object_0);
                     TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault<TabItemModel>(new Func<TabItemModel, bool>(this.IsTabToCloseAfterRepairFailure));
                     App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove(tabItemModel);
                     if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)

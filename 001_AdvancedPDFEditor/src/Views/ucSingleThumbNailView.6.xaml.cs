@@ -52,7 +52,7 @@ namespace AdvancedPDFEditor.Views
 							if (cGlobalSettings.ShowMessageOnce == cClientEnum.eMessageControl.None)
 							{
 								cGlobalSettings.ShowMessageOnce = cClientEnum.eMessageControl.Shown;
-								cGlobalSettings.oClientMsg.MsgBoxShow(cResourceManager.smethod_3("Msg_DocPagecontainemptypages"), MessageBoxButton.OK, MessageBoxImage.Information);
+								cGlobalSettings.oClientMsg.MsgBoxShow(cResourceManager.GetString("Msg_DocPagecontainemptypages"), MessageBoxButton.OK, MessageBoxImage.Information);
 							}
 						});
 						if (docx == null || (docx.Pages != null && docx.Pages.Count == 0))
@@ -117,7 +117,7 @@ namespace AdvancedPDFEditor.Views
 								cGlobalSettings.cLogger_0.method_16("Unable to combined pdf pages:", exCombine, logRequired: true);
 								App.object_0.Dispatcher.Invoke((Action)delegate
 								{
-									cGlobalSettings.oClientMsg.MsgBoxShow(cResourceManager.smethod_3("PDF_ERROR"), MessageBoxButton.OK, MessageBoxImage.Information);
+									cGlobalSettings.oClientMsg.MsgBoxShow(cResourceManager.GetString("PDF_ERROR"), MessageBoxButton.OK, MessageBoxImage.Information);
 								});
 								return false;
 							}
@@ -206,7 +206,7 @@ namespace AdvancedPDFEditor.Views
 									bool_5 = true;
 									conf = singleThumbDocViewer.LoadedDocument.Conformance;
 									conforMancePdf = ((MainWindow)App.object_0).GetConformance(conf);
-									strpdfAMessg = string.Format(cResourceManager.smethod_3("IDS_PDFA_PREVENT_EDITING"), conforMancePdf);
+									strpdfAMessg = string.Format(cResourceManager.GetString("IDS_PDFA_PREVENT_EDITING"), conforMancePdf);
 									cGlobalSettings.cLogger_0.method_15(conforMancePdf + "--" + strpdfAMessg, false, true);
 								}
 								singleThumbDocViewer.ZoomMode = ZoomMode.Default;

@@ -124,7 +124,7 @@ namespace AdvancedPDFEditor.Views
                     text = Path.GetFileNameWithoutExtension(text);
                     string text3 = text.Remove(0, 3);
                     text3 = text2 + "_" + text3;
-                    ((MainWindow)App.object_0).cHome_0.method_4(new cRecentFiles
+                    ((MainWindow)App.object_0).cHome_0.AddNewRecord(new cRecentFiles
                     {
                         IsStarredFile = false,
                         IsActiveFile = true,
@@ -135,7 +135,7 @@ namespace AdvancedPDFEditor.Views
                         FileSize = recentFileMatch.float_0.ToString("N2"),
                         IsScannedPdf = flag
                     });
-                    ((MainWindow)App.object_0).cHome_0.fiGfrkIyWkJ(new cRecentFolders
+                    ((MainWindow)App.object_0).cHome_0.AddNewFolderRecord(new cRecentFolders
                     {
                         bIsActive = true,
                         folderpath = Path.GetDirectoryName(string_1)
@@ -168,7 +168,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     ((UIElement)ucSingleThumbNailView_0.object_1).Visibility = Visibility.Collapsed;
                     ((UIElement)ucSingleThumbNailView_0.object_0).Visibility = Visibility.Visible;
-                    ucSingleThumbNailView_0.txtScannedPdfMsg.Text = cResourceManager.smethod_3("IDS_SCANNED_PDF");
+                    ucSingleThumbNailView_0.txtScannedPdfMsg.Text = cResourceManager.GetString("IDS_SCANNED_PDF");
                 }
                 else
                 {
@@ -194,7 +194,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     ((UIElement)ucSingleThumbNailView_0.object_1).Visibility = Visibility.Collapsed;
                     ((UIElement)ucSingleThumbNailView_0.object_0).Visibility = Visibility.Visible;
-                    ucSingleThumbNailView_0.txtScannedPdfMsg.Text = cResourceManager.smethod_3("IDS_SCANNED_PDF");
+                    ucSingleThumbNailView_0.txtScannedPdfMsg.Text = cResourceManager.GetString("IDS_SCANNED_PDF");
                 }
                 ucSingleThumbNailView_0.grdDocView.RowDefinitions[0].Height = new GridLength(32.0);
             }

@@ -260,7 +260,7 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("ucSingleThumbNailView:: LoadString: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucSingleThumbNailView:: LoadString: ", ex, true);
             }
         }
 
@@ -269,7 +269,7 @@ namespace AdvancedPDFEditor.Views
             // The layout is chosen by the OCR language code, not the UI culture. Several blocks
             // can apply to one code. For "fi", the width of 115 set further down overrides the
             // style set first. For "ru", both the OCR and the signature button blocks apply.
-            if (cGlobalSettings.ScanSettings.GetOcrLanguage().GetIsoCode() == "de")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "de")
             {
                 btnPerformOCR.Width = 220;
                 btnPerformOCR.Height = 25;
@@ -283,7 +283,7 @@ namespace AdvancedPDFEditor.Views
                 btnDigiSignEnableEditing.Style = this.FindResource("ButtonBlueRound_ML") as Style;
             }
 
-            if (cGlobalSettings.ScanSettings.GetOcrLanguage().GetIsoCode() == "it")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "it")
             {
                 btnPerformOCR.Style = this.FindResource("btn_performOCR_style") as Style;
                 btnPerformOCR.Padding = new Thickness(3, 0, 3, 0);
@@ -291,21 +291,21 @@ namespace AdvancedPDFEditor.Views
                 btnDigiSignEnableEditing.Style = this.FindResource("ButtonBlueRound_ML") as Style;
             }
 
-            if (cGlobalSettings.ScanSettings.GetOcrLanguage().GetIsoCode() == "fi")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi")
             {
                 btnPerformOCR.Style = this.FindResource("btn_performOCR_style") as Style;
                 btnPerformOCR.Padding = new Thickness(3, 0, 3, 0);
                 btnPerformOCR.Margin = new Thickness(5, 0, 7, 0);
             }
 
-            if (cGlobalSettings.ScanSettings.GetOcrLanguage().GetIsoCode() == "ru")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru")
             {
                 btnPerformOCR.Style = this.FindResource("btn_performOCR_style") as Style;
                 btnPerformOCR.Padding = new Thickness(3, 0, 3, 0);
                 btnPerformOCR.Margin = new Thickness(5, 0, 7, 0);
             }
 
-            if (cGlobalSettings.ScanSettings.GetOcrLanguage().GetIsoCode() == "fi")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fi")
             {
                 btnViewSign.Width = 150;
                 btnViewSign.Padding = new Thickness(4, 0, 4, 0);
@@ -313,7 +313,7 @@ namespace AdvancedPDFEditor.Views
                 btnDigiSignEnableEditing.Style = this.FindResource("ButtonBlueRound_ML") as Style;
             }
 
-            if (cGlobalSettings.ScanSettings.GetOcrLanguage().GetIsoCode() == "ru" || cGlobalSettings.ScanSettings.GetOcrLanguage().GetIsoCode() == "fr" || cGlobalSettings.ScanSettings.GetOcrLanguage().GetIsoCode() == "nl")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr" || cGlobalSettings.cScanSettings_0.method_16().method_0() == "nl")
             {
                 btnViewSign.Style = this.FindResource("ButtonBlueRound_ML") as Style;
                 btnDigiSignEnableEditing.Style = this.FindResource("ButtonBlueRound_ML") as Style;
@@ -347,13 +347,13 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("ucSingleThumbNailView:: UserControl_Loaded: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucSingleThumbNailView:: UserControl_Loaded: ", ex, true);
             }
             finally
             {
                 // Runs even when the load is skipped or fails, after the background thread has
                 // started.
-                App.FlushMemory();
+                App.smethod_0();
             }
         }
 
@@ -397,11 +397,11 @@ namespace AdvancedPDFEditor.Views
             }
             catch (Exception ex)
             {
-                cGlobalSettings.Logger.LogException("ucPdfViewer.cs::Init()", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::Init()", ex, true);
             }
             finally
             {
-                App.FlushMemory();
+                App.smethod_0();
             }
         }
 
@@ -567,11 +567,11 @@ namespace AdvancedPDFEditor.Views
                 // repair attempt runs before the error is logged.
                 bExceptionInConstructor = true;
                 CheckForCorruptedFile(loadDocPath, ref pdfLoadedDocument);
-                cGlobalSettings.Logger.LogException("ucPdfViewer.cs:: LoadedPdfDocument(): ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs:: LoadedPdfDocument(): ", ex, true);
             }
             finally
             {
-                App.FlushMemory();
+                App.smethod_0();
             }
         }
 
@@ -624,13 +624,13 @@ namespace AdvancedPDFEditor.Views
             {
                 // Failures in analysis or repair are only logged. The caller gets back whatever
                 // pdfLoadedDocument held before.
-                cGlobalSettings.Logger.LogException("CheckForCorruptedFile:: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("CheckForCorruptedFile:: ", ex, true);
             }
             finally
             {
                 results = null;
                 analyzer = null;
-                App.FlushMemory();
+                App.smethod_0();
             }
         }
 

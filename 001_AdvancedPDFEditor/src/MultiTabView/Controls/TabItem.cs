@@ -78,7 +78,7 @@ namespace MultiTabView.Controls
 			}
 			catch (Exception ex1)
 			{
-				cGlobalSettings.cLogger_0.LogError("Unable to close loaded document:", ex1, true);
+				cGlobalSettings.cLogger_0.method_16("Unable to close loaded document:", ex1, true);
 			}
 			dv.singleThumbNailViewModel_0.pdfPages = null;
 			tabItemModel_0.TabContentControl = null;
@@ -87,25 +87,25 @@ namespace MultiTabView.Controls
 			if (!((tabControl_0.Items.Count) > 0))
 			{
 				cGlobalSettings.dictionary_0.Clear();
-				Panel.SetZIndex(((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).oMain, 100);
-				Panel.SetZIndex(((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).oHome, 101);
+				Panel.SetZIndex(((MainWindow)App.object_0).oMain, 100);
+				Panel.SetZIndex(((MainWindow)App.object_0).oHome, 101);
 
-				((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).btnHome.Visibility = Visibility.Visible;
-				((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).SelectionType = 14;
-				((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).oMain).stkPageViewer.Visibility = Visibility.Hidden;
-				((AdvancedPDFEditor.UserControls.ucHome)((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).oHome).zControl_Loaded(null, null);
-				((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).oHeader.stkMainHeaderPanel.Visibility = Visibility.Hidden;
-				((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).method_75(true);
+				((MainWindow)App.object_0).btnHome.Visibility = Visibility.Visible;
+				((MainWindow)App.object_0).SelectionType = 14;
+				((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).stkPageViewer.Visibility = Visibility.Hidden;
+				((AdvancedPDFEditor.UserControls.ucHome)((MainWindow)App.object_0).oHome).zControl_Loaded(null, null);
+				((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Hidden;
+				((MainWindow)App.object_0).method_75(true);
 
 
 			}
-			if (((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).cActionEdit_0 != null && ((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).cActionForm_0 != null)
+			if (((MainWindow)App.object_0).cActionEdit_0 != null && ((MainWindow)App.object_0).cActionForm_0 != null)
 			{
-				AdvancedPDFEditor.ControlMethods.cActionEdit cActionEdit = ((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).cActionEdit_0 as AdvancedPDFEditor.ControlMethods.cActionEdit;
-				AdvancedPDFEditor.ControlMethods.cActionEdit cActionEdit2 = ((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).cActionEdit_0 as AdvancedPDFEditor.ControlMethods.cActionEdit;
-				AdvancedPDFEditor.ControlMethods.cActionAnnotate cActionAnnotate = ((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).cActionAnnotate_0 as AdvancedPDFEditor.ControlMethods.cActionAnnotate;
-				AdvancedPDFEditor.ControlMethods.cActionForm cActionForm = ((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).cActionForm_0 as AdvancedPDFEditor.ControlMethods.cActionForm;
-				((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).cActionForm_0.bCheck = false;
+				AdvancedPDFEditor.ControlMethods.cActionEdit cActionEdit = ((MainWindow)App.object_0).cActionEdit_0 as AdvancedPDFEditor.ControlMethods.cActionEdit;
+				AdvancedPDFEditor.ControlMethods.cActionEdit cActionEdit2 = ((MainWindow)App.object_0).cActionEdit_0 as AdvancedPDFEditor.ControlMethods.cActionEdit;
+				AdvancedPDFEditor.ControlMethods.cActionAnnotate cActionAnnotate = ((MainWindow)App.object_0).cActionAnnotate_0 as AdvancedPDFEditor.ControlMethods.cActionAnnotate;
+				AdvancedPDFEditor.ControlMethods.cActionForm cActionForm = ((MainWindow)App.object_0).cActionForm_0 as AdvancedPDFEditor.ControlMethods.cActionForm;
+				((MainWindow)App.object_0).cActionForm_0.bCheck = false;
 				cActionForm.bText = false;
 				cActionAnnotate.bAddNotes = false;
 				cActionEdit2.bTextCallout = false;
@@ -146,28 +146,28 @@ namespace MultiTabView.Controls
 					string fileName = tabItemModel.PdfName;
 					string str_msg = AdvancedPDFEditor.cResourceManager.GetString("IDS_BEFORESAVE");
 					string message = string.Format(str_msg, fileName);
-					if (((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).frmAlertBox_0 != null)
-						((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).frmAlertBox_0 = null;
-					((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).frmAlertBox_0 = new frmAlertBox(message, MessageBoxButton.YesNoCancel, null, false);
-					((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).method_23(((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).frmAlertBox_0, AdvancedPDFEditor.App.ibasedontlyAdvancedPdf, true);
-					if (((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).int_0 == 1)
+					if (((MainWindow)App.object_0).frmAlertBox_0 != null)
+						((MainWindow)App.object_0).frmAlertBox_0 = null;
+					((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(message, MessageBoxButton.YesNoCancel, null, false);
+					((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, App.object_0, true);
+					if (((MainWindow)App.object_0).int_0 == 1)
 					{
 						OnCloseClick(tabItemModel, parent);
 					}
-					else if (((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).int_0 == 3)
+					else if (((MainWindow)App.object_0).int_0 == 3)
 					{
 						return;
 					}
-					else if (((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).int_0 == 0)
+					else if (((MainWindow)App.object_0).int_0 == 0)
 					{
-						await Task.Run(() => ((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)AdvancedPDFEditor.App.ibasedontlyAdvancedPdf).oMain).Save(tabItemModel.PdfFullPath, true));
+						await Task.Run(() => ((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).Save(tabItemModel.PdfFullPath, true));
 					}
 				}
 				else
 				{
 					OnCloseClick(tabItemModel, parent);
 				}
-				AdvancedPDFEditor.App.smethod_0();
+				App.smethod_0();
 			}
 		}
 	}

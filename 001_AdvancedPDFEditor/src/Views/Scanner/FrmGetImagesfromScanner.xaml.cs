@@ -60,36 +60,36 @@ namespace AdvancedPDFEditor.Views.Scanner
         {
             try
             {
-                txtHeader.Text = cResourceManager.smethod_3("IDS_INSERTFROMSCANNER");
-                lblScanner.Text = cResourceManager.smethod_3("IDS_SCANNER");
-                chkDefaultScannerSettings.Content = cResourceManager.smethod_3("IDS_SCANNERINTERFACE");
-                lblScannerParams.Text = cResourceManager.smethod_3("IDS_SCANNERPARAMETERS");
-                lblColorMode.Text = cResourceManager.smethod_3("IDS_COLORMODE");
-                BW.Content = cResourceManager.smethod_3("IDS_BW_COLOR");
-                Gray.Content = cResourceManager.smethod_3("IDS_GRAY_COLOR");
-                Color.Content = cResourceManager.smethod_3("IDS_COLOR");
-                lblResolution.Text = cResourceManager.smethod_3("IDS_RESOLUTION");
-                lblPageSize.Text = cResourceManager.smethod_3("IDS_PAGE_SIZE");
-                lblADF.Text = cResourceManager.smethod_3("IDS_ADF");
-                useAdfCheckBox.Content = cResourceManager.smethod_3("IDS_USE_ADF");
-                useDuplexCheckBox.Content = cResourceManager.smethod_3("IDS_USE_DUPLEX");
-                acquireAllImagesRadioButton.Content = cResourceManager.smethod_3("IDS_ACQUIREALLIMAGES");
-                imagesToAcquireRadioButton.Content = cResourceManager.smethod_3("IDS_ACQUIRE");
-                labelImagesToScan.Content = cResourceManager.smethod_3("IDS_IMAGES");
-                lblQuality.Text = cResourceManager.smethod_3("IDS_QUALITY");
-                chkOptimize.Content = cResourceManager.smethod_3("IDS_OPTIMIZEIMAGE");
-                lblOutput.Text = cResourceManager.smethod_3("IDS_OUTPUT");
-                chkOCR.Content = cResourceManager.smethod_3("IDS_RECOGNIZETEXTOCR");
-                chkPdfACompatible.Content = cResourceManager.smethod_3("IDS_PDFA_COMPATIBLE");
-                lblInsert.Text = cResourceManager.smethod_3("IDS_INSERTLOCATION");
-                lblPage.Text = cResourceManager.smethod_3("IDS_PAGE");
-                chkBefore.Content = cResourceManager.smethod_3("IDS_BEFOREPAGE");
-                chkAfter.Content = cResourceManager.smethod_3("IDS_AFTERPAGE");
-                lblOutputFolder.Text = cResourceManager.smethod_3("IDS_OUTPUTFOLDER");
-                chkShowPdf.Content = cResourceManager.smethod_3("IDS_AFTERPDF_CREATION");
-                btnScan.Content = cResourceManager.smethod_3("IDS_BTN_SCAN");
-                btnCancel.Content = cResourceManager.smethod_3("IDS_BTN_CANCEL");
-                lblJPEGQuality.Text = cResourceManager.smethod_3("IDS_JPEG_QUALITY");
+                txtHeader.Text = cResourceManager.GetString("IDS_INSERTFROMSCANNER");
+                lblScanner.Text = cResourceManager.GetString("IDS_SCANNER");
+                chkDefaultScannerSettings.Content = cResourceManager.GetString("IDS_SCANNERINTERFACE");
+                lblScannerParams.Text = cResourceManager.GetString("IDS_SCANNERPARAMETERS");
+                lblColorMode.Text = cResourceManager.GetString("IDS_COLORMODE");
+                BW.Content = cResourceManager.GetString("IDS_BW_COLOR");
+                Gray.Content = cResourceManager.GetString("IDS_GRAY_COLOR");
+                Color.Content = cResourceManager.GetString("IDS_COLOR");
+                lblResolution.Text = cResourceManager.GetString("IDS_RESOLUTION");
+                lblPageSize.Text = cResourceManager.GetString("IDS_PAGE_SIZE");
+                lblADF.Text = cResourceManager.GetString("IDS_ADF");
+                useAdfCheckBox.Content = cResourceManager.GetString("IDS_USE_ADF");
+                useDuplexCheckBox.Content = cResourceManager.GetString("IDS_USE_DUPLEX");
+                acquireAllImagesRadioButton.Content = cResourceManager.GetString("IDS_ACQUIREALLIMAGES");
+                imagesToAcquireRadioButton.Content = cResourceManager.GetString("IDS_ACQUIRE");
+                labelImagesToScan.Content = cResourceManager.GetString("IDS_IMAGES");
+                lblQuality.Text = cResourceManager.GetString("IDS_QUALITY");
+                chkOptimize.Content = cResourceManager.GetString("IDS_OPTIMIZEIMAGE");
+                lblOutput.Text = cResourceManager.GetString("IDS_OUTPUT");
+                chkOCR.Content = cResourceManager.GetString("IDS_RECOGNIZETEXTOCR");
+                chkPdfACompatible.Content = cResourceManager.GetString("IDS_PDFA_COMPATIBLE");
+                lblInsert.Text = cResourceManager.GetString("IDS_INSERTLOCATION");
+                lblPage.Text = cResourceManager.GetString("IDS_PAGE");
+                chkBefore.Content = cResourceManager.GetString("IDS_BEFOREPAGE");
+                chkAfter.Content = cResourceManager.GetString("IDS_AFTERPAGE");
+                lblOutputFolder.Text = cResourceManager.GetString("IDS_OUTPUTFOLDER");
+                chkShowPdf.Content = cResourceManager.GetString("IDS_AFTERPDF_CREATION");
+                btnScan.Content = cResourceManager.GetString("IDS_BTN_SCAN");
+                btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL");
+                lblJPEGQuality.Text = cResourceManager.GetString("IDS_JPEG_QUALITY");
             }
             catch (Exception ex)
             {
@@ -191,9 +191,9 @@ namespace AdvancedPDFEditor.Views.Scanner
             try
             {
                 this._ComboDatas = new List<ComboData>();
-                this._ComboDatas.Add(new ComboData { Content = cResourceManager.smethod_3("IDS_DEKSTOP") });
-                this._ComboDatas.Add(new ComboData { Content = cResourceManager.smethod_3("IDS_DOCUMENTS") });
-                this._ComboDatas.Add(new ComboData { Content = cResourceManager.smethod_3("IDS_CUSTOMFOLDER") });
+                this._ComboDatas.Add(new ComboData { Content = cResourceManager.GetString("IDS_DEKSTOP") });
+                this._ComboDatas.Add(new ComboData { Content = cResourceManager.GetString("IDS_DOCUMENTS") });
+                this._ComboDatas.Add(new ComboData { Content = cResourceManager.GetString("IDS_CUSTOMFOLDER") });
                 cbOutputFolder.ItemsSource = this._ComboDatas;
                 cbOutputFolder.SelectedIndex = 0;
             }
@@ -265,9 +265,9 @@ namespace AdvancedPDFEditor.Views.Scanner
         {
             _ComboDatas.Clear();
             this._ComboDatas = new List<ComboData>();
-            this._ComboDatas.Add(new ComboData { Content = cResourceManager.smethod_3("IDS_DEKSTOP") });
-            this._ComboDatas.Add(new ComboData { Content = cResourceManager.smethod_3("IDS_DOCUMENTS") });
-            this._ComboDatas.Add(new ComboData { Content = cResourceManager.smethod_3("IDS_CUSTOMFOLDER") });
+            this._ComboDatas.Add(new ComboData { Content = cResourceManager.GetString("IDS_DEKSTOP") });
+            this._ComboDatas.Add(new ComboData { Content = cResourceManager.GetString("IDS_DOCUMENTS") });
+            this._ComboDatas.Add(new ComboData { Content = cResourceManager.GetString("IDS_CUSTOMFOLDER") });
             this._ComboDatas.Add(new ComboData { Content = path });
             cbOutputFolder.ItemsSource = this._ComboDatas;
             cbOutputFolder.SelectedIndex = 3;
@@ -390,7 +390,7 @@ namespace AdvancedPDFEditor.Views.Scanner
         {
             if (App.object_0.frmWait_0 != null)
                 App.object_0.frmWait_0 = null;
-            App.object_0.frmWait_0 = new frmWait(cResourceManager.smethod_3("IDS_WAIT"), null);
+            App.object_0.frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
             App.object_0.method_23(App.object_0.frmWait_0, App.object_0, false);
             App.object_0.IsEnabled = false;
 
@@ -414,7 +414,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                                    cGlobalSettings.cLogger_0.method_17("Scan result... FAILED", false);
                                    App.object_0.method_24(App.object_0.frmWait_0, null);
                                    App.object_0.IsEnabled = true;
-                                   App.object_0.method_34(cResourceManager.smethod_3("IDS_SCANNER_ERROR"), App.object_0, false);
+                                   App.object_0.method_34(cResourceManager.GetString("IDS_SCANNER_ERROR"), App.object_0, false);
                                }
                            }
                        );
@@ -445,7 +445,7 @@ namespace AdvancedPDFEditor.Views.Scanner
 
                         if (App.object_0.frmWait_0 != null)
                             App.object_0.frmWait_0 = null;
-                        App.object_0.frmWait_0 = new frmWait(cResourceManager.smethod_3("IDS_WAIT"), null);
+                        App.object_0.frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
                         App.object_0.method_23(App.object_0.frmWait_0, App.object_0, false);
                         App.object_0.IsEnabled = false;
 
@@ -464,7 +464,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                             cGlobalSettings.cLogger_0.method_17("Scan result... FAILED", false);
                             App.object_0.method_24(App.object_0.frmWait_0, null);
                             App.object_0.IsEnabled = true;
-                            App.object_0.method_34(cResourceManager.smethod_3("IDS_SCANNER_ERROR"), App.object_0, false);
+                            App.object_0.method_34(cResourceManager.GetString("IDS_SCANNER_ERROR"), App.object_0, false);
                         }
 
 
@@ -509,7 +509,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                 {
                     if (App.object_0.frmWait_0 != null)
                         App.object_0.frmWait_0 = null;
-                    App.object_0.frmWait_0 = new frmWait(cResourceManager.smethod_3("IDS_WAIT"), null);
+                    App.object_0.frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
                     App.object_0.frmWait_0.Topmost = true;
                     App.object_0.method_23(App.object_0.frmWait_0, App.object_0, false);
                     App.object_0.Dispatcher.Invoke(delegate ()

@@ -1,0 +1,16 @@
+// Stand-in for Hardcodet.Wpf.TaskbarNotification (Hardcodet.NotifyIcon.Wpf, not served): the tray icon of "run in
+// tray". A plain stand-in: no icon is put in the notification area and a balloon tip shows nothing; only the members
+// the editor calls (TrayPopup, ShowBalloonTip).
+using System.Windows;
+
+namespace Hardcodet.Wpf.TaskbarNotification
+{
+    public enum BalloonIcon { None, Info, Warning, Error }
+
+    public class TaskbarIcon : FrameworkElement
+    {
+        public UIElement TrayPopup { get; set; }
+
+        public void ShowBalloonTip(string title, string message, BalloonIcon symbol) { }
+    }
+}

@@ -1,0 +1,316 @@
+// Stand-in for Syncfusion.Pdf.Parsing (Syncfusion.Pdf.Base): PdfLoadedDocument (an existing PDF, opened with or
+// without a password), its page collection, its form, and the syntax analyzer. Work done by PDFsharp 6.2.4 (open,
+// modify, save) and PdfPig 0.1.16 (text). ExportAsImage is a plain stand-in (a white bitmap): no renderer is served here.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using PdfSharp.Pdf.IO;
+using Syncfusion.Pdf.Interactive;
+using PS = PdfSharp.Pdf;
+
+namespace Syncfusion.Pdf.Parsing
+{
+    public class PdfLoadedDocument : PdfDocumentBase
+    {
+        byte[] loadedBytes;
+        PdfLoadedPageCollection pages;
+        PdfLoadedForm form;
+
+        public PdfLoadedDocument(string filePath) : this(File.ReadAllBytes(filePath), null, false) { }
+        public PdfLoadedDocument(string filePath, bool openAndRepair) : this(File.ReadAllBytes(filePath), null, openAndRepair) { }
+        public PdfLoadedDocument(string filePath, string password) : this(File.ReadAllBytes(filePath), password, false) { }
+        public PdfLoadedDocument(string filePath, string password, bool openAndRepair) : this(File.ReadAllBytes(filePath), password, openAndRepair) { }
+        public PdfLoadedDocument(Stream file) : this(ReadAll(file), null, false) { }
+        public PdfLoadedDocument(Stream file, bool openAndRepair) : this(ReadAll(file), null, openAndRepair) { }
+        public PdfLoadedDocument(Stream file, string password) : this(ReadAll(file), password, false) { }
+        public PdfLoadedDocument(Stream file, string password, bool openAndRepair) : this(ReadAll(file), password, openAndRepair) { }
+        public PdfLoadedDocument(byte[] file) : this(file, null, false) { }
+        public PdfLoadedDocument(byte[] file, string password) : this(file, password, false) { }
+
+        public PdfLoadedDocument(byte[] file, string password, bool openAndRepair)
+        {
+            EnsureFonts();
+            loadedBytes = file;
+            openPassword = string.IsNullOrEmpty(password) ? null : password;
+            try
+            {
+                inner = PdfReader.Open(new MemoryStream(file), openPassword, PdfDocumentOpenMode.Modify);
+            }
+            catch (PdfReaderException ex) when (IsPasswordProblem(ex))
+            {
+                if (openPassword == null)
+                    throw new PdfDocumentException("Can't open an encrypted document. The password is invalid.", ex);
+                throw new PdfInvalidPasswordException("Can't open an encrypted document. The password is invalid.", ex);
+            }
+            catch (Exception ex) when (!(ex is PdfException))
+            {
+                throw new PdfDocumentException("Could not open the document: " + ex.Message, ex);
+            }
+            SyncPages();
+            if (openPassword != null && inner.SecuritySettings.IsEncrypted)
+                Security.SetLoaded(openPassword, inner.SecuritySettings.HasOwnerPermissions);
+            else if (inner.SecuritySettings.IsEncrypted)
+                Security.SetLoaded(null, inner.SecuritySettings.HasOwnerPermissions);
+        }
+
+        static bool IsPasswordProblem(Exception ex) => (ex.Message ?? "").IndexOf("password", StringComparison.OrdinalIgnoreCase) >= 0;
+
+        static byte[] ReadAll(Stream s)
+        {
+            if (s is MemoryStream m) return m.ToArray();
+            var ms = new MemoryStream();
+            if (s.CanSeek) s.Position = 0;
+            s.CopyTo(ms);
+            return ms.ToArray();
+        }
+
+        internal override PdfPageBase NewPageWrapper(PS.PdfPage page) => new PdfLoadedPage(this, page);
+
+        internal override void Reload(byte[] bytes)
+        {
+            base.Reload(bytes);
+            loadedBytes = bytes;
+        }
+
+        internal override byte[] CurrentBytes() => liveGraphics.Count == 0 && beforeSave.Count == 0 && !dirty ? loadedBytes : SaveBytes();
+        internal bool dirty;
+
+        public PdfLoadedPageCollection Pages => pages ?? (pages = new PdfLoadedPageCollection(this));
+
+        public bool IsEncrypted => inner.SecuritySettings.IsEncrypted;
+        public bool EnableMemoryOptimization { get; set; }
+        public PdfCompressionOptions CompressionOptions { get; set; }
+
+        public event ProgressEventHandler SaveProgress;
+
+        /// <summary>Null when the document has no AcroForm (call CreateForm first).</summary>
+        public PdfLoadedForm Form
+        {
+            get
+            {
+                if (form == null && inner.Internals.Catalog.Elements.ContainsKey("/AcroForm"))
+                    form = new PdfLoadedForm(this);
+                return form;
+            }
+        }
+
+        public void CreateForm()
+        {
+            if (!inner.Internals.Catalog.Elements.ContainsKey("/AcroForm"))
+            {
+                var acro = new PS.PdfDictionary(inner);
+                acro.Elements["/Fields"] = new PS.PdfArray(inner);
+                acro.Elements["/NeedAppearances"] = new PS.PdfBoolean(true);
+                acro.Elements["/DA"] = new PS.PdfString("/Helv 0 Tf 0 g");
+                inner.Internals.AddObject(acro);
+                inner.Internals.Catalog.Elements["/AcroForm"] = acro.Reference;
+            }
+            form = new PdfLoadedForm(this);
+        }
+
+        public override PdfBookmarkBase Bookmarks => new PdfBookmarkBase(this, null);
+
+        public PdfLoadedAttachmentCollection Attachments => new PdfLoadedAttachmentCollection();
+
+        /// <summary>Fonts named in the pages' resources.</summary>
+        public PdfUsedFont[] UsedFonts
+        {
+            get
+            {
+                var found = new Dictionary<string, PdfUsedFont>();
+                foreach (PS.PdfPage p in inner.Pages)
+                {
+                    var fonts = p.Resources?.Elements.GetDictionary("/Font");
+                    if (fonts == null) continue;
+                    foreach (var key in fonts.Elements.Keys)
+                    {
+                        var f = fonts.Elements.GetDictionary(key);
+                        if (f == null) continue;
+                        string name = (f.Elements.GetName("/BaseFont") ?? key).TrimStart('/');
+                        int plus = name.IndexOf('+');
+                        if (plus == 6) name = name.Substring(7);
+                        string sub = f.Elements.GetName("/Subtype").TrimStart('/');
+                        var type = sub == "TrueType" ? PdfFontType.TrueType : sub == "Type0" ? PdfFontType.TrueTypeEmbedded : PdfFontType.Standard;
+                        if (!found.ContainsKey(name)) found[name] = new PdfUsedFont(name, type);
+                    }
+                }
+                return found.Values.ToArray();
+            }
+        }
+
+        /// <summary>Removes annotations from the pages (PDFsharp cannot burn their appearance into the content).</summary>
+        public void FlattenAnnotations()
+        {
+            foreach (var p in pageList)
+                p.Annotations.Flatten = true;
+        }
+
+        public void FlattenAnnotations(bool flattenPopups) => FlattenAnnotations();
+
+        /// <summary>Plain stand-in: no PDF renderer is served here, so the image is a white page of the asked size.</summary>
+        public Bitmap ExportAsImage(int pageIndex, SizeF size, bool keepAspectRatio)
+        {
+            var bmp = new Bitmap(Math.Max(1, (int)size.Width), Math.Max(1, (int)size.Height));
+            using (var g = System.Drawing.Graphics.FromImage(bmp)) g.Clear(Color.White);
+            return bmp;
+        }
+
+        public Bitmap ExportAsImage(int pageIndex) => ExportAsImage(pageIndex, Pages[pageIndex].Size, true);
+
+        public new void Save()
+        {
+            if (sourcePath == null) throw new PdfDocumentException("The document was not loaded from a file.");
+            Save(sourcePath);
+        }
+
+        internal string sourcePath;
+
+        public new void Save(Stream stream)
+        {
+            SaveProgress?.Invoke(this, new ProgressEventArgs(0, Math.Max(1, Pages.Count)));
+            base.Save(stream);
+            SaveProgress?.Invoke(this, new ProgressEventArgs(Math.Max(1, Pages.Count), Math.Max(1, Pages.Count)));
+        }
+
+        public new void Save(string fileName)
+        {
+            using (var fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+                Save(fs);
+        }
+
+        public override void Close(bool completely)
+        {
+            base.Close(completely);
+        }
+    }
+
+    public class PdfLoadedPageCollection : IEnumerable<PdfPageBase>
+    {
+        readonly PdfLoadedDocument doc;
+        internal PdfLoadedPageCollection(PdfLoadedDocument doc) { this.doc = doc; }
+
+        public int Count => doc.pageList.Count;
+        public PdfPageBase this[int index] => doc.pageList[index];
+        public int IndexOf(PdfPageBase page) => doc.pageList.IndexOf(page);
+
+        public PdfPageBase Add() => Add(doc.pageList.Count > 0 ? doc.pageList[doc.pageList.Count - 1].Size : PdfPageSize.A4);
+
+        public PdfPageBase Add(SizeF size) => Insert(doc.pageList.Count, size);
+
+        public PdfPageBase Insert(int index) => Insert(index, doc.pageList.Count > 0 ? doc.pageList[Math.Min(index, doc.pageList.Count - 1)].Size : PdfPageSize.A4);
+
+        public PdfPageBase Insert(int index, SizeF size)
+        {
+            var p = index >= doc.Inner.PageCount ? doc.Inner.AddPage() : doc.Inner.InsertPage(index);
+            p.MediaBox = new PS.PdfRectangle(new PdfSharp.Drawing.XRect(0, 0, size.Width, size.Height));
+            var w = new PdfLoadedPage(doc, p);
+            doc.AddPageWrapper(index, w);
+            doc.dirty = true;
+            return w;
+        }
+
+        public void RemoveAt(int index)
+        {
+            doc.FlushGraphics();
+            doc.Inner.Pages.RemoveAt(index);
+            doc.pageList.RemoveAt(index);
+            doc.dirty = true;
+            doc.Touch();
+        }
+
+        public void Remove(PdfPageBase page)
+        {
+            int i = IndexOf(page);
+            if (i >= 0) RemoveAt(i);
+        }
+
+        /// <summary>Moves a page to a new position.</summary>
+        public void ReArrange(int[] orderArray)
+        {
+            doc.FlushGraphics();
+            var pages = orderArray.Select(i => doc.Inner.Pages[i]).ToList();
+            var wrappers = orderArray.Select(i => doc.pageList[i]).ToList();
+            var ps = doc.Inner.Pages;
+            for (int i = ps.Count - 1; i >= 0; i--) ps.RemoveAt(i);
+            foreach (var p in pages) doc.Inner.AddPage(p);
+            doc.pageList.Clear();
+            for (int i = 0; i < wrappers.Count; i++)
+            {
+                wrappers[i].inner = doc.Inner.Pages[i];
+                doc.pageList.Add(wrappers[i]);
+            }
+            doc.dirty = true;
+            doc.Touch();
+        }
+
+        public void Insert(int index, PdfPageBase loadedPage)
+        {
+            var src = loadedPage.owner as PdfLoadedDocument;
+            if (src == null) return;
+            doc.ImportPageAt(src, src.Pages.IndexOf(loadedPage), index);
+            doc.dirty = true;
+        }
+
+        public IEnumerator<PdfPageBase> GetEnumerator() => doc.pageList.ToList().GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class PdfLoadedAttachmentCollection : IEnumerable<object>
+    {
+        public int Count => 0;
+        public IEnumerator<object> GetEnumerator() => Enumerable.Empty<object>().GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class PdfUsedFont
+    {
+        internal PdfUsedFont(string name, PdfFontType type) { Name = name; Type = type; }
+        public string Name { get; }
+        public PdfFontType Type { get; }
+    }
+
+    public enum PdfFontType { Standard, TrueType, TrueTypeEmbedded }
+
+    public enum DataFormat { Fdf, XFdf, Json, Xml }
+
+    public enum AnnotationDataFormat { Fdf, XFdf, Json }
+
+    public enum PdfLoadedSaveOptions { }
+
+    public class SaveOptions { }
+
+    /// <summary>Checks whether PDFsharp and PdfPig can read the file; a file neither can parse is reported corrupted.</summary>
+    public class PdfDocumentAnalyzer
+    {
+        readonly byte[] data;
+        public PdfDocumentAnalyzer(string fileName) { data = File.ReadAllBytes(fileName); }
+        public PdfDocumentAnalyzer(Stream file) { var ms = new MemoryStream(); file.CopyTo(ms); data = ms.ToArray(); }
+
+        public SyntaxAnalyzerResult AnalyzeSyntax()
+        {
+            var result = new SyntaxAnalyzerResult();
+            try
+            {
+                PdfReader.Open(new MemoryStream(data), PdfDocumentOpenMode.InformationOnly).Dispose();
+            }
+            catch (PdfReaderException ex) when ((ex.Message ?? "").IndexOf("password", StringComparison.OrdinalIgnoreCase) >= 0) { }
+            catch (Exception ex)
+            {
+                result.IsCorrupted = true;
+                result.Errors.Add(new PdfException(ex.Message));
+            }
+            return result;
+        }
+
+        public void Close() { }
+    }
+
+    public class SyntaxAnalyzerResult
+    {
+        public bool IsCorrupted { get; internal set; }
+        public List<PdfException> Errors { get; } = new List<PdfException>();
+    }
+}
