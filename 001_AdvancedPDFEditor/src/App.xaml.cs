@@ -284,7 +284,7 @@ namespace TelveVio
         /// <summary>Installs a licence key the update server offers: it goes through the activation server like any key.</summary>
         public static bool smethod_8()
         {
-            return KVO.VerifyKey(cGlobalSettings.cRegDetails.Key);
+            return new cArmadilloHelper().KeyValidatorMethodTrueFile(string.Empty, cGlobalSettings.cRegDetails.Key, true);
         }
 
         /// <summary>Clears the command-line state after a failed restart, so the running window starts plain.</summary>

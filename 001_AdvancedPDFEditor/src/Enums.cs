@@ -61,7 +61,9 @@ namespace AdvancedPDFEditor
         Compress = 1,
         Bookmarks = 2,
         Compare = 3,
-        WordCount = 4
+        WordCount = 4,
+        OCR = 5,
+        Repair = 6
     }
 
     public enum eActionEdit
@@ -109,6 +111,12 @@ namespace AdvancedPDFEditor
         BatchConvert = 29,
         SplitSuccess = 30,
         FormsExport = 31,
-        CADToPDF = 32
+        CADToPDF = 32,
+        WordToPDF = 33,
+        ExcelToPDF = 34,
+        ToData = 35,
+        ToSlides = 36,
+        Combine = 37,
+        Compress = 38
     }
 }

@@ -186,7 +186,7 @@ namespace AdvancedPDFEditor
                     }
                 }
                 ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
-                if (cGlobalSettings.cRegDetails.IsActivated() && cGlobalSettings.cRegDetails.isStandardKeyVal() == eSubscriptionType.Standard)
+                if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard)
                 {
                     if (cGlobalSettings.IsTrailDaysRemain())
                     {
@@ -256,7 +256,7 @@ namespace AdvancedPDFEditor
 
         private void Check_KeyStatus(string explicitKey)
         {
-            if (cGlobalSettings.cRegDetails.IsActivated() || cGlobalSettings.cRegDetails.IsActivatedEval())
+            if (cGlobalSettings.cRegDetails.smethod_1() || cGlobalSettings.cRegDetails.IsActivatedEval())
             {
                 MainWindow.fk keyCheck = new MainWindow.fk();
                 keyCheck.mainWindow_0 = this;
@@ -267,7 +267,7 @@ namespace AdvancedPDFEditor
                 int OfflineRetVal = 0;
                 int OnlineRetVal = 0;
                 cGlobalSettings.cLogger_0.method_15("frmMain:: Check for online activation status: START", false, true);
-                int res = oArmaHelper.method_8(cGlobalSettings.cRegDetails.Key, explicitKey, keyCheck.intptr_0, 33,
+                int res = oArmaHelper.VerifyLicense(cGlobalSettings.cRegDetails.Key, explicitKey, keyCheck.intptr_0, 33,
                                                     cClientEnum.eVerificationTime.AppLaunch, out oKeyStatus, out OnlineRetVal, out OfflineRetVal);
                 cGlobalSettings.cLogger_0.method_15("frmMain:: Check for online activation status: DONE", false, true);
 
@@ -275,11 +275,11 @@ namespace AdvancedPDFEditor
 
                 if (res != 0)
                 {
-                    if (oArmaHelper.method_9(oKeyStatus))
+                    if (oArmaHelper.IsKeyNeedToExpire(oKeyStatus))
                     {
                         try
                         {
-                            string ExpireReasonWithKeyStatus = string.Format("oArmaDilloHelper.IsKeyNeedToExpire(oKeyStatus):{0}", oArmaHelper.method_9(oKeyStatus));
+                            string ExpireReasonWithKeyStatus = string.Format("oArmaDilloHelper.IsKeyNeedToExpire(oKeyStatus):{0}", oArmaHelper.IsKeyNeedToExpire(oKeyStatus));
                             KVO.ReportExpireCurrentKeyReason(AdvancedPDFEditor.IMPLEMENTATION.cGlobalSettings.Generatekvid(), ExpireReasonWithKeyStatus, KVO.ReportExpireCurrentKeyReasonType.OnLaunchHasKeyButFoundExpired);
                         }
                         catch (Exception ex)
@@ -298,12 +298,12 @@ namespace AdvancedPDFEditor
                 App.DoFeatureControl();
             }
 
-            Server_UpgradeLicense_Notification(cGlobalSettings.cRegDetails.IsActivated() && !cGlobalSettings.cRegDetails.IsActivatedEval());
+            Server_UpgradeLicense_Notification(cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.IsActivatedEval());
 
             int userType = 0; //In trial
-            if (cGlobalSettings.cRegDetails.IsActivated() && !cGlobalSettings.cRegDetails.IsActivatedEval())
+            if (cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.IsActivatedEval())
                 userType = 1;
-            KVO.smethod_7(Convert.ToString(userType), new cHardwareHash().method_12(), string.Empty, cGlobalSettings.cRegDetails.Key);
+            KVO.CallKVOrequest(Convert.ToString(userType), new cHardwareHash().method_12(), string.Empty, cGlobalSettings.cRegDetails.Key);
         }
         #endregion
 

@@ -283,10 +283,10 @@ namespace AdvancedPDFEditor
             cClientEnum.enProductStatus _enStatus = cClientEnum.enProductStatus.Trial;
             try
             {
-                if (cGlobalSettings.cRegDetails.IsRegistered() && !cGlobalSettings.cRegDetails.IsExpired())
+                if (cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.smethod_5())
                     _enStatus = cClientEnum.enProductStatus.Registered;
                 else
-                    if (cGlobalSettings.cRegDetails.IsRegistered() && cGlobalSettings.cRegDetails.IsExpired())
+                    if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
                     _enStatus = cClientEnum.enProductStatus.Expired;
                 else
                         if (cGlobalSettings.GetTrialDaysLeft() > 0)
@@ -575,12 +575,12 @@ namespace AdvancedPDFEditor
         }
         public bool ApplicationShouldTrialExpire()
         {
-            if (!cGlobalSettings.cRegDetails.IsRegistered() && cGlobalSettings.cRegDetails.IsExpired())
+            if (!cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
             {
                 ((MainWindow)App.object_0).ShowLogin((Window)App.object_0);
                 return true;
             }
-            if (cGlobalSettings.cRegDetails.IsRegistered() && cGlobalSettings.cRegDetails.IsExpired())
+            if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
             {
                 ((MainWindow)App.object_0).ShowLogin((Window)App.object_0);
                 return true;

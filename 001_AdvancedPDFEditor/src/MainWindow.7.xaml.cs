@@ -233,7 +233,7 @@ namespace AdvancedPDFEditor
                         btn_upgradertofullver.Visibility = System.Windows.Visibility.Visible;
                         break;
                     case cClientEnum.enProductStatus.Registered:
-                        if (CultureInfo.CurrentCulture.Name == "en-US" && cGlobalSettings.cRegDetails.IsRegistered() && cGlobalSettings.cRegDetails.GetSubscriptionTypes() == eSubscriptionType.Standard && cGlobalSettings.CheckNetworkConnection())
+                        if (CultureInfo.CurrentCulture.Name == "en-US" && cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && cGlobalSettings.CheckNetworkConnection())
                         { stkUpgradeStandard.Visibility = System.Windows.Visibility.Visible; }
                         break;
                     case cClientEnum.enProductStatus.Expired:
@@ -253,12 +253,12 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (!cGlobalSettings.cRegDetails.GetSessionLimited() &&
-                    !cGlobalSettings.cRegDetails.IsRegistered())
+                if (!cGlobalSettings.cRegDetails.UpdateExpired() &&
+                    !cGlobalSettings.cRegDetails.smethod_1())
                 {
                     lblRemainingDays.Text = string.Format(cResourceManager.GetString("IDS_YOURFREEEXPIREHEADER"), cGlobalSettings.GetDaysLeftToExpire());
                 }
-                else if (cGlobalSettings.cRegDetails.GetSessionLimited() && !cGlobalSettings.cRegDetails.IsRegistered())
+                else if (cGlobalSettings.cRegDetails.UpdateExpired() && !cGlobalSettings.cRegDetails.smethod_1())
                 {
                     lblRemainingDays.Text = cResourceManager.GetString("IDS_KEY_TRIAL_EXPIRED");
                 }

@@ -11,6 +11,7 @@ using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Parsing;
 using Vintasoft.WpfTwain;
 using AdvancedPDFEditor.Views;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 
 namespace AdvancedPDFEditor
@@ -117,7 +118,7 @@ namespace AdvancedPDFEditor
                 RegistryKey regGota = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Drarotec\Drarotec Pdf Editor", true);
                 if (regGota != null)
                     regGota.SetValue("Key", string.Empty);
-                cGlobalSettings.cRegDetails.SetIsKeyActivated(false);
+                cGlobalSettings.cRegDetails.smethod_2(false);
                 cGlobalSettings.cRegDetails.SetOfflineActivation(false);
                 Dispatcher.Invoke(UpdateNaggingFeatureControls);
                 Dispatcher.Invoke(OpeningAlreadyOpennedNagWindow);
@@ -171,7 +172,7 @@ namespace AdvancedPDFEditor
                 int iDaysLeft = 0;
                 int iClientActivationCount = 0;
                 int iActivationResult = 0;
-                iActivationResult = cArmadilloHelper_0.ARMActivationWebServerLocal(pszLicenseKey, hwId, WindowHandle, 33, cClientEnum.eVerificationTime.Register, out uiKeyActionTaken, out iDaysLeft, out iClientActivationCount);
+                iActivationResult = cArmadilloHelper_0.VerifyLicense(pszLicenseKey, hwId, WindowHandle, 33, cClientEnum.eVerificationTime.Register, out uiKeyActionTaken, out iDaysLeft, out iClientActivationCount);
                 ActivationProcess(iActivationResult, pszLicenseKey, uiKeyActionTaken, null);
             }
             catch (Exception ex)
@@ -545,7 +546,7 @@ namespace AdvancedPDFEditor
                                             ((MainWindow)App.object_0).CallLandingWindow(true);
                                         int iOptionValue = 0;
 
-                                        if (cGlobalSettings.cRegDetails.IsKeyActivated())
+                                        if (cGlobalSettings.cRegDetails.smethod_1())
                                         {
                                             if (!cGlobalSettings.cRegDetails.BuyAction())
                                                 iOptionValue = 1;
@@ -575,7 +576,7 @@ namespace AdvancedPDFEditor
                                         Microsoft.Win32.RegistryValueKind.String);
 
                                     int iOptionValue = 0;
-                                    if (cGlobalSettings.cRegDetails.IsKeyActivated() && !cGlobalSettings.cRegDetails.BuyAction())
+                                    if (cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.BuyAction())
                                         iOptionValue = 1;
 
                                     KVO.CallKVOrequest(Convert.ToString(iOptionValue), new cHardwareHash().ReturnMotherBoardCpuProcessorID(), cGlobalSettings.strProductVersion, licenseKey);
@@ -644,7 +645,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (cGlobalSettings.cRegDetails.IsKeyActivated() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && cGlobalSettings.IsInternetConnected())
+                if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && cGlobalSettings.IsInternetConnected())
                 {
                     ((MainWindow)App.object_0).CallStandardEditionWindow((Window)App.object_0);
                     return true;

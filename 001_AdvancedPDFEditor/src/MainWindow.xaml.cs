@@ -96,6 +96,7 @@ using System.Diagnostics.Tracing;
 using System.Runtime.Caching;
 using System.Diagnostics.Eventing;
 using Task = System.Threading.Tasks.Task;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor
 {
@@ -628,7 +629,7 @@ namespace AdvancedPDFEditor
             {
                 // The PDF/A entry is hidden only when this feature is under access control and
                 // smethod_107 returns false. Otherwise it keeps its current visibility.
-                if (FeaturesAccessControl.smethod_0(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertTo_PDfA))
+                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertTo_PDfA))
                 {
                     if (!cGlobalSettings.smethod_107())
                         mnuPDFA.Visibility = System.Windows.Visibility.Collapsed;

@@ -41,6 +41,8 @@ namespace AdvancedPDFEditor
         RepairRestricted = 512,
 
         AlwaysRestricted = 1024,
+        BatchWatermarkRestricted = 2048,
+        CompareRestricted = 4096,
 
         None = -1
     }

@@ -65,7 +65,14 @@ namespace AdvancedPDFEditor
 			return true;
 		}
 
-		public string UserKey()
+		/// <summary>Registered: a stored key that the key validator accepts.</summary>
+		public bool method_0()
+		{
+			string key = method_1();
+			return !string.IsNullOrEmpty(key) && KeyValidatorMethodTrueFile(string.Empty, key, true);
+		}
+
+		public string method_1()
 		{
 			string text = string.Empty;
 			try
@@ -83,7 +90,7 @@ namespace AdvancedPDFEditor
 			return text;
 		}
 
-		public long DaysLeft()
+		public long method_2()
 		{
 			int result = 0;
 			try
@@ -102,7 +109,7 @@ namespace AdvancedPDFEditor
 			return false;
 		}
 
-		public bool SetExpireKey(bool notify = false)
+		public bool method_3(bool notify = false)
 		{
 			bool result = false;
 			try
@@ -131,7 +138,7 @@ namespace AdvancedPDFEditor
 			return result;
 		}
 
-		public bool IsValidKey(string productName, string key, bool silent)
+		public bool KeyValidatorMethodTrueFile(string productName, string key, bool silent)
 		{
 			bool result = false;
 			try
@@ -187,7 +194,7 @@ namespace AdvancedPDFEditor
 			return text;
 		}
 
-		public int ActivateOnline(string key, string b2bKey, IntPtr windowHandle, int subProductId, cClientEnum.eVerificationTime verificationTime, out cClientEnum.eKeyActionToTake keyStatus, out int activationResult, out int responseValue)
+		public int VerifyLicense(string key, string b2bKey, IntPtr windowHandle, int subProductId, cClientEnum.eVerificationTime verificationTime, out cClientEnum.eKeyActionToTake keyStatus, out int activationResult, out int responseValue)
 		{
 			responseValue = 0;
 			keyStatus = cClientEnum.eKeyActionToTake.KEY_RESERVED;
@@ -336,7 +343,7 @@ namespace AdvancedPDFEditor
 			return result;
 		}
 
-		public bool IsKeyAllowedToRegister(cClientEnum.eKeyActionToTake keyAction)
+		public bool KeyActionChecker(cClientEnum.eKeyActionToTake keyAction)
 		{
 			bool result = true;
 			try

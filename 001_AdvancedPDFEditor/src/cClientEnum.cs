@@ -34,7 +34,11 @@ namespace AdvancedPDFEditor
             NewAppUpDateOpenBrowser,
             NewAppUpDateOpenBrowserMandatory,
             NewAppUpdateAvailableMandatory,
-            NewKeyUpdateAvailable
+            NewKeyUpdateAvailable,
+            MandatoryUpdateAvailable,
+            MandatoryUpdateAvailable_Mandatory,
+            NewUpdateAvailable_Mandatory,
+            NewUpdateAvailable_Optional
 
         }
 
@@ -407,7 +411,16 @@ namespace AdvancedPDFEditor
             pdf3b,
             pdf2u,
             pdf3u,
-            dxf
+            dxf,
+            pdf2doc,
+            pdf2xlsx,
+            pdf2ppt,
+            pdf2ppts,
+            pdf2jpg,
+            pdf2text,
+            pdf2rtf,
+            pdf2csv,
+            pdf2ofd
         }
 
         public enum enAlertStatus
@@ -431,7 +444,8 @@ namespace AdvancedPDFEditor
             Duplicate,
             None,
             Custom,
-            Move
+            Move,
+            First
         }
         public enum eInsertMode
         {
@@ -577,7 +591,17 @@ namespace AdvancedPDFEditor
             Trial = 0,
             TrialExpired =    +1,
             Registered,
-            Expired
+            Expired,
+            NotValidate,
+            Paid,
+            Standard,
+            TryOrBuy
+        }
+
+        public enum eMessageControl
+        {
+            None = 0,
+            Shown
         }
 
         public enum eRegistryKeys

@@ -111,6 +111,38 @@ namespace AdvancedPDFEditor
             {
                 activation_STATUS_0 = activation_STATUS_1;
             }
+
+            // Derived from the licence state above (callers' other names point at smethod_1/5).
+            private static bool bool_offline;
+
+            /// <summary>Trial (unregistered) copy.</summary>
+            public static bool DemoVersion()
+            {
+                return !smethod_1();
+            }
+
+            /// <summary>The trial or the key's days are used up.</summary>
+            public static bool UpdateExpired()
+            {
+                return smethod_5() || smethod_3() <= 0;
+            }
+
+            /// <summary>A purchase is still needed: not registered, or the key expired.</summary>
+            public static bool BuyAction()
+            {
+                return !smethod_1() || smethod_5();
+            }
+
+            /// <summary>Activated offline only (not yet confirmed by the activation server).</summary>
+            public static bool IsActivatedEval()
+            {
+                return bool_offline;
+            }
+
+            public static void SetOfflineActivation(bool value)
+            {
+                bool_offline = value;
+            }
         }
 
         [System.Runtime.InteropServices.DllImport("gdi32.dll")]

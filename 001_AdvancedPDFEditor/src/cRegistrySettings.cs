@@ -18,7 +18,7 @@ namespace AdvancedPDFEditor
 
                 cGlobalSettings.smethod_61("REGVER-UNINSTALL", Convert.ToInt32(cGlobalSettings.cRegDetails.smethod_1()), RegistryValueKind.DWord);
 
-                cGlobalSettings.smethod_61("MaxFixLimit", cGlobalSettings.cRegDetails.BdEyllehYtJ(), RegistryValueKind.DWord);
+                cGlobalSettings.smethod_61("MaxFixLimit", cGlobalSettings.cRegDetails.GetCounter(), RegistryValueKind.DWord);
                 cGlobalSettings.smethod_61("InstalledPath", System.Windows.Forms.Application.StartupPath, RegistryValueKind.String);
             }
             catch (Exception ex)

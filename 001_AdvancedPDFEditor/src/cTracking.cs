@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows;
 using System.Windows.Forms;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor
 {

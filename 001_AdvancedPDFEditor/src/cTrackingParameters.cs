@@ -79,7 +79,8 @@ namespace AdvancedPDFEditor
             DigitalSignPropertiesWindow,
             BatchOCRWindow,
             BatchCompressWindow,
-            BatchCreateWIndow
+            BatchCreateWIndow,
+            OCRWindow
         }
 
         public enum eUTM_BTN_TYPE
@@ -305,7 +306,8 @@ namespace AdvancedPDFEditor
             ComboBtn,
             RadioBtn,
             CheckBtn,
-            SubmitBtn
+            SubmitBtn,
+            cbBatchOcr
 
 
 

@@ -49,7 +49,7 @@ namespace AdvancedPDFEditor
             int iShow = 0;
             try
             {
-                if (!cGlobalSettings.cRegDetails.CheckNoEntryInRegistry())
+                if (!cGlobalSettings.cRegDetails.smethod_1())
                 {
                     iShow = Convert.ToInt32(cGlobalSettings.GetClickedFromRegistry(cGlobalSettings.REGISTRY_KEY_UPGRADE_BTN_CMD_LINE));
 
@@ -91,7 +91,7 @@ namespace AdvancedPDFEditor
                        "utm_campaign={7}&affiliateid={8}&utm_cid={9}&utm_updt={10}&utm_updatedate={11}&utm_days={12}&isreg={13}&isexpired={14}", urlToAppend,
                        1, nagDialogAction,
                        nagDialogName, cGlobalSettings.GetProductID(), cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign(),
-                       cGlobal.GetUtmAFFID(), cGlobal.GetUtmCID(), cGlobal.GetUtmUpdt(), cGlobal.GetUtmUpdate(), cGlobal.GetUtmDays(), cGlobalSettings.cRegDetails.CheckNoEntryInRegistry(), cGlobalSettings.cRegDetails.CheckExpired());
+                       cGlobal.GetUtmAFFID(), cGlobal.GetUtmCID(), cGlobal.GetUtmUpdt(), cGlobal.GetUtmUpdate(), cGlobal.GetUtmDays(), cGlobalSettings.cRegDetails.smethod_1(), cGlobalSettings.cRegDetails.smethod_5());
                 }
                 else
                 {
@@ -99,7 +99,7 @@ namespace AdvancedPDFEditor
                        "utm_campaign={7}&affiliateid={8}&utm_cid={9}&utm_updt={10}&utm_updatedate={11}&utm_days={12}&x-at={13}&isreg={14}&isexpired={15}", urlToAppend,
                        1, nagDialogAction,
                        nagDialogName, cGlobalSettings.GetProductID(), cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign(),
-                       cGlobal.GetUtmAFFID(), cGlobal.GetUtmCID(), cGlobal.GetUtmUpdt(), cGlobal.GetUtmUpdate(), cGlobal.GetUtmDays(), cGlobal.Get_X_AT_Param(), cGlobalSettings.cRegDetails.CheckNoEntryInRegistry(), cGlobalSettings.cRegDetails.CheckExpired());
+                       cGlobal.GetUtmAFFID(), cGlobal.GetUtmCID(), cGlobal.GetUtmUpdt(), cGlobal.GetUtmUpdate(), cGlobal.GetUtmDays(), cGlobal.Get_X_AT_Param(), cGlobalSettings.cRegDetails.smethod_1(), cGlobalSettings.cRegDetails.smethod_5());
                 }
 
                 return urlToupdatehubPage;
@@ -171,7 +171,7 @@ namespace AdvancedPDFEditor
 
                 returningUrl = string.Empty;
 
-                returningUrl = string.Format("&isreg={0}&isexpired={1}", IsReg() ? 1 : 0, cGlobalSettings.cRegDetails.CheckExpired() ? 1 : 0);
+                returningUrl = string.Format("&isreg={0}&isexpired={1}", IsReg() ? 1 : 0, cGlobalSettings.cRegDetails.smethod_5() ? 1 : 0);
 
                 if (cGlobalSettings.clangcode == null)
                 {

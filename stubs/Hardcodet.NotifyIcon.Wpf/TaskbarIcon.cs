@@ -5,7 +5,7 @@ using System.Windows;
 
 namespace Hardcodet.Wpf.TaskbarNotification
 {
-    public enum BalloonIcon { None, Info, Warning, Error }
+    public enum BalloonIcon { None, Info }
 
     public class TaskbarIcon : FrameworkElement
     {

@@ -274,7 +274,7 @@ namespace AdvancedPDFEditor.AppClasses
             try
             {
                 int iPages = cGlobalSettings.AllowToSplitDocument();
-                if (!(cGlobalSettings.cRegDetails.DemoVersion() && !cGlobalSettings.cRegDetails.SubscriptionVersion()))
+                if (!(cGlobalSettings.cRegDetails.DemoVersion() && !cGlobalSettings.cRegDetails.smethod_1()))
                 {
                     if (numOfPages >= iPages)
                     {

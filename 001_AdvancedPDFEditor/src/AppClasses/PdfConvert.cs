@@ -751,7 +751,7 @@ namespace AdvancedPDFEditor.AppClasses
             PdfLoadedDocument objPdfLoadedDocument = null;
             try
             {
-                if (cGlobalSettings.cRegDetails.IsRegistered() && (!cGlobalSettings.cRegDetails.IsLicenseExpired())) return PageCount;
+                if (cGlobalSettings.cRegDetails.smethod_1() && (!cGlobalSettings.cRegDetails.smethod_5())) return PageCount;
 
                 if (PageCount == -1)
                 {
@@ -783,7 +783,7 @@ namespace AdvancedPDFEditor.AppClasses
             try
             {
                 int MaxPagesPer_licesence_ok = cGlobalSettings.GetTrialMaxPageCount();
-                if (cGlobalSettings.cRegDetails.IsRegistered() && (!cGlobalSettings.cRegDetails.IsLicenseExpired()))
+                if (cGlobalSettings.cRegDetails.smethod_1() && (!cGlobalSettings.cRegDetails.smethod_5()))
                     objDoc = objOrigDocument;
                 else if ((objOrigDocument.Pages != null) && (objOrigDocument.Pages.Count > MaxPagesPer_licesence_ok))
                 {
@@ -847,7 +847,7 @@ namespace AdvancedPDFEditor.AppClasses
             try
             {
                 int MaxPagesPer_licesence_ok = cGlobalSettings.GetTrialMaxPageCount();
-                if (cGlobalSettings.cRegDetails.IsRegistered() && (!cGlobalSettings.cRegDetails.IsLicenseExpired()))
+                if (cGlobalSettings.cRegDetails.smethod_1() && (!cGlobalSettings.cRegDetails.smethod_5()))
                     objDoc = objOrigDocument;
                 else if ((objOrigDocument.Pages != null) && (objOrigDocument.Pages.Count > MaxPagesPer_licesence_ok))
                 {
@@ -919,7 +919,7 @@ namespace AdvancedPDFEditor.AppClasses
             try
             {
                 int MaxPagesPer_licesence_ok = cGlobalSettings.GetTrialMaxPageCount();
-                if (cGlobalSettings.cRegDetails.IsRegistered() && (!cGlobalSettings.cRegDetails.IsLicenseExpired()))
+                if (cGlobalSettings.cRegDetails.smethod_1() && (!cGlobalSettings.cRegDetails.smethod_5()))
                 {
                     objDoc = objOrigDocument;
                     return objDoc;

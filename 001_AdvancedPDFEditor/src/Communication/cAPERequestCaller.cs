@@ -1,7 +1,7 @@
 using ScannerDeviceNS;
 using System;
 using System.Collections.Generic;
-using static GlobalResInclude;
+using static TelveVio.GlobalResInclude;
 
 namespace Communication
 {

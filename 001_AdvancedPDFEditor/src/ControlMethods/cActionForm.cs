@@ -1,3 +1,4 @@
+using static AdvancedPDFEditor.cTrackingParameters;
 namespace AdvancedPDFEditor.ControlMethods
 {
     using AdvancedPDFEditor;

@@ -10,6 +10,8 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Vintasoft.WpfTwain;
 using Vintasoft.WpfTwain.ImageEncoders;
+using TelveVio;
+using AdvancedPDFEditor.Views.Scanner;
 
 namespace ScannerDeviceNS
 {

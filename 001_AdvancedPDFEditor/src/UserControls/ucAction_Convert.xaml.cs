@@ -41,20 +41,20 @@ namespace AdvancedPDFEditor.UserControls
                 }
                 else
                 {
-                    if (FeaturesAccessControl.GetAccessFeature(FeaturesAccessControl.eFeaturesInApp.Convert_ScannerToPDF) && !cGlobalSettings.CheckAppPurchageStatus())
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ScannerToPDF) && !cGlobalSettings.CheckAppPurchageStatus())
                     {
                         cbfromScanner.Visibility = Visibility.Collapsed;
                     }
-                    if (FeaturesAccessControl.GetAccessFeature(FeaturesAccessControl.eFeaturesInApp.Convert_BatchProcess) && !cGlobalSettings.CheckAppPurchageStatus())
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_BatchProcess) && !cGlobalSettings.CheckAppPurchageStatus())
                     {
                         cbBatchProcess.Visibility = Visibility.Collapsed;
                         brd_divider.Visibility = Visibility.Collapsed;
                     }
-                    if (FeaturesAccessControl.GetAccessFeature(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertTo_PDfA) && !cGlobalSettings.CheckAppPurchageStatus())
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertTo_PDfA) && !cGlobalSettings.CheckAppPurchageStatus())
                     {
                         cbToPDFA.Visibility = Visibility.Collapsed;
                     }
-                    if (FeaturesAccessControl.GetAccessFeature(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertFrom_PdfA) && !cGlobalSettings.CheckAppPurchageStatus())
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertFrom_PdfA) && !cGlobalSettings.CheckAppPurchageStatus())
                     {
                         cbfromPdfa.Visibility = Visibility.Collapsed;
                     }

@@ -1,3 +1,4 @@
+using static AdvancedPDFEditor.cTrackingParameters;
 namespace AdvancedPDFEditor.UserControls
 {
     using AdvancedPDFEditor.ControlMethods;
@@ -39,7 +40,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!FeaturesAccessControl.smethod_0(FeaturesAccessControl.eFeaturesInApp.Edit_Insert_BatesNumber) || cGlobalSettings.smethod_107())
+                if (!FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Edit_Insert_BatesNumber) || cGlobalSettings.smethod_107())
                     return;
                 this.cbBatesNumber.Visibility = Visibility.Collapsed;
             }

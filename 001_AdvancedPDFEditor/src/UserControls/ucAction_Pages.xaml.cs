@@ -6,6 +6,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.UserControls
 {
@@ -51,7 +52,7 @@ namespace AdvancedPDFEditor.UserControls
                     cbfromScanner.Visibility = Visibility.Collapsed;
                 }
                 else
-                    if (FeaturesAccessControl.CheckFreeFeatures(FeaturesAccessControl.eFeaturesInApp.Convert_ScannerToPDF) && !cGlobalSettings.ISStandardExe())
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ScannerToPDF) && !cGlobalSettings.ISStandardExe())
                     cbfromScanner.Visibility = Visibility.Collapsed;
             }
             catch (Exception Ex)

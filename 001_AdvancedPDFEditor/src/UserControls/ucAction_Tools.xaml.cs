@@ -41,20 +41,20 @@ namespace AdvancedPDFEditor.UserControls
                 if ((App.object_0 as MainWindow).GetProductType())
                 {
                     btnRepair.Visibility = Visibility.Visible;
-                    if (FeaturesAccessControl.IsFeatureLockedInApp(FeaturesAccessControl.eFeaturesInApp.Tools_Repair) && (!cGlobalSettings.IsFullVersion))
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_Repair) && (!cGlobalSettings.IsFullVersion))
                         btnRepair.Visibility = Visibility.Collapsed;
                 }
                 else
                     btnRepair.Visibility = Visibility.Collapsed;
 
-                if (FeaturesAccessControl.IsFeatureLockedInApp(FeaturesAccessControl.eFeaturesInApp.Tools_BactchProcess) && (!cGlobalSettings.IsFullVersion))
+                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_BactchProcess) && (!cGlobalSettings.IsFullVersion))
                 {
                     cbBatchProcess.Visibility = Visibility.Collapsed;
                     bdBatchProcess.Visibility = Visibility.Collapsed;
                 }
-                if (FeaturesAccessControl.IsFeatureLockedInApp(FeaturesAccessControl.eFeaturesInApp.Tools_More_Forms) && (!cGlobalSettings.IsFullVersion))
+                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_More_Forms) && (!cGlobalSettings.IsFullVersion))
                     cbForms.Visibility = Visibility.Collapsed;
-                if (FeaturesAccessControl.IsFeatureLockedInApp(FeaturesAccessControl.eFeaturesInApp.Tools_More_BatesNumber) && (!cGlobalSettings.IsFullVersion))
+                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_More_BatesNumber) && (!cGlobalSettings.IsFullVersion))
                     cbBatesNumber.Visibility = Visibility.Collapsed;
 
             }

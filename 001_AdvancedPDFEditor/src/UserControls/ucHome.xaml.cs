@@ -17,6 +17,7 @@ using System.Windows.Media.Imaging;
 using AdvancedPDFEditor.Classes;
 using AdvancedPDFEditor.Enums;
 using AdvancedPDFEditor.Models;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.UserControls
 {

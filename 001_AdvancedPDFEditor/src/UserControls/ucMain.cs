@@ -41,6 +41,7 @@ using System.Net.Http.Headers;
 using AdvancedPDFEditor.HelperMethods;
 using System.Web.Script.Serialization;
 using RecentFilesLibrary;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.UserControls
 {
@@ -458,7 +459,7 @@ namespace AdvancedPDFEditor.UserControls
                 case cClientEnum.eConvertExtensions.pdf2doc:
                     ((MainWindow)App.object_0).bool_0 = true;
                     await method_44();
-                    method_45(eActionConvert.Word);
+                    method_45(eActionConvert.ToWord);
                     ((MainWindow)App.object_0).bool_0 = false;
                     break;
 

@@ -17,6 +17,7 @@ using System.Windows.Automation;
 using System.Windows.Interactivity;
 using System.ServiceProcess;
 using System.Windows.Threading;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 
 
@@ -175,7 +176,7 @@ namespace AdvancedPDFEditor.ViewModel
             try
             {
                 cGlobalSettings.cLogger_0.method_14("Activation Completed");
-                if (cGlobalSettings.cRegDetails.IRegister())
+                if (cGlobalSettings.cRegDetails.smethod_1())
                 {
                     cGlobalSettings.clsFeatureControl_0.GetFeatureKeyValues();
                     App.InitiateStorageHandler();
@@ -288,7 +289,7 @@ namespace AdvancedPDFEditor.ViewModel
                 // server sessions.
                 if (!cWin32APIs.IsRunninginterminalServer())
                 {
-                    if (KVO.ServiceExists("DrarotecAgentService"))
+                    if (KVO.smethod_4("DrarotecAgentService"))
                     {
                         ServiceController sc = new ServiceController("DrarotecAgentService");
                         if (sc.Status == ServiceControllerStatus.Running)
@@ -302,14 +303,14 @@ namespace AdvancedPDFEditor.ViewModel
                     // This is 1 only when already registered and not expired, otherwise 0, and it
                     // is passed as a string.
                     int iTrues = 0;
-                    if (cGlobalSettings.cRegDetails.IRegister() && !cGlobalSettings.cRegDetails.IIsExpired())
+                    if (cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.smethod_5())
                         iTrues = 1;
-                    KVO.VerifyKey(Convert.ToString(iTrues), new cHardwareHash().GetHash(), string.Empty, str_input);
+                    KVO.CallKVOrequest(Convert.ToString(iTrues), new cHardwareHash().GetHash(), string.Empty, str_input);
                 }
 
                 // Offline validation gates the background check: a key failing it never reaches
                 // the worker.
-                if (this._armadilloHelper.ValidateLicenseKeyOffline(string.Empty, str_input, false))
+                if (this._armadilloHelper.KeyValidatorMethodTrueFile(string.Empty, str_input, false))
                 {
                     this._oBgActivationChecker.RunWorkerAsync(new string[] { SetLogPath, str_input });
                 }
@@ -317,7 +318,7 @@ namespace AdvancedPDFEditor.ViewModel
                 {
                     // A case-insensitive match with the key already registered gets the unregister
                     // message instead of the generic invalid-key one.
-                    if ((cGlobalSettings.cRegDetails.IRegister()) && (cGlobalSettings.cRegDetails.ProductKey.ToLower() == str_input.ToLower()))
+                    if ((cGlobalSettings.cRegDetails.smethod_1()) && (cGlobalSettings.cRegDetails.Key.ToLower() == str_input.ToLower()))
                     {
                         App.object_0.Dispatcher.Invoke(new Action(() =>
                         {

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 
 namespace AdvancedPDFEditor.Views
@@ -65,7 +66,7 @@ namespace AdvancedPDFEditor.Views
                         btnRegisterNow.Visibility = Visibility.Collapsed;
                         cl = (SolidColorBrush)Application.Current.Resources["cl_txt_Link"];
 
-                        if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "en" && cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.sgryZumoufv() == eSubscriptionType.Standard)
+                        if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "en" && cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard)
                         {
                             txtproductStatus.Text = cResourceManager.GetString("IDS_REGISTEREDVERSION_STANDARD_ABOUT") + " -";
                             cl = (SolidColorBrush)Application.Current.Resources["cl_txt_normal"];

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Media.Effects;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 
 namespace AdvancedPDFEditor.Views

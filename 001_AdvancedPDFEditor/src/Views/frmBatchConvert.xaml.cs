@@ -167,7 +167,7 @@ namespace AdvancedPDFEditor.Views
                 conversionListFormat.Add(new ConversionFormatData() { Icon = @"\Resources\html_format.png", Content = "Html", Mode = (int)cClientEnum.eConvertMode.Html, FormatIndex = (int)cClientEnum.eConvertExtensions.Html, extension = ".html" });
                 conversionListFormat.Add(new ConversionFormatData() { Icon = @"\Resources\xps_format.png", Content = "Xps", Mode = (int)cClientEnum.eConvertMode.Xps, FormatIndex = (int)cClientEnum.eConvertExtensions.Xps, extension = ".xps" });
 
-                if (!FeaturesAccessControl.IsFeatureAccess(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertTo_PDfA))
+                if (!FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertTo_PDfA))
                 {
                     conversionListFormat.Add(new ConversionFormatData() { Icon = @"\Resources\pdf_a_format.png", Content = "PDF/A-1A", Mode = (int)cClientEnum.eConvertMode.PdfA, FormatIndex = (int)cClientEnum.eConvertExtensions.pdf1a, extension = ".pdfa" });
                     conversionListFormat.Add(new ConversionFormatData() { Icon = @"\Resources\pdf_a_format.png", Content = "PDF/A-1B", Mode = (int)cClientEnum.eConvertMode.PdfA, FormatIndex = (int)cClientEnum.eConvertExtensions.pdf1b, extension = ".pdfa" });

@@ -228,7 +228,7 @@ namespace AdvancedPDFEditor.Views
                 LoadOutputFolderData();
                 LoadFilterComboBox();
                 dgFiles.ItemsSource = oList;
-                if (!cGlobalSettings.cRegDetails.mIsAppActivated || cGlobalSettings.cRegDetails.mIsTrialSoftware)
+                if (!cGlobalSettings.cRegDetails.smethod_1() || cGlobalSettings.cRegDetails.DemoVersion())
                     stkNote.Visibility = Visibility.Visible;
                 else
                     stkNote.Visibility = Visibility.Collapsed;
@@ -669,7 +669,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if ((!cGlobalSettings.cRegDetails.mIsAppActivated || cGlobalSettings.cRegDetails.mIsTrialSoftware) &&
+                if ((!cGlobalSettings.cRegDetails.smethod_1() || cGlobalSettings.cRegDetails.DemoVersion()) &&
                     cGlobalSettings.FileLimitCountUsed >= cGlobalSettings.FileDailyLimitCount)
                 {
                     ((MainWindow)App.object_0).ShowFreetrialLimitExceed(App.object_0);
@@ -756,7 +756,7 @@ namespace AdvancedPDFEditor.Views
                 isIndeterminate = true;
                 for (int iFile = 0; iFile < oList.Count; iFile++)
                 {
-                    if ((!cGlobalSettings.cRegDetails.mIsAppActivated || cGlobalSettings.cRegDetails.mIsTrialSoftware) &&
+                    if ((!cGlobalSettings.cRegDetails.smethod_1() || cGlobalSettings.cRegDetails.DemoVersion()) &&
                  cGlobalSettings.FileLimitCountUsed >= cGlobalSettings.FileDailyLimitCount)
                     {
                         UpdateProtectStatus(iFile, eBatchDataProcessStatus.Skipped);

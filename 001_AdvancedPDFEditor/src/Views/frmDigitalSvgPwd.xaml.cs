@@ -12,7 +12,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Syncfusion.Pdf.Security;
-using static AdvancedPDFEditor.Views.DigitalSign.frmCreateDigiSIgn;
+using static AdvancedPDFEditor.Views.frmCreateDigiSIgn;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -8,6 +8,7 @@ using AdvancedPDFEditor.AppClasses;
 using AdvancedPDFEditor.Models.AssetsData;
 using AdvancedPDFEditor.Views;
 using AdvancedPDFEditor.Models.Batch;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views
 {
@@ -661,7 +662,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnUpgradeNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.Current).TrackLButtonClick(cTrackingParameters.eNagName.FeatureUnlockNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+            ((MainWindow)App.Current).TrackLButtonClick(cTrackingParameters.eNagName.UnlockFeatureNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
         }
 
         private void cbOutputFolder_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -1,9 +1,10 @@
-using AdvancedPDFEditor.UCs;
+using AdvancedPDFEditor.Views;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views
 {
@@ -296,7 +297,7 @@ namespace AdvancedPDFEditor.Views
                 int selectedIndex = cbConvertMode.SelectedIndex;
                 OCROperations.Instance.UIMenuEnabled(selectedIndex);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(),
-                    cTrackingParameters.eProductName.const_23.ToString(), true, true, 0, eReminderEventType.None,
+                    cTrackingParameters.eProductName.OCRWindow.ToString(), true, true, 0, eReminderEventType.None,
                     eReminderOfType.APO);
             }
             catch (Exception ex)
@@ -309,7 +310,7 @@ namespace AdvancedPDFEditor.Views
         {
             ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(),
-                    cTrackingParameters.eProductName.const_23.ToString(), true, true, 0, eReminderEventType.Close,
+                    cTrackingParameters.eProductName.OCRWindow.ToString(), true, true, 0, eReminderEventType.Close,
                     eReminderOfType.APO);
         }
 
@@ -869,7 +870,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 // Tracked on every click, including clicks that start no run.
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.PerformOcrBtn.ToString(),
-                    cTrackingParameters.eProductName.const_23.ToString(), true, true, 0, eReminderEventType.None,
+                    cTrackingParameters.eProductName.OCRWindow.ToString(), true, true, 0, eReminderEventType.None,
                     eReminderOfType.APO);
             }
             catch (Exception ex)

@@ -3,6 +3,7 @@ using System;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 
 namespace AdvancedPDFEditor.Views
@@ -150,7 +151,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if (!cGlobalSettings.cRegDetails.IsExpired() && !cGlobalSettings.cRegDetails.IsRegistered())
+                if (!cGlobalSettings.cRegDetails.smethod_5() && !cGlobalSettings.cRegDetails.smethod_1())
                 {
                     // Any days-left value other than 0 or 1, negatives included, goes to the
                     // formatted header; for example 5 gives the plural message with 5 inserted.
@@ -162,11 +163,11 @@ namespace AdvancedPDFEditor.Views
                     else
                         txtHeaderMsg1.Text = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSHEADER"), cGlobalSettings.GetTrialDaysLeft());
                 }
-                else if (!cGlobalSettings.cRegDetails.IsRegistered() && cGlobalSettings.cRegDetails.IsExpired())
+                else if (!cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
                 {
                     txtHeaderMsg1.Text = cResourceManager.GetString("IDS_TRIAL_ACTIVATHASEXPIRE");
                 }
-                else if (cGlobalSettings.cRegDetails.IsRegistered() && cGlobalSettings.cRegDetails.IsExpired())
+                else if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
                 {
                     txtHeaderMsg1.Text = cResourceManager.GetString("IDS_TRIAL_LICENSEEXPIRE");
                 }
@@ -202,7 +203,7 @@ namespace AdvancedPDFEditor.Views
             ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrailFeatureListNewWindow);
             // Expired or registered users are reported as TrialExpireNag, users still in their
             // trial as freetrialpremiumfeatures.
-            if ((cGlobalSettings.cRegDetails.IsExpired() || cGlobalSettings.cRegDetails.IsRegistered()))
+            if ((cGlobalSettings.cRegDetails.smethod_5() || cGlobalSettings.cRegDetails.smethod_1()))
                 ((MainWindow)App.object_0).Upgrade_Event(cTrackingParameters.eNagName.TrialExpireNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
             else
                 ((MainWindow)App.object_0).Upgrade_Event(cTrackingParameters.eNagName.freetrialpremiumfeatures.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());

@@ -141,7 +141,7 @@ namespace AdvancedPDFEditor.Views
                 if ((!cGlobalSettings.IsLicenseActivated()) && (cGlobalSettings.GetTrialDaysRemaining() == cGlobalSettings.ndefalutActivationDays))
                     btnFreeTrial.Content = cResourceManager.GetString("IDS_NAG_STARTTRIAL");
                 else
-                    if ((!cGlobalSettings.cRegDetails.UpdateExpired() && cGlobalSettings.cRegDetails.IsLicenseExpired()) == false)
+                    if ((!cGlobalSettings.cRegDetails.UpdateExpired() && cGlobalSettings.cRegDetails.smethod_5()) == false)
                     btnFreeTrial.Content = cResourceManager.GetString("IDS_NAG_CONTTRIAL");
                 else
                 {
@@ -155,7 +155,7 @@ namespace AdvancedPDFEditor.Views
 
                 // Neither the licence nor updates have expired, so rows 2 to 5 show the
                 // remaining-days text instead of an icon.
-                if ((cGlobalSettings.cRegDetails.IsLicenseExpired() == false) && cGlobalSettings.cRegDetails.UpdateExpired() == false)
+                if ((cGlobalSettings.cRegDetails.smethod_5() == false) && cGlobalSettings.cRegDetails.UpdateExpired() == false)
                 {
                     txt_5.Visibility = Visibility.Visible;
                     txt_4.Visibility = Visibility.Visible;
@@ -208,7 +208,7 @@ namespace AdvancedPDFEditor.Views
                         txtHeaderMsg1.FontSize = 22;
                     }
                 }
-                else if (cGlobalSettings.cRegDetails.IsLicenseExpired() && cGlobalSettings.cRegDetails.UpdateExpired() == false)
+                else if (cGlobalSettings.cRegDetails.smethod_5() && cGlobalSettings.cRegDetails.UpdateExpired() == false)
                 {
                     // The licence has expired but updates have not, so rows 2 to 5 show the cross
                     // image from application resources.
@@ -219,7 +219,7 @@ namespace AdvancedPDFEditor.Views
                     txtHeaderMsg1.Text = cResourceManager.GetString("IDS_TRIAL_ACTIVATHASEXPIRE");
                     txtHeaderMsg2.Text = cResourceManager.GetString("IDS_UPGRADESUBHEADER");
                 }
-                else if (cGlobalSettings.cRegDetails.IsLicenseExpired() && cGlobalSettings.cRegDetails.UpdateExpired())
+                else if (cGlobalSettings.cRegDetails.smethod_5() && cGlobalSettings.cRegDetails.UpdateExpired())
                 {                  
                     // Both have expired, so the second column is given zero width, which hides the
                     // free-trial heading and the row icons. No other branch here changes this

@@ -13,6 +13,7 @@ using System.Windows.Media.Animation;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Interactive;
 using AdvancedPDFEditor.UserControls;
+using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Media;
 using System.Xml;
+using System.Windows.Controls.Primitives;
 
 namespace MultiTabView.Controls
 {

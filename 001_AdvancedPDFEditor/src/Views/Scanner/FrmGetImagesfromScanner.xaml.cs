@@ -17,6 +17,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Threading;
 using Syncfusion.Pdf;
+using TelveVio;
 namespace AdvancedPDFEditor.Views.Scanner
 {
     /// <summary>

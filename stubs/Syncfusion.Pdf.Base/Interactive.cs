@@ -1,0 +1,497 @@
+// Stand-in for Syncfusion.Pdf.Interactive annotations and bookmarks (Syncfusion.Pdf.Base). Annotations are read,
+// removed and added as PDF dictionaries of the page's /Annots (PDFsharp 6.2.4 low-level objects); a watermark
+// annotation gets its appearance from the recorded drawing, written through a PDFsharp XForm. Flattening draws an
+// annotation's normal appearance into the page content and removes the annotation. Bookmarks are PDFsharp outlines.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using PdfSharp.Drawing;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.Pdf.Parsing;
+using PS = PdfSharp.Pdf;
+
+namespace Syncfusion.Pdf.Interactive
+{
+    public class PdfAnnotation
+    {
+        internal PS.PdfDictionary dict;
+        internal PdfPageBase page;
+        RectangleF bounds;
+        string author, subject, text, name;
+
+        public PdfAnnotation() { }
+        public PdfAnnotation(RectangleF bounds) { this.bounds = bounds; }
+
+        string Get(string key, string local) => dict != null ? dict.Elements.GetString(key) : local;
+        void Set(string key, string value, ref string local) { local = value; dict?.Elements.SetString(key, value ?? ""); }
+
+        public string Author { get => Get("/T", author); set => Set("/T", value, ref author); }
+        public string Subject { get => Get("/Subj", subject); set => Set("/Subj", value, ref subject); }
+        public string Text { get => Get("/Contents", text); set => Set("/Contents", value, ref text); }
+        public string Name { get => Get("/NM", name); set => Set("/NM", value, ref name); }
+        public PdfColor Color { get; set; }
+        public float Opacity { get; set; } = 1f;
+        public PdfAnnotationFlags AnnotationFlags { get; set; }
+
+        public DateTime ModifiedDate
+        {
+            get
+            {
+                string s = dict?.Elements.GetString("/M");
+                if (string.IsNullOrEmpty(s)) return DateTime.MinValue;
+                s = s.StartsWith("D:") ? s.Substring(2) : s;
+                return DateTime.TryParseExact(s.Length >= 14 ? s.Substring(0, 14) : s, "yyyyMMddHHmmss", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : DateTime.MinValue;
+            }
+        }
+
+        /// <summary>Top-left based, in points (as the page's graphics).</summary>
+        public RectangleF Bounds
+        {
+            get
+            {
+                if (dict == null || page == null) return bounds;
+                var r = dict.Elements.GetRectangle("/Rect");
+                float h = page.Size.Height;
+                return new RectangleF((float)r.X1, h - (float)r.Y2, (float)r.Width, (float)r.Height);
+            }
+            set
+            {
+                bounds = value;
+                if (dict != null && page != null) dict.Elements["/Rect"] = AnnotationTools.PdfRect(page, value);
+            }
+        }
+
+        public PointF Location { get => Bounds.Location; set => Bounds = new RectangleF(value, Bounds.Size); }
+        public SizeF Size { get => Bounds.Size; set => Bounds = new RectangleF(Bounds.Location, value); }
+
+        bool flatten;
+        /// <summary>For an annotation of a page, draws its appearance into the page and removes it.</summary>
+        public bool Flatten
+        {
+            get => flatten;
+            set
+            {
+                flatten = value;
+                if (value && dict != null && page != null) AnnotationTools.FlattenOne(page, dict);
+            }
+        }
+
+        public PdfPageBase Page => page;
+    }
+
+    [Flags]
+    public enum PdfAnnotationFlags { Default = 0, Invisible = 1, Hidden = 2, Print = 4, NoZoom = 8, NoRotate = 16, NoView = 32, ReadOnly = 64, Locked = 128, ToggleNoView = 256 }
+
+    public class PdfAppearance
+    {
+        readonly PdfTemplate normal;
+        internal PdfAppearance(SizeF size) { normal = new PdfTemplate(size); }
+        public PdfTemplate Normal => normal;
+    }
+
+    /// <summary>A watermark annotation; its appearance is drawn through Appearance.Normal.Graphics.</summary>
+    public class PdfWatermarkAnnotation : PdfAnnotation
+    {
+        public PdfWatermarkAnnotation(RectangleF rectangle) : base(rectangle) { Appearance = new PdfAppearance(rectangle.Size); }
+        public PdfAppearance Appearance { get; }
+        internal RectangleF InitialBounds => base.Bounds;
+    }
+
+    public class PdfPopupAnnotation : PdfAnnotation { }
+    public class PdfRubberStampAnnotation : PdfAnnotation { public PdfRubberStampAnnotationIcon Icon { get; set; } }
+    public class PdfInkAnnotation : PdfAnnotation { }
+    public class PdfFreeTextAnnotation : PdfAnnotation { public string MarkupText { get; set; } public PdfAnnotationIntent AnnotationIntent { get; set; } }
+    public class PdfTextMarkupAnnotation : PdfAnnotation { public PdfTextMarkupAnnotationType TextMarkupAnnotationType { get; set; } }
+    public class PdfCircleAnnotation : PdfAnnotation { }
+    public class PdfRectangleAnnotation : PdfAnnotation { }
+    public class PdfPolygonAnnotation : PdfAnnotation { }
+    public class PdfPolyLineAnnotation : PdfAnnotation { }
+    public class PdfLineAnnotation : PdfAnnotation { }
+
+    /// <summary>An annotation read from a page.</summary>
+    public class PdfLoadedAnnotation : PdfAnnotation
+    {
+        internal PdfLoadedAnnotation() { }
+    }
+
+    public class PdfLoadedPopupAnnotation : PdfLoadedAnnotation { }
+    public class PdfLoadedRubberStampAnnotation : PdfLoadedAnnotation { }
+    public class PdfLoadedInkAnnotation : PdfLoadedAnnotation { }
+    public class PdfLoadedCircleAnnotation : PdfLoadedAnnotation { }
+    public class PdfLoadedRectangleAnnotation : PdfLoadedAnnotation { }
+    public class PdfLoadedPolygonAnnotation : PdfLoadedAnnotation { }
+    public class PdfLoadedPolyLineAnnotation : PdfLoadedAnnotation { }
+    public class PdfLoadedLineAnnotation : PdfLoadedAnnotation { }
+    public class PdfLoadedWatermarkAnnotation : PdfLoadedAnnotation { }
+    public class PdfLoadedActionAnnotation : PdfLoadedAnnotation { }
+
+    public class PdfLoadedFreeTextAnnotation : PdfLoadedAnnotation
+    {
+        public string MarkUpText { get => Text; set => Text = value; }
+        public PdfAnnotationIntent AnnotationIntent => dict.Elements.GetName("/IT") == "/FreeTextTypeWriter" ? PdfAnnotationIntent.FreeTextTypeWriter : dict.Elements.GetName("/IT") == "/FreeTextCallout" ? PdfAnnotationIntent.FreeTextCallout : PdfAnnotationIntent.None;
+    }
+
+    public class PdfLoadedTextMarkupAnnotation : PdfLoadedAnnotation
+    {
+        public PdfTextMarkupAnnotationType TextMarkupAnnotationType
+        {
+            get
+            {
+                switch (dict.Elements.GetName("/Subtype"))
+                {
+                    case "/Underline": return PdfTextMarkupAnnotationType.Underline;
+                    case "/StrikeOut": return PdfTextMarkupAnnotationType.StrikeOut;
+                    case "/Squiggly": return PdfTextMarkupAnnotationType.Squiggly;
+                    default: return PdfTextMarkupAnnotationType.Highlight;
+                }
+            }
+        }
+    }
+
+    public class PdfLoadedLinkAnnotation : PdfLoadedAnnotation
+    {
+        public PdfDestination Destination => new PdfDestination(null);
+    }
+
+    public enum PdfAnnotationIntent { None, FreeTextCallout, FreeTextTypeWriter }
+    public enum PdfTextMarkupAnnotationType { Highlight, Underline, StrikeOut, Squiggly }
+    public enum PdfRubberStampAnnotationIcon { Approved, AsIs, Confidential, Departmental, Draft, Experimental, Expired, Final, ForComment, ForPublicRelease, NotApproved, NotForPublicRelease, Sold, TopSecret, Completed, Void, InformationOnly, PreliminaryResults }
+
+    /// <summary>The annotations of a page: its /Annots array.</summary>
+    public class PdfAnnotationCollection : IEnumerable<PdfAnnotation>
+    {
+        internal readonly PdfPageBase page;
+        internal PdfAnnotationCollection(PdfPageBase page) { this.page = page; }
+
+        PS.PdfArray Annots(bool create)
+        {
+            var a = page.inner.Elements.GetArray("/Annots");
+            if (a == null && create)
+            {
+                a = new PS.PdfArray(page.owner.Inner);
+                page.inner.Elements["/Annots"] = a;
+            }
+            return a;
+        }
+
+        public int Count => Annots(false)?.Elements.Count ?? 0;
+
+        public PdfAnnotation this[int index]
+        {
+            get
+            {
+                var d = Annots(false).Elements.GetDictionary(index);
+                return AnnotationTools.Wrap(page, d);
+            }
+        }
+
+        /// <summary>Adds a watermark annotation (appearance from its recorded drawing); other kinds are not written.</summary>
+        public int Add(PdfAnnotation annotation)
+        {
+            if (annotation is PdfWatermarkAnnotation wm)
+            {
+                if (wm.Flatten)
+                {
+                    var r = wm.InitialBounds;
+                    page.Graphics.DrawPdfTemplate(wm.Appearance.Normal, r.Location, r.Size);
+                    return Count - 1;
+                }
+                page.owner.FlushGraphics();
+                var d = AnnotationTools.NewAnnotation(page, "/Watermark", wm.InitialBounds);
+                var ap = new PS.PdfDictionary(page.owner.Inner);
+                ap.Elements["/N"] = AnnotationTools.FormFrom(page.owner.Inner, wm.Appearance.Normal).Reference;
+                d.Elements["/AP"] = ap;
+                wm.dict = d;
+                wm.page = page;
+            }
+            if (page.owner is PdfLoadedDocument ld) ld.dirty = true;
+            page.owner.Touch();
+            return Count - 1;
+        }
+
+        public void Remove(PdfAnnotation annotation)
+        {
+            var a = Annots(false);
+            if (a == null || annotation?.dict == null) return;
+            for (int i = 0; i < a.Elements.Count; i++)
+                if (ReferenceEquals(a.Elements.GetDictionary(i), annotation.dict)) { RemoveAt(i); return; }
+        }
+
+        public void RemoveAt(int index)
+        {
+            Annots(false)?.Elements.RemoveAt(index);
+            if (page.owner is PdfLoadedDocument ld) ld.dirty = true;
+            page.owner.Touch();
+        }
+
+        public void Clear()
+        {
+            page.inner.Elements.Remove("/Annots");
+            page.owner.Touch();
+        }
+
+        /// <summary>Setting it true flattens every annotation of the page.</summary>
+        public bool Flatten
+        {
+            get => false;
+            set
+            {
+                if (!value) return;
+                for (int i = Count - 1; i >= 0; i--)
+                {
+                    var d = Annots(false).Elements.GetDictionary(i);
+                    if (d != null && d.Elements.GetName("/Subtype") != "/Widget" && d.Elements.GetName("/Subtype") != "/Popup")
+                        AnnotationTools.FlattenOne(page, d);
+                }
+            }
+        }
+
+        public IEnumerator<PdfAnnotation> GetEnumerator()
+        {
+            var list = new List<PdfAnnotation>();
+            for (int i = 0; i < Count; i++) list.Add(this[i]);
+            return list.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class PdfLoadedAnnotationCollection : PdfAnnotationCollection
+    {
+        internal PdfLoadedAnnotationCollection(PdfPageBase page) : base(page) { }
+    }
+
+    /// <summary>Annotations collected from several places (only enumerated by the code).</summary>
+    public class PdfCollection : IEnumerable<PdfAnnotation>
+    {
+        internal readonly List<PdfAnnotation> list = new List<PdfAnnotation>();
+        public int Count => list.Count;
+        public IEnumerator<PdfAnnotation> GetEnumerator() => list.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class PdfBorder
+    {
+        public PdfBorder() { }
+        public PdfBorder(float horizontalRadius, float verticalRadius, float width) { HorizontalRadius = horizontalRadius; VerticalRadius = verticalRadius; Width = width; }
+        public float HorizontalRadius { get; set; }
+        public float VerticalRadius { get; set; }
+        public float Width { get; set; } = 1f;
+    }
+
+    internal static class AnnotationTools
+    {
+        internal static PS.PdfRectangle PdfRect(PdfPageBase page, RectangleF r)
+        {
+            float h = page.Size.Height;
+            return new PS.PdfRectangle(new XPoint(r.X, h - r.Bottom), new XPoint(r.Right, h - r.Y));
+        }
+
+        internal static PS.PdfDictionary NewAnnotation(PdfPageBase page, string subtype, RectangleF bounds)
+        {
+            var doc = page.owner.Inner;
+            var d = new PS.PdfDictionary(doc);
+            d.Elements.SetName("/Type", "/Annot");
+            d.Elements.SetName("/Subtype", subtype);
+            d.Elements["/Rect"] = PdfRect(page, bounds);
+            d.Elements.SetInteger("/F", 4);
+            d.Elements["/P"] = page.inner.Reference;
+            doc.Internals.AddObject(d);
+            var annots = page.inner.Elements.GetArray("/Annots");
+            if (annots == null)
+            {
+                annots = new PS.PdfArray(doc);
+                page.inner.Elements["/Annots"] = annots;
+            }
+            annots.Elements.Add(d.Reference);
+            return d;
+        }
+
+        /// <summary>A form XObject holding the template's drawing (PDFsharp XForm; its PDF object is read by reflection).</summary>
+        internal static PS.PdfDictionary FormFrom(PS.PdfDocument doc, PdfTemplate template)
+        {
+            PdfDocumentBase.EnsureFonts();
+            var form = new XForm(doc, new XSize(Math.Max(1, template.Width), Math.Max(1, template.Height)));
+            using (var g = XGraphics.FromForm(form))
+                template.Graphics.Replay(g);
+            var pdfForm = (PS.PdfDictionary)typeof(XForm).GetField("_pdfForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            if (pdfForm.Reference == null) doc.Internals.AddObject(pdfForm);
+            return pdfForm;
+        }
+
+        internal static PdfAnnotation Wrap(PdfPageBase page, PS.PdfDictionary d)
+        {
+            PdfAnnotation a;
+            switch (d?.Elements.GetName("/Subtype"))
+            {
+                case "/Popup": a = new PdfLoadedPopupAnnotation(); break;
+                case "/Stamp": a = new PdfLoadedRubberStampAnnotation(); break;
+                case "/Ink": a = new PdfLoadedInkAnnotation(); break;
+                case "/FreeText": a = new PdfLoadedFreeTextAnnotation(); break;
+                case "/Highlight":
+                case "/Underline":
+                case "/StrikeOut":
+                case "/Squiggly": a = new PdfLoadedTextMarkupAnnotation(); break;
+                case "/Circle": a = new PdfLoadedCircleAnnotation(); break;
+                case "/Square": a = new PdfLoadedRectangleAnnotation(); break;
+                case "/Polygon": a = new PdfLoadedPolygonAnnotation(); break;
+                case "/PolyLine": a = new PdfLoadedPolyLineAnnotation(); break;
+                case "/Line": a = new PdfLoadedLineAnnotation(); break;
+                case "/Watermark": a = new PdfLoadedWatermarkAnnotation(); break;
+                case "/Link":
+                    var action = d.Elements.GetDictionary("/A");
+                    a = action == null || action.Elements.GetName("/S") == "/GoTo" ? (PdfAnnotation)new PdfLoadedLinkAnnotation() : new PdfLoadedActionAnnotation();
+                    break;
+                default: a = new PdfLoadedAnnotation(); break;
+            }
+            a.dict = d;
+            a.page = page;
+            return a;
+        }
+
+        /// <summary>Draws the annotation's normal appearance into the page content, then removes the annotation.</summary>
+        internal static void FlattenOne(PdfPageBase page, PS.PdfDictionary d)
+        {
+            page.owner.FlushGraphics();
+            var ap = d.Elements.GetDictionary("/AP");
+            var n = ap?.Elements.GetDictionary("/N");
+            if (n != null && n.Elements.GetName("/Subtype") == "/Form" && n.Reference != null)
+            {
+                var res = page.inner.Resources;
+                var xobjects = res.Elements.GetDictionary("/XObject");
+                if (xobjects == null)
+                {
+                    xobjects = new PS.PdfDictionary(page.owner.Inner);
+                    res.Elements["/XObject"] = xobjects;
+                }
+                int k = 1;
+                while (xobjects.Elements.ContainsKey("/Fl" + k)) k++;
+                xobjects.Elements["/Fl" + k] = n.Reference;
+                var rect = d.Elements.GetRectangle("/Rect");
+                var bbox = n.Elements.GetRectangle("/BBox");
+                double sx = bbox.Width > 0 ? rect.Width / bbox.Width : 1, sy = bbox.Height > 0 ? rect.Height / bbox.Height : 1;
+                string cm = string.Format(CultureInfo.InvariantCulture, "q {0:0.####} 0 0 {1:0.####} {2:0.####} {3:0.####} cm /Fl{4} Do Q\n", sx, sy, rect.X1 - bbox.X1 * sx, rect.Y1 - bbox.Y1 * sy, k);
+                var content = page.inner.Contents.AppendContent();
+                content.Stream.Value = Encoding.ASCII.GetBytes(cm);
+            }
+            var annots = page.inner.Elements.GetArray("/Annots");
+            if (annots != null)
+                for (int i = 0; i < annots.Elements.Count; i++)
+                    if (ReferenceEquals(annots.Elements.GetDictionary(i), d)) { annots.Elements.RemoveAt(i); break; }
+            if (page.owner is PdfLoadedDocument ld) ld.dirty = true;
+            page.owner.Touch();
+        }
+    }
+
+    // ---- bookmarks (PDFsharp outlines) ----
+
+    public class PdfBookmarkBase : IEnumerable<PdfBookmark>
+    {
+        internal readonly PdfDocumentBase doc;
+        internal readonly PS.PdfOutline outline;
+
+        internal PdfBookmarkBase(PdfDocumentBase doc, PS.PdfOutline outline) { this.doc = doc; this.outline = outline; }
+
+        PS.PdfOutlineCollection Items => outline == null ? doc.Inner.Outlines : outline.Outlines;
+
+        public int Count => Items.Count;
+        public PdfBookmark this[int index] => new PdfBookmark(doc, Items[index]);
+
+        public PdfBookmark Add(string title)
+        {
+            var o = new PS.PdfOutline { Title = title ?? "" };
+            if (doc.Inner.PageCount > 0) o.DestinationPage = doc.Inner.Pages[0];
+            Items.Add(o);
+            doc.Touch();
+            if (doc is PdfLoadedDocument ld) ld.dirty = true;
+            return new PdfBookmark(doc, o);
+        }
+
+        public PdfBookmark Insert(int index, string title)
+        {
+            var b = Add(title);
+            Items.Remove(b.outline);
+            Items.Insert(index, b.outline);
+            return b;
+        }
+
+        public void Remove(PdfBookmark bookmark)
+        {
+            var o = Items.FirstOrDefault(x => ReferenceEquals(x, bookmark?.outline));
+            if (o != null) Items.Remove(o);
+            if (doc is PdfLoadedDocument ld) ld.dirty = true;
+        }
+
+        public void Remove(string title)
+        {
+            var o = Items.FirstOrDefault(x => x.Title == title);
+            if (o != null) Items.Remove(o);
+            if (doc is PdfLoadedDocument ld) ld.dirty = true;
+        }
+
+        public void RemoveAt(int index) { Items.RemoveAt(index); if (doc is PdfLoadedDocument ld) ld.dirty = true; }
+
+        public void Clear() { Items.Clear(); if (doc is PdfLoadedDocument ld) ld.dirty = true; }
+
+        public bool Contains(PdfBookmark bookmark) => Items.Any(x => ReferenceEquals(x, bookmark?.outline));
+
+        public IEnumerator<PdfBookmark> GetEnumerator() => Items.ToList().Select(o => new PdfBookmark(doc, o)).GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class PdfBookmark : PdfBookmarkBase
+    {
+        internal PdfBookmark(PdfDocumentBase doc, PS.PdfOutline outline) : base(doc, outline) { }
+
+        public string Title { get => outline.Title; set => outline.Title = value ?? ""; }
+
+        public PdfDestination Destination
+        {
+            get
+            {
+                var p = outline.DestinationPage;
+                if (p == null) return null;
+                int i = 0;
+                foreach (PS.PdfPage q in doc.Inner.Pages) { if (ReferenceEquals(q, p)) break; i++; }
+                if (i >= doc.pageList.Count) return null;
+                return new PdfDestination(doc.pageList[i]);
+            }
+            set
+            {
+                if (value?.Page != null) outline.DestinationPage = value.Page.inner;
+                if (doc is PdfLoadedDocument ld) ld.dirty = true;
+            }
+        }
+
+        public PdfNamedDestination NamedDestination { get; set; }
+        public PdfColor Color { get; set; }
+        public PdfTextStyle TextStyle { get; set; }
+        public bool IsExpanded { get => outline.Opened; set => outline.Opened = value; }
+    }
+
+    [Flags]
+    public enum PdfTextStyle { Regular = 0, Italic = 1, Bold = 2 }
+
+    public class PdfNamedDestination
+    {
+        public PdfNamedDestination(string title) { Title = title; }
+        public string Title { get; set; }
+        public PdfDestination Destination { get; set; }
+    }
+
+    public class PdfDestination
+    {
+        public PdfDestination(PdfPageBase page) { Page = page; }
+        public PdfDestination(PdfPageBase page, PointF location) { Page = page; Location = location; }
+        public PdfPageBase Page { get; set; }
+        public int PageIndex => Page == null ? -1 : Page.Index;
+        public PointF Location { get; set; }
+        public float Zoom { get; set; }
+        public PdfAnnotation DestinationAnnotation { get; set; }
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for the enums of Syncfusion.Windows.PdfViewer (Syncfusion.PdfViewer.WPF, not served): the values the
+// editor names. PdfViewerAnnotationMode is the top-level enum; PdfDocumentView.PdfViewerAnnotationMode (nested,
+// in PdfDocumentView.cs) repeats its values as constants of this same type, so both spellings assign and compare.
+namespace Syncfusion.Windows.PdfViewer
+{
+    public enum PdfViewerAnnotationMode
+    {
+        None,
+        Highlight,
+        Underline,
+        Strikethrough,
+        Squiggly,
+        Rectangle,
+        Circle,
+        Polygon,
+        Polyline,
+        Line,
+        Ink,
+        InkEraser,
+        StickyNote,
+        DigitalSignature,
+        CropPages
+    }
+
+    public enum ZoomMode { Default, FitPage, FitWidth }
+
+    public enum PdfViewerCursorMode { SelectTool, HandTool }
+
+    public enum PdfViewerPrintOrientation { Auto, Portrait, Landscape }
+
+    public enum PdfViewerPrintSize { ActualSize, Fit, CustomScale }
+
+    public enum AnnotationChangedAction { Add, Remove, Select, Deselect }
+}
