@@ -114,9 +114,12 @@ namespace TelveVio
             bool commandMode = bool_15 || bool_16 || bool_17 || !string.IsNullOrEmpty(string_4);
             if (!commandMode && !winSingleInstance_0.IsFirstInstance())
             {
-                // A second instance writes its command line to the "param" setting (path first),
-                // which the first instance's WndProc reads, and tells it what to do.
-                cGlobalSettings.smethod_61("param", string.Join("|", e.Args), Microsoft.Win32.RegistryValueKind.String);
+                // A second instance writes its command line to the "param" setting (the file first,
+                // then nagname=, licensekey=, path=), which the first instance's WndProc reads
+                // (ReadInstanceParams), and tells it what to do.
+                string first = action == 11 ? string_0 : InputPDFPath;
+                string param = string.Join("|", first, "nagname=" + UserEmail, "licensekey=" + LicenseKey, "path=" + InputFilePath);
+                cGlobalSettings.smethod_61("param", param, Microsoft.Win32.RegistryValueKind.String);
                 winSingleInstance_0.ShowFirstInstance(action);
                 Shutdown();
                 return;

@@ -422,7 +422,7 @@ namespace AdvancedPDFEditor
 			/// </summary>
 			internal void owbyTuYnsJK()
 			{
-				this.cUpdator_0.method_40(this.cUpdator_0.cPhoneNoDetails_0);
+				this.cUpdator_0.UpdateTelephoneNo(this.cUpdator_0.phoneNoDetails);
 			}
 
 			/// <summary>

@@ -135,7 +135,7 @@ namespace AdvancedPDFEditor
                     oHelper32bit.Name = "Helper32bitexe_Launch";
                     oHelper32bit.Start();
                 }
-                cGlobalSettings.cLogger_0.method_15("Application version is:" + cGlobalSettings.GetAppVersion(), false, true);
+                cGlobalSettings.cLogger_0.method_15("Application version is:" + cGlobalSettings.smethod_43(), false, true);
             }
             catch (Exception exMainScreent)
             {
@@ -303,7 +303,7 @@ namespace AdvancedPDFEditor
             int userType = 0; //In trial
             if (cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.IsActivatedEval())
                 userType = 1;
-            KVO.CallKVOrequest(Convert.ToString(userType), new cHardwareHash().method_12(), string.Empty, cGlobalSettings.cRegDetails.Key);
+            KVO.CallKVOrequest(Convert.ToString(userType), HardwareHash.GetUserHardwareHash(), string.Empty, cGlobalSettings.cRegDetails.Key);
         }
         #endregion
 

@@ -412,24 +412,24 @@ namespace AdvancedPDFEditor
                                 {
                                     if (App.bool_2)
                                     {
-                                        string address = clsUrls.smethod_0(cGlobal.smethod_33(), "AfterInstall", false, false, "");
+                                        string address = clsUrls.AppendDownloadUrl(cGlobal.smethod_33(), "AfterInstall", false, false, "");
                                         method_21(address, false);
                                     }
                                 }
                                 else
                                 {
-                                    string text = clsUrls.smethod_0(cGlobal.smethod_33(), "AfterInstall", false, false, "");
+                                    string text = clsUrls.AppendDownloadUrl(cGlobal.smethod_33(), "AfterInstall", false, false, "");
                                     AppFunctions.smethod_1(text);
                                 }
                             }
                             else if (bool_5)
                             {
-                                string address2 = clsUrls.smethod_0(cGlobal.smethod_33(), "AfterInstall", false, false, "");
+                                string address2 = clsUrls.AppendDownloadUrl(cGlobal.smethod_33(), "AfterInstall", false, false, "");
                                 method_21(address2, false);
                             }
                             else
                             {
-                                string text4 = clsUrls.smethod_0(cGlobal.smethod_33(), "AfterInstall", false, false, "");
+                                string text4 = clsUrls.AppendDownloadUrl(cGlobal.smethod_33(), "AfterInstall", false, false, "");
                                 AppFunctions.smethod_1(text4);
                             }
                         }
@@ -440,17 +440,17 @@ namespace AdvancedPDFEditor
                     }
                     else if (bool_5)
                     {
-                        string url = clsUrls.smethod_0(cGlobal.smethod_35(), "AfterUpdate", false, false, "");
+                        string url = clsUrls.AppendDownloadUrl(cGlobal.smethod_35(), "AfterUpdate", false, false, "");
                         method_21(url, false);
                     }
                     else if (!cGlobalSettings.smethod_145())
                     {
-                        string text2 = clsUrls.smethod_0(cGlobal.smethod_35(), "AfterUpdate", false, false, "");
+                        string text2 = clsUrls.AppendDownloadUrl(cGlobal.smethod_35(), "AfterUpdate", false, false, "");
                         AppFunctions.smethod_1(text2);
                     }
                     else
                     {
-                        string text3 = clsUrls.smethod_0(cGlobal.smethod_35(), "AfterUpdate", false, false, "");
+                        string text3 = clsUrls.AppendDownloadUrl(cGlobal.smethod_35(), "AfterUpdate", false, false, "");
                         method_21(text3, false);
                     }
                 }
@@ -550,8 +550,8 @@ namespace AdvancedPDFEditor
                 if (!cGlobalSettings.smethod_44())
                 {
                     cUpdator cUpdator = new cUpdator();
-                    eUpdation eUpdateStatus_ = cUpdator.method_33(false);
-                    if (cUpdator.method_41(cUpdator.cShowLogos_0))
+                    eUpdation eUpdateStatus_ = cUpdator.CheckForUpdate(false) != cClientEnum.eUpdateStatus.UptoDate && cUpdator.updateDetails.Count > 0 ? eUpdation.Available : eUpdation.None;
+                    if (cUpdator.UpdateShowLogos(cUpdator.showLogos))
                         method_38();
                     if (cGlobalSettings.smethod_44())
                         return;

@@ -199,7 +199,7 @@ namespace AdvancedPDFEditor
             try
             {
                 string command_line = string.Empty;
-                command_line = Convert.ToString(cGlobalSettings.GetSettingValue("param", string.Empty));
+                command_line = Convert.ToString(cGlobalSettings.smethod_63("param", string.Empty));
                 cGlobalSettings.InstanceParams = command_line.Split('|').ToList();
                 int index = cGlobalSettings.InstanceParams.FindIndex(delegate (string x) { return x.ToLower().StartsWith("nagname".ToLower()); });
 
@@ -259,7 +259,7 @@ namespace AdvancedPDFEditor
                 var dta = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                 if (dta != null)
                     ((MainWindow)App.object_0).ucMultiTabView_0.tabControl.SelectedIndex = dta.TabItemID - 1;
-                cGlobalSettings.GetActiveDocumentView().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
+                cGlobalSettings.smethod_124().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
             }
             catch (Exception ex)
             {
@@ -289,7 +289,7 @@ namespace AdvancedPDFEditor
                     if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
                     _enStatus = cClientEnum.enProductStatus.Expired;
                 else
-                        if (cGlobalSettings.GetTrialDaysLeft() > 0)
+                        if (cGlobalSettings.GetNtdr() > 0)
                     _enStatus = cClientEnum.enProductStatus.Trial;
                 else
                     _enStatus = cClientEnum.enProductStatus.TrialExpired;
@@ -304,7 +304,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                AdvancedPDFEditor.Views.ucSingleThumbNailView thumbNailView = cGlobalSettings.GetActiveThumbNailView();
+                AdvancedPDFEditor.Views.ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
 
                 if (cHome_0 == null)
                     cHome_0 = new cHome();
@@ -471,7 +471,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (cGlobalSettings.DocumentCollection[thumbNailView.GetDocumentKey()] != null)
+                if (cGlobalSettings.dictionary_0[thumbNailView.GetDocumentKey()] != null)
                 {
                     if (thumbNailView.IsLocked && string.IsNullOrEmpty(thumbNailView.UnlockPassword))
                     {
@@ -612,9 +612,9 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                var documentView = cGlobalSettings.GetActiveDocumentView();
-                PDFActionManager.GetInstance().UpdateTitleAsterisk(documentView);
-                PDFActionManager.GetInstance().UpdatePageCount(documentView);
+                var documentView = cGlobalSettings.smethod_124();
+                PDFActionManager.smethod_1().UpdateTitleAsterisk(documentView);
+                PDFActionManager.smethod_1().UpdatePageCount(documentView);
 
                 cGlobalSettings.RefreshUndoRedoState();
             }
@@ -627,7 +627,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                var item = cGlobalSettings.GetActiveThumbNailView();
+                var item = cGlobalSettings.smethod_126();
                 if (item != null && item.IsPasswordProtected)
                 {
                     ((MainWindow)App.object_0).ucAction_Security_0.btnProtect.IsEnabled = false;

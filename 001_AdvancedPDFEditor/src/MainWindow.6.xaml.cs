@@ -43,7 +43,7 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                     ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
                     this.method_75(false);
-                    ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
+                    ucSingleThumbNail = cGlobalSettings.smethod_126();
                     if (((MainWindow)App.object_0).oMain.SaveAndReload(ucSingleThumbNail))
                     {
                         ((PdfDocumentView)ucSingleThumbNail.singleThumbDocViewer).AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
@@ -92,7 +92,7 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                     ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
                     this.method_75(false);
-                    ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
+                    ucSingleThumbNail = cGlobalSettings.smethod_126();
                     if (((MainWindow)App.object_0).oMain.SaveAndReload(ucSingleThumbNail))
                     {
                         ((PdfDocumentView)ucSingleThumbNail.singleThumbDocViewer).AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
@@ -145,7 +145,7 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                     ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
                     this.method_75(false);
-                    ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
+                    ucSingleThumbNail = cGlobalSettings.smethod_126();
                     if (!((MainWindow)App.object_0).oMain.SaveAndReload(ucSingleThumbNail))
                         return;
                     ((PdfDocumentView)ucSingleThumbNail.singleThumbDocViewer).AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
@@ -187,7 +187,7 @@ namespace AdvancedPDFEditor
             {
                 Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                 Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
-                ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
+                ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();
                 ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
                 ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                 ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
@@ -226,7 +226,7 @@ namespace AdvancedPDFEditor
                 {
                     Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
-                    ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
+                    ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();
                     ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                     ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
@@ -270,7 +270,7 @@ namespace AdvancedPDFEditor
                 if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
-                    AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
+                    AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();
                     this.SelectionType = 9;
                     ucSingleThumbNail.eMainAction_0 = eMainAction.Split;
                     ucSingleThumbNail = (AdvancedPDFEditor.Views.ucSingleThumbNailView)null;
@@ -296,7 +296,7 @@ namespace AdvancedPDFEditor
                 if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
-                    AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
+                    AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();
                     this.SelectionType = 10;
                     ucSingleThumbNail.eMainAction_0 = eMainAction.Extract;
                     ucSingleThumbNail = (AdvancedPDFEditor.Views.ucSingleThumbNailView)null;
@@ -322,7 +322,7 @@ namespace AdvancedPDFEditor
                 if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
-                    AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
+                    AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();
                     this.SelectionType = 11;
                     ucSingleThumbNail.eMainAction_0 = eMainAction.Remove;
                     ucSingleThumbNail = (AdvancedPDFEditor.Views.ucSingleThumbNailView)null;
@@ -348,7 +348,7 @@ namespace AdvancedPDFEditor
                 if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
-                    AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.GetCurrentConvertedTextDocument();
+                    AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();
                     this.SelectionType = 12;
                     ucSingleThumbNail.eMainAction_0 = eMainAction.Rotate;
                     ucSingleThumbNail = (AdvancedPDFEditor.Views.ucSingleThumbNailView)null;

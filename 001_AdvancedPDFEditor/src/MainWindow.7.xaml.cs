@@ -37,14 +37,14 @@ namespace AdvancedPDFEditor
                 int fileCount = cGlobalSettings.GetMainFileCount();
                 if (fileCount > 0)
                 {
-                    if (cGlobalSettings.GetSelectedTabItemModel().isProtectedPDF)
+                    if (cGlobalSettings.smethod_125().isProtectedPDF)
                     {
                         ((MainWindow)App.object_0).ShowProtectedPDFMsg(Application.Current.MainWindow);
                         cGlobalSettings.cLogger_0.method_17("CmdExecuted_Compress() --> Protected PDF cannot be performed on compress action");
                         return;
                     }
 
-                    if (cGlobalSettings.GetSelectedTabItemModel().PageCount == 0)
+                    if (cGlobalSettings.smethod_125().PageCount == 0)
                     {
                         ShowBlankContent();
                         cGlobalSettings.cLogger_0.method_17("CmdExecuted_Compress() --> Blank PDF cannot be performed on compress action");
@@ -79,13 +79,13 @@ namespace AdvancedPDFEditor
                 int fileCount = cGlobalSettings.GetMainFileCount();
                 if (fileCount > 0)
                 {
-                    if (cGlobalSettings.GetSelectedTabItemModel().isProtectedPDF)
+                    if (cGlobalSettings.smethod_125().isProtectedPDF)
                     {
                         ((MainWindow)App.object_0).ShowProtectedPDFMsg(Application.Current.MainWindow);
                         cGlobalSettings.cLogger_0.method_17("CmdExecuted_Optimize() --> Protected PDF cannot be performed on Optimize action");
                         return;
                     }
-                    if (cGlobalSettings.GetSelectedTabItemModel().PageCount == 0)
+                    if (cGlobalSettings.smethod_125().PageCount == 0)
                     {
                         ShowBlankContent();
                         cGlobalSettings.cLogger_0.method_17("CmdExecuted_Compress() --> Blank PDF cannot be performed on compress action");
@@ -142,7 +142,7 @@ namespace AdvancedPDFEditor
                 });
                 if (!stopActions)
                 {
-                    if (cGlobalSettings.GetSelectedTabItemModel().isProtectedPDF)
+                    if (cGlobalSettings.smethod_125().isProtectedPDF)
                     {
                         this.Dispatcher.Invoke(() =>
                         {
@@ -151,7 +151,7 @@ namespace AdvancedPDFEditor
                         cGlobalSettings.cLogger_0.method_17("PrintCommand() --> Protected PDF cannot be performed Print action");
                         return;
                     }
-                    if (cGlobalSettings.GetSelectedTabItemModel().PageCount == 0)
+                    if (cGlobalSettings.smethod_125().PageCount == 0)
                     {
                         ShowBlankContent();
                         cGlobalSettings.cLogger_0.method_17("PrintCommand() --> Blank PDF cannot be performed Print action");
@@ -233,7 +233,7 @@ namespace AdvancedPDFEditor
                         btn_upgradertofullver.Visibility = System.Windows.Visibility.Visible;
                         break;
                     case cClientEnum.enProductStatus.Registered:
-                        if (CultureInfo.CurrentCulture.Name == "en-US" && cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && cGlobalSettings.CheckNetworkConnection())
+                        if (CultureInfo.CurrentCulture.Name == "en-US" && cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && AppFunctions.smethod_46())
                         { stkUpgradeStandard.Visibility = System.Windows.Visibility.Visible; }
                         break;
                     case cClientEnum.enProductStatus.Expired:
@@ -256,7 +256,7 @@ namespace AdvancedPDFEditor
                 if (!cGlobalSettings.cRegDetails.UpdateExpired() &&
                     !cGlobalSettings.cRegDetails.smethod_1())
                 {
-                    lblRemainingDays.Text = string.Format(cResourceManager.GetString("IDS_YOURFREEEXPIREHEADER"), cGlobalSettings.GetDaysLeftToExpire());
+                    lblRemainingDays.Text = string.Format(cResourceManager.GetString("IDS_YOURFREEEXPIREHEADER"), cGlobalSettings.GetNtdr());
                 }
                 else if (cGlobalSettings.cRegDetails.UpdateExpired() && !cGlobalSettings.cRegDetails.smethod_1())
                 {
@@ -298,7 +298,7 @@ namespace AdvancedPDFEditor
                 ((MainWindow)App.object_0).menuSaveAsOther.IsEnabled = true;
 
                 UpdateSavePanel();
-                TabItemModel processingTabItemModel = cGlobalSettings.GetSelectedTabItemModel();
+                TabItemModel processingTabItemModel = cGlobalSettings.smethod_125();
 
                 if (!processingTabItemModel.IsSaveOptionEnabled)
                     ((MainWindow)App.object_0).menuRevertToSave.IsEnabled = false;
@@ -320,7 +320,7 @@ namespace AdvancedPDFEditor
 
         internal void UpdateSavePanel()
         {
-            TabItemModel processingTabItemModel = cGlobalSettings.GetSelectedTabItemModel();
+            TabItemModel processingTabItemModel = cGlobalSettings.smethod_125();
             if (processingTabItemModel.IsSaveOptionEnabled
                 && ((MainWindow)App.object_0).btnHome.Visibility == System.Windows.Visibility.Collapsed)
             {
@@ -345,12 +345,12 @@ namespace AdvancedPDFEditor
 
         public void UpdateViezOptionPanel(eThumbView eView)
         {
-            AdvancedPDFEditor.Views.ucSingleThumbNailView thumbView = cGlobalSettings.GetThumbNailView();
+            AdvancedPDFEditor.Views.ucSingleThumbNailView thumbView = cGlobalSettings.smethod_126();
             switch ((int)eView)
             {
                 case (int)eThumbView.Small:
                     {
-                        thumbView.eThumbView = eThumbView.Small;
+                        thumbView.eThumbView_0 = eThumbView.Small;
                         object smallImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("small_viewSelDrawingImage");
                         object mediumImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("medium_viewDrawingImage");
                         object largeImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("large_viewDrawingImage");
@@ -366,7 +366,7 @@ namespace AdvancedPDFEditor
                     break;
                 case (int)eThumbView.Medium:
                     {
-                        thumbView.eThumbView = eThumbView.Medium;
+                        thumbView.eThumbView_0 = eThumbView.Medium;
                         object smallImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("small_viewDrawingImage");
                         object mediumImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("medium_viewSelDrawingImage");
                         object largeImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("large_viewDrawingImage");
@@ -380,7 +380,7 @@ namespace AdvancedPDFEditor
                     break;
                 case (int)eThumbView.large:
                     {
-                        thumbView.eThumbView = eThumbView.large;
+                        thumbView.eThumbView_0 = eThumbView.large;
                         object smallImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("small_viewDrawingImage");
                         object mediumImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("medium_viewDrawingImage");
                         object largeImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("large_viewSelDrawingImage");
@@ -398,9 +398,9 @@ namespace AdvancedPDFEditor
 
         void ChangeThumbView(ucSingleThumbNailView ucSingleThumbNailView)
         {
-            if (ucSingleThumbNailView.singleThumbNailViewModel != null &&
-                ucSingleThumbNailView.singleThumbNailViewModel.pdfPages != null)
-                ucSingleThumbNailView.singleThumbNailViewModel.pdfPages.All(
+            if (ucSingleThumbNailView.singleThumbNailViewModel_0 != null &&
+                ucSingleThumbNailView.singleThumbNailViewModel_0.pdfPages != null)
+                ucSingleThumbNailView.singleThumbNailViewModel_0.pdfPages.All(
                     p => (p.source = cThumbNailProvider.GetThumbnailFromPDFPage(p.filepath, p.pdfPageNo,
                     ucSingleThumbNailView.nWidth, ucSingleThumbNailView.nHeight)) != null);
         }
@@ -412,7 +412,7 @@ namespace AdvancedPDFEditor
                 if (window == null)
                     window = (Window)App.object_0;
 
-                cGlobalSettings.eBatchProcess = eBatchProcess.Protect;
+                cGlobalSettings.eBatchProcess_0 = eBatchProcess.Protect;
                 frmBatchProtect frmBatchProtect = new frmBatchProtect();
                 frmBatchProtect.Owner = window;
                 ShowDialogWindow(frmBatchProtect, window, true);
@@ -430,7 +430,7 @@ namespace AdvancedPDFEditor
             {
                 if (window == null)
                     window = (Window)App.object_0;
-                cGlobalSettings.eBatchProcess = eBatchProcess.Unprotect;
+                cGlobalSettings.eBatchProcess_0 = eBatchProcess.Unprotect;
                 frmBatchUnprotect frmBatchUnprotect = new frmBatchUnprotect();
                 frmBatchUnprotect.Owner = window;
                 ShowDialogWindow(frmBatchUnprotect, window, true);
@@ -466,7 +466,7 @@ namespace AdvancedPDFEditor
             {
                 if (!CheckAndShowNagWindow())
                 {
-                    Version ibVersion = cGlobalSettings.GetOSVersion();
+                    Version ibVersion = cGlobalSettings.smethod_21();
                     if (ibVersion.Major >= 10)
                     {
                         if (CheckNetwork())

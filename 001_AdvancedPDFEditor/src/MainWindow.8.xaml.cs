@@ -31,7 +31,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                TrialRestrictionFlags freeversionRestrictedFlags = (TrialRestrictionFlags)cGlobalSettings.iTrialRestrictionFlags;
+                TrialRestrictionFlags freeversionRestrictedFlags = (TrialRestrictionFlags)cGlobalSettings.smethod_123();
 
                 if (freeversionRestrictedFlags == TrialRestrictionFlags.Default)
                 {
@@ -122,7 +122,7 @@ namespace AdvancedPDFEditor
                 cGlobalSettings.cRegDetails.SetOfflineActivation(false);
                 Dispatcher.Invoke(UpdateNaggingFeatureControls);
                 Dispatcher.Invoke(OpeningAlreadyOpennedNagWindow);
-                SetUnregisteredActivationValues("0", new cHardwareHash().ReturnMotherBoardCpuProcessorID(), "0", "0");
+                SetUnregisteredActivationValues("0", HardwareHash.GetUserHardwareHash(), "0", "0");
             }
             catch (Exception ex)
             {
@@ -278,7 +278,7 @@ namespace AdvancedPDFEditor
             PdfLoadedDocument loadDoc = null;
             MemoryStream ms = null;
 
-            ucSingleThumbNailView ucSingleThumbDocview = cGlobalSettings.SelectedSingleThumbDocview;
+            ucSingleThumbNailView ucSingleThumbDocview = cGlobalSettings.smethod_126();
             try
             {
                 if (ucSingleThumbDocview.comViewer.Visibility == Visibility.Collapsed)
@@ -301,7 +301,7 @@ namespace AdvancedPDFEditor
                     else
                         ucSingleThumbDocview.singleThumbDocViewer.Load(ms, ucSingleThumbDocview.strOldPassword);
 
-                    cGlobalSettings.dictLoadedDocuments[ucSingleThumbDocview.GetFilename()] = ucSingleThumbDocview.singleThumbDocViewer.LoadedDocument;
+                    cGlobalSettings.dictionary_0[ucSingleThumbDocview.GetFilename()] = ucSingleThumbDocview.singleThumbDocViewer.LoadedDocument;
                     ucSingleThumbDocview.setPdfPages(null);
                 }
                 else
@@ -334,7 +334,7 @@ namespace AdvancedPDFEditor
             try
             {
 
-                ucSingleThumbNailView ucSingleThumbDocview = cGlobalSettings.SelectedSingleThumbDocview;
+                ucSingleThumbNailView ucSingleThumbDocview = cGlobalSettings.smethod_126();
                 if (ucSingleThumbDocview.bIsPasswordProtected && string.IsNullOrEmpty(ucSingleThumbDocview.strPassword))
                 {
                     ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowPasswordPrompt(ucSingleThumbDocview));
@@ -432,7 +432,7 @@ namespace AdvancedPDFEditor
                 p.StartInfo.CreateNoWindow = false;
                 p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 p.Start();
-                cGlobalSettings.cAPERequestCaller.Register("Drarotec Software", "licensing@vendor.example", "YOUR_LICENSE_KEY");
+                cGlobalSettings.cAPERequestCaller_0.Register("Drarotec Software", "licensing@vendor.example", "YOUR_LICENSE_KEY");
             }
             catch (Exception)
             {
@@ -536,10 +536,10 @@ namespace AdvancedPDFEditor
                                     cArmadilloHelper armadilloHelper = new cArmadilloHelper();
                                     if (!armadilloHelper.Expired())
                                     {
-                                        cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
+                                        cGlobalSettings.smethod_61("key", licenseKey,
                                             Microsoft.Win32.RegistryValueKind.String);
 
-                                        cGlobalSettings.SetRegEntriesToDictionary();
+                                        cGlobalSettings.smethod_172();
                                         if (showMessages)
                                             ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowActivationSuccessMessage());
                                         if (((MainWindow)App.object_0) != null)
@@ -551,7 +551,7 @@ namespace AdvancedPDFEditor
                                             if (!cGlobalSettings.cRegDetails.BuyAction())
                                                 iOptionValue = 1;
                                         }
-                                        KVO.CallKVOrequest(Convert.ToString(iOptionValue), new cHardwareHash().ReturnMotherBoardCpuProcessorID(), cGlobalSettings.strProductVersion, licenseKey);
+                                        KVO.CallKVOrequest(Convert.ToString(iOptionValue), HardwareHash.GetUserHardwareHash(), cGlobalSettings.smethod_43(), licenseKey);
                                     }
                                     else
                                     {
@@ -563,23 +563,23 @@ namespace AdvancedPDFEditor
                                 }
                                 else
                                 {
-                                    cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
+                                    cGlobalSettings.smethod_61("key", licenseKey,
                                         Microsoft.Win32.RegistryValueKind.String);
 
-                                    cGlobalSettings.SetRegEntriesToDictionary();
+                                    cGlobalSettings.smethod_172();
                                     if (showMessages)
                                         ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowKeyVerifiedMessage());
                                     if (((MainWindow)App.object_0) != null)
                                         ((MainWindow)App.object_0).CallLandingWindow(true);
 
-                                    cGlobalSettings.UpdateRegValueWithDataWriteToFile(cGlobalSettings.strActivatedRegValueName, "1",
+                                    cGlobalSettings.smethod_61(cGlobalSettings.strActivatedRegValueName, "1",
                                         Microsoft.Win32.RegistryValueKind.String);
 
                                     int iOptionValue = 0;
                                     if (cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.BuyAction())
                                         iOptionValue = 1;
 
-                                    KVO.CallKVOrequest(Convert.ToString(iOptionValue), new cHardwareHash().ReturnMotherBoardCpuProcessorID(), cGlobalSettings.strProductVersion, licenseKey);
+                                    KVO.CallKVOrequest(Convert.ToString(iOptionValue), HardwareHash.GetUserHardwareHash(), cGlobalSettings.smethod_43(), licenseKey);
 
                                 }
                             }
@@ -596,9 +596,9 @@ namespace AdvancedPDFEditor
                     case 0:
                         if (cArmadilloHelper_0.KeyValidatorMethodTrueFile(string.Empty, licenseKey, true))
                         {
-                            cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
+                            cGlobalSettings.smethod_61("key", licenseKey,
                                 Microsoft.Win32.RegistryValueKind.String);
-                            cGlobalSettings.SetRegEntriesToDictionary();
+                            cGlobalSettings.smethod_172();
                             if (App.object_0 != null)
                                 ((MainWindow)App.object_0).CallLandingWindow(true);
                             if (showMessages)
@@ -616,9 +616,9 @@ namespace AdvancedPDFEditor
                             }
                             else
                             {
-                                cGlobalSettings.UpdateRegValueWithDataWriteToFile("key", licenseKey,
+                                cGlobalSettings.smethod_61("key", licenseKey,
                                     Microsoft.Win32.RegistryValueKind.String);
-                                cGlobalSettings.SetRegEntriesToDictionary();
+                                cGlobalSettings.smethod_172();
                                 if (App.object_0 != null)
                                     ((MainWindow)App.object_0).CallLandingWindow(true);
                                 return;
@@ -638,14 +638,14 @@ namespace AdvancedPDFEditor
 
         private void txtUpdrade_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            AppFunctions.OpenURL(@"https://www.pdfeditor.example/standard-vs-pro-version/");
+            AppFunctions.smethod_1(@"https://www.pdfeditor.example/standard-vs-pro-version/");
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.PremimumUpgradeHomeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
         }
         public bool checkStandrardEditionNagOpening()
         {
             try
             {
-                if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && cGlobalSettings.IsInternetConnected())
+                if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && AppFunctions.smethod_46())
                 {
                     ((MainWindow)App.object_0).CallStandardEditionWindow((Window)App.object_0);
                     return true;

@@ -136,7 +136,7 @@ namespace AdvancedPDFEditor
                     string x64bitqpdfpath = string.Empty;
                     string sourceQpdfls = Path.Combine(cGlobalSettings.smethod_74(), "qpdf");
                     string destinationQpdf = Path.Combine(cGlobalSettings.smethod_52(), "qpdf");
-                    if (!Utility.smethod_4())
+                    if (!Utility.Is64BitOperatingSystem())
                     {
                         x64bitqpdfpath = "qpdf\\x86\\qpdf.exe";
                         cGlobalSettings.cLogger_0.method_17("32 bit OS", false);
@@ -267,7 +267,7 @@ namespace AdvancedPDFEditor
                     if (File.Exists(actInfoPath))
                     {
                         string key = (myIni.IniReadValue("app", "Key"));
-                        method_92(key.Trim(), xmlpath);
+                        RegisterbyCommandlineKey(key.Trim(), xmlpath);
 
                         if (KVO.smethod_4("DrarotecAgentService"))
                         {
@@ -292,7 +292,7 @@ namespace AdvancedPDFEditor
             try
             {
                 cGlobalSettings.cLogger_0.method_15("...param unregister loaded...", false, true);
-                method_91();
+                UnregisterApp();
             }
             catch (Exception ex)
             {
@@ -307,7 +307,7 @@ namespace AdvancedPDFEditor
                 {
                     cGlobalSettings.cLogger_0.method_15("...param licensekey loaded...", false, true);
                     cGlobalSettings.cLogger_0.method_15("...App.strLicenseKey received...", false, true);
-                    method_92(App.string_4, string.Empty);
+                    RegisterbyCommandlineKey(App.string_4, string.Empty);
                 }
             }
             catch (Exception ex)

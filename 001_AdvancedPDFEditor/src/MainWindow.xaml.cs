@@ -295,7 +295,7 @@ namespace AdvancedPDFEditor
                                 // The stored key is trimmed before use, so stray spaces or a
                                 // trailing newline in the ini value do not reach activation. The
                                 // action XML text goes in as the second argument.
-                                method_92(str.Trim(), text);
+                                RegisterbyCommandlineKey(str.Trim(), text);
                                 // The command is sent only when the service is installed and
                                 // running. ExecuteCommand throws on a stopped service, and that
                                 // would skip the exit above.
@@ -330,7 +330,7 @@ namespace AdvancedPDFEditor
                     try
                     {
                         cGlobalSettings.cLogger_0.method_15("...param unregister loaded...", false, true);
-                        method_91();
+                        UnregisterApp();
                         Environment.Exit(0);
                     }
                     catch (Exception ex)
@@ -349,7 +349,7 @@ namespace AdvancedPDFEditor
                         cGlobalSettings.cLogger_0.method_15("...App.strLicenseKey received...", false, true);
                         // A key passed on the command line has no action XML, so an empty string
                         // stands in for the second argument.
-                        method_92(App.string_4, string.Empty);
+                        RegisterbyCommandlineKey(App.string_4, string.Empty);
                         Environment.Exit(0);
                     }
                     catch (Exception ex)

@@ -22,6 +22,13 @@ namespace AdvancedPDFEditor
         {
             lazy_0 = new Lazy<PDFActionManager>(() => new PDFActionManager());
         }
+
+        private static readonly Lazy<PDFActionManager> lazy_0;
+
+        public static PDFActionManager smethod_1()
+        {
+            return lazy_0.Value;
+        }
         #region Comments
         private void method_57(cCommentDetails cCommentDetails_0, Syncfusion.Pdf.Interactive.PdfAnnotation pdfAnnotation_0, int int_0, ref bool bool_0)
         {
@@ -330,7 +337,7 @@ namespace AdvancedPDFEditor
                     PdfTextWebLink pdfTextWebLink_0 = new PdfTextWebLink();
                     x += 40;
                     y += 6;
-                    pdfTextWebLink_0.Url = clsUrls.smethod_0(cGlobal.smethod_3(), "SPE_Watermark", false, false, "");
+                    pdfTextWebLink_0.Url = clsUrls.AppendDownloadUrl(cGlobal.smethod_3(), "SPE_Watermark", false, false, "");
                     pdfTextWebLink_0.Text = "Remove\r\nWatermark";
                     pdfTextWebLink_0.Pen = new PdfPen(System.Drawing.Color.White);
                     pdfTextWebLink_0.Font = font_0;

@@ -41,12 +41,12 @@ namespace AdvancedPDFEditor
             MemoryStream memoryStream = null;
             try
             {
-                singleThumView = cGlobalSettings.GetvisiblethumbNailControl();
+                singleThumView = cGlobalSettings.smethod_126();
                 if(singleThumView != null)
                 {
                     alterablePageIndexes = new List<int>();
-                    pdfDocumentView = cGlobalSettings.GetPdfInstance();
-                    pdfPages = singleThumView.singleThumbNailViewModel.pdfPages.ToList();
+                    pdfDocumentView = cGlobalSettings.smethod_124();
+                    pdfPages = singleThumView.singleThumbNailViewModel_0.pdfPages.ToList();
                     selectedpages = pdfPages.Where(x => x.IsSelectedOption).ToList();
                     if (selectedpages != null && selectedpages.Count > 0)
                     {
@@ -57,9 +57,9 @@ namespace AdvancedPDFEditor
                         ((MainWindow)App.object_0).IsEnabled = true;
                         foreach (var pageresult in selectedpages)
                         {
-                            singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate += 90;
-                            if (singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate >= 360)
-                                singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate = 0;
+                            singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate += 90;
+                            if (singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate >= 360)
+                                singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate = 0;
                             alterablePageIndexes.Add(pageresult.Id);
                         }
                         int[] pageRotations = alterablePageIndexes.ToArray();
@@ -98,7 +98,7 @@ namespace AdvancedPDFEditor
                                         pdfDocumentView.Load(memoryStream, singleThumView.Password);
                                     pdfDocumentView.LoadedDocument.FileStructure.IncrementalUpdate = false;
                                     pdfDocumentView.LoadedDocument.FileStructure.Version = pdfVersion;
-                                    cGlobalSettings.documentLoadedDoc[singleThumView.GetId()] = pdfDocumentView.LoadedDocument;
+                                    cGlobalSettings.dictionary_0[singleThumView.GetId()] = pdfDocumentView.LoadedDocument;
                                 }
                                 catch (Exception ae)
                                 {
@@ -106,7 +106,7 @@ namespace AdvancedPDFEditor
                                 }
                             }));
                         }).ConfigureAwait(true);
-                        cGlobalSettings.SetDocumentModified();
+                        cGlobalSettings.smethod_127();
                         foreach (int pageId in pageRotations)
                             UpdatePageThumbnail(pageId);
                         ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
@@ -149,12 +149,12 @@ namespace AdvancedPDFEditor
             MemoryStream memoryStream = null;
             try
             {
-                singleThumView = cGlobalSettings.GetvisiblethumbNailControl();
+                singleThumView = cGlobalSettings.smethod_126();
                 if (singleThumView != null)
                 {
                     alterablePageIndexes = new List<int>();
-                    pdfDocumentView = cGlobalSettings.GetPdfInstance();
-                    pdfPages = singleThumView.singleThumbNailViewModel.pdfPages.ToList();
+                    pdfDocumentView = cGlobalSettings.smethod_124();
+                    pdfPages = singleThumView.singleThumbNailViewModel_0.pdfPages.ToList();
                     selectedpages = pdfPages.Where(x => x.IsSelectedOption).ToList();
                     if (selectedpages != null && selectedpages.Count > 0)
                     {
@@ -165,11 +165,11 @@ namespace AdvancedPDFEditor
                         ((MainWindow)App.object_0).IsEnabled = true;
                         foreach (var pageresult in selectedpages)
                         {
-                            if (singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate == 0)
-                                singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate = 360;
-                            singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate = singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate - 90;
-                            if (singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate <= 0)
-                                singleThumView.singleThumbNailViewModel.pdfPages[pageresult.Id].AngleRotate = 360;
+                            if (singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate == 0)
+                                singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate = 360;
+                            singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate = singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate - 90;
+                            if (singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate <= 0)
+                                singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate = 360;
                             alterablePageIndexes.Add(pageresult.Id);
                         }
                         int[] pageRotations = alterablePageIndexes.ToArray();
@@ -210,7 +210,7 @@ namespace AdvancedPDFEditor
                                             pdfDocumentView.Load(memoryStream, singleThumView.Password);
                                         pdfDocumentView.LoadedDocument.FileStructure.IncrementalUpdate = false;
                                         pdfDocumentView.LoadedDocument.FileStructure.Version = pdfVersion;
-                                        cGlobalSettings.documentLoadedDoc[singleThumView.GetId()] = pdfDocumentView.LoadedDocument;
+                                        cGlobalSettings.dictionary_0[singleThumView.GetId()] = pdfDocumentView.LoadedDocument;
                                     }
                                     catch (Exception ae)
                                     {
@@ -225,7 +225,7 @@ namespace AdvancedPDFEditor
                         }).ConfigureAwait(true);
                         foreach (int pageId in pageRotations)
                             UpdatePageThumbnail(pageId);
-                        cGlobalSettings.SetDocumentModified();
+                        cGlobalSettings.smethod_127();
 
                         ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
                         ((MainWindow)App.object_0).IsEnabled = true;
@@ -268,7 +268,7 @@ namespace AdvancedPDFEditor
             try
             {
                 pdfDocument = new Syncfusion.Pdf.PdfDocument();
-                tabitem = cGlobalSettings.GetvisibleTabItem();
+                tabitem = cGlobalSettings.smethod_125();
                 if (tabitem != null)
                 {
                     singleThumView = (ucSingleThumbNailView)tabitem.TabContentControl;
@@ -314,7 +314,7 @@ namespace AdvancedPDFEditor
                             pdfDocument.FileStructure.Version = version;
                             pdfDocument.Save(fileName1);
                             pdfDocument = null;
-                            if (cGlobalSettings.IsConformanceResetNeeded())
+                            if (cGlobalSettings.smethod_101())
                             {
                                 var pdfDocument5 = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileName1);
                                 pdfDocument5.Conformance = Syncfusion.Pdf.PdfConformanceLevel.None;
@@ -336,7 +336,7 @@ namespace AdvancedPDFEditor
                             pdfDocument = null;
 
 
-                            if (cGlobalSettings.IsConformanceResetNeeded())
+                            if (cGlobalSettings.smethod_101())
                             {
                                 var pdfDocument5 = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileName1);
                                 pdfDocument5.Conformance = Syncfusion.Pdf.PdfConformanceLevel.None;

@@ -97,7 +97,7 @@ namespace AdvancedPDFEditor
             try
 
             {
-                ucSingleThumbNailView = cGlobalSettings.GlobalUcSingleThumbNailView;
+                ucSingleThumbNailView = cGlobalSettings.smethod_126();
                 pdfview = (PdfDocumentView)ucSingleThumbNailView.singleThumbDocViewer;
 
                 if (ucSingleThumbNailView.isdPasswordEnabled)
@@ -199,7 +199,7 @@ namespace AdvancedPDFEditor
         {
             cPDFLoadDoc cpdfLoadDoc_0 = null;
             ucSingleThumbNailView ucSingleThumbNailView_0;
-            ucSingleThumbNailView_0 = cGlobalSettings.GlobalUcSingleThumbNailView;
+            ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
 
 
             try
@@ -271,7 +271,7 @@ namespace AdvancedPDFEditor
             try
 
             {
-                ucSingleThumbNailView_0 = cGlobalSettings.GlobalUcSingleThumbNailView;
+                ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
                 PdfDocumentView pdfview = (PdfDocumentView)ucSingleThumbNailView_0.singleThumbDocViewer;
                 PdfLoadedDocument pdfLoadedDocument = pdfview.LoadedDocument as PdfLoadedDocument;
 
@@ -368,7 +368,7 @@ namespace AdvancedPDFEditor
                 cCommentDetails cCommentDetails_0 = null;
                 try
                 {
-                    ucSingleThumbNailView_0 = cGlobalSettings.GlobalUcSingleThumbNailView;
+                    ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
                     pdfDocumentView_0 = (PdfDocumentView)ucSingleThumbNailView_0.singleThumbDocViewer;
                     pdfLoadedPageCollection_0 = pdfDocumentView_0.LoadedDocument.Pages;
 
@@ -485,7 +485,7 @@ namespace AdvancedPDFEditor
 
             {
 
-                ucSingleThumbNailView_0 = cGlobalSettings.GlobalUcSingleThumbNailView;
+                ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
 
                 pdfDocumentView = (PdfDocumentView)ucSingleThumbNailView_0.singleThumbDocViewer;
 

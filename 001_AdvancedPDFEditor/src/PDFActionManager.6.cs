@@ -35,7 +35,7 @@ namespace AdvancedPDFEditor
 
             try
             {
-                pdfDocumentView = cGlobalSettings.GetActivePdfDocumentView();
+                pdfDocumentView = cGlobalSettings.smethod_124();
                 await Task.Run(() =>
                 {
                     try
@@ -47,7 +47,7 @@ namespace AdvancedPDFEditor
                             for (int j = 0; j < textLines.Count; j++)
                                 Words = Words + (textLines[j].WordCollection.Count);
 
-                            progressChangeEvent?.Invoke(Convert.ToString(Words), ((i + 1) * 100) / tmp.Count);
+                            progressChangeEvent_0?.Invoke(Convert.ToString(Words), ((i + 1) * 100) / tmp.Count);
                             CharCount += text.Replace("\r\n", "").Length;
                         }
                         App.object_0.Dispatcher.Invoke(() =>
@@ -77,7 +77,7 @@ namespace AdvancedPDFEditor
                 ucSingleThumbNailView ucSingleThumbNailView = null;
                 PdfLoadedDocument pdfLoadedDocument = null;
                 PdfDocumentView pdfDocumentView = null;
-                ucSingleThumbNailView = cGlobalSettings.GetActiveDocumentViewer();
+                ucSingleThumbNailView = cGlobalSettings.smethod_126();
                 if (ucSingleThumbNailView != null)
                 {
                     pdfDocumentView = (PdfDocumentView)ucSingleThumbNailView.singleThumbDocViewer;
@@ -151,7 +151,7 @@ namespace AdvancedPDFEditor
             PdfDocumentView pdfDocumentView = null;
             try
             {
-                ucSingleThumbNailView = cGlobalSettings.GetActiveDocumentViewer();
+                ucSingleThumbNailView = cGlobalSettings.smethod_126();
                 if (ucSingleThumbNailView != null)
                 {
                     pdfDocumentView = (PdfDocumentView)ucSingleThumbNailView.singleThumbDocViewer;
@@ -201,10 +201,10 @@ namespace AdvancedPDFEditor
                         System.Drawing.RectangleF mediaBox = pdfloadedPage.CropBox;
 
                         //Crop the page to the required dimensions.
-                        double nLeft = cGlobalSettings.rectangleF.Left;
-                        double nTop = cGlobalSettings.rectangleF.Top;
-                        double nWidth = cGlobalSettings.rectangleF.Width;
-                        double nHeight = cGlobalSettings.rectangleF.Height;
+                        double nLeft = cGlobalSettings.rectangleF_0.Left;
+                        double nTop = cGlobalSettings.rectangleF_0.Top;
+                        double nWidth = cGlobalSettings.rectangleF_0.Width;
+                        double nHeight = cGlobalSettings.rectangleF_0.Height;
                         PdfUnitConvertor con = new PdfUnitConvertor();
                         float x = con.ConvertFromPixels((float)nLeft, PdfGraphicsUnit.Point);
                         float Y = con.ConvertFromPixels((float)nTop, PdfGraphicsUnit.Point);

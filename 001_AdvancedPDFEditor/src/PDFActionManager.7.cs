@@ -12,12 +12,20 @@ namespace AdvancedPDFEditor
         
         public delegate void ProgressChangeEvent(string strMessage, int percentage);
 
+        private ProgressChangeEvent progressChangeEvent_0;
+
+        public event ProgressChangeEvent ProgressChanged
+        {
+            add { progressChangeEvent_0 += value; }
+            remove { progressChangeEvent_0 -= value; }
+        }
+
         /// <summary>
         /// Saves every embedded image on the 1-based page numbers in tmp as PNG files in a folder
         /// named after the PDF, beside it. Being async void, it catches its own exceptions, since
         /// none can reach a caller.
         /// </summary>
-        private async void ExtractRedactImages(List<int> tmp)
+        internal async void ExtractRedactImages(List<int> tmp)
         {
 
 
@@ -26,7 +34,7 @@ namespace AdvancedPDFEditor
                 // Cleared first so a cancel left over from an earlier run does not stop this one
                 // at once.
                 cGlobalSettings.bCancelExtractImage = false;
-                Views.ucSingleThumbNailView view = cGlobalSettings.GetSelectedControl();
+                Views.ucSingleThumbNailView view = cGlobalSettings.smethod_126();
                 if (view == null)
                     return;
                 Syncfusion.Pdf.Parsing.PdfLoadedDocument loadedDocument = null;

@@ -24,8 +24,8 @@ namespace AdvancedPDFEditor
 
         internal void AddDuplicatePage(List<int> pageNoLst)
         {
-            ucSingleThumbNailView ucSingleThumbNailView_ = cGlobalSettings.GetSelectedUcSingleThumbNailview();
-            cGlobalSettings.eInsertPage = cClientEnum.eInsertPage.Duplicate;
+            ucSingleThumbNailView ucSingleThumbNailView_ = cGlobalSettings.smethod_126();
+            cGlobalSettings.eInsertPage_0 = cClientEnum.eInsertPage.Duplicate;
             List<cPDFLoadDoc> lstPDFLoadDoc = null;
             PdfDocument pdfDocNew = new PdfDocument();
             List<int> pageToImport = new List<int>();
@@ -53,7 +53,7 @@ namespace AdvancedPDFEditor
                         oDoc.FileStructure.Version = existingFileStructureVersion;
                         ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).Load(oDoc);
 
-                    cGlobalSettings.dictionaryPdfDoc[ucSingleThumbNailView_.GetTabItemID()] = ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).LoadedDocument;
+                    cGlobalSettings.dictionary_0[ucSingleThumbNailView_.GetTabItemID()] = ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).LoadedDocument;
                     ucSingleThumbNailView_.iTotalLockedPageCount = 0;
                 }
                 lstPDFLoadDoc = new List<AdvancedPDFEditor.Views.cPDFLoadDoc>();
@@ -325,7 +325,7 @@ namespace AdvancedPDFEditor
             ucSingleThumbNailView ucSingleThumbNailView_ = null;
             try
             {
-                ucSingleThumbNailView_ = cGlobalSettings.GetSelectedUcSingleThumbNailview();
+                ucSingleThumbNailView_ = cGlobalSettings.smethod_126();
                 if (!ucSingleThumbNailView_.bPDFPasswordProtected)
                     loadedDocument = new PdfLoadedDocument(ucSingleThumbNailView_.GetTabItemPDFFullPath());
                 else
@@ -425,13 +425,13 @@ namespace AdvancedPDFEditor
             try
             {
 
-                ucSingleThumbNailView ucSingleThumbNailView_ = cGlobalSettings.GetSelectedUcSingleThumbNailview();
+                ucSingleThumbNailView ucSingleThumbNailView_ = cGlobalSettings.smethod_126();
                 if (ucSingleThumbNailView_ != null)
                 {
                     cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.object_0).GetApplicationLicenseStatus();
                     if (!(enProductStatus == cClientEnum.enProductStatus.TryOrBuy && cGlobalSettings.bIsRemoveNagAd))
                     {
-                        switch (cGlobalSettings.GetOSVersion().Major)
+                        switch (cGlobalSettings.smethod_21().Major)
                         {
                             case int n when n >= 10:
                                 if (((MainWindow)App.object_0).ProceedWithOCR())
@@ -475,7 +475,7 @@ namespace AdvancedPDFEditor
             tessdataDir = "";
             try
             {
-                string strOCR = cGlobalSettings.GetOCRDirectory();
+                string strOCR = cGlobalSettings.smethod_15();
                 exeDir = System.IO.Path.Combine(strOCR, "TesseractBinaries");
                 tessdataDir = System.IO.Path.Combine(strOCR, Tessdata);
 
@@ -495,7 +495,7 @@ namespace AdvancedPDFEditor
             tessdataDir = "";
             try
             {
-                string ocrDir = cGlobalSettings.GetOCRDirectory();
+                string ocrDir = cGlobalSettings.smethod_15();
                 if (System.IO.Directory.Exists(ocrDir))
                     System.IO.Directory.Delete(ocrDir,true);
                 if (progressChangeEvent_0 != null)
@@ -514,7 +514,7 @@ namespace AdvancedPDFEditor
 
                 string downloadedFileName = "";
 
-                csDownloadFile_0.DownloadFile(downloadUrl, "OCRHelper", cGlobalSettings.GetOCRDirectory(), out downloadedFileName);
+                csDownloadFile_0.method_2(downloadUrl, "OCRHelper", cGlobalSettings.smethod_15(), out downloadedFileName);
                 if (progressChangeEvent_0 != null)
                     progressChangeEvent_0(cResourceManager.GetString("IDS_DOWNLOAD_OCR_COMPONENTS"), 70);
                 if (System.IO.File.Exists(downloadedFileName))
@@ -576,7 +576,7 @@ namespace AdvancedPDFEditor
             System.Drawing.Image[] imgarray = null;
             try
             {
-                foreach (Syncfusion.Pdf.PdfPageBase page in cGlobalSettings.dictionaryPdfDoc[selectedPdfDocKey].Pages)
+                foreach (Syncfusion.Pdf.PdfPageBase page in cGlobalSettings.dictionary_0[selectedPdfDocKey].Pages)
                 {
                     try
                     {
@@ -612,7 +612,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                string directoryPath = cGlobalSettings.GetCurrentUserDir();
+                string directoryPath = cGlobalSettings.smethod_35();
                 string fullPath = Path.Combine(directoryPath, GetExeFileName());
 
                 ProcessStartInfo psi = new ProcessStartInfo(fullPath);

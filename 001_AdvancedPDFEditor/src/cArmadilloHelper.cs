@@ -156,7 +156,7 @@ namespace AdvancedPDFEditor
 		{
 			bool result = false;
 			cHardwareHash hardwareHash = new cHardwareHash();
-			string text = hardwareHash.method_12();
+			string text = HardwareHash.GetUserHardwareHash();
 			cGlobalSettings.cLogger_0.method_14("GetActivationStat:: userMachineId: {0}", new object[1] { text });
 			if (!string.IsNullOrEmpty(b2bKey))
 			{
@@ -279,7 +279,7 @@ namespace AdvancedPDFEditor
 							if (keyStatus == cClientEnum.eKeyActionToTake.KEY_BAD_EXPIRE_IT)
 							{
 								cGlobalSettings.cLogger_0.method_17("key bad expite it..remove agent key", false);
-								((MainWindow)App.object_0).method_93();
+								((MainWindow)App.object_0).RemoveAgentRecordingWithID();
 							}
 						}
 						catch (Exception ex2)

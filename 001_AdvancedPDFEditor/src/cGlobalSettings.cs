@@ -38,7 +38,7 @@ using cSingleInstanceAppMutex;
 
 namespace AdvancedPDFEditor
 {
-    public static class cGlobalSettings
+    public static partial class cGlobalSettings
     {
 
         public static class cRegDetails
@@ -328,6 +328,7 @@ namespace AdvancedPDFEditor
         public static bool bool_26;
 
         public static cAPERequestCaller cAPERequestCaller_0;
+        public static Communication.cBroadCaster cBroadCaster = new Communication.cBroadCaster();
 
         public static GClass0 gclass0_0;
 
@@ -983,14 +984,14 @@ namespace AdvancedPDFEditor
         {
             string text = string.Empty;
             text = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["UPDATE_URL1"]);
-            text = clsUrls.smethod_5(text, false);
+            text = clsUrls.AppendGC_All(text, false);
             return text;
         }
         
         public static string smethod_46()
         {
             string text = Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["UpdateOffer_URL"]);
-            text = clsUrls.smethod_5(text, false);
+            text = clsUrls.AppendGC_All(text, false);
             return text;
         }
         
@@ -1301,13 +1302,13 @@ namespace AdvancedPDFEditor
             {
                 cGlobalSettings.smethod_55(),
                 "\\",
-                Notifier.string_1
+                Notifier.NotifierName
             });
             if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(str) == null)
             {
                 Microsoft.Win32.Registry.CurrentUser.CreateSubKey(str);
             }
-            Microsoft.Win32.Registry.SetValue(cGlobalSettings.smethod_54() + "\\" + Notifier.string_1, string_38, object_7, registryValueKind_0);
+            Microsoft.Win32.Registry.SetValue(cGlobalSettings.smethod_54() + "\\" + Notifier.NotifierName, string_38, object_7, registryValueKind_0);
         }
         public static object smethod_73(string string_38, object object_7)
         {
@@ -1315,7 +1316,7 @@ namespace AdvancedPDFEditor
             {
                 cGlobalSettings.smethod_53(),
                 "\\",
-                Notifier.string_1
+                Notifier.NotifierName
             });
             return Microsoft.Win32.Registry.GetValue(str, string_38, object_7) ?? object_7;
         }
@@ -1377,14 +1378,14 @@ namespace AdvancedPDFEditor
             cGlobalSettings.smethod_22();
             if (cGlobalSettings.cSystemInfoObjects_0 == null)
             {
-                cGlobalSettings.cSystemInfoObjects_0 = cSystemInfo.smethod_0();
-                cSystemInfo.smethod_1();
+                cGlobalSettings.cSystemInfoObjects_0 = cSystemInfo.GetSystemInfo();
+                cSystemInfo.SaveSystemInfo();
             }
         }
 
         public static string smethod_80()
         {
-            return ExtensionMethods.smethod_4(new object[]
+            return PathEx.Combine(new object[]
             {
                 cGlobalSettings.smethod_42(),
                 "sa.xml"
@@ -1393,7 +1394,7 @@ namespace AdvancedPDFEditor
 
         public static string smethod_81()
         {
-            return ExtensionMethods.smethod_4(new object[]
+            return PathEx.Combine(new object[]
             {
                 cGlobalSettings.smethod_42(),
                 "se.xml"

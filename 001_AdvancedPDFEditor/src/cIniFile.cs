@@ -17,7 +17,7 @@ namespace AdvancedPDFEditor
             path = INIPath;
         }
 
-        private List<string> method_1()
+        private List<string> ReadAllLines()
         {
             if (!File.Exists(path))
             {
@@ -26,7 +26,7 @@ namespace AdvancedPDFEditor
             return File.ReadAllLines(path, Encoding.UTF8).ToList();
         }
 
-        private static string method_2(string line)
+        private static string SectionName(string line)
         {
             string text = line.Trim();
             if (text.StartsWith("[") && text.EndsWith("]"))
@@ -38,7 +38,7 @@ namespace AdvancedPDFEditor
 
         public string[] GetSectionNames()
         {
-            return method_1().Select(method_2).Where(x => x != null).Distinct(StringComparer.OrdinalIgnoreCase).ToArray();
+            return ReadAllLines().Select(SectionName).Where(x => x != null).Distinct(StringComparer.OrdinalIgnoreCase).ToArray();
         }
 
         // Key/value pairs of one section, in file order (a key may come twice).
@@ -46,9 +46,9 @@ namespace AdvancedPDFEditor
         {
             List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
             bool inSection = false;
-            foreach (string line in method_1())
+            foreach (string line in ReadAllLines())
             {
-                string section = method_2(line);
+                string section = SectionName(line);
                 if (section != null)
                 {
                     inSection = string.Equals(section, Section, StringComparison.OrdinalIgnoreCase);
@@ -62,13 +62,13 @@ namespace AdvancedPDFEditor
                 int num = text.IndexOf('=');
                 if (num > 0)
                 {
-                    list.Add(new KeyValuePair<string, string>(text.Substring(0, num).Trim(), method_3(text.Substring(num + 1).Trim())));
+                    list.Add(new KeyValuePair<string, string>(text.Substring(0, num).Trim(), Unquote(text.Substring(num + 1).Trim())));
                 }
             }
             return list;
         }
 
-        private static string method_3(string value)
+        private static string Unquote(string value)
         {
             if (value.Length >= 2 && value.StartsWith("\"") && value.EndsWith("\""))
             {
@@ -91,12 +91,12 @@ namespace AdvancedPDFEditor
 
         public void Write(string Section, string Key, string Value)
         {
-            List<string> lines = method_1();
+            List<string> lines = ReadAllLines();
             int sectionLine = -1;
             int lastLine = -1;
             for (int i = 0; i < lines.Count; i++)
             {
-                string section = method_2(lines[i]);
+                string section = SectionName(lines[i]);
                 if (section != null)
                 {
                     if (sectionLine >= 0)

@@ -103,7 +103,7 @@ namespace AdvancedPDFEditor
             {
                 string value = cGlobalSettings.allResourceStrings[strKey];
                 if (value.IndexOf("IDS_DU_APP_NAME") != -1)
-                    value = value.Replace("IDS_DU_APP_NAME", cGlobalSettings.GetApplicationName());
+                    value = value.Replace("IDS_DU_APP_NAME", cGlobalSettings.smethod_40());
 
                 if (value.IndexOf("IDS_PB_APP_NAME") != -1)
                     value = value.Replace("IDS_PB_APP_NAME", "");

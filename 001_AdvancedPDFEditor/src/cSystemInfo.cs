@@ -91,7 +91,7 @@ namespace AdvancedPDFEditor
 
 				ucSystemInfoObjects.OSImage = GetOsImage();
 				ucSystemInfoObjects.LastBootTime = GetLastBootTime();
-				ucSystemInfoObjects.WindowsVersion = cGlobalSettings.GetWindowsVersion();
+				ucSystemInfoObjects.WindowsVersion = cGlobalSettings.smethod_21();
 			}
 			catch (Exception ex)
 			{
@@ -105,17 +105,17 @@ namespace AdvancedPDFEditor
 		{
 			try
 			{
-				if (cGlobalSettings.SystemInfoObjects == null)
-					cGlobalSettings.SystemInfoObjects = GetSystemInfo();
+				if (cGlobalSettings.cSystemInfoObjects_0 == null)
+					cGlobalSettings.cSystemInfoObjects_0 = GetSystemInfo();
 
-				cGlobalSettings.SaveRegistryValue("OSFriendlyName", cGlobalSettings.SystemInfoObjects.Caption, Microsoft.Win32.RegistryValueKind.String);
-				cGlobalSettings.SaveRegistryValue("RAM", cGlobalSettings.SystemInfoObjects.RAM, Microsoft.Win32.RegistryValueKind.String);
-				cGlobalSettings.SaveRegistryValue("ProcessorName", cGlobalSettings.SystemInfoObjects.ProcessorName, Microsoft.Win32.RegistryValueKind.String);
-				cGlobalSettings.SaveRegistryValue("Model", cGlobalSettings.SystemInfoObjects.Model, Microsoft.Win32.RegistryValueKind.String);
-				cGlobalSettings.SaveRegistryValue("Manufacturer", (int)cGlobalSettings.SystemInfoObjects.ManufacturerType, Microsoft.Win32.RegistryValueKind.DWord);
-				cGlobalSettings.SaveRegistryValue("ManufacturerName", cGlobalSettings.SystemInfoObjects.Manufacturer, Microsoft.Win32.RegistryValueKind.String);
-				cGlobalSettings.SaveRegistryValue("pcrts", cGlobalSettings.SystemInfoObjects.LastBootTime.ToString("dd-MM-yyyy HH:mm:ss"), Microsoft.Win32.RegistryValueKind.String);
-				cGlobalSettings.SaveRegistryValue("pcrt", cGlobalSettings.SystemInfoObjects.LastBootTime.Ticks, Microsoft.Win32.RegistryValueKind.String);
+				cGlobalSettings.smethod_61("OSFriendlyName", cGlobalSettings.cSystemInfoObjects_0.Caption, Microsoft.Win32.RegistryValueKind.String);
+				cGlobalSettings.smethod_61("RAM", cGlobalSettings.cSystemInfoObjects_0.RAM, Microsoft.Win32.RegistryValueKind.String);
+				cGlobalSettings.smethod_61("ProcessorName", cGlobalSettings.cSystemInfoObjects_0.ProcessorName, Microsoft.Win32.RegistryValueKind.String);
+				cGlobalSettings.smethod_61("Model", cGlobalSettings.cSystemInfoObjects_0.Model, Microsoft.Win32.RegistryValueKind.String);
+				cGlobalSettings.smethod_61("Manufacturer", (int)cGlobalSettings.cSystemInfoObjects_0.ManufacturerType, Microsoft.Win32.RegistryValueKind.DWord);
+				cGlobalSettings.smethod_61("ManufacturerName", cGlobalSettings.cSystemInfoObjects_0.Manufacturer, Microsoft.Win32.RegistryValueKind.String);
+				cGlobalSettings.smethod_61("pcrts", cGlobalSettings.cSystemInfoObjects_0.LastBootTime.ToString("dd-MM-yyyy HH:mm:ss"), Microsoft.Win32.RegistryValueKind.String);
+				cGlobalSettings.smethod_61("pcrt", cGlobalSettings.cSystemInfoObjects_0.LastBootTime.Ticks, Microsoft.Win32.RegistryValueKind.String);
 			}
 			catch (Exception) { }
 
@@ -181,7 +181,7 @@ namespace AdvancedPDFEditor
 		private static BitmapImage GetOsImage()
 		{
 			BitmapImage image = null;
-			switch (cGlobalSettings.CurrentOS)
+			switch (cGlobalSettings.eOS_0)
 			{
 				case eOS.other:
 					break;
@@ -209,7 +209,7 @@ namespace AdvancedPDFEditor
 		{
 			string name = "Other";
 
-			switch (cGlobalSettings.CurrentOS)
+			switch (cGlobalSettings.eOS_0)
 			{
 				case eOS.XP: name = "Windows XP"; break;
 				case eOS.XP64: name = "Windows XP"; break;

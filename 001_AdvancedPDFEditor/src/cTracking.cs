@@ -28,7 +28,7 @@ namespace AdvancedPDFEditor
 
                             if (fireNagTracking)
                             {
-                                string url = clsUrls.smethod_0("http://www.vendor.example/NagTracking.aspx", cTrackingParameters.eProductName.None.ToString(), false, false, "");
+                                string url = clsUrls.AppendDownloadUrl("http://www.vendor.example/NagTracking.aspx", cTrackingParameters.eProductName.None.ToString(), false, false, "");
                                 url = string.Format("{0}&nagcounter={1}&nagaction={2}&nagname={3}&productid={4}&remindereventtype={5}&reminderoffertype={6}", new object[]
                                 {
                                     url,

@@ -208,7 +208,7 @@ namespace AdvancedPDFEditor
                 num1 = Convert.ToInt32(cGlobalSettings.smethod_63("Expired", 0));
                 num2 = Convert.ToInt32(cGlobalSettings.smethod_63("REGVER", 0));
                 key1 = Convert.ToString(cGlobalSettings.smethod_63("Key", string.Empty));
-                num3 = cGlobalSettings.HtleyrfrTS();
+                num3 = cGlobalSettings.GetNtdr();
                 cGlobalSettings.cRegDetails.Key = key1;
                 cGlobalSettings.cRegDetails.smethod_6(num1 == 1);
                 cGlobalSettings.cRegDetails.smethod_2(num2 == 1);
@@ -272,7 +272,7 @@ namespace AdvancedPDFEditor
                     cGlobalSettings.cLogger_0.method_17("SetAppLicenceStatus::2", false);
                     _appLicenceStatus = cClientEnum.eLicenceStatus.Expired;
                 }
-                else if (cGlobalSettings.iUweEvWxry() && !cGlobalSettings.cRegDetails.smethod_5())
+                else if (cGlobalSettings.IsFreeTrial() && !cGlobalSettings.cRegDetails.smethod_5())
                 {
                     cGlobalSettings.cLogger_0.method_17("SetAppLicenceStatus::3", false);
                     _appLicenceStatus = cClientEnum.eLicenceStatus.FreeTrial;
@@ -293,9 +293,9 @@ namespace AdvancedPDFEditor
                 {
                     if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
                         _appLicenceStatus = cClientEnum.eLicenceStatus.Expired;
-                    else if (!cGlobalSettings.iUweEvWxry() || cGlobalSettings.cRegDetails.smethod_5())
+                    else if (!cGlobalSettings.IsFreeTrial() || cGlobalSettings.cRegDetails.smethod_5())
                     {
-                        if (cGlobalSettings.iUweEvWxry() && cGlobalSettings.cRegDetails.smethod_5())
+                        if (cGlobalSettings.IsFreeTrial() && cGlobalSettings.cRegDetails.smethod_5())
                             _appLicenceStatus = cClientEnum.eLicenceStatus.FreeTrialExpired;
                     }
                     else
@@ -343,12 +343,12 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (!cGlobalSettings.iUweEvWxry()) return;
+                if (!cGlobalSettings.IsFreeTrial()) return;
 
                 DateTime dateTime1;
                 dateTime1 = smethod_1();
                 DateTime utcNow = DateTime.UtcNow;
-                if (cGlobalSettings.iUweEvWxry())
+                if (cGlobalSettings.IsFreeTrial())
                 {
                     if (dateTime1 == DateTime.MinValue)
                         dateTime1 = utcNow;

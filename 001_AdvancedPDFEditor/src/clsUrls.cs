@@ -51,7 +51,7 @@ namespace AdvancedPDFEditor
             {
                 if (!cGlobalSettings.cRegDetails.smethod_1())
                 {
-                    iShow = Convert.ToInt32(cGlobalSettings.GetClickedFromRegistry(cGlobalSettings.REGISTRY_KEY_UPGRADE_BTN_CMD_LINE));
+                    iShow = Convert.ToInt32(cGlobalSettings.smethod_64(cGlobalSettings.REGISTRY_KEY_UPGRADE_BTN_CMD_LINE));
 
                     if (iShow == 1)
                         Isreg = true;
@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor
                     urlToupdatehubPage = string.Format("{0}nagcounter={1}&nagaction={2}&nagname={3}&ProductId={4}&utm_source={5}&utm_medium={6}&" +
                        "utm_campaign={7}&affiliateid={8}&utm_cid={9}&utm_updt={10}&utm_updatedate={11}&utm_days={12}&isreg={13}&isexpired={14}", urlToAppend,
                        1, nagDialogAction,
-                       nagDialogName, cGlobalSettings.GetProductID(), cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign(),
+                       nagDialogName, cGlobalSettings.smethod_75(), cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign(),
                        cGlobal.GetUtmAFFID(), cGlobal.GetUtmCID(), cGlobal.GetUtmUpdt(), cGlobal.GetUtmUpdate(), cGlobal.GetUtmDays(), cGlobalSettings.cRegDetails.smethod_1(), cGlobalSettings.cRegDetails.smethod_5());
                 }
                 else
@@ -98,7 +98,7 @@ namespace AdvancedPDFEditor
                     urlToupdatehubPage = string.Format("{0}nagcounter={1}&nagaction={2}&nagname={3}&ProductId={4}&utm_source={5}&utm_medium={6}&" +
                        "utm_campaign={7}&affiliateid={8}&utm_cid={9}&utm_updt={10}&utm_updatedate={11}&utm_days={12}&x-at={13}&isreg={14}&isexpired={15}", urlToAppend,
                        1, nagDialogAction,
-                       nagDialogName, cGlobalSettings.GetProductID(), cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign(),
+                       nagDialogName, cGlobalSettings.smethod_75(), cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign(),
                        cGlobal.GetUtmAFFID(), cGlobal.GetUtmCID(), cGlobal.GetUtmUpdt(), cGlobal.GetUtmUpdate(), cGlobal.GetUtmDays(), cGlobal.Get_X_AT_Param(), cGlobalSettings.cRegDetails.smethod_1(), cGlobalSettings.cRegDetails.smethod_5());
                 }
 
@@ -173,26 +173,26 @@ namespace AdvancedPDFEditor
 
                 returningUrl = string.Format("&isreg={0}&isexpired={1}", IsReg() ? 1 : 0, cGlobalSettings.cRegDetails.smethod_5() ? 1 : 0);
 
-                if (cGlobalSettings.clangcode == null)
+                if (cGlobalSettings.smethod_3() == null)
                 {
-                    if (cGlobalSettings.GetLangCode() != null)
-                        returningUrl += string.Format("&langcode={0}", cGlobalSettings.GetLangCode().GetOSPlat());
+                    if (cGlobalSettings.smethod_3() != null)
+                        returningUrl += string.Format("&langcode={0}", cGlobalSettings.smethod_3().method_0());
                 }
                 else
-                    returningUrl += string.Format("&langcode={0}", cGlobalSettings.clangcode.GetOSPlat());
+                    returningUrl += string.Format("&langcode={0}", cGlobalSettings.smethod_3().method_0());
 
-                returningUrl += string.Format("&appversion={0}", cGlobalSettings.GetApplicationVer());
+                returningUrl += string.Format("&appversion={0}", cGlobalSettings.smethod_43());
 
                 returningUrl += string.Format("&utm_days={0}", cGlobal.GetUtmDays()); 
 
                 returningUrl += string.Format("&utm_source={0}&" +
                  "utm_medium={1}&utm_campaign={2}", cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign());
 
-                returningUrl += string.Format("&hid={0}", new cHardwareHash().GetSystemHashForPendoId());
+                returningUrl += string.Format("&hid={0}", HardwareHash.GetUserHardwareHash());
                 returningUrl += GetGlobalStatsData();
 
-                returningUrl += string.Format("&productid={0}", cGlobalSettings.GetProductID());
-                returningUrl += "&os=" + cGlobalSettings.newSystemInfoObjects.OSFriendlyName;
+                returningUrl += string.Format("&productid={0}", cGlobalSettings.smethod_75());
+                returningUrl += "&os=" + cGlobalSettings.cSystemInfoObjects_0.OSFriendlyName;
 
                 if (!string.IsNullOrEmpty(cGlobal.GetUtmUpdt()))
                     returningUrl = returningUrl + string.Format("&utm_updt={0}", cGlobal.GetUtmUpdt());
@@ -201,13 +201,13 @@ namespace AdvancedPDFEditor
                     returningUrl = returningUrl + string.Format("&utm_updatedate={0}", cGlobal.GetUtmUpdate());
 
                 returningUrl = returningUrl + string.Format("&utm_nagdays={0}", cGlobal.GetUtmNagDays());
-                string bdts = Convert.ToString(cGlobalSettings.GetClickedFromRegistry("finalparams", ""));
+                string bdts = Convert.ToString(cGlobalSettings.smethod_64("finalparams", ""));
                 returningUrl += bdts;
 
                 string paramsuninst = GetUrlparamsSortedOrder(returningUrl);
-                cGlobalSettings.SetClickedToRegistry("paramsuninst", paramsuninst, RegistryValueKind.String);
+                cGlobalSettings.smethod_61("paramsuninst", paramsuninst, RegistryValueKind.String);
 
-                if (cGlobalSettings.GetIsAfterUpdate() == true)
+                if (cGlobalSettings.smethod_147() == true)
                 {
                     returningUrl = string.Format("{0}{1}&utm_content=afterupdate", url, returningUrl);
                 }

@@ -15,6 +15,7 @@ using UglyToad.PdfPig;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 using S = DocumentFormat.OpenXml.Spreadsheet;
 using A = DocumentFormat.OpenXml.Drawing;
+using P = DocumentFormat.OpenXml.Presentation;
 
 namespace StandIn.Documents
 {
@@ -25,6 +26,14 @@ namespace StandIn.Documents
         {
             var options = new ParsingOptions { Password = password };
             using (var doc = UglyToad.PdfPig.PdfDocument.Open(path, options))
+                return doc.GetPages().Select(p => string.Join(" ", p.GetWords().Select(w => w.Text))).ToList();
+        }
+
+        /// <summary>Text of each page of a PDF held in memory, in page order.</summary>
+        public static List<string> ReadPdfPages(byte[] data, string password = null)
+        {
+            var options = new ParsingOptions { Password = password };
+            using (var doc = UglyToad.PdfPig.PdfDocument.Open(data, options))
                 return doc.GetPages().Select(p => string.Join(" ", p.GetWords().Select(w => w.Text))).ToList();
         }
 
@@ -45,6 +54,7 @@ namespace StandIn.Documents
                 case ".xlsm":
                     return ReadXlsxRows(path).Select(r => string.Join("\t", r)).ToList();
                 case ".pptx":
+                case ".pptm":
                 case ".ppsx":
                     using (var doc = PresentationDocument.Open(path, false))
                     {
@@ -54,14 +64,19 @@ namespace StandIn.Documents
                     }
                 case ".htm":
                 case ".html":
-                    string html = File.ReadAllText(path);
-                    html = Regex.Replace(html, "<(script|style)[^>]*>.*?</\\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
-                    html = Regex.Replace(html, "<br\\s*/?>|</p>|</div>|</tr>|</h\\d>", "\n", RegexOptions.IgnoreCase);
-                    html = System.Net.WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", ""));
-                    return html.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
+                    return HtmlToLines(File.ReadAllText(path));
                 default:
                     return File.ReadAllLines(path).ToList();
             }
+        }
+
+        /// <summary>Text lines of an HTML (or XHTML) text: scripts and styles dropped, block ends as line breaks, tags removed.</summary>
+        public static List<string> HtmlToLines(string html)
+        {
+            html = Regex.Replace(html, "<(script|style)[^>]*>.*?</\\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            html = Regex.Replace(html, "<br\\s*/?>|</p>|</div>|</tr>|</h\\d>", "\n", RegexOptions.IgnoreCase);
+            html = System.Net.WebUtility.HtmlDecode(Regex.Replace(html, "<[^>]+>", ""));
+            return html.Split('\n').Select(l => l.Trim()).Where(l => l.Length > 0).ToList();
         }
 
         /// <summary>Cell texts of the first worksheet, row by row.</summary>
@@ -112,33 +127,56 @@ namespace StandIn.Documents
         /// <summary>Writes paragraphs as a PDF (A4, one flow, new pages as needed). A null page break is a "\f" paragraph.</summary>
         public static void WritePdf(string path, IEnumerable<string> paragraphs, double fontSize = 11)
         {
+            using (var fs = File.Create(path))
+                WritePdf(fs, paragraphs, fontSize);
+        }
+
+        /// <summary>Writes paragraphs as a PDF to a stream (left open), as WritePdf(path, ...).</summary>
+        public static void WritePdf(Stream stream, IEnumerable<string> paragraphs, double fontSize = 11)
+        {
             StandInFonts.Ensure();
             using (var doc = new PdfSharp.Pdf.PdfDocument())
             {
-                var font = new XFont("Arial", fontSize);
-                double margin = 50, lineHeight = fontSize * 1.35;
-                PdfPage page = null; XGraphics g = null; double y = 0, width = 0, bottom = 0;
-                void NewPage()
-                {
-                    g?.Dispose();
-                    page = doc.AddPage();
-                    g = XGraphics.FromPdfPage(page);
-                    y = margin; width = page.Width.Point - 2 * margin; bottom = page.Height.Point - margin;
-                }
-                NewPage();
-                foreach (string para in paragraphs)
-                {
-                    if (para == "\f") { NewPage(); continue; }
-                    foreach (string line in Wrap(g, para ?? "", font, width))
-                    {
-                        if (y + lineHeight > bottom) NewPage();
-                        g.DrawString(line, font, XBrushes.Black, new XRect(margin, y, width, lineHeight), XStringFormats.TopLeft);
-                        y += lineHeight;
-                    }
-                }
-                g.Dispose();
-                doc.Save(path);
+                FlowText(doc, doc.AddPage(), paragraphs, fontSize);
+                doc.Save(stream, false);
             }
+        }
+
+        /// <summary>Draws paragraphs on a page of doc from its top margin on, inserting pages after it as the text needs
+        /// (each of the same size); a "\f" paragraph starts a new page. Returns the last page written.</summary>
+        public static PdfPage FlowText(PdfSharp.Pdf.PdfDocument doc, PdfPage page, IEnumerable<string> paragraphs, double fontSize = 11)
+        {
+            StandInFonts.Ensure();
+            var font = new XFont("Arial", fontSize);
+            double margin = 50, lineHeight = fontSize * 1.35;
+            int index = Array.IndexOf(doc.Pages.Cast<PdfPage>().ToArray(), page);
+            XGraphics g = null; double y = 0, width = 0, bottom = 0;
+            void Start(PdfPage p)
+            {
+                g?.Dispose();
+                page = p;
+                g = XGraphics.FromPdfPage(page);
+                y = margin; width = page.Width.Point - 2 * margin; bottom = page.Height.Point - margin;
+            }
+            void NewPage()
+            {
+                var next = doc.InsertPage(++index);
+                next.Width = page.Width; next.Height = page.Height;
+                Start(next);
+            }
+            Start(page);
+            foreach (string para in paragraphs)
+            {
+                if (para == "\f") { NewPage(); continue; }
+                foreach (string line in Wrap(g, para ?? "", font, width))
+                {
+                    if (y + lineHeight > bottom) NewPage();
+                    g.DrawString(line, font, XBrushes.Black, new XRect(margin, y, width, lineHeight), XStringFormats.TopLeft);
+                    y += lineHeight;
+                }
+            }
+            g.Dispose();
+            return page;
         }
 
         static IEnumerable<string> Wrap(XGraphics g, string text, XFont font, double width)
@@ -197,6 +235,75 @@ namespace StandIn.Documents
                 var main = doc.AddMainDocumentPart();
                 main.Document = new W.Document(new W.Body(paragraphs.Select(p => new W.Paragraph(new W.Run(new W.Text(p ?? "") { Space = SpaceProcessingModeValues.Preserve })))));
                 main.Document.Save();
+            }
+        }
+
+        /// <summary>Writes a .pptx with one slide per text (one text box each), on one plain master, layout and theme.</summary>
+        public static void WritePptx(string path, IEnumerable<string> slides)
+        {
+            using (var doc = PresentationDocument.Create(path, PresentationDocumentType.Presentation))
+            {
+                var pres = doc.AddPresentationPart();
+                var master = pres.AddNewPart<SlideMasterPart>("rId1");
+                var layout = master.AddNewPart<SlideLayoutPart>("rId1");
+                var theme = master.AddNewPart<ThemePart>("rId2");
+                pres.AddPart(theme, "rId2");
+                layout.AddPart(master, "rId1");
+                P.ShapeTree Tree(params OpenXmlElement[] shapes)
+                {
+                    var tree = new P.ShapeTree(
+                        new P.NonVisualGroupShapeProperties(new P.NonVisualDrawingProperties { Id = 1U, Name = "" },
+                            new P.NonVisualGroupShapeDrawingProperties(), new P.ApplicationNonVisualDrawingProperties()),
+                        new P.GroupShapeProperties(new A.TransformGroup()));
+                    tree.Append(shapes);
+                    return tree;
+                }
+                layout.SlideLayout = new P.SlideLayout(new P.CommonSlideData(Tree()), new P.ColorMapOverride(new A.MasterColorMapping()));
+                master.SlideMaster = new P.SlideMaster(new P.CommonSlideData(Tree()),
+                    new P.ColorMap
+                    {
+                        Background1 = A.ColorSchemeIndexValues.Light1, Text1 = A.ColorSchemeIndexValues.Dark1,
+                        Background2 = A.ColorSchemeIndexValues.Light2, Text2 = A.ColorSchemeIndexValues.Dark2,
+                        Accent1 = A.ColorSchemeIndexValues.Accent1, Accent2 = A.ColorSchemeIndexValues.Accent2,
+                        Accent3 = A.ColorSchemeIndexValues.Accent3, Accent4 = A.ColorSchemeIndexValues.Accent4,
+                        Accent5 = A.ColorSchemeIndexValues.Accent5, Accent6 = A.ColorSchemeIndexValues.Accent6,
+                        Hyperlink = A.ColorSchemeIndexValues.Hyperlink, FollowedHyperlink = A.ColorSchemeIndexValues.FollowedHyperlink
+                    },
+                    new P.SlideLayoutIdList(new P.SlideLayoutId { Id = 2147483649U, RelationshipId = "rId1" }));
+                A.Color2Type Rgb<T>(string hex) where T : A.Color2Type, new() { var c = new T(); c.Append(new A.RgbColorModelHex { Val = hex }); return c; }
+                A.FontCollectionType Fonts<T>() where T : A.FontCollectionType, new()
+                { var f = new T(); f.Append(new A.LatinFont { Typeface = "Calibri" }, new A.EastAsianFont { Typeface = "" }, new A.ComplexScriptFont { Typeface = "" }); return f; }
+                OpenXmlElement Fill() => new A.SolidFill(new A.SchemeColor { Val = A.SchemeColorValues.PhColor });
+                theme.Theme = new A.Theme(new A.ThemeElements(
+                    new A.ColorScheme(Rgb<A.Dark1Color>("000000"), Rgb<A.Light1Color>("FFFFFF"), Rgb<A.Dark2Color>("1F497D"), Rgb<A.Light2Color>("EEECE1"),
+                        Rgb<A.Accent1Color>("4F81BD"), Rgb<A.Accent2Color>("C0504D"), Rgb<A.Accent3Color>("9BBB59"), Rgb<A.Accent4Color>("8064A2"),
+                        Rgb<A.Accent5Color>("4BACC6"), Rgb<A.Accent6Color>("F79646"), Rgb<A.Hyperlink>("0000FF"), Rgb<A.FollowedHyperlinkColor>("800080")) { Name = "Office" },
+                    new A.FontScheme(Fonts<A.MajorFont>(), Fonts<A.MinorFont>()) { Name = "Office" },
+                    new A.FormatScheme(
+                        new A.FillStyleList(Fill(), Fill(), Fill()),
+                        new A.LineStyleList(new A.Outline(Fill()), new A.Outline(Fill()), new A.Outline(Fill())),
+                        new A.EffectStyleList(new A.EffectStyle(new A.EffectList()), new A.EffectStyle(new A.EffectList()), new A.EffectStyle(new A.EffectList())),
+                        new A.BackgroundFillStyleList(Fill(), Fill(), Fill())) { Name = "Office" })) { Name = "Office" };
+                var ids = new P.SlideIdList();
+                uint id = 256;
+                foreach (string text in slides)
+                {
+                    var slide = pres.AddNewPart<SlidePart>();
+                    slide.AddPart(layout, "rId1");
+                    var shape = new P.Shape(
+                        new P.NonVisualShapeProperties(new P.NonVisualDrawingProperties { Id = 2U, Name = "Text" },
+                            new P.NonVisualShapeDrawingProperties(new A.ShapeLocks { NoGrouping = true }), new P.ApplicationNonVisualDrawingProperties()),
+                        new P.ShapeProperties(new A.Transform2D(new A.Offset { X = 457200L, Y = 457200L }, new A.Extents { Cx = 8229600L, Cy = 5943600L }),
+                            new A.PresetGeometry(new A.AdjustValueList()) { Preset = A.ShapeTypeValues.Rectangle }),
+                        new P.TextBody(new A.BodyProperties { Wrap = A.TextWrappingValues.Square }, new A.ListStyle(),
+                            new A.Paragraph(new A.Run(new A.RunProperties { Language = "en-US", FontSize = 1400 }, new A.Text(text ?? "")))));
+                    slide.Slide = new P.Slide(new P.CommonSlideData(Tree(shape)), new P.ColorMapOverride(new A.MasterColorMapping()));
+                    ids.Append(new P.SlideId { Id = id++, RelationshipId = pres.GetIdOfPart(slide) });
+                }
+                pres.Presentation = new P.Presentation(
+                    new P.SlideMasterIdList(new P.SlideMasterId { Id = 2147483648U, RelationshipId = "rId1" }), ids,
+                    new P.SlideSize { Cx = 9144000, Cy = 6858000 }, new P.NotesSize { Cx = 6858000, Cy = 9144000 }, new P.DefaultTextStyle());
+                pres.Presentation.Save();
             }
         }
 

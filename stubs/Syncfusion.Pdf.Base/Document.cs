@@ -69,7 +69,7 @@ namespace Syncfusion.Pdf
             fileStructure?.Apply();
             info?.Apply();
             if (Compression == PdfCompressionLevel.Best)
-                inner.Options.FlateEncodeMode = PdfFlateEncodeMode.BestCompression;
+                inner.Options.FlateEncodeMode = PS.PdfFlateEncodeMode.BestCompression;
             inner.Options.CompressContentStreams = Compression != PdfCompressionLevel.None;
             if (Conformance != PdfConformanceLevel.None && !inner.IsPdfA)
                 inner.SetPdfA();
@@ -463,7 +463,7 @@ namespace Syncfusion.Pdf
         public RectangleF Bounds { get; set; }
     }
 
-    public enum TextWebLinkIcon { None, Link }
+    public enum TextWebLinkIcon { None, Link, Graph, Comment, Help, Note, Paragraph, NewParagraph, Key, Insert }
 }
 
 namespace Syncfusion.Pdf.Exporting

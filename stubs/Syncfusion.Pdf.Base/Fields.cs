@@ -166,6 +166,8 @@ namespace Syncfusion.Pdf.Parsing
 
 namespace Syncfusion.Pdf.Interactive
 {
+    using Syncfusion.Pdf.Parsing;
+
     /// <summary>A form field: its AcroForm dictionary and its widget annotation(s).</summary>
     public abstract class PdfField
     {
@@ -218,7 +220,7 @@ namespace Syncfusion.Pdf.Interactive
             get
             {
                 var v = dict?.Elements["/V"];
-                if (v is PS.PdfReference r) v = r.Value;
+                if (v is PdfSharp.Pdf.Advanced.PdfReference r) v = r.Value;
                 if (v is PS.PdfString s) return s.Value;
                 if (v is PS.PdfName n) return n.Value.TrimStart('/');
                 return v?.ToString() ?? "";
@@ -272,6 +274,7 @@ namespace Syncfusion.Pdf.Interactive
             var doc = form.doc.Inner;
             dict = new PS.PdfDictionary(doc);
             dict.Elements.SetString("/T", name ?? "Field");
+            doc.Internals.AddObject(dict);
             FillField(dict);
             if (HasOwnWidget)
             {
@@ -280,7 +283,6 @@ namespace Syncfusion.Pdf.Interactive
                 FillWidget(dict, WidgetBounds);
                 AttachWidget(dict);
             }
-            doc.Internals.AddObject(dict);
             form.FieldArray.Elements.Add(dict.Reference);
             AfterCreate();
         }

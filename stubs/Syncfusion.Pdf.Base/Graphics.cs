@@ -39,6 +39,7 @@ namespace Syncfusion.Pdf.Graphics
         internal PdfGraphics(SizeF size) { this.size = size; }
 
         public SizeF ClientSize => size;
+        internal PdfPageBase Page => page;
         public SizeF Size => size;
 
         void Do(Action<XGraphics> op)

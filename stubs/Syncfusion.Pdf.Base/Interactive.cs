@@ -163,7 +163,7 @@ namespace Syncfusion.Pdf.Interactive
     public enum PdfRubberStampAnnotationIcon { Approved, AsIs, Confidential, Departmental, Draft, Experimental, Expired, Final, ForComment, ForPublicRelease, NotApproved, NotForPublicRelease, Sold, TopSecret, Completed, Void, InformationOnly, PreliminaryResults }
 
     /// <summary>The annotations of a page: its /Annots array.</summary>
-    public class PdfAnnotationCollection : IEnumerable<PdfAnnotation>
+    public class PdfAnnotationCollection : PdfCollection
     {
         internal readonly PdfPageBase page;
         internal PdfAnnotationCollection(PdfPageBase page) { this.page = page; }
@@ -179,7 +179,7 @@ namespace Syncfusion.Pdf.Interactive
             return a;
         }
 
-        public int Count => Annots(false)?.Elements.Count ?? 0;
+        public override int Count => Annots(false)?.Elements.Count ?? 0;
 
         public PdfAnnotation this[int index]
         {
@@ -251,14 +251,12 @@ namespace Syncfusion.Pdf.Interactive
             }
         }
 
-        public IEnumerator<PdfAnnotation> GetEnumerator()
+        internal override List<PdfAnnotation> Items()
         {
             var list = new List<PdfAnnotation>();
             for (int i = 0; i < Count; i++) list.Add(this[i]);
-            return list.GetEnumerator();
+            return list;
         }
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class PdfLoadedAnnotationCollection : PdfAnnotationCollection
@@ -267,11 +265,11 @@ namespace Syncfusion.Pdf.Interactive
     }
 
     /// <summary>Annotations collected from several places (only enumerated by the code).</summary>
-    public class PdfCollection : IEnumerable<PdfAnnotation>
+    public abstract class PdfCollection : IEnumerable<PdfAnnotation>
     {
-        internal readonly List<PdfAnnotation> list = new List<PdfAnnotation>();
-        public int Count => list.Count;
-        public IEnumerator<PdfAnnotation> GetEnumerator() => list.GetEnumerator();
+        internal abstract List<PdfAnnotation> Items();
+        public virtual int Count => Items().Count;
+        public IEnumerator<PdfAnnotation> GetEnumerator() => Items().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
@@ -376,8 +374,7 @@ namespace Syncfusion.Pdf.Interactive
                 var bbox = n.Elements.GetRectangle("/BBox");
                 double sx = bbox.Width > 0 ? rect.Width / bbox.Width : 1, sy = bbox.Height > 0 ? rect.Height / bbox.Height : 1;
                 string cm = string.Format(CultureInfo.InvariantCulture, "q {0:0.####} 0 0 {1:0.####} {2:0.####} {3:0.####} cm /Fl{4} Do Q\n", sx, sy, rect.X1 - bbox.X1 * sx, rect.Y1 - bbox.Y1 * sy, k);
-                var content = page.inner.Contents.AppendContent();
-                content.Stream.Value = Encoding.ASCII.GetBytes(cm);
+                page.inner.Contents.AppendContent().CreateStream(Encoding.ASCII.GetBytes(cm));
             }
             var annots = page.inner.Elements.GetArray("/Annots");
             if (annots != null)

@@ -19,25 +19,40 @@ namespace Syncfusion.Pdf.Parsing
         PdfLoadedPageCollection pages;
         PdfLoadedForm form;
 
-        public PdfLoadedDocument(string filePath) : this(File.ReadAllBytes(filePath), null, false) { }
-        public PdfLoadedDocument(string filePath, bool openAndRepair) : this(File.ReadAllBytes(filePath), null, openAndRepair) { }
-        public PdfLoadedDocument(string filePath, string password) : this(File.ReadAllBytes(filePath), password, false) { }
-        public PdfLoadedDocument(string filePath, string password, bool openAndRepair) : this(File.ReadAllBytes(filePath), password, openAndRepair) { }
-        public PdfLoadedDocument(Stream file) : this(ReadAll(file), null, false) { }
-        public PdfLoadedDocument(Stream file, bool openAndRepair) : this(ReadAll(file), null, openAndRepair) { }
-        public PdfLoadedDocument(Stream file, string password) : this(ReadAll(file), password, false) { }
-        public PdfLoadedDocument(Stream file, string password, bool openAndRepair) : this(ReadAll(file), password, openAndRepair) { }
+        public PdfLoadedDocument(string filePath) : this(filePath, null, false) { }
+        public PdfLoadedDocument(string filePath, bool openAndRepair) : this(filePath, null, openAndRepair) { }
+        public PdfLoadedDocument(string filePath, string password) : this(filePath, password, false) { }
+        public PdfLoadedDocument(string filePath, string password, bool openAndRepair) { sourcePath = filePath; Open(File.ReadAllBytes(filePath), password); }
+        public PdfLoadedDocument(Stream file) : this(file, null, false) { }
+        public PdfLoadedDocument(Stream file, bool openAndRepair) : this(file, null, openAndRepair) { }
+        public PdfLoadedDocument(Stream file, string password) : this(file, password, false) { }
+        public PdfLoadedDocument(Stream file, string password, bool openAndRepair) { Open(ReadAll(file), password); }
         public PdfLoadedDocument(byte[] file) : this(file, null, false) { }
         public PdfLoadedDocument(byte[] file, string password) : this(file, password, false) { }
+        public PdfLoadedDocument(byte[] file, string password, bool openAndRepair) { Open(file, password); }
 
-        public PdfLoadedDocument(byte[] file, string password, bool openAndRepair)
+        void Open(byte[] file, string password)
         {
             EnsureFonts();
             loadedBytes = file;
             openPassword = string.IsNullOrEmpty(password) ? null : password;
+            bool userOnly = false;
             try
             {
-                inner = PdfReader.Open(new MemoryStream(file), openPassword, PdfDocumentOpenMode.Modify);
+                try
+                {
+                    inner = PdfReader.Open(new MemoryStream(file), openPassword, PdfDocumentOpenMode.Modify);
+                }
+                catch (PdfReaderException ex) when (openPassword != null && (ex.Message ?? "").Contains("owner password"))
+                {
+                    // PDFsharp modifies a document only with its owner password: with the user password the pages
+                    // are copied into a new document, which is saved encrypted with that password.
+                    var src = PdfReader.Open(new MemoryStream(file), openPassword, PdfDocumentOpenMode.Import);
+                    inner = new PS.PdfDocument();
+                    foreach (PS.PdfPage p in src.Pages) inner.AddPage(p);
+                    userOnly = true;
+                    Security.KeepEncryption(openPassword, src);
+                }
             }
             catch (PdfReaderException ex) when (IsPasswordProblem(ex))
             {
@@ -50,10 +65,23 @@ namespace Syncfusion.Pdf.Parsing
                 throw new PdfDocumentException("Could not open the document: " + ex.Message, ex);
             }
             SyncPages();
-            if (openPassword != null && inner.SecuritySettings.IsEncrypted)
-                Security.SetLoaded(openPassword, inner.SecuritySettings.HasOwnerPermissions);
-            else if (inner.SecuritySettings.IsEncrypted)
-                Security.SetLoaded(null, inner.SecuritySettings.HasOwnerPermissions);
+            wasEncrypted = IndexOf(file, "/Encrypt") >= 0;
+            if (!userOnly && wasEncrypted && openPassword != null)
+                Security.KeepEncryption(openPassword, inner);
+        }
+
+        bool wasEncrypted;
+
+        static int IndexOf(byte[] data, string text)
+        {
+            byte[] t = System.Text.Encoding.ASCII.GetBytes(text);
+            for (int i = 0; i + t.Length <= data.Length; i++)
+            {
+                int k = 0;
+                while (k < t.Length && data[i + k] == t[k]) k++;
+                if (k == t.Length) return i;
+            }
+            return -1;
         }
 
         static bool IsPasswordProblem(Exception ex) => (ex.Message ?? "").IndexOf("password", StringComparison.OrdinalIgnoreCase) >= 0;
@@ -80,7 +108,7 @@ namespace Syncfusion.Pdf.Parsing
 
         public PdfLoadedPageCollection Pages => pages ?? (pages = new PdfLoadedPageCollection(this));
 
-        public bool IsEncrypted => inner.SecuritySettings.IsEncrypted;
+        public bool IsEncrypted => wasEncrypted;
         public bool EnableMemoryOptimization { get; set; }
         public PdfCompressionOptions CompressionOptions { get; set; }
 

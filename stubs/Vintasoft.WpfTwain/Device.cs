@@ -31,12 +31,13 @@ namespace Vintasoft.WpfTwain
 
         public event EventHandler<ImageAcquiringProgressEventArgs> ImageAcquiringProgress;
         public event EventHandler<ImageAcquiredEventArgs> ImageAcquired;
-        public event EventHandler<ScanFailedEventArgs> ScanFailed;
         public event EventHandler ScanCanceled;
-        public event EventHandler<DeviceAsyncEventArgs> AsyncEvent;
-        public event EventHandler ScanFinished;
         public event EventHandler ScanCompleted;
-        public event EventHandler UserInterfaceClosed;
+        // Subscribed by the editor, never raised by the stand-in device (no failures, no UI, no device events).
+        public event EventHandler<ScanFailedEventArgs> ScanFailed { add { } remove { } }
+        public event EventHandler<DeviceAsyncEventArgs> AsyncEvent { add { } remove { } }
+        public event EventHandler ScanFinished { add { } remove { } }
+        public event EventHandler UserInterfaceClosed { add { } remove { } }
 
         public DeviceEventId[] GetSupportedAsyncEvents() => new DeviceEventId[0];
 

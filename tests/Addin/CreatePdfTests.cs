@@ -48,7 +48,8 @@ namespace Tests.Addin
                 host.Click(connect.OnCreatePDFButtonClick);
 
                 Assert.False(connect.GetPDFViewState(new RibbonControl()));
-                Assert.Equal(new[] { "/select, \"" + pdf + "\"" }, host.Log("explorer.exe"));
+                // Explorer gets "/select," and the quoted path as its two arguments.
+                Assert.Equal(new[] { "/select, " + pdf }, host.Log("explorer.exe"));
                 Assert.Empty(host.Log("TelveVio.exe", wait: false));
             }
         }
@@ -95,6 +96,7 @@ namespace Tests.Addin
                 Assert.Contains(expected, text);
                 if (absent != null)
                     Assert.DoesNotContain(absent, text);
+                Assert.Equal(new[] { pdf }, host.Log("TelveVio.exe"));
                 // Sheets hidden for the export are shown again.
                 Assert.All(excel.ActiveWorkbook.Worksheets.Cast<Worksheet>(), s => Assert.Equal(XlSheetVisibility.xlSheetVisible, s.Visible));
             }

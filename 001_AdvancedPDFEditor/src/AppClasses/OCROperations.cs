@@ -98,14 +98,14 @@ namespace AdvancedPDFEditor.AppClasses
             bool bRetVal = false;
             try
             {
-                if (!PDFActionManager.Instance.GetAzureCred(out url, out appStoragePath))
+                if (!PDFActionManager.smethod_1().GetAzureCred(out url, out appStoragePath))
                 {
-                    if (!AppFunctions.isOnline())
+                    if (!AppFunctions.smethod_46())
                     {
                         ((MainWindow)App.object_0).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
                         return false;
                     }
-                    else if (!PDFActionManager.Instance.GetAzureCredTest(out url, out appStoragePath))
+                    else if (!PDFActionManager.smethod_1().GetAzureCredTest(out url, out appStoragePath))
                         return false;
                 }
 
@@ -159,14 +159,14 @@ namespace AdvancedPDFEditor.AppClasses
             PdfDocument m_PdfDoc = null;
             try
             {
-                if (!PDFActionManager.Instance.GetAzureCred(out url, out appStoragePath))
+                if (!PDFActionManager.smethod_1().GetAzureCred(out url, out appStoragePath))
                 {
-                    if (!AppFunctions.isOnline())
+                    if (!AppFunctions.smethod_46())
                     {
                         ((MainWindow)App.object_0).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
                         return false;
                     }
-                    else if (!PDFActionManager.Instance.GetAzureCredTest(out url, out appStoragePath))
+                    else if (!PDFActionManager.smethod_1().GetAzureCredTest(out url, out appStoragePath))
                         return false;
                 }
 

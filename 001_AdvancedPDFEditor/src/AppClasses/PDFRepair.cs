@@ -47,7 +47,7 @@ namespace AdvancedPDFEditor.AppClasses
                 m_ProcessEventArgs = new FinishProcessInfo();
                 tmp = System.IO.Path.GetFileNameWithoutExtension(path) + "_repair.pdf";
                 str = System.IO.Path.Combine(str, tmp);
-                bfromfilepath = System.IO.Path.Combine(cGlobalSettings.GetAppPath(), pdfname);
+                bfromfilepath = System.IO.Path.Combine(cGlobalSettings.smethod_74(), pdfname);
                 q = System.IO.Path.GetDirectoryName(bfromfilepath) + "\\";
                 cfromfilepath = Path.Combine(q, tmp);
                 File.Copy(path, cfromfilepath, true);

@@ -19,12 +19,12 @@ namespace AdvancedPDFEditor.AppClasses
     {
         private static readonly Lazy<PdfConvert> _PdfConvert = new Lazy<PdfConvert>(() => new PdfConvert());
 
-        public static PdfConvert Instance
+        public static PdfConvert GetInstance()
         {
-            get { return _PdfConvert.Value; }
+            return _PdfConvert.Value;
         }
 
-        public event ProgressChangeEvent ProgressInfo;
+        public event ProgressChangeEvent ProgressChanged;
 
         public delegate void ProgressChangeEvent(string strMessage, int percentage);
         #region convert
@@ -297,7 +297,7 @@ namespace AdvancedPDFEditor.AppClasses
 
             try
             {
-                AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNailView1Local = cGlobalSettings.GetActiveThumbNailView();
+                AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNailView1Local = cGlobalSettings.smethod_126();
                 string sTempFile = Path.Combine(strsavefile, Path.GetFileNameWithoutExtension(cPdfDetailsobj.fileName) + fileExtension);
                 objDoc = GetTrailDocforConvert(cPdfDetailsobj);
                 strsavefile = sTempFile;
@@ -719,7 +719,7 @@ namespace AdvancedPDFEditor.AppClasses
             string filePath;
             try
             {
-                if (!PDFActionManager.GetInstance().TryGetOcrPaths(out languageFilesPath, out filePath) && !PDFActionManager.GetInstance().TryGetDefaultOcrPaths(out languageFilesPath, out filePath)) return "";
+                if (!PDFActionManager.smethod_1().TryGetOcrPaths(out languageFilesPath, out filePath) && !PDFActionManager.smethod_1().TryGetDefaultOcrPaths(out languageFilesPath, out filePath)) return "";
                 stringbuilder = new StringBuilder();
                 string appfilepath = System.Windows.Forms.Application.StartupPath;
                 using (OCRProcessor processor = new OCRProcessor(languageFilesPath))
@@ -747,7 +747,7 @@ namespace AdvancedPDFEditor.AppClasses
         internal int GetMaxPageCountToConvert(int PageCount, string filepath)
         {
 
-            int MaxPagesPer_licesence_ok = cGlobalSettings.GetTrialMaxPageCount();
+            int MaxPagesPer_licesence_ok = cGlobalSettings.smethod_121();
             PdfLoadedDocument objPdfLoadedDocument = null;
             try
             {
@@ -782,7 +782,7 @@ namespace AdvancedPDFEditor.AppClasses
             Document objDoc = null;
             try
             {
-                int MaxPagesPer_licesence_ok = cGlobalSettings.GetTrialMaxPageCount();
+                int MaxPagesPer_licesence_ok = cGlobalSettings.smethod_121();
                 if (cGlobalSettings.cRegDetails.smethod_1() && (!cGlobalSettings.cRegDetails.smethod_5()))
                     objDoc = objOrigDocument;
                 else if ((objOrigDocument.Pages != null) && (objOrigDocument.Pages.Count > MaxPagesPer_licesence_ok))
@@ -846,7 +846,7 @@ namespace AdvancedPDFEditor.AppClasses
 
             try
             {
-                int MaxPagesPer_licesence_ok = cGlobalSettings.GetTrialMaxPageCount();
+                int MaxPagesPer_licesence_ok = cGlobalSettings.smethod_121();
                 if (cGlobalSettings.cRegDetails.smethod_1() && (!cGlobalSettings.cRegDetails.smethod_5()))
                     objDoc = objOrigDocument;
                 else if ((objOrigDocument.Pages != null) && (objOrigDocument.Pages.Count > MaxPagesPer_licesence_ok))
@@ -918,7 +918,7 @@ namespace AdvancedPDFEditor.AppClasses
 
             try
             {
-                int MaxPagesPer_licesence_ok = cGlobalSettings.GetTrialMaxPageCount();
+                int MaxPagesPer_licesence_ok = cGlobalSettings.smethod_121();
                 if (cGlobalSettings.cRegDetails.smethod_1() && (!cGlobalSettings.cRegDetails.smethod_5()))
                 {
                     objDoc = objOrigDocument;
@@ -967,9 +967,9 @@ namespace AdvancedPDFEditor.AppClasses
 
             try
             {
-                if (cGlobalSettings.IsAutoPasswordEnabled())
+                if (cGlobalSettings.smethod_156())
                 {
-                    foreach (string s in cGlobalSettings.AutoPasswords)
+                    foreach (string s in cGlobalSettings.list_1)
                     {
                         if (!String.IsNullOrEmpty(s))
                         {
@@ -1037,9 +1037,9 @@ namespace AdvancedPDFEditor.AppClasses
             bool breturn = false;
             try
             {
-                if (cGlobalSettings.IsAutoPasswordEnabled())
+                if (cGlobalSettings.smethod_156())
                 {
-                    foreach (string s in cGlobalSettings.AutoPasswords)
+                    foreach (string s in cGlobalSettings.list_1)
                     {
                         if (!String.IsNullOrEmpty(s))
                         {

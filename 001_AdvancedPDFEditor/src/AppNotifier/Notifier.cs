@@ -90,7 +90,7 @@ namespace AppNotifier
                 dctParams.Add("utm_campaign", AdvancedPDFEditor.cGlobal.smethod_8());
                 dctParams.Add("affiliateid", AdvancedPDFEditor.cGlobal.smethod_12());
                 dctParams.Add("x-at", AdvancedPDFEditor.cGlobal.FyshqUjLec());
-                dctParams.Add("isreg", AdvancedPDFEditor.clsUrls.smethod_1() ? "1" : "0");
+                dctParams.Add("isreg", AdvancedPDFEditor.clsUrls.IsReg() ? "1" : "0");
                 dctParams.Add("isexpired", AdvancedPDFEditor.cGlobalSettings.cRegDetails.smethod_5() ? "1" : "0");
                 dctParams.Add("utm_term", "");
                 dctParams.Add("utm_updt", AdvancedPDFEditor.cGlobal.smethod_17());
@@ -101,17 +101,17 @@ namespace AppNotifier
                 if (AdvancedPDFEditor.cGlobalSettings.smethod_3() != null)
                     dctParams.Add("lang_code", AdvancedPDFEditor.cGlobalSettings.smethod_3().method_0());
 
-                dctParams.Add("macid", new AdvancedPDFEditor.cHardwareHash().method_12() ?? "");
+                dctParams.Add("macid", AdvancedPDFEditor.HardwareHash.GetUserHardwareHash() ?? "");
                 dctParams.Add("tid", AdvancedPDFEditor.cGlobal.string_0);
                 dctParams.Add("ec", "spewinapp");
                 dctParams.Add("productid", cGlobalSettings.smethod_75().ToString());
                 dctParams.Add("productname", AdvancedPDFEditor.cGlobalSettings.smethod_40());
-                dctParams.Add("finalparams", AdvancedPDFEditor.clsUrls.smethod_5("&", false));
+                dctParams.Add("finalparams", AdvancedPDFEditor.clsUrls.AppendGC_All("&", false));
                 dctParams.Add("regpathwithouthive", AdvancedPDFEditor.cGlobalSettings.smethod_55());
                 dctParams.Add("reghive", Registry.CurrentUser.ToString());
                 dctParams.Add("firstinstalldate", AdvancedPDFEditor.cGlobal.FirstInstallDate.ToString(DateFormat));
                 dctParams.Add("registerdate", AdvancedPDFEditor.cGlobal.smethod_27().ToString(DateFormat));
-                dctParams.Add("ntrialdaysremains", "" + AdvancedPDFEditor.cGlobalSettings.HtleyrfrTS());
+                dctParams.Add("ntrialdaysremains", "" + cGlobalSettings.GetNtdr());
 
                 foreach (var item in dctParams)
                     iniFile.Write(IniSection, item.Key.ToUpper(), item.Value);

@@ -11,6 +11,7 @@ using System.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Permissions;
 using System.Threading;
+using ccUpdate.AppClasses;
 
 namespace AdvancedPDFEditor.CheckForUpdate
 {
@@ -348,7 +349,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 				phoneDetails.method_1(Convert.ToString(iniFile.IniReadValue("telno", "telno")));
 				cGlobalSettings.smethod_69("TELNO", phoneDetails.method_0(), RegistryValueKind.String);
 				cGlobalSettings.smethod_62("TELNO", phoneDetails.method_0(), RegistryValueKind.String);
-				List<string> list = (from x in iniFile.method_1("telnolist")
+				List<string> list = (from x in iniFile.ReadSection("telnolist")
 				select x.Value).ToList<string>();
 				if (list.Count > 0)
 				{

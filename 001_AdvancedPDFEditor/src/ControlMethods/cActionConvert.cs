@@ -171,7 +171,7 @@ namespace AdvancedPDFEditor.ControlMethods
             {
                 if (!((MainWindow)App.Current.MainWindow).FileNotAvailableMessage())
                 {
-                    ucSingleThumbNailView currentDisplayedView = cGlobalSettings.FetchCurrentDisplayedView();
+                    ucSingleThumbNailView currentDisplayedView = cGlobalSettings.smethod_126();
                     // With no displayed view, the browse handler runs instead and none of the
                     // resets below are applied.
                     if (currentDisplayedView == null)

@@ -171,7 +171,7 @@ namespace AdvancedPDFEditor.ControlMethods
                 {
                     // No null check on the displayed view here. Any exception in these resets is
                     // caught below, and the remaining steps are skipped.
-                    cGlobalSettings.FetchCurrentDisplayedView().singleThumbDocViewer.ForceCursor = false;
+                    cGlobalSettings.smethod_126().singleThumbDocViewer.ForceCursor = false;
                     //to uncheck all actions other than conversion.
                     ((MainWindow)App.Current.MainWindow).cActionEdit_0.bAddText = ((MainWindow)App.Current.MainWindow).cActionEdit_0.bTextCallout = ((MainWindow)App.Current.MainWindow).cActionAnnotate_0.bAddNotes =
                      false;

@@ -301,7 +301,7 @@ namespace AdvancedPDFEditor.ControlMethods
                 if (!((MainWindow)App.object_0).isInBackgroundMode())
                 {
 
-                    ucSingleThumbNailView currentTab = cGlobalSettings.GetCurrentTab();
+                    ucSingleThumbNailView currentTab = cGlobalSettings.smethod_126();
                     // With no open tab, the browse dialog opens instead and nothing else changes:
                     // no panels, highlights or tool state.
                     if (currentTab == null)
@@ -353,7 +353,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     // action below throws.
                     IsSelected(eActionSecurity);
 
-                    currentTab.eSubAction = eMainSubAction.None;
+                    currentTab.eMainSubAction_0 = eMainSubAction.None;
 
                     switch (eActionSecurity)
                     {
@@ -402,7 +402,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                 cGlobalSettings.isAnyToolActive = true;
                                 // The viewer stays in DigitalSignature annotation mode until other
                                 // code changes it. isAnyToolActive marks that a tool is in use.
-                                cGlobalSettings.GetPdfViewerInstance().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.DigitalSignature;
+                                cGlobalSettings.smethod_124().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.DigitalSignature;
 
                                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AddDigitalSign.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             }
@@ -590,7 +590,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     currentTab.singleThumbDocViewer.Load(currentTab.GetFilePath());
                     // The tab's entry is replaced with the reloaded document so later actions on
                     // this tab use the saved file.
-                    cGlobalSettings.dictTabs[currentTab.GetTabKey()] = currentTab.singleThumbDocViewer.LoadedDocument;
+                    cGlobalSettings.dictionary_0[currentTab.GetTabKey()] = currentTab.singleThumbDocViewer.LoadedDocument;
                 }
                 catch (Exception ex)
                 {

@@ -223,7 +223,7 @@ namespace AdvancedPDFEditor.ControlMethods
                 if (!((MainWindow)App.object_0).isInBackgroundMode())
                 {
 
-                    ucSingleThumbNailView currentTab = cGlobalSettings.GetCurrentTab();
+                    ucSingleThumbNailView currentTab = cGlobalSettings.smethod_126();
 
                     // With no open tab, the browse dialog opens instead and nothing else changes.
                     if (currentTab == null)
@@ -256,7 +256,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     if (!((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).PropertyExpanded)
                         ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander_Click(((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander, null);
 
-                    currentTab.eSubAction = eMainSubAction.None;
+                    currentTab.eMainSubAction_0 = eMainSubAction.None;
 
                     // Only Compress, Bookmarks and OCR do anything here. Other values stop after
                     // the panel reset above. This method never calls IsSelected, so the highlight
@@ -290,7 +290,7 @@ namespace AdvancedPDFEditor.ControlMethods
 
                             // OCR also runs when the settings dialog was skipped. Only this tool
                             // branch records a usage event.
-                            PDFActionManager.GetPDF().PerformOCR();
+                            PDFActionManager.smethod_1().PerformOCR();
 
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.PerformOcrBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             

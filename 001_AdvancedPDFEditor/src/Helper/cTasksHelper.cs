@@ -221,10 +221,10 @@ namespace AdvancedPDFEditor.Helper
         static bool blnCreateTask = false;
         
 
-        static string _TaskName = string.Format("{0}{1}", cGlobalSettings.AppName, "Notifier");
-        static string _TaskNameStartup = string.Format("{0}{1}_startup", cGlobalSettings.AppName, "Notifier");
-        static string _TaskNameTrigger = string.Format("{0}{1}_trigger", cGlobalSettings.AppName, "Notifier");
-        public static string _TaskNameAutoUpdate = string.Format("{0}_{1}",cGlobalSettings.AppName, "updates");
+        static string _TaskName = string.Format("{0}{1}", cGlobalSettings.smethod_40(), "Notifier");
+        static string _TaskNameStartup = string.Format("{0}{1}_startup", cGlobalSettings.smethod_40(), "Notifier");
+        static string _TaskNameTrigger = string.Format("{0}{1}_trigger", cGlobalSettings.smethod_40(), "Notifier");
+        public static string _TaskNameAutoUpdate = string.Format("{0}_{1}",cGlobalSettings.smethod_40(), "updates");
         static string _TaskAutoUpdate = "updatecheck";
     }
 }

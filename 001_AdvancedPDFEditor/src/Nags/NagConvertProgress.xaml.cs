@@ -18,7 +18,7 @@ namespace AdvancedPDFEditor.Nags
         {
             InitializeComponent();
             m_eActionConvert = eActionConvert_1;
-            PDFActionManager.GetInstance().ProgressChanged += new PDFActionManager.ProgressChangeEvent(OnProgressChanged);
+            PDFActionManager.smethod_1().ProgressChanged += new PDFActionManager.ProgressChangeEvent(OnProgressChanged);
             AppClasses.PdfConvert.GetInstance().ProgressChanged += new AppClasses.PdfConvert.ProgressChangeEvent(OnProgressChanged);
             
         }
@@ -65,7 +65,7 @@ namespace AdvancedPDFEditor.Nags
             {
                 btnContinue.Content = cResourceManager.GetString("IDS_CONTINUE");
                 btnBuyNow.Content = cResourceManager.GetString("IDS_UPGRADENOW");
-                txt_limitation.Text = string.Format(cResourceManager.GetString("IDS_TRIAL_PAGE_LIMIT"), cGlobalSettings.GetTrialPageLimit());
+                txt_limitation.Text = string.Format(cResourceManager.GetString("IDS_TRIAL_PAGE_LIMIT"), cGlobalSettings.smethod_121());
             }
             catch (Exception ex)
             {
@@ -88,7 +88,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnBuyNow_Click(object sender, RoutedEventArgs e)
         {
-            AppFunctions.OpenUrl(clsUrls.GetUrl(cGlobal.GetProductName(), cTrackingParameters.eNagActionType.UpgradeNow.ToString(), false, false, ""));
+            AppFunctions.smethod_1(clsUrls.AppendDownloadUrl(cGlobal.GetProductName(), cTrackingParameters.eNagActionType.UpgradeNow.ToString(), false, false, ""));
         }
 
         public void SetNagConvertParams(eActionConvert eActionConvert_1)

@@ -87,7 +87,7 @@ namespace AdvancedPDFEditor.Nags
                 this.btnFreeTrial.IsEnabled = true;
                 // The start-trial text is shown only when smethod_17() is false and IsRegistered()
                 // equals smethod_118().
-                if (cGlobalSettings.smethod_17() || cGlobalSettings.IsRegistered() != cGlobalSettings.smethod_118())
+                if (cGlobalSettings.smethod_17() || cGlobalSettings.GetNtdr() != cGlobalSettings.smethod_118())
                 {
                     // The button is disabled only when smethod_1() is false and smethod_5() is
                     // true.
@@ -130,32 +130,32 @@ namespace AdvancedPDFEditor.Nags
                     // IsRegistered() is used as the day count. A value of 1 selects the singular
                     // text, and any other value, such as 5, is formatted into IDS_REMAIN_DAYSLEFT
                     // as "5".
-                    if (cGlobalSettings.IsRegistered() == 1)
+                    if (cGlobalSettings.GetNtdr() == 1)
                         this.txt_2.Text = this.txt_3.Text =
                             this.txt_4.Text = this.txt_5.Text
-                                = string.Format(cResourceManager.GetString("IDS_ONEDAY_LEFT"), cGlobalSettings.IsRegistered());
+                                = string.Format(cResourceManager.GetString("IDS_ONEDAY_LEFT"), cGlobalSettings.GetNtdr());
 
                     else
                         this.txt_2.Text = this.txt_3.Text =
                             this.txt_4.Text = this.txt_5.Text
-                                = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSLEFT"), cGlobalSettings.IsRegistered());
+                                = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSLEFT"), cGlobalSettings.GetNtdr());
                     // This is set before the header checks so the zero case below can replace it.
                     this.txtHeaderMsg2.Text = cResourceManager.GetString("IDS_TRIAL_ACTIVATESUBHEADER");
 
                     // Order matters: this equality is tested before the fixed 7 and 0 cases, so if
                     // smethod_118() returns 7 or 0, that case never shows. Each comparison calls
                     // IsRegistered() again instead of reading a stored value.
-                    if (cGlobalSettings.IsRegistered() == cGlobalSettings.smethod_118())
+                    if (cGlobalSettings.GetNtdr() == cGlobalSettings.smethod_118())
                     {
                         this.txtHeaderMsg1.Text = cResourceManager.GetString("IDS_TRIAL_ACTIVATEHEADER");
                         this.txtHeaderMsg1.FontSize = 24;
                     }
-                    else if (cGlobalSettings.IsRegistered() == 7)
+                    else if (cGlobalSettings.GetNtdr() == 7)
                     {
                         this.txtHeaderMsg1.Text = cResourceManager.GetString("IDS_REMAINHEADER");
                         this.txtHeaderMsg1.FontSize = 22;
                     }
-                    else if (cGlobalSettings.IsRegistered() == 0)
+                    else if (cGlobalSettings.GetNtdr() == 0)
                     {
                         this.txtHeaderMsg1.Text = cResourceManager.GetString("IDS_TRIAL_ACTIVATHASEXPIRE");
                         this.txtHeaderMsg2.Text = cResourceManager.GetString("IDS_UPGRADESUBHEADER");
@@ -166,9 +166,9 @@ namespace AdvancedPDFEditor.Nags
                         // This is reached for any value other than smethod_118(), 7 and 0. A value
                         // of 1 takes the singular header, and 3 gives IDS_REMAIN_DAYSHEADER
                         // formatted with "3".
-                        if (cGlobalSettings.IsRegistered() == 1)
+                        if (cGlobalSettings.GetNtdr() == 1)
                             this.txtHeaderMsg1.Text = cResourceManager.GetString("IDS_REMAIN_1DAYHEADER");
-                        else this.txtHeaderMsg1.Text = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSHEADER"), cGlobalSettings.IsRegistered());
+                        else this.txtHeaderMsg1.Text = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSHEADER"), cGlobalSettings.GetNtdr());
                         this.txtHeaderMsg1.FontSize = 22;
                     }
                 }

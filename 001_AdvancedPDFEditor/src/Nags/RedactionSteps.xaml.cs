@@ -75,11 +75,11 @@ namespace AdvancedPDFEditor.Nags
             {
                 if (chkAlert.IsChecked == flag)
                 {
-                    cGlobalSettings.SetRegistryValue("brds", 1, RegistryValueKind.DWord);
+                    cGlobalSettings.smethod_61("brds", 1, RegistryValueKind.DWord);
                 }
                 else
                 {
-                    cGlobalSettings.SetRegistryValue("brds", 0, RegistryValueKind.DWord);
+                    cGlobalSettings.smethod_61("brds", 0, RegistryValueKind.DWord);
                 }
                 App.cTracking_0.method_0($"{cTrackingParameters.eUTM_BTN_TYPE.DonotShowAgainBtn}", $"{cTrackingParameters.eProductName.InformativeRedactionWindow}", true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
             }

@@ -20,15 +20,15 @@ namespace AdvancedPDFEditor.Nags
         private string msg1 = string.Empty;
         private void mnuBatchSumamry_Loaded(object sender, RoutedEventArgs e)
         {
-            Title = cGlobalSettings.ProductNameLocal;
+            Title = cGlobalSettings.smethod_40();
             stkNote.Visibility = Visibility.Collapsed; enProductStatus = (((MainWindow)Application.Current.MainWindow).GetProductStatus()); txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
             lblTotalFiles.Text = cResourceManager.GetString("IDS_SUMMARY_TOTAL"); lblOutput.Text = cResourceManager.GetString("IDS_SUMMARY_OUTPUTFOLDER");
             btnOk.Content = cResourceManager.GetString("IDS_OK"); btnOpenFolder.Content = cResourceManager.GetString("IDS_OPEN_OUT_FOLDER");
-            txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.MaxTools);
+            txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.smethod_122());
             btnUpgradeNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
             ContentMultilingual();
             if (enProductStatus == cClientEnum.enProductStatus.Trial)
-                stkNote.Visibility = Visibility.Visible; switch (cGlobalSettings.eBatchProcess)
+                stkNote.Visibility = Visibility.Visible; switch (cGlobalSettings.eBatchProcess_0)
             {
                 case eBatchProcess.Protect:
                     msg = string.Empty; msg1 = cResourceManager.GetString("IDS_SUMMARY_PROTECT_MSG");
@@ -60,7 +60,7 @@ namespace AdvancedPDFEditor.Nags
                     break;
                 case eBatchProcess.Convert:
                     txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
-                    txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"), cGlobalSettings.MaxFileCountFromPlugins);
+                    txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"), cGlobalSettings.smethod_122());
                     msg = geteActionConvertToString(batchSummaryData.ConvertAction); msg1 = cResourceManager.GetString("IDS_CONVERSIONCOMPLETE");
                     if (batchSummaryData.Failed > 0)
                         msg1 = cResourceManager.GetString("IDS_CONVERSIONPARTIALCOMPLETE");
@@ -94,7 +94,7 @@ namespace AdvancedPDFEditor.Nags
                     break;
                 case eBatchProcess.OCR:
                     txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
-                    txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"), cGlobalSettings.MaxFileCountFromPlugins);
+                    txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"), cGlobalSettings.smethod_122());
                     msg = string.Empty; msg1 = cResourceManager.GetString("IDS_CONVERSION_OCR_COMPLETE");
                     if (batchSummaryData.Failed > 0)
                         msg1 = cResourceManager.GetString("IDS_CONVERSION_OCR_PARTIALCOMPLETE");

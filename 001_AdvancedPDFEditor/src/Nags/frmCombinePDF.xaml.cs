@@ -388,7 +388,7 @@ namespace AdvancedPDFEditor.Nags
                             (App.object_0).observableCollection_0 = lstMergeFiles;
 
                             Syncfusion.Pdf.PdfDocument pdf_merge_document = null;
-                            await Task.Run(() => pdf_merge_document = PDFActionManager.smethod_1().method_46());
+                            await Task.Run(() => pdf_merge_document = PDFActionManager.smethod_1().CombineFiles());
                             if (pdf_merge_document != null && pdf_merge_document.Pages.Count > 0)
                             {
                                 string strFilePath = "Combine_" + strTime + ".pdf";
@@ -568,7 +568,7 @@ namespace AdvancedPDFEditor.Nags
                         if (cPdfDetails1.IsProtected)
                         {
                             cPdfDetails1.pagecount = 0;
-                            bool isDSSignedProtected = PdfConvert.smethod_0().method_22(cPdfDetails1);
+                            bool isDSSignedProtected = PdfConvert.GetInstance().CheckAutoPwds(cPdfDetails1);
                             if (!isDSSignedProtected)
                             {
                                 cPdfDetails1.bProtect = Visibility.Visible;

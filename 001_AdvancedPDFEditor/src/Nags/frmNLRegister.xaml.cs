@@ -238,15 +238,15 @@ namespace AdvancedPDFEditor.Nags
                 switch (freeKeyAction_0)
                 {
                     case FreeKeyAction.RequestKey:
-                        format = "http://keys.example/freekey/?action={0}&pid={1}&emailid={2}&appversion={3}&langcode={4}&langid={5}&macaddress={6}&osid={7}";
+                        format = System.Configuration.ConfigurationManager.AppSettings["FREEKEY_URL"] + "?action={0}&pid={1}&emailid={2}&appversion={3}&langcode={4}&langid={5}&macaddress={6}&osid={7}";
                         cmd = "requestkey";
                         break;
                     case FreeKeyAction.VerifyKey:
-                        format = "http://keys.example/freekey/?action={0}&pid={1}&emailid={2}&appversion={3}&langcode={4}&langid={5}&macaddress={6}&osid={7}&key={8}";
+                        format = System.Configuration.ConfigurationManager.AppSettings["FREEKEY_URL"] + "?action={0}&pid={1}&emailid={2}&appversion={3}&langcode={4}&langid={5}&macaddress={6}&osid={7}&key={8}";
                         cmd = "verifykey";
                         break;
                     case FreeKeyAction.UpdateCleanStatus:
-                        format = "http://keys.example/freekey/?action={0}&pid={1}&emailid={2}&appversion={3}&langcode={4}&langid={5}&macaddress={6}&osid={7}&key={8}&cleancount={9}";
+                        format = System.Configuration.ConfigurationManager.AppSettings["FREEKEY_URL"] + "?action={0}&pid={1}&emailid={2}&appversion={3}&langcode={4}&langid={5}&macaddress={6}&osid={7}&key={8}&cleancount={9}";
                         cmd = "updatecleanstatus";
                         break;
                 }

@@ -76,7 +76,7 @@ namespace AdvancedPDFEditor.Nags
         private void btnUpgrade_Click(object sender, RoutedEventArgs e)
         {
             ((MainWindow)App.object_0).HideNagScreen(((MainWindow)App.object_0).StandardToProNag, null);
-            AppFunctions.OpenUrl(clsUrls.GetUrlWithParameters("https://www.pdftool.example/price/", false));
+            AppFunctions.smethod_1(clsUrls.AppendGC_All("https://www.pdftool.example/price/", false));
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
         }
 
@@ -92,18 +92,18 @@ namespace AdvancedPDFEditor.Nags
             {
                 if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "en")
                 {
-                    if (cGlobalSettings.IsInternetConnection())
+                    if (AppFunctions.smethod_46())
                     {
                         ((MainWindow)App.object_0).ShowCompareFeatures((Window)App.object_0);
                     }
                     else
                     {
-                        AppFunctions.OpenUrl("https://www.pdftool.example/standard-vs-pro-version/");
+                        AppFunctions.smethod_1("https://www.pdftool.example/standard-vs-pro-version/");
                     }
                 }
                 else
                 {
-                    AppFunctions.OpenUrl("https://www.pdftool.example/standard-vs-pro-version/");
+                    AppFunctions.smethod_1("https://www.pdftool.example/standard-vs-pro-version/");
                 }
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CompareFeaturesBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);

@@ -27,7 +27,7 @@ namespace ScannerDeviceNS
         private AcquiredImageCollection acquiredImages;
         private int currentImageIndex;
         private string outputFolder;
-        private string savedFileName;
+        internal string savedFileName;
 
         public static ScannerProperties CurrentScannerProperties;
         #endregion
@@ -630,6 +630,10 @@ namespace ScannerDeviceNS
                 cLogger_0.method_16("ScannerDevices-ClosingEvent", ex, true);
             }
         }
+        private void method_10()
+        {
+            IsAcquiring = false;
+        }
         private void AttachDeviceEvents(Device device)
         {
             if (device != null)
@@ -766,6 +770,8 @@ namespace ScannerDeviceNS
                 cLogger_0.method_15("device_ScanFinished - Entered", false, true);
                 scanStatus = ScannerDevices.DeviceScanStatus.ScanCompleted;
                 bool isFileSaveSucceeded = await this.SaveAcquiredImagesAsync();
+                if (isFileSaveSucceeded)
+                    ScanFinishedNotification?.Invoke();
                 cLogger_0.method_15("9", false, true);
                 Application.Current.Dispatcher.Invoke(
                 DispatcherPriority.Background,

@@ -45,7 +45,7 @@ namespace TelveVio
                 xs.Serialize(xmlTextWriter, pObject);
 
                 memoryStream = (MemoryStream)xmlTextWriter.BaseStream;
-                string xmlizedString = ConvertionFunctions.ByteArrayToString(memoryStream.ToArray(), utf8Encoding);
+                string xmlizedString = ConvertionFunctions.FromByteArray(memoryStream.ToArray(), utf8Encoding);
                 return xmlizedString;
             }
             catch (Exception ex)
@@ -76,7 +76,7 @@ namespace TelveVio
                 xs = new XmlSerializer(typeof(T));
                 // The text is turned back into UTF-8 bytes, matching the encoding Serialize writes
                 // out.
-                memoryStream = new MemoryStream(ConvertionFunctions.StringToByteArray(pXmlizedString, utf8Encoding));
+                memoryStream = new MemoryStream(ConvertionFunctions.ToByteArray(pXmlizedString, utf8Encoding));
                 XmlTextWriter xmlTextWriter = new XmlTextWriter(memoryStream, utf8Encoding);
 
                 return xs.Deserialize(memoryStream);

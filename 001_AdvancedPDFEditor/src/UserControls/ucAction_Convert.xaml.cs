@@ -41,20 +41,20 @@ namespace AdvancedPDFEditor.UserControls
                 }
                 else
                 {
-                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ScannerToPDF) && !cGlobalSettings.CheckAppPurchageStatus())
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ScannerToPDF) && !cGlobalSettings.cRegDetails.smethod_1())
                     {
                         cbfromScanner.Visibility = Visibility.Collapsed;
                     }
-                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_BatchProcess) && !cGlobalSettings.CheckAppPurchageStatus())
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_BatchProcess) && !cGlobalSettings.cRegDetails.smethod_1())
                     {
                         cbBatchProcess.Visibility = Visibility.Collapsed;
                         brd_divider.Visibility = Visibility.Collapsed;
                     }
-                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertTo_PDfA) && !cGlobalSettings.CheckAppPurchageStatus())
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertTo_PDfA) && !cGlobalSettings.cRegDetails.smethod_1())
                     {
                         cbToPDFA.Visibility = Visibility.Collapsed;
                     }
-                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertFrom_PdfA) && !cGlobalSettings.CheckAppPurchageStatus())
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Convert_ConvertFrom_PdfA) && !cGlobalSettings.cRegDetails.smethod_1())
                     {
                         cbfromPdfa.Visibility = Visibility.Collapsed;
                     }
@@ -747,7 +747,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (((MainWindow)App.object_0).method_47()) return;
 
                 ((MainWindow)App.object_0).frmGetImagesfromScanner_0 = new Views.Scanner.frmGetImagesfromScanner();
-                ((MainWindow)App.object_0).frmGetImagesfromScanner_0.method_1(cClientEnum.eScannerMode.ScanToPdf);
+                ((MainWindow)App.object_0).frmGetImagesfromScanner_0.eScannerMode = cClientEnum.eScannerMode.ScanToPdf;
                 ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmGetImagesfromScanner_0, (Window)(App.object_0 as MainWindow), true);
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CreatePdfFromScanner.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());

@@ -168,7 +168,7 @@ namespace AdvancedPDFEditor.UserControls
                     ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
                     ((MainWindow)App.object_0).ShowDialog(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
                     // Form values are read from the document file at its path on disk.
-                    FileStream fileStream = new FileStream(Path.GetFullPath(cGlobalSettings.GetThumbNailView().GetFilePath()), FileMode.Open, FileAccess.Read);
+                    FileStream fileStream = new FileStream(Path.GetFullPath(cGlobalSettings.smethod_126().GetFilePath()), FileMode.Open, FileAccess.Read);
                     PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(fileStream);
                     PdfLoadedForm loadedForm = pdfLoadedDocument.Form;
                     // FileMode.Create truncates an existing file at the chosen path.
@@ -239,7 +239,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                ucSingleThumbNailView thumbNailView = cGlobalSettings.GetThumbNailView();
+                ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
                 bool? nullable = new bool?(false);
                 OpenFileDialog dialog = new OpenFileDialog();
                 // Only FDF can be imported, although export also writes XFDF, XML and JSON.

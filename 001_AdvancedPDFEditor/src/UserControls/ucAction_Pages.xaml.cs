@@ -29,7 +29,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             // When MainWindow isn't set yet, neither the DataContext nor the scanner visibility is
             // set up here; the Loaded handler still sets the DataContext.
-            if (cGlobalSettings.MainWindow != null)
+            if (((MainWindow)App.object_0) != null)
             {
                 cGlobalSettings.ActionPages = new cActionPages();
                 this.DataContext = cGlobalSettings.ActionPages;
@@ -132,10 +132,10 @@ namespace AdvancedPDFEditor.UserControls
             cbInsert.IsEnabled = true;
             // This may be null when no document is selected; both signature checks then fall
             // through and the controls stay enabled.
-            ucSingleThumbNailView oSingleThumb = cGlobalSettings.GetSelectedSingleThmbView();
+            ucSingleThumbNailView oSingleThumb = cGlobalSettings.smethod_126();
             if (oSingleThumb != null && oSingleThumb.IsSigned == true)
             {
-                if (oSingleThumb.m_DigitalSign != null && oSingleThumb.m_DigitalSign.PermissionFlags == Syncfusion.Pdf.Security.PdfCertificationFlags.ForbidChanges)
+                if (oSingleThumb.cDigitalSign_0 != null && oSingleThumb.cDigitalSign_0.PermissionFlags == Syncfusion.Pdf.Security.PdfCertificationFlags.ForbidChanges)
                 {
                     if (oSingleThumb.IsSignatureValidated)//if doc is signed but signatures are validated, we should allow to edit the file
                     {
@@ -202,9 +202,9 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 // Every insert is ignored while another process is running.
-                if (!cGlobalSettings.MainWindow.ProcessOnProgress())
+                if (!((MainWindow)App.object_0).ProcessOnProgress())
                 {
-                    ucSingleThumbNailView thumbNailView = cGlobalSettings.GetSelectedSingleThmbView();
+                    ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
                     // An unsaved document with a pending signature is saved first; a null
                     // selection throws here and is only logged.
                     if (thumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(thumbNailView.m_strDocPath))
@@ -217,10 +217,10 @@ namespace AdvancedPDFEditor.UserControls
                         });
                         // When iSigncatch is 3 after the save, the wait window is closed and the
                         // insert is abandoned.
-                        if (cGlobalSettings.MainWindow.iSigncatch == 3)
+                        if (((MainWindow)App.object_0).iSigncatch == 3)
                         {
-                            if (cGlobalSettings.MainWindow.WaitWindow != null)
-                                cGlobalSettings.MainWindow.HideWaitWindow(cGlobalSettings.MainWindow.WaitWindow, App.Current.MainWindow);
+                            if (((MainWindow)App.object_0).WaitWindow != null)
+                                ((MainWindow)App.object_0).HideWaitWindow(((MainWindow)App.object_0).WaitWindow, App.Current.MainWindow);
                             return;
                         }
                     }
@@ -229,7 +229,7 @@ namespace AdvancedPDFEditor.UserControls
                     ResetPageActionFlags();
                     // This handler only refreshes the footer page number and records tracking; no
                     // insert call is made here.
-                    cGlobalSettings.MainWindow.oMain.UpdateFooterUIPageNo();
+                    ((MainWindow)App.object_0).oMain.UpdateFooterUIPageNo();
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertDuplicatePageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                 }
             }
@@ -243,24 +243,24 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!cGlobalSettings.MainWindow.ProcessOnProgress())
+                if (!((MainWindow)App.object_0).ProcessOnProgress())
                 {
-                    ucSingleThumbNailView thumbNailView = cGlobalSettings.GetSelectedSingleThmbView();
+                    ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
                     if (thumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(thumbNailView.m_strDocPath))
                     {
                         App.Current.Dispatcher.Invoke(() =>
                         {
                             App.smethod_2(App.Current.MainWindow, thumbNailView.TabItemID, 1);
                         });
-                        if (cGlobalSettings.MainWindow.iSigncatch == 3)
+                        if (((MainWindow)App.object_0).iSigncatch == 3)
                         {
-                            if (cGlobalSettings.MainWindow.WaitWindow != null)
-                                cGlobalSettings.MainWindow.HideWaitWindow(cGlobalSettings.MainWindow.WaitWindow, App.Current.MainWindow);
+                            if (((MainWindow)App.object_0).WaitWindow != null)
+                                ((MainWindow)App.object_0).HideWaitWindow(((MainWindow)App.object_0).WaitWindow, App.Current.MainWindow);
                             return;
                         }
                     }
                     ResetPageActionFlags();
-                    PDFActionManager.GetInstance().InsertBlankPage();
+                    PDFActionManager.smethod_1().method_61();
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertBlankPageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                 }
 
@@ -279,19 +279,19 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!cGlobalSettings.MainWindow.ProcessOnProgress())
+                if (!((MainWindow)App.object_0).ProcessOnProgress())
                 {
-                    ucSingleThumbNailView thumbNailView = cGlobalSettings.GetSelectedSingleThmbView();
+                    ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
                     if (thumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(thumbNailView.m_strDocPath))
                     {
                         App.Current.Dispatcher.Invoke(() =>
                         {
                             App.smethod_2(App.Current.MainWindow, thumbNailView.TabItemID, 1);
                         });
-                        if (cGlobalSettings.MainWindow.iSigncatch == 3)
+                        if (((MainWindow)App.object_0).iSigncatch == 3)
                         {
-                            if (cGlobalSettings.MainWindow.WaitWindow != null)
-                                cGlobalSettings.MainWindow.HideWaitWindow(cGlobalSettings.MainWindow.WaitWindow, App.Current.MainWindow);
+                            if (((MainWindow)App.object_0).WaitWindow != null)
+                                ((MainWindow)App.object_0).HideWaitWindow(((MainWindow)App.object_0).WaitWindow, App.Current.MainWindow);
                             return;
                         }
                     }
@@ -299,9 +299,9 @@ namespace AdvancedPDFEditor.UserControls
 
                     // Pages are inserted only when GetPDFPages reports true; tracking below is
                     // recorded either way.
-                    bool bCountChanged = await cGlobalSettings.MainWindow.oMain.GetPDFPages();
+                    bool bCountChanged = await ((MainWindow)App.object_0).oMain.GetPDFPages();
                     if (bCountChanged)
-                        PDFActionManager.GetInstance().InsertPagesFromPDF();
+                        PDFActionManager.smethod_1().method_62();
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertFromPDFBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                 }
             }
@@ -331,7 +331,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cGlobalSettings.MainWindow.IRibbonControl_SelectedItemChanged(eThumbView.Small);
+                ((MainWindow)App.object_0).IRibbonControl_SelectedItemChanged(eThumbView.Small);
             }
             catch (Exception Ex)
             {
@@ -343,7 +343,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cGlobalSettings.MainWindow.IRibbonControl_SelectedItemChanged(eThumbView.Medium);
+                ((MainWindow)App.object_0).IRibbonControl_SelectedItemChanged(eThumbView.Medium);
             }
             catch (Exception Ex)
             {
@@ -355,7 +355,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cGlobalSettings.MainWindow.IRibbonControl_SelectedItemChanged(eThumbView.large);
+                ((MainWindow)App.object_0).IRibbonControl_SelectedItemChanged(eThumbView.large);
             }
             catch (Exception Ex)
             {
@@ -367,41 +367,41 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus status = cGlobalSettings.MainWindow.GetProductStatus();
+                cClientEnum.enProductStatus status = ((MainWindow)App.object_0).GetProductStatus();
                 // A Standard product launched from EasyPDF gets the unlock prompt instead of the
                 // scanner.
                 if (!(status == cClientEnum.enProductStatus.Standard && cGlobalSettings.IsLaunchedFromEasyPDF == true))
                 {
                     // When ShowApplyRegWindow returns true, nothing further happens.
-                    if (!cGlobalSettings.MainWindow.ShowApplyRegWindow())
+                    if (!((MainWindow)App.object_0).ShowApplyRegWindow())
                     {
-                        if (!cGlobalSettings.MainWindow.ProcessOnProgress())
+                        if (!((MainWindow)App.object_0).ProcessOnProgress())
                         {
-                            ucSingleThumbNailView singleThumbNailView = cGlobalSettings.GetSelectedSingleThmbView();
+                            ucSingleThumbNailView singleThumbNailView = cGlobalSettings.smethod_126();
                             if (singleThumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(singleThumbNailView.m_strDocPath))
                             {
                                 App.Current.Dispatcher.Invoke(() =>
                                 {
                                     App.smethod_2(App.Current.MainWindow, singleThumbNailView.TabItemID, 1);
                                 });
-                                if (cGlobalSettings.MainWindow.iSigncatch == 3)
+                                if (((MainWindow)App.object_0).iSigncatch == 3)
                                 {
-                                    if (cGlobalSettings.MainWindow.WaitWindow != null)
-                                        cGlobalSettings.MainWindow.HideWaitWindow(cGlobalSettings.MainWindow.WaitWindow, App.Current.MainWindow);
+                                    if (((MainWindow)App.object_0).WaitWindow != null)
+                                        ((MainWindow)App.object_0).HideWaitWindow(((MainWindow)App.object_0).WaitWindow, App.Current.MainWindow);
                                     return;
                                 }
                             }
                             // A new scanner window is created on every click, and the mode is set
                             // before the window is shown.
-                            cGlobalSettings.MainWindow.ScannerWindow = new frmGetImagesfromScanner();
-                            cGlobalSettings.MainWindow.ScannerWindow.SetMode(cClientEnum.eScannerMode.InsertFromScanner);
-                            cGlobalSettings.MainWindow.ShowChildWindow(cGlobalSettings.MainWindow.ScannerWindow, App.Current.MainWindow, true);
+                            ((MainWindow)App.object_0).ScannerWindow = new frmGetImagesfromScanner();
+                            ((MainWindow)App.object_0).ScannerWindow.eScannerMode = cClientEnum.eScannerMode.InsertFromScanner;
+                            ((MainWindow)App.object_0).ShowChildWindow(((MainWindow)App.object_0).ScannerWindow, App.Current.MainWindow, true);
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertFromScannerBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                         }
                     }
                 }
                 else
-                    cGlobalSettings.MainWindow.DisplayUnlockFeature(App.Current.MainWindow, cTrackingParameters.eNagName.UnlockFeatureNag_ScannerPDF.ToString());
+                    ((MainWindow)App.object_0).DisplayUnlockFeature(App.Current.MainWindow, cTrackingParameters.eNagName.UnlockFeatureNag_ScannerPDF.ToString());
             }
             catch (Exception Ex)
             {

@@ -41,20 +41,20 @@ namespace AdvancedPDFEditor.UserControls
                 if ((App.object_0 as MainWindow).GetProductType())
                 {
                     btnRepair.Visibility = Visibility.Visible;
-                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_Repair) && (!cGlobalSettings.IsFullVersion))
+                    if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_Repair) && (!cGlobalSettings.cRegDetails.smethod_1()))
                         btnRepair.Visibility = Visibility.Collapsed;
                 }
                 else
                     btnRepair.Visibility = Visibility.Collapsed;
 
-                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_BactchProcess) && (!cGlobalSettings.IsFullVersion))
+                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_BactchProcess) && (!cGlobalSettings.cRegDetails.smethod_1()))
                 {
                     cbBatchProcess.Visibility = Visibility.Collapsed;
                     bdBatchProcess.Visibility = Visibility.Collapsed;
                 }
-                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_More_Forms) && (!cGlobalSettings.IsFullVersion))
+                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_More_Forms) && (!cGlobalSettings.cRegDetails.smethod_1()))
                     cbForms.Visibility = Visibility.Collapsed;
-                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_More_BatesNumber) && (!cGlobalSettings.IsFullVersion))
+                if (FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_More_BatesNumber) && (!cGlobalSettings.cRegDetails.smethod_1()))
                     cbBatesNumber.Visibility = Visibility.Collapsed;
 
             }
@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor.UserControls
                 cbForms.Visibility = Visibility.Collapsed;
                 cbExtarctImages.Content = cResourceManager.GetString("IDS_EXPORT_IMAGES_HEADER");
                 cbExtarctImages.ToolTip = cbExtarctImages.Content;
-                if (cGlobalSettings.IsFullVersion && !cGlobalSettings.blnIsFormsFound)
+                if (cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.blnIsFormsFound)
                     cbForms.Visibility = Visibility.Visible;
             }
             catch (Exception exp)
@@ -199,9 +199,9 @@ namespace AdvancedPDFEditor.UserControls
             cbBatchProcess.IsEnabled = true;
             cbOthers.IsEnabled = true;
 
-            ucSingleThumbNailView _ucSingleThumbNailView = cGlobalSettings.GetucSingleThumbNailView();
+            ucSingleThumbNailView _ucSingleThumbNailView = cGlobalSettings.smethod_126();
 
-            if (_ucSingleThumbNailView != null && _ucSingleThumbNailView.blnIsFormBtn && _ucSingleThumbNailView.cDigitalSign != null && _ucSingleThumbNailView.cDigitalSign.PermissionFlags == PdfCertificationFlags.ForbidChanges)
+            if (_ucSingleThumbNailView != null && _ucSingleThumbNailView.blnIsFormBtn && _ucSingleThumbNailView.cDigitalSign_0 != null && _ucSingleThumbNailView.cDigitalSign_0.PermissionFlags == PdfCertificationFlags.ForbidChanges)
             {
                 if (_ucSingleThumbNailView.blnHasForms)
                 {
@@ -257,7 +257,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
-                if (enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchConvert)
+                if (enClientProductStatus == 0 && cGlobalSettings.bBatchConvertDisable)
                 {
                     (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
                     return;
@@ -287,7 +287,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
-                if (enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchCreate)
+                if (enClientProductStatus == 0 && cGlobalSettings.bBatchCreateDisable)
                 {
                     (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCreate.ToString());
                     return;
@@ -316,7 +316,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 var enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
-                if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchProtect))
+                if (!(enClientProductStatus == 0 && cGlobalSettings.bBatchProtectDisable))
                 {
                     if ((App.object_0 as MainWindow).IsAnyThreadRunning()==true)
                         return;
@@ -342,7 +342,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
-                if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchUnprotect))
+                if (!(enClientProductStatus == 0 && cGlobalSettings.bBatchUnprotectDisable))
                 {
                     if ((App.object_0 as MainWindow).IsAnyThreadRunning()==true)
                         return;
@@ -368,7 +368,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
-                if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchCompress))
+                if (!(enClientProductStatus == 0 && cGlobalSettings.bBatchCompressDisable))
                 {
                     if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                     {
@@ -392,7 +392,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
 
-                if (!(enClientProductStatus == 0 && cGlobalSettings.IsLockedBatchOCR))
+                if (!(enClientProductStatus == 0 && cGlobalSettings.bOCRDisable))
                 {
                     if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                     {
@@ -415,7 +415,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                 {
-                    ucSingleThumbNailView objSingleViewPages = cGlobalSettings.GetucSingleThumbNailView();
+                    ucSingleThumbNailView objSingleViewPages = cGlobalSettings.smethod_126();
                     if (objSingleViewPages != null)
                     {
                         (App.object_0 as MainWindow).frmWordCount = new frmWordCount();
@@ -441,7 +441,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                 {
-                    ucSingleThumbNailView objSingleViewPages = cGlobalSettings.GetucSingleThumbNailView();
+                    ucSingleThumbNailView objSingleViewPages = cGlobalSettings.smethod_126();
                     if (objSingleViewPages != null)
                     {
                         (App.object_0 as MainWindow).frmInsertPageNumber = new frmInsertPageNumber();
@@ -469,7 +469,7 @@ namespace AdvancedPDFEditor.UserControls
                     return;
                 if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
                 {
-                    ucSingleThumbNailView objSingleViewPages = cGlobalSettings.GetucSingleThumbNailView();
+                    ucSingleThumbNailView objSingleViewPages = cGlobalSettings.smethod_126();
                     if (objSingleViewPages != null)
                     {
                         (App.object_0 as MainWindow).frmBatesNumber = new frmBatesNumber();
@@ -542,7 +542,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 (App.object_0 as MainWindow).frmCustomPageRangeSettings = null;
                 (App.object_0 as MainWindow).frmCustomPageRangeSettings = new frmCustomPageRangeSettings();
-                (App.object_0 as MainWindow).frmCustomPageRangeSettings.LoadUserControl(cGlobalSettings.GetucSingleThumbNailView().singleThumbDocViewer.PageCount);
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings.LoadUserControl(cGlobalSettings.smethod_126().singleThumbDocViewer.PageCount);
                 (App.object_0 as MainWindow).frmCustomPageRangeSettings.SetCustomPageRangeProcess(eCustomPageRangeProcess.ExportImages);
                 (App.object_0 as MainWindow).OpenDialog((App.object_0 as MainWindow).frmCustomPageRangeSettings);
             }

@@ -92,7 +92,7 @@ namespace AdvancedPDFEditor.UserControls
             else
             {
                 ((MainWindow)App.object_0).NotifyIcon.Visibility = Visibility.Visible;
-                ((MainWindow)App.object_0).NotifyIcon.ShowBalloonTip(cGlobalSettings.GetProductName(), cResourceManager.GetString("IDS_HOME_ALERT_RUNINBACKGROUND_MSG"), Hardcodet.Wpf.TaskbarNotification.BalloonIcon.Info);
+                ((MainWindow)App.object_0).NotifyIcon.ShowBalloonTip(cGlobalSettings.smethod_40(), cResourceManager.GetString("IDS_HOME_ALERT_RUNINBACKGROUND_MSG"), Hardcodet.Wpf.TaskbarNotification.BalloonIcon.Info);
                 ((Window)App.object_0).Hide();
             }
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
@@ -347,7 +347,7 @@ namespace AdvancedPDFEditor.UserControls
 
         internal void btnUndo_Click(object sender, RoutedEventArgs e)
         {
-            var comViewer = cGlobalSettings.GetCurrentThumbnailUC();
+            var comViewer = cGlobalSettings.smethod_126();
             if (comViewer.comViewer.Visibility != Visibility.Collapsed)
             {
                 ComPdfKit.Undo();
@@ -357,22 +357,22 @@ namespace AdvancedPDFEditor.UserControls
             else
             {
                 var pdfDocumentView = (PdfDocumentView)comViewer.singleThumbDocViewer;
-                PDFActionManager.GetPdfViewerActionInstance().Undo(pdfDocumentView);
-                PDFActionManager.GetPdfViewerActionInstance().SetEnableStatus(pdfDocumentView);
-                PDFActionManager.GetPdfViewerActionInstance().SetAnnotationsStatus(pdfDocumentView);
+                PDFActionManager.smethod_1().Undo(pdfDocumentView);
+                PDFActionManager.smethod_1().SetEnableStatus(pdfDocumentView);
+                PDFActionManager.smethod_1().SetAnnotationsStatus(pdfDocumentView);
             }
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UndoBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
         }
 
         internal void btnRedo_Click(object sender, RoutedEventArgs e)
         {
-            var comViewer = cGlobalSettings.GetCurrentThumbnailUC();
+            var comViewer = cGlobalSettings.smethod_126();
             if (comViewer.comViewer.Visibility == Visibility.Collapsed)
             {
-                var pdfDocumentView = cGlobalSettings.GetCurrentDocViewer();
-                PDFActionManager.GetPdfViewerActionInstance().Redo(pdfDocumentView);
-                PDFActionManager.GetPdfViewerActionInstance().SetEnableStatus(pdfDocumentView);
-                PDFActionManager.GetPdfViewerActionInstance().SetAnnotationsStatus(pdfDocumentView);
+                var pdfDocumentView = cGlobalSettings.smethod_124();
+                PDFActionManager.smethod_1().Redo(pdfDocumentView);
+                PDFActionManager.smethod_1().SetEnableStatus(pdfDocumentView);
+                PDFActionManager.smethod_1().SetAnnotationsStatus(pdfDocumentView);
             }
             else
             {
@@ -394,7 +394,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 ((MainWindow)App.object_0).cHome_0.ShowPDFFileDialog();
                 ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
-                cGlobalSettings.GetCurrentDocViewer().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
+                cGlobalSettings.smethod_124().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
             }
             catch (Exception ex)
             {
@@ -440,7 +440,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                string url = cGlobalSettings.GetCurrentThumbnailUC().GetSaveFilePath();//Get Save file path
+                string url = cGlobalSettings.smethod_126().GetSaveFilePath();//Get Save file path
 
                 await Task.Run(() =>
                 {
@@ -466,12 +466,12 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                var comViewer = cGlobalSettings.GetCurrentThumbnailUC();
+                var comViewer = cGlobalSettings.smethod_126();
                 if (comViewer != null)
                 {
                     if (((ucMain)((MainWindow)App.object_0).oMain).SaveAndReload(comViewer))
                     {
-                        cGlobalSettings.GetCurrentDocViewer().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
+                        cGlobalSettings.smethod_124().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
                     }
                     else
                         return;
@@ -616,7 +616,7 @@ namespace AdvancedPDFEditor.UserControls
 
         private void btnUserGuide_Click(object sender, RoutedEventArgs e)
         {
-            AppFunctions.OpenUrl("https://www.docs-vendor.example/user-guide/");
+            AppFunctions.smethod_1("https://www.docs-vendor.example/user-guide/");
         }
         #endregion
     }

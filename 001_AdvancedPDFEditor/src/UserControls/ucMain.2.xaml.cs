@@ -245,7 +245,7 @@ namespace AdvancedPDFEditor.UserControls
             }
 
             bdSquigglyColor.Background = new SolidColorBrush(color_0);
-            PDFActionManager.m_Instance.setAnnotationStyle(cGlobalSettings.ActivePdfViewer, Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.Squiggly, color_0);
+            PDFActionManager.smethod_1().setAnnotationStyle(cGlobalSettings.smethod_124(), Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.Squiggly, color_0);
         }
 
         private void cmbRbStampOpacity_PreviewMouseUp(object sender, MouseButtonEventArgs e)
@@ -256,7 +256,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     tbRbStampOp.Text = Convert.ToString(Convert.ToInt16(cmbRbStampOpacity.Value)) + '%';
                     float rgStampOpacity = (int)cmbRbStampOpacity.Value;
-                    PDFActionManager.m_Instance.setRbStamp(cGlobalSettings.ActivePdfViewer, pdfRubberStampAnnotationIcon_0, rgStampOpacity);
+                    PDFActionManager.smethod_1().setRbStamp(cGlobalSettings.smethod_124(), pdfRubberStampAnnotationIcon_0, rgStampOpacity);
                 }
             }
             catch (Exception exception)
@@ -363,7 +363,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (App.object_0 != null && App.object_0.cActionAnnotate_0 != null)
                 {
                     float rgStampOpacity = (float)cmbRbStampOpacity.Value;
-                    PDFActionManager.m_Instance.setRbStamp(cGlobalSettings.ActivePdfViewer, pdfRubberStampAnnotationIcon_0, rgStampOpacity);
+                    PDFActionManager.smethod_1().setRbStamp(cGlobalSettings.smethod_124(), pdfRubberStampAnnotationIcon_0, rgStampOpacity);
                 }
             }
             catch (Exception ex)
@@ -420,7 +420,7 @@ namespace AdvancedPDFEditor.UserControls
                     tbnotesOp.Text = Convert.ToString(Convert.ToInt16(cmbNotesOpacity.Value)) + '%';
                     float noteOpacity = (float)cmbNotesOpacity.Value;
                     Color noteColor = ((SolidColorBrush)bdNotesColor.Background).Color;
-                    PDFActionManager.m_Instance.addStickyNote(cGlobalSettings.ActivePdfViewer, noteOpacity, noteColor);
+                    PDFActionManager.smethod_1().addStickyNote(cGlobalSettings.smethod_124(), noteOpacity, noteColor);
                 }
             }
             catch (Exception exception)
@@ -456,7 +456,7 @@ namespace AdvancedPDFEditor.UserControls
             if (App.object_0 != null && App.object_0.cActionEdit_0 != null)
             {
                 float noteOpacity = (float)cmbNotesOpacity.Value;
-                PDFActionManager.m_Instance.addStickyNote(cGlobalSettings.ActivePdfViewer, noteOpacity, col);
+                PDFActionManager.smethod_1().addStickyNote(cGlobalSettings.smethod_124(), noteOpacity, col);
             }
         }
 

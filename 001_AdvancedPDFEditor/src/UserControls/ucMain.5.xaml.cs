@@ -30,7 +30,7 @@ namespace AdvancedPDFEditor.UserControls
             bool retvalue = false;
             try
             {
-                TabItemModel tIem = cGlobalSettings.GetCameraForAdd();
+                TabItemModel tIem = cGlobalSettings.smethod_125();
                 if (tIem.IsSaveOptionEnabled && currenttab.comViewer.Visibility == Visibility.Visible)
                 {
                     retvalue= ComPdfKit.NewSaveAlerts(currenttab);
@@ -68,7 +68,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 btnPreviousPage.IsEnabled = true;
-                ucSingleThumbNailView ucSingleThumbNailView = cGlobalSettings.GetActiveTabPdfView();
+                ucSingleThumbNailView ucSingleThumbNailView = cGlobalSettings.smethod_126();
 
                 if (ucSingleThumbNailView != null)
                 {
@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 btnNextPage.IsEnabled = true;
-                ucSingleThumbNailView ucSingleThumbNailView = cGlobalSettings.GetActiveTabPdfView();
+                ucSingleThumbNailView ucSingleThumbNailView = cGlobalSettings.smethod_126();
 
                 if (ucSingleThumbNailView != null)
                 {
@@ -111,7 +111,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                ucSingleThumbNailView _ucSingleThumbNailView = cGlobalSettings.GetActiveTabPdfView();
+                ucSingleThumbNailView _ucSingleThumbNailView = cGlobalSettings.smethod_126();
                 if (((ucMain)((MainWindow)App.Current.MainWindow).oMain).SaveAndReload(_ucSingleThumbNailView))
                 {
                     #region Reset
@@ -142,7 +142,7 @@ namespace AdvancedPDFEditor.UserControls
                     _ucSingleThumbNailView.grdComments.Visibility = Visibility.Collapsed;
                     _ucSingleThumbNailView.grdDigiSign.Visibility = Visibility.Visible;
                     _ucSingleThumbNailView.lstpdfRearranger.SelectionMode = SelectionMode.Single;
-                    _ucSingleThumbNailView.eLeftNavigation = eLeftNavigation.Signatures;
+                    _ucSingleThumbNailView.eLeftNavigation_0 = eLeftNavigation.Signatures;
 
 
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SignBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true,true,0,eReminderEventType.None, eReminderOfType.APO);
@@ -308,7 +308,7 @@ namespace AdvancedPDFEditor.UserControls
                                     digitalSign.PermissionFlags = signature.Signature.DocumentPermissions;
                                 ((MainWindow)Application.Current.MainWindow).DigitalSignatures.Add(digitalSign);
                                 if (!isFirst)
-                                    ucSingleThumbNailView.cDigitalSign = digitalSign;
+                                    ucSingleThumbNailView.cDigitalSign_0 = digitalSign;
                                 isFirst = true;
                                 digitalSign = null;
                                 iSignCount++;

@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Syncfusion.Windows.Controls.Input;
+using AdvancedPDFEditor.AppClasses;
 using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.BatchClasses;
 using Syncfusion.Windows.PdfViewer;
@@ -454,34 +455,119 @@ namespace AdvancedPDFEditor.UserControls
         }
         internal async void method_43(cClientEnum.eConvertExtensions eConvertExtensions_0)
         {
+            ucSingleThumbNailView view = cGlobalSettings.smethod_126();
+            if (view == null)
+                return;
+            string path = view.method_2();
+            cPdfDetails pdfDetails = new cPdfDetails
+            {
+                fileName = System.IO.Path.GetFileName(path),
+                filePath = path,
+                folderPath = System.IO.Path.GetDirectoryName(path),
+                password = view.bool_0 ? view.string_1 : string.Empty
+            };
+            string strOutputFolder = pdfDetails.folderPath;
+            string ext = "." + eConvertExtensions_0.ToString().ToLower();
+            eActionConvert action = eActionConvert.None;
+            bool result = false;
             switch (eConvertExtensions_0)
             {
-                case cClientEnum.eConvertExtensions.pdf2doc:
-                    ((MainWindow)App.object_0).bool_0 = true;
-                    await method_44();
-                    method_45(eActionConvert.ToWord);
-                    ((MainWindow)App.object_0).bool_0 = false;
+                case cClientEnum.eConvertExtensions.Docx:
+                case cClientEnum.eConvertExtensions.Doc:
+                    action = eActionConvert.ToWord;
                     break;
-
-                case cClientEnum.eConvertExtensions.pdf2csv:
-                case cClientEnum.eConvertExtensions.pdf2ofd:
-                case cClientEnum.eConvertExtensions.pdf2ppt:
-                case cClientEnum.eConvertExtensions.pdf2ppts:
-                case cClientEnum.eConvertExtensions.pdf2xlsx:
-                case cClientEnum.eConvertExtensions.pdf2rtf:
-                case cClientEnum.eConvertExtensions.pdf2jpg:
-                case cClientEnum.eConvertExtensions.pdf2text:
-                    ((MainWindow)App.object_0).bool_0 = true;
-                    await method_44();
-                    ((MainWindow)App.object_0).bool_0 = false;
+                case cClientEnum.eConvertExtensions.Xlsx:
+                case cClientEnum.eConvertExtensions.Xls:
+                    action = eActionConvert.ToExcel;
                     break;
-
+                case cClientEnum.eConvertExtensions.Pptx:
+                case cClientEnum.eConvertExtensions.Ppt:
+                    action = eActionConvert.ToPPT;
+                    break;
+                case cClientEnum.eConvertExtensions.Jpg:
+                case cClientEnum.eConvertExtensions.Jpeg:
+                case cClientEnum.eConvertExtensions.Png:
+                case cClientEnum.eConvertExtensions.Tiff:
+                case cClientEnum.eConvertExtensions.Bmp:
+                case cClientEnum.eConvertExtensions.gif:
+                    action = eActionConvert.ToImage;
+                    break;
+                case cClientEnum.eConvertExtensions.Txt:
+                    action = eActionConvert.ToText;
+                    break;
+                case cClientEnum.eConvertExtensions.Html:
+                    action = eActionConvert.ToHTML;
+                    break;
+                case cClientEnum.eConvertExtensions.Epub:
+                    action = eActionConvert.ToEPUB;
+                    break;
+                case cClientEnum.eConvertExtensions.Svg:
+                    action = eActionConvert.ToSVG;
+                    break;
+                case cClientEnum.eConvertExtensions.Xps:
+                    action = eActionConvert.ToXPS;
+                    break;
+                case cClientEnum.eConvertExtensions.dxf:
+                    action = eActionConvert.ToCAD;
+                    break;
                 default:
-                    ((MainWindow)App.object_0).bool_0 = true;
-                    await method_44();
-                    ((MainWindow)App.object_0).bool_0 = false;
+                    action = eActionConvert.ToPDFA;
                     break;
             }
+            ((MainWindow)App.object_0).bool_0 = true;
+            method_45(action);
+            await method_44();
+            await Task.Run(() =>
+            {
+                PdfConvert convert = PdfConvert.GetInstance();
+                switch (action)
+                {
+                    case eActionConvert.ToWord:
+                        result = convert.PdfToWordAspose(pdfDetails, ref strOutputFolder, ext);
+                        break;
+                    case eActionConvert.ToExcel:
+                        result = convert.PdfToExcelAspose(pdfDetails, ref strOutputFolder, ext);
+                        break;
+                    case eActionConvert.ToPPT:
+                        result = convert.PdfToPptAspose(pdfDetails, ref strOutputFolder, ext);
+                        break;
+                    case eActionConvert.ToImage:
+                        result = convert.PdfToImagesAspose(pdfDetails, ref strOutputFolder, ext);
+                        break;
+                    case eActionConvert.ToText:
+                        result = convert.PdfToText(pdfDetails, ref strOutputFolder, ext);
+                        break;
+                    case eActionConvert.ToHTML:
+                        result = convert.PdfToOtherAspose(pdfDetails, ref strOutputFolder, ext, Aspose.Pdf.SaveFormat.Html);
+                        break;
+                    case eActionConvert.ToEPUB:
+                        result = convert.PdfToEPUBAspose(pdfDetails, ref strOutputFolder, ext, Aspose.Pdf.SaveFormat.Epub);
+                        break;
+                    case eActionConvert.ToSVG:
+                        result = convert.PdfToSVGAspose(pdfDetails, ref strOutputFolder, ext);
+                        break;
+                    case eActionConvert.ToXPS:
+                        result = convert.PdfToOtherAspose(pdfDetails, ref strOutputFolder, ext, Aspose.Pdf.SaveFormat.Xps);
+                        break;
+                    case eActionConvert.ToCAD:
+                        result = convert.PdfToCADAspose(pdfDetails, ref strOutputFolder, ext);
+                        break;
+                    default:
+                        result = convert.PdfTopdfAAspose(pdfDetails, ref strOutputFolder, (int)eConvertExtensions_0 - (int)cClientEnum.eConvertExtensions.pdf1a + 1);
+                        break;
+                }
+            });
+            ((MainWindow)App.object_0).bool_0 = false;
+            ((MainWindow)App.object_0).nagConvertProgress_0?.Close();
+            BatchSummaryData batchSummaryData = new BatchSummaryData();
+            batchSummaryData.eConvertMode = action;
+            batchSummaryData.sourceFileCount = 1;
+            batchSummaryData.sucessFileCount = result ? 1 : 0;
+            batchSummaryData.faileFileCount = result ? 0 : 1;
+            batchSummaryData.OutputSourceFolder = true;
+            batchSummaryData.OptputFolderSame = System.IO.Path.GetDirectoryName(strOutputFolder);
+            cGlobalSettings.eBatchProcess_0 = eBatchProcess.Convert;
+            ((MainWindow)App.object_0).ShowBatchProcessSummary((Window)App.object_0, batchSummaryData);
         }
 
         /// <summary>

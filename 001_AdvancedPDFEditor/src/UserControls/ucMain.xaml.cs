@@ -51,8 +51,8 @@ namespace AdvancedPDFEditor.UserControls
 
             try
             {
-                var ct = cGlobalSettings.GetThumbNailView();
-                ct.MainSubAction = eMainSubAction.None;
+                var ct = cGlobalSettings.smethod_126();
+                ct.eMainSubAction_0 = eMainSubAction.None;
 
                 if (((MainWindow)App.object_0).SelectionType == 4)
                 {
@@ -64,7 +64,7 @@ namespace AdvancedPDFEditor.UserControls
                     ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
                 }
 
-                pdfDocumentView = cGlobalSettings.GetDocumentView();
+                pdfDocumentView = cGlobalSettings.smethod_124();
 
                 int_0 += 25;
                 if (int_0 > pdfDocumentView.MaximumZoomPercentage)
@@ -91,8 +91,8 @@ namespace AdvancedPDFEditor.UserControls
 
             try
             {
-                var subAction = cGlobalSettings.GetThumbNailView();
-                subAction.MainSubAction = eMainSubAction.None;
+                var subAction = cGlobalSettings.smethod_126();
+                subAction.eMainSubAction_0 = eMainSubAction.None;
 
                 if (((MainWindow)App.object_0).SelectionType == 4)
                 {
@@ -104,7 +104,7 @@ namespace AdvancedPDFEditor.UserControls
                     ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
                 }
 
-                pdfDocumentView = cGlobalSettings.GetDocumentView();
+                pdfDocumentView = cGlobalSettings.smethod_124();
 
                 int_0 -= 25;
                 if (int_0 < pdfDocumentView.MinimumZoomPercentage)
@@ -133,7 +133,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionTools.btnBookmarks).IsFocused = false;
 
-                    cGlobalSettings.GetDocumentView().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
+                    cGlobalSettings.smethod_124().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
 
                     HideThumbNailViewer();
 
@@ -160,7 +160,7 @@ namespace AdvancedPDFEditor.UserControls
 
                     if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                     {
-                        cGlobalSettings.GetDocumentView().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
+                        cGlobalSettings.smethod_124().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
                         HideThumbNailViewer();
                     }
 
@@ -334,7 +334,7 @@ namespace AdvancedPDFEditor.UserControls
             System.Windows.Media.SolidColorBrush solidColorBrush = new System.Windows.Media.SolidColorBrush(color);
             brdSampleHighlight.Background = solidColorBrush;
             bdHighlightColor.Background = new System.Windows.Media.SolidColorBrush(color);
-            PDFActionManager.GetInstance().SetAnnotationColor(cGlobalSettings.GetDocumentView(), Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.Highlight, color);
+            PDFActionManager.smethod_1().SetAnnotationColor(cGlobalSettings.smethod_124(), Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.Highlight, color);
         }
 
         private void SynCpUnderline_Loaded(object sender, RoutedEventArgs e)
@@ -406,7 +406,7 @@ namespace AdvancedPDFEditor.UserControls
             System.Windows.Media.SolidColorBrush solidColorBrush = new System.Windows.Media.SolidColorBrush(color);
             brdSampleUnline.BorderBrush = solidColorBrush;
             bdUnderlineColor.Background = new System.Windows.Media.SolidColorBrush(color);
-            PDFActionManager.GetInstance().SetAnnotationColor(cGlobalSettings.GetDocumentView(),
+            PDFActionManager.smethod_1().SetAnnotationColor(cGlobalSettings.smethod_124(),
                 Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.Underline, color);
         }
 
@@ -478,7 +478,7 @@ namespace AdvancedPDFEditor.UserControls
             System.Windows.Media.SolidColorBrush solidColorBrush = new System.Windows.Media.SolidColorBrush(color);
             pen_0.Brush = solidColorBrush;
             bdStrikeColor.Background = new System.Windows.Media.SolidColorBrush(color);
-            PDFActionManager.GetInstance().SetAnnotationColor(cGlobalSettings.GetDocumentView(),
+            PDFActionManager.smethod_1().SetAnnotationColor(cGlobalSettings.smethod_124(),
                  Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.Strikethrough, color);
         }
 

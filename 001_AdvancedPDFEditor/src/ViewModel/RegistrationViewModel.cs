@@ -129,7 +129,7 @@ namespace AdvancedPDFEditor.ViewModel
             {
                 cGlobalSettings.form_RETURN_CODES_0 = FORM_RETURN_CODES.DO_NOTHING;
                 ((MainWindow)App.object_0).AnyNagCTA_Clicked(cTrackingParameters.eNagName.registeractivatenow.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
-                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.ActivationWindow.ToString(), true, eReminderEventType.Action2, eReminderOfType.APO);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.ActivationWindow.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
             }, false);
         }
 
@@ -178,7 +178,7 @@ namespace AdvancedPDFEditor.ViewModel
                 cGlobalSettings.cLogger_0.method_14("Activation Completed");
                 if (cGlobalSettings.cRegDetails.smethod_1())
                 {
-                    cGlobalSettings.clsFeatureControl_0.GetFeatureKeyValues();
+                    cGlobalSettings.clsFeatureControl_0.method_10();
                     App.InitiateStorageHandler();
                 }
             }
@@ -222,7 +222,7 @@ namespace AdvancedPDFEditor.ViewModel
                 using (HourGlass hourGlass = new HourGlass(ref IntPtr1))
                     iRetVal = this._armadilloHelper.VerifyLicense(strLicense, string.Empty, IntPtr1, (int)FSProductRegCode.eRegPdfEditor, cClientEnum.eVerificationTime.Register, out _eAction, out iSecondsLeft, out nValidityDays);
 
-                ((MainWindow)App.object_0).ValidateKeyAndRegisterLicense(iRetVal, strLicense, _eAction, RegisterActivateWindow_, true);
+                ((MainWindow)App.object_0).ActivationProcess(iRetVal, strLicense, _eAction, RegisterActivateWindow_, true);
             }
             catch (Exception exp)
             {
@@ -250,7 +250,7 @@ namespace AdvancedPDFEditor.ViewModel
                 {
                     string sMessage = string.Empty;
                     sMessage = cResourceManager.GetString("IDS_REGISTRATION_KEY_NOT_FOUND");
-                    MessageBox.Show(RegisterActivateWindow_, sMessage, cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                    MessageBox.Show(RegisterActivateWindow_, sMessage, cGlobalSettings.smethod_31(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 }
             }
             catch (Exception exp)
@@ -281,7 +281,7 @@ namespace AdvancedPDFEditor.ViewModel
                 {
                     App.object_0.Dispatcher.Invoke(new Action(() =>
                     {
-                        MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetString("IDS_REGISTRATION_KEY_NOT_FOUND"), cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                        MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetString("IDS_REGISTRATION_KEY_NOT_FOUND"), cGlobalSettings.smethod_31(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                     }));
                     return;
                 }
@@ -305,7 +305,7 @@ namespace AdvancedPDFEditor.ViewModel
                     int iTrues = 0;
                     if (cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.smethod_5())
                         iTrues = 1;
-                    KVO.CallKVOrequest(Convert.ToString(iTrues), new cHardwareHash().GetHash(), string.Empty, str_input);
+                    KVO.CallKVOrequest(Convert.ToString(iTrues), HardwareHash.GetUserHardwareHash(), string.Empty, str_input);
                 }
 
                 // Offline validation gates the background check: a key failing it never reaches
@@ -322,14 +322,14 @@ namespace AdvancedPDFEditor.ViewModel
                     {
                         App.object_0.Dispatcher.Invoke(new Action(() =>
                         {
-                            MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                            MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), cGlobalSettings.smethod_31(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         }));
                     }
                     else
                     {
                         App.object_0.Dispatcher.Invoke(new Action(() =>
                         {
-                            MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetString("IDS_ENTERVALIDKEY"), cGlobalSettings.GetMainWindowTitle(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
+                            MessageBox.Show(this.RegisterActivateWindow_, cResourceManager.GetString("IDS_ENTERVALIDKEY"), cGlobalSettings.smethod_31(), MessageBoxButton.OK, MessageBoxImage.Asterisk);
                         }));
                     }
                 }

@@ -30,7 +30,7 @@ namespace AdvancedPDFEditor.Views
             txtTradeMark.Text = cResourceManager.GetString("IDS_TRADEMARK");
             txtWarning.Text = cResourceManager.GetString("IDS_WARNING");
             txtCopyright.Text = cResourceManager.GetString("IDS_COPYRIGHT");
-            txtVersion.Text = cGlobalSettings.GetVersion();
+            txtVersion.Text = cGlobalSettings.smethod_43();
 		btnRegisterNow.Content = cResourceManager.GetString("IDS_REGISTER_NOW");		
 
 
@@ -177,7 +177,7 @@ namespace AdvancedPDFEditor.Views
         private void btnRegisterNow_Click(object sender, RoutedEventArgs e)
         {
             cGlobalSettings.form_RETURN_CODES_0 = FORM_RETURN_CODES.ShowRegistrationNag;
-            AppFunctions.smethod_1(clsUrls.smethod_0(cGlobal.smethod_3(), cTrackingParameters.eNagName.AboutRegisterNow.ToString(), false, false, ""));
+            AppFunctions.smethod_1(clsUrls.AppendDownloadUrl(cGlobal.smethod_3(), cTrackingParameters.eNagName.AboutRegisterNow.ToString(), false, false, ""));
             ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmAboutUs_0, null);
             ((MainWindow)App.object_0).method_9((Window)App.object_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RegisterNowBtn.ToString(), cTrackingParameters.eProductName.AboutUsWindow.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);

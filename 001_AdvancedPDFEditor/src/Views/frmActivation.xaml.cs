@@ -30,7 +30,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 registrationViewModel = new RegistrationViewModel();
-                registrationViewModel.method_13(this);
+                registrationViewModel.RegisterActivateWindow_ = this;
                 DataContext = registrationViewModel;
             }
             catch (Exception ex)

@@ -75,7 +75,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 registrationViewModel = new RegistrationViewModel();
-                registrationViewModel.frmActivation = this;
+                registrationViewModel.RegisterActivateWindow_ = this;
                 this.DataContext = registrationViewModel;
             }
             catch (Exception ex)

@@ -197,11 +197,11 @@ namespace AdvancedPDFEditor.Views
             {
                 if (chkAlert.IsChecked == chk)
                 {
-                    cGlobalSettings.SetSettingsRegKey("bdsm", 1, Microsoft.Win32.RegistryValueKind.DWord);
+                    cGlobalSettings.smethod_61("bdsm", 1, Microsoft.Win32.RegistryValueKind.DWord);
                 }
                 else
                 {
-                    cGlobalSettings.SetSettingsRegKey("bdsm", 0, Microsoft.Win32.RegistryValueKind.DWord);
+                    cGlobalSettings.smethod_61("bdsm", 0, Microsoft.Win32.RegistryValueKind.DWord);
                 }
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.DonotShowAgainBtn.ToString(), cTrackingParameters.eProductName.ALertBoxWindow.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);

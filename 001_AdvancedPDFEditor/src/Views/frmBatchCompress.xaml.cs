@@ -394,7 +394,7 @@ namespace AdvancedPDFEditor.Views
                         cPdfDetails.size = ((MainWindow)App.object_0).method_29(Convert.ToString(fileInfo.Length / 1024f));
                         if (cPdfDetails.IsProtected)
                         {
-                            if (!PdfConvert.smethod_0().method_22(cPdfDetails))
+                            if (!PdfConvert.GetInstance().CheckAutoPwds(cPdfDetails))
                             {
                                 if (ucSingleThumbNailView != null && ucSingleThumbNailView.method_2().ToLower().Trim().Equals(cPdfDetails.filePath.ToLower().Trim()))
                                 {

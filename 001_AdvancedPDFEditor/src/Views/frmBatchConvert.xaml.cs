@@ -58,7 +58,7 @@ namespace AdvancedPDFEditor.Views
                     stkNote.Visibility = Visibility.Visible;
                 cPdfConvertSettings.SetRecognitionMode(Aspose.Pdf.DocSaveOptions.RecognitionMode.Flow);
                 cPdfConvertSettings.SetMinimizeSheets(true);
-                if (cGlobalSettings.GetOSVersion().Major == 6 && (cGlobalSettings.GetOSVersion().Minor == 1 || cGlobalSettings.GetOSVersion().Minor == 2))
+                if (cGlobalSettings.smethod_21().Major == 6 && (cGlobalSettings.smethod_21().Minor == 1 || cGlobalSettings.smethod_21().Minor == 2))
                     rdoAdvanced.Visibility = Visibility.Collapsed;
             }
             catch (Exception ex)
@@ -96,7 +96,7 @@ namespace AdvancedPDFEditor.Views
             rdoText.Content = cResourceManager.GetString("IDS_TEXTFLOW_MODE");
             rdoFlow.Content = cResourceManager.GetString("IDS_DOCUMENT_FLOW");
             rdoAdvanced.Content = cResourceManager.GetString("IDS_ADVANCED_FLOW");
-            txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"), cGlobalSettings.FilesConvertValue);
+            txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"), cGlobalSettings.smethod_122());
             btnUpgradeNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
 
             Open = cResourceManager.GetString("IDS_BTN_OPEN");
@@ -318,7 +318,7 @@ namespace AdvancedPDFEditor.Views
             cPdfDetails cPdfDetails = null;
             ucSingleThumbNailView sViewThumb = null;
 
-            sViewThumb = cGlobalSettings.GetSingleThumbNailConstance();
+            sViewThumb = cGlobalSettings.smethod_126();
 
             if (((MainWindow)App.Current).frmWait != null)
                 ((MainWindow)App.Current).frmWait = null;
@@ -342,7 +342,7 @@ namespace AdvancedPDFEditor.Views
                         cPdfDetails.fileName = Path.GetFileName(fileName);
                         cPdfDetails.folderPath = Path.GetDirectoryName(fileName);
                         cPdfDetails.ProcessStatus = eBatchDataProcessStatus.None;
-                        cPdfDetails.IsProtected = PDFActionManager.Instance().isEncryptedDocument(fileName);
+                        cPdfDetails.IsProtected = PDFActionManager.smethod_1()().isEncryptedDocument(fileName);
                         cPdfDetails.bProtect = Visibility.Collapsed;
                         cPdfDetails.bEditable = true;
                         FileInfo fi = new FileInfo(fileName);
@@ -524,48 +524,48 @@ namespace AdvancedPDFEditor.Views
                         case cClientEnum.eConvertMode.Word:
                             this.eActionConvert = eActionConvert.ToWord;
                             if (isAdvancedPDFtoWord)
-                                result = PdfConvert.GetInstance().ConvertPDFToWordWithAspose(cPdfDetails, ref strOutputFolder, eExt);
+                                result = PdfConvert.GetInstance().PdfToWordAspose(cPdfDetails, ref strOutputFolder, eExt);
                             else
-                                result = PdfConvert.GetInstance().SDKConvertPDFToWordWithAspose(cPdfDetails, ref strOutputFolder, eExt);
+                                result = PdfConvert.GetInstance().PdfToWordAspose2(cPdfDetails, ref strOutputFolder, eExt);
                             break;
                         case cClientEnum.eConvertMode.Excel:
                             this.eActionConvert = eActionConvert.ToExcel;
                             if (isAdvancedPDFtoExcel)
-                                result = PdfConvert.GetInstance().ConvertPDFToExcelWithAsposeSave(cPdfDetails, ref strOutputFolder, eExt);
+                                result = PdfConvert.GetInstance().PdfToExcelAspose(cPdfDetails, ref strOutputFolder, eExt);
                             else
-                                result = PdfConvert.GetInstance().ConvertPDFToExcelWithAspose(cPdfDetails, ref strOutputFolder, eExt);
+                                result = PdfConvert.GetInstance().PdfToExcelAspose2(cPdfDetails, ref strOutputFolder, eExt);
                             break;
                         case cClientEnum.eConvertMode.PowerPoint:
                             this.eActionConvert = eActionConvert.ToPPT;
-                            result = PdfConvert.GetInstance().ConvertPDFToPPTWithAspose(cPdfDetails, ref strOutputFolder, eExt);
+                            result = PdfConvert.GetInstance().PdfToPptAspose(cPdfDetails, ref strOutputFolder, eExt);
                             break;
                         case cClientEnum.eConvertMode.Image:
                             this.eActionConvert = eActionConvert.ToImage;
-                            result = PdfConvert.GetInstance().ConvertPDFToImage(cPdfDetails, ref strOutputFolder, eExt);
+                            result = PdfConvert.GetInstance().PdfToImagesAspose(cPdfDetails, ref strOutputFolder, eExt);
                             break;
                         case cClientEnum.eConvertMode.Txt:
                             this.eActionConvert = eActionConvert.ToText;
-                            result = PdfConvert.GetInstance().ConvertPDFToText(cPdfDetails, ref strOutputFolder, eExt);
+                            result = PdfConvert.GetInstance().PdfToText(cPdfDetails, ref strOutputFolder, eExt);
                             break;
                         case cClientEnum.eConvertMode.Svg:
                             this.eActionConvert = eActionConvert.ToSVG;
-                            result = PdfConvert.GetInstance().ConvertPdfToSVG(cPdfDetails, ref strOutputFolder, eExt);
+                            result = PdfConvert.GetInstance().PdfToSVGAspose(cPdfDetails, ref strOutputFolder, eExt);
                             break;
                         case cClientEnum.eConvertMode.Xps:
                             this.eActionConvert = eActionConvert.ToXPS;
-                            result = PdfConvert.GetInstance().ConvertPdfToXPS(cPdfDetails, ref strOutputFolder, eExt);
+                            result = PdfConvert.GetInstance().PdfToOtherAspose(cPdfDetails, ref strOutputFolder, eExt, Aspose.Pdf.SaveFormat.Xps);
                             break;
                         case cClientEnum.eConvertMode.Epub:
                             this.eActionConvert = eActionConvert.ToEPUB;
-                            result = PdfConvert.GetInstance().ConvertPDFToEpub(cPdfDetails, ref strOutputFolder, eExt, Aspose.Pdf.SaveFormat.Epub);
+                            result = PdfConvert.GetInstance().PdfToEPUBAspose(cPdfDetails, ref strOutputFolder, eExt, Aspose.Pdf.SaveFormat.Epub);
                             break;
                         case cClientEnum.eConvertMode.Html:
                             this.eActionConvert = eActionConvert.ToHTML;
-                            result = PdfConvert.GetInstance().ConvertPDFChToc(cPdfDetails, ref strOutputFolder, eExt, Aspose.Pdf.SaveFormat.Html);
+                            result = PdfConvert.GetInstance().PdfToOtherAspose(cPdfDetails, ref strOutputFolder, eExt, Aspose.Pdf.SaveFormat.Html);
                             break;
                         case cClientEnum.eConvertMode.PdfA:
                             this.eActionConvert = eActionConvert.ToPDFA;
-                            result = PdfConvert.GetInstance().SaveDocument(cPdfDetails, ref strOutputFolder, conversionMode);
+                            result = PdfConvert.GetInstance().PdfTopdfAAspose(cPdfDetails, ref strOutputFolder, conversionMode);
                             break;
                         default:
                             break;
@@ -598,7 +598,7 @@ namespace AdvancedPDFEditor.Views
                         batchSummaryData.OptputFolderSame = Path.GetDirectoryName(strOutputFolder);
                         var cbatchSummaryData = batchSummaryData;
                         cGlobalSettings.eBatchProcess_0 = eBatchProcess.Convert;
-                        ((MainWindow)App.Current).ShowBatchSummary(this, cbatchSummaryData);
+                        ((MainWindow)App.Current).ShowBatchProcessSummary(this, cbatchSummaryData);
                     }
                     catch (Exception ex)
                     {

@@ -68,7 +68,7 @@ namespace AdvancedPDFEditor.Views
             chkIncludeSubFolders.Content = cResourceManager.GetString("IDS_INCLUDE_SUBDIRECTIES");
             lblOutputFolder.Text = cResourceManager.GetString("IDS_BATCHCONVERT_FOLDER");
             lblSelectFormat.Text = cResourceManager.GetString("IDS_BATCHCONVERT_FORMAT");
-            txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.iTrialLimit);   //Text Free Trial
+            txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.smethod_122());   //Text Free Trial
             btnUpgradeNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
             colFileName.Header = cResourceManager.GetString("IDS_DG_FILENAME");
             colFolPath.Header = cResourceManager.GetString("IDS_DG_FOLPATH");
@@ -307,11 +307,11 @@ namespace AdvancedPDFEditor.Views
 
                         if (enProductStatus == cClientEnum.enProductStatus.Trial)
                         {
-                            if (((MainWindow)App.Current).ListFilesTemp.Count < cGlobalSettings.iTrialLimit)
+                            if (((MainWindow)App.Current).ListFilesTemp.Count < cGlobalSettings.smethod_122())
                                 ((MainWindow)App.Current).ListFilesTemp.Add(p);
                             else
                             {
-                                string errorMessage = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.iTrialLimit);
+                                string errorMessage = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.smethod_122());
                                 ((MainWindow)App.Current).ShowStatusMessage(errorMessage, (Window)App.Current, false);
                                 ((MainWindow)App.Current).CloseStatusPopup(((MainWindow)App.Current).frmWait, null);
                                 break;
@@ -590,8 +590,8 @@ namespace AdvancedPDFEditor.Views
                         mBatchSummaryData.iPasswordFile = ((MainWindow)App.Current).ListFilesTemp.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
                         mBatchSummaryData.bOriginalFolder = bOriginalFolder;
                         mBatchSummaryData.sPath = System.IO.Path.GetDirectoryName(outputDirectory);
-                        cGlobalSettings.eBatchProcess = eBatchProcess.Create;
-                        ((MainWindow)App.Current).ShowBatchSummaryResult(this, mBatchSummaryData);
+                        cGlobalSettings.eBatchProcess_0 = eBatchProcess.Create;
+                        ((MainWindow)App.Current).ShowBatchProcessSummary(this, mBatchSummaryData);
                     }
                     catch (Exception ex)
                     {

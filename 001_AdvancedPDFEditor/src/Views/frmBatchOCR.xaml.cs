@@ -439,7 +439,7 @@ namespace AdvancedPDFEditor.Views
                             
                             if (cpdatItem.IsProtected == true)
                             {
-                                if (PdfConvert.smethod_0().method_22(cpdatItem) == false) if (view != null && view.method_2().ToLower().Trim().Equals(cpdatItem.filePath.ToLower().Trim())) { if (view.bool_0 == true && !string.IsNullOrEmpty(view.string_1)) { pdfDocument = new PdfLoadedDocument(sPdfPath, view.string_1); cpdatItem.pagecount = pdfDocument.Pages.Count; cpdatItem.password = view.string_1; } } else { cpdatItem.bProtect = Visibility.Visible; }    
+                                if (PdfConvert.GetInstance().CheckAutoPwds(cpdatItem) == false) if (view != null && view.method_2().ToLower().Trim().Equals(cpdatItem.filePath.ToLower().Trim())) { if (view.bool_0 == true && !string.IsNullOrEmpty(view.string_1)) { pdfDocument = new PdfLoadedDocument(sPdfPath, view.string_1); cpdatItem.pagecount = pdfDocument.Pages.Count; cpdatItem.password = view.string_1; } } else { cpdatItem.bProtect = Visibility.Visible; }    
                             }
                             else
                             {

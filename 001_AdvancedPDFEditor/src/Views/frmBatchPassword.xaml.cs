@@ -196,7 +196,7 @@ namespace AdvancedPDFEditor.Views
             PdfLoadedDocument loadedDocument = null;
             if (!bCheckPreset)
             {
-                foreach (string strPassword in cGlobalSettings.lstPresetPwd)
+                foreach (string strPassword in cGlobalSettings.list_1)
                 {
                     if (!string.IsNullOrEmpty(strPassword))
                     {

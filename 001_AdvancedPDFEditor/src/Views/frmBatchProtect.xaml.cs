@@ -1259,25 +1259,25 @@ namespace AdvancedPDFEditor.Views
         {
             var FileName = string.Format("BatchProcess_{0}.csv", DateTime.Now.Ticks);
             var Filter = "CSV file (*.csv)|*.csv";
-            var OutPut = ExportData.smethod_1(FileName, Filter);
+            var OutPut = ExportData.ShowSaveFileDialog(FileName, Filter);
             if ((!string.IsNullOrEmpty(OutPut)))
             {
-                List<GClass3> batchProtectOutput = new List<GClass3>();
+                List<cExportPdfRecord> batchProtectOutput = new List<cExportPdfRecord>();
                 pdfFiles.Where(p => p.bHideRow == false).All(p =>
                 {
-                    GClass3 outputRow = new GClass3 { FileName = string.Format("\"{0}\"", p.fileName) };
-                    outputRow.method_1(string.Format("\"{0}\"", p.folderPath));
-                    outputRow.method_7(p.IsProtected);
-                    outputRow.method_5(p.pagecount);
+                    cExportPdfRecord outputRow = new cExportPdfRecord { FileName = string.Format("\"{0}\"", p.fileName) };
+                    outputRow.FolderPath = string.Format("\"{0}\"", p.folderPath);
+                    outputRow.IsProtected = p.IsProtected;
+                    outputRow.PageCount = p.pagecount;
                     outputRow.FileSize = p.size;
-                    outputRow.method_3(p.SizeOnDisk);
+                    outputRow.SizeOnDisk = p.SizeOnDisk;
                     outputRow.ProcessStatus = p.ProcessStatus;
                     batchProtectOutput.Add(outputRow);
                     return true;
                 });
                 if (batchProtectOutput.Count > 0)
                 {
-                    ExportData.smethod_0(batchProtectOutput, OutPut);
+                    ExportData.SaveListAsCsv(batchProtectOutput, OutPut);
                     if (!File.Exists(OutPut))
                         ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_EXPORT3"), (Window)App.object_0, false);
                     else
@@ -1382,7 +1382,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                var folderPath = ExportData.smethod_2();
+                var folderPath = ExportData.SelectOutputLocation();
                 if ((string.IsNullOrEmpty(folderPath) || !Directory.Exists(folderPath)))
                     return;
                 cGlobalSettings.eBatchProcess_0 = eBatchProcess.Copy;

@@ -122,11 +122,11 @@ namespace AdvancedPDFEditor.Views
                 txtPwdBox.Tag = (cResourceManager.GetString("IDS_SHOWPWD"));
                 lblMsg1.Text = cResourceManager.GetString("IDS_BATCHUNPROTECT_MSG1");
 
-                txt_productName.Text = cGlobalSettings.GetProductName();
-                txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.FileLimitDisplayCount);
+                txt_productName.Text = cGlobalSettings.smethod_40();
+                txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.smethod_122());
                 lblTotal.Text = cResourceManager.GetString("");
-                txt_productName.Text = cGlobalSettings.GetProductName();
-                txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.FileLimitDisplayCount);
+                txt_productName.Text = cGlobalSettings.smethod_40();
+                txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.smethod_122());
                 btnUpgradeNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
                 chkIncludeSubFolders.Content = cResourceManager.GetString("IDS_INCLUDE_SUBDIRECTIES");
                 chkUnprotected.Content = cResourceManager.GetString("IDS_UNPROTECT_UNENCYPTED_COPY");
@@ -221,7 +221,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                this.Title = cGlobalSettings.GetProductName();
+                this.Title = cGlobalSettings.smethod_40();
                 pnl_loading.Visibility = Visibility.Collapsed;
                 isIndeterminate = false;
                 btnSettings.Visibility = Visibility.Collapsed;
@@ -503,7 +503,7 @@ namespace AdvancedPDFEditor.Views
                         oPdfRecord.filePath = filepath;
                         oPdfRecord.fileName = Path.GetFileName(filepath);
                         oPdfRecord.folderPath = Path.GetDirectoryName(filepath);
-                        oPdfRecord.IsProtected = PDFActionManager.GetInstance().CheckIfPasswordProtected(filepath);
+                        oPdfRecord.IsProtected = PDFActionManager.smethod_1().CheckIfPasswordProtected(filepath);
                         oPdfRecord.bProtect = Visibility.Collapsed;
                         oPdfRecord.bEditable = true;
 
@@ -670,7 +670,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 if ((!cGlobalSettings.cRegDetails.smethod_1() || cGlobalSettings.cRegDetails.DemoVersion()) &&
-                    cGlobalSettings.FileLimitCountUsed >= cGlobalSettings.FileDailyLimitCount)
+                    cGlobalSettings.FileLimitCountUsed >= cGlobalSettings.smethod_122())
                 {
                     ((MainWindow)App.object_0).ShowFreetrialLimitExceed(App.object_0);
                     return;
@@ -686,7 +686,7 @@ namespace AdvancedPDFEditor.Views
                      
                     cGlobalSettings.cLogger_0.method_14("Create Unprotected Folder: {0}\r\nOutput Folder: {1}", new object[] { IsCreateUnprotectedFolder ? "Yes" : "No", !String.IsNullOrEmpty(outputFolder) ? outputFolder : "Same Path" });
 
-                    cGlobalSettings.oBatchProcess = eBatchProcess.Unprotect;
+                    cGlobalSettings.eBatchProcess_0 = eBatchProcess.Unprotect;
                     HideProgressBar();
                     new Thread(() =>
                     {
@@ -718,7 +718,7 @@ namespace AdvancedPDFEditor.Views
                     {
                         if (p.ProcessStatus == eBatchDataProcessStatus.Corrupt)
                             return true;
-                        if (cGlobalSettings.oBatchProcess == eBatchProcess.Copy && p.bHideRow)
+                        if (cGlobalSettings.eBatchProcess_0 == eBatchProcess.Copy && p.bHideRow)
                         {
                             p.ProcessStatus = eBatchDataProcessStatus.None;
                             return true;
@@ -757,7 +757,7 @@ namespace AdvancedPDFEditor.Views
                 for (int iFile = 0; iFile < oList.Count; iFile++)
                 {
                     if ((!cGlobalSettings.cRegDetails.smethod_1() || cGlobalSettings.cRegDetails.DemoVersion()) &&
-                 cGlobalSettings.FileLimitCountUsed >= cGlobalSettings.FileDailyLimitCount)
+                 cGlobalSettings.FileLimitCountUsed >= cGlobalSettings.smethod_122())
                     {
                         UpdateProtectStatus(iFile, eBatchDataProcessStatus.Skipped);
                         oList[iFile].ErrorMsg = "Trial limit reached.";
@@ -787,9 +787,9 @@ namespace AdvancedPDFEditor.Views
                         {
                             oList[iFile].IsCorrupted = true;
                             if (oList[iFile].IsProtected)
-                                oList[iFile].IsRepaired = PDFActionManager.GetInstance().RepairCurrptPdfFile(oList[iFile].filePath, ref doc, password);
+                                oList[iFile].IsRepaired = PDFActionManager.smethod_1().RepairCurrptPdfFile(oList[iFile].filePath, ref doc, password);
                             else
-                                oList[iFile].IsRepaired = PDFActionManager.GetInstance().RepairCurrptPdfFile(oList[iFile].filePath, ref doc, "");
+                                oList[iFile].IsRepaired = PDFActionManager.smethod_1().RepairCurrptPdfFile(oList[iFile].filePath, ref doc, "");
                             oList[iFile].ErrorMsg = exLoadDoc.Message;
                         }
                         if (doc == null)
@@ -1091,7 +1091,7 @@ namespace AdvancedPDFEditor.Views
         {
             string fileName = string.Format("BatchProcess_{0}.csv", DateTime.Now.Ticks);
             string Filter = "CSV file (*.csv)|*.csv";
-            string filePath = ExportData.ExportCSVFile(fileName, Filter);
+            string filePath = ExportData.ShowSaveFileDialog(fileName, Filter);
 
             if (!String.IsNullOrEmpty(filePath))
             {
@@ -1112,7 +1112,7 @@ namespace AdvancedPDFEditor.Views
                 });
                 if (lstexport.Count > 0)
                 {
-                    ExportData.ConvertOutputToCSV(lstexport, filePath);
+                    ExportData.SaveListAsCsv(lstexport, filePath);
 
                     if (File.Exists(filePath))
                         ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_EXPORT1"), App.object_0, false);
@@ -1128,10 +1128,10 @@ namespace AdvancedPDFEditor.Views
             try
             {
 
-                string destFolder = ExportData.GetCopyDestinationPath();
+                string destFolder = ExportData.SelectOutputLocation();
                 if (!String.IsNullOrEmpty(destFolder) && Directory.Exists(destFolder))
                 {
-                    cGlobalSettings.oBatchProcess = eBatchProcess.Copy;
+                    cGlobalSettings.eBatchProcess_0 = eBatchProcess.Copy;
                     HideProgressBar();
                     new Thread(() =>
                     {

@@ -247,7 +247,7 @@ namespace AdvancedPDFEditor.Views
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             App.object_0.method_24(App.object_0.frmBlankpageSettings_0, null);
-            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), firePixel: true, reminderEventType: eReminderEventType.Close);
+            App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), firePixel: true, remindereventType: eReminderEventType.Close);
         }
 
         /// <summary>

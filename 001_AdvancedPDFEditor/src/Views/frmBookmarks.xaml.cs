@@ -65,7 +65,7 @@ namespace AdvancedPDFEditor.Views
                     lblHeader.Text = cResourceManager.GetString("IDS_ADD_BOOKMARK");
                     btnAdd.Content = cResourceManager.GetString("IDS_Add_BTN");
                     txtIndex.IsEnabled = true;
-                    int currentpage = cGlobalSettings.GlobalObject.CurrentPageIndex;
+                    int currentpage = cGlobalSettings.smethod_124().CurrentPageIndex;
                     // Add mode starts at the current page, and the box stays editable.
                     txtIndex.Text = System.Convert.ToString(currentpage);
                 }
@@ -128,7 +128,7 @@ namespace AdvancedPDFEditor.Views
                 // its tooltip.
                 LoadStrings();
                 ContentMultilingual();
-                txtTotalPages.Text = System.Convert.ToString(cGlobalSettings.GlobalObject.PageCount);
+                txtTotalPages.Text = System.Convert.ToString(cGlobalSettings.smethod_124().PageCount);
                 // DragMove uses this. WindowStyle None leaves no title bar to drag by.
                 window = Window.GetWindow(this);
             }
@@ -189,7 +189,7 @@ namespace AdvancedPDFEditor.Views
                         // 15 gives "1". Setting the text raises TextChanged again, which repeats
                         // this check. Text that is not a number makes Convert.ToInt32 throw, and
                         // the catch logs it.
-                        if (Convert.ToInt32(initialText) <= 0 || Convert.ToInt32(initialText) > cGlobalSettings.GlobalObject.PageCount)
+                        if (Convert.ToInt32(initialText) <= 0 || Convert.ToInt32(initialText) > cGlobalSettings.smethod_124().PageCount)
                           this.txtIndex.Text = "1";        
 
                         // The page is stored globally only once typing has settled and the value

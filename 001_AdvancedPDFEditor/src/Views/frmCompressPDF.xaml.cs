@@ -89,8 +89,8 @@ namespace AdvancedPDFEditor.Views
                 txtOutputPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 _OutputFolder = txtOutputPath.Text;
 
-                txtPdfName.Text = System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.GetCurrentThumbNailView().GetFilePath());
-                pDfViewerCtrl = cGlobalSettings.GetCurrentThumbNailView();
+                txtPdfName.Text = System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.smethod_126().GetFilePath());
+                pDfViewerCtrl = cGlobalSettings.smethod_126();
                 ms = new MemoryStream();
                 if (!pDfViewerCtrl.isPwdProtected)
                     loadedDoc = new PdfLoadedDocument(pDfViewerCtrl.GetFilePath());
@@ -356,19 +356,19 @@ namespace AdvancedPDFEditor.Views
                     PdfLoadedDocument __pdfLoadedDocument = null;
                     await Task.Run(() =>
                     {
-                        __pdfLoadedDocument = PDFActionManager.GetInstance().GetCompressedPdf(((MainWindow)App.Current).eCompressLevel);
+                        __pdfLoadedDocument = PDFActionManager.smethod_1().CompressPdf(((MainWindow)App.Current).eCompressLevel);
                         if (__pdfLoadedDocument != null)
                         {
                             ((DispatcherObject)App.Current).Dispatcher.Invoke(delegate
                             {
                                 this._OutputFile = System.IO.Path.Combine(((MainWindow)App.Current).frmCompressPDF.txtOutputPath.Text.Trim(),
-                                                        System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.GetCurrentThumbNailView().GetFilePath()) + "Compress_" + Timestamp + ".Pdf");
+                                                        System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.smethod_126().GetFilePath()) + "Compress_" + Timestamp + ".Pdf");
                             });
 
                             var pages = __pdfLoadedDocument.Pages;
                             try
                             {
-                                if (cGlobalSettings.IsPdfAConformance())
+                                if (cGlobalSettings.smethod_101())
                                     __pdfLoadedDocument.Conformance = PdfConformanceLevel.None;
                                 __pdfLoadedDocument.Save(System.IO.Path.Combine( this._OutputFile));
                             }
@@ -387,7 +387,7 @@ namespace AdvancedPDFEditor.Views
                                     }
                                 }
                                 //Save the PDF document.
-                                if (cGlobalSettings.IsPdfAConformance())
+                                if (cGlobalSettings.smethod_101())
                                     __pdfLoadedDocument.Conformance = PdfConformanceLevel.None;
                                 __pdfLoadedDocument.Save(System.IO.Path.Combine( this._OutputFile));
                             }

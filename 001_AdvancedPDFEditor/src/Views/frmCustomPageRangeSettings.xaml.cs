@@ -282,7 +282,7 @@ namespace AdvancedPDFEditor.Views
                 var MainWindow = ((MainWindow)App.object_0);
                 MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
                 int intgroup = Convert.ToInt16(txtGroupPage.Text.Trim());
-                PDFActionManager.smethod_1().method_35(intgroup);
+                PDFActionManager.smethod_1().SpiltPdfviaGroup(intgroup);
             }
         }
 
@@ -333,7 +333,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     var MainWindow = ((MainWindow)App.object_0);
                     MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
-                    PDFActionManager.smethod_1().method_34(list);
+                    PDFActionManager.smethod_1().SplitviaCustomPages(list);
                 }
                 else
                 {
@@ -372,7 +372,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 var MainWindow = ((MainWindow)App.object_0);
                 MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
-                PDFActionManager.smethod_1().method_37(list);
+                PDFActionManager.smethod_1().AddDuplicatePage(list);
             }
         }
 
@@ -393,7 +393,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     var MainWindow = ((MainWindow)App.object_0);
                     MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
-                    PDFActionManager.smethod_1().method_26(list);
+                    PDFActionManager.smethod_1().RemovePage(list);
                 }
 
             }
@@ -410,7 +410,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     var MainWindow = ((MainWindow)App.object_0);
                     MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
-                    PDFActionManager.smethod_1().method_72(list);
+                    PDFActionManager.smethod_1().ExtractRedactImages(list);
                 }
             }
         }
@@ -422,7 +422,7 @@ namespace AdvancedPDFEditor.Views
             {
                 var MainWindow = ((MainWindow)App.object_0);
                 MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
-                PDFActionManager.smethod_1().method_70(list);
+                PDFActionManager.smethod_1().RemoveWaterMark(list);
             }
         }
 
@@ -433,7 +433,7 @@ namespace AdvancedPDFEditor.Views
             {
                 var MainWindow = ((MainWindow)App.object_0);
                 MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
-                PDFActionManager.smethod_1().method_71(list);
+                PDFActionManager.smethod_1().CropPdf(list);
                 // Crop mode is ended right after method_71, the same reset that Cancel performs.
                 MainWindow.cActionEdit_0.bCropPDF = false;
                 cGlobalSettings.smethod_126().eMainSubAction_0 = eMainSubAction.None;

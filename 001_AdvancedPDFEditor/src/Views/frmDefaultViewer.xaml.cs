@@ -45,7 +45,7 @@ namespace AdvancedPDFEditor.Views
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.PdfDefaultViewerWindow.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
                 new Thread(() =>
                 {
-                    PDFActionManager.smethod_1().method_54();
+                    PDFActionManager.smethod_1().setDefaultViewer();
                 }).Start();
             }
             catch (Exception ex)

@@ -194,8 +194,8 @@ namespace AdvancedPDFEditor.Views
 				{
 					createDigiSign.txtOrg.Text = syncCert.IssuerName;
 					createDigiSign.txtOrg.ToolTip = syncCert.IssuerName;
-					createDigiSign.txtValidFrom.Text = syncCert.ValidFrom.ToString(cGlobalSettings.DateFormat, System.Globalization.CultureInfo.InvariantCulture);
-					createDigiSign.txtValidTo.Text = syncCert.ValidTo.ToString(cGlobalSettings.DateFormat, System.Globalization.CultureInfo.InvariantCulture);
+					createDigiSign.txtValidFrom.Text = syncCert.ValidFrom.ToString(cGlobalSettings.string_31, System.Globalization.CultureInfo.InvariantCulture);
+					createDigiSign.txtValidTo.Text = syncCert.ValidTo.ToString(cGlobalSettings.string_31, System.Globalization.CultureInfo.InvariantCulture);
 					createDigiSign.btnCreateSign.IsEnabled = true;
 					createDigiSign.btnShowCert.IsEnabled = true;
 					this.Close();

@@ -101,7 +101,7 @@ namespace AdvancedPDFEditor.Views
         private void btnUpgrade1_Click(object sender, RoutedEventArgs e)
         {
             Close();
-            AppFunctions.smethod_1(clsUrls.smethod_5("https://www.vendor-site.example/price/"));
+            AppFunctions.smethod_1(clsUrls.AppendGC_All("https://www.vendor-site.example/price/"));
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(),
                cTrackingParameters.eProductName.FeatureProListNg.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
         }

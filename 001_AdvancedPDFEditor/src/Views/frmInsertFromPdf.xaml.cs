@@ -49,7 +49,7 @@ namespace AdvancedPDFEditor.Views
             this.txtFileName.Text = System.IO.Path.GetFileName(cPdfDetails.filePath);
             this.txtFileName.ToolTip = System.IO.Path.GetFileName(cPdfDetails.filePath);
             this.btnInfo.Content = cResourceManager.GetString("IDS_EXAMPLE");
-            cGlobalSettings.eInsertMode = cClientEnum.eInsertMode.fromPDF;
+            cGlobalSettings.eInsertMode_0 = cClientEnum.eInsertMode.fromPDF;
         }
         private void ContentMultilingual()
         {
@@ -74,7 +74,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 // This matches the default selection of last page and after, which is set below.
-                cGlobalSettings.eInsertPage = eInsertPage.After;
+                cGlobalSettings.eInsertPage_0 = eInsertPage.After;
                 this.txtCurrentPage.IsEnabled = false;
                 this.lblSlashPlaceat.IsEnabled = false;
                 this.txtTotalPages.IsEnabled = false;
@@ -84,7 +84,7 @@ namespace AdvancedPDFEditor.Views
                 this.rdolast.IsChecked = true;
                 this.rdoinsertafter.IsChecked = true;
                 this.rdoAllpages.IsChecked = true;
-                this.txtTotalPages.Text = Convert.ToString(cGlobalSettings.GetCurrentDocument().PageCount);
+                this.txtTotalPages.Text = Convert.ToString(cGlobalSettings.smethod_124().PageCount);
                 // ContentLocalize reads cPdfDetails, so that property must be assigned before the
                 // window loads; IsValid also uses its page count.
                 ContentLocalize();
@@ -123,7 +123,7 @@ namespace AdvancedPDFEditor.Views
                 }
 
                 //Get Thumbnail View
-                thumbView = cGlobalSettings.GetSingleThumbnailView();
+                thumbView = cGlobalSettings.smethod_126();
 
                 //Unload the Editable PDF from  Page Viwer
                 if (thumbView.intInsertNoOfPages >= 1)
@@ -152,7 +152,7 @@ namespace AdvancedPDFEditor.Views
                     // The dictionary entry must point at the reloaded document, not the one just
                     // unloaded. Resetting the counter skips this reload on the next OK unless it
                     // has risen again.
-                    cGlobalSettings.dictOfPdfDocument[thumbView.DocumentKey] = thumbView.singleThumbDocViewer.LoadedDocument;
+                    cGlobalSettings.dictionary_0[thumbView.DocumentKey] = thumbView.singleThumbDocViewer.LoadedDocument;
                     thumbView.intInsertNoOfPages = 0;
                     #endregion
                 }
@@ -205,24 +205,24 @@ namespace AdvancedPDFEditor.Views
                 // 10-page document, last with before gives 9. In custom mode, before page 4 gives
                 // 3, and before page 1 gives 0.
                 if (rdolast.IsChecked == flag && rdoinsertafter.IsChecked == flag)
-                    cGlobalSettings.eInsertPage = eInsertPage.After;
+                    cGlobalSettings.eInsertPage_0 = eInsertPage.After;
                 else if (rdofirst.IsChecked == flag && rdoinsertbefore.IsChecked == flag)
-                    cGlobalSettings.eInsertPage = eInsertPage.Before;
+                    cGlobalSettings.eInsertPage_0 = eInsertPage.Before;
                 else if (rdofirst.IsChecked == flag && rdoinsertafter.IsChecked == flag)
                 {
-                    cGlobalSettings.eInsertPage = eInsertPage.Custom;
+                    cGlobalSettings.eInsertPage_0 = eInsertPage.Custom;
                     cGlobalSettings.iCurrentPage = 1;
                 }
                 else if (rdolast.IsChecked == flag && rdoinsertbefore.IsChecked == flag)
                 {
-                    cGlobalSettings.eInsertPage = eInsertPage.Custom;
-                    cGlobalSettings.iCurrentPage = cGlobalSettings.GetCurrentDocument().PageCount - 1;
+                    cGlobalSettings.eInsertPage_0 = eInsertPage.Custom;
+                    cGlobalSettings.iCurrentPage = cGlobalSettings.smethod_124().PageCount - 1;
                 }
                 else if (rdoCustom.IsChecked == flag && rdoinsertafter.IsChecked == flag)
-                    cGlobalSettings.eInsertPage = eInsertPage.Custom;
+                    cGlobalSettings.eInsertPage_0 = eInsertPage.Custom;
                 else if (rdoCustom.IsChecked == flag && rdoinsertbefore.IsChecked == flag)
                 {
-                    cGlobalSettings.eInsertPage = eInsertPage.Custom;
+                    cGlobalSettings.eInsertPage_0 = eInsertPage.Custom;
                     cGlobalSettings.iCurrentPage--;
                 }
                 cGlobalSettings.InsertFromPdf();
@@ -480,7 +480,7 @@ namespace AdvancedPDFEditor.Views
                 await Task.Delay(300);
                 if (name == txt.Text && !String.IsNullOrEmpty(name))
                 {
-                    if (Convert.ToInt32(name) <= 0 || Convert.ToInt32(name) > cGlobalSettings.GetCurrentDocument().PageCount)
+                    if (Convert.ToInt32(name) <= 0 || Convert.ToInt32(name) > cGlobalSettings.smethod_124().PageCount)
                         this.txtCurrentPage.Text = "1";
 
                     cGlobalSettings.iCurrentPage = Convert.ToInt32(this.txtCurrentPage.Text.Trim());

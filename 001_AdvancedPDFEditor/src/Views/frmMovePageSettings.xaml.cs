@@ -61,7 +61,7 @@ namespace AdvancedPDFEditor.Views
             btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL").ToUpper();
             btnInfo.Content = cResourceManager.GetString("IDS_EXAMPLE");
             // Loading this dialog resets the global insert mode to None.
-            cGlobalSettings.eInsertMode = cClientEnum.eInsertMode.None;
+            cGlobalSettings.eInsertMode_0 = cClientEnum.eInsertMode.None;
         }
 
         /// <summary>
@@ -95,16 +95,16 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 // "After" is the default both in the global setting and in the radio buttons.
-                cGlobalSettings.eInsertPage = cClientEnum.eInsertPage.After;
+                cGlobalSettings.eInsertPage_0 = cClientEnum.eInsertPage.After;
                 lblSlash.IsEnabled = false;
                 txtTotalPages.IsEnabled = false;
                 rdomoveafter.IsChecked = true;
                 txtTotalPages.Text = Convert.ToString(cPdfDetails.pagecount);
-                if (cGlobalSettings.ObjMainWindow() != null && cGlobalSettings.ObjMainWindow().singleThumbDocViewer != null)
+                if (cGlobalSettings.smethod_126() != null && cGlobalSettings.smethod_126().singleThumbDocViewer != null)
                 {
                     // The viewer's current page index is the initial target. MovePageNumber picks
                     // it up through TextChanged after the delay.
-                    txtMovePage.Text = Convert.ToString(cGlobalSettings.ObjMainWindow().singleThumbDocViewer.CurrentPageIndex);
+                    txtMovePage.Text = Convert.ToString(cGlobalSettings.smethod_126().singleThumbDocViewer.CurrentPageIndex);
                 }
 
                 // SetLabel must run before contentMultiLingual, because the tooltip copies
@@ -159,7 +159,7 @@ namespace AdvancedPDFEditor.Views
                         }
                     }
 
-                    ucSingleThumbNail = cGlobalSettings.ObjMainWindow();
+                    ucSingleThumbNail = cGlobalSettings.smethod_126();
                     // The password is passed only for a single document. The stream is the open
                     // tab's current content, so earlier unsaved edits are kept.
                     loadedDocument = (!ucSingleThumbNail.isSingleDoc) ? new PdfLoadedDocument(ucSingleThumbNail.memoryStream) :
@@ -231,7 +231,7 @@ namespace AdvancedPDFEditor.Views
 
                     // Move mode is set before regeneration so the regeneration runs with this mode
                     // in place. The OK click is tracked only on the success path.
-                    cGlobalSettings.eInsertPage = cClientEnum.eInsertPage.Move;
+                    cGlobalSettings.eInsertPage_0 = cClientEnum.eInsertPage.Move;
                     cGlobalSettings.RegeneratePageOnPaste();
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString());
                 }

@@ -165,7 +165,7 @@ namespace AdvancedPDFEditor.Views
             lblMsg1.Text = cResourceManager.GetString("IDS_REPAIRPDF_MSG");
             lblMsg2.Text = cResourceManager.GetString("IDS_BATCHCONVERT_MSG2");
             txt_productName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
-            txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"),cGlobalSettings.MaxConvertFiles);
+            txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"),cGlobalSettings.smethod_122());
             btnUpgradeNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
             btnRepair.Content = cResourceManager.GetString("IDS_REPAIR_BTN");
             Open = cResourceManager.GetString("IDS_BTN_OPEN");
@@ -177,34 +177,34 @@ namespace AdvancedPDFEditor.Views
         }
         private void ContentMultilingual()
         {
-            if (cGlobalSettings.objCCommon.GetTwoLetterISOLanguageName() != "en")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() != "en")
             {
                 alert_img_icon.VerticalAlignment = System.Windows.VerticalAlignment.Top;
                 btnAddInner.Width = 200;
                 txt_limit.Width = 300;
                 btnAdd.Width = 230;
             }
-            if(cGlobalSettings.objCCommon.GetTwoLetterISOLanguageName() == "sv")
+            if(cGlobalSettings.cScanSettings_0.method_16().method_0() == "sv")
             {
                 dgcLocation.Width = 130;
             }
-            if(cGlobalSettings.objCCommon.GetTwoLetterISOLanguageName()=="it")
+            if(cGlobalSettings.cScanSettings_0.method_16().method_0()=="it")
             {
                 dgcScene.Width = 155;
             }
-            if (cGlobalSettings.objCCommon.GetTwoLetterISOLanguageName() == "fr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "fr")
             {
                 btnRepair.Style = FindResource("btn_convert_styl") as System.Windows.Style;
                 txt_limit.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                 stkNote.Margin = new Thickness(-45, 0, 0, 0);
             }
-            if (cGlobalSettings.objCCommon.GetTwoLetterISOLanguageName() == "ptbr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ptbr")
             {
                 dgcScene.Width = 160;
                 dgcName.Width = 145;
                 dgcFlag.Width = 90;
             }
-            if (cGlobalSettings.objCCommon.GetTwoLetterISOLanguageName() == "ru")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0() == "ru")
             {
                 dgcScene.Width = 160;
                 dgcName.Width = 145;
@@ -378,13 +378,13 @@ namespace AdvancedPDFEditor.Views
                                 ((MainWindow)App.Current).lstCRepair.Add(cPdfDetails);
                             else
                             {
-                            if (((MainWindow)App.Current).lstCRepair.Count < cGlobalSettings.MaxBatchFilesPerOperation)
+                            if (((MainWindow)App.Current).lstCRepair.Count < cGlobalSettings.smethod_122())
                             {
                                 ((MainWindow)App.Current).lstCRepair.Add(cPdfDetails);
                             }
                                 else
                                 {
-                                    string strMessage = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.MaxBatchFilesPerOperation);
+                                    string strMessage = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.smethod_122());
                                     ((MainWindow)App.Current).ShowMessagebox(strMessage, (Window)App.Current, false);
                                 ((MainWindow)App.Current).HideProcessingWindow(((MainWindow)App.Current).frmWait);
                                 break;
@@ -542,8 +542,8 @@ namespace AdvancedPDFEditor.Views
                         objBatchSummaryData.bIsInputFolder = bIsInputFolder;
                         objBatchSummaryData.OutPutFolder = System.IO.Path.GetDirectoryName(strOutputFolder);
                         BatchSummaryData summaryData = objBatchSummaryData;
-                        cGlobalSettings.eBatchProcess = eBatchProcess.RepairPDF;
-                        ((MainWindow)App.Current).ShowBatchSummaryWindow(this, summaryData);
+                        cGlobalSettings.eBatchProcess_0 = eBatchProcess.RepairPDF;
+                        ((MainWindow)App.Current).ShowBatchProcessSummary(this, summaryData);
                     }
                     catch (Exception ex)
                     {

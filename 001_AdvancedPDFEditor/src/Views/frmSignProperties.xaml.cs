@@ -233,7 +233,7 @@ namespace AdvancedPDFEditor.Views
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ValidateSIgnBtn.ToString(),
                     cTrackingParameters.eProductName.DigitalSignPropertiesWindow.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
 
-                ucSingleThumbNailView ucTemp = cGlobalSettings.GetUcSingleThumbNailView();
+                ucSingleThumbNailView ucTemp = cGlobalSettings.smethod_126();
                 ((ucMain)((MainWindow)App.object_0).oMain).method_90(ucTemp);
                 ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSignProperties_0, null);
 

@@ -159,21 +159,21 @@ namespace AdvancedPDFEditor.Views
         {
             // Locale codes are compared trimmed and lower-case. "it" and "ru" match more than one
             // branch, so later branches add to earlier ones.
-            if (cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "de" || cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() ==  "it")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "de" || cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() ==  "it")
                 btnOCR.Style = FindResource("btn_convert_styl_ML") as Style;
 
-            if (cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "sv" ||
-                cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "it" ||
-                cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "no")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "sv" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "it" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "no")
                 lblContentOption.Padding = lblWorksheetOption.Padding = new Thickness(0, 0, 5, 0);
 
-            if (cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "it" ||
-                cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "fi" ||
-                cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "ru")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "it" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "fi" ||
+                cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "ru")
                 rdoPage.Style = rdoFlow.Style = rdoFlowTable.Style =
                         FindResource("SettingsRadioButtonStyle_ML") as Style;
 
-            if (cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "fr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "fr")
             {
                 lblLayoutOption.Padding = new Thickness(0, 0, 5, 0);
                 // For these locales the example text also becomes the info icon's tooltip.
@@ -183,14 +183,14 @@ namespace AdvancedPDFEditor.Views
                         FindResource("SettingsRadioButtonStyle_ML") as Style;
             }
 
-            if (cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "ru")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "ru")
             {
                 rdoForEachPage.Style = rdoForEachTable.Style = rdoDocument.Style =
                         FindResource("SettingsRadioButtonStyle_ML") as Style;
                 ImgInfo.ToolTip = btnInfo.Content;
             }
 
-            if (cGlobalSettings.CurrentOfficeLocale.Trim().ToLower() == "ptbr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0().Trim().ToLower() == "ptbr")
             {
                 rdoPage.Style = rdoFlow.Style = rdoFlowTable.Style =
                         FindResource("SettingsRadioButtonStyle_ML") as Style;
@@ -842,7 +842,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 bool isOK = true;
-                var ucSingleThumbNailView = cGlobalSettings.GetSelectedSingleThumbNailViewControl();
+                var ucSingleThumbNailView = cGlobalSettings.smethod_126();
                 if (ucSingleThumbNailView != null)
                 {
                     // IsValid and the branches below append to list_2, so it is emptied before
@@ -907,7 +907,7 @@ namespace AdvancedPDFEditor.Views
 
                 cPdfDetails pdfDetails = new cPdfDetails()
                 {
-                    IsProtected = PDFActionManager.GetInstance().IsFilePasswordProtected(
+                    IsProtected = PDFActionManager.smethod_1().IsFilePasswordProtected(
                         thumbNailView.filePath),
                     filePath = thumbNailView.filePath,
                     fileName = System.IO.Path.GetFileName(thumbNailView.filePath),

@@ -32,7 +32,7 @@ namespace AdvancedPDFEditor.Views
                 // DataContext; a failure at any step is logged and leaves the DataContext unset.
                 regViewModel = new RegistrationViewModel();
                 //We are passing window's instance to viewmodel
-                regViewModel.SetPresenter(this);
+                regViewModel.RegisterActivateWindow_ = this;
                 this.DataContext = regViewModel;
                
 
@@ -155,13 +155,13 @@ namespace AdvancedPDFEditor.Views
                 {
                     // Any days-left value other than 0 or 1, negatives included, goes to the
                     // formatted header; for example 5 gives the plural message with 5 inserted.
-                    if (cGlobalSettings.GetTrialDaysLeft() == 0)
+                    if (cGlobalSettings.GetNtdr() == 0)
                         txtHeaderMsg1.Text = cResourceManager.GetString("IDS_TRIAL_ACTIVATHASEXPIRE");
 
-                    else if (cGlobalSettings.GetTrialDaysLeft() == 1)
+                    else if (cGlobalSettings.GetNtdr() == 1)
                         txtHeaderMsg1.Text = cResourceManager.GetString("IDS_REMAIN_1DAYHEADER");
                     else
-                        txtHeaderMsg1.Text = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSHEADER"), cGlobalSettings.GetTrialDaysLeft());
+                        txtHeaderMsg1.Text = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSHEADER"), cGlobalSettings.GetNtdr());
                 }
                 else if (!cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
                 {

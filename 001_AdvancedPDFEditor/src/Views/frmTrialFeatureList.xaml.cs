@@ -46,7 +46,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 registrationViewModel = new RegistrationViewModel();
-                registrationViewModel.SetView(this);
+                registrationViewModel.RegisterActivateWindow_ = this;
                 DataContext = registrationViewModel;
 
                 img2.Source = null;
@@ -138,7 +138,7 @@ namespace AdvancedPDFEditor.Views
                 // A day count equal to ndefalutActivationDays on a copy that is not activated
                 // offers to start the trial. Otherwise the button offers to continue. It is
                 // disabled only when the licence has expired while updates have not.
-                if ((!cGlobalSettings.IsLicenseActivated()) && (cGlobalSettings.GetTrialDaysRemaining() == cGlobalSettings.ndefalutActivationDays))
+                if ((!cGlobalSettings.cRegDetails.smethod_1()) && (cGlobalSettings.GetNtdr() == cGlobalSettings.smethod_118()))
                     btnFreeTrial.Content = cResourceManager.GetString("IDS_NAG_STARTTRIAL");
                 else
                     if ((!cGlobalSettings.cRegDetails.UpdateExpired() && cGlobalSettings.cRegDetails.smethod_5()) == false)
@@ -169,12 +169,12 @@ namespace AdvancedPDFEditor.Views
 
                     // Exactly one day uses the singular text. Any other count is formatted into
                     // the plural text, e.g. 5 gives the "days left" string with 5.
-                    if (cGlobalSettings.GetTrialDaysRemaining() == 1)
+                    if (cGlobalSettings.GetNtdr() == 1)
                         txt_2.Text = txt_3.Text = txt_4.Text = txt_5.Text  = string.Format(cResourceManager.GetString("IDS_ONEDAY_LEFT"), 
-                                                                cGlobalSettings.GetTrialDaysRemaining());
+                                                                cGlobalSettings.GetNtdr());
                     else
                         txt_2.Text = txt_3.Text = txt_4.Text = txt_5.Text = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSLEFT"), 
-                                                        cGlobalSettings.GetTrialDaysRemaining());
+                                                        cGlobalSettings.GetNtdr());
                     txtHeaderMsg2.Text = cResourceManager.GetString("IDS_TRIAL_ACTIVATESUBHEADER");
                     
                     
@@ -182,23 +182,23 @@ namespace AdvancedPDFEditor.Views
                     // header, and any other nonzero count gets the 1-day or n-days header. Zero
                     // gets the expired header with the upgrade subheader. The full-length test
                     // comes first, so it wins if both match.
-                    if (cGlobalSettings.GetTrialDaysRemaining() == cGlobalSettings.ndefalutActivationDays)
+                    if (cGlobalSettings.GetNtdr() == cGlobalSettings.smethod_118())
                     {
                         txtHeaderMsg1.Text = cResourceManager.GetString("IDS_TRIAL_ACTIVATEHEADER");
                         txtHeaderMsg1.FontSize = 24;
                     }
                     else
-                    if (cGlobalSettings.GetTrialDaysRemaining() == 7)
+                    if (cGlobalSettings.GetNtdr() == 7)
                     {
                         txtHeaderMsg1.Text = cResourceManager.GetString("IDS_REMAINHEADER");
                         txtHeaderMsg1.FontSize = 22;
                     }
-                    else if (cGlobalSettings.GetTrialDaysRemaining() != 0)
+                    else if (cGlobalSettings.GetNtdr() != 0)
                     {
-                        if (cGlobalSettings.GetTrialDaysRemaining() == 1)
+                        if (cGlobalSettings.GetNtdr() == 1)
                             txtHeaderMsg1.Text = cResourceManager.GetString("IDS_REMAIN_1DAYHEADER");
                         else
-                            txtHeaderMsg1.Text = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSHEADER"), cGlobalSettings.GetTrialDaysRemaining());
+                            txtHeaderMsg1.Text = string.Format(cResourceManager.GetString("IDS_REMAIN_DAYSHEADER"), cGlobalSettings.GetNtdr());
                         txtHeaderMsg1.FontSize = 22;
                     }
                     else

@@ -79,7 +79,7 @@ namespace AdvancedPDFEditor.Views
                 ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrialFeatureWithProWindow);
                 // Sent only after the close succeeds; if closing throws, no close event is
                 // reported. DaysLeft is always 0 from this window.
-                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), IsRetryReport: true, isInternet: true, nagCounter: 0, remindereventType: eReminderEventType.Close, reminderofferType: eReminderOfType.APO);
+                App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), firePixel: true, fireNagTracking: true, nagCounter: 0, remindereventType: eReminderEventType.Close, reminderofferType: eReminderOfType.APO);
             }
                 
             catch (Exception ex)
@@ -97,7 +97,7 @@ namespace AdvancedPDFEditor.Views
             ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrialFeatureWithProWindow);
             // The window is already closed when the page opens; if opening throws, the tracking
             // event below is not sent and the exception leaves this handler.
-            AppFunctions.OpenUrl(clsUrls.OpenUrlModule("https://www.pdfeditor.example/price/", false));
+            AppFunctions.smethod_1(clsUrls.AppendGC_All("https://www.pdfeditor.example/price/", false));
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Action1, reminderofferType: eReminderOfType.APO);
 
         }

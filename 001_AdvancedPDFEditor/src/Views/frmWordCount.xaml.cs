@@ -39,7 +39,7 @@ namespace AdvancedPDFEditor.Views
             InitializeComponent();
 
             // To Reflect Progress in UI
-            PDFActionManager.Instance.ProgressChange += frmWordCount_ProgressChange;
+            PDFActionManager.smethod_1().ProgressChanged += frmWordCount_ProgressChange;
         }
 
         /// <summary>
@@ -171,7 +171,7 @@ namespace AdvancedPDFEditor.Views
                     try
                     {
                         // Get word count
-                        PDFActionManager.Instance.GetWordCount(pages);
+                        PDFActionManager.smethod_1().WordCount(pages);
                     }
                     catch (Exception ex)
                     {

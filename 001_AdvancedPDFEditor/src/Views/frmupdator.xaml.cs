@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Threading;
 using AdvancedPDFEditor;
 using AdvancedPDFEditor.CheckForUpdate;
+using ccUpdate.AppClasses;
 using AdvancedPDFEditor.Properties;
 
 #endregion
@@ -28,11 +29,11 @@ namespace AdvancedPDFEditor.Views
             InitializeComponent();
             LoadLanguage();
             oUpdater = new AdvancedPDFEditor.CheckForUpdate.cUpdator();
-            oUpdater.AddHandlerForShowUpdateInitialized(new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateInitalized(oUpdater_oShowUpdateInitializedEvent));
-            oUpdater.AddHandlerUpdateFinished(new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateFinished(oUpdater_oShowUpdateFinishedEvent));
-            oUpdater.AddHandlerUpdateProgress(new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateProgress(oUpdater_oUpdateProgress));
-            oUpdater.AddHandlerUpdateTotalProgress(new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateTotalProgress(oUpdater_oUpdateProgress));
-            oUpdater.AddHandlerForUpdateTotalInitialized(new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateTotalInitialized(oUpdater_oTotalDownloadInitializedEvent));
+            oUpdater.UpdateInitalized += new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateInitalized(oUpdater_oShowUpdateInitializedEvent);
+            oUpdater.UpdateFinished += new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateFinished(oUpdater_oShowUpdateFinishedEvent);
+            oUpdater.UpdateProgress += new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateProgress(oUpdater_oUpdateProgress);
+            oUpdater.UpdateTotalProgress += new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateTotalProgress(oUpdater_oUpdateProgress);
+            oUpdater.UpdateTotalInitialized += new AdvancedPDFEditor.CheckForUpdate.cUpdator.delUpdateTotalInitialized(oUpdater_oTotalDownloadInitializedEvent);
         }
 
         private void LoadLanguage()
@@ -192,7 +193,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 cClientEnum.eUpdateStatus eUpdateStatus;
-                eUpdateStatus = oUpdater.CheckUpdate();
+                eUpdateStatus = oUpdater.CheckForUpdate();
                 switch (eUpdateStatus)
                 {
                     case cClientEnum.eUpdateStatus.UptoDate:
@@ -214,7 +215,7 @@ namespace AdvancedPDFEditor.Views
                     case cClientEnum.eUpdateStatus.NewAppUpdateAvailable:
                     case cClientEnum.eUpdateStatus.NewAppUpdateAvailableMandatory:
                         {
-                            oUpdater.DownloadInstall();
+                            oUpdater.StartDownloadUpdates();
                             break;
                         }
                     case cClientEnum.eUpdateStatus.None:

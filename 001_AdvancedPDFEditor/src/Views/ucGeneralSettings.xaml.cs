@@ -107,17 +107,17 @@ namespace AdvancedPDFEditor.Views
                 // state is still loaded below.
                 this.chkConformanceLevel.Visibility = cGlobalSettings.IsPrivateWork() ? Visibility.Visible : Visibility.Collapsed;
 
-                this.chkUpdateAutomatically.IsChecked = cGlobalSettings.GetUpdate();
-                this.chkLaunchonSystemStartup.IsChecked = cGlobalSettings.IsLaunchOnStartup();
-                this.chkExitonclose.IsChecked = cGlobalSettings.IsExitOnClose();
-                this.chkProductMsg.IsChecked = cGlobalSettings.ShowProductMessages();
-                this.chkConformanceLevel.IsChecked = cGlobalSettings.GetConformanceLevel();
+                this.chkUpdateAutomatically.IsChecked = cGlobalSettings.smethod_89();
+                this.chkLaunchonSystemStartup.IsChecked = cGlobalSettings.smethod_91();
+                this.chkExitonclose.IsChecked = cGlobalSettings.smethod_93();
+                this.chkProductMsg.IsChecked = cGlobalSettings.smethod_95();
+                this.chkConformanceLevel.IsChecked = cGlobalSettings.smethod_101();
                 this.chkVirtualPrinter.IsChecked = cGlobalSettings.IsVirtualPrinterActive();
 
                 bool bFlag;
                 // Keeps the notifier in line with the stored product-messages setting every time
                 // the page loads.
-                AppNotifier.Notifier.SetNotifierEnable(cGlobalSettings.ShowProductMessages(), out bFlag);
+                AppNotifier.Notifier.SetNotifierEnable(cGlobalSettings.smethod_95(), out bFlag);
 
                 bool isStartupUpdated;
                 // The checkboxes now hold the stored settings, so these calls start a helper only
@@ -207,7 +207,7 @@ namespace AdvancedPDFEditor.Views
                         FileName = _exePath,
                         Arguments = "/exepath\"" + _exePath + "\" " + (this.chkLaunchonSystemStartup.IsChecked.Value ? "/createstartup" : "/deletestartup"),
                         CreateNoWindow = true,
-                        Verb = cGlobalSettings.GetCommandVersion().Major < 6 ? "" : @"runas", //For Vista and above with UAC(User Account Control after installation/upgradation)
+                        Verb = cGlobalSettings.smethod_21().Major < 6 ? "" : @"runas", //For Vista and above with UAC(User Account Control after installation/upgradation)
                         WindowStyle = ProcessWindowStyle.Hidden
                     };
 
@@ -249,7 +249,7 @@ namespace AdvancedPDFEditor.Views
                             FileName = _exePath,
                             Arguments = "/exepath\"" + _exePath + "\" " + (this.chkUpdateAutomatically.IsChecked.Value ? "/createautoupdate" : "/deleteautoupdate"),
                             CreateNoWindow = true,
-                            Verb = cGlobalSettings.GetCommandVersion().Major < 6 ? "" : @"runas", //For Vista and above with UAC(User Account Control after installation/upgradation)
+                            Verb = cGlobalSettings.smethod_21().Major < 6 ? "" : @"runas", //For Vista and above with UAC(User Account Control after installation/upgradation)
                             WindowStyle = ProcessWindowStyle.Hidden
                         }
                     };
@@ -290,7 +290,7 @@ namespace AdvancedPDFEditor.Views
                         FileName = _exePath,
                         Arguments = "/exepath\"" + _exePath + "\" " + (this.chkVirtualPrinter.IsChecked.Value ? "/createvirtualprinter" : "/deletevirtualprinter"),
                         CreateNoWindow = true,
-                        Verb = cGlobalSettings.GetCommandVersion().Major < 6 ? "" : @"runas", //For Vista and above with UAC(User Account Control after installation/upgradation)
+                        Verb = cGlobalSettings.smethod_21().Major < 6 ? "" : @"runas", //For Vista and above with UAC(User Account Control after installation/upgradation)
                         WindowStyle = ProcessWindowStyle.Hidden
                     }
                 };

@@ -57,7 +57,7 @@ namespace AdvancedPDFEditor.Views
         }
         private void CloseTabIfNotLoaded()
         {
-            if (string.IsNullOrEmpty(this.string_1) && !AdvancedPDFEditor.AppClasses.PdfConvert.smethod_0().method_24((object)this))
+            if (string.IsNullOrEmpty(this.string_1) && !AdvancedPDFEditor.AppClasses.PdfConvert.GetInstance().CheckAutoPwds(this))
                 App.smethod_2((Window)App.object_0, this.TabItemID, 0);
         }
         private void PromptRepairInvalidPdf()

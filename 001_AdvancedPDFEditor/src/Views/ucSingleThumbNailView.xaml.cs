@@ -45,13 +45,13 @@ namespace AdvancedPDFEditor.Views
         public Compdfkit_Tools.PDFControl.GControl2 pdfToolControl;
 
         public System.Windows.Forms.Timer autoSelectTime = null;
-        public SingleThumbNailViewModel singleThumbNailViewModel = null;
+        public SingleThumbNailViewModel singleThumbNailViewModel_0 = null;
         private PdfBookmark selectedBookmark = null;
         string sPdfLayout = string.Empty;
         public bool isReadOnly = false;
         public bool IsSaving = false;
         public bool bSaveInProgress = false;
-        public AppClasses.cDigitalSign cDigiSignForDoc = null;
+        public AppClasses.cDigitalSign cDigitalSign_0 = null;
         public bool isEditingEnabled = false;
         public bool isThumbEdited = false;
         public bool bIsSignValidated = false;
@@ -63,10 +63,10 @@ namespace AdvancedPDFEditor.Views
         public int pageRearrange = 0;
         public int thumbDocPageNumber = 0;
         public int prevDocPageNumber = 200;
-        public eMainAction eCurrentAction = eMainAction.Views;
-        public eMainSubAction eMainSubAction = eMainSubAction.None;
-        public eLeftNavigation eLeftNav = eLeftNavigation.None;
-        public eThumbView eObjView = eThumbView.Small;
+        public eMainAction eMainAction_0 = eMainAction.Views;
+        public eMainSubAction eMainSubAction_0 = eMainSubAction.None;
+        public eLeftNavigation eLeftNavigation_0 = eLeftNavigation.None;
+        public eThumbView eThumbView_0 = eThumbView.Small;
         public bool Dontallowassembledocument = false;
         public bool Dontallowmodifycontents = false;
         public bool Dontallowmodifyannotations = false;
@@ -224,9 +224,9 @@ namespace AdvancedPDFEditor.Views
             Init();
             LoadString();
             ContentMultilingual();
-            // Assigned last because singleThumbNailViewModel is null until Init creates it. If
+            // Assigned last because singleThumbNailViewModel_0 is null until Init creates it. If
             // Init throws before that point, the DataContext becomes null.
-            this.DataContext = singleThumbNailViewModel;
+            this.DataContext = singleThumbNailViewModel_0;
         }
 
         private void LoadString()
@@ -331,9 +331,9 @@ namespace AdvancedPDFEditor.Views
                 // A background load starts only when no entry in LoadedDocuments has a key equal
                 // to DocumentIndex and a file path is known. This keeps one document from being
                 // loaded twice for the same index.
-                if (cGlobalSettings.LoadedDocuments != null ? cGlobalSettings.LoadedDocuments.Count > 0 : false)
+                if (cGlobalSettings.dictionary_0 != null ? cGlobalSettings.dictionary_0.Count > 0 : false)
                 {
-                    foreach (var vFile in cGlobalSettings.LoadedDocuments)
+                    foreach (var vFile in cGlobalSettings.dictionary_0)
                     {
                         if (vFile.Key == this.DocumentIndex)
                         {
@@ -366,7 +366,7 @@ namespace AdvancedPDFEditor.Views
             {
                 // This resets a global mode each time a panel is constructed, which affects every
                 // open panel.
-                cGlobalSettings.InsertPageMode = cClientEnum.eInsertPage.None;
+                cGlobalSettings.eInsertPage_0 = cClientEnum.eInsertPage.None;
                 textEditPanel = new PDFTextEditPanel();
 
                 editToolControl = new Compdfkit_Tools.Edit.GControl1();
@@ -382,7 +382,7 @@ namespace AdvancedPDFEditor.Views
                     this.autoSelectTime.Interval = 300;
                     this.autoSelectTime.Tick += autoFitTimerUp_Tick;
                 }
-                singleThumbNailViewModel = new SingleThumbNailViewModel();
+                singleThumbNailViewModel_0 = new SingleThumbNailViewModel();
 
                 ListViewDragManager = new AdvancedPDFEditor.CustomControls.ListViewDragDropManager<cPDFLoadDoc>(lstpdfRearranger);
                 ListViewDragManager.ListView = lstpdfRearranger;

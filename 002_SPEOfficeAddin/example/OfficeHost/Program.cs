@@ -71,11 +71,12 @@ namespace OfficeHost
             }
             Console.WriteLine("host: " + app.GetType().FullName + " opened " + file);
 
+            const string profile = @"Software\Microsoft\Office\16.0\Outlook\Profiles\OfficeHost";
             if (email)
             {
-                // Office with Outlook set up has a mail profile.
-                Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Office\16.0\Outlook\Profiles\Outlook").Close();
-                Console.WriteLine(@"host: Outlook profile present (HKCU\Software\Microsoft\Office\16.0\Outlook\Profiles\Outlook)");
+                // Office with Outlook set up has a mail profile (removed again when the host ends).
+                Registry.CurrentUser.CreateSubKey(profile).Close();
+                Console.WriteLine(@"host: Outlook profile present (HKCU\" + profile + ")");
             }
 
             // Office: load the COM add-in.
@@ -117,6 +118,8 @@ namespace OfficeHost
             user.Stop();
             ((IDTExtensibility2)connect).OnBeginShutdown(ref custom);
             ((IDTExtensibility2)connect).OnDisconnection(ext_DisconnectMode.ext_dm_HostShutdown, ref custom);
+            if (email)
+                Registry.CurrentUser.DeleteSubKeyTree(profile, false);
             return 0;
         }
 
@@ -151,8 +154,10 @@ namespace OfficeHost
                 Console.WriteLine("result: open-after-creation is off: no hand-off to the editor");
             else if (string.IsNullOrEmpty(installed))
                 Console.WriteLine(@"result: hand-off: no InstalledPath in HKCU\Software\Drarotec\Drarotec PDF Editor, so the add-in starts no editor");
+            else if (!File.Exists(Path.Combine(installed, "TelveVio.exe")))
+                Console.WriteLine($"result: hand-off: {Path.Combine(installed, "TelveVio.exe")} does not exist, so starting the editor fails (silently)");
             else
-                Console.WriteLine($"result: hand-off: {Path.Combine(installed, "TelveVio.exe")} \"{pdf.FullName}\"");
+                Console.WriteLine($"result: hand-off: the add-in starts {Path.Combine(installed, "TelveVio.exe")} \"{pdf.FullName}\"");
 
             foreach (Outlook.MailItemClass mail in Outlook.ApplicationClass.Displayed)
                 Console.WriteLine($"result: mail shown: subject '{mail.Subject}', body '{mail.Body}', attachments: {string.Join(", ", mail.Attachments.Cast<Outlook.AttachmentClass>().Select(a => a.Source))}");

@@ -167,6 +167,7 @@ namespace AdvancedPDFEditor.Views.Scanner
             {
                 App.object_0.Topmost = true;
                 this.scannerDevices = new ScannerDevices();
+                this.scannerDevices.ScanFinishedNotification += () => { _ = this.ShowFinalMessage(this.scannerDevices.savedFileName); };
                 devicesComboBox.Items.Clear();
                 List<DeviceRecord> listRec = new List<DeviceRecord>();
                 int wiaId = -1;
@@ -333,9 +334,9 @@ namespace AdvancedPDFEditor.Views.Scanner
         {
             try
             {
-                if (!this.scannerDevices.bool_0)
+                if (!this.scannerDevices.IsAcquiring)
                 {
-                    this.scannerDevices.bool_0 = true;
+                    this.scannerDevices.IsAcquiring = true;
 
                     DeviceRecord deviceRecord = (DeviceRecord)this.devicesComboBox.SelectedItem;
                     #region Scanner Properties
@@ -422,7 +423,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                 }
                 catch (System.Exception ex)
                 {
-                    Logger.cLogger_0.method_16("Error in Scan 64 bit", ex, true);
+                    cGlobalSettings.cLogger_0.method_16("Error in Scan 64 bit", ex, true);
 
                 }
 
@@ -474,7 +475,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                     }
                     catch (Exception ex1)
                     {
-                        Logger.cLogger_0.method_16("Error in Scan 32 bit", ex1, true);
+                        cGlobalSettings.cLogger_0.method_16("Error in Scan 32 bit", ex1, true);
                     }
                     finally
                     {
