@@ -65,5 +65,8 @@ namespace AdvancedPDFEditor
             get { return this.actionConvert; }
             set { this.actionConvert = value; }
         }
+
+        // The results were written beside the source files (no output folder chosen).
+        public bool OutputSourceFolder { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace AdvancedPDFEditor
 
         internal static string GetJreX64SetupUrl()
         {
-            string configuredUrl = cGlobalSettings.GetJreX64SetupUrl();
+            string configuredUrl = cGlobalSettings.smethod_137();
             if (!string.IsNullOrEmpty(configuredUrl))
             {
                 return configuredUrl;
@@ -25,7 +25,7 @@ namespace AdvancedPDFEditor
 
         internal static string GetJreX86SetupUrl()
         {
-            string configuredUrl = cGlobalSettings.GetJreX86SetupUrl();
+            string configuredUrl = cGlobalSettings.smethod_136();
             if (!string.IsNullOrEmpty(configuredUrl))
             {
                 return configuredUrl;
@@ -41,7 +41,7 @@ namespace AdvancedPDFEditor
 
         public static string GetTesseractX86Url()
         {
-            string configuredUrl = cGlobalSettings.GetTesseractX86Url();
+            string configuredUrl = cGlobalSettings.smethod_138();
             if (!string.IsNullOrEmpty(configuredUrl))
             {
                 return configuredUrl;
@@ -52,7 +52,7 @@ namespace AdvancedPDFEditor
 
         public static string GetTesseractX64Url()
         {
-            string configuredUrl = cGlobalSettings.GetTesseractX64Url();
+            string configuredUrl = cGlobalSettings.smethod_139();
             if (!string.IsNullOrEmpty(configuredUrl))
             {
                 return configuredUrl;

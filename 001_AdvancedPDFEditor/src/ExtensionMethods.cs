@@ -11,4 +11,18 @@ public static class ExtensionMethods
             LockSlim.ExitWriteLock();
     }
 
+    // The text in pieces of chunkSize characters (the last may be shorter).
+    public static System.Collections.Generic.IEnumerable<string> Split(string text, int chunkSize)
+    {
+        if (chunkSize <= 0)
+        {
+            yield return text;
+            yield break;
+        }
+        for (int i = 0; i < text.Length; i += chunkSize)
+        {
+            yield return text.Substring(i, System.Math.Min(chunkSize, text.Length - i));
+        }
+    }
+
 }

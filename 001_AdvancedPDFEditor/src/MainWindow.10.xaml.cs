@@ -23,6 +23,11 @@ namespace AdvancedPDFEditor
 		/// </summary>
 		private sealed partial class fo
 		{
+			public string string_0;
+			public string string_1;
+			public string string_2;
+			public int int_0;
+			public MainWindow mainWindow_0;
 			/// <summary>
 			/// The method_0.
 			/// </summary>
@@ -39,7 +44,7 @@ namespace AdvancedPDFEditor
 						}
 						string url1 = cGlobal.ReturnFormattedPixelURL(this.string_1, this.string_0, this.string_2, this.int_0);
 						webBrowser = new System.Windows.Forms.WebBrowser();
-						webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.mainWindow_0.method_20);
+						webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.mainWindow_0.oBrowser_DocumentCompleted);
 						webBrowser.ScriptErrorsSuppressed = true;
 						webBrowser.Navigate(url1);
 					}
@@ -235,7 +240,7 @@ namespace AdvancedPDFEditor
 						cGlobal.uboprCdpEr();
 					}
 					System.Windows.Forms.WebBrowser webBrowser = new System.Windows.Forms.WebBrowser();
-					webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.mainWindow_0.method_20);
+					webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.mainWindow_0.oBrowser_DocumentCompleted);
 					webBrowser.ScriptErrorsSuppressed = true;
 					webBrowser.Navigate(this.string_0);
 				}
@@ -470,13 +475,13 @@ namespace AdvancedPDFEditor
 									{
 										this.aoe.mainWindow_0.bool_0 = false;
 									}
-									this.aoe.mainWindow_0.OqtzvRtOrd();
+									this.aoe.mainWindow_0.ShowWindow();
 									if (((MainWindow)App.object_0).frmAlertBox_0 != null)
 									{
 										((MainWindow)App.object_0).frmAlertBox_0 = null;
 									}
 									((MainWindow)App.object_0).frmAlertBox_0 = new AdvancedPDFEditor.Views.frmAlertBox(cResourceManager.GetString("IDS_UPDATER_APP_NEWUPDATE"), MessageBoxButton.YesNo, null, false);
-									((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
+									((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
 									App.bool_10 = false;
 									if (App.bool_11)
 									{
@@ -490,7 +495,7 @@ namespace AdvancedPDFEditor
 								}
 								else
 								{
-									this.aoe.mainWindow_0.OqtzvRtOrd();
+									this.aoe.mainWindow_0.ShowWindow();
 									this.aoe.doWorkEventArgs_0.Result = true;
 								}
 								break;
@@ -500,7 +505,7 @@ namespace AdvancedPDFEditor
 								if (App.smethod_8())
 								{
 									((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_LICENSKEY_UPDATE"), (Window)App.object_0, false);
-									((MainWindow)App.object_0).method_86(Process.GetCurrentProcess().Id);
+									((MainWindow)App.object_0).RestartApp(Process.GetCurrentProcess().Id);
 								}
 								break;
 							}
@@ -689,7 +694,7 @@ namespace AdvancedPDFEditor
 				{
 					loadedDocument = new PdfLoadedDocument(this.tabItemModel_0.PdfFullPath);
 				}
-				if (!((AdvancedPDFEditor.Views.ucSingleThumbNailView)this.tabItemModel_0.TabContentControl).bool_1 ? this.mainWindow_0.method_90(loadedDocument) : true)
+				if (!((AdvancedPDFEditor.Views.ucSingleThumbNailView)this.tabItemModel_0.TabContentControl).bool_1 ? this.mainWindow_0.AddOrChangeWatermarkAsText(loadedDocument) : true)
 				{
 					System.IO.File.Copy(this.tabItemModel_0.PdfFullPath, this.string_0, true);
 				}
@@ -978,5 +983,314 @@ namespace AdvancedPDFEditor
 				saveTask = null;
 			}
 		}
+
+		#region Members the callers name (written from their calls)
+
+		/// <summary>True while the window may not start an action: the key or trial has expired (the activation
+		/// window is shown), or a wait window is open.</summary>
+		public bool method_47()
+		{
+			if (this.ApplicationShouldTrialExpire())
+			{
+				return true;
+			}
+			return this.frmWait_0 != null && this.frmWait_0.IsVisible;
+		}
+
+		/// <summary>Opens a file (or folder) in its default program; with openFolder, the folder holding it.</summary>
+		public void OpenFile(string path, bool openFolder = false)
+		{
+			try
+			{
+				if (openFolder && System.IO.File.Exists(path))
+				{
+					Process.Start("explorer.exe", "/select,\"" + path + "\"");
+				}
+				else
+				{
+					AppFunctions.smethod_1(path);
+				}
+			}
+			catch (Exception ex)
+			{
+				cGlobalSettings.cLogger_0.method_16("MainWindow:: OpenFile: ", ex, true);
+			}
+		}
+
+		/// <summary>True when no document is shown.</summary>
+		public bool FileNotAvailableMessage()
+		{
+			return cGlobalSettings.smethod_126() == null;
+		}
+
+		/// <summary>Shows or hides the page viewer while a window opened from the menu is up.</summary>
+		public void CanVisiblePDFViewer(bool visible)
+		{
+			((UserControls.ucMain)this.oMain).stkPageViewer.Visibility = visible ? Visibility.Visible : Visibility.Hidden;
+		}
+
+		/// <summary>Shows the wait window (not modal).</summary>
+		public void method_84()
+		{
+			this.frmWait_0 = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+			this.Show_Progress(this.frmWait_0, this, false);
+		}
+
+		/// <summary>Closes the wait window.</summary>
+		public void method_85()
+		{
+			if (this.frmWait_0 != null)
+			{
+				this.Progress_Close(this.frmWait_0, this);
+			}
+		}
+
+		internal Views.frmDigitalSvgPwd frmDigitalSvgPwd;
+
+		internal System.Windows.Controls.DataGrid dataGridDigitalSign;
+
+		internal static string _splitterguid;
+
+		/// <summary>A protected PDF: the permission alert.</summary>
+		public void ShowProtectedPDFMsg(Window owner)
+		{
+			this.frmPermissionAlert_0 = new Views.frmPermissionAlert();
+			this.Show_Progress(this.frmPermissionAlert_0, owner, true);
+		}
+
+		/// <summary>A document without pages.</summary>
+		private void ShowBlankContent()
+		{
+			this.method_34(cResourceManager.GetString("IDS_PAGE_BLANK"), this, false);
+		}
+
+		/// <summary>Hides the right-hand menu panel when it is open.</summary>
+		public void HideHyperLinkGrid()
+		{
+			if (!this.bool_2)
+			{
+				this.method_35(false);
+			}
+		}
+
+		/// <summary>The tray icon (object_0), made on first use with the "TrayMenu" context menu.</summary>
+		public Hardcodet.Wpf.TaskbarNotification.TaskbarIcon NotifyIcon
+		{
+			get
+			{
+				if (this.object_0 == null)
+				{
+					this.object_0 = new Hardcodet.Wpf.TaskbarNotification.TaskbarIcon();
+					((FrameworkElement)this.object_0).ContextMenu = (System.Windows.Controls.ContextMenu)this.FindResource("TrayMenu");
+				}
+				return (Hardcodet.Wpf.TaskbarNotification.TaskbarIcon)this.object_0;
+			}
+		}
+
+		/// <summary>Back to the default view after a failed switch.</summary>
+		public void fJlFhgoaCU6()
+		{
+			this.DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
+		}
+
+		/// <summary>True for the Pro edition.</summary>
+		public bool GetProductType()
+		{
+			return cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Pro;
+		}
+
+		/// <summary>The page strip of the current tab after pages came in from another PDF.</summary>
+		public void IsPageTabStripControlChanged()
+		{
+			this.DefaultSettingsforSwitchTabs(cGlobalSettings.smethod_126());
+		}
+
+		/// <summary>True when OCR may only write PDF (the OCR conversions are locked for this licence).</summary>
+		public bool IsOCRPdfToPdf()
+		{
+			return FeaturesAccessControl.IsProductLowVersion(FeaturesAccessControl.eFeaturesInApp.Tools_OCR_ScanToEdit) && !cGlobalSettings.IsAppInTrialMode();
+		}
+
+		/// <summary>Hooks the update-check worker.</summary>
+		private void method_2()
+		{
+			this.backgroundWorker_0.DoWork += this.backgroundWorker_0_DoWork;
+			this.backgroundWorker_0.RunWorkerCompleted += this.backgroundWorker_0_RunWorkerCompleted;
+		}
+
+		/// <summary>A crash file from the last run: there is no crash server here, so it is logged and kept.</summary>
+		private void UploadCrashFile(string path)
+		{
+			cGlobalSettings.cLogger_0.method_15("MainWindow:: crash file of the last run: " + path, false, true);
+		}
+
+		/// <summary>Start-up tracking event.</summary>
+		private void ActivityMonitor()
+		{
+			this.FireEventTrackingPixelInThread("applaunch");
+		}
+
+		/// <summary>Removes the files left in the program's temporary folder.</summary>
+		private void Process_SpaceOptimiser()
+		{
+			try
+			{
+				string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "TelveVio");
+				if (System.IO.Directory.Exists(folder))
+				{
+					foreach (string file in System.IO.Directory.GetFiles(folder))
+					{
+						try { System.IO.File.Delete(file); } catch (Exception) { }
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				cGlobalSettings.cLogger_0.method_16("MainWindow:: Process_SpaceOptimiser: ", ex, true);
+			}
+		}
+
+		/// <summary>The component files shipped next to the program are copied where they are used.</summary>
+		private void InstallSPCFile()
+		{
+			this.SyncAdditionalFiles();
+		}
+
+		/// <summary>Trial reminder: when the trial or the key has expired, the trial feature list is shown.</summary>
+		private void ShowReminderAndExpireNag()
+		{
+			cClientEnum.enProductStatus status = this.GetProductStatus();
+			if (status == cClientEnum.enProductStatus.TrialExpired || status == cClientEnum.enProductStatus.Expired)
+			{
+				this.Show_TrialFeatureList(this);
+			}
+		}
+
+		/// <summary>The header and registration links after the licence check.</summary>
+		private void Server_UpgradeLicense_Notification(bool registered)
+		{
+			this.Dispatcher.Invoke(new Action(this.UpdateHeaderUIData));
+			this.ChangeRegistrationLinksState(!registered);
+		}
+
+		/// <summary>Looks for an update (the update worker).</summary>
+		private void UpdateApp(bool silent)
+		{
+			this.Dispatcher.Invoke(new Action(this.method_104));
+		}
+
+		/// <summary>Clears the parameters the second instance left.</summary>
+		private void ResetInstanceParams()
+		{
+			cGlobalSettings.smethod_61("param", string.Empty, RegistryValueKind.String);
+			cGlobalSettings.InstanceParams = new List<string>();
+		}
+
+		/// <summary>The virtual printer named on the command line becomes the default printer.</summary>
+		private void AssignDefaultPrinter(string email, string driverPath, int index)
+		{
+			cGlobalSettings.cLogger_0.method_15("MainWindow:: AssignDefaultPrinter driver: " + driverPath, false, true);
+			this.AssignDefaultToSystemPrinter();
+		}
+
+		private void AssignDefaultToSystemPrinter()
+		{
+			try
+			{
+				if (string.IsNullOrEmpty(App.VirtualPrinterName))
+				{
+					return;
+				}
+				using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_Printer"))
+				{
+					foreach (System.Management.ManagementObject printer in searcher.Get())
+					{
+						if (string.Equals(Convert.ToString(printer["Name"]), App.VirtualPrinterName, StringComparison.OrdinalIgnoreCase))
+						{
+							printer.InvokeMethod("SetDefaultPrinter", null);
+						}
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				cGlobalSettings.cLogger_0.method_16("MainWindow:: AssignDefaultToSystemPrinter: ", ex, true);
+			}
+		}
+
+		/// <summary>Second instance, action 6: the file it passed is opened.</summary>
+		private void ProcessIOFile()
+		{
+			this.Dispatcher.Invoke(new Action(() => this.OpenLateState(App.InputFilePath)));
+		}
+
+		/// <summary>Second instance, action 7: open the PDF and print it.</summary>
+		private void print_pdf()
+		{
+			this.Dispatcher.Invoke(new Action(() => this.OpenLateState(App.InputPDFPath)));
+			this.Dispatcher.Invoke(new Action(this.StartPrintPDFOperation));
+		}
+
+		/// <summary>Second instance, action 8: open the PDF and show the print window.</summary>
+		private void printdialog_pdf()
+		{
+			this.Dispatcher.Invoke(new Action(() => this.OpenLateState(App.InputPDFPath)));
+			this.PrintCommand();
+		}
+
+		/// <summary>Second instance, action 9: images to PDF; the Create panel is shown.</summary>
+		private void imagestopdf()
+		{
+			this.Dispatcher.Invoke(new Action(() => { this.ShowWindow(); this.btnCreate_Click(null, null); }));
+		}
+
+		/// <summary>Second instance, action 10: the settings window.</summary>
+		private void settings_pdf()
+		{
+			this.Dispatcher.Invoke(new Action(() => this.Show_Setting(this, Views.frmSettings.enSettingsTabs.GeneralSetting)));
+		}
+
+		/// <summary>Nothing here plays sound; the call before compress and optimize has nothing to stop.</summary>
+		private void StopAudio()
+		{
+		}
+
+		/// <summary>True when the action must not start now (see method_47).</summary>
+		private bool StopActions(bool showMessage, int action)
+		{
+			return this.method_47();
+		}
+
+		/// <summary>After a batch security window: the protect/unprotect icons of the current document.</summary>
+		private void ShowSecurityInfo(Window window)
+		{
+			this.SetProtectUnprotectIcons(string.Empty);
+		}
+
+		/// <summary>True when the licence state stops a batch job (see ApplicationShouldTrialExpire).</summary>
+		private bool CheckAndShowNagWindow()
+		{
+			return this.ApplicationShouldTrialExpire();
+		}
+
+		/// <summary>The wait window is closed before the batch summary opens.</summary>
+		private void OnBeforeBatchSummary()
+		{
+			if (this.frmWait_0 != null)
+			{
+				this.Progress_Close(this.frmWait_0, this);
+			}
+		}
+
+		/// <summary>After unregistering: an open unlock-feature window is closed.</summary>
+		private void OpeningAlreadyOpennedNagWindow()
+		{
+			if (this.frmActivationUnlockFeature_0 != null)
+			{
+				this.Progress_Close(this.frmActivationUnlockFeature_0, this);
+			}
+		}
+
+		#endregion
 	}
 }

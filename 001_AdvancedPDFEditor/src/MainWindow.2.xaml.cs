@@ -1,6 +1,4 @@
-using AdvancedPDFEditor.Enums;
 using AdvancedPDFEditor.ExtendedControls;
-using AdvancedPDFEditor.IMPLEMENTATION;
 using AdvancedPDFEditor.Nags;
 using AdvancedPDFEditor.UserControls;
 using AdvancedPDFEditor.Views;
@@ -18,7 +16,6 @@ using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.ViewModel;
 using Microsoft.Win32;
 using Syncfusion.Windows.PdfViewer;
-using cGlobalSettings = AdvancedPDFEditor.IMPLEMENTATION.cGlobalSettings;
 
 namespace AdvancedPDFEditor
 {
@@ -51,7 +48,7 @@ namespace AdvancedPDFEditor
                 ucAction_Tools_0 = new ucAction_Tools();
                 ucAction_Forms_0 = new ucAction_Forms();
 
-                Thread oThreadAdditionalFile = new Thread(new ThreadStart(LoadAddtionalFileSynch));
+                Thread oThreadAdditionalFile = new Thread(new ThreadStart(SyncAdditionalFiles));
                 oThreadAdditionalFile.Name = "SyncAdditionalFiles";
                 oThreadAdditionalFile.Start();
                 if (cGlobalSettings.UnableToLoadPDFfromChrome())
@@ -80,7 +77,7 @@ namespace AdvancedPDFEditor
                 ActivityMonitor();
                 Process_SpaceOptimiser();
                 InstallSPCFile();
-                CheckForUpgrade();
+                method_104();
                 try
                 {
                     object instdate = null;
@@ -97,7 +94,7 @@ namespace AdvancedPDFEditor
                         cGlobalSettings.cLogger_0.method_15("...App.strAgentKey:...", false, true);
                         cGlobalSettings.cLogger_0.method_17("key is taken from agentkey...", false);
 
-                        DirectActivationFromAgentKey(App.string_6, string.Empty);
+                        RegisterbyCommandlineKey(App.string_6, string.Empty);
                     }
                 }
                 catch (Exception ex)
@@ -131,7 +128,7 @@ namespace AdvancedPDFEditor
                 object defaultLoadMode = Registry.GetValue(@"HKEY_CURRENT_USER\Software\Drarotec\Drarotec PDF Editor", @"erpf", 0);
                 if (Convert.ToInt32(defaultLoadMode) == 0)
                 {
-                    Thread oHelper32bit = new Thread(new ThreadStart(Helper32bitexe_Launch));
+                    Thread oHelper32bit = new Thread(new ThreadStart(RunHelper32bitApp));
                     oHelper32bit.Name = "Helper32bitexe_Launch";
                     oHelper32bit.Start();
                 }
@@ -258,7 +255,7 @@ namespace AdvancedPDFEditor
         {
             if (cGlobalSettings.cRegDetails.smethod_1() || cGlobalSettings.cRegDetails.IsActivatedEval())
             {
-                MainWindow.fk keyCheck = new MainWindow.fk();
+                (MainWindow mainWindow_0, IntPtr intptr_0, Action method_0) keyCheck = default; keyCheck.method_0 = () => keyCheck.intptr_0 = new WindowInteropHelper(keyCheck.mainWindow_0).Handle;
                 keyCheck.mainWindow_0 = this;
                 cArmadilloHelper oArmaHelper = new cArmadilloHelper();
                 keyCheck.intptr_0 = IntPtr.Zero;
@@ -280,7 +277,7 @@ namespace AdvancedPDFEditor
                         try
                         {
                             string ExpireReasonWithKeyStatus = string.Format("oArmaDilloHelper.IsKeyNeedToExpire(oKeyStatus):{0}", oArmaHelper.IsKeyNeedToExpire(oKeyStatus));
-                            KVO.ReportExpireCurrentKeyReason(AdvancedPDFEditor.IMPLEMENTATION.cGlobalSettings.Generatekvid(), ExpireReasonWithKeyStatus, KVO.ReportExpireCurrentKeyReasonType.OnLaunchHasKeyButFoundExpired);
+                            KVO.ReportExpireCurrentKeyReason(cGlobalSettings.smethod_75(), ExpireReasonWithKeyStatus, KVO.ReportExpireCurrentKeyReasonType.OnLaunchHasKeyButFoundExpired);
                         }
                         catch (Exception ex)
                         {
@@ -292,9 +289,9 @@ namespace AdvancedPDFEditor
                 }
             }
 
-            if (AdvancedPDFEditor.IMPLEMENTATION.cGlobalSettings.clsFeatureControl_0 != null)
+            if (cGlobalSettings.clsFeatureControl_0 != null)
             {
-                AdvancedPDFEditor.IMPLEMENTATION.cGlobalSettings.clsFeatureControl_0.method_10();
+                cGlobalSettings.clsFeatureControl_0.method_10();
                 App.DoFeatureControl();
             }
 
@@ -391,7 +388,7 @@ namespace AdvancedPDFEditor
 
         public void Show_TrialFeatureList(Window owner)
         {
-            MainWindow.fl flObj = new MainWindow.fl();
+            (MainWindow mainWindow_0, Window window_0, Action method_0) flObj = default; flObj.method_0 = () => { frmTrailFeatureListNew_0 = new frmTrailFeatureListNew(); frmTrailFeatureListNew_0.Owner = flObj.window_0; };
             flObj.mainWindow_0 = this;
             flObj.window_0 = owner;
             try
@@ -410,7 +407,7 @@ namespace AdvancedPDFEditor
 
         public void Show_TrialFeatureWithPro(Window owner)
         {
-            MainWindow.fm flObj = new MainWindow.fm();
+            (MainWindow mainWindow_0, Window window_0, Action method_0) flObj = default; flObj.method_0 = () => { frmTrialFeatureWIthPro_0 = new frmTrialFeatureWIthPro(); frmTrialFeatureWIthPro_0.Owner = flObj.window_0; };
             flObj.mainWindow_0 = this;
             flObj.window_0 = owner;
             try
@@ -466,7 +463,7 @@ namespace AdvancedPDFEditor
         #region FireEventTrackingPixel
         public void FireEventTrackingPixelInThread(string eventCode, params object[] args)
         {
-            MainWindow.fn _fn = new MainWindow.fn();
+            (MainWindow mainWindow_0, string string_0, object[] object_0, WaitCallback method_0) _fn = default; _fn.method_0 = state => _fn.mainWindow_0.FireEventTrackingPixelFormat(_fn.string_0, _fn.object_0);
             _fn.mainWindow_0 = this;
             _fn.string_0 = eventCode;
             _fn.object_0 = args;
@@ -646,7 +643,7 @@ namespace AdvancedPDFEditor
             {
 
                 ucSingleThumbNailView oTab = cGlobalSettings.smethod_126();
-                ((ucMain)((MainWindow)App.object_0).oMain).txtCurrentZoomPercent.Text = oTab.dblZoomPercentage.ToString();
+                ((ucMain)((MainWindow)App.object_0).oMain).txtCurrentZoomPercent.Text = oTab.int_1.ToString();
                 ((MainWindow)App.object_0).cActionAnnotate_0.IsSelected(eActionAnnotation.None);
                 ((MainWindow)App.object_0).cActionEdit_0.IsFocused(eActionEdit.None);
                 ((ucMain)((MainWindow)App.object_0).oMain).stkMain.Visibility = Visibility.Collapsed;
@@ -680,7 +677,7 @@ namespace AdvancedPDFEditor
                 }
                 cGlobalSettings.bool_1 = false;
                 oTab.singleThumbDocViewer.ForceCursor = false;
-                method_75(false);
+                UpdateSaveSaveAsOtherOptions(false);
             }
             catch (Exception ex)
             {

@@ -79,18 +79,18 @@ namespace AdvancedPDFEditor
             try
             {
                 ((TextBox)((UserControls.ucMain)((MainWindow)App.object_0).oMain).txtCurrentZoomPercent).Text = ctab.int_1.ToString();
-                ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_9(ctab.eMainAction_0, ctab);
+                ((UserControls.ucMain)((MainWindow)App.object_0).oMain).FillChildfromMenu(ctab.eMainAction_0, ctab);
                 ((UserControls.ucMain)((MainWindow)App.object_0).oMain).SelectionTypeLeftNavigate = (int)ctab.eLeftNavigation_0;
                 switch (ctab.eThumbView_0)
                 {
                     case eThumbView.Page:
-                        ((MainWindow)App.object_0).method_77(ctab.eThumbView_0);
+                        ((MainWindow)App.object_0).UpdateViezOptionPanel(ctab.eThumbView_0);
                         break;
                     case eThumbView.Outline:
-                        ((MainWindow)App.object_0).method_77(ctab.eThumbView_0);
+                        ((MainWindow)App.object_0).UpdateViezOptionPanel(ctab.eThumbView_0);
                         break;
                     case eThumbView.Annotate:
-                        ((MainWindow)App.object_0).method_77(ctab.eThumbView_0);
+                        ((MainWindow)App.object_0).UpdateViezOptionPanel(ctab.eThumbView_0);
                         break;
                 }
             }
@@ -144,7 +144,7 @@ namespace AdvancedPDFEditor
                                 ((UIElement)((MainWindow)App.object_0).ucAction_Security_0.btnAddDigiSign).IsEnabled = true;
                             else
                                 ((UIElement)((MainWindow)App.object_0).ucAction_Security_0.btnAddDigiSign).IsEnabled = false;
-                            ((MainWindow)App.object_0).method_49(ucSingleThumbNailView.method_2());
+                            ((MainWindow)App.object_0).SetProtectUnprotectIcons(ucSingleThumbNailView.method_2());
                             break;
                         }
                     case eMainAction.Annotate:
@@ -307,7 +307,7 @@ namespace AdvancedPDFEditor
                         return;
                     case "btn_settings":
                         ShowWindow();
-                        method_8(this, Views.frmSettings.enSettingsTabs.GeneralSetting);
+                        Show_Setting(this, Views.frmSettings.enSettingsTabs.GeneralSetting);
                         break;
                 }
             }
@@ -334,7 +334,7 @@ namespace AdvancedPDFEditor
                             if (((MainWindow)App.object_0).frmClose_0 != null)
                                 ((MainWindow)App.object_0).frmClose_0 = null;
                             ((MainWindow)App.object_0).frmClose_0 = new Views.frmClose();
-                            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmClose_0, null, true);
+                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmClose_0, null, true);
                         }
                         else
                         {
@@ -412,24 +412,24 @@ namespace AdvancedPDFEditor
                                 {
                                     if (App.bool_2)
                                     {
-                                        string address = clsUrls.AppendDownloadUrl(cGlobal.smethod_33(), "AfterInstall", false, false, "");
-                                        method_21(address, false);
+                                        string address = clsUrls.AppendDownloadUrl(cGlobal.AFTER_INSTALL_URL, "AfterInstall", false, false, "");
+                                        LoadUrlForTrackingSilently(address, false);
                                     }
                                 }
                                 else
                                 {
-                                    string text = clsUrls.AppendDownloadUrl(cGlobal.smethod_33(), "AfterInstall", false, false, "");
+                                    string text = clsUrls.AppendDownloadUrl(cGlobal.AFTER_INSTALL_URL, "AfterInstall", false, false, "");
                                     AppFunctions.smethod_1(text);
                                 }
                             }
                             else if (bool_5)
                             {
-                                string address2 = clsUrls.AppendDownloadUrl(cGlobal.smethod_33(), "AfterInstall", false, false, "");
-                                method_21(address2, false);
+                                string address2 = clsUrls.AppendDownloadUrl(cGlobal.AFTER_INSTALL_URL, "AfterInstall", false, false, "");
+                                LoadUrlForTrackingSilently(address2, false);
                             }
                             else
                             {
-                                string text4 = clsUrls.AppendDownloadUrl(cGlobal.smethod_33(), "AfterInstall", false, false, "");
+                                string text4 = clsUrls.AppendDownloadUrl(cGlobal.AFTER_INSTALL_URL, "AfterInstall", false, false, "");
                                 AppFunctions.smethod_1(text4);
                             }
                         }
@@ -440,18 +440,18 @@ namespace AdvancedPDFEditor
                     }
                     else if (bool_5)
                     {
-                        string url = clsUrls.AppendDownloadUrl(cGlobal.smethod_35(), "AfterUpdate", false, false, "");
-                        method_21(url, false);
+                        string url = clsUrls.AppendDownloadUrl(cGlobal.AFTER_UPDATE_URL, "AfterUpdate", false, false, "");
+                        LoadUrlForTrackingSilently(url, false);
                     }
                     else if (!cGlobalSettings.smethod_145())
                     {
-                        string text2 = clsUrls.AppendDownloadUrl(cGlobal.smethod_35(), "AfterUpdate", false, false, "");
+                        string text2 = clsUrls.AppendDownloadUrl(cGlobal.AFTER_UPDATE_URL, "AfterUpdate", false, false, "");
                         AppFunctions.smethod_1(text2);
                     }
                     else
                     {
-                        string text3 = clsUrls.AppendDownloadUrl(cGlobal.smethod_35(), "AfterUpdate", false, false, "");
-                        method_21(text3, false);
+                        string text3 = clsUrls.AppendDownloadUrl(cGlobal.AFTER_UPDATE_URL, "AfterUpdate", false, false, "");
+                        LoadUrlForTrackingSilently(text3, false);
                     }
                 }
             }
@@ -468,7 +468,7 @@ namespace AdvancedPDFEditor
                 if (((MainWindow)App.object_0).frmAlertBox_0 != null)
                     ((MainWindow)App.object_0).frmAlertBox_0 = null;
                 ((MainWindow)App.object_0).frmAlertBox_0 = new Views.frmAlertBox(string_3, MessageBoxButton.OK, window_1, bool_5);
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, window_1, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, window_1, true);
             }
             catch (Exception ex)
             {
@@ -572,7 +572,7 @@ namespace AdvancedPDFEditor
                             }.Start();
                         }
                     };
-                    Dispatcher.Invoke(delegate () { CheckForUpdate(); });
+                    Dispatcher.Invoke(delegate () { method_39(false); });
                 }
             }
             catch (Exception ex)
@@ -605,7 +605,7 @@ namespace AdvancedPDFEditor
                 {
                     Dispatcher.Invoke(delegate ()
                     {
-                        CheckForUpdate();
+                        method_39(false);
                     });
                 }
             }
@@ -651,7 +651,7 @@ namespace AdvancedPDFEditor
         {
             base.OnSourceInitialized(e);
             HwndSource hwndSource = PresentationSource.FromVisual(this) as HwndSource;
-            hwndSource.AddHook(new HwndSourceHook(method_40));
+            hwndSource.AddHook(new HwndSourceHook(WndProc));
         }
     }
 }

@@ -63,18 +63,18 @@ namespace AdvancedPDFEditor
                         if (wParam.ToInt32() == 2)
                         {
                             ResetInstanceParams();
-                            ShowSettings(this, Views.frmSettings.enSettingsTabs.GeneralSetting);
+                            Show_Setting(this, Views.frmSettings.enSettingsTabs.GeneralSetting);
                             return System.IntPtr.Zero;
                         }
                         else if (wParam.ToInt32() == 3)
                         {
-                            ShowWindow((MainWindow)this);
+                            ShowWindow();
                             return System.IntPtr.Zero;
                         }
                         else if (wParam.ToInt32() == 4)
                         {
                             AssignDefaultPrinter(App.UserEmail, App.VirtualDriverPath, -1);
-                            ShowWindow((MainWindow)this);
+                            ShowWindow();
                             return System.IntPtr.Zero;
                         }
                         else if (wParam.ToInt32() == 6)
@@ -270,7 +270,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                this.Dispatcher.Invoke(new Action(ChangeRegistrationLinksStateInner));
+                this.Dispatcher.Invoke(new Action(UpdateHeaderUIData));
             }
             catch (Exception ex)
             {
@@ -407,11 +407,11 @@ namespace AdvancedPDFEditor
                     System.Drawing.Printing.PageSettings pageSettings = new System.Drawing.Printing.PageSettings();
                     pageSettings.PrinterSettings = printDialog.PrinterSettings;
                     System.Drawing.Printing.PrinterResolution printerResolution = new System.Drawing.Printing.PrinterResolution();
-                    if (thumbNailView.IsDraftQuality)
+                    if (thumbNailView.bool_13)
                     {
                         printerResolution.Kind = System.Drawing.Printing.PrinterResolutionKind.Low;
                     }
-                    else if (thumbNailView.IsHighQuality)
+                    else if (thumbNailView.bool_14)
                     {
                         printerResolution.Kind = System.Drawing.Printing.PrinterResolutionKind.High;
                     }
@@ -471,11 +471,11 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (cGlobalSettings.dictionary_0[thumbNailView.GetDocumentKey()] != null)
+                if (cGlobalSettings.dictionary_0[thumbNailView.method_0()] != null)
                 {
-                    if (thumbNailView.IsLocked && string.IsNullOrEmpty(thumbNailView.UnlockPassword))
+                    if (thumbNailView.bool_12 && string.IsNullOrEmpty(thumbNailView.string_2))
                     {
-                        this.Dispatcher.Invoke(new Action(thumbNailView.showPasswordDialogBox));
+                        this.Dispatcher.Invoke(new Action(thumbNailView.RefreshTabSession));
                         if (((MainWindow)App.object_0).int_0 == 3)
                             return;
 
@@ -488,10 +488,10 @@ namespace AdvancedPDFEditor
                     try
                     {
                         pdfDocument = new PdfDocument();
-                        if (thumbNailView.IsPasswordProtected)
-                            pdfLoadedDocument = new PdfLoadedDocument(thumbNailView.GetFilePath(), thumbNailView.Password);
+                        if (thumbNailView.bool_0)
+                            pdfLoadedDocument = new PdfLoadedDocument(thumbNailView.method_2(), thumbNailView.string_1);
                         else
-                            pdfLoadedDocument = new PdfLoadedDocument(thumbNailView.GetFilePath());
+                            pdfLoadedDocument = new PdfLoadedDocument(thumbNailView.method_2());
 
 
                         if (pdfLoadedDocument.Pages.Count == 1)
@@ -552,19 +552,19 @@ namespace AdvancedPDFEditor
                             if (((MainWindow)App.object_0).frmClose_0 != null)
                                 ((MainWindow)App.object_0).frmClose_0 = null;
                             ((MainWindow)App.object_0).frmClose_0 = new Views.frmClose();
-                            ((MainWindow)App.object_0).ShowOverlay(((MainWindow)App.object_0).frmClose_0, null, true);
+                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmClose_0, null, true);
                         }
                         else
                         {
                             App.smethod_0();
-                            ((MainWindow)App.object_0).ExitApplication();
+                            ((MainWindow)App.object_0).method_32();
                         }
                     }
                 }
                 else
                 {
                     App.smethod_0();
-                    ((MainWindow)App.object_0).ExitApplication();
+                    ((MainWindow)App.object_0).method_32();
                 }
 
             }
@@ -577,12 +577,12 @@ namespace AdvancedPDFEditor
         {
             if (!cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
             {
-                ((MainWindow)App.object_0).ShowLogin((Window)App.object_0);
+                ((MainWindow)App.object_0).Show_Activation((Window)App.object_0);
                 return true;
             }
             if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.smethod_5())
             {
-                ((MainWindow)App.object_0).ShowLogin((Window)App.object_0);
+                ((MainWindow)App.object_0).Show_Activation((Window)App.object_0);
                 return true;
             }
             return false;
@@ -628,7 +628,7 @@ namespace AdvancedPDFEditor
             try
             {
                 var item = cGlobalSettings.smethod_126();
-                if (item != null && item.IsPasswordProtected)
+                if (item != null && item.bool_0)
                 {
                     ((MainWindow)App.object_0).ucAction_Security_0.btnProtect.IsEnabled = false;
                     ((MainWindow)App.object_0).ucAction_Security_0.btnUnprotect.IsEnabled = true;

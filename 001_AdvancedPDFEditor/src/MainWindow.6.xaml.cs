@@ -42,7 +42,7 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                     ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
-                    this.method_75(false);
+                    this.UpdateSaveSaveAsOtherOptions(false);
                     ucSingleThumbNail = cGlobalSettings.smethod_126();
                     if (((MainWindow)App.object_0).oMain.SaveAndReload(ucSingleThumbNail))
                     {
@@ -64,7 +64,7 @@ namespace AdvancedPDFEditor
                         return;
                 }
                 else
-                    this.ShowMainAction(eMainAction.Convert, (UserControl)((MainWindow)App.object_0).ucAction_Convert_0);
+                    this.SetSelectionTypeAndAdd(eMainAction.Convert, (UserControl)((MainWindow)App.object_0).ucAction_Convert_0);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ConvertPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
@@ -91,7 +91,7 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                     ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
-                    this.method_75(false);
+                    this.UpdateSaveSaveAsOtherOptions(false);
                     ucSingleThumbNail = cGlobalSettings.smethod_126();
                     if (((MainWindow)App.object_0).oMain.SaveAndReload(ucSingleThumbNail))
                     {
@@ -113,7 +113,7 @@ namespace AdvancedPDFEditor
                         return;
                 }
                 else
-                    this.ShowMainAction(eMainAction.Security, (UserControl)((MainWindow)App.object_0).ucAction_Security_0);
+                    this.SetSelectionTypeAndAdd(eMainAction.Security, (UserControl)((MainWindow)App.object_0).ucAction_Security_0);
                 cTracking cTracking0 = App.cTracking_0;
                 string button = cTrackingParameters.eUTM_BTN_TYPE.SecureMenuBtn.ToString();
                 eProductName = cTrackingParameters.eProductName.MainWindow;
@@ -144,7 +144,7 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                     ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
-                    this.method_75(false);
+                    this.UpdateSaveSaveAsOtherOptions(false);
                     ucSingleThumbNail = cGlobalSettings.smethod_126();
                     if (!((MainWindow)App.object_0).oMain.SaveAndReload(ucSingleThumbNail))
                         return;
@@ -163,7 +163,7 @@ namespace AdvancedPDFEditor
                         ((MainWindow)App.object_0).frmSignatureList_0.Close();
                 }
                 else
-                    this.ShowMainAction(eMainAction.Forms, (UserControl)((MainWindow)App.object_0).ucAction_Forms_0);
+                    this.SetSelectionTypeAndAdd(eMainAction.Forms, (UserControl)((MainWindow)App.object_0).ucAction_Forms_0);
                 cTracking cTracking0 = App.cTracking_0;
                 string button = cTrackingParameters.eUTM_BTN_TYPE.FormsBtn.ToString();
                 eProductName = cTrackingParameters.eProductName.MainWindow;
@@ -191,7 +191,7 @@ namespace AdvancedPDFEditor
                 ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
                 ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                 ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
-                this.method_75(false);
+                this.UpdateSaveSaveAsOtherOptions(false);
                 if (!((MainWindow)App.object_0).oMain.SaveAndReload(ucSingleThumbNail))
                     return;
                 ((PdfDocumentView)ucSingleThumbNail.singleThumbDocViewer).AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
@@ -209,7 +209,7 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).frmSignatureList_0.Close();
             }
             else
-                this.ShowMainAction(eMainAction.Tools, (UserControl)((MainWindow)App.object_0).ucAction_Tools_0);
+                this.SetSelectionTypeAndAdd(eMainAction.Tools, (UserControl)((MainWindow)App.object_0).ucAction_Tools_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ToolsMenuBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
         }
 
@@ -230,13 +230,13 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
                     ((MainWindow)App.object_0).btnFile.Visibility = Visibility.Visible;
-                    this.method_75(false);
+                    this.UpdateSaveSaveAsOtherOptions(false);
                     if (((MainWindow)App.object_0).oMain.SaveAndReload(ucSingleThumbNail))
                     {
                         ((PdfDocumentView)ucSingleThumbNail.singleThumbDocViewer).AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
                         this.SelectionType = 15;
                         ucSingleThumbNail.eMainAction_0 = eMainAction.Merge;
-                        ((MainWindow)App.object_0).oMain.method_8(null, null);
+                        ((MainWindow)App.object_0).oMain.btnCombine_Click(null, null);
                         ((MainWindow)App.object_0).oMain.stkMain.Visibility = Visibility.Collapsed;
                         ((MainWindow)App.object_0).oMain.stkEdit.Visibility = Visibility.Collapsed;
                         if (!((MainWindow)App.object_0).oMain.bool_1)
@@ -247,7 +247,7 @@ namespace AdvancedPDFEditor
                 }
                 else
                 {
-                    ((MainWindow)App.object_0).oMain.method_8(null, null);
+                    ((MainWindow)App.object_0).oMain.btnCombine_Click(null, null);
                     ((MainWindow)App.object_0).oMain.grdBottom.Visibility = Visibility.Visible;
                     ((MainWindow)App.object_0).oMain.grdDropImage.Visibility = Visibility.Collapsed;
                 }
@@ -276,7 +276,7 @@ namespace AdvancedPDFEditor
                     ucSingleThumbNail = (AdvancedPDFEditor.Views.ucSingleThumbNailView)null;
                 }
                 else
-                    this.ShowMainAction(eMainAction.Views, (UserControl)null);
+                    this.SetSelectionTypeAndAdd(eMainAction.Views, (UserControl)null);
             }
             catch (Exception ex)
             {
@@ -302,7 +302,7 @@ namespace AdvancedPDFEditor
                     ucSingleThumbNail = (AdvancedPDFEditor.Views.ucSingleThumbNailView)null;
                 }
                 else
-                    this.ShowMainAction(eMainAction.Views, (UserControl)null);
+                    this.SetSelectionTypeAndAdd(eMainAction.Views, (UserControl)null);
             }
             catch (Exception ex)
             {
@@ -328,7 +328,7 @@ namespace AdvancedPDFEditor
                     ucSingleThumbNail = (AdvancedPDFEditor.Views.ucSingleThumbNailView)null;
                 }
                 else
-                    this.ShowMainAction(eMainAction.Views, (UserControl)null);
+                    this.SetSelectionTypeAndAdd(eMainAction.Views, (UserControl)null);
             }
             catch (Exception ex)
             {
@@ -354,7 +354,7 @@ namespace AdvancedPDFEditor
                     ucSingleThumbNail = (AdvancedPDFEditor.Views.ucSingleThumbNailView)null;
                 }
                 else
-                    this.ShowMainAction(eMainAction.Views, (UserControl)null);
+                    this.SetSelectionTypeAndAdd(eMainAction.Views, (UserControl)null);
             }
             catch (Exception ex)
             {
@@ -462,7 +462,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (((MainWindow)App.object_0).method_100())
+                if (((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                     return;
                 ((MainWindow)App.object_0).oMain.method_43(cClientEnum.eConvertExtensions.pdf1a);
             }

@@ -9,19 +9,12 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using AdvancedPDFEditor.AppClasses;
-using AdvancedPDFEditor.Controls;
 using AdvancedPDFEditor.Nags;
 using AdvancedPDFEditor.Properties;
 using AdvancedPDFEditor.UserControls;
-using AdvancedPDFEditor.ViewModels;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
-using AdvancedPDFEditor.ProductUpdates;
-using AdvancedPDFEditor.Nags.Common_Classes;
-using AdvancedPDFEditor.UserControls.Annotations;
-using AdvancedPDFEditor.AppClasses.Tools;
 using static AdvancedPDFEditor.Views.clsProcess;
-using AdvancedPDFEditor.UserControls.SettingsControl;
 
 namespace AdvancedPDFEditor
 {
@@ -163,7 +156,7 @@ namespace AdvancedPDFEditor
                             ((MainWindow)App.object_0).frmPrintPreview_0 = null;
 
                         ((MainWindow)App.object_0).frmPrintPreview_0 = new AdvancedPDFEditor.Views.frmPrintPreview();
-                        ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmPrintPreview_0, (Window)App.object_0, true);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmPrintPreview_0, (Window)App.object_0, true);
                     }
                 }
             }
@@ -226,7 +219,7 @@ namespace AdvancedPDFEditor
                 btn_upgradertofullver.Visibility = System.Windows.Visibility.Collapsed;
                 stkUpgradeStandard.Visibility = System.Windows.Visibility.Collapsed;
 
-                switch (((MainWindow)App.object_0).GetTrialOrRegStatus())
+                switch (((MainWindow)App.object_0).GetProductStatus())
                 {
                     case cClientEnum.enProductStatus.Trial:
                     case cClientEnum.enProductStatus.TrialExpired:
@@ -275,13 +268,13 @@ namespace AdvancedPDFEditor
 
         private void Img_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            OpenAboutWindow(Application.Current.MainWindow);
+            Show_AboutUs(Application.Current.MainWindow);
         }
 
         private void btn_upgradertofullver_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).SetNagActionLogging(cTrackingParameters.eNagName.Homepagetopright.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
-            OpenRegistration(Application.Current.MainWindow);
+            ((MainWindow)App.object_0).method_56(cTrackingParameters.eNagName.Homepagetopright.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+            Show_Activation(Application.Current.MainWindow);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString());
         }
 
@@ -354,8 +347,8 @@ namespace AdvancedPDFEditor
                         object smallImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("small_viewSelDrawingImage");
                         object mediumImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("medium_viewDrawingImage");
                         object largeImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("large_viewDrawingImage");
-                        thumbView.nWidth = 200;
-                        thumbView.nHeight = 200;
+                        thumbView.int_3 = 200;
+                        thumbView.int_4 = 200;
 
                         ChangeThumbView(thumbView);
 
@@ -370,8 +363,8 @@ namespace AdvancedPDFEditor
                         object smallImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("small_viewDrawingImage");
                         object mediumImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("medium_viewSelDrawingImage");
                         object largeImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("large_viewDrawingImage");
-                        thumbView.nWidth = 300;
-                        thumbView.nHeight = 300;
+                        thumbView.int_3 = 300;
+                        thumbView.int_4 = 300;
                         ChangeThumbView(thumbView);
                         ((MainWindow)App.object_0).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
                         ((MainWindow)App.object_0).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
@@ -384,8 +377,8 @@ namespace AdvancedPDFEditor
                         object smallImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("small_viewDrawingImage");
                         object mediumImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("medium_viewDrawingImage");
                         object largeImageDrawing = System.Windows.Application.Current.MainWindow.TryFindResource("large_viewSelDrawingImage");
-                        thumbView.nWidth = 500;
-                        thumbView.nHeight = 500;
+                        thumbView.int_3 = 500;
+                        thumbView.int_4 = 500;
                         ChangeThumbView(thumbView);
                         ((MainWindow)App.object_0).ucAction_Pages_0.btnSmallView.Tag = (ImageSource)smallImageDrawing;
                         ((MainWindow)App.object_0).ucAction_Pages_0.btnMediumView.Tag = (ImageSource)mediumImageDrawing;
@@ -402,7 +395,7 @@ namespace AdvancedPDFEditor
                 ucSingleThumbNailView.singleThumbNailViewModel_0.pdfPages != null)
                 ucSingleThumbNailView.singleThumbNailViewModel_0.pdfPages.All(
                     p => (p.source = cThumbNailProvider.GetThumbnailFromPDFPage(p.filepath, p.pdfPageNo,
-                    ucSingleThumbNailView.nWidth, ucSingleThumbNailView.nHeight)) != null);
+                    ucSingleThumbNailView.int_3, ucSingleThumbNailView.int_4)) != null);
         }
 
         internal void ShowBatchProtectForm(System.Windows.Window window)
@@ -415,7 +408,7 @@ namespace AdvancedPDFEditor
                 cGlobalSettings.eBatchProcess_0 = eBatchProcess.Protect;
                 frmBatchProtect frmBatchProtect = new frmBatchProtect();
                 frmBatchProtect.Owner = window;
-                ShowDialogWindow(frmBatchProtect, window, true);
+                Show_Progress(frmBatchProtect, window, true);
                 ShowSecurityInfo(frmBatchProtect);
             }
             catch (Exception ex)
@@ -433,7 +426,7 @@ namespace AdvancedPDFEditor
                 cGlobalSettings.eBatchProcess_0 = eBatchProcess.Unprotect;
                 frmBatchUnprotect frmBatchUnprotect = new frmBatchUnprotect();
                 frmBatchUnprotect.Owner = window;
-                ShowDialogWindow(frmBatchUnprotect, window, true);
+                Show_Progress(frmBatchUnprotect, window, true);
                 ShowSecurityInfo(frmBatchUnprotect);
 
             }
@@ -451,7 +444,7 @@ namespace AdvancedPDFEditor
                 {
                     ((MainWindow)App.object_0).frmBatchCompress_0 = new AdvancedPDFEditor.Views.frmBatchCompress();
                     ((MainWindow)App.object_0).frmBatchCompress_0.bHomePageDefault = true;
-                    ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmBatchCompress_0, null, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchCompress_0, null, true);
                 }
             }
             catch (Exception ex)
@@ -469,17 +462,17 @@ namespace AdvancedPDFEditor
                     Version ibVersion = cGlobalSettings.smethod_21();
                     if (ibVersion.Major >= 10)
                     {
-                        if (CheckNetwork())
+                        if (method_55())
                         {
                             ComPdfKit.Init_Setting();
                             cGlobalSettings.isSwitch = false;
                             ((MainWindow)App.object_0).frmBatchOCR_0 = new AdvancedPDFEditor.Views.frmBatchOCR();
                             ((MainWindow)App.object_0).frmBatchOCR_0.bHomePageDefault = true;
-                            ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmBatchOCR_0, null, true);
+                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchOCR_0, null, true);
                         }
                     }
                     else
-                        ((MainWindow)App.object_0).CreateNotification(cResourceManager.GetString("IDS_PERFORM_OCR_OSERR"), Application.Current.MainWindow);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_PERFORM_OCR_OSERR"), Application.Current.MainWindow);
                 }
             }
             catch (Exception ex)

@@ -120,7 +120,7 @@ namespace AdvancedPDFEditor
                     regGota.SetValue("Key", string.Empty);
                 cGlobalSettings.cRegDetails.smethod_2(false);
                 cGlobalSettings.cRegDetails.SetOfflineActivation(false);
-                Dispatcher.Invoke(UpdateNaggingFeatureControls);
+                Dispatcher.Invoke(UpdateHeaderUIData);
                 Dispatcher.Invoke(OpeningAlreadyOpennedNagWindow);
                 SetUnregisteredActivationValues("0", HardwareHash.GetUserHardwareHash(), "0", "0");
             }
@@ -204,7 +204,7 @@ namespace AdvancedPDFEditor
             try
             {
                 ((MainWindow)App.object_0).frmDocumentPropeties_0 = new frmDocumentPropeties();
-                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).frmDocumentPropeties_0, null, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmDocumentPropeties_0, null, true);
             }
             catch (Exception ex)
             {
@@ -217,7 +217,7 @@ namespace AdvancedPDFEditor
             try
             {
                 ((MainWindow)App.object_0).frmSaveAsOther_0 = new frmSaveAsOther();
-                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).frmSaveAsOther_0, null, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmSaveAsOther_0, null, true);
             }
 
             catch (Exception ex)
@@ -285,10 +285,10 @@ namespace AdvancedPDFEditor
                 {
                     ucSingleThumbDocview.singleThumbDocViewer.Visibility = Visibility.Visible;
                     ucSingleThumbDocview.comViewer.Visibility = Visibility.Collapsed;
-                    if (!ucSingleThumbDocview.bIsPasswordRemoved)
-                        loadDoc = new PdfLoadedDocument(ucSingleThumbDocview.GetFilepath());
+                    if (!ucSingleThumbDocview.bool_0)
+                        loadDoc = new PdfLoadedDocument(ucSingleThumbDocview.method_2());
                     else
-                        loadDoc = new PdfLoadedDocument(ucSingleThumbDocview.GetFilepath(), ucSingleThumbDocview.strOldPassword);
+                        loadDoc = new PdfLoadedDocument(ucSingleThumbDocview.method_2(), ucSingleThumbDocview.string_1);
 
                     ms = new MemoryStream();
                     loadDoc.Save(ms);
@@ -296,12 +296,12 @@ namespace AdvancedPDFEditor
                     if (ucSingleThumbDocview.singleThumbDocViewer.IsLoaded)
                         ucSingleThumbDocview.singleThumbDocViewer.Unload();
 
-                    if (!ucSingleThumbDocview.bIsPasswordRemoved)
+                    if (!ucSingleThumbDocview.bool_0)
                         ucSingleThumbDocview.singleThumbDocViewer.Load(ms);
                     else
-                        ucSingleThumbDocview.singleThumbDocViewer.Load(ms, ucSingleThumbDocview.strOldPassword);
+                        ucSingleThumbDocview.singleThumbDocViewer.Load(ms, ucSingleThumbDocview.string_1);
 
-                    cGlobalSettings.dictionary_0[ucSingleThumbDocview.GetFilename()] = ucSingleThumbDocview.singleThumbDocViewer.LoadedDocument;
+                    cGlobalSettings.dictionary_0[ucSingleThumbDocview.method_0()] = ucSingleThumbDocview.singleThumbDocViewer.LoadedDocument;
                     ucSingleThumbDocview.setPdfPages(null);
                 }
                 else
@@ -311,7 +311,7 @@ namespace AdvancedPDFEditor
                     var textViewer = ucSingleThumbDocview.textEditPanel;
                     if (textViewer != null)
                         textViewer.SetControl(null);
-                    ucSingleThumbDocview.comViewer.Zoom(Convert.ToDouble(ucSingleThumbDocview.iZoomPercent) / 100.0);
+                    ucSingleThumbDocview.comViewer.Zoom(Convert.ToDouble(ucSingleThumbDocview.int_1) / 100.0);
                 }
 
                 cGlobalSettings.ShowReloadMessage();
@@ -335,14 +335,14 @@ namespace AdvancedPDFEditor
             {
 
                 ucSingleThumbNailView ucSingleThumbDocview = cGlobalSettings.smethod_126();
-                if (ucSingleThumbDocview.bIsPasswordProtected && string.IsNullOrEmpty(ucSingleThumbDocview.strPassword))
+                if (ucSingleThumbDocview.bool_0 && string.IsNullOrEmpty(ucSingleThumbDocview.string_1))
                 {
                     ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowPasswordPrompt(ucSingleThumbDocview));
 
                     if (((MainWindow)App.object_0).int_0 == 3)
                     {
                         if (((MainWindow)App.object_0).frmWait_0 != null)
-                            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
 
                         return;
                     }
@@ -350,7 +350,7 @@ namespace AdvancedPDFEditor
                 cGlobalSettings.cLogger_0.method_17("Going to Open Form...");
                 ((MainWindow)App.object_0).frmCreateDigiSIgn_0 = null;
                 ((MainWindow)App.object_0).frmCreateDigiSIgn_0 = new frmCreateDigiSIgn();
-                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).frmCreateDigiSIgn_0, null, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCreateDigiSIgn_0, null, true);
 
             }
             catch (Exception ex)
@@ -543,7 +543,7 @@ namespace AdvancedPDFEditor
                                         if (showMessages)
                                             ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowActivationSuccessMessage());
                                         if (((MainWindow)App.object_0) != null)
-                                            ((MainWindow)App.object_0).CallLandingWindow(true);
+                                            ((MainWindow)App.object_0).method_108();
                                         int iOptionValue = 0;
 
                                         if (cGlobalSettings.cRegDetails.smethod_1())
@@ -570,7 +570,7 @@ namespace AdvancedPDFEditor
                                     if (showMessages)
                                         ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowKeyVerifiedMessage());
                                     if (((MainWindow)App.object_0) != null)
-                                        ((MainWindow)App.object_0).CallLandingWindow(true);
+                                        ((MainWindow)App.object_0).method_108();
 
                                     cGlobalSettings.smethod_61(cGlobalSettings.strActivatedRegValueName, "1",
                                         Microsoft.Win32.RegistryValueKind.String);
@@ -586,7 +586,7 @@ namespace AdvancedPDFEditor
                             else
                             {
                                 cClientEnum.ACTIVATION_MESSAGES uiActivateMessage = (cClientEnum.ACTIVATION_MESSAGES)Enum.Parse(typeof(cClientEnum.ACTIVATION_MESSAGES), ((int)keyActionTaken).ToString());
-                                string MessageActivation = cGlobal.GetKeyActivationMessage(uiActivateMessage);
+                                string MessageActivation = cGlobal.GetActivationMessage(uiActivateMessage);
                                 if (showMessages)
                                     ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowActivationMessage(MessageActivation));
                                 cGlobalSettings.cLogger_0.method_17(MessageActivation, true);
@@ -600,7 +600,7 @@ namespace AdvancedPDFEditor
                                 Microsoft.Win32.RegistryValueKind.String);
                             cGlobalSettings.smethod_172();
                             if (App.object_0 != null)
-                                ((MainWindow)App.object_0).CallLandingWindow(true);
+                                ((MainWindow)App.object_0).method_108();
                             if (showMessages)
                                 ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowRegisteredMessage());
                             return;
@@ -620,7 +620,7 @@ namespace AdvancedPDFEditor
                                     Microsoft.Win32.RegistryValueKind.String);
                                 cGlobalSettings.smethod_172();
                                 if (App.object_0 != null)
-                                    ((MainWindow)App.object_0).CallLandingWindow(true);
+                                    ((MainWindow)App.object_0).method_108();
                                 return;
                             }
                         }
@@ -647,7 +647,7 @@ namespace AdvancedPDFEditor
             {
                 if (cGlobalSettings.cRegDetails.smethod_1() && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Standard && AppFunctions.smethod_46())
                 {
-                    ((MainWindow)App.object_0).CallStandardEditionWindow((Window)App.object_0);
+                    ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0);
                     return true;
                 }
             }

@@ -1,16 +1,5 @@
-using AdvancedPDFEditor._2_Preflight;
-using AdvancedPDFEditor.Handler;
-using AdvancedPDFEditor.Helper.Feature;
-using AdvancedPDFEditor.Helper.SendingFeedback;
 using AdvancedPDFEditor.UserControls;
 using AdvancedPDFEditor.Views;
-using AdvancedPDFEditor.Views.Annotate;
-using AdvancedPDFEditor.Views.Convert;
-using AdvancedPDFEditor.Views.Forms;
-using AdvancedPDFEditor.Views.PageTab;
-using AdvancedPDFEditor.Views.Security;
-using AdvancedPDFEditor.Views.Security.RemoveSecurity;
-using AdvancedPDFEditor.Workflow;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using Microsoft.Win32.TaskScheduler;
 using System;
@@ -30,16 +19,10 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media.Effects;
 using System.Windows.Shell;
-using AdvancedPDFEditor.Views.Forms.Flatten;
-using APDFEditor.Common;
 using System.ComponentModel;
 using AdvancedPDFEditor.ViewModel;
-using AdvancedPDFEditor.ViewModels;
-using csPDFEditor.Export;
-using AdvancedPDFEditor.ViewModels.Dialogs;
 using System.Web.Script.Serialization;
 using ComPDFKit.PDFDocument;
-using AdvancedPDFEditor.UserControls.LookUps;
 using static AdvancedPDFEditor.Convert;
 
 namespace AdvancedPDFEditor
@@ -216,7 +199,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                method_96();
+                RunHelper32bitApp();
             }
             catch (Exception ex)
             {
@@ -225,7 +208,7 @@ namespace AdvancedPDFEditor
         }
         private void method_103()
         {
-            OqtzvRtOrd();
+            ShowWindow();
         }
 
         private void method_104()
@@ -244,7 +227,7 @@ namespace AdvancedPDFEditor
             try
             {
                 cGlobalSettings.cLogger_0.method_15("...param actrefresh loaded...", false, true);
-                method_6(string.Empty);
+                Check_KeyStatus(string.Empty);
             }
             catch (Exception ex)
             {
@@ -323,7 +306,7 @@ namespace AdvancedPDFEditor
                 (oHome as ucHome).method_2();
             if ((App.object_0 != null))
             {
-                (App.object_0 as MainWindow).method_72();
+                (App.object_0 as MainWindow).UpdateHeaderUIData();
             }
         }
         private void method_109()

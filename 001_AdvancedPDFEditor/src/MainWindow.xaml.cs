@@ -265,7 +265,7 @@ namespace AdvancedPDFEditor
                     try
                     {
                         cGlobalSettings.cLogger_0.method_15("...param actrefresh loaded...", false, true);
-                        method_6(string.Empty);
+                        Check_KeyStatus(string.Empty);
                         Environment.Exit(0);
                     }
                     catch (Exception ex)
@@ -603,7 +603,7 @@ namespace AdvancedPDFEditor
                         // With neither bool_14 nor WiWnhiBprs set, the only start-up action is
                         // opening Settings on the General tab, and only when App.bool_12 is set.
                         if (App.bool_12)
-                            method_8(this, Views.frmSettings.enSettingsTabs.GeneralSetting);
+                            Show_Setting(this, Views.frmSettings.enSettingsTabs.GeneralSetting);
                     }
                     else
                     {
@@ -612,7 +612,7 @@ namespace AdvancedPDFEditor
                         App.cTracking_0.method_0(App.string_2, App.string_1, true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                         if (App.WiWnhiBprs)
                             method_56(App.string_1, App.string_2, -1);
-                        method_9(this);
+                        Show_ActivationWithKey(this);
                     }
                 }
 

@@ -226,7 +226,7 @@ namespace AdvancedPDFEditor
                 (App.object_0).frmBlankpageSettings_0 = null;
             (App.object_0).frmBlankpageSettings_0 = new frmBlankpageSettings();
             (App.object_0).frmBlankpageSettings_0.method_1(cClientEnum.eInsertMode.Blank);
-            (App.object_0).method_23(App.object_0.frmBlankpageSettings_0, null, true);
+            (App.object_0).Show_Progress(App.object_0.frmBlankpageSettings_0, null, true);
         }
         #endregion
         #region Insert from PDF
@@ -260,7 +260,7 @@ namespace AdvancedPDFEditor
                     {
                         (App.object_0).frmBatchPassword_0 = null;
                         (App.object_0).frmBatchPassword_0 = new frmBatchPassword(pdfDetails_1);
-                        (App.object_0).method_23(App.object_0.frmBatchPassword_0, null, true);
+                        (App.object_0).Show_Progress(App.object_0.frmBatchPassword_0, null, true);
                     }
                     (App.object_0).method_84();
                     pdfDetails_1.IsProtected = true;
@@ -268,7 +268,7 @@ namespace AdvancedPDFEditor
                     (App.object_0).method_85();
 
                     if (!string.IsNullOrEmpty(pdfDetails_1.password))
-                        (App.object_0).method_23(App.object_0.frmInsertFromPdf_0, null, true);
+                        (App.object_0).Show_Progress(App.object_0.frmInsertFromPdf_0, null, true);
                 }
                 else
                 {
@@ -279,7 +279,7 @@ namespace AdvancedPDFEditor
                     ldDoc = null;
                     (App.object_0).frmInsertFromPdf_0.method_3(pdfDetails_1);
                     (App.object_0).method_85();
-                    (App.object_0).method_23(App.object_0.frmInsertFromPdf_0, null, true);
+                    (App.object_0).Show_Progress(App.object_0.frmInsertFromPdf_0, null, true);
                 }
             }
         }
@@ -337,7 +337,7 @@ namespace AdvancedPDFEditor
                     PdfTextWebLink pdfTextWebLink_0 = new PdfTextWebLink();
                     x += 40;
                     y += 6;
-                    pdfTextWebLink_0.Url = clsUrls.AppendDownloadUrl(cGlobal.smethod_3(), "SPE_Watermark", false, false, "");
+                    pdfTextWebLink_0.Url = clsUrls.AppendDownloadUrl(cGlobal.PRODUCT_BUY_NOW, "SPE_Watermark", false, false, "");
                     pdfTextWebLink_0.Text = "Remove\r\nWatermark";
                     pdfTextWebLink_0.Pen = new PdfPen(System.Drawing.Color.White);
                     pdfTextWebLink_0.Font = font_0;
@@ -498,10 +498,10 @@ namespace AdvancedPDFEditor
             (App.object_0).Dispatcher.Invoke(() =>
             {
                 ucSingleThumbNailView_0.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
-                (App.object_0).method_24((App.object_0).frmWait_0, null);
-                (App.object_0).method_24((App.object_0).frmProtect_0, null);
+                (App.object_0).Progress_Close((App.object_0).frmWait_0, null);
+                (App.object_0).Progress_Close((App.object_0).frmSetPasswordWithRestriction_0, null);
                 (App.object_0).frmWait_0 = null;
-                (App.object_0).frmProtect_0 = null;
+                (App.object_0).frmSetPasswordWithRestriction_0 = null;
             });
         }
         #endregion

@@ -1,5 +1,4 @@
 using AdvancedPDFEditor.AppClasses;
-using AdvancedPDFEditor.CloudStrorageManagement;
 using AdvancedPDFEditor.Views;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -54,14 +53,14 @@ namespace AdvancedPDFEditor
 
                 (App.object_0 as MainWindow).frmAlertBox_0 = null;
                 (App.object_0 as MainWindow).frmAlertBox_0 = new frmAlertBox(cResourceManager.GetString("IDS_REMOVEMSG"), System.Windows.MessageBoxButton.YesNo);
-                (App.object_0 as MainWindow).method_23((App.object_0 as MainWindow).frmAlertBox_0, App.object_0, true);
+                (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmAlertBox_0, App.object_0, true);
 
                 if ((App.object_0 as MainWindow).int_0 != 0)
                     return;
 
                 (App.object_0 as MainWindow).frmWait_0 = null;
                 (App.object_0 as MainWindow).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"));
-                (App.object_0 as MainWindow).method_23((App.object_0 as MainWindow).frmWait_0, App.object_0, false);
+                (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmWait_0, App.object_0, false);
                 (App.object_0 as MainWindow).IsEnabled = true;
                 foreach (var item in models)
                 {
@@ -124,14 +123,14 @@ namespace AdvancedPDFEditor
                 });
 
                 cGlobalSettings.smethod_127();
-                (App.object_0 as MainWindow).method_24((App.object_0 as MainWindow).frmWait_0, null);
+                (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmWait_0, null);
                 (App.object_0 as MainWindow).IsEnabled = true;
             }
             catch (Exception)
             {
                 (App.object_0 as MainWindow).Dispatcher.Invoke(() =>
                 {
-                    (App.object_0 as MainWindow).method_24((App.object_0 as MainWindow).frmWait_0, null);
+                    (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmWait_0, null);
                     (App.object_0 as MainWindow).IsEnabled = true;
                 });
             }
@@ -182,13 +181,13 @@ namespace AdvancedPDFEditor
                 {
                     (App.object_0 as MainWindow).frmAlertBox_0 = null;
                     (App.object_0 as MainWindow).frmAlertBox_0 = new frmAlertBox(cResourceManager.GetString("IDS_REMOVEMSG"), System.Windows.MessageBoxButton.YesNo);
-                    (App.object_0 as MainWindow).method_23((App.object_0 as MainWindow).frmAlertBox_0, App.object_0, true);
+                    (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmAlertBox_0, App.object_0, true);
 
                     if ((App.object_0 as MainWindow).int_0 != 0)
                         return;
                     (App.object_0 as MainWindow).frmWait_0 = null;
                     (App.object_0 as MainWindow).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"));
-                    (App.object_0 as MainWindow).method_23((App.object_0 as MainWindow).frmWait_0, App.object_0, false);
+                    (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmWait_0, App.object_0, false);
                     (App.object_0 as MainWindow).IsEnabled = true;
                     foreach (var item in models)
                     {
@@ -241,7 +240,7 @@ namespace AdvancedPDFEditor
                     });
 
                     cGlobalSettings.smethod_127();
-                    (App.object_0 as MainWindow).method_24((App.object_0 as MainWindow).frmWait_0, null);
+                    (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmWait_0, null);
                     (App.object_0 as MainWindow).IsEnabled = true;
                 }
                 else
@@ -253,7 +252,7 @@ namespace AdvancedPDFEditor
             {
                 (App.object_0 as MainWindow).Dispatcher.Invoke(() =>
                 {
-                    (App.object_0 as MainWindow).method_24((App.object_0 as MainWindow).frmWait_0, null);
+                    (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmWait_0, null);
                     (App.object_0 as MainWindow).IsEnabled = true;
                 });
             }
@@ -289,7 +288,7 @@ namespace AdvancedPDFEditor
                     }
                 });
 
-                ucSingleThumbNailView?.BtnUndo_Click(null, null);
+                if (ucSingleThumbNailView != null) ((MainWindow)App.object_0).oHeader.btnUndo_Click(null, null);
             }
             catch (Exception ex)
             {

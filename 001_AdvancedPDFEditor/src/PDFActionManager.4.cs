@@ -50,10 +50,10 @@ namespace AdvancedPDFEditor
                     selectedpages = pdfPages.Where(x => x.IsSelectedOption).ToList();
                     if (selectedpages != null && selectedpages.Count > 0)
                     {
-                        if (((MainWindow)App.object_0).frmWait != null)
-                            ((MainWindow)App.object_0).frmWait = null;
-                        ((MainWindow)App.object_0).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                        ((MainWindow)App.object_0).OpenChildWindow(((MainWindow)App.object_0).frmWait, (System.Windows.Window)App.object_0, false);
+                        if (((MainWindow)App.object_0).frmWait_0 != null)
+                            ((MainWindow)App.object_0).frmWait_0 = null;
+                        ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
                         ((MainWindow)App.object_0).IsEnabled = true;
                         foreach (var pageresult in selectedpages)
                         {
@@ -92,13 +92,13 @@ namespace AdvancedPDFEditor
                                     if (pdfDocumentView.IsLoaded)
                                         pdfDocumentView.Unload();
                                     Thread.Sleep(10);
-                                    if (singleThumView.IsEncryptedPDf == false)
+                                    if (singleThumView.bool_0 == false)
                                         pdfDocumentView.Load(memoryStream);
                                     else
-                                        pdfDocumentView.Load(memoryStream, singleThumView.Password);
+                                        pdfDocumentView.Load(memoryStream, singleThumView.string_1);
                                     pdfDocumentView.LoadedDocument.FileStructure.IncrementalUpdate = false;
                                     pdfDocumentView.LoadedDocument.FileStructure.Version = pdfVersion;
-                                    cGlobalSettings.dictionary_0[singleThumView.GetId()] = pdfDocumentView.LoadedDocument;
+                                    cGlobalSettings.dictionary_0[singleThumView.method_0()] = pdfDocumentView.LoadedDocument;
                                 }
                                 catch (Exception ae)
                                 {
@@ -109,12 +109,12 @@ namespace AdvancedPDFEditor
                         cGlobalSettings.smethod_127();
                         foreach (int pageId in pageRotations)
                             UpdatePageThumbnail(pageId);
-                        ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                         ((MainWindow)App.object_0).IsEnabled = true;
                     }
                  else
                  {
-                        ((MainWindow)App.object_0).Display_Notification(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.object_0, false);
                    }
                 }
             }
@@ -122,7 +122,7 @@ namespace AdvancedPDFEditor
             {
                 ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                 {
-                    ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                     ((MainWindow)App.object_0).IsEnabled = true;
                 }));
             }
@@ -158,10 +158,10 @@ namespace AdvancedPDFEditor
                     selectedpages = pdfPages.Where(x => x.IsSelectedOption).ToList();
                     if (selectedpages != null && selectedpages.Count > 0)
                     {
-                        if (((MainWindow)App.object_0).frmWait != null)
-                            ((MainWindow)App.object_0).frmWait = null;
-                        ((MainWindow)App.object_0).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                        ((MainWindow)App.object_0).OpenChildWindow(((MainWindow)App.object_0).frmWait, (System.Windows.Window)App.object_0, false);
+                        if (((MainWindow)App.object_0).frmWait_0 != null)
+                            ((MainWindow)App.object_0).frmWait_0 = null;
+                        ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
                         ((MainWindow)App.object_0).IsEnabled = true;
                         foreach (var pageresult in selectedpages)
                         {
@@ -204,13 +204,13 @@ namespace AdvancedPDFEditor
                                         if (pdfDocumentView.IsLoaded)
                                             pdfDocumentView.Unload();
                                         Thread.Sleep(10);
-                                        if (singleThumView.IsEncryptedPDf == false)
+                                        if (singleThumView.bool_0 == false)
                                             pdfDocumentView.Load(memoryStream);
                                         else
-                                            pdfDocumentView.Load(memoryStream, singleThumView.Password);
+                                            pdfDocumentView.Load(memoryStream, singleThumView.string_1);
                                         pdfDocumentView.LoadedDocument.FileStructure.IncrementalUpdate = false;
                                         pdfDocumentView.LoadedDocument.FileStructure.Version = pdfVersion;
-                                        cGlobalSettings.dictionary_0[singleThumView.GetId()] = pdfDocumentView.LoadedDocument;
+                                        cGlobalSettings.dictionary_0[singleThumView.method_0()] = pdfDocumentView.LoadedDocument;
                                     }
                                     catch (Exception ae)
                                     {
@@ -227,13 +227,13 @@ namespace AdvancedPDFEditor
                             UpdatePageThumbnail(pageId);
                         cGlobalSettings.smethod_127();
 
-                        ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                         ((MainWindow)App.object_0).IsEnabled = true;
                         
                     }
                     else
                     {
-                        ((MainWindow)App.object_0).Display_Notification(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECTPAGES_ROTATE"), (System.Windows.Window)App.object_0, false);
                     }
                 }
             }
@@ -241,7 +241,7 @@ namespace AdvancedPDFEditor
             {
                 ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                 {
-                    ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                     ((MainWindow)App.object_0).IsEnabled = true;
                 }));
             }
@@ -272,10 +272,10 @@ namespace AdvancedPDFEditor
                 if (tabitem != null)
                 {
                     singleThumView = (ucSingleThumbNailView)tabitem.TabContentControl;
-                    if (!singleThumView.IsEncryptedPDf)
-                        pdfDocumentLoaded = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(singleThumView.GetPath());
+                    if (!singleThumView.bool_0)
+                        pdfDocumentLoaded = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(singleThumView.method_2());
                     else
-                        pdfDocumentLoaded = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(singleThumView.GetPath(), singleThumView.Password);
+                        pdfDocumentLoaded = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(singleThumView.method_2(), singleThumView.string_1);
                     var version = pdfDocumentLoaded.FileStructure.Version;
                     pdfDocumentView = (Syncfusion.Windows.PdfViewer.PdfDocumentView)singleThumView.singleThumbDocViewer;
 
@@ -289,15 +289,15 @@ namespace AdvancedPDFEditor
                     diff = ien.ToList();
                     string fileName1 = string.Empty;
                     string newfileName = string.Empty;
-                    string root = Path.Combine(Path.GetDirectoryName(singleThumView.GetPath()), "Split");
+                    string root = Path.Combine(Path.GetDirectoryName(singleThumView.method_2()), "Split");
                     if (!Directory.Exists(root))
                         Directory.CreateDirectory(root);
-                    string fileName = Path.GetFileNameWithoutExtension(singleThumView.GetPath());
+                    string fileName = Path.GetFileNameWithoutExtension(singleThumView.method_2());
                     Directory.CreateDirectory(Path.Combine(root, fileName));
-                    if (((MainWindow)App.object_0).frmWait != null)
-                        ((MainWindow)App.object_0).frmWait = null;
-                    ((MainWindow)App.object_0).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                    ((MainWindow)App.object_0).OpenChildWindow(((MainWindow)App.object_0).frmWait, (System.Windows.Window)App.object_0, false);
+                    if (((MainWindow)App.object_0).frmWait_0 != null)
+                        ((MainWindow)App.object_0).frmWait_0 = null;
+                    ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
                     ((MainWindow)App.object_0).IsEnabled = true;
                     await Task.Run(() =>
                     {
@@ -308,7 +308,7 @@ namespace AdvancedPDFEditor
                                 int pageIndex = diff[i];
                                 pdfDocument.ImportPage(pdfDocumentLoaded, pageIndex - 1);
                             }
-                            newfileName = Path.GetFileNameWithoutExtension(singleThumView.GetPath()) + "_Part1.pdf";
+                            newfileName = Path.GetFileNameWithoutExtension(singleThumView.method_2()) + "_Part1.pdf";
                             fileName1 = Path.Combine(Path.Combine(root, fileName), newfileName);
                             pdfDocument.FileStructure.IncrementalUpdate = false;
                             pdfDocument.FileStructure.Version = version;
@@ -327,7 +327,7 @@ namespace AdvancedPDFEditor
                                 int pageIndex = pages[i];
                                 pdfDocument.ImportPage(pdfDocumentLoaded, pageIndex - 1);
                             }
-                            newfileName = Path.GetFileNameWithoutExtension(singleThumView.GetPath()) + "_Part2.pdf";
+                            newfileName = Path.GetFileNameWithoutExtension(singleThumView.method_2()) + "_Part2.pdf";
                             fileName1 = Path.Combine(Path.Combine(root, fileName), newfileName);
                             pdfDocument.FileStructure.IncrementalUpdate = false;
                             pdfDocument.FileStructure.Version = version;
@@ -347,17 +347,17 @@ namespace AdvancedPDFEditor
                         catch (Exception ae)
                         {
                             cGlobalSettings.cLogger_0.method_16("PDFActionManager::SpiltviaCustomPagesInner:", ae, true);
-                            ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                             ((MainWindow)App.object_0).IsEnabled = true;
                         }
                     }).ConfigureAwait(true);
-                    ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                     ((MainWindow)App.object_0).IsEnabled = true;
-                    if (((MainWindow)App.object_0).nagConfirmation != null)
-                        ((MainWindow)App.object_0).nagConfirmation = null;
-                    ((MainWindow)App.object_0).nagConfirmation = new NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
-                    ((MainWindow)App.object_0).nagConfirmation.Configure(false);
-                    ((MainWindow)App.object_0).OpenChildWindow(((MainWindow)App.object_0).nagConfirmation, (System.Windows.Window)App.object_0, true);
+                    if (((MainWindow)App.object_0).nagConfirmation_0 != null)
+                        ((MainWindow)App.object_0).nagConfirmation_0 = null;
+                    ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
+                    ((MainWindow)App.object_0).nagConfirmation_0.Configure(false);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0, (System.Windows.Window)App.object_0, true);
                 }
             }
             catch (Exception ae)
@@ -365,7 +365,7 @@ namespace AdvancedPDFEditor
                 cGlobalSettings.cLogger_0.method_16("PDFActionManager::SpiltviaCustomPages:", ae, true);
                 ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                 {
-                    ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmWait, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                     ((MainWindow)App.object_0).IsEnabled = true;
                 }));
             }

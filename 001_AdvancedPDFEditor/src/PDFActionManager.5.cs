@@ -2,7 +2,6 @@ using AdvancedPDFEditor.AppClasses;
 using AdvancedPDFEditor.Nags;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
-using AdvancedPDFEditor.Views.ThumbNailActions;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Interactive;
@@ -100,10 +99,10 @@ namespace AdvancedPDFEditor
                 ucSingleThumbNailView = cGlobalSettings.smethod_126();
                 pdfview = (PdfDocumentView)ucSingleThumbNailView.singleThumbDocViewer;
 
-                if (ucSingleThumbNailView.isdPasswordEnabled)
-                    pdfLoadedDocument1 = new PdfLoadedDocument(ucSingleThumbNailView.CurrentFilePath, ucSingleThumbNailView.CurrentPassword);
+                if (ucSingleThumbNailView.bool_0)
+                    pdfLoadedDocument1 = new PdfLoadedDocument(ucSingleThumbNailView.method_2(), ucSingleThumbNailView.string_1);
                 else
-                    pdfLoadedDocument1 = new PdfLoadedDocument(ucSingleThumbNailView.CurrentFilePath);
+                    pdfLoadedDocument1 = new PdfLoadedDocument(ucSingleThumbNailView.method_2());
 
                 pdfVersion = pdfLoadedDocument1.FileStructure.Version;
 
@@ -114,15 +113,15 @@ namespace AdvancedPDFEditor
 
                 ((MainWindow)App.object_0).frmWait_0 = null;
                 ((MainWindow)App.object_0).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.GetString("IDS_WAIT"), (System.Windows.Window)null);
-                ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
 
                 ((UIElement)App.object_0).IsEnabled = true;
 
-                root = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView.CurrentFilePath), "Split");
+                root = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView.method_2()), "Split");
                 if (!Directory.Exists(root))
                     Directory.CreateDirectory(root);
 
-                fileName = Path.GetFileNameWithoutExtension(ucSingleThumbNailView.CurrentFilePath);
+                fileName = Path.GetFileNameWithoutExtension(ucSingleThumbNailView.method_2());
                 Directory.CreateDirectory(Path.Combine(root, fileName));
                 await Task.Run(() =>
                 {
@@ -138,7 +137,7 @@ namespace AdvancedPDFEditor
                             EndIndex += pageGroup;
                             if (EndIndex > pdfLoadedDocument1.Pages.Count - 1)
                                 EndIndex = pdfLoadedDocument1.Pages.Count - 1;
-                            fiName = Path.GetFileNameWithoutExtension(ucSingleThumbNailView.CurrentFilePath) + "_Part" + pageCount + ".pdf";
+                            fiName = Path.GetFileNameWithoutExtension(ucSingleThumbNailView.method_2()) + "_Part" + pageCount + ".pdf";
                             destinationFilePath = Path.Combine(Path.Combine(root, fileName), fiName);
 
 
@@ -166,13 +165,13 @@ namespace AdvancedPDFEditor
                     }
                 });
 
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)null);
                 ((UIElement)App.object_0).IsEnabled = true;
 
                 ((MainWindow)App.object_0).nagConfirmation_0 = null;
                 ((MainWindow)App.object_0).nagConfirmation_0 = new AdvancedPDFEditor.Nags.NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
                 ((MainWindow)App.object_0).nagConfirmation_0.method_1(false);
-                ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).nagConfirmation_0, (System.Windows.Window)App.object_0, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0, (System.Windows.Window)App.object_0, true);
             }
             catch (Exception ex)
             {
@@ -221,9 +220,9 @@ namespace AdvancedPDFEditor
                         newPdf.Save(temp);
                         newPdf = null;
                     }
-                    if (Directory.Exists(ucSingleThumbNailView_0.method_3()))
+                    if (Directory.Exists(Path.GetDirectoryName(ucSingleThumbNailView_0.method_2())))
                     {
-                        string s = Path.Combine(ucSingleThumbNailView_0.method_3(), cGlobalSettings.smethod_88(cpdfLoadDoc_0.CompleteStatusMessage));
+                        string s = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView_0.method_2()), cGlobalSettings.smethod_88(cpdfLoadDoc_0.CompleteStatusMessage));
 
                         if (cGlobalSettings.Encrypted_OriginalFile)
                         {
@@ -240,7 +239,7 @@ namespace AdvancedPDFEditor
                 {
                     try
                     {
-                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)null);
+                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)null);
                         ((UIElement)App.object_0).IsEnabled = true;
                         App.glEnOxfulL.FfafIhnHwLD.method_19(temp);
                         ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
@@ -282,13 +281,13 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).frmWait_0 = null;
 
                 ((MainWindow)App.object_0).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.GetString("IDS_WAIT"), (System.Windows.Window)null);
-                ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0);
                 ((UIElement)App.object_0).IsEnabled = true;
 
-                string root = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView_0.CurrentFilePath), "Split");
+                string root = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView_0.method_2()), "Split");
                 if (!Directory.Exists(root))
                     Directory.CreateDirectory(root);
-                string fileName = Path.GetFileNameWithoutExtension(ucSingleThumbNailView_0.CurrentFilePath);
+                string fileName = Path.GetFileNameWithoutExtension(ucSingleThumbNailView_0.method_2());
 
                 await Task.Run(() =>
                 {
@@ -301,7 +300,7 @@ namespace AdvancedPDFEditor
                         EndIndex += pageGroup;
                         if (EndIndex > pdfLoadedDocument.Pages.Count - 1)
                             EndIndex = pdfLoadedDocument.Pages.Count - 1;
-                        fiName = Path.GetFileNameWithoutExtension(ucSingleThumbNailView_0.CurrentFilePath) + "_Part" + pageCount + ".pdf";
+                        fiName = Path.GetFileNameWithoutExtension(ucSingleThumbNailView_0.method_2()) + "_Part" + pageCount + ".pdf";
                         destinationFilePath = Path.Combine(root, fiName);
 
                         pdfdocument.FileStructure.IncrementalUpdate = false;
@@ -357,7 +356,7 @@ namespace AdvancedPDFEditor
             {
                 ((MainWindow)App.object_0).frmWait_0 = null;
                 ((MainWindow)App.object_0).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.GetString("IDS_WAIT"), (System.Windows.Window)null);
-                ((MainWindow)App.object_0).ShowDialogWindow(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
                 ((UIElement)App.object_0).IsEnabled = true;
             }));
 
@@ -438,7 +437,7 @@ namespace AdvancedPDFEditor
                     }
                     ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() =>
                     {
-                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)null);
+                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)null);
                         ((UIElement)App.object_0).IsEnabled = true;
                         List<cCommentDetails> cCommentDetailses = ((MainWindow)App.object_0).observableCollection_4.Where<cCommentDetails>((Func<cCommentDetails, bool>)(x => x.Auther != null)).ToList<cCommentDetails>();
                         if (cCommentDetailses != null && cCommentDetailses.Count > 0)
@@ -491,7 +490,7 @@ namespace AdvancedPDFEditor
 
                 pdfLoadedPageCollection = pdfDocumentView.LoadedDocument.Pages;
 
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
 
                 ((UIElement)App.object_0).IsEnabled = true;
 

@@ -52,9 +52,9 @@ namespace AdvancedPDFEditor
                         }
                         App.object_0.Dispatcher.Invoke(() =>
                         {
-                            App.object_0.frmWordCountWindow.txtPie.Visibility = System.Windows.Visibility.Visible;
-                            App.object_0.frmWordCountWindow.txtcharCount.Visibility = System.Windows.Visibility.Visible;
-                            App.object_0.frmWordCountWindow.txtcharCount.Text = System.Convert.ToString(CharCount) + " " + cResourceManager.GetString("IDS_GWN_CHAR");
+                            App.object_0.frmWordCount_0.txtPie.Visibility = System.Windows.Visibility.Visible;
+                            App.object_0.frmWordCount_0.txtcharCount.Visibility = System.Windows.Visibility.Visible;
+                            App.object_0.frmWordCount_0.txtcharCount.Text = System.Convert.ToString(CharCount) + " " + cResourceManager.GetString("IDS_GWN_CHAR");
                         });
                     }
                     catch (Exception ex)
@@ -81,20 +81,20 @@ namespace AdvancedPDFEditor
                 if (ucSingleThumbNailView != null)
                 {
                     pdfDocumentView = (PdfDocumentView)ucSingleThumbNailView.singleThumbDocViewer;
-                    if (ucSingleThumbNailView.bIsFromConvert)
-                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath(), ucSingleThumbNailView.strPassword);
+                    if (ucSingleThumbNailView.bool_0)
+                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.method_2(), ucSingleThumbNailView.string_1);
                     else
-                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath());
-                    if (App.object_0.frmWaitWindow != null)
+                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.method_2());
+                    if (App.object_0.frmWait_0 != null)
                     {
-                        App.object_0.frmWaitWindow = null;
+                        App.object_0.frmWait_0 = null;
                     }
-                    App.object_0.frmWaitWindow = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                    App.object_0.ShowWaitWindow(App.object_0.frmWaitWindow, App.object_0, false);
+                    App.object_0.frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    App.object_0.Show_Progress(App.object_0.frmWait_0, App.object_0, false);
                     App.object_0.IsEnabled = true;
 
                     await Task.Run(() => RemoveWaterMark_Inner(tmp, pdfLoadedDocument));
-                    pdfLoadedDocument.Save(ucSingleThumbNailView.GetCurrentDocumentPath());
+                    pdfLoadedDocument.Save(ucSingleThumbNailView.method_2());
 
                     for (int i = 0; i < pdfLoadedDocument.Pages.Count; i++)
                     {
@@ -110,7 +110,7 @@ namespace AdvancedPDFEditor
                     System.Threading.Thread.Sleep(10);
                     pdfDocumentView.Load(pdfLoadedDocument);
 
-                    App.object_0.CloseWaitWindow(App.object_0.frmWaitWindow, null);
+                    App.object_0.Progress_Close(App.object_0.frmWait_0, null);
                 }
             }
             catch (Exception ex)
@@ -155,29 +155,29 @@ namespace AdvancedPDFEditor
                 if (ucSingleThumbNailView != null)
                 {
                     pdfDocumentView = (PdfDocumentView)ucSingleThumbNailView.singleThumbDocViewer;
-                    if (ucSingleThumbNailView.bIsFromConvert)
-                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath(), ucSingleThumbNailView.strPassword);
+                    if (ucSingleThumbNailView.bool_0)
+                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.method_2(), ucSingleThumbNailView.string_1);
                     else
-                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.GetCurrentDocumentPath());
+                        pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.method_2());
 
-                    if (App.object_0.frmWaitWindow != null)
+                    if (App.object_0.frmWait_0 != null)
                     {
-                        App.object_0.frmWaitWindow = null;
+                        App.object_0.frmWait_0 = null;
                     }
-                    App.object_0.frmWaitWindow = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                    App.object_0.ShowWaitWindow(App.object_0.frmWaitWindow, App.object_0, false);
+                    App.object_0.frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    App.object_0.Show_Progress(App.object_0.frmWait_0, App.object_0, false);
                     App.object_0.IsEnabled = false;
 
                     await Task.Run(() => CropPdf_Inner(tmp, pdfLoadedDocument, ucSingleThumbNailView));
 
-                    App.object_0.CloseWaitWindow(App.object_0.frmWaitWindow, App.object_0);
+                    App.object_0.Progress_Close(App.object_0.frmWait_0, App.object_0);
                     App.object_0.IsEnabled = true;
                 }
             }
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("PDFActionManager:: CropPdf: ", ex);
-                App.object_0.CloseWaitWindow(App.object_0.frmWaitWindow, App.object_0);
+                App.object_0.Progress_Close(App.object_0.frmWait_0, App.object_0);
                 App.object_0.IsEnabled = true;
             }
         }
@@ -247,9 +247,9 @@ namespace AdvancedPDFEditor
                     }
                 }
 
-                string strFileName = Path.GetDirectoryName(thumbNailView.GetCurrentDocumentPath());
-                string fileName = Path.GetFileNameWithoutExtension(thumbNailView.GetCurrentDocumentPath());
-                string strFinalPath = Path.Combine(Path.GetDirectoryName(thumbNailView.GetCurrentDocumentPath()), fileName);
+                string strFileName = Path.GetDirectoryName(thumbNailView.method_2());
+                string fileName = Path.GetFileNameWithoutExtension(thumbNailView.method_2());
+                string strFinalPath = Path.Combine(Path.GetDirectoryName(thumbNailView.method_2()), fileName);
                 string outStr = App.object_0.oMain.GetFileNameWhenfilealreadyexist(strFinalPath);
                 //save document
                 pdfDocument.Save(outStr);
@@ -261,12 +261,12 @@ namespace AdvancedPDFEditor
                         TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                         if (tabItemModel != null)
                         {
-                            if (App.object_0.oMultiTabView != null)
-                                App.object_0.oMultiTabView.tabControl.SelectedIndex = tabItemModel.TabItemID - 1;
+                            if (App.object_0.ucMultiTabView_0 != null)
+                                App.object_0.ucMultiTabView_0.tabControl.SelectedIndex = tabItemModel.TabItemID - 1;
                             else
                             {
-                                App.object_0.oMultiTabView = new ucMultiTabView();
-                                App.object_0.oMain.grdTab.Children.Add(App.object_0.oMultiTabView);
+                                App.object_0.ucMultiTabView_0 = new ucMultiTabView();
+                                App.object_0.oMain.grdTab.Children.Add(App.object_0.ucMultiTabView_0);
                             }
                         }
 

@@ -39,13 +39,13 @@ namespace AdvancedPDFEditor
                     return;
                 Syncfusion.Pdf.Parsing.PdfLoadedDocument loadedDocument = null;
                 // Encrypted documents are opened with the owner password kept on the view.
-                if (!view.IsEncryptedDocument)
-                    loadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(view.GetPath());
+                if (!view.bool_0)
+                    loadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(view.method_2());
                 else
-                    loadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(view.GetPath(), view.strOwnerPassword);
+                    loadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(view.method_2(), view.string_1);
                 bool isImageFound = false;
-                string directoryName = Path.GetDirectoryName(view.GetPath());
-                string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(view.GetPath());
+                string directoryName = Path.GetDirectoryName(view.method_2());
+                string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(view.method_2());
                 // Example: C:\Docs\report.pdf gives the folder C:\Docs\report. A folder that
                 // already exists is reused.
                 string imageExtractionpath = Path.Combine(directoryName, fileNameWithoutExtension);
@@ -62,12 +62,12 @@ namespace AdvancedPDFEditor
                    });
                     return;
                 }
-                ((MainWindow)App.object_0).frmExtractImages = null;
+                ((MainWindow)App.object_0).frmExtractImages_0 = null;
 
-                ((MainWindow)App.object_0).frmExtractImages = new Views.frmExtractImages();
-                ((MainWindow)App.object_0).frmExtractImages.outPath = imageExtractionpath;
-                ((MainWindow)App.object_0).frmExtractImages.method_1(Path.GetFileName(view.GetPath()));
-                ((MainWindow)App.object_0).frmExtractImages.Show();
+                ((MainWindow)App.object_0).frmExtractImages_0 = new Views.frmExtractImages();
+                ((MainWindow)App.object_0).frmExtractImages_0.outPath = imageExtractionpath;
+                ((MainWindow)App.object_0).frmExtractImages_0.method_1(Path.GetFileName(view.method_2()));
+                ((MainWindow)App.object_0).frmExtractImages_0.Show();
 
                 // The page loop runs on a worker thread, so every UI update goes through
                 // Dispatcher.Invoke.
@@ -113,11 +113,11 @@ namespace AdvancedPDFEditor
                                         {
                                             try
                                             {
-                                                ((MainWindow)App.object_0).frmExtractImages.method_3(percentage, c);
+                                                ((MainWindow)App.object_0).frmExtractImages_0.method_3(percentage, c);
                                             }
                                             catch (Exception ex)
                                             {
-                                                PDFUtility.cGlobalSettings.cLogger_0.method_16("ExtractPDfImages:", ex, true);
+                                                cGlobalSettings.cLogger_0.method_16("ExtractPDfImages:", ex, true);
                                             }
 
                                         });
@@ -133,7 +133,7 @@ namespace AdvancedPDFEditor
                     {
                         // Any failure ends the loop for the remaining pages. Images already saved
                         // stay in the folder.
-                        PDFUtility.cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ExtractImages:", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ExtractImages:", ex, true);
                         Application.Current.Dispatcher.Invoke(() =>
                         {
                             ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_DAMAGEDPDFFILE"), (Window)App.object_0, false);
@@ -148,8 +148,8 @@ namespace AdvancedPDFEditor
                 });
                 // This runs after the await, on the UI thread. The form is closed whether the loop
                 // finished, was cancelled or failed.
-                if (((MainWindow)App.object_0).frmExtractImages != null)
-                    ((MainWindow)App.object_0).frmExtractImages.Close();
+                if (((MainWindow)App.object_0).frmExtractImages_0 != null)
+                    ((MainWindow)App.object_0).frmExtractImages_0.Close();
                 if (isImageFound)
                     ((MainWindow)App.object_0).method_51(imageExtractionpath, true);
                 else
@@ -164,17 +164,17 @@ namespace AdvancedPDFEditor
                     }
                     catch (Exception ex)
                     {
-                        PDFUtility.cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ExtractImages:Unable to delete folder", ex, true);
+                        cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ExtractImages:Unable to delete folder", ex, true);
                     }
                 }
 
             }
             catch (Exception ex)
             {
-                PDFUtility.cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ExtractImages: ", ex, true);
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ExtractImages: ", ex, true);
                 // The progress form is also closed when an error occurs outside the worker.
-                if (((MainWindow)App.object_0).frmExtractImages != null)
-                    ((MainWindow)App.object_0).frmExtractImages.Close();
+                if (((MainWindow)App.object_0).frmExtractImages_0 != null)
+                    ((MainWindow)App.object_0).frmExtractImages_0.Close();
             }
         }
 

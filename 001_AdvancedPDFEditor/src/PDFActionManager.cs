@@ -36,7 +36,7 @@ namespace AdvancedPDFEditor
             PdfLoadedDocument oDoc = null;
             try
             {
-                if (ucSingleThumbNailView_.iTotalLockedPageCount >= 1)
+                if (ucSingleThumbNailView_.int_2 >= 1)
                 {
                     pdfStream = new MemoryStream();
 
@@ -45,16 +45,16 @@ namespace AdvancedPDFEditor
                         if (ucSingleThumbNailView_.singleThumbDocViewer.IsLoaded)
                             ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).Unload();
 
-                        if (ucSingleThumbNailView_.bPDFPasswordProtected)
-                            oDoc = new PdfLoadedDocument(pdfStream, ucSingleThumbNailView_.strSecuredPassword);
+                        if (ucSingleThumbNailView_.bool_0)
+                            oDoc = new PdfLoadedDocument(pdfStream, ucSingleThumbNailView_.string_1);
                         else
                             oDoc = new PdfLoadedDocument(pdfStream);
                         oDoc.FileStructure.IncrementalUpdate = false;
                         oDoc.FileStructure.Version = existingFileStructureVersion;
                         ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).Load(oDoc);
 
-                    cGlobalSettings.dictionary_0[ucSingleThumbNailView_.GetTabItemID()] = ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).LoadedDocument;
-                    ucSingleThumbNailView_.iTotalLockedPageCount = 0;
+                    cGlobalSettings.dictionary_0[ucSingleThumbNailView_.method_0()] = ((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).LoadedDocument;
+                    ucSingleThumbNailView_.int_2 = 0;
                 }
                 lstPDFLoadDoc = new List<AdvancedPDFEditor.Views.cPDFLoadDoc>();
                 for (int i = 0; i < pageNoLst.Count; i++)
@@ -71,11 +71,11 @@ namespace AdvancedPDFEditor
 
                 if (lstPDFLoadDoc != null && lstPDFLoadDoc.Count > 0)
                 {
-                    if (((MainWindow)App.object_0).frmWait != null)
-                        ((MainWindow)App.object_0).frmWait = null;
-                    ((MainWindow)App.object_0).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                    if (((MainWindow)App.object_0).frmWait_0 != null)
+                        ((MainWindow)App.object_0).frmWait_0 = null;
+                    ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
 
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait, (MainWindow)App.object_0, false);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0, false);
 
                     ((MainWindow)App.object_0).IsEnabled = false;
 
@@ -91,9 +91,9 @@ namespace AdvancedPDFEditor
                     existingPdfLoadDoc = new PdfLoadedDocument(existingFinalStream);
 
                     TabItemModel model = ((MainWindow)App.object_0).oMain.oLeftPanelGril.MultiTabItems.FirstOrDefault(x => x.TabId == ucSingleThumbNailView_.TabItemID);
-                    ((AdvancedPDFEditor.Views.ucSingleThumbNailView)model.TabContentControl).lockThePagesAfterDuplicatate(model.PdfFullPath, existingPdfLoadDoc);
+                    ((AdvancedPDFEditor.Views.ucSingleThumbNailView)model.TabContentControl).UpdatePanel(model.PdfFullPath, existingPdfLoadDoc);
 
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
 
                     ((MainWindow)App.object_0).IsEnabled = true;
 
@@ -108,7 +108,7 @@ namespace AdvancedPDFEditor
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("PDFActionManager:: AddDuplicatePage: ", ex, true);
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                 ((MainWindow)App.object_0).IsEnabled = true;
             }
             finally
@@ -326,10 +326,10 @@ namespace AdvancedPDFEditor
             try
             {
                 ucSingleThumbNailView_ = cGlobalSettings.smethod_126();
-                if (!ucSingleThumbNailView_.bPDFPasswordProtected)
-                    loadedDocument = new PdfLoadedDocument(ucSingleThumbNailView_.GetTabItemPDFFullPath());
+                if (!ucSingleThumbNailView_.bool_0)
+                    loadedDocument = new PdfLoadedDocument(ucSingleThumbNailView_.method_2());
                 else
-                    loadedDocument = new PdfLoadedDocument(ucSingleThumbNailView_.GetTabItemPDFFullPath(), ucSingleThumbNailView_.strSecuredPassword);
+                    loadedDocument = new PdfLoadedDocument(ucSingleThumbNailView_.method_2(), ucSingleThumbNailView_.string_1);
 
                 loadedDocument.Compression = PdfCompressionLevel.Best;
                 compressOptions = new PdfCompressionOptions();
@@ -428,19 +428,19 @@ namespace AdvancedPDFEditor
                 ucSingleThumbNailView ucSingleThumbNailView_ = cGlobalSettings.smethod_126();
                 if (ucSingleThumbNailView_ != null)
                 {
-                    cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.object_0).GetApplicationLicenseStatus();
+                    cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.object_0).GetProductStatus();
                     if (!(enProductStatus == cClientEnum.enProductStatus.TryOrBuy && cGlobalSettings.bIsRemoveNagAd))
                     {
                         switch (cGlobalSettings.smethod_21().Major)
                         {
                             case int n when n >= 10:
-                                if (((MainWindow)App.object_0).ProceedWithOCR())
+                                if (((MainWindow)App.object_0).method_55())
                                 {
                                     ComPdfKit.InitializeLicense();
                                     cGlobalSettings.bOCRPerformed = false;
-                                    ((MainWindow)App.object_0).frmSingleOCR = new frmSingleOCR();
-                                    ((MainWindow)App.object_0).frmSingleOCR.SetPageCount(((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).PageCount);
-                                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmSingleOCR, null, true);
+                                    ((MainWindow)App.object_0).frmSingleOCR_0 = new frmSingleOCR();
+                                    ((MainWindow)App.object_0).frmSingleOCR_0.SetPageCount(((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).PageCount);
+                                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmSingleOCR_0, null, true);
                                 }
                                 break;
                             default:
@@ -450,7 +450,7 @@ namespace AdvancedPDFEditor
                     }
                     else
                     {
-                        ((MainWindow)App.object_0).ShowUnlockFeatureNag(((MainWindow)App.object_0), cTrackingParameters.eNagName.UnlockFeatureNag_PerformOCR.ToString());
+                        ((MainWindow)App.object_0).Show_UnlockProFeature(((MainWindow)App.object_0), cTrackingParameters.eNagName.UnlockFeatureNag_PerformOCR.ToString());
                     }
                 }
                 else

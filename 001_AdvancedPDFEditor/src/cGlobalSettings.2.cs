@@ -54,7 +54,7 @@ namespace AdvancedPDFEditor
 
         public static List<string> InstanceParams = new List<string>();
 
-        public static cActionPages ActionPages;
+        internal static ControlMethods.cActionPages ActionPages;
 
         public static eSourceType workingPDFSource;
 

@@ -1,9 +1,7 @@
 using AdvancedPDFEditor.AppClasses;
-using AdvancedPDFEditor.Service;
 using AdvancedPDFEditor.Views;
 using AppNotifier;
 using Communication;
-using ControlLib;
 using ccUpdate.AppClasses;
 using Microsoft.VisualBasic.Devices;
 using Microsoft.Win32;
@@ -27,12 +25,10 @@ using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 using Syncfusion.Windows.PdfViewer;
-using cPostInstallTasks;
 using MyLogger;
 using ScannerDeviceNS;
 using Syncfusion.Licensing;
 using AdvancedPDFEditor.ViewModel;
-using AdvancedPDFEditor.ViewModel.SaveInImagesVM;
 using System.Globalization;
 using cSingleInstanceAppMutex;
 
@@ -330,7 +326,7 @@ namespace AdvancedPDFEditor
         public static cAPERequestCaller cAPERequestCaller_0;
         public static Communication.cBroadCaster cBroadCaster = new Communication.cBroadCaster();
 
-        public static GClass0 gclass0_0;
+        public static object gclass0_0;
 
         private static object object_2;
 
@@ -2295,7 +2291,7 @@ namespace AdvancedPDFEditor
 
                 }), false);
 
-                cRegistrySettings.method_0();
+                cRegistrySettings.SaveSettings();
             }
             catch (System.Exception e)
             {

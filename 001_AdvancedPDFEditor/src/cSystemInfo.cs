@@ -80,7 +80,7 @@ namespace AdvancedPDFEditor
 				Microsoft.VisualBasic.Devices.ComputerInfo computerInfo = new Microsoft.VisualBasic.Devices.ComputerInfo();
 				ucSystemInfoObjects.OSFriendlyName = computerInfo.OSFullName;
 				ucSystemInfoObjects.TotalPhysicalMemory = (long)computerInfo.TotalPhysicalMemory;
-				ucSystemInfoObjects.RAM = AppFunctions.GetHumanReadableByteCount(computerInfo.TotalPhysicalMemory);
+				ucSystemInfoObjects.RAM = cSystemInfo.GetHumanReadableByteCount(computerInfo.TotalPhysicalMemory);
 
 				//query system info from Win32_DisplayConfiguration
 				ManagementObject win32ManagementObject1 = new ManagementObjectSearcher("SELECT Description FROM Win32_DisplayConfiguration")

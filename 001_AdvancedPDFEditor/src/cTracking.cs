@@ -39,9 +39,9 @@ namespace AdvancedPDFEditor
                                     remindereventType,
                                     reminderofferType
                                 });
-                                if (!string.IsNullOrEmpty(cGlobal.smethod_31()))
+                                if (!string.IsNullOrEmpty(cGlobal.UTM_INSTALL_DATE))
                                 {
-                                    TimeSpan timeSpan = DateTime.ParseExact(DateTime.Now.ToString("dd-MM-yyyy"), "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture) - DateTime.ParseExact(cGlobal.smethod_31(), "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
+                                    TimeSpan timeSpan = DateTime.ParseExact(DateTime.Now.ToString("dd-MM-yyyy"), "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture) - DateTime.ParseExact(cGlobal.UTM_INSTALL_DATE, "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
                                     url += string.Format("&utm_nagdays={0}", (int)timeSpan.TotalDays);
                                 }
                                 this.LoadUrlInBrowser(url);

@@ -85,21 +85,21 @@ namespace AdvancedPDFEditor
                 }
 
 
-                if (string.IsNullOrEmpty(cGlobal.Get_X_AT_Param()))
+                if (string.IsNullOrEmpty(cGlobal.X_AT))
                 {
                     urlToupdatehubPage = string.Format("{0}nagcounter={1}&nagaction={2}&nagname={3}&ProductId={4}&utm_source={5}&utm_medium={6}&" +
                        "utm_campaign={7}&affiliateid={8}&utm_cid={9}&utm_updt={10}&utm_updatedate={11}&utm_days={12}&isreg={13}&isexpired={14}", urlToAppend,
                        1, nagDialogAction,
-                       nagDialogName, cGlobalSettings.smethod_75(), cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign(),
-                       cGlobal.GetUtmAFFID(), cGlobal.GetUtmCID(), cGlobal.GetUtmUpdt(), cGlobal.GetUtmUpdate(), cGlobal.GetUtmDays(), cGlobalSettings.cRegDetails.smethod_1(), cGlobalSettings.cRegDetails.smethod_5());
+                       nagDialogName, cGlobalSettings.smethod_75(), cGlobal.UTM_SOURCE, cGlobal.UTM_MEDIUM, cGlobal.UTM_CAMPAIGN,
+                       cGlobal.AFFILIATE_ID, cGlobal.UTM_CID, cGlobal.UTM_UPDT, cGlobal.UTM_UPDATE_DATE, cGlobal.utm_days, cGlobalSettings.cRegDetails.smethod_1(), cGlobalSettings.cRegDetails.smethod_5());
                 }
                 else
                 {
                     urlToupdatehubPage = string.Format("{0}nagcounter={1}&nagaction={2}&nagname={3}&ProductId={4}&utm_source={5}&utm_medium={6}&" +
                        "utm_campaign={7}&affiliateid={8}&utm_cid={9}&utm_updt={10}&utm_updatedate={11}&utm_days={12}&x-at={13}&isreg={14}&isexpired={15}", urlToAppend,
                        1, nagDialogAction,
-                       nagDialogName, cGlobalSettings.smethod_75(), cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign(),
-                       cGlobal.GetUtmAFFID(), cGlobal.GetUtmCID(), cGlobal.GetUtmUpdt(), cGlobal.GetUtmUpdate(), cGlobal.GetUtmDays(), cGlobal.Get_X_AT_Param(), cGlobalSettings.cRegDetails.smethod_1(), cGlobalSettings.cRegDetails.smethod_5());
+                       nagDialogName, cGlobalSettings.smethod_75(), cGlobal.UTM_SOURCE, cGlobal.UTM_MEDIUM, cGlobal.UTM_CAMPAIGN,
+                       cGlobal.AFFILIATE_ID, cGlobal.UTM_CID, cGlobal.UTM_UPDT, cGlobal.UTM_UPDATE_DATE, cGlobal.utm_days, cGlobal.X_AT, cGlobalSettings.cRegDetails.smethod_1(), cGlobalSettings.cRegDetails.smethod_5());
                 }
 
                 return urlToupdatehubPage;
@@ -124,8 +124,8 @@ namespace AdvancedPDFEditor
 
                 string urlToupdatehubPage = string.Empty;
                 urlToupdatehubPage = string.Format("utm_source={0}&utm_medium={1}&" +
-                    "utm_campaign={2}&affiliateid={3}&utm_content={4}", cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign(),
-                    cGlobal.GetUtmAFFID(), nagDialogueTxtBox);
+                    "utm_campaign={2}&affiliateid={3}&utm_content={4}", cGlobal.UTM_SOURCE, cGlobal.UTM_MEDIUM, cGlobal.UTM_CAMPAIGN,
+                    cGlobal.AFFILIATE_ID, nagDialogueTxtBox);
 
                 urlToupdatehubPage = string.Format("{0}{1}", urlToAppend, urlToupdatehubPage);
 
@@ -183,10 +183,10 @@ namespace AdvancedPDFEditor
 
                 returningUrl += string.Format("&appversion={0}", cGlobalSettings.smethod_43());
 
-                returningUrl += string.Format("&utm_days={0}", cGlobal.GetUtmDays()); 
+                returningUrl += string.Format("&utm_days={0}", cGlobal.utm_days); 
 
                 returningUrl += string.Format("&utm_source={0}&" +
-                 "utm_medium={1}&utm_campaign={2}", cGlobal.GetUtmSource(), cGlobal.GetUtmMedium(), cGlobal.GetUtmCampaign());
+                 "utm_medium={1}&utm_campaign={2}", cGlobal.UTM_SOURCE, cGlobal.UTM_MEDIUM, cGlobal.UTM_CAMPAIGN);
 
                 returningUrl += string.Format("&hid={0}", HardwareHash.GetUserHardwareHash());
                 returningUrl += GetGlobalStatsData();
@@ -194,14 +194,14 @@ namespace AdvancedPDFEditor
                 returningUrl += string.Format("&productid={0}", cGlobalSettings.smethod_75());
                 returningUrl += "&os=" + cGlobalSettings.cSystemInfoObjects_0.OSFriendlyName;
 
-                if (!string.IsNullOrEmpty(cGlobal.GetUtmUpdt()))
-                    returningUrl = returningUrl + string.Format("&utm_updt={0}", cGlobal.GetUtmUpdt());
+                if (!string.IsNullOrEmpty(cGlobal.UTM_UPDT))
+                    returningUrl = returningUrl + string.Format("&utm_updt={0}", cGlobal.UTM_UPDT);
 
-                if (!string.IsNullOrEmpty(cGlobal.GetUtmUpdate()))
-                    returningUrl = returningUrl + string.Format("&utm_updatedate={0}", cGlobal.GetUtmUpdate());
+                if (!string.IsNullOrEmpty(cGlobal.UTM_UPDATE_DATE))
+                    returningUrl = returningUrl + string.Format("&utm_updatedate={0}", cGlobal.UTM_UPDATE_DATE);
 
-                returningUrl = returningUrl + string.Format("&utm_nagdays={0}", cGlobal.GetUtmNagDays());
-                string bdts = Convert.ToString(cGlobalSettings.smethod_64("finalparams", ""));
+                returningUrl = returningUrl + string.Format("&utm_nagdays={0}", cGlobal.utmnag_days);
+                string bdts = Convert.ToString(cGlobalSettings.smethod_63("finalparams", ""));
                 returningUrl += bdts;
 
                 string paramsuninst = GetUrlparamsSortedOrder(returningUrl);
@@ -444,8 +444,8 @@ namespace AdvancedPDFEditor
 
                 urlTemplate = urlTemplate.Replace("<random_number>", cGlobalSettings.string_1)
                     .Replace("<ec>", eventCategory).Replace("<ea>", eventAction).Replace("<el>", eventLabel)
-                    .Replace("<ev>", eventValue.ToString()).Replace("<cs>", cGlobal.GetUtmSource()).Replace("<cn>", cGlobal.GetUtmCampaign())
-                    .Replace("<cm>", cGlobal.GetUtmMedium()).Replace("<tid>", cGlobal.UA_ID);
+                    .Replace("<ev>", eventValue.ToString()).Replace("<cs>", cGlobal.UTM_SOURCE).Replace("<cn>", cGlobal.UTM_CAMPAIGN)
+                    .Replace("<cm>", cGlobal.UTM_MEDIUM).Replace("<tid>", cGlobal.TrackingId);
 
                 return urlTemplate;
             }

@@ -7,9 +7,7 @@ namespace Extensibility
     public enum ext_ConnectMode
     {
         ext_cm_AfterStartup = 0,
-        ext_cm_Startup = 1,
-        ext_cm_External = 2,
-        ext_cm_CommandLine = 3
+        ext_cm_Startup = 1
     }
 
     public enum ext_DisconnectMode

@@ -21,6 +21,5 @@ namespace Microsoft.Office.Core
     /// <summary>Passed to every ribbon callback; the add-in reads none of its members.</summary>
     public interface IRibbonControl
     {
-        string Id { get; }
     }
 }

@@ -15,15 +15,13 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlFixedFormatType
     {
-        xlTypePDF = 0,
-        xlTypeXPS = 1
+        xlTypePDF = 0
     }
 
     public enum XlSheetVisibility
     {
         xlSheetVisible = -1,
-        xlSheetHidden = 0,
-        xlSheetVeryHidden = 2
+        xlSheetHidden = 0
     }
 
     [ComImport, Guid("5B0E2C1A-6F3D-4C0B-9E61-2A7D1F4B8C02"), CoClass(typeof(ApplicationClass))]
@@ -40,7 +38,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public interface Workbooks
     {
-        int Count { get; }
         Workbook Open(string Filename);
     }
 
@@ -59,7 +56,6 @@ namespace Microsoft.Office.Interop.Excel
 
     public interface Sheets : IEnumerable
     {
-        int Count { get; }
     }
 
     public interface Worksheet
@@ -94,7 +90,6 @@ namespace Microsoft.Office.Interop.Excel
         readonly List<WorkbookClass> workbooks = new List<WorkbookClass>();
 
         public Workbooks Workbooks => this;
-        int Workbooks.Count => workbooks.Count;
 
         public Workbook Open(string Filename)
         {
@@ -140,7 +135,6 @@ namespace Microsoft.Office.Interop.Excel
         public bool Saved { get; set; } = true;
 
         public Sheets Worksheets => this;
-        public int Count => sheets.Count;
         public IEnumerator GetEnumerator() => sheets.GetEnumerator();
         public object ActiveSheet => sheets.FirstOrDefault();
 
@@ -186,8 +180,6 @@ namespace Microsoft.Office.Interop.Excel
 
         internal static void Export(XlFixedFormatType type, object filename, IEnumerable<string[]> rows)
         {
-            if (type != XlFixedFormatType.xlTypePDF)
-                throw new COMException("The stand-in Excel exports PDF only.");
             DocumentText.WritePdf(Convert.ToString(filename), rows.Select(r => string.Join("   ", r)));
         }
     }

@@ -19,7 +19,6 @@ namespace Microsoft.Office.Interop.Outlook
 
     public enum OlSaveAsType
     {
-        olTXT = 0,
         olHTML = 5
     }
 
@@ -81,7 +80,6 @@ namespace Microsoft.Office.Interop.Outlook
 
     public interface Attachments : IEnumerable
     {
-        int Count { get; }
         Attachment Add(object Source, object Type, object Position, object DisplayName);
     }
 

@@ -13,16 +13,12 @@ namespace Microsoft.Office.Interop.Word
     public enum WdProtectionType
     {
         wdNoProtection = -1,
-        wdAllowOnlyRevisions = 0,
-        wdAllowOnlyComments = 1,
-        wdAllowOnlyFormFields = 2,
         wdAllowOnlyReading = 3
     }
 
     public enum WdExportFormat
     {
-        wdExportFormatPDF = 17,
-        wdExportFormatXPS = 18
+        wdExportFormatPDF = 17
     }
 
     [ComImport, Guid("5B0E2C1A-6F3D-4C0B-9E61-2A7D1F4B8C01"), CoClass(typeof(ApplicationClass))]
@@ -37,7 +33,6 @@ namespace Microsoft.Office.Interop.Word
 
     public interface Documents
     {
-        int Count { get; }
         Document Open(object FileName);
     }
 
@@ -76,7 +71,6 @@ namespace Microsoft.Office.Interop.Word
         readonly List<DocumentClass> documents = new List<DocumentClass>();
 
         public Documents Documents => this;
-        int Documents.Count => documents.Count;
 
         public Document Open(object FileName)
         {
@@ -151,8 +145,6 @@ namespace Microsoft.Office.Interop.Word
 
         public void ExportAsFixedFormat(string OutputFileName, WdExportFormat ExportFormat)
         {
-            if (ExportFormat != WdExportFormat.wdExportFormatPDF)
-                throw new COMException("The stand-in Word exports PDF only.");
             DocumentText.WritePdf(OutputFileName, DocumentText.ReadText(FullName));
         }
 

@@ -72,13 +72,20 @@ namespace Syncfusion.Pdf
                 inner.Options.FlateEncodeMode = PS.PdfFlateEncodeMode.BestCompression;
             inner.Options.CompressContentStreams = Compression != PdfCompressionLevel.None;
             if (Conformance != PdfConformanceLevel.None && !inner.IsPdfA)
-                inner.SetPdfA();
+            {
+                try { inner.SetPdfA(); } catch (Exception) { }
+            }
+            if (inner.PageCount == 0 && this is PdfDocument nd)
+                nd.Pages.Add();
+            BeforeWrite();
             var ms = new MemoryStream();
             inner.Save(ms, false);
             byte[] bytes = ms.ToArray();
             Reload(bytes);
             return bytes;
         }
+
+        internal virtual void BeforeWrite() { }
 
         internal virtual void Reload(byte[] bytes)
         {
@@ -99,11 +106,19 @@ namespace Syncfusion.Pdf
             return importCopy;
         }
 
-        /// <summary>Text of the document's current state (PdfPig).</summary>
+        UglyToad.PdfPig.PdfDocument pig;
+        byte[] pigBytes;
+
+        /// <summary>The document's current state read by PdfPig (kept while the bytes do not change).</summary>
         internal UglyToad.PdfPig.PdfDocument OpenPig()
         {
+            byte[] bytes = CurrentBytes();
+            if (pig != null && ReferenceEquals(bytes, pigBytes)) return pig;
+            pig?.Dispose();
             var options = new UglyToad.PdfPig.ParsingOptions { Password = openPassword ?? "" };
-            return UglyToad.PdfPig.PdfDocument.Open(CurrentBytes(), options);
+            pig = UglyToad.PdfPig.PdfDocument.Open(bytes, options);
+            pigBytes = bytes;
+            return pig;
         }
 
         internal virtual byte[] CurrentBytes() => SaveBytes();
@@ -118,7 +133,12 @@ namespace Syncfusion.Pdf
         public void Save(string fileName) => File.WriteAllBytes(fileName, SaveBytes());
 
         public void Close() => Close(false);
-        public virtual void Close(bool completely) { FlushGraphics(); }
+        public virtual void Close(bool completely)
+        {
+            FlushGraphics();
+            pig?.Dispose();
+            pig = null;
+        }
         public void Dispose() => Close(true);
 
         internal void AddPageWrapper(int index, PdfPageBase page)
@@ -162,8 +182,6 @@ namespace Syncfusion.Pdf
             }
             return dest;
         }
-
-        public static PdfDocumentBase Merge(PdfDocumentBase dest, params object[] sourceDocuments) => Merge(dest, null, sourceDocuments);
     }
 
     /// <summary>A new, empty document.</summary>
@@ -181,8 +199,6 @@ namespace Syncfusion.Pdf
             Pages = new PdfDocumentPageCollection(this);
             Sections = new PdfSectionCollection(this);
         }
-
-        public PdfDocument(PdfConformanceLevel conformance) : this() { Conformance = conformance; }
 
         internal override PdfPageBase NewPageWrapper(PS.PdfPage page) => new PdfPage(this, page);
 
@@ -207,7 +223,8 @@ namespace Syncfusion.Pdf
         internal PdfDocumentPageCollection(PdfDocument doc) { this.doc = doc; }
         public int Count => doc.pageList.Count;
         public PdfPage this[int index] => (PdfPage)doc.pageList[index];
-        public PdfPage Add() => doc.AddPage(doc.PageSettings.Clone());
+        /// <summary>A page with the settings of the last section added, or the document's.</summary>
+        public PdfPage Add() => doc.AddPage((doc.Sections.Count > 0 ? doc.Sections[doc.Sections.Count - 1].PageSettings : doc.PageSettings).Clone());
         public void Insert(int index, PdfPage page) { }
         public int IndexOf(PdfPage page) => doc.pageList.IndexOf(page);
         public void Remove(PdfPage page)
@@ -283,7 +300,6 @@ namespace Syncfusion.Pdf
         PdfVersion? version;
         internal PdfFileStructure(PdfDocumentBase doc) { this.doc = doc; }
         public bool IncrementalUpdate { get; set; }
-        public PdfCrossReferenceType CrossReferenceType { get; set; }
 
         public PdfVersion Version
         {
@@ -316,13 +332,10 @@ namespace Syncfusion.Pdf
         }
     }
 
-    public enum PdfCrossReferenceType { CrossReferenceTable, CrossReferenceStream }
-
     public class PdfMergeOptions
     {
         /// <summary>No effect here: PDFsharp shares resources of imported pages by itself.</summary>
         public bool OptimizeResources { get; set; }
-        public bool ExtendMargin { get; set; }
     }
 
     public class PdfCompressionOptions
@@ -331,7 +344,6 @@ namespace Syncfusion.Pdf
         public bool CompressImages { get; set; }
         public bool RemoveMetadata { get; set; }
         public bool OptimizePageContents { get; set; }
-        public bool OptimizeFont { get; set; }
     }
 
     public class ProgressEventArgs : EventArgs
@@ -388,18 +400,15 @@ namespace Syncfusion.Pdf
         public static readonly SizeF A3 = new SizeF(842, 1190);
         public static readonly SizeF A4 = new SizeF(595, 842);
         public static readonly SizeF A5 = new SizeF(421, 595);
-        public static readonly SizeF A6 = new SizeF(297, 421);
         public static readonly SizeF B0 = new SizeF(2836, 4008);
         public static readonly SizeF B1 = new SizeF(2004, 2836);
         public static readonly SizeF B2 = new SizeF(1418, 2004);
         public static readonly SizeF B3 = new SizeF(1002, 1418);
         public static readonly SizeF B4 = new SizeF(709, 1002);
-        public static readonly SizeF B5 = new SizeF(501, 709);
         public static readonly SizeF HalfLetter = new SizeF(396, 612);
         public static readonly SizeF Letter11x17 = new SizeF(792, 1224);
         public static readonly SizeF Ledger = new SizeF(1224, 792);
         public static readonly SizeF Flsa = new SizeF(612, 936);
-        public static readonly SizeF Executive = new SizeF(522, 756);
     }
 
     /// <summary>Lays out each page of a document as half of a two-up booklet sheet (PDFsharp XPdfForm).</summary>

@@ -180,10 +180,6 @@ namespace Syncfusion.Pdf.Interactive
         protected PdfField(PdfPageBase page, string name) { this.page = page; this.name = name; }
 
         public string Name { get => dict != null ? dict.Elements.GetString("/T") : name; set { name = value; dict?.Elements.SetString("/T", value ?? ""); } }
-        public string ToolTip { get; set; }
-        public bool ReadOnly { get; set; }
-        public bool Required { get; set; }
-        public bool Flatten { get; set; }
 
         public PdfPageBase Page
         {
@@ -246,12 +242,22 @@ namespace Syncfusion.Pdf.Interactive
             if (acro != null) acro.Elements["/NeedAppearances"] = new PS.PdfBoolean(true);
         }
 
+        /// <summary>Draws each widget's appearance into its page (a text or choice field without one: its value).</summary>
         internal void FlattenWidgets()
         {
             foreach (var w in Widgets().ToList())
             {
                 var p = Page;
-                if (p != null) AnnotationTools.FlattenOne(p, w);
+                if (p == null) continue;
+                string ft = dict.Elements.GetName("/FT");
+                bool hasAp = w.Elements.GetDictionary("/AP")?.Elements.GetDictionary("/N") != null;
+                if (!hasAp && (ft == "/Tx" || ft == "/Ch") && ValueText.Length > 0)
+                {
+                    var r = w.Elements.GetRectangle("/Rect");
+                    var bounds = new RectangleF((float)r.X1 + 2, p.Size.Height - (float)r.Y2 + 2, (float)r.Width - 4, (float)r.Height - 4);
+                    p.Graphics.DrawString(ValueText, new PdfStandardFont(PdfFontFamily.Helvetica, Math.Max(6f, Math.Min(12f, bounds.Height * 0.7f))), PdfBrushes.Black, bounds);
+                }
+                AnnotationTools.FlattenOne(p, w);
             }
         }
 
@@ -351,7 +357,6 @@ namespace Syncfusion.Pdf.Interactive
         public bool Multiline { get; set; }
         public bool Password { get; set; }
         public bool SpellCheck { get; set; }
-        public int MaxLength { get; set; }
 
         internal override void FillField(PS.PdfDictionary d)
         {
@@ -426,15 +431,13 @@ namespace Syncfusion.Pdf.Interactive
     public class PdfComboBoxField : PdfListField
     {
         public PdfComboBoxField(PdfPageBase page, string name) : base(page, name) { }
-        public bool Editable { get; set; }
-        internal override int ChoiceFlags => (1 << 17) | (Editable ? 1 << 18 : 0);
+        internal override int ChoiceFlags => 1 << 17;
     }
 
     public class PdfListBoxField : PdfListField
     {
         public PdfListBoxField(PdfPageBase page, string name) : base(page, name) { }
-        public bool MultiSelect { get; set; }
-        internal override int ChoiceFlags => MultiSelect ? 1 << 21 : 0;
+        internal override int ChoiceFlags => 0;
     }
 
     public class PdfRadioButtonListItem : PdfStyledField
@@ -496,18 +499,6 @@ namespace Syncfusion.Pdf.Interactive
             AttachWidget(w);
             dict.Elements.GetArray("/Kids").Elements.Add(w.Reference);
             form.doc.dirty = true;
-        }
-    }
-
-    public class PdfButtonField : PdfStyledField
-    {
-        public PdfButtonField(PdfPageBase page, string name) : base(page, name) { }
-        public string Text { get; set; }
-        internal override void FillField(PS.PdfDictionary d)
-        {
-            base.FillField(d);
-            d.Elements.SetName("/FT", "/Btn");
-            d.Elements.SetInteger("/Ff", 1 << 16);
         }
     }
 

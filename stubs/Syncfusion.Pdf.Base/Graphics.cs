@@ -26,6 +26,7 @@ namespace Syncfusion.Pdf.Graphics
         readonly Stack<float> alphas = new Stack<float>();
         float alpha = 1f;
         readonly SizeF size;
+        readonly PdfMargins margins;
 
         /// <summary>Graphics drawing into a page.</summary>
         internal PdfGraphics(PdfPageBase page, Action onClose)
@@ -33,6 +34,11 @@ namespace Syncfusion.Pdf.Graphics
             this.page = page;
             this.onClose = onClose;
             size = page.Size;
+            if (page is PdfPage np && np.settings != null && onClose == null)
+            {
+                margins = np.settings.Margins;
+                size = np.GetClientSize();
+            }
         }
 
         /// <summary>Graphics recording its drawing (templates, brushes, appearances).</summary>
@@ -48,7 +54,14 @@ namespace Syncfusion.Pdf.Graphics
             if (live == null)
             {
                 PdfDocumentBase.EnsureFonts();
+                foreach (var other in page.owner.liveGraphics.Where(g => g.page == page).ToList())
+                {
+                    other.Close();
+                    page.owner.liveGraphics.Remove(other);
+                }
                 live = XGraphics.FromPdfPage(page.inner, XGraphicsPdfPageOptions.Append);
+                if (margins != null && (margins.Left != 0 || margins.Top != 0))
+                    live.TranslateTransform(margins.Left, margins.Top);
                 page.owner.liveGraphics.Add(this);
                 page.owner.Touch();
                 if (page.owner is Parsing.PdfLoadedDocument ld) ld.dirty = true;
@@ -88,13 +101,10 @@ namespace Syncfusion.Pdf.Graphics
 
         public void TranslateTransform(float offsetX, float offsetY) => Do(g => g.TranslateTransform(offsetX, offsetY));
         public void RotateTransform(float angle) => Do(g => g.RotateTransform(angle));
-        public void ScaleTransform(float scaleX, float scaleY) => Do(g => g.ScaleTransform(scaleX, scaleY));
 
         /// <summary>Applied to the colours of what is drawn afterwards (PDFsharp writes them with an alpha).</summary>
         public void SetTransparency(float value) { alpha = Math.Max(0f, Math.Min(1f, value)); }
         public void SetTransparency(float alphaPen, float alphaBrush) => SetTransparency(alphaBrush);
-
-        public void SetClip(RectangleF rect) => Do(g => g.IntersectClip(new XRect(rect.X, rect.Y, rect.Width, rect.Height)));
 
         public void DrawString(string s, PdfFont font, PdfBrush brush, float x, float y) => DrawString(s, font, null, brush, x, y, null);
         public void DrawString(string s, PdfFont font, PdfBrush brush, PointF point) => DrawString(s, font, null, brush, point.X, point.Y, null);
@@ -170,13 +180,6 @@ namespace Syncfusion.Pdf.Graphics
             });
         }
 
-        public void DrawEllipse(PdfPen pen, PdfBrush brush, RectangleF rect)
-        {
-            var xp = pen?.ToXPen(alpha);
-            var xb = brush?.ToXBrush(alpha);
-            Do(g => { if (xp != null && xb != null) g.DrawEllipse(xp, xb, rect.X, rect.Y, rect.Width, rect.Height); else if (xb != null) g.DrawEllipse(xb, rect.X, rect.Y, rect.Width, rect.Height); else if (xp != null) g.DrawEllipse(xp, rect.X, rect.Y, rect.Width, rect.Height); });
-        }
-
         public void DrawLine(PdfPen pen, PointF point1, PointF point2) => DrawLine(pen, point1.X, point1.Y, point2.X, point2.Y);
 
         public void DrawLine(PdfPen pen, float x1, float y1, float x2, float y2)
@@ -239,29 +242,21 @@ namespace Syncfusion.Pdf.Graphics
             }
         }
 
-        public float ConvertUnits(float value, PdfGraphicsUnit from, PdfGraphicsUnit to) => value / PerInch(from) * PerInch(to);
-        public float ConvertFromPixels(float value, PdfGraphicsUnit to) => ConvertUnits(value, PdfGraphicsUnit.Pixel, to);
-        public float ConvertToPixels(float value, PdfGraphicsUnit from) => ConvertUnits(value, from, PdfGraphicsUnit.Pixel);
+        public float ConvertFromPixels(float value, PdfGraphicsUnit to) => value / dpi * PerInch(to);
         public PointF ConvertFromPixels(PointF p, PdfGraphicsUnit to) => new PointF(ConvertFromPixels(p.X, to), ConvertFromPixels(p.Y, to));
         public SizeF ConvertFromPixels(SizeF s, PdfGraphicsUnit to) => new SizeF(ConvertFromPixels(s.Width, to), ConvertFromPixels(s.Height, to));
         public RectangleF ConvertFromPixels(RectangleF r, PdfGraphicsUnit to) => new RectangleF(ConvertFromPixels(r.Location, to), ConvertFromPixels(r.Size, to));
-        public PointF ConvertToPixels(PointF p, PdfGraphicsUnit from) => new PointF(ConvertToPixels(p.X, from), ConvertToPixels(p.Y, from));
-        public SizeF ConvertToPixels(SizeF s, PdfGraphicsUnit from) => new SizeF(ConvertToPixels(s.Width, from), ConvertToPixels(s.Height, from));
-        public RectangleF ConvertToPixels(RectangleF r, PdfGraphicsUnit from) => new RectangleF(ConvertToPixels(r.Location, from), ConvertToPixels(r.Size, from));
     }
 
     public struct PdfColor
     {
         readonly bool set;
         public PdfColor(Color color) { A = color.A; R = color.R; G = color.G; B = color.B; set = true; }
-        public PdfColor(byte r, byte g, byte b) : this(Color.FromArgb(r, g, b)) { }
-        public PdfColor(byte a, byte r, byte g, byte b) : this(Color.FromArgb(a, r, g, b)) { }
         public byte A { get; set; }
         public byte R { get; set; }
         public byte G { get; set; }
         public byte B { get; set; }
         public bool IsEmpty => !set;
-        public static PdfColor Empty => new PdfColor();
         public static implicit operator PdfColor(Color color) => new PdfColor(color);
         public static implicit operator Color(PdfColor color) => Color.FromArgb(color.A, color.R, color.G, color.B);
         internal XColor ToX(float alpha) => XColor.FromArgb((int)(A * alpha), R, G, B);
@@ -305,10 +300,6 @@ namespace Syncfusion.Pdf.Graphics
     {
         public PdfPen(PdfColor color) { Color = color; }
         public PdfPen(Color color) { Color = color; }
-        public PdfPen(PdfColor color, float width) { Color = color; Width = width; }
-        public PdfPen(Color color, float width) { Color = color; Width = width; }
-        public PdfPen(PdfBrush brush) { Color = (brush as PdfSolidBrush)?.Color ?? new PdfColor(System.Drawing.Color.Black); }
-        public PdfPen(PdfBrush brush, float width) : this(brush) { Width = width; }
         public PdfColor Color { get; set; }
         public float Width { get; set; } = 1f;
         internal XPen ToXPen(float alpha) => new XPen(Color.ToX(alpha), Width);
@@ -378,12 +369,8 @@ namespace Syncfusion.Pdf.Graphics
     {
         public PdfTrueTypeFont(Font font) : this(font, font.SizeInPoints) { }
         public PdfTrueTypeFont(Font font, float size) : this(font, font.Style, size, false, true) { }
-        public PdfTrueTypeFont(Font font, bool unicode) : this(font, font.Style, font.SizeInPoints, unicode, true) { }
-        public PdfTrueTypeFont(Font font, float size, bool unicode) : this(font, font.Style, size, unicode, true) { }
         public PdfTrueTypeFont(Font font, FontStyle style, float size, bool unicode, bool embed)
             : base(font.Name, size, ((style & FontStyle.Bold) != 0 ? PdfFontStyle.Bold : 0) | ((style & FontStyle.Italic) != 0 ? PdfFontStyle.Italic : 0)) { }
-        public PdfTrueTypeFont(Stream fontStream, float size) : base("Arial", size, PdfFontStyle.Regular) { }
-        public PdfTrueTypeFont(string fontPath, float size) : base(Path.GetFileNameWithoutExtension(fontPath), size, PdfFontStyle.Regular) { }
     }
 
     public enum PdfTextAlignment { Left, Center, Right, Justify }
@@ -392,13 +379,9 @@ namespace Syncfusion.Pdf.Graphics
     public class PdfStringFormat
     {
         public PdfStringFormat() { }
-        public PdfStringFormat(PdfTextAlignment alignment) { Alignment = alignment; }
-        public PdfStringFormat(PdfTextAlignment alignment, PdfVerticalAlignment lineAlignment) { Alignment = alignment; LineAlignment = lineAlignment; }
         public PdfTextAlignment Alignment { get; set; }
         public PdfVerticalAlignment LineAlignment { get; set; }
         public float LineSpacing { get; set; }
-        public float CharacterSpacing { get; set; }
-        public float WordSpacing { get; set; }
     }
 
     /// <summary>An image kept as PNG or JPEG bytes; sizes in pixels.</summary>
@@ -443,7 +426,6 @@ namespace Syncfusion.Pdf.Graphics
         }
 
         public static PdfImage FromFile(string path) => new PdfBitmap(path);
-        public static PdfImage FromStream(Stream stream) => new PdfBitmap(stream);
         public static PdfImage FromImage(Image image) => new PdfBitmap(image);
     }
 
@@ -452,26 +434,17 @@ namespace Syncfusion.Pdf.Graphics
         public PdfBitmap(string path) { using (var img = Image.FromStream(new MemoryStream(File.ReadAllBytes(path)))) Load(img); }
         public PdfBitmap(Stream stream) { if (stream.CanSeek) stream.Position = 0; using (var img = Image.FromStream(stream)) Load(img); }
         public PdfBitmap(Image image) { Load(image); }
-        public PdfBitmap(string path, bool enableMetadata) : this(path) { }
-        public PdfBitmap(Stream stream, bool enableMetadata) : this(stream) { }
-        public int ActiveFrame { get; set; }
-        public int FrameCount => 1;
-        public long Quality { get; set; } = 100;
     }
 
     /// <summary>A reusable drawing: recorded drawing of its own, or one page of a document (XPdfForm).</summary>
     public class PdfTemplate
     {
         public PdfTemplate(SizeF size) { Size = size; Graphics = new PdfGraphics(size); }
-        public PdfTemplate(float width, float height) : this(new SizeF(width, height)) { }
-        public PdfTemplate(RectangleF rect) : this(rect.Size) { }
 
         public PdfGraphics Graphics { get; }
         public SizeF Size { get; }
         public float Width => Size.Width;
         public float Height => Size.Height;
-        public void Reset() => Graphics.ops.Clear();
-        public void Reset(SizeF size) => Graphics.ops.Clear();
 
         /// <summary>The page's current content, copied to a one-page document and drawn as an XPdfForm.</summary>
         internal static PdfTemplate FromPage(PdfPageBase page)

@@ -34,9 +34,6 @@ namespace Syncfusion.Pdf.Interactive
         public string Subject { get => Get("/Subj", subject); set => Set("/Subj", value, ref subject); }
         public string Text { get => Get("/Contents", text); set => Set("/Contents", value, ref text); }
         public string Name { get => Get("/NM", name); set => Set("/NM", value, ref name); }
-        public PdfColor Color { get; set; }
-        public float Opacity { get; set; } = 1f;
-        public PdfAnnotationFlags AnnotationFlags { get; set; }
 
         public DateTime ModifiedDate
         {
@@ -66,8 +63,6 @@ namespace Syncfusion.Pdf.Interactive
             }
         }
 
-        public PointF Location { get => Bounds.Location; set => Bounds = new RectangleF(value, Bounds.Size); }
-        public SizeF Size { get => Bounds.Size; set => Bounds = new RectangleF(Bounds.Location, value); }
 
         bool flatten;
         /// <summary>For an annotation of a page, draws its appearance into the page and removes it.</summary>
@@ -83,9 +78,6 @@ namespace Syncfusion.Pdf.Interactive
 
         public PdfPageBase Page => page;
     }
-
-    [Flags]
-    public enum PdfAnnotationFlags { Default = 0, Invisible = 1, Hidden = 2, Print = 4, NoZoom = 8, NoRotate = 16, NoView = 32, ReadOnly = 64, Locked = 128, ToggleNoView = 256 }
 
     public class PdfAppearance
     {
@@ -409,14 +401,6 @@ namespace Syncfusion.Pdf.Interactive
             return new PdfBookmark(doc, o);
         }
 
-        public PdfBookmark Insert(int index, string title)
-        {
-            var b = Add(title);
-            Items.Remove(b.outline);
-            Items.Insert(index, b.outline);
-            return b;
-        }
-
         public void Remove(PdfBookmark bookmark)
         {
             var o = Items.FirstOrDefault(x => ReferenceEquals(x, bookmark?.outline));
@@ -465,14 +449,53 @@ namespace Syncfusion.Pdf.Interactive
             }
         }
 
-        public PdfNamedDestination NamedDestination { get; set; }
-        public PdfColor Color { get; set; }
-        public PdfTextStyle TextStyle { get; set; }
-        public bool IsExpanded { get => outline.Opened; set => outline.Opened = value; }
-    }
+        PdfNamedDestination named;
 
-    [Flags]
-    public enum PdfTextStyle { Regular = 0, Italic = 1, Bold = 2 }
+        /// <summary>For a read bookmark whose /Dest is a name: that name and the page it names (/Dests or /Names /Dests).</summary>
+        public PdfNamedDestination NamedDestination
+        {
+            get
+            {
+                if (named != null) return named;
+                var dest = outline.Elements["/Dest"];
+                if (dest is PdfSharp.Pdf.Advanced.PdfReference r) dest = r.Value;
+                string name = (dest as PS.PdfString)?.Value ?? (dest as PS.PdfName)?.Value.TrimStart('/');
+                if (name == null) return null;
+                var target = FindNamed(name);
+                var pageRef = (target as PS.PdfArray)?.Elements.GetReference(0) ?? (target as PS.PdfDictionary)?.Elements.GetArray("/D")?.Elements.GetReference(0);
+                var page = doc.pageList.FirstOrDefault(p => ReferenceEquals(p.inner.Reference, pageRef));
+                return page == null ? null : new PdfNamedDestination(name) { Destination = new PdfDestination(page) };
+            }
+            set { named = value; }
+        }
+
+        PS.PdfItem FindNamed(string name)
+        {
+            var catalog = doc.Inner.Internals.Catalog;
+            var old = catalog.Elements.GetDictionary("/Dests");
+            if (old != null && old.Elements.ContainsKey("/" + name)) return Resolve(old.Elements["/" + name]);
+            return SearchTree(catalog.Elements.GetDictionary("/Names")?.Elements.GetDictionary("/Dests"), name, 0);
+        }
+
+        static PS.PdfItem Resolve(PS.PdfItem item) => item is PdfSharp.Pdf.Advanced.PdfReference r ? r.Value : item;
+
+        static PS.PdfItem SearchTree(PS.PdfDictionary node, string name, int depth)
+        {
+            if (node == null || depth > 32) return null;
+            var names = node.Elements.GetArray("/Names");
+            if (names != null)
+                for (int i = 0; i + 1 < names.Elements.Count; i += 2)
+                    if ((Resolve(names.Elements[i]) as PS.PdfString)?.Value == name) return Resolve(names.Elements[i + 1]);
+            var kids = node.Elements.GetArray("/Kids");
+            if (kids != null)
+                for (int i = 0; i < kids.Elements.Count; i++)
+                {
+                    var found = SearchTree(kids.Elements.GetDictionary(i), name, depth + 1);
+                    if (found != null) return found;
+                }
+            return null;
+        }
+    }
 
     public class PdfNamedDestination
     {
@@ -484,11 +507,8 @@ namespace Syncfusion.Pdf.Interactive
     public class PdfDestination
     {
         public PdfDestination(PdfPageBase page) { Page = page; }
-        public PdfDestination(PdfPageBase page, PointF location) { Page = page; Location = location; }
         public PdfPageBase Page { get; set; }
         public int PageIndex => Page == null ? -1 : Page.Index;
-        public PointF Location { get; set; }
-        public float Zoom { get; set; }
         public PdfAnnotation DestinationAnnotation { get; set; }
     }
 }

@@ -61,23 +61,18 @@ namespace Syncfusion.Pdf
 
         public PdfTemplate CreateTemplate() => PdfTemplate.FromPage(this);
 
-        public string ExtractText() => ExtractText(false);
-
-        public string ExtractText(bool isLayout)
+        public string ExtractText()
         {
-            using (var pig = owner.OpenPig())
-            {
-                var page = pig.GetPage(Index + 1);
-                if (!isLayout) return UglyToad.PdfPig.DocumentLayoutAnalysis.TextExtractor.ContentOrderTextExtractor.GetText(page);
-                return string.Join(" ", page.GetWords().Select(w => w.Text));
-            }
+            lock (owner)
+                return UglyToad.PdfPig.DocumentLayoutAnalysis.TextExtractor.ContentOrderTextExtractor.GetText(owner.OpenPig().GetPage(Index + 1));
         }
 
         public string ExtractText(out TextLines textLines)
         {
             textLines = new TextLines();
-            using (var pig = owner.OpenPig())
+            lock (owner)
             {
+                var pig = owner.OpenPig();
                 var page = pig.GetPage(Index + 1);
                 double h = page.Height;
                 var lines = page.GetWords().GroupBy(w => Math.Round(w.BoundingBox.Bottom)).OrderByDescending(g => g.Key);
@@ -99,8 +94,9 @@ namespace Syncfusion.Pdf
         public Image[] ExtractImages()
         {
             var result = new List<Image>();
-            using (var pig = owner.OpenPig())
+            lock (owner)
             {
+                var pig = owner.OpenPig();
                 foreach (var img in pig.GetPage(Index + 1).GetImages())
                 {
                     try
@@ -119,9 +115,9 @@ namespace Syncfusion.Pdf
         {
             get
             {
-                using (var pig = owner.OpenPig())
+                lock (owner)
                 {
-                    var p = pig.GetPage(Index + 1);
+                    var p = owner.OpenPig().GetPage(Index + 1);
                     return !p.GetWords().Any() && !p.GetImages().Any();
                 }
             }
@@ -350,14 +346,6 @@ namespace Syncfusion.Pdf
             if (page.owner is PdfLoadedDocument ld) ld.dirty = true;
             page.owner.Touch();
         }
-
-        public void Remove(string name)
-        {
-            foreach (var l in Current().Where(l => l.Name == name))
-                Remove(l);
-        }
-
-        public void RemoveAt(int index) => Remove(this[index]);
 
         public IEnumerator<PdfPageLayer> GetEnumerator() => Current().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

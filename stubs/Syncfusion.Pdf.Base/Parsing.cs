@@ -26,7 +26,7 @@ namespace Syncfusion.Pdf.Parsing
         public PdfLoadedDocument(Stream file) : this(file, null, false) { }
         public PdfLoadedDocument(Stream file, bool openAndRepair) : this(file, null, openAndRepair) { }
         public PdfLoadedDocument(Stream file, string password) : this(file, password, false) { }
-        public PdfLoadedDocument(Stream file, string password, bool openAndRepair) { Open(ReadAll(file), password); }
+        public PdfLoadedDocument(Stream file, string password, bool openAndRepair) { sourceStream = file; Open(ReadAll(file), password); }
         public PdfLoadedDocument(byte[] file) : this(file, null, false) { }
         public PdfLoadedDocument(byte[] file, string password) : this(file, password, false) { }
         public PdfLoadedDocument(byte[] file, string password, bool openAndRepair) { Open(file, password); }
@@ -97,10 +97,49 @@ namespace Syncfusion.Pdf.Parsing
 
         internal override PdfPageBase NewPageWrapper(PS.PdfPage page) => new PdfLoadedPage(this, page);
 
+        /// <summary>Compression options: JPEG images re-encoded at ImageQuality (System.Drawing), metadata removed.</summary>
+        internal override void BeforeWrite()
+        {
+            var o = CompressionOptions;
+            if (o == null) return;
+            if (o.OptimizePageContents) inner.Options.CompressContentStreams = true;
+            if (o.RemoveMetadata)
+            {
+                inner.Internals.Catalog.Elements.Remove("/Metadata");
+                foreach (var k in new[] { "/Author", "/Keywords", "/Subject", "/Creator" }) inner.Info.Elements.Remove(k);
+            }
+            if (!o.CompressImages) return;
+            var jpeg = System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders().FirstOrDefault(c => c.FormatID == System.Drawing.Imaging.ImageFormat.Jpeg.Guid);
+            var done = new HashSet<PS.PdfDictionary>();
+            foreach (var page in pageList.OfType<PdfLoadedPage>())
+                foreach (var x in page.ImageObjects().Select(k => k.Value))
+                {
+                    if (!done.Add(x) || x.Elements.GetName("/Filter") != "/DCTDecode" || x.Elements.GetName("/ColorSpace") != "/DeviceRGB" || x.Stream == null) continue;
+                    try
+                    {
+                        byte[] old = x.Stream.Value;
+                        var ms = new MemoryStream();
+                        using (var img = Image.FromStream(new MemoryStream(old)))
+                        {
+                            var ps = new System.Drawing.Imaging.EncoderParameters(1);
+                            ps.Param[0] = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)Math.Max(1, Math.Min(100, o.ImageQuality)));
+                            img.Save(ms, jpeg, ps);
+                        }
+                        if (ms.Length < old.Length)
+                        {
+                            x.Stream.Value = ms.ToArray();
+                            x.Elements.SetInteger("/Length", (int)ms.Length);
+                        }
+                    }
+                    catch (Exception) { }
+                }
+        }
+
         internal override void Reload(byte[] bytes)
         {
             base.Reload(bytes);
             loadedBytes = bytes;
+            dirty = false;
         }
 
         internal override byte[] CurrentBytes() => liveGraphics.Count == 0 && beforeSave.Count == 0 && !dirty ? loadedBytes : SaveBytes();
@@ -188,13 +227,17 @@ namespace Syncfusion.Pdf.Parsing
 
         public Bitmap ExportAsImage(int pageIndex) => ExportAsImage(pageIndex, Pages[pageIndex].Size, true);
 
-        public new void Save()
+        /// <summary>Writes back to the file or stream the document was loaded from.</summary>
+        public void Save()
         {
-            if (sourcePath == null) throw new PdfDocumentException("The document was not loaded from a file.");
-            Save(sourcePath);
+            if (sourcePath != null) { Save(sourcePath); return; }
+            if (sourceStream == null || !sourceStream.CanWrite || !sourceStream.CanSeek) throw new PdfDocumentException("The document was not loaded from a writable file or stream.");
+            sourceStream.SetLength(0);
+            Save(sourceStream);
         }
 
         internal string sourcePath;
+        Stream sourceStream;
 
         public new void Save(Stream stream)
         {
@@ -255,21 +298,26 @@ namespace Syncfusion.Pdf.Parsing
             if (i >= 0) RemoveAt(i);
         }
 
-        /// <summary>Moves a page to a new position.</summary>
+        /// <summary>Puts the pages in the given order (old indexes); pages not named are removed.</summary>
         public void ReArrange(int[] orderArray)
         {
             doc.FlushGraphics();
-            var pages = orderArray.Select(i => doc.Inner.Pages[i]).ToList();
-            var wrappers = orderArray.Select(i => doc.pageList[i]).ToList();
+            var wanted = orderArray.Distinct().Where(i => i >= 0 && i < doc.pageList.Count).Select(i => doc.pageList[i]).ToList();
             var ps = doc.Inner.Pages;
-            for (int i = ps.Count - 1; i >= 0; i--) ps.RemoveAt(i);
-            foreach (var p in pages) doc.Inner.AddPage(p);
-            doc.pageList.Clear();
-            for (int i = 0; i < wrappers.Count; i++)
+            for (int i = 0; i < wanted.Count; i++)
             {
-                wrappers[i].inner = doc.Inner.Pages[i];
-                doc.pageList.Add(wrappers[i]);
+                int j = doc.pageList.IndexOf(wanted[i]);
+                if (j == i) continue;
+                ps.MovePage(j, i);
+                doc.pageList.RemoveAt(j);
+                doc.pageList.Insert(i, wanted[i]);
             }
+            while (doc.pageList.Count > wanted.Count)
+            {
+                ps.RemoveAt(doc.pageList.Count - 1);
+                doc.pageList.RemoveAt(doc.pageList.Count - 1);
+            }
+            for (int i = 0; i < doc.pageList.Count; i++) doc.pageList[i].inner = ps[i];
             doc.dirty = true;
             doc.Touch();
         }
@@ -322,7 +370,7 @@ namespace Syncfusion.Pdf.Parsing
             var result = new SyntaxAnalyzerResult();
             try
             {
-                PdfReader.Open(new MemoryStream(data), PdfDocumentOpenMode.InformationOnly).Dispose();
+                PdfReader.Open(new MemoryStream(data), PdfDocumentOpenMode.Import).Dispose();
             }
             catch (PdfReaderException ex) when ((ex.Message ?? "").IndexOf("password", StringComparison.OrdinalIgnoreCase) >= 0) { }
             catch (Exception ex)

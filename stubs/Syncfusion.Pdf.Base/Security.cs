@@ -128,7 +128,6 @@ namespace Syncfusion.Pdf.Security
     public class PdfCertificate
     {
         public PdfCertificate(X509Certificate2 certificate) { X509 = certificate; }
-        public PdfCertificate(string pfxPath, string password) { X509 = new X509Certificate2(pfxPath, password); }
         internal X509Certificate2 X509 { get; }
         public string IssuerName => X509?.GetNameInfo(X509NameType.SimpleName, true) ?? "";
         public string SubjectName => X509?.GetNameInfo(X509NameType.SimpleName, false) ?? "";
@@ -176,8 +175,6 @@ namespace Syncfusion.Pdf.Security
             Document = document;
             document?.beforeSave.Add(WriteField);
         }
-
-        public PdfSignature(PdfPageBase page, PdfCertificate certificate, string signatureName) : this(page?.owner, page, certificate, signatureName) { }
 
         internal PdfDocumentBase Document { get; }
         internal PdfPageBase Page { get; }
@@ -234,6 +231,7 @@ namespace Syncfusion.Pdf.Security
                 var ms = new MemoryStream();
                 var buf = new byte[81920];
                 int n;
+                stream.Position = 0;
                 while ((n = stream.Read(buf, 0, buf.Length)) > 0) ms.Write(buf, 0, n);
                 byte[] data = ms.ToArray();
                 if (sig.ComputeHash != null)
@@ -242,6 +240,7 @@ namespace Syncfusion.Pdf.Security
                     sig.ComputeHash(sig, e);
                     return Task.FromResult(e.SignedData ?? new byte[0]);
                 }
+                if (sig.Certificate?.X509 == null) return Task.FromResult(new byte[0]);
                 var cms = new SignedCms(new ContentInfo(data), true);
                 var signer = new CmsSigner(sig.Certificate.X509);
                 signer.DigestAlgorithm = new System.Security.Cryptography.Oid(sig.Settings.DigestAlgorithm == DigestAlgorithm.SHA1 ? "1.3.14.3.2.26" : sig.Settings.DigestAlgorithm == DigestAlgorithm.SHA512 ? "2.16.840.1.101.3.4.2.3" : sig.Settings.DigestAlgorithm == DigestAlgorithm.SHA384 ? "2.16.840.1.101.3.4.2.2" : "2.16.840.1.101.3.4.2.1");

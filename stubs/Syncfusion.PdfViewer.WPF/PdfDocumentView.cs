@@ -156,7 +156,8 @@ namespace Syncfusion.Windows.PdfViewer
             if (document == null) return;
             foreach (PdfPageBase page in document.Pages)
             {
-                var annotations = ((PdfLoadedPage)page).Annotations;
+                if (!(page is PdfLoadedPage loadedPage)) continue;
+                var annotations = loadedPage.Annotations;
                 for (int i = annotations.Count - 1; i >= 0; i--)
                     if (annotations[i].Name == name)
                         annotations.RemoveAt(i);

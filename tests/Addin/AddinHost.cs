@@ -33,7 +33,6 @@ namespace Tests.Addin
 
     public class RibbonControl : IRibbonControl
     {
-        public string Id => "test";
     }
 
     public static class Samples
@@ -102,6 +101,7 @@ namespace Tests.Addin
         readonly object installed, finalparams;
         readonly string path = Environment.GetEnvironmentVariable("PATH");
         readonly List<string> pdfs = new List<string>();
+        readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
 
         public AddinHost()
         {
@@ -241,6 +241,15 @@ namespace Tests.Addin
                 }
                 // Mono draws a message box's text itself; its form keeps the text in a private field.
                 string text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string;
+                if (text == null)
+                {
+                    // Other dialogs (Mono's file dialog fills its list on a worker thread that calls back into the
+                    // form): give them time to settle before closing.
+                    if (!seen.ContainsKey(form))
+                        seen[form] = DateTime.Now;
+                    if (DateTime.Now - seen[form] < TimeSpan.FromSeconds(1.5))
+                        continue;
+                }
                 Dialogs.Add(text ?? form.GetType().Name + ": " + form.Text);
                 form.Close();
             }

@@ -102,7 +102,7 @@ namespace AdvancedPDFEditor.AppClasses
                 {
                     if (!AppFunctions.smethod_46())
                     {
-                        ((MainWindow)App.object_0).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
                         return false;
                     }
                     else if (!PDFActionManager.smethod_1().GetAzureCredTest(out url, out appStoragePath))
@@ -163,7 +163,7 @@ namespace AdvancedPDFEditor.AppClasses
                 {
                     if (!AppFunctions.smethod_46())
                     {
-                        ((MainWindow)App.object_0).Show_CustomMessageWindow_YESNO(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
                         return false;
                     }
                     else if (!PDFActionManager.smethod_1().GetAzureCredTest(out url, out appStoragePath))
@@ -358,6 +358,7 @@ namespace AdvancedPDFEditor.AppClasses
             public uint dpi = 200;
             public bool isMapFont = false;
             public LayoutOptions layout = LayoutOptions.FLOWED;
+            public bool bool_0 = true, bool_1, bool_2, bool_3 = true, bool_4 = true; // OCR on, OCR background image, annotations, images (batch OCR)
         }
     }
 }

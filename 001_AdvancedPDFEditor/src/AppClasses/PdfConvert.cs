@@ -42,13 +42,13 @@ namespace AdvancedPDFEditor.AppClasses
                 var loadOptions = new Aspose.Pdf.DocSaveOptions
                 {
                     Format = DocSaveOptions.DocFormat.DocX,
-                    Mode = cPdfConvertSettings.WordRecognitionMode
+                    Mode = cPdfConvertSettings.GetRecognitionMode()
                 };
 
-                if (cPdfConvertSettings.PtrImageResolutionX >0)
-                    loadOptions.ImageResolutionX = cPdfConvertSettings.PtrImageResolutionX;
-                if (cPdfConvertSettings.PtrImageResolutionY > 0)
-                    loadOptions.ImageResolutionY = cPdfConvertSettings.PtrImageResolutionY;
+                if (cPdfConvertSettings.GetNumberSetting1() >0)
+                    loadOptions.ImageResolutionX = cPdfConvertSettings.GetNumberSetting1();
+                if (cPdfConvertSettings.GetNumberSetting2() > 0)
+                    loadOptions.ImageResolutionY = cPdfConvertSettings.GetNumberSetting2();
 
                 //If true then "OCR Sublayer" result will be used for final document.
                 loadOptions.ExtractOcrSublayerOnly = true;
@@ -112,8 +112,8 @@ namespace AdvancedPDFEditor.AppClasses
 
                 ExcelSaveOptions loadOptions = new ExcelSaveOptions {
                     Format = ExcelSaveOptions.ExcelFormat.XLSX,
-                    MinimizeTheNumberOfWorksheets = cPdfConvertSettings.CBMinimizeWS,
-                    InsertBlankColumnAtFirst =  cPdfConvertSettings.CBInsertBlankColumnAtFirst
+                    MinimizeTheNumberOfWorksheets = cPdfConvertSettings.GetFlag2(),
+                    InsertBlankColumnAtFirst =  cPdfConvertSettings.GetFlag1()
                 };
                 objDoc.Save(sTempFile, loadOptions);
             }
@@ -170,8 +170,8 @@ namespace AdvancedPDFEditor.AppClasses
 
                 Aspose.Pdf.PptxSaveOptions loadOptions = new Aspose.Pdf.PptxSaveOptions
                 {
-                    SlidesAsImages = cPdfConvertSettings.CBSlidesAsImages,
-                    SeparateImages = cPdfConvertSettings.CBSeparateSlideImages,
+                    SlidesAsImages = cPdfConvertSettings.GetFlag3(),
+                    SeparateImages = cPdfConvertSettings.GetFlag4(),
                 };
                 objDoc.Save(sTempFile, loadOptions);
             }
@@ -955,7 +955,7 @@ namespace AdvancedPDFEditor.AppClasses
                 return bcheckdiskspace;
             else
             {
-                ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_MINIMUM_DISK_SPACE_REBOOT"), (System.Windows.Window)App.object_0, false);
+                ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_MINIMUM_DISK_SPACE_REBOOT"), (System.Windows.Window)App.object_0, false);
                 return false;
             }
         }
@@ -1045,8 +1045,8 @@ namespace AdvancedPDFEditor.AppClasses
                         {
                             try
                             {
-                                PdfLoadedDocument objLoadeddoc = new PdfLoadedDocument(thumbNailView.GetFilePath(), s);
-                                thumbNailView.strPassword = s;
+                                PdfLoadedDocument objLoadeddoc = new PdfLoadedDocument(thumbNailView.method_2(), s);
+                                thumbNailView.string_1 = s;
                                 breturn = true;
                                 break;
                             }

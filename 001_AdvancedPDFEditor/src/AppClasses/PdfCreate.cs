@@ -476,6 +476,19 @@ namespace AdvancedPDFEditor.AppClasses
     }
 
 
+        // batch create from SVG and PDF/A (frmBatchCreate): same output naming as the other batch functions
+        public bool BatchPdfSvgConvert(cPdfDetails sdetails, ref string outputFileName)
+        {
+            outputFileName = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+            return AsposeSvgToPdfConvert(new string[] { sdetails.filePath }, outputFileName);
+        }
+
+        public bool BatchPdfAConvert(cPdfDetails sdetails, ref string outputFileName)
+        {
+            outputFileName = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+            return AsposePdfAToPdfConvert(sdetails.filePath, outputFileName);
+        }
+
     #endregion Batch Functions
 }
 }

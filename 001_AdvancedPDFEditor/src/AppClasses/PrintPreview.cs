@@ -121,5 +121,11 @@ namespace AdvancedPDFEditor.AppClasses
                 this.m_PageID = value;
             }
         }
+
+        public int Copies { get; set; }
+
+        public int FromPage { get; set; }
+
+        public int ToPage { get; set; }
     }
 }

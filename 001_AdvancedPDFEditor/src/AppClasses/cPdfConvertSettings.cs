@@ -23,6 +23,9 @@ namespace AdvancedPDFEditor.AppClasses
         /// </summary>
         private static DocSaveOptions.RecognitionMode recognitionMode;
 
+        // Batch create: drop blank pages from the result.
+        public static bool removeBlankPage;
+
         public static int GetNumberSetting1()
         {
             return cPdfConvertSettings.numberSetting1;

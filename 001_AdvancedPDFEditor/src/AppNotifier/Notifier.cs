@@ -85,24 +85,24 @@ namespace AppNotifier
 
                 var dctParams = new Dictionary<string, string>();
 
-                dctParams.Add("utm_source", AdvancedPDFEditor.cGlobal.smethod_10());
-                dctParams.Add("utm_medium", AdvancedPDFEditor.cGlobal.smethod_6());
-                dctParams.Add("utm_campaign", AdvancedPDFEditor.cGlobal.smethod_8());
-                dctParams.Add("affiliateid", AdvancedPDFEditor.cGlobal.smethod_12());
-                dctParams.Add("x-at", AdvancedPDFEditor.cGlobal.FyshqUjLec());
+                dctParams.Add("utm_source", AdvancedPDFEditor.cGlobal.UTM_SOURCE);
+                dctParams.Add("utm_medium", AdvancedPDFEditor.cGlobal.UTM_MEDIUM);
+                dctParams.Add("utm_campaign", AdvancedPDFEditor.cGlobal.UTM_CAMPAIGN);
+                dctParams.Add("affiliateid", AdvancedPDFEditor.cGlobal.AFFILIATE_ID);
+                dctParams.Add("x-at", AdvancedPDFEditor.cGlobal.X_AT);
                 dctParams.Add("isreg", AdvancedPDFEditor.clsUrls.IsReg() ? "1" : "0");
                 dctParams.Add("isexpired", AdvancedPDFEditor.cGlobalSettings.cRegDetails.smethod_5() ? "1" : "0");
                 dctParams.Add("utm_term", "");
-                dctParams.Add("utm_updt", AdvancedPDFEditor.cGlobal.smethod_17());
-                dctParams.Add("utm_updatedate", AdvancedPDFEditor.cGlobal.smethod_29());
-                dctParams.Add("utm_days", AdvancedPDFEditor.cGlobal.smethod_21());
-                dctParams.Add("utm_nagdays", AdvancedPDFEditor.cGlobal.smethod_25());          
+                dctParams.Add("utm_updt", AdvancedPDFEditor.cGlobal.UTM_UPDT);
+                dctParams.Add("utm_updatedate", AdvancedPDFEditor.cGlobal.UTM_UPDATE_DATE);
+                dctParams.Add("utm_days", AdvancedPDFEditor.cGlobal.utm_days);
+                dctParams.Add("utm_nagdays", AdvancedPDFEditor.cGlobal.utmnag_days);          
 
                 if (AdvancedPDFEditor.cGlobalSettings.smethod_3() != null)
                     dctParams.Add("lang_code", AdvancedPDFEditor.cGlobalSettings.smethod_3().method_0());
 
                 dctParams.Add("macid", AdvancedPDFEditor.HardwareHash.GetUserHardwareHash() ?? "");
-                dctParams.Add("tid", AdvancedPDFEditor.cGlobal.string_0);
+                dctParams.Add("tid", AdvancedPDFEditor.cGlobal.TrackingId);
                 dctParams.Add("ec", "spewinapp");
                 dctParams.Add("productid", cGlobalSettings.smethod_75().ToString());
                 dctParams.Add("productname", AdvancedPDFEditor.cGlobalSettings.smethod_40());
@@ -110,7 +110,7 @@ namespace AppNotifier
                 dctParams.Add("regpathwithouthive", AdvancedPDFEditor.cGlobalSettings.smethod_55());
                 dctParams.Add("reghive", Registry.CurrentUser.ToString());
                 dctParams.Add("firstinstalldate", AdvancedPDFEditor.cGlobal.FirstInstallDate.ToString(DateFormat));
-                dctParams.Add("registerdate", AdvancedPDFEditor.cGlobal.smethod_27().ToString(DateFormat));
+                dctParams.Add("registerdate", AdvancedPDFEditor.cGlobal.REGISTER_DATE.ToString(DateFormat));
                 dctParams.Add("ntrialdaysremains", "" + cGlobalSettings.GetNtdr());
 
                 foreach (var item in dctParams)
@@ -124,7 +124,7 @@ namespace AppNotifier
         public static void SaveSystemInfo()
         {
             if (AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0 == null)
-                AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0 = AdvancedPDFEditor.cSystemInfo.smethod_0();
+                AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0 = AdvancedPDFEditor.cSystemInfo.GetSystemInfo();
             AdvancedPDFEditor.cGlobalSettings.smethod_61("OSFriendlyName", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.Caption, Microsoft.Win32.RegistryValueKind.String);
             AdvancedPDFEditor.cGlobalSettings.smethod_61("RAM", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.method_8(), Microsoft.Win32.RegistryValueKind.String);
             AdvancedPDFEditor.cGlobalSettings.smethod_61("ProcessorName", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.ProcessorName, Microsoft.Win32.RegistryValueKind.String);

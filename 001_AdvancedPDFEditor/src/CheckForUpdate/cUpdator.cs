@@ -193,7 +193,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 				bool found = this.TryGetCachedIni(out iniContent);
 				if (!found)
 				{
-					for (int i = 0; i < cGlobalSettings.int_13; i++)
+					for (int i = 0; i < cGlobalSettings.iqmtckVuJx; i++)
 					{
 						foreach (string server in servers)
 						{

@@ -238,7 +238,7 @@ namespace AdvancedPDFEditor.ControlMethods
                         if (((MainWindow)Application.Current.MainWindow).int_0 == 3)
                         {
                             if (((MainWindow)Application.Current.MainWindow).frmWait_0 != null)
-                                ((MainWindow)Application.Current.MainWindow).method_24(((MainWindow)Application.Current.MainWindow).frmWait_0, Application.Current.MainWindow);
+                                ((MainWindow)Application.Current.MainWindow).Progress_Close(((MainWindow)Application.Current.MainWindow).frmWait_0, Application.Current.MainWindow);
                             return;
                         }
                     }
@@ -296,7 +296,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                 ((MainWindow)Application.Current.MainWindow).oMain.stkHighlight.Visibility = System.Windows.Visibility.Visible;
                                 Color highlightColor = ((SolidColorBrush)((MainWindow)Application.Current.MainWindow).oMain.bdHighlightColor.Background).Color;
 
-                                ((MainWindow)Application.Current.MainWindow).oMain.method_12(highlightColor);
+                                ((MainWindow)Application.Current.MainWindow).oMain.SetHighlightColor(highlightColor);
                                 oCurrentSingleThumbPdfView.eMainSubAction_0 = eMainSubAction.Highlight;
                                 Trackings_(cTrackingParameters.eUTM_BTN_TYPE.HighlightBtn.ToString());
                             }
@@ -312,7 +312,7 @@ namespace AdvancedPDFEditor.ControlMethods
                             {
                                 ((MainWindow)Application.Current.MainWindow).oMain.stkUnderline.Visibility = System.Windows.Visibility.Visible;
                                 Color underlineColor = ((SolidColorBrush)((MainWindow)Application.Current.MainWindow).oMain.bdUnderlineColor.Background).Color;
-                                ((MainWindow)Application.Current.MainWindow).oMain.method_15(underlineColor);
+                                ((MainWindow)Application.Current.MainWindow).oMain.SetUnderlineColor(underlineColor);
                                 oCurrentSingleThumbPdfView.eMainSubAction_0 = eMainSubAction.Underline;
                                 Trackings_(cTrackingParameters.eUTM_BTN_TYPE.UnderlineBtn.ToString());
                             }
@@ -328,7 +328,7 @@ namespace AdvancedPDFEditor.ControlMethods
                             {
                                 ((MainWindow)Application.Current.MainWindow).oMain.stkStrike.Visibility = System.Windows.Visibility.Visible;
                                 Color strikeColor = ((SolidColorBrush)((MainWindow)Application.Current.MainWindow).oMain.bdStrikeColor.Background).Color;
-                                ((MainWindow)Application.Current.MainWindow).oMain.method_18(strikeColor);
+                                ((MainWindow)Application.Current.MainWindow).oMain.SetStrikeColor(strikeColor);
                                 oCurrentSingleThumbPdfView.eMainSubAction_0 = eMainSubAction.Strikethrough;
                                 Trackings_(cTrackingParameters.eUTM_BTN_TYPE.StrikethroughBtn.ToString());
                             }
@@ -345,7 +345,7 @@ namespace AdvancedPDFEditor.ControlMethods
                             {
                                 ((MainWindow)Application.Current.MainWindow).oMain.stkSquigly.Visibility = System.Windows.Visibility.Visible;
                                 Color squigglyColor = ((SolidColorBrush)((MainWindow)Application.Current.MainWindow).oMain.bdSquigglyColor.Background).Color;
-                                ((MainWindow)Application.Current.MainWindow).oMain.method_21(squigglyColor);
+                                ((MainWindow)Application.Current.MainWindow).oMain.SetSquigglyColor(squigglyColor);
                                 oCurrentSingleThumbPdfView.eMainSubAction_0 = eMainSubAction.Squiggly;
                                 Trackings_(cTrackingParameters.eUTM_BTN_TYPE.SquigglyBtn.ToString());
                             }
@@ -501,7 +501,7 @@ namespace AdvancedPDFEditor.ControlMethods
         #region Method to Add Annotation
         public void AddShapes()
         {
-            ((MainWindow)Application.Current.MainWindow).oMain.method_37(eShapes.ARROW);
+            ((MainWindow)Application.Current.MainWindow).oMain.SelectShapeButton(eShapes.ARROW);
             ((MainWindow)Application.Current.MainWindow).oMain.pdfViewerAnnotationMode_0 = PdfDocumentView.PdfViewerAnnotationMode.Line;
             ((MainWindow)Application.Current.MainWindow).oMain.stkShapes.Visibility = System.Windows.Visibility.Visible;
             ((MainWindow)Application.Current.MainWindow).oMain.stkFill.Visibility = System.Windows.Visibility.Visible;
@@ -513,7 +513,7 @@ namespace AdvancedPDFEditor.ControlMethods
             {
                 Color fillcolor = ((SolidColorBrush)((MainWindow)Application.Current.MainWindow).oMain.bdShapesFillColor.Background).Color;
                 Color StrokeColor = ((SolidColorBrush)((MainWindow)Application.Current.MainWindow).oMain.bdShapesStrokeColor.Background).Color;
-                ((MainWindow)Application.Current.MainWindow).oMain.method_38(fillcolor, StrokeColor);
+                ((MainWindow)Application.Current.MainWindow).oMain.ApplyShapeSettings(fillcolor, StrokeColor);
             }
         }
 

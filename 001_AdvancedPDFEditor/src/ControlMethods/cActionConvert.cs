@@ -201,7 +201,7 @@ namespace AdvancedPDFEditor.ControlMethods
                             System.Windows.Visibility.Collapsed;
                         cGlobalSettings.IsEditSelected = false;
                         //to revert default setting of property and menu panel.
-                        if (!((MainWindow)Application.Current.MainWindow).oMain.IsPropertSelected)
+                        if (!((MainWindow)Application.Current.MainWindow).oMain.PropertyExpanded)
                             ((MainWindow)App.Current.MainWindow).oMain.btnPropertyExpander_Click(((MainWindow)App.Current.MainWindow).oMain.btnPropertyExpander, null);
                         // Cleared before the switch, so it is reset even for ToText, BatchConvert
                         // or any value without a case, which start no conversion and record

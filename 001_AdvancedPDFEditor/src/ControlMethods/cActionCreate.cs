@@ -181,7 +181,7 @@ namespace AdvancedPDFEditor.ControlMethods
                         System.Windows.Visibility.Collapsed;
                     cGlobalSettings.IsEditSelected = false;
                     //to revert default setting of property and menu panel.
-                    if (!((MainWindow)Application.Current.MainWindow).oMain.IsPropertSelected)
+                    if (!((MainWindow)Application.Current.MainWindow).oMain.PropertyExpanded)
                         ((MainWindow)App.Current.MainWindow).oMain.btnPropertyExpander_Click(((MainWindow)App.Current.MainWindow).oMain.btnPropertyExpander, null);
                     // FromText, ToPDFA and any other value have no case, so only the resets above
                     // take effect.

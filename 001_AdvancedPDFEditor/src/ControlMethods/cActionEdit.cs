@@ -339,7 +339,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                             });
                                             if (((MainWindow)App.object_0).int_0 == (int)enumDialogResult.Yes)
                                             {
-                                                if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                                                if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.object_0);
                                                 return;
                                             }
                                         }
@@ -379,7 +379,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                             });
                                             if (((MainWindow)App.object_0).int_0 == (int)enumDialogResult.Yes)
                                             {
-                                                if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                                                if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.object_0);
                                                 return;
                                             }
                                         }
@@ -401,7 +401,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                             });
                                             if (((MainWindow)App.object_0).int_0 == (int)enumDialogResult.Yes)
                                             {
-                                                if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                                                if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.object_0);
                                                 return;
                                             }
                                         }
@@ -426,7 +426,7 @@ namespace AdvancedPDFEditor.ControlMethods
 
                                 case eActionEdit.Edit:
                                     {
-                                        var eStatus = ((MainWindow)App.object_0).method_44();
+                                        var eStatus = ((MainWindow)App.object_0).GetProductStatus();
                                         // Content editing goes ahead unless the status is Paid and
                                         // cGlobalSettings.bool_16 is set, both together. Only in
                                         // that case is the unlock nag shown instead.
@@ -440,7 +440,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                                 });
                                                 if (((MainWindow)App.object_0).int_0 == (int)enumDialogResult.Yes)
                                                 {
-                                                    if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                                                    if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.object_0);
                                                     return;
                                                 }
                                             }
@@ -450,7 +450,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                         }
                                         else
                                         {
-                                            ((MainWindow)App.object_0).method_10(App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_EditContent.ToString());
+                                            ((MainWindow)App.object_0).Show_UnlockProFeature(App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_EditContent.ToString());
                                         }
                                     }
                                     break;
@@ -465,7 +465,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                             });
                                             if (((MainWindow)App.object_0).int_0 == (int)enumDialogResult.Yes)
                                             {
-                                                if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                                                if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.object_0);
                                                 return;
                                             }
                                         }
@@ -538,18 +538,18 @@ namespace AdvancedPDFEditor.ControlMethods
                     // closes whichever form frmWait_0 holds.
                     if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).frmWait_0 = null;
                     ((MainWindow)App.object_0).frmWait_0 = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"));
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, App.object_0);
 
                     if (((MainWindow)App.object_0).frmAlertBox_0 != null) ((MainWindow)App.object_0).frmAlertBox_0 = null;
                     ((MainWindow)App.object_0).frmAlertBox_0 = new Views.frmAlertBox(msg);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, App.object_0, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, App.object_0, true);
 
                     // Yes only closes the wait form and does not save. Ok saves the document on a
                     // background thread. Any other result neither saves nor aborts, and editing is
                     // entered in every case.
                     if (((MainWindow)App.object_0).int_0 == (int)enumDialogResult.Yes)
                     {
-                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.object_0);
                         App.object_0.Topmost = true;
                     }
                     else
@@ -572,18 +572,18 @@ namespace AdvancedPDFEditor.ControlMethods
                 // The flag pair selects the editor mode. (true, false) is used for Text, (false,
                 // true) for Image, and (false, false) for Edit.
                 ComPdfKit.smethod_3(ucSingleThumbNailView_0, bAdd: IsAddtext, bAddImage: IsAddImage);
-                ucSingleThumbNailView_0.pdftextEditPanel_0?.method_2(null);
+                ucSingleThumbNailView_0.textEditPanel?.method_2(null);
                 // int_1 is a zoom percentage. Converting to double before dividing keeps the
                 // fraction: 125 gives 1.25, where integer division would give 1.
                 ucSingleThumbNailView_0.comViewer.Zoom(Convert.ToDouble(ucSingleThumbNailView_0.int_1) / 100);
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.object_0);
             }
             catch (Exception ex)
             {
                 // The wait form is closed on failure too, so a failed switch does not leave it
                 // open.
                 cGlobalSettings.cLogger_0.method_16("EditText", ex, true);
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.object_0);
             }
         }
 
@@ -645,7 +645,7 @@ namespace AdvancedPDFEditor.ControlMethods
             {
                 // The annotation mode is cleared before method_39 is called.
                 pdfDocumentView_0.AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
-                ((MainWindow)App.object_0).oMain.method_39();
+                ((MainWindow)App.object_0).oMain.OpenPopupforImage();
             }
             catch (Exception ex)
             {

@@ -228,7 +228,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                 {
                                     if (((MainWindow)App.object_0).frmWait_0 != null)
                                     {
-                                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);                                        
+                                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);                                        
                                     }
                                     return;
                                 }
@@ -737,7 +737,7 @@ namespace AdvancedPDFEditor.ControlMethods
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("ucAction_Forms:: ChkRadioBtn_Checked: ", ex, true);
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
         }
     }

@@ -130,7 +130,7 @@ namespace AdvancedPDFEditor.ControlMethods
                         if (((MainWindow)App.object_0).int_0 == 3)
                         {
                             if (((MainWindow)App.object_0).frmWait_0 != null)
-                                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
 
                             return;
                         }
@@ -164,7 +164,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     switch (action)
                     {
                         case eActionPages.Remove:
-                            ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_71();
+                            ((UserControls.ucMain)((MainWindow)App.object_0).oMain).RemovePages();
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RemovePageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         case eActionPages.RotateClk:
@@ -176,7 +176,7 @@ namespace AdvancedPDFEditor.ControlMethods
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RotateAntiClockwiseBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         case eActionPages.Split:
-                            ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_75();
+                            ((UserControls.ucMain)((MainWindow)App.object_0).oMain).SplitPages();
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SplitPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         // Insert only records tracking here. No ucMain method is called for it.
@@ -184,11 +184,11 @@ namespace AdvancedPDFEditor.ControlMethods
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertPageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         case eActionPages.Extract:
-                            ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_76();
+                            ((UserControls.ucMain)((MainWindow)App.object_0).oMain).ExtractPages();
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ExtractPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         case eActionPages.Move:
-                            ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_78();
+                            ((UserControls.ucMain)((MainWindow)App.object_0).oMain).MovePages();
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.MovePdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             break;
                         // An unlisted action runs no tool and records no tracking, but the resets

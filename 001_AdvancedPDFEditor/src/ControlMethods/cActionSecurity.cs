@@ -298,7 +298,7 @@ namespace AdvancedPDFEditor.ControlMethods
             try
             {
                 // While the main window is in background mode, every security action is ignored.
-                if (!((MainWindow)App.object_0).isInBackgroundMode())
+                if (!((MainWindow)App.object_0).method_47())
                 {
 
                     ucSingleThumbNailView currentTab = cGlobalSettings.smethod_126();
@@ -312,14 +312,14 @@ namespace AdvancedPDFEditor.ControlMethods
                     currentTab.singleThumbDocViewer.ForceCursor = false;
 
                     //If form/linetool selected then .. unselect it.
-                    if (((MainWindow)App.object_0).oActionEdit != null && ((MainWindow)App.object_0).oActionForm != null)
+                    if (((MainWindow)App.object_0).cActionEdit_0 != null && ((MainWindow)App.object_0).cActionForm_0 != null)
                     {
-                        ((MainWindow)App.object_0).oActionEdit.bText = false;
-                        ((MainWindow)App.object_0).oActionEdit.bTextCallout = false;
-                        ((MainWindow)App.object_0).oActionAnnotate.bAddNotes = false;
-                        ((MainWindow)App.object_0).oActionForm.bText = false;
-                        ((MainWindow)App.object_0).oActionForm.bRadio = false;
-                        ((MainWindow)App.object_0).oActionForm.bCheck = false;
+                        ((MainWindow)App.object_0).cActionEdit_0.bText = false;
+                        ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = false;
+                        ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = false;
+                        ((MainWindow)App.object_0).cActionForm_0.bText = false;
+                        ((MainWindow)App.object_0).cActionForm_0.bRadio = false;
+                        ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
                     }
 
                     ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).stkMain.Visibility = Visibility.Collapsed;
@@ -334,7 +334,7 @@ namespace AdvancedPDFEditor.ControlMethods
                         // A locked feature returns here. The panels above are already collapsed,
                         // but the highlight flags are left unchanged because IsSelected has not
                         // run yet.
-                        if (((MainWindow)App.object_0).IsFeatureLocked()) return;
+                        if (((MainWindow)App.object_0).ApplicationShouldTrialExpire()) return;
 
                         // Calling the expander click flips the panel, so each branch checks
                         // PropertyExpanded first. Search-and-redact closes the property panel and
@@ -394,10 +394,10 @@ namespace AdvancedPDFEditor.ControlMethods
 
                             // When the feature is locked, the action returns without entering
                             // signature mode, and isAnyToolActive stays false.
-                            if (!((MainWindow)App.object_0).IsFeatureLocked())
+                            if (!((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                             {
                                 // The notice is shown only when GetPersistance returns false.
-                                if(!cGlobalSettings.GetPersistance()) ((MainWindow)App.object_0).ShowMessageBox(cResourceManager.GetString("IDS_DIGISIGN_MOVEMSG"), (MainWindow)App.object_0, true);
+                                if(!cGlobalSettings.GetPersistance()) ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_DIGISIGN_MOVEMSG"), (MainWindow)App.object_0, true);
                                 
                                 cGlobalSettings.isAnyToolActive = true;
                                 // The viewer stays in DigitalSignature annotation mode until other
@@ -485,38 +485,38 @@ namespace AdvancedPDFEditor.ControlMethods
 
             try
             {
-                if(((MainWindow)App.object_0).oAlertBox != null)
-                    ((MainWindow)App.object_0).oAlertBox = null;
+                if(((MainWindow)App.object_0).frmAlertBox_0 != null)
+                    ((MainWindow)App.object_0).frmAlertBox_0 = null;
 
-                ((MainWindow)App.object_0).oAlertBox = new Views.frmAlertBox(cResourceManager.GetString("IDS_METADATA_MSG"), MessageBoxButton.YesNo, null, false);
-                ((MainWindow)App.object_0).ShowMessageBox(((MainWindow)App.object_0).oAlertBox, (MainWindow)App.object_0, true);
+                ((MainWindow)App.object_0).frmAlertBox_0 = new Views.frmAlertBox(cResourceManager.GetString("IDS_METADATA_MSG"), MessageBoxButton.YesNo, null, false);
+                ((MainWindow)App.object_0).method_34(((MainWindow)App.object_0).frmAlertBox_0, (MainWindow)App.object_0, true);
 
                 // Any dialog result other than 0 stops here, before the file is opened.
-                if (((MainWindow)App.object_0).iDialogResult != 0) return;
+                if (((MainWindow)App.object_0).int_0 != 0) return;
 
                 // Password-protected tabs must be opened with the stored password, or loading
                 // fails.
-                if (!currentTab.isPasswordRequrired)
-                    pdfLoadedDocument = new PdfLoadedDocument(currentTab.GetFilePath());
+                if (!currentTab.bool_0)
+                    pdfLoadedDocument = new PdfLoadedDocument(currentTab.method_2());
                 else
-                    pdfLoadedDocument = new PdfLoadedDocument(currentTab.GetFilePath(), currentTab.sPassword);
+                    pdfLoadedDocument = new PdfLoadedDocument(currentTab.method_2(), currentTab.string_1);
 
-                if (((MainWindow)App.object_0).oWait != null)
-                    ((MainWindow)App.object_0).oWait = null;
+                if (((MainWindow)App.object_0).frmWait_0 != null)
+                    ((MainWindow)App.object_0).frmWait_0 = null;
 
-                ((MainWindow)App.object_0).oWait = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                ((MainWindow)App.object_0).ShowMessageBox(((MainWindow)App.object_0).oWait, (MainWindow)App.object_0, false);
+                ((MainWindow)App.object_0).frmWait_0 = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+                ((MainWindow)App.object_0).method_34(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0, false);
 
 
                 // The strip and save run on a thread-pool thread so the UI stays responsive. After
                 // the await, execution resumes on the UI thread, where the wait box is closed.
                 await Task.Run(() => RemoveMetadataProcess_Inner());
-                ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("cActionSecurity:: RemoveMetadataProcess: ", ex, true);
-                ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
             finally
             {
@@ -566,14 +566,14 @@ namespace AdvancedPDFEditor.ControlMethods
                     pdfLoadedDocument.CompressionOptions = compressionOptions;
                     // The file is overwritten at the path it was loaded from. The viewer keeps
                     // showing the old content until it reloads below.
-                    pdfLoadedDocument.Save(currentTab.GetFilePath());
+                    pdfLoadedDocument.Save(currentTab.method_2());
 
                     ((MainWindow)App.object_0).Dispatcher.Invoke(new Action(RemoveMetadataProcess_Inner_1));
                 }
                 catch (Exception ex)
                 {
                     cGlobalSettings.cLogger_0.method_16("cActionSecurity:: RemoveMetadataProcess_Inner: ", ex, true);
-                    ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                 }
             }
 
@@ -587,15 +587,15 @@ namespace AdvancedPDFEditor.ControlMethods
                     if (currentTab.singleThumbDocViewer.IsLoaded)
                         currentTab.singleThumbDocViewer.Unload();
 
-                    currentTab.singleThumbDocViewer.Load(currentTab.GetFilePath());
+                    currentTab.singleThumbDocViewer.Load(currentTab.method_2());
                     // The tab's entry is replaced with the reloaded document so later actions on
                     // this tab use the saved file.
-                    cGlobalSettings.dictionary_0[currentTab.GetTabKey()] = currentTab.singleThumbDocViewer.LoadedDocument;
+                    cGlobalSettings.dictionary_0[currentTab.method_0()] = currentTab.singleThumbDocViewer.LoadedDocument;
                 }
                 catch (Exception ex)
                 {
                     cGlobalSettings.cLogger_0.method_16("cActionSecurity:: RemoveMetadataProcess_Inner_1: ", ex, true);
-                    ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                 }
             }
         }

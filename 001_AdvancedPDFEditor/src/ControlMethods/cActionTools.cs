@@ -220,7 +220,7 @@ namespace AdvancedPDFEditor.ControlMethods
             try
             {
                 // While the main window is in background mode, every tool action is ignored.
-                if (!((MainWindow)App.object_0).isInBackgroundMode())
+                if (!((MainWindow)App.object_0).method_47())
                 {
 
                     ucSingleThumbNailView currentTab = cGlobalSettings.smethod_126();
@@ -234,14 +234,14 @@ namespace AdvancedPDFEditor.ControlMethods
                     currentTab.singleThumbDocViewer.ForceCursor = false;
 
                     //If form/linetool selected then .. unselect it.
-                    if (((MainWindow)App.object_0).oActionEdit != null && ((MainWindow)App.object_0).oActionForm != null)
+                    if (((MainWindow)App.object_0).cActionEdit_0 != null && ((MainWindow)App.object_0).cActionForm_0 != null)
                     {
-                        ((MainWindow)App.object_0).oActionEdit.bText = false;
-                        ((MainWindow)App.object_0).oActionEdit.bTextCallout = false;
-                        ((MainWindow)App.object_0).oActionAnnotate.bAddNotes = false;
-                        ((MainWindow)App.object_0).oActionForm.bText = false;
-                        ((MainWindow)App.object_0).oActionForm.bRadio = false;
-                        ((MainWindow)App.object_0).oActionForm.bCheck = false;
+                        ((MainWindow)App.object_0).cActionEdit_0.bText = false;
+                        ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = false;
+                        ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = false;
+                        ((MainWindow)App.object_0).cActionForm_0.bText = false;
+                        ((MainWindow)App.object_0).cActionForm_0.bRadio = false;
+                        ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
                     }
 
                     ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).stkMain.Visibility = Visibility.Collapsed;
@@ -275,14 +275,14 @@ namespace AdvancedPDFEditor.ControlMethods
 
                             // The OCR settings dialog appears only when OCR is possible and the
                             // tab has no searchable source yet. Otherwise OCR runs directly.
-                            if (currentTab.isOCRApplyPossible && string.IsNullOrEmpty(currentTab.sSearchableSrc))
+                            if (currentTab.bool_7 && string.IsNullOrEmpty(currentTab.string_2))
                             {
                                 ((MainWindow)App.object_0).Dispatcher.Invoke(() => { App.smethod_2(((MainWindow)App.object_0), currentTab.TabItemID, 1); });
                                 // A dialog result of 3 stops here. Any open wait box is closed,
                                 // and neither OCR nor tracking runs.
-                                if (((MainWindow)App.object_0).iDialogResult == 3)
+                                if (((MainWindow)App.object_0).int_0 == 3)
                                 {
-                                    if (((MainWindow)App.object_0).oWait != null) ((MainWindow)App.object_0).CloseMessageBox(((MainWindow)App.object_0).oWait, (MainWindow)App.object_0);
+                                    if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
                                     return;
                                 }
 

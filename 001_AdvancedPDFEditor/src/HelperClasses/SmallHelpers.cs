@@ -21,7 +21,7 @@ namespace AdvancedPDFEditor
         public static string smethod_22()
         {
             Views.ucSingleThumbNailView view = cGlobalSettings.smethod_126();
-            return view == null ? string.Empty : view.sDocPassword;
+            return view == null ? string.Empty : view.string_1;
         }
     }
 

@@ -101,7 +101,7 @@ namespace AdvancedPDFEditor.Nags
                 {
                     ImgSuccess.Visibility = Visibility.Visible;
                     txtFilename.Text = cResourceManager.GetString("IDS_SAVED");
-                    AppFunctions.SetFormattedText(txtConfirmMsg, string.Format(cResourceManager.GetString("IDS_CONFIRMATION_SAVE"), Path.GetFileName(_key)), new SolidColorBrush(Color.FromRgb(115, 115, 115)), false, false, 16);
+                    AppFunctions.smethod_36(txtConfirmMsg, string.Format(cResourceManager.GetString("IDS_CONFIRMATION_SAVE"), Path.GetFileName(_key)), new SolidColorBrush(Color.FromRgb(115, 115, 115)), false, false, 16);
                     txtConfirmMsg.Visibility = Visibility.Visible;
                     btnOk.Visibility = Visibility.Visible;
                     btnClose.IsEnabled = true;
@@ -153,7 +153,7 @@ namespace AdvancedPDFEditor.Nags
                 ImgSuccess.Visibility = Visibility.Visible;
                 string strAction = GetActionText(_Action);
                 string strMessage = cResourceManager.GetString("IDS_CONVERSIONCOMPLETE");
-                AppFunctions.SetFormattedText(txtFilename, string.Format(strMessage, strAction), new SolidColorBrush(Color.FromRgb(61, 63, 70)), false, false, 17);
+                AppFunctions.smethod_36(txtFilename, string.Format(strMessage, strAction), new SolidColorBrush(Color.FromRgb(61, 63, 70)), false, false, 17);
                 txtConfirmMsg.Visibility = Visibility.Collapsed;
             }
             txtConfirmMsg.ToolTip = txtConfirmMsg.Text;
@@ -276,7 +276,7 @@ namespace AdvancedPDFEditor.Nags
             try
             {
                 MainWindow _App = (MainWindow)App.object_0;
-                _App.HideNagConfirmation(_App.objNagConfirmation, null);
+                _App.Progress_Close(_App.nagConfirmation_0, null);
             }
             catch (Exception ex)
             {
@@ -289,7 +289,7 @@ namespace AdvancedPDFEditor.Nags
             try
             {
                 MainWindow _App = (MainWindow)App.object_0;
-                _App.HideNagConfirmation(_App.objNagConfirmation, null);
+                _App.Progress_Close(_App.nagConfirmation_0, null);
             }
             catch (Exception ex)
             {
@@ -312,7 +312,7 @@ namespace AdvancedPDFEditor.Nags
                 Process.Start(excelInfo);
 
                 MainWindow _App = (MainWindow)App.object_0;
-                _App.HideNagConfirmation(_App.objNagConfirmation, null);
+                _App.Progress_Close(_App.nagConfirmation_0, null);
             }
             catch (Exception ex)
             {

@@ -36,7 +36,7 @@ namespace AdvancedPDFEditor.Nags
                 {
                     try
                     {
-                        if (string_0 != null) AppFunctions.SetText(txtWaitMsg, string_0, new SolidColorBrush(Color.FromRgb(115, 115, 115)), false, false, 12);
+                        if (string_0 != null) AppFunctions.smethod_36(txtWaitMsg, string_0, new SolidColorBrush(Color.FromRgb(115, 115, 115)), false, false, 12);
                         if (int_0 > 0 && int_0 <= 100)
                             progressBar.Value = int_0;
                     }
@@ -88,7 +88,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnBuyNow_Click(object sender, RoutedEventArgs e)
         {
-            AppFunctions.smethod_1(clsUrls.AppendDownloadUrl(cGlobal.GetProductName(), cTrackingParameters.eNagActionType.UpgradeNow.ToString(), false, false, ""));
+            AppFunctions.smethod_1(clsUrls.AppendDownloadUrl(cGlobal.PRODUCT_BUY_NOW, cTrackingParameters.eNagActionType.UpgradeNow.ToString(), false, false, ""));
         }
 
         public void SetNagConvertParams(eActionConvert eActionConvert_1)
@@ -246,7 +246,7 @@ namespace AdvancedPDFEditor.Nags
 
                 if (ImgConversion != null) ImgConversion.Source = (ImageSource)Convertobj;
                 if (eActionConvert_1 != eActionConvert.OCR && eActionConvert_1 != eActionConvert.Compress)
-                    AppFunctions.SetText(txtWaitMsg, string.Format(toolTipKey, sLabelKey), new SolidColorBrush(Color.FromRgb(115, 115, 115)), false, false, 12);
+                    AppFunctions.smethod_36(txtWaitMsg, string.Format(toolTipKey, sLabelKey), new SolidColorBrush(Color.FromRgb(115, 115, 115)), false, false, 12);
             }
             catch (Exception ex)
             {
@@ -256,7 +256,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).CloseSelectedPopup(((MainWindow)App.object_0).nagConvertProgress, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).nagConvertProgress_0, null);
         }
     }
 }

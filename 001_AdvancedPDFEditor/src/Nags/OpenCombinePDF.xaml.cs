@@ -73,14 +73,14 @@ namespace AdvancedPDFEditor.Nags
                 if (bOpen)
                 {
 
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).openCombinePDF_0, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).openCombinePDF_0, null);
 
                     if (((MainWindow)App.object_0).alAfyIlQsht != null)
                         ((MainWindow)App.object_0).alAfyIlQsht = null;
 
 
                     ((MainWindow)App.object_0).alAfyIlQsht = new Views.frmCombinePDF(oDilog.FileNames);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).alAfyIlQsht, null);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).alAfyIlQsht, null);
 
                 }
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AddFileBtn.ToString(), cTrackingParameters.eProductName.CombinePdfWindow.ToString(), true, true, 0);
@@ -130,13 +130,13 @@ namespace AdvancedPDFEditor.Nags
                         case ".txt":
                             e.Effects = System.Windows.DragDropEffects.None;
 
-                            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).openCombinePDF_0, null);
+                            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).openCombinePDF_0, null);
 
                             if (((MainWindow)App.object_0).alAfyIlQsht != null)
                                 ((MainWindow)App.object_0).alAfyIlQsht = null;
 
                             ((MainWindow)App.object_0).alAfyIlQsht = new Views.frmCombinePDF(new string[1] { files[0].Trim() });
-                            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).alAfyIlQsht, null);
+                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).alAfyIlQsht, null);
                             break;
                         default:
                             ((MainWindow)App.object_0).method_34("Plesae select correct file format", App.object_0, false);
@@ -157,7 +157,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).openCombinePDF_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).openCombinePDF_0, null);
         }
         #endregion
 

@@ -72,7 +72,7 @@ namespace AdvancedPDFEditor.Nags
         /// </summary>
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).jLufygdvAq4,null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4,null);
             // The viewer is fetched on both paths but used only when useMainHandler is false.
             PdfDocumentView pdfViewerControl = cGlobalSettings.smethod_124();
             if (method_0() == true)
@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor.Nags
                         ((MainWindow)App.object_0).frmWait_0 = null;
 
                     ((MainWindow)App.object_0).frmWait_0 = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"),null);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0,(Window)App.object_0,false);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0,(Window)App.object_0,false);
                     ((MainWindow)App.object_0).IsEnabled = true;
                 }));
                 // The redaction is applied while redaction mode is still on. The mode and the
@@ -105,7 +105,7 @@ namespace AdvancedPDFEditor.Nags
                 PDFActionManager.smethod_1().method_15(pdfViewerControl);
                 ((MainWindow)App.object_0).Dispatcher.Invoke(new Action(() =>
                 {
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0,(Window)App.object_0);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0,(Window)App.object_0);
                     ((MainWindow)App.object_0).IsEnabled = true;
                 }));
 
@@ -117,7 +117,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).jLufygdvAq4,null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4,null);
             ((MainWindow)App.object_0).ucAction_Security_0.btnApply.IsEnabled = false;
             // Cancel switches redaction mode off without calling ApplyRedaction.
             cGlobalSettings.smethod_124().PageRedactor.EnableRedactionMode = false;
@@ -153,7 +153,7 @@ namespace AdvancedPDFEditor.Nags
         /// </summary>
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).jLufygdvAq4,null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4,null);
             ((MainWindow)App.object_0).ucAction_Security_0.btnApply.IsEnabled = false;
             cGlobalSettings.smethod_124().PageRedactor.EnableRedactionMode = false;
         }

@@ -26,7 +26,7 @@ namespace AdvancedPDFEditor.Nags
             txtStep1.Text = cResourceManager.GetString("IDS_REDACT_STEPS1");
             txtStep2.Text = cResourceManager.GetString("IDS_REDACT_STEPS2");
             chkAlert.Content = cResourceManager.GetString("IDS_DONOTSHOW");
-            AppFunctions.CreateHyperLink(txtNotes, string.Format(cResourceManager.GetString("IDS_NOTES"), cResourceManager.GetString("IDS_NOTE_MSG")), new SolidColorBrush(Color.FromRgb(108, 109, 108)), false, false, 16);
+            AppFunctions.smethod_36(txtNotes, string.Format(cResourceManager.GetString("IDS_NOTES"), cResourceManager.GetString("IDS_NOTE_MSG")), new SolidColorBrush(Color.FromRgb(108, 109, 108)), false, false, 16);
             btnOk.Content = cResourceManager.GetString("IDS_OK");
 
             txtRedactMsg.ToolTip = txtRedactMsg.Text;
@@ -63,7 +63,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).redactionSteps_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionSteps_0, null);
 
             App.cTracking_0.method_0($"{cTrackingParameters.eUTM_BTN_TYPE.OkBtn}", $"{cTrackingParameters.eProductName.InformativeRedactionWindow}", true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
         }
@@ -91,7 +91,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).redactionSteps_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionSteps_0, null);
 
             App.cTracking_0.method_0($"{cTrackingParameters.eUTM_BTN_TYPE.CloseBtn}", $"{cTrackingParameters.eProductName.InformativeRedactionWindow}", true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }

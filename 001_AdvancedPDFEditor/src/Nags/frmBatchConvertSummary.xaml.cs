@@ -32,22 +32,22 @@ namespace AdvancedPDFEditor.Nags
             {
                 case eBatchProcess.Protect:
                     msg = string.Empty; msg1 = cResourceManager.GetString("IDS_SUMMARY_PROTECT_MSG");
-                    if (batchSummaryData.Failed > 0)
+                    if (batchSummaryData.FailedFiles > 0)
                         msg1 = cResourceManager.GetString("IDS_SUMMARY_PROTECT_MSG1");
-                    if (batchSummaryData.Total == batchSummaryData.Failed)
+                    if (batchSummaryData.TotalFiles == batchSummaryData.FailedFiles)
                         msg1 = cResourceManager.GetString("IDS_SUMMARY_PROTECT_MSG2");
                     txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
                     lblSuccessFiles.Text = cResourceManager.GetString("IDS_SUMMARY_PROTECT_SUCCESS");
                     lblErrorFiles.Text = cResourceManager.GetString("IDS_SUMMARY_PROTECT_FAILED");
-                    AppFunctions.AppendText(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
+                    AppFunctions.smethod_36(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
                     break;
                 case eBatchProcess.Unprotect:
                     msg = string.Empty; msg1 = cResourceManager.GetString("IDS_SUMMARY_UNPROTECT_MSG");
-                    if (batchSummaryData.Failed > 0)
+                    if (batchSummaryData.FailedFiles > 0)
                         msg1 = cResourceManager.GetString("IDS_SUMMARY_UNPROTECT_MSG1");
-                    if (batchSummaryData.Total == batchSummaryData.Failed)
+                    if (batchSummaryData.TotalFiles == batchSummaryData.FailedFiles)
                         msg1 = cResourceManager.GetString("IDS_SUMMARY_UNPROTECT_MSG2");
-                    AppFunctions.AppendText(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
+                    AppFunctions.smethod_36(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
                     txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
                     lblSuccessFiles.Text = cResourceManager.GetString("IDS_SUMMARY_UNPROTECT_SUCCESS");
                     lblErrorFiles.Text = cResourceManager.GetString("IDS_SUMMARY_UNPROTECT_FAILED");
@@ -61,59 +61,59 @@ namespace AdvancedPDFEditor.Nags
                 case eBatchProcess.Convert:
                     txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
                     txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"), cGlobalSettings.smethod_122());
-                    msg = geteActionConvertToString(batchSummaryData.ConvertAction); msg1 = cResourceManager.GetString("IDS_CONVERSIONCOMPLETE");
-                    if (batchSummaryData.Failed > 0)
+                    msg = geteActionConvertToString(batchSummaryData.ActionConvert); msg1 = cResourceManager.GetString("IDS_CONVERSIONCOMPLETE");
+                    if (batchSummaryData.FailedFiles > 0)
                         msg1 = cResourceManager.GetString("IDS_CONVERSIONPARTIALCOMPLETE");
-                    if (batchSummaryData.Total == batchSummaryData.Failed)
+                    if (batchSummaryData.TotalFiles == batchSummaryData.FailedFiles)
                         msg1 = cResourceManager.GetString("IDS_CONVERSIONFAILED");
                     lblSuccessFiles.Text = cResourceManager.GetString("IDS_SUMMARY_SUCCESS");
                     lblErrorFiles.Text = cResourceManager.GetString("IDS_SUMMARY_FAILED");
-                    AppFunctions.AppendText(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
+                    AppFunctions.smethod_36(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
                     break;
                 case eBatchProcess.Create:
                     msg = string.Empty; msg1 = cResourceManager.GetString("IDS_CONVERSION_CREATE_COMPLETE");
-                    if (batchSummaryData.Failed > 0)
+                    if (batchSummaryData.FailedFiles > 0)
                         msg1 = cResourceManager.GetString("IDS_CONVERSION_CREATE_PARTIALCOMPLETE");
-                    if (batchSummaryData.Total == batchSummaryData.Failed)
+                    if (batchSummaryData.TotalFiles == batchSummaryData.FailedFiles)
                         msg1 = cResourceManager.GetString("IDS_CONVERSIONCRAETE_FAILED");
                     txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
                     lblSuccessFiles.Text = cResourceManager.GetString("IDS_SUMMARY_SUCCESS");
                     lblErrorFiles.Text = cResourceManager.GetString("IDS_SUMMARY_FAILED");
-                    AppFunctions.AppendText(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
+                    AppFunctions.smethod_36(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
                     break;
                 case eBatchProcess.Compress:
                     msg = string.Empty; msg1 = cResourceManager.GetString("IDS_CONVERSION_COMPRESS_COMPLETE");
-                    if (batchSummaryData.Failed > 0)
+                    if (batchSummaryData.FailedFiles > 0)
                         msg1 = cResourceManager.GetString("IDS_CONVERSION_COMPRESS_PARTIALCOMPLETE");
-                    if (batchSummaryData.Total == batchSummaryData.Failed)
+                    if (batchSummaryData.TotalFiles == batchSummaryData.FailedFiles)
                         msg1 = cResourceManager.GetString("IDS_CONVERSIONCOMPRESS_FAILED");
                     txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
                     lblSuccessFiles.Text = cResourceManager.GetString("IDS_SUMMARY_COMPRESS_SUCCESS");
                     lblErrorFiles.Text = cResourceManager.GetString("IDS_SUMMARY_COMPRESS_FAILED");
-                    AppFunctions.AppendText(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
+                    AppFunctions.smethod_36(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
                     break;
                 case eBatchProcess.OCR:
                     txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
                     txt_limit.Text = string.Format(cResourceManager.GetString("IDS_FILE_CONVERT"), cGlobalSettings.smethod_122());
                     msg = string.Empty; msg1 = cResourceManager.GetString("IDS_CONVERSION_OCR_COMPLETE");
-                    if (batchSummaryData.Failed > 0)
+                    if (batchSummaryData.FailedFiles > 0)
                         msg1 = cResourceManager.GetString("IDS_CONVERSION_OCR_PARTIALCOMPLETE");
-                    if (batchSummaryData.Total == batchSummaryData.Failed)
+                    if (batchSummaryData.TotalFiles == batchSummaryData.FailedFiles)
                         msg1 = cResourceManager.GetString("IDS_CONVERSIONOCR_FAILED");
                     lblSuccessFiles.Text = cResourceManager.GetString("IDS_SUMMARY_SUCCESS");
                     lblErrorFiles.Text = cResourceManager.GetString("IDS_SUMMARY_FAILED");
-                    AppFunctions.AppendText(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
+                    AppFunctions.smethod_36(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
                     break;
                 case eBatchProcess.Repair:
                     msg = string.Empty; msg1 = cResourceManager.GetString("IDS_REPAIR_COMPLETE");
-                    if (batchSummaryData.Failed > 0)
+                    if (batchSummaryData.FailedFiles > 0)
                         msg1 = cResourceManager.GetString("IDS_REPAIR_PARTIALCOMPLETE");
-                    if (batchSummaryData.Total == batchSummaryData.Failed)
+                    if (batchSummaryData.TotalFiles == batchSummaryData.FailedFiles)
                         msg1 = cResourceManager.GetString("IDS_REPAIR_FAILED");
                     txtMsg1.Text = cResourceManager.GetString("IDS_SUMMARY_MSG1");
                     lblSuccessFiles.Text = cResourceManager.GetString("IDS_SUMMARY_REPAIR_SUCCESS");
                     lblErrorFiles.Text = cResourceManager.GetString("IDS_SUMMARY_REPAIR_FAILED");
-                    AppFunctions.AppendText(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
+                    AppFunctions.smethod_36(txtMsg, string.Format(msg1, msg), new SolidColorBrush(Color.FromRgb(61, 63, 70)));
                     break;
             }
         }
@@ -228,14 +228,14 @@ break;
                     this.Close();
                     return;
                 }
-                lblTotalCount.Text = Convert.ToString(batchSummaryData.Total);
-                lblSucessCount.Text = Convert.ToString(batchSummaryData.Success);
-                lblErrorCount.Text = Convert.ToString(batchSummaryData.Failed);
-                lblSkippedCount.Text = Convert.ToString(batchSummaryData.Skipped);
-                lblCorrupCount.Text = Convert.ToString(batchSummaryData.Corrupt);
-                lblPath.ToolTip = lblPath.Text = batchSummaryData.OutputDir;
-                ImageIcon.Source = (batchSummaryData.Failed > 0 ? Application.Current.MainWindow.TryFindResource("info_orangeDrawingImage") : Application.Current.MainWindow.TryFindResource("check_completedDrawingImage")) as System.Windows.Media.DrawingImage;
-                if (SummaryData.IsInPlaceConvert == false)
+                lblTotalCount.Text = Convert.ToString(batchSummaryData.TotalFiles);
+                lblSucessCount.Text = Convert.ToString(batchSummaryData.SuccessfulFiles);
+                lblErrorCount.Text = Convert.ToString(batchSummaryData.FailedFiles);
+                lblSkippedCount.Text = Convert.ToString(batchSummaryData.SkippedFiles);
+                lblCorrupCount.Text = Convert.ToString(batchSummaryData.ProtectedFiles);
+                lblPath.ToolTip = lblPath.Text = batchSummaryData.OutputPath;
+                ImageIcon.Source = (batchSummaryData.FailedFiles > 0 ? Application.Current.MainWindow.TryFindResource("info_orangeDrawingImage") : Application.Current.MainWindow.TryFindResource("check_completedDrawingImage")) as System.Windows.Media.DrawingImage;
+                if (SummaryData.OutputSourceFolder == false)
                 {
                     stkOutputFolder.Visibility = Visibility.Visible;
                     lblOutput.Visibility = Visibility.Visible;
@@ -253,12 +253,12 @@ break;
         }
         private void BtnOpenFolder_Click(object sender, RoutedEventArgs e)
         {
-            try { ((MainWindow)Application.Current.MainWindow).OpenFolder(batchSummaryData.OutputDir); }
+            try { ((MainWindow)Application.Current.MainWindow).OpenFile(batchSummaryData.OutputPath); }
             catch (Exception ex) { cGlobalSettings.cLogger_0.method_17("BtnOpenFolder_Click: " + ex.ToString()); }
         }
         private void btnUpgradeNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)Application.Current.MainWindow).OnUpgradeNow(cTrackingParameters.eNagName.BatchSummaryNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+            ((MainWindow)Application.Current.MainWindow).method_56(cTrackingParameters.eNagName.BatchSummaryNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
         }
     }
 }

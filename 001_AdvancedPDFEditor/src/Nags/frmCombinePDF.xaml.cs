@@ -132,7 +132,7 @@ namespace AdvancedPDFEditor.Nags
             txtOutputPath.Text = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             strOutputPath = txtOutputPath.Text;
 
-            enProductStatus = (App.object_0).method_44();
+            enProductStatus = (App.object_0).GetProductStatus();
             (App.object_0).observableCollection_0 = new ObservableCollection<cPdfDetails>();
             foreach (string str in DroppedFiles)
             {
@@ -434,7 +434,7 @@ namespace AdvancedPDFEditor.Nags
                                 {
                                     App.object_0.btnHome.Visibility = Visibility.Visible;
                                     App.object_0.SelectionType = 14;
-                                    App.object_0.method_75(true);
+                                    App.object_0.UpdateSaveSaveAsOtherOptions(true);
                                 }
 
                             }
@@ -490,7 +490,7 @@ namespace AdvancedPDFEditor.Nags
 
         internal void method_11()
         {
-            (App.object_0).method_24(App.object_0.nagConvertProgress_0, App.object_0.alAfyIlQsht);            
+            (App.object_0).Progress_Close(App.object_0.nagConvertProgress_0, App.object_0.alAfyIlQsht);            
         }
         #endregion
          
@@ -614,7 +614,7 @@ namespace AdvancedPDFEditor.Nags
                     if ((App.object_0).frmAlertBox_0 != null)
                         (App.object_0).frmAlertBox_0 = null;
                     (App.object_0).frmAlertBox_0 = new Views.frmAlertBox(cResourceManager.GetString("IDS_MERGE_FILE_ALREADY"), System.Windows.MessageBoxButton.YesNo, null, false);
-                    (App.object_0).method_23((App.object_0).frmAlertBox_0, App.object_0, true);
+                    (App.object_0).Show_Progress((App.object_0).frmAlertBox_0, App.object_0, true);
                     if ((App.object_0).int_0 == 1)
                     {
                         return true;
@@ -769,12 +769,12 @@ namespace AdvancedPDFEditor.Nags
                     }
                     else
                     {
-                        (App.object_0).method_24(App.object_0.alAfyIlQsht, null);
+                        (App.object_0).Progress_Close(App.object_0.alAfyIlQsht, null);
                         if ((App.object_0).openCombinePDF_0 != null)
                             (App.object_0).openCombinePDF_0 = null;
                        
                         (App.object_0).openCombinePDF_0 = new OpenCombinePDF();
-                        (App.object_0).method_23((App.object_0).openCombinePDF_0, null, true);
+                        (App.object_0).Show_Progress((App.object_0).openCombinePDF_0, null, true);
                     }
                 }
             }
@@ -841,7 +841,7 @@ namespace AdvancedPDFEditor.Nags
                         {
                             (App.object_0).frmBatchPassword_0 = null;
                             (App.object_0).frmBatchPassword_0 = new Views.frmBatchPassword(cPdfDetails1);
-                            (App.object_0).method_23((App.object_0).frmBatchPassword_0, null, true);
+                            (App.object_0).Show_Progress((App.object_0).frmBatchPassword_0, null, true);
                         }
                     }
                     return;
@@ -855,7 +855,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            (App.object_0).method_24(App.object_0.alAfyIlQsht, null);
+            (App.object_0).Progress_Close(App.object_0.alAfyIlQsht, null);
 
             App.object_0.Opacity = 1;
             App.object_0.Effect = null;

@@ -20,7 +20,7 @@ namespace AdvancedPDFEditor.Nags
         private void Content_Multilingual()
         {            
             txtMsg1.Text = cResourceManager.GetString("IDS_NL_MSG1");
-            AppFunctions.CreateHyperLink(txtMsg2, string.Format(cResourceManager.GetString("IDS_NL_MSG2"), cResourceManager.GetString("IDS_REGISTER_NOW")), new SolidColorBrush(Color.FromRgb(61, 61, 61)), false, true, 14);
+            AppFunctions.smethod_36(txtMsg2, string.Format(cResourceManager.GetString("IDS_NL_MSG2"), cResourceManager.GetString("IDS_REGISTER_NOW")), new SolidColorBrush(Color.FromRgb(61, 61, 61)), false, true, 14);
             lblEmail.Text = cResourceManager.GetString("IDS_NL_EMAIL");
             lblKey.Text = cResourceManager.GetString("IDS_NL_KEY");
             txt_productName.Text = cResourceManager.GetString("IDS_DU_APP_NAME");
@@ -34,7 +34,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).window_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).window_0, null);
         }
 
         private void txtKey_PreviewKeyDown(object sender, KeyEventArgs e)
@@ -140,7 +140,7 @@ namespace AdvancedPDFEditor.Nags
 
                         if (returnvalue)
                         {
-                            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).window_0, null);
+                            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).window_0, null);
                             msg = cResourceManager.GetString("IDS_FREETRIALKEYSTATUS_SUCCESS");
                             ((MainWindow)App.object_0).method_34(msg, App.object_0, false);
                         }
@@ -172,7 +172,7 @@ namespace AdvancedPDFEditor.Nags
             message = string.Empty;
             try
             {
-                if (cRegistrySettings.IsServerInformedForFreeCleaning == 0 && string.Compare(cGlobalSettings.cRegistrySettings_0.method_8().Trim(), email, true) == 0 && string.Compare(cRegistrySettings.GetKey().Trim(), key, true) == 0)
+                if (cRegistrySettings.IsServerInformedForFreeCleaning == 0 && string.Compare(cGlobalSettings.cRegistrySettings_0.GetUserName().Trim(), email, true) == 0 && string.Compare(cRegistrySettings.GetFreeAppTrialKey().Trim(), key, true) == 0)
                 {
                     cRegistrySettings.IsFreeCleanDone = 1;
                     message = cResourceManager.GetString("IDS_FREETRIALKEYSTATUS_KEY_ALREADY_USED");
@@ -186,8 +186,8 @@ namespace AdvancedPDFEditor.Nags
                     }
                     else
                     {
-                        cGlobalSettings.cRegistrySettings_0.method_7(email);
-                        cRegistrySettings.SetKey(key);
+                        cGlobalSettings.cRegistrySettings_0.SetUserName(email);
+                        cRegistrySettings.SetFreeAppTrialKey(key);
                         cRegistrySettings.IsFreeCleanDone = 0;
                     }
                 }
@@ -258,7 +258,7 @@ namespace AdvancedPDFEditor.Nags
                     cGlobalSettings.smethod_43(), // app ver
                     cGlobalSettings.cScanSettings_0.method_24(), // language code
                     (int)cGlobalSettings.cScanSettings_0.method_16().method_11(),// Langid 
-                    NetworkCards.smethod_3(), //  Mac address
+                    NetworkCards.GetActiveMacAddress(), //  Mac address
                     (int)cGlobalSettings.eOS_0, // osid
                     string_0, // key
                     int_0 // cleanCount

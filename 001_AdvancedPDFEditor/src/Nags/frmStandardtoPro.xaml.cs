@@ -69,20 +69,20 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).HideNagScreen(((MainWindow)App.object_0).StandardToProNag, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmStandardtoPro_0, null);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
 
         private void btnUpgrade_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).HideNagScreen(((MainWindow)App.object_0).StandardToProNag, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmStandardtoPro_0, null);
             AppFunctions.smethod_1(clsUrls.AppendGC_All("https://www.pdftool.example/price/", false));
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).HideNagScreen(((MainWindow)App.object_0).StandardToProNag, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmStandardtoPro_0, null);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
 
@@ -94,7 +94,7 @@ namespace AdvancedPDFEditor.Nags
                 {
                     if (AppFunctions.smethod_46())
                     {
-                        ((MainWindow)App.object_0).ShowCompareFeatures((Window)App.object_0);
+                        ((MainWindow)App.object_0).Show_FeatureProList((Window)App.object_0);
                     }
                     else
                     {
@@ -116,8 +116,8 @@ namespace AdvancedPDFEditor.Nags
 
         private void btn_registerNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).HideNagScreen(((MainWindow)App.object_0).StandardToProNag, null);
-            ((MainWindow)App.object_0).ShowActivationWindow((Window)App.object_0);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmStandardtoPro_0, null);
+            ((MainWindow)App.object_0).Show_Activation((Window)App.object_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateBtn.ToString(), cTrackingParameters.eProductName.StandardtoProNg.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
         }
 

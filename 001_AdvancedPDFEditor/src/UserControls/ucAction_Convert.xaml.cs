@@ -1,4 +1,3 @@
-using AdvancedPDF;
 using AdvancedPDFEditor.ControlMethods;
 using System;
 using System.Windows;
@@ -417,7 +416,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (((MainWindow)App.object_0).method_100()) return;
+                if (((MainWindow)App.object_0).ApplicationShouldTrialExpire()) return;
 
                 if (((MainWindow)App.object_0).method_47()) return;
 
@@ -575,7 +574,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (((MainWindow)App.object_0).method_100()) return;
+                if (((MainWindow)App.object_0).ApplicationShouldTrialExpire()) return;
                 if (((MainWindow)App.object_0).method_47()) return;
                 if (!((MainWindow)App.object_0).method_54()) return;
 
@@ -671,15 +670,15 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 if (((MainWindow)App.object_0)
-                    .method_44()
+                    .GetProductStatus()
                     .Equals((object)cClientEnum.enProductStatus.NotValidate) && cGlobalSettings.bool_18)
                 {
                     (App.object_0 as MainWindow)
-                        .method_10((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
+                        .Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
                     return;
                 }
 
-                if (((MainWindow)App.object_0).method_100())
+                if (((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                     return;
 
                 if (((MainWindow)App.object_0).method_47()) return;
@@ -703,14 +702,14 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 if (((MainWindow)App.object_0)
-                    .method_44()
+                    .GetProductStatus()
                     .Equals((object)cClientEnum.enProductStatus.NotValidate) && cGlobalSettings.bool_19)
                 {
-                    (App.object_0 as MainWindow).method_10((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCreate.ToString());
+                    (App.object_0 as MainWindow).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCreate.ToString());
                     return;
                 }
 
-                if (((MainWindow)App.object_0).method_100())
+                if (((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                     return;
 
                 if (((MainWindow)App.object_0).method_47()) return;
@@ -734,21 +733,21 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 if (((MainWindow)App.object_0)
-                    .method_44()
+                    .GetProductStatus()
                     .Equals((object)cClientEnum.enProductStatus.NotValidate) && cGlobalSettings.bool_26)
                 {
-                    (App.object_0 as MainWindow).method_10((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_ScannerPDF.ToString());
+                    (App.object_0 as MainWindow).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_ScannerPDF.ToString());
                     return;
                 }
 
-                if (((MainWindow)App.object_0).method_100())
+                if (((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                     return;
 
                 if (((MainWindow)App.object_0).method_47()) return;
 
                 ((MainWindow)App.object_0).frmGetImagesfromScanner_0 = new Views.Scanner.frmGetImagesfromScanner();
                 ((MainWindow)App.object_0).frmGetImagesfromScanner_0.eScannerMode = cClientEnum.eScannerMode.ScanToPdf;
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmGetImagesfromScanner_0, (Window)(App.object_0 as MainWindow), true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmGetImagesfromScanner_0, (Window)(App.object_0 as MainWindow), true);
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CreatePdfFromScanner.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }

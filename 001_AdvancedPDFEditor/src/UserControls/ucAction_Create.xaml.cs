@@ -80,7 +80,7 @@ namespace AdvancedPDFEditor.UserControls
                 // unset, so selection still follows.
                 if (!((MainWindow)App.object_0).method_47())
                 {
-                    ((ucMain)((MainWindow)App.object_0).oMain).method_51();
+                    ((ucMain)((MainWindow)App.object_0).oMain).btnXpsToPdf_Click(null, null);
                 }
             }
             catch (Exception ex)
@@ -97,7 +97,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (!((MainWindow)App.object_0).method_47())
                 {
-                    ((ucMain)((MainWindow)App.object_0).oMain).method_54();
+                    ((ucMain)((MainWindow)App.object_0).oMain).EpubToPdf();
                 }
             }
             catch (Exception ex)
@@ -112,7 +112,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (!((MainWindow)App.object_0).method_47())
                 {
-                    ((ucMain)((MainWindow)App.object_0).oMain).method_55();
+                    ((ucMain)((MainWindow)App.object_0).oMain).HtmlToPdf();
                 }
             }
             catch (Exception ex)
@@ -127,7 +127,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (!((MainWindow)App.object_0).method_47())
                 {
-                    ((ucMain)((MainWindow)App.object_0).oMain).method_56();
+                    ((ucMain)((MainWindow)App.object_0).oMain).SvgToPdf();
                 }
             }
             catch (Exception ex)
@@ -142,7 +142,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (!((MainWindow)App.object_0).method_47())
                 {
-                    ((ucMain)((MainWindow)App.object_0).oMain).method_53();
+                    ((ucMain)((MainWindow)App.object_0).oMain).TextToPdf();
                 }
             }
             catch (Exception ex)
@@ -157,7 +157,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 if (!((MainWindow)App.object_0).method_47())
                 {
-                    ((ucMain)((MainWindow)App.object_0).oMain).method_58();
+                    ((ucMain)((MainWindow)App.object_0).oMain).CreateFromPdf();
                 }
             }
             catch (Exception ex)

@@ -194,7 +194,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         ((MainWindow)App.object_0).frmAddWateramrk_0 = new frmAddWateramrk();
                         ((MainWindow)App.object_0).frmAddWateramrk_0.method_1(singleThumbNailView.singleThumbDocViewer.PageCount );
-                        ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAddWateramrk_0, null, true);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAddWateramrk_0, null, true);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.WatermarkBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                     }
                     else
@@ -228,7 +228,7 @@ namespace AdvancedPDFEditor.UserControls
                             pdfdocument = new PdfLoadedDocument(singleThumbNailView.method_2(), singleThumbNailView.string_1);
                         else
                            pdfdocument = new PdfLoadedDocument(singleThumbNailView.method_2());
-                        if (!((MainWindow)App.object_0).method_90(pdfdocument))
+                        if (!((MainWindow)App.object_0).AddOrChangeWatermarkAsText(pdfdocument))
                             ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NO_WATERAMRK"), App.object_0 as Window, false);
                         else
                         {
@@ -236,7 +236,7 @@ namespace AdvancedPDFEditor.UserControls
                             ((MainWindow)App.object_0).frmCustomPageRangeSettings_0 = new frmCustomPageRangeSettings();
                             ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.method_1(singleThumbNailView.singleThumbDocViewer.PageCount);
                             ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.RemoveWatermark);
-                            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmCustomPageRangeSettings_0, null, true);
+                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCustomPageRangeSettings_0, null, true);
                         }
                         pdfdocument = null;
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RemoveWatermarkBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
@@ -272,7 +272,7 @@ namespace AdvancedPDFEditor.UserControls
                     }
                     ((MainWindow)App.object_0).frmInsertPageNumber_0 = new frmInsertPageNumber();
                     ((MainWindow)App.object_0).frmInsertPageNumber_0.method_1(singleThumbNailView.singleThumbDocViewer.PageCount);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmInsertPageNumber_0, null, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmInsertPageNumber_0, null, true);
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertPageNumberBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
 
                 }
@@ -291,7 +291,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!((MainWindow)App.object_0).method_100())
+                if (!((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                 {
                     if (!((MainWindow)App.object_0).method_47())
                     {
@@ -303,7 +303,7 @@ namespace AdvancedPDFEditor.UserControls
                         }
                         ((MainWindow)App.object_0).frmBatesNumber_0 = new frmBatesNumber();
                         ((MainWindow)App.object_0).frmBatesNumber_0.method_1(singleThumbNailView.singleThumbDocViewer.PageCount);
-                        ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBatesNumber_0, null, true);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatesNumber_0, null, true);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatesNumbeBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                     }
                 }

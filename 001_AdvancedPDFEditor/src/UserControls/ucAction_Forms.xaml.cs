@@ -1,4 +1,3 @@
-using AdvancedPDFEditor.Android;
 using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.Nags;
 using AdvancedPDFEditor.Views;
@@ -168,7 +167,7 @@ namespace AdvancedPDFEditor.UserControls
                     ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
                     ((MainWindow)App.object_0).ShowDialog(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
                     // Form values are read from the document file at its path on disk.
-                    FileStream fileStream = new FileStream(Path.GetFullPath(cGlobalSettings.smethod_126().GetFilePath()), FileMode.Open, FileAccess.Read);
+                    FileStream fileStream = new FileStream(Path.GetFullPath(cGlobalSettings.smethod_126().method_2()), FileMode.Open, FileAccess.Read);
                     PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(fileStream);
                     PdfLoadedForm loadedForm = pdfLoadedDocument.Form;
                     // FileMode.Create truncates an existing file at the chosen path.
@@ -213,7 +212,7 @@ namespace AdvancedPDFEditor.UserControls
                     fileStream = null;
                     loadedForm = null;
                     pdfLoadedDocument = null;
-                    ((MainWindow)App.object_0).HideDialog(((MainWindow)App.object_0).frmWait_0, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                     if (((MainWindow)App.object_0).nagConfirmation_0 != null)
                         ((MainWindow)App.object_0).nagConfirmation_0 = null;
                     ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(Path.GetDirectoryName(fileName), eActionConvert.FormsExport);
@@ -226,7 +225,7 @@ namespace AdvancedPDFEditor.UserControls
                 // The wait dialog is hidden here too, so a failed export does not leave it on
                 // screen.
                 cGlobalSettings.cLogger_0.method_16("ucAction_Forms:: BtnExportData_PreviewMouseLeftButtonDown: ", ex, true);
-                ((MainWindow)App.object_0).HideDialog(((MainWindow)App.object_0).frmWait_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
         }
 
@@ -254,18 +253,18 @@ namespace AdvancedPDFEditor.UserControls
                         ((MainWindow)App.object_0).frmWait_0 = null;
                     ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
                     ((MainWindow)App.object_0).ShowDialog(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
-                    FileStream pdfView = new FileStream(Path.GetFullPath(thumbNailView.GetFilePath()), FileMode.Open, FileAccess.Read);
+                    FileStream pdfView = new FileStream(Path.GetFullPath(thumbNailView.method_2()), FileMode.Open, FileAccess.Read);
                     PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(pdfView);
                     PdfLoadedForm pdfLoadedForm = pdfLoadedDocument.Form;
                     FileStream fileStream = new FileStream(Path.GetFullPath(dialog.FileName), FileMode.Open, FileAccess.Read);
                     // Imported values change only the in-memory document. The file that is open
                     // stays unchanged.
                     pdfLoadedForm.ImportDataFDF(fileStream, true);
-                    string b = Path.GetDirectoryName(thumbNailView.GetFilePath());
+                    string b = Path.GetDirectoryName(thumbNailView.method_2());
                     // The copy sits beside the source as "<name>_Import.pdf", so "report.pdf"
                     // gives "report_Import.pdf". A later import of the same document overwrites
                     // it.
-                    string file = Path.GetFileNameWithoutExtension(thumbNailView.GetFilePath()) + "_Import.pdf";
+                    string file = Path.GetFileNameWithoutExtension(thumbNailView.method_2()) + "_Import.pdf";
                     string fileName = Path.Combine(b, file);                    
                     FileStream fileStream2 = new FileStream(fileName, FileMode.Create, FileAccess.ReadWrite);
                     // The using block closes the saved copy before OpenFile opens it in a new tab.
@@ -281,7 +280,7 @@ namespace AdvancedPDFEditor.UserControls
                     fileStream = null;
                     pdfLoadedForm = null;
                     pdfLoadedDocument = null;
-                    ((MainWindow)App.object_0).HideDialog(((MainWindow)App.object_0).frmWait_0, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                     App.glEnOxfulL.FfafIhnHwLD.method_19(fileName);
                     // SingleOrDefault returns null when no tab is selected and throws when more
                     // than one is selected.
@@ -297,7 +296,7 @@ namespace AdvancedPDFEditor.UserControls
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("ucAction_Forms:: BtnImportData_PreviewMouseLeftButtonDown: ", ex, true);
-                ((MainWindow)App.object_0).HideDialog(((MainWindow)App.object_0).frmWait_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
         }
 

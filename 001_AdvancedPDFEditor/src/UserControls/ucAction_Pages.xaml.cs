@@ -133,11 +133,11 @@ namespace AdvancedPDFEditor.UserControls
             // This may be null when no document is selected; both signature checks then fall
             // through and the controls stay enabled.
             ucSingleThumbNailView oSingleThumb = cGlobalSettings.smethod_126();
-            if (oSingleThumb != null && oSingleThumb.IsSigned == true)
+            if (oSingleThumb != null && oSingleThumb.bool_1 == true)
             {
                 if (oSingleThumb.cDigitalSign_0 != null && oSingleThumb.cDigitalSign_0.PermissionFlags == Syncfusion.Pdf.Security.PdfCertificationFlags.ForbidChanges)
                 {
-                    if (oSingleThumb.IsSignatureValidated)//if doc is signed but signatures are validated, we should allow to edit the file
+                    if (oSingleThumb.bool_2)//if doc is signed but signatures are validated, we should allow to edit the file
                     {
                         // Returning here skips the e-signature check below, so a validated
                         // ForbidChanges document keeps every page control enabled even when
@@ -158,7 +158,7 @@ namespace AdvancedPDFEditor.UserControls
             }
             // Electronic signatures lock the same controls whatever the certification flags are,
             // unless the validated branch above already returned.
-            if (oSingleThumb != null && oSingleThumb.mb_PDFHasESignatures == true)
+            if (oSingleThumb != null && oSingleThumb.bool_1 == true)
             {
                 btnRotateClk.IsEnabled = false;
                 btnRotateAnclk.IsEnabled = false;
@@ -202,12 +202,12 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 // Every insert is ignored while another process is running.
-                if (!((MainWindow)App.object_0).ProcessOnProgress())
+                if (!((MainWindow)App.object_0).method_47())
                 {
                     ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
                     // An unsaved document with a pending signature is saved first; a null
                     // selection throws here and is only logged.
-                    if (thumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(thumbNailView.m_strDocPath))
+                    if (thumbNailView.bool_6 && String.IsNullOrEmpty(thumbNailView.string_2))
                     {
                         // Dispatcher.Invoke runs the save synchronously, so iSigncatch is read
                         // only after SaveDocument has returned.
@@ -217,10 +217,10 @@ namespace AdvancedPDFEditor.UserControls
                         });
                         // When iSigncatch is 3 after the save, the wait window is closed and the
                         // insert is abandoned.
-                        if (((MainWindow)App.object_0).iSigncatch == 3)
+                        if (((MainWindow)App.object_0).int_0 == 3)
                         {
-                            if (((MainWindow)App.object_0).WaitWindow != null)
-                                ((MainWindow)App.object_0).HideWaitWindow(((MainWindow)App.object_0).WaitWindow, App.Current.MainWindow);
+                            if (((MainWindow)App.object_0).frmWait_0 != null)
+                                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.Current.MainWindow);
                             return;
                         }
                     }
@@ -243,19 +243,19 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!((MainWindow)App.object_0).ProcessOnProgress())
+                if (!((MainWindow)App.object_0).method_47())
                 {
                     ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
-                    if (thumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(thumbNailView.m_strDocPath))
+                    if (thumbNailView.bool_6 && String.IsNullOrEmpty(thumbNailView.string_2))
                     {
                         App.Current.Dispatcher.Invoke(() =>
                         {
                             App.smethod_2(App.Current.MainWindow, thumbNailView.TabItemID, 1);
                         });
-                        if (((MainWindow)App.object_0).iSigncatch == 3)
+                        if (((MainWindow)App.object_0).int_0 == 3)
                         {
-                            if (((MainWindow)App.object_0).WaitWindow != null)
-                                ((MainWindow)App.object_0).HideWaitWindow(((MainWindow)App.object_0).WaitWindow, App.Current.MainWindow);
+                            if (((MainWindow)App.object_0).frmWait_0 != null)
+                                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.Current.MainWindow);
                             return;
                         }
                     }
@@ -279,19 +279,19 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!((MainWindow)App.object_0).ProcessOnProgress())
+                if (!((MainWindow)App.object_0).method_47())
                 {
                     ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
-                    if (thumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(thumbNailView.m_strDocPath))
+                    if (thumbNailView.bool_6 && String.IsNullOrEmpty(thumbNailView.string_2))
                     {
                         App.Current.Dispatcher.Invoke(() =>
                         {
                             App.smethod_2(App.Current.MainWindow, thumbNailView.TabItemID, 1);
                         });
-                        if (((MainWindow)App.object_0).iSigncatch == 3)
+                        if (((MainWindow)App.object_0).int_0 == 3)
                         {
-                            if (((MainWindow)App.object_0).WaitWindow != null)
-                                ((MainWindow)App.object_0).HideWaitWindow(((MainWindow)App.object_0).WaitWindow, App.Current.MainWindow);
+                            if (((MainWindow)App.object_0).frmWait_0 != null)
+                                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.Current.MainWindow);
                             return;
                         }
                     }
@@ -331,7 +331,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                ((MainWindow)App.object_0).IRibbonControl_SelectedItemChanged(eThumbView.Small);
+                ((MainWindow)App.object_0).UpdateViezOptionPanel(eThumbView.Small);
             }
             catch (Exception Ex)
             {
@@ -343,7 +343,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                ((MainWindow)App.object_0).IRibbonControl_SelectedItemChanged(eThumbView.Medium);
+                ((MainWindow)App.object_0).UpdateViezOptionPanel(eThumbView.Medium);
             }
             catch (Exception Ex)
             {
@@ -355,7 +355,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                ((MainWindow)App.object_0).IRibbonControl_SelectedItemChanged(eThumbView.large);
+                ((MainWindow)App.object_0).UpdateViezOptionPanel(eThumbView.large);
             }
             catch (Exception Ex)
             {
@@ -373,35 +373,35 @@ namespace AdvancedPDFEditor.UserControls
                 if (!(status == cClientEnum.enProductStatus.Standard && cGlobalSettings.IsLaunchedFromEasyPDF == true))
                 {
                     // When ShowApplyRegWindow returns true, nothing further happens.
-                    if (!((MainWindow)App.object_0).ShowApplyRegWindow())
+                    if (!((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                     {
-                        if (!((MainWindow)App.object_0).ProcessOnProgress())
+                        if (!((MainWindow)App.object_0).method_47())
                         {
                             ucSingleThumbNailView singleThumbNailView = cGlobalSettings.smethod_126();
-                            if (singleThumbNailView.mb_HasPendingSignature && String.IsNullOrEmpty(singleThumbNailView.m_strDocPath))
+                            if (singleThumbNailView.bool_6 && String.IsNullOrEmpty(singleThumbNailView.string_2))
                             {
                                 App.Current.Dispatcher.Invoke(() =>
                                 {
                                     App.smethod_2(App.Current.MainWindow, singleThumbNailView.TabItemID, 1);
                                 });
-                                if (((MainWindow)App.object_0).iSigncatch == 3)
+                                if (((MainWindow)App.object_0).int_0 == 3)
                                 {
-                                    if (((MainWindow)App.object_0).WaitWindow != null)
-                                        ((MainWindow)App.object_0).HideWaitWindow(((MainWindow)App.object_0).WaitWindow, App.Current.MainWindow);
+                                    if (((MainWindow)App.object_0).frmWait_0 != null)
+                                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, App.Current.MainWindow);
                                     return;
                                 }
                             }
                             // A new scanner window is created on every click, and the mode is set
                             // before the window is shown.
-                            ((MainWindow)App.object_0).ScannerWindow = new frmGetImagesfromScanner();
-                            ((MainWindow)App.object_0).ScannerWindow.eScannerMode = cClientEnum.eScannerMode.InsertFromScanner;
-                            ((MainWindow)App.object_0).ShowChildWindow(((MainWindow)App.object_0).ScannerWindow, App.Current.MainWindow, true);
+                            ((MainWindow)App.object_0).frmGetImagesfromScanner_0 = new frmGetImagesfromScanner();
+                            ((MainWindow)App.object_0).frmGetImagesfromScanner_0.eScannerMode = cClientEnum.eScannerMode.InsertFromScanner;
+                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmGetImagesfromScanner_0, App.Current.MainWindow, true);
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertFromScannerBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                         }
                     }
                 }
                 else
-                    ((MainWindow)App.object_0).DisplayUnlockFeature(App.Current.MainWindow, cTrackingParameters.eNagName.UnlockFeatureNag_ScannerPDF.ToString());
+                    ((MainWindow)App.object_0).Show_UnlockProFeature(App.Current.MainWindow, cTrackingParameters.eNagName.UnlockFeatureNag_ScannerPDF.ToString());
             }
             catch (Exception Ex)
             {

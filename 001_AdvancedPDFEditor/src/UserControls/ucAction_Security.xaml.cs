@@ -5,7 +5,6 @@ using System.Windows.Media;
 using AdvancedPDFEditor.ControlMethods;
 using ComPDFKitViewer.AnnotEditor;
 using System.Windows.Input;
-using Win_Gui_Platform.Platform;
 using static AdvancedPDFEditor.UserControls.ucMain;
 using System.Windows.Controls.Primitives;
 
@@ -170,7 +169,7 @@ namespace AdvancedPDFEditor.UserControls
             if (oucSingleThumbNailView != null)
             {
                 string strFolderPath = cGlobalSettings.smethod_126().method_2();
-                ((MainWindow)App.object_0).method_49(strFolderPath);
+                ((MainWindow)App.object_0).SetProtectUnprotectIcons(strFolderPath);
             }
 
             if (oucSingleThumbNailView != null && oucSingleThumbNailView.bool_5)
@@ -224,19 +223,19 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                var PurchaseStatus = ((MainWindow)App.object_0).method_44();
+                var PurchaseStatus = ((MainWindow)App.object_0).GetProductStatus();
                 if (PurchaseStatus == cClientEnum.enProductStatus.Trial)
                 {
-                    ((MainWindow)App.object_0).method_10((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_Batchprotect.ToString());
+                    ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_Batchprotect.ToString());
                 }
                 else
                 {
-                    if (((MainWindow)App.object_0).method_100())
+                    if (((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                         return;
                     else
                     if (!((MainWindow)App.object_0).method_47())
                     {
-                        ((MainWindow)App.object_0).method_79((Window)App.object_0);
+                        ((MainWindow)App.object_0).ShowBatchProtectForm((Window)App.object_0);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchProtectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true);
                     }
                 }
@@ -252,20 +251,20 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                var PurchaseStatus = ((MainWindow)App.object_0).method_44();
+                var PurchaseStatus = ((MainWindow)App.object_0).GetProductStatus();
                 if (PurchaseStatus != cClientEnum.enProductStatus.Trial)
                 {
-                    if (!((MainWindow)App.object_0).method_100())
+                    if (!((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                     {
                         if (!((MainWindow)App.object_0).method_47())
                         {
-                            ((MainWindow)App.object_0).method_80((Window)App.object_0);
+                            ((MainWindow)App.object_0).ShowBatchUnprotectForm((Window)App.object_0);
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchUnprotectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true);
                         }
                     }
                 }
                 else
-                    ((MainWindow)App.object_0).method_10((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_Batchprotect.ToString());
+                    ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_Batchprotect.ToString());
 
             }
             catch (Exception ex)

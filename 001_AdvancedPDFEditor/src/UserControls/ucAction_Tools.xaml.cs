@@ -7,7 +7,6 @@ using AdvancedPDFEditor.Views;
 using System.Windows.Input;
 using Syncfusion.Windows.PdfViewer;
 using Syncfusion.Pdf.Security;
-using AdvancedPDFEditor.Dialogs;
 
 namespace AdvancedPDFEditor.UserControls
 {
@@ -28,8 +27,8 @@ namespace AdvancedPDFEditor.UserControls
         {
             if (App.object_0 != null)
             {
-                (App.object_0 as MainWindow).cActionTools = new ControlMethods.cActionTools();
-                this.DataContext = (App.object_0 as MainWindow).cActionTools;
+                (App.object_0 as MainWindow).cActionTools_0 = new ControlMethods.cActionTools();
+                this.DataContext = (App.object_0 as MainWindow).cActionTools_0;
                 GetFeatureVisibilityss();
 
             }
@@ -187,8 +186,8 @@ namespace AdvancedPDFEditor.UserControls
             window = Window.GetWindow(this);
             LoadString();
             ContentMultilingual();
-            (App.object_0 as MainWindow).cActionTools = new ControlMethods.cActionTools();
-            this.DataContext = (App.object_0 as MainWindow).cActionTools;
+            (App.object_0 as MainWindow).cActionTools_0 = new ControlMethods.cActionTools();
+            this.DataContext = (App.object_0 as MainWindow).cActionTools_0;
             btnOCRPerform.Visibility = Visibility.Visible;
 
             btnBookmarks.IsEnabled = true;
@@ -201,9 +200,9 @@ namespace AdvancedPDFEditor.UserControls
 
             ucSingleThumbNailView _ucSingleThumbNailView = cGlobalSettings.smethod_126();
 
-            if (_ucSingleThumbNailView != null && _ucSingleThumbNailView.blnIsFormBtn && _ucSingleThumbNailView.cDigitalSign_0 != null && _ucSingleThumbNailView.cDigitalSign_0.PermissionFlags == PdfCertificationFlags.ForbidChanges)
+            if (_ucSingleThumbNailView != null && _ucSingleThumbNailView.bool_1 && _ucSingleThumbNailView.cDigitalSign_0 != null && _ucSingleThumbNailView.cDigitalSign_0.PermissionFlags == PdfCertificationFlags.ForbidChanges)
             {
-                if (_ucSingleThumbNailView.blnHasForms)
+                if (_ucSingleThumbNailView.bool_2)
                 {
                     return;
                 }
@@ -216,7 +215,7 @@ namespace AdvancedPDFEditor.UserControls
                 cbBatchProcess.IsEnabled = false;
                 cbOthers.IsEnabled = false;
             }
-            else if (_ucSingleThumbNailView != null && _ucSingleThumbNailView.blnIsRedacting)
+            else if (_ucSingleThumbNailView != null && _ucSingleThumbNailView.bool_5)
             {
                 btnBookmarks.IsEnabled = false;
                 btnCompress.IsEnabled = false;
@@ -242,7 +241,7 @@ namespace AdvancedPDFEditor.UserControls
                 else if (_tempBtnTool.Tag is eActionTools)
                 {
                     eActionTools = (eActionTools)_tempBtnTool.Tag;
-                    (App.object_0 as MainWindow).cActionTools.ToggleAction(eActionTools);
+                    (App.object_0 as MainWindow).cActionTools_0.ToggleAction(eActionTools);
                 }
             }
             catch (Exception exp)
@@ -255,17 +254,17 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetProductStatus();
 
                 if (enClientProductStatus == 0 && cGlobalSettings.bBatchConvertDisable)
                 {
-                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
+                    (App.object_0 as MainWindow).Show_UnlockProFeature(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
                     return;
                 }
 
-                else if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
+                else if (!(App.object_0 as MainWindow).method_47())
                 {
-                    if ((App.object_0 as MainWindow).CheckIfAnyDocument())
+                    if ((App.object_0 as MainWindow).method_54())
                     {
                         (App.object_0 as MainWindow).HideHyperLinkGrid();
                         cGlobalSettings.IsBatchConvert = false;
@@ -285,16 +284,16 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetProductStatus();
 
                 if (enClientProductStatus == 0 && cGlobalSettings.bBatchCreateDisable)
                 {
-                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCreate.ToString());
+                    (App.object_0 as MainWindow).Show_UnlockProFeature(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCreate.ToString());
                     return;
                 }
-                else if ((App.object_0 as MainWindow).IsAnyThreadRunning()==false)
+                else if ((App.object_0 as MainWindow).method_47()==false)
                 {
-                    if ((App.object_0 as MainWindow).CheckIfAnyDocument())
+                    if ((App.object_0 as MainWindow).method_54())
                     {
                         (App.object_0 as MainWindow).HideHyperLinkGrid();
                         cGlobalSettings.IsBatchConvert = false;
@@ -314,22 +313,22 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                var enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
+                var enClientProductStatus = (App.object_0 as MainWindow).GetProductStatus();
 
                 if (!(enClientProductStatus == 0 && cGlobalSettings.bBatchProtectDisable))
                 {
-                    if ((App.object_0 as MainWindow).IsAnyThreadRunning()==true)
+                    if ((App.object_0 as MainWindow).method_47()==true)
                         return;
 
-                    if ((App.object_0 as MainWindow).CheckIfAnyDocument())
+                    if ((App.object_0 as MainWindow).method_54())
                     {
-                        (App.object_0 as MainWindow).ProtectPDF(App.object_0 as Window);
+                        (App.object_0 as MainWindow).ShowBatchProtectForm(App.object_0 as Window);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchProtectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
 
                     }
                 }
                 else
-                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchprotect.ToString());
+                    (App.object_0 as MainWindow).Show_UnlockProFeature(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchprotect.ToString());
             }
             catch (Exception exp)
             {
@@ -340,21 +339,21 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetProductStatus();
 
                 if (!(enClientProductStatus == 0 && cGlobalSettings.bBatchUnprotectDisable))
                 {
-                    if ((App.object_0 as MainWindow).IsAnyThreadRunning()==true)
+                    if ((App.object_0 as MainWindow).method_47()==true)
                         return;
 
-                    if ((App.object_0 as MainWindow).CheckIfAnyDocument())
+                    if ((App.object_0 as MainWindow).method_54())
                     {
-                        (App.object_0 as MainWindow).UnprotectPDF(App.object_0 as Window);
+                        (App.object_0 as MainWindow).ShowBatchUnprotectForm(App.object_0 as Window);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchUnprotectBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                 }
                 else
-                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchunprotect.ToString());
+                    (App.object_0 as MainWindow).Show_UnlockProFeature(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_Batchunprotect.ToString());
             }
             catch (Exception exp)
             {
@@ -366,18 +365,18 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetProductStatus();
 
                 if (!(enClientProductStatus == 0 && cGlobalSettings.bBatchCompressDisable))
                 {
-                    if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
+                    if (!(App.object_0 as MainWindow).method_47())
                     {
-                        (App.object_0 as MainWindow).CompressPDF();
+                        (App.object_0 as MainWindow).ShowBatchCompressForm();
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatchCompressBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                 }
                 else
-                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCompress.ToString());
+                    (App.object_0 as MainWindow).Show_UnlockProFeature(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchCompress.ToString());
 
             }
             catch (Exception exp)
@@ -390,18 +389,18 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetClientProductStatus();
+                cClientEnum.enProductStatus enClientProductStatus = (App.object_0 as MainWindow).GetProductStatus();
 
                 if (!(enClientProductStatus == 0 && cGlobalSettings.bOCRDisable))
                 {
-                    if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
+                    if (!(App.object_0 as MainWindow).method_47())
                     {
-                        (App.object_0 as MainWindow).OCRBatch();
+                        (App.object_0 as MainWindow).ShowBatchOCRForm();
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.cbBatchOcr.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                 }
                 else
-                    (App.object_0 as MainWindow).ShowForFullVersionPopUp(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchOCR.ToString());
+                    (App.object_0 as MainWindow).Show_UnlockProFeature(App.object_0 as Window, cTrackingParameters.eNagName.UnlockFeatureNag_BatchOCR.ToString());
 
             }
             catch (Exception exp)
@@ -413,14 +412,14 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
+                if (!(App.object_0 as MainWindow).method_47())
                 {
                     ucSingleThumbNailView objSingleViewPages = cGlobalSettings.smethod_126();
                     if (objSingleViewPages != null)
                     {
-                        (App.object_0 as MainWindow).frmWordCount = new frmWordCount();
-                        (App.object_0 as MainWindow).frmWordCount.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
-                        (App.object_0 as MainWindow).OpenDialog((App.object_0 as MainWindow).frmWordCount);
+                        (App.object_0 as MainWindow).frmWordCount_0 = new frmWordCount();
+                        (App.object_0 as MainWindow).frmWordCount_0.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmWordCount_0);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.WordCountBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                     else
@@ -439,14 +438,14 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
+                if (!(App.object_0 as MainWindow).method_47())
                 {
                     ucSingleThumbNailView objSingleViewPages = cGlobalSettings.smethod_126();
                     if (objSingleViewPages != null)
                     {
-                        (App.object_0 as MainWindow).frmInsertPageNumber = new frmInsertPageNumber();
-                        (App.object_0 as MainWindow).frmInsertPageNumber.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
-                        (App.object_0 as MainWindow).OpenDialog((App.object_0 as MainWindow).frmInsertPageNumber);
+                        (App.object_0 as MainWindow).frmInsertPageNumber_0 = new frmInsertPageNumber();
+                        (App.object_0 as MainWindow).frmInsertPageNumber_0.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmInsertPageNumber_0);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertPageNumberBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                     else
@@ -465,16 +464,16 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if ((App.object_0 as MainWindow).IsAnyThreadRunning())
+                if ((App.object_0 as MainWindow).method_47())
                     return;
-                if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
+                if (!(App.object_0 as MainWindow).method_47())
                 {
                     ucSingleThumbNailView objSingleViewPages = cGlobalSettings.smethod_126();
                     if (objSingleViewPages != null)
                     {
-                        (App.object_0 as MainWindow).frmBatesNumber = new frmBatesNumber();
-                        (App.object_0 as MainWindow).frmBatesNumber.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
-                        (App.object_0 as MainWindow).OpenDialog((App.object_0 as MainWindow).frmBatesNumber);
+                        (App.object_0 as MainWindow).frmBatesNumber_0 = new frmBatesNumber();
+                        (App.object_0 as MainWindow).frmBatesNumber_0.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmBatesNumber_0);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatesNumbeBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
                     else
@@ -493,7 +492,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                (((App.object_0 as MainWindow).oMain) as ucMain).btnMerge_Click(null, null);
+                (((App.object_0 as MainWindow).oMain) as ucMain).btnCombine_Click(null, null);
             }
             catch (Exception exp)
             {
@@ -519,13 +518,13 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!(App.object_0 as MainWindow).IsAnyThreadRunning())
+                if (!(App.object_0 as MainWindow).method_47())
                 {
                     (App.object_0 as MainWindow).btnForms.Visibility = Visibility.Visible;
                     (App.object_0 as MainWindow).SelectionType = (int)SelectionType.HIGH_LIGHT_TEXT;
                     cbOthers.SelectedIndex = -1;
                     (((App.object_0 as MainWindow).oMain) as ucMain).stkChildrens.Children.Clear();
-                    (((App.object_0 as MainWindow).oMain) as ucMain).stkChildrens.Children.Add((App.object_0 as MainWindow).ucAction_Forms);
+                    (((App.object_0 as MainWindow).oMain) as ucMain).stkChildrens.Children.Add((App.object_0 as MainWindow).ucAction_Forms_0);
                     cbForms.Visibility = Visibility.Collapsed;
                     cGlobalSettings.blnIsFormsFound = true;
                 }
@@ -540,11 +539,11 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                (App.object_0 as MainWindow).frmCustomPageRangeSettings = null;
-                (App.object_0 as MainWindow).frmCustomPageRangeSettings = new frmCustomPageRangeSettings();
-                (App.object_0 as MainWindow).frmCustomPageRangeSettings.LoadUserControl(cGlobalSettings.smethod_126().singleThumbDocViewer.PageCount);
-                (App.object_0 as MainWindow).frmCustomPageRangeSettings.SetCustomPageRangeProcess(eCustomPageRangeProcess.ExportImages);
-                (App.object_0 as MainWindow).OpenDialog((App.object_0 as MainWindow).frmCustomPageRangeSettings);
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0 = null;
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0 = new frmCustomPageRangeSettings();
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0.LoadUserControl(cGlobalSettings.smethod_126().singleThumbDocViewer.PageCount);
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0.SetCustomPageRangeProcess(eCustomPageRangeProcess.ExportImages);
+                (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmCustomPageRangeSettings_0);
             }
             catch (Exception exp)
             {

@@ -8,10 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
-using AdvancedPDFEditor.Enum;
-using AdvancedPDFEditor.UserSettingsHandler;
-using AdvancedPDFEditor.Common;
-using AdvancedPDFEditor.Controls;
 using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
@@ -63,18 +59,18 @@ namespace AdvancedPDFEditor.UserControls
                         if (fileDetails != null)
                         {
                             //Prompt to close the files
-                            if (((MainWindow)App.object_0).CloseFrm != null)
+                            if (((MainWindow)App.object_0).frmClose_0 != null)
                             {
-                                ((MainWindow)App.object_0).CloseFrm = null;
+                                ((MainWindow)App.object_0).frmClose_0 = null;
                             }
 
-                            ((MainWindow)App.object_0).CloseFrm = new Views.frmClose();
-                            ((MainWindow)App.object_0).ShowFrameInCustomAlertBox(((MainWindow)App.object_0).CloseFrm, null, true);
+                            ((MainWindow)App.object_0).frmClose_0 = new Views.frmClose();
+                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmClose_0, null, true);
                         }
                         else
                         {
                             App.smethod_0();
-                            ((MainWindow)App.object_0).ExitApplication();
+                            ((MainWindow)App.object_0).method_32();
                         }
                     }
                     else
@@ -86,7 +82,7 @@ namespace AdvancedPDFEditor.UserControls
                 else
                 {
                     App.smethod_0();
-                    ((MainWindow)App.object_0).ExitApplication();
+                    ((MainWindow)App.object_0).method_32();
                 }
             }
             else
@@ -109,9 +105,9 @@ namespace AdvancedPDFEditor.UserControls
                 var currentTab = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.IsSelected == true);
                 if (currentTab != null)
                 {
-                    if (((MainWindow)App.object_0).ActionEdit != null && ((MainWindow)App.object_0).ActionForm != null)
+                    if (((MainWindow)App.object_0).cActionEdit_0 != null && ((MainWindow)App.object_0).cActionForm_0 != null)
                     {
-                        ((MainWindow)App.object_0).ActionForm.bCheck = ((MainWindow)App.object_0).ActionForm.bRadio = ((MainWindow)App.object_0).ActionForm.bText = ((MainWindow)App.object_0).ActionAnnotate.bAddNotes = ((MainWindow)App.object_0).ActionEdit.bTextCallout = ((MainWindow)App.object_0).ActionEdit.bText = false;
+                        ((MainWindow)App.object_0).cActionForm_0.bCheck = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = false;
                     }
 
                     if (currentTab.IsSaveOptionEnabled)
@@ -119,22 +115,22 @@ namespace AdvancedPDFEditor.UserControls
                         string URL = currentTab.PdfName;
                         String sResourceMsg = cResourceManager.GetString("IDS_BEFORESAVE");
                         String sMessage = string.Format(sResourceMsg, URL);
-                        if (((MainWindow)App.object_0).CloseFrm != null)
-                            ((MainWindow)App.object_0).CloseFrmClose(((MainWindow)App.object_0).CloseFrm, null);
-                        if (((MainWindow)App.object_0).AlertBox != null) ((MainWindow)App.object_0).AlertBox = null;
-                        ((MainWindow)App.object_0).AlertBox = new frmAlertBox(sMessage, MessageBoxButton.YesNoCancel);
-                        ((MainWindow)App.object_0).ShowFrameInCustomAlertBox(((MainWindow)App.object_0).AlertBox, (Window)App.object_0, true);
+                        if (((MainWindow)App.object_0).frmClose_0 != null)
+                            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmClose_0, null);
+                        if (((MainWindow)App.object_0).frmAlertBox_0 != null) ((MainWindow)App.object_0).frmAlertBox_0 = null;
+                        ((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(sMessage, MessageBoxButton.YesNoCancel);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
 
-                        if (((MainWindow)App.object_0).AlertResult == 1)
+                        if (((MainWindow)App.object_0).int_0 == 1)
                         {
                             App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
                         }
-                        else if (((MainWindow)App.object_0).AlertResult == 3)
+                        else if (((MainWindow)App.object_0).int_0 == 3)
                         {
                             if (bcloseAll)
                                 App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
                         }
-                        else if (((MainWindow)App.object_0).AlertResult == 0)
+                        else if (((MainWindow)App.object_0).int_0 == 0)
                         {
                             await Task.Run(() =>
                             {
@@ -164,9 +160,9 @@ namespace AdvancedPDFEditor.UserControls
                 if (currentTab == null)
                     return;
 
-                if (((MainWindow)App.object_0).ActionEdit != null && ((MainWindow)App.object_0).ActionForm != null)
+                if (((MainWindow)App.object_0).cActionEdit_0 != null && ((MainWindow)App.object_0).cActionForm_0 != null)
                 {
-                    ((MainWindow)App.object_0).ActionForm.bCheck = ((MainWindow)App.object_0).ActionForm.bRadio = ((MainWindow)App.object_0).ActionForm.bText = ((MainWindow)App.object_0).ActionAnnotate.bAddNotes = ((MainWindow)App.object_0).ActionEdit.bTextCallout = ((MainWindow)App.object_0).ActionEdit.bText = false;
+                    ((MainWindow)App.object_0).cActionForm_0.bCheck = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = false;
                 }
 
                 if (!currentTab.IsSaveOptionEnabled)
@@ -176,13 +172,13 @@ namespace AdvancedPDFEditor.UserControls
                 }
 
                 string sMessage = string.Format(cResourceManager.GetString("IDS_BEFORESAVE"), currentTab.PdfName);
-                if (((MainWindow)App.object_0).CloseFrm != null)
-                    ((MainWindow)App.object_0).CloseFrmClose(((MainWindow)App.object_0).CloseFrm, null);
-                if (((MainWindow)App.object_0).AlertBox != null) ((MainWindow)App.object_0).AlertBox = null;
-                ((MainWindow)App.object_0).AlertBox = new frmAlertBox(sMessage, MessageBoxButton.YesNoCancel);
-                ((MainWindow)App.object_0).ShowFrameInCustomAlertBox(((MainWindow)App.object_0).AlertBox, (Window)App.object_0, true);
+                if (((MainWindow)App.object_0).frmClose_0 != null)
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmClose_0, null);
+                if (((MainWindow)App.object_0).frmAlertBox_0 != null) ((MainWindow)App.object_0).frmAlertBox_0 = null;
+                ((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(sMessage, MessageBoxButton.YesNoCancel);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
 
-                switch (((MainWindow)App.object_0).AlertResult)
+                switch (((MainWindow)App.object_0).int_0)
                 {
                     case 1:
                         App.glEnOxfulL.FfafIhnHwLD.CloseTab(currentTab);
@@ -290,7 +286,7 @@ namespace AdvancedPDFEditor.UserControls
                 btn_registerNow.Visibility = Visibility.Collapsed;
 
                 // to apply trial version reminder logic
-                switch (((MainWindow)App.object_0).GetTrialType())
+                switch (((MainWindow)App.object_0).GetProductStatus())
                 {
                     case cClientEnum.enProductStatus.Trial:
                         btn_registerNow.Visibility = Visibility.Visible;
@@ -341,7 +337,7 @@ namespace AdvancedPDFEditor.UserControls
 
         private void btn_registerNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).ShowActivationWindow((Window)App.object_0); // modalwindow
+            ((MainWindow)App.object_0).Show_Activation((Window)App.object_0); // modalwindow
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
         }
 
@@ -407,10 +403,10 @@ namespace AdvancedPDFEditor.UserControls
 
         private void btn_menu_Click(object sender, RoutedEventArgs e)
         {
-            if (((MainWindow)App.object_0).IsMenuOpen) //open
-                ((MainWindow)App.object_0).SetMenuState(true);
+            if (((MainWindow)App.object_0).bool_2) //open
+                ((MainWindow)App.object_0).method_35(true);
             else
-                ((MainWindow)App.object_0).SetMenuState(false);
+                ((MainWindow)App.object_0).method_35(false);
         }
         /// <summary>
         /// Printing the document
@@ -421,7 +417,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                ThreadStart start = () => ((MainWindow)App.object_0).PrintDocument();
+                ThreadStart start = () => ((MainWindow)App.object_0).PrintCommand();
                 var thread = new Thread(start) { ApartmentState = ApartmentState.STA };
                 thread.Start();
             }
@@ -440,7 +436,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                string url = cGlobalSettings.smethod_126().GetSaveFilePath();//Get Save file path
+                string url = cGlobalSettings.smethod_126().method_2();//Get Save file path
 
                 await Task.Run(() =>
                 {
@@ -485,9 +481,9 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Collapsed;
                 ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Visible;
                 ((MainWindow)App.object_0).SelectionType = (int)SelectionTypes.None;     // To show grid on the left side of Home
-                ((MainWindow)App.object_0).HideSideGrid(true);
-                if (((MainWindow)App.object_0).SignatureListWindow != null) // if user clicks on home button then close signature window
-                    ((MainWindow)App.object_0).SignatureListWindow.Close();
+                ((MainWindow)App.object_0).UpdateSaveSaveAsOtherOptions(true);
+                if (((MainWindow)App.object_0).frmSignatureList_0 != null) // if user clicks on home button then close signature window
+                    ((MainWindow)App.object_0).frmSignatureList_0.Close();
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BacktoHomeBtn.ToString(), cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true);
             }
             catch (Exception ex)
@@ -590,15 +586,15 @@ namespace AdvancedPDFEditor.UserControls
                     if (string.Compare(cGlobalSettings.cScanSettings_0.method_24(), sLanguage, true) != 0)
                     {
                         string sMessage = cResourceManager.GetString("IDS_RESTART_CONFIRM_MSG");
-                        ((MainWindow)App.object_0).AlertBox = new frmAlertBox(sMessage, MessageBoxButton.YesNo);
-                        ((MainWindow)App.object_0).ShowFrameInCustomAlertBox(((MainWindow)App.object_0).AlertBox, (Window)App.object_0, true);
-                        if (((MainWindow)App.object_0).AlertResult != 0)
+                        ((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(sMessage, MessageBoxButton.YesNo);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
+                        if (((MainWindow)App.object_0).int_0 != 0)
                             return;
                         else
                         {
                             cGlobalSettings.cScanSettings_0.SetLanguage(sLanguage);
                             cGlobalSettings.cScanSettings_0.SaveSettings();
-                            ((MainWindow)App.object_0).RestartApplication(Process.GetCurrentProcess().Id);
+                            ((MainWindow)App.object_0).RestartApp(Process.GetCurrentProcess().Id);
                         }
                     }
                 }

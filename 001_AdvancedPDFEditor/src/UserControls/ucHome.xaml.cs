@@ -14,9 +14,6 @@ using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.Nags;
 using AdvancedPDFEditor.Views;
 using System.Windows.Media.Imaging;
-using AdvancedPDFEditor.Classes;
-using AdvancedPDFEditor.Enums;
-using AdvancedPDFEditor.Models;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.UserControls
@@ -203,7 +200,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 ((UIElement) this.bdLeftUpgradePanel).Visibility = Visibility.Collapsed;
                 ((UIElement) this.stkRegistered).Visibility = Visibility.Collapsed;
-                switch (((MainWindow) App.object_0).method_44())
+                switch (((MainWindow) App.object_0).GetProductStatus())
                 {
                     case cClientEnum.enProductStatus.Trial:
                         ((UIElement) this.bdLeftUpgradePanel).Visibility = Visibility.Visible;
@@ -689,7 +686,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (((MainWindow) App.object_0).openCombinePDF_0 != null)
                         ((MainWindow) App.object_0).openCombinePDF_0 = null;
                     ((MainWindow) App.object_0).openCombinePDF_0 = new OpenCombinePDF();
-                    ((MainWindow) App.object_0).method_23(((MainWindow) App.object_0).openCombinePDF_0, null, true);
+                    ((MainWindow) App.object_0).Show_Progress(((MainWindow) App.object_0).openCombinePDF_0, null, true);
                 }
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CombinePdfBtn.ToString(),
@@ -925,7 +922,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 this.LeftMenuItemType = 4;
-                ((MainWindow) App.object_0).method_8((Window) App.object_0, frmSettings.enSettingsTabs.GeneralSetting);
+                ((MainWindow) App.object_0).Show_Setting((Window) App.object_0, frmSettings.enSettingsTabs.GeneralSetting);
             }
             catch (Exception ex)
             {
@@ -938,7 +935,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 this.LeftMenuItemType = 5;
-                ((MainWindow) App.object_0).method_7((Window) App.object_0);
+                ((MainWindow) App.object_0).Show_Activation((Window) App.object_0);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AboutUsSettingBtn.ToString(),
                     cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true, 0,
                     eReminderEventType.None, eReminderOfType.APO);
@@ -961,7 +958,7 @@ namespace AdvancedPDFEditor.UserControls
 
         private void btnAlreadyPurchase_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow) App.object_0).method_9((Window) App.object_0);
+            ((MainWindow) App.object_0).Show_ActivationWithKey((Window) App.object_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AlreadyPurchaseBtn.ToString(),
                 cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true, 0,
                 eReminderEventType.None, eReminderOfType.APO);

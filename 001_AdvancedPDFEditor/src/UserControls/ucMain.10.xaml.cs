@@ -18,7 +18,7 @@ namespace AdvancedPDFEditor.UserControls
 
     public partial class ucMain : UserControl
     {
-        private async void CreateFromPdf()
+        internal async void CreateFromPdf()
         {
             try
             {
@@ -31,7 +31,7 @@ namespace AdvancedPDFEditor.UserControls
                     method_45(eActionConvert.PdfAToPDF);
                     bool b = false;
                     name = GetFileNameWhenfilealreadyexist(openFileDialog.FileName);
-                    await Task.Run(() => b = AppClasses.PdfCreate.smethod_0().method_6(openFileDialog.FileName, name));
+                    await Task.Run(() => b = AppClasses.PdfCreate.Instance.AsposePdfAToPdfConvert(openFileDialog.FileName, name));
 
                     if (b)
                     {
@@ -114,7 +114,7 @@ namespace AdvancedPDFEditor.UserControls
             }
         }
 
-        private async void RemovePages()
+        internal async void RemovePages()
         {
             try
             {
@@ -124,7 +124,7 @@ namespace AdvancedPDFEditor.UserControls
                     return;
                 }
 
-                if (await method_79())
+                if (await SaveChangesBeforeProceedingAsync())
                 {
                     string password = Utility.smethod_22();
                     App.object_0.frmCustomPageRangeSettings_0 = null;
@@ -132,7 +132,7 @@ namespace AdvancedPDFEditor.UserControls
                     App.object_0.frmCustomPageRangeSettings_0.method_1(cGlobalSettings.smethod_124().PageCount);
                     App.object_0.frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Remove);
                     App.object_0.frmCustomPageRangeSettings_0.method_3(password);
-                    App.object_0.method_23(App.object_0.frmCustomPageRangeSettings_0, null, true);
+                    App.object_0.Show_Progress(App.object_0.frmCustomPageRangeSettings_0, null, true);
                 }
             }
             catch (Exception ex)
@@ -141,7 +141,7 @@ namespace AdvancedPDFEditor.UserControls
             }
         }
 
-        private async void SplitPages()
+        internal async void SplitPages()
         {
             try
             {
@@ -152,7 +152,7 @@ namespace AdvancedPDFEditor.UserControls
                     return;
                 }
 
-                if (await method_79())
+                if (await SaveChangesBeforeProceedingAsync())
                 {
                     string password = Utility.smethod_22();
                     App.object_0.frmCustomPageRangeSettings_0 = null;
@@ -160,7 +160,7 @@ namespace AdvancedPDFEditor.UserControls
                     App.object_0.frmCustomPageRangeSettings_0.method_1(thumbNailView.singleThumbDocViewer.PageCount);
                     App.object_0.frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Split);
                     App.object_0.frmCustomPageRangeSettings_0.method_3(password);
-                    App.object_0.method_23(App.object_0.frmCustomPageRangeSettings_0, null, true);
+                    App.object_0.Show_Progress(App.object_0.frmCustomPageRangeSettings_0, null, true);
                 }
             }
             catch (Exception ex)
@@ -169,13 +169,13 @@ namespace AdvancedPDFEditor.UserControls
             }
         }
 
-        private async void ExtractPages()
+        internal async void ExtractPages()
         {
             try
             {
                 ucSingleThumbNailView thumbNailView = cGlobalSettings.smethod_126();
 
-                if (await method_79())
+                if (await SaveChangesBeforeProceedingAsync())
                 {
                     string password = Utility.smethod_22();
                     App.object_0.frmCustomPageRangeSettings_0 = null;
@@ -183,7 +183,7 @@ namespace AdvancedPDFEditor.UserControls
                     App.object_0.frmCustomPageRangeSettings_0.method_1(thumbNailView.singleThumbDocViewer.PageCount);
                     App.object_0.frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Extract);
                     App.object_0.frmCustomPageRangeSettings_0.method_3(password);
-                    App.object_0.method_23(App.object_0.frmCustomPageRangeSettings_0, null, true);
+                    App.object_0.Show_Progress(App.object_0.frmCustomPageRangeSettings_0, null, true);
                 }
             }
             catch (Exception ex)
@@ -196,7 +196,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (await method_79())
+                if (await SaveChangesBeforeProceedingAsync())
                 {
                     string password = Utility.smethod_22();
                     App.object_0.frmCustomPageRangeSettings_0 = null;
@@ -204,7 +204,7 @@ namespace AdvancedPDFEditor.UserControls
                     App.object_0.frmCustomPageRangeSettings_0.method_1(cGlobalSettings.smethod_124().PageCount);
                     App.object_0.frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Duplicate);
                     App.object_0.frmCustomPageRangeSettings_0.method_3(password);
-                    App.object_0.method_23(App.object_0.frmCustomPageRangeSettings_0, null, true);
+                    App.object_0.Show_Progress(App.object_0.frmCustomPageRangeSettings_0, null, true);
                 }
             }
             catch (Exception ex)
@@ -213,7 +213,7 @@ namespace AdvancedPDFEditor.UserControls
             }
         }
 
-        private async void MovePages()
+        internal async void MovePages()
         {
             try
             {
@@ -229,12 +229,12 @@ namespace AdvancedPDFEditor.UserControls
                     if (App.object_0.int_0 == 3)
                     {
                         if (App.object_0.frmWait_0 != null)
-                            App.object_0.method_24(App.object_0.frmWait_0, App.object_0);
+                            App.object_0.Progress_Close(App.object_0.frmWait_0, App.object_0);
                         return;
                     }
                 }
 
-                if (await App.object_0.oMain.method_79())
+                if (await App.object_0.oMain.SaveChangesBeforeProceedingAsync())
                 {
                     if (App.object_0.frmMovePageSettings_0 != null)
                         App.object_0.frmMovePageSettings_0 = null;
@@ -246,7 +246,7 @@ namespace AdvancedPDFEditor.UserControls
                     pdfDetails.pagecount = thumbNailView.singleThumbDocViewer.PageCount;
                     App.object_0.frmMovePageSettings_0.pSyfGkoxvFc(pdfDetails);
                     App.object_0.frmMovePageSettings_0.method_4(password);
-                    App.object_0.method_23(App.object_0.frmMovePageSettings_0, null, true);
+                    App.object_0.Show_Progress(App.object_0.frmMovePageSettings_0, null, true);
                 }
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.MovePdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }

@@ -1,10 +1,5 @@
 using AdvancedPDFEditor.AppClasses;
-using AdvancedPDFEditor.Model;
 using AdvancedPDFEditor.Nags;
-using AdvancedPDFEditor.Resources.Languages;
-using AdvancedPDFEditor.Services;
-using AdvancedPDFEditor.Strings;
-using AdvancedPDFEditor.Templates;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
 using System;
@@ -41,7 +36,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (((MainWindow)App.object_0).nagConfirmation_0 != null) ((MainWindow)App.object_0).nagConfirmation_0 = null;
                     ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(string_0, eActionConvert.SavePDF);
                     ((MainWindow)App.object_0).nagConfirmation_0.method_1(true);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).nagConfirmation_0, (Window)App.object_0, false);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0, (Window)App.object_0, false);
                     ((MainWindow)App.object_0).oMain.IsEnabled = false;
                 }
 
@@ -91,7 +86,7 @@ namespace AdvancedPDFEditor.UserControls
                 catch (Exception a)
                 {
                     cGlobalSettings.cLogger_0.method_16("Unable to save loaded document:", a, true);
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).nagConfirmation_0, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).nagConfirmation_0, null);
                     ((MainWindow)App.object_0).oMain.IsEnabled = true;
                     ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_FILEINUSE"), (Window)App.object_0, false);
                 }
@@ -102,18 +97,18 @@ namespace AdvancedPDFEditor.UserControls
                 try
                 {
                     ucSingleThumbNailView_0.singleThumbDocViewer.AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
-                    ((MainWindow)App.object_0).method_49(ucSingleThumbNailView_0.method_2());
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).nagConfirmation_0, null);
+                    ((MainWindow)App.object_0).SetProtectUnprotectIcons(ucSingleThumbNailView_0.method_2());
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).nagConfirmation_0, null);
                     if (((MainWindow)App.object_0).nagConfirmation_0 != null) ((MainWindow)App.object_0).nagConfirmation_0 = null;
                     ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(RuUywpfdluj.bcf.string_0, eActionConvert.SavePDF);
                     ((MainWindow)App.object_0).nagConfirmation_0.method_1(false);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).nagConfirmation_0, (Window)App.object_0, false);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0, (Window)App.object_0, false);
                     ((MainWindow)App.object_0).oMain.IsEnabled = true;
                 }
                 catch (Exception a)
                 {
                     cGlobalSettings.cLogger_0.method_16("ucMain::CmdExecuted_Save_Inner:", a, true);
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).nagConfirmation_0, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).nagConfirmation_0, null);
                     ((MainWindow)App.object_0).oMain.IsEnabled = true;
                 }
             }
@@ -336,22 +331,22 @@ namespace AdvancedPDFEditor.UserControls
             }
         }
 
-        private async Task<bool> SaveChangesBeforeProceedingAsync()
+        internal async Task<bool> SaveChangesBeforeProceedingAsync()
         {
             string message;
 
-            jp saveState = new jp();
-            saveState.tabItemModel_0 = cGlobalSettings.smethod_125();
+            ucSingleThumbNailView saveView = cGlobalSettings.smethod_126();
+            TabItemModel tabItemModel_0 = cGlobalSettings.smethod_125();
 
-            if (saveState.tabItemModel_0.IsSaveOptionEnabled)
+            if (tabItemModel_0.IsSaveOptionEnabled)
             {
                 message = cResourceManager.GetString("IDS_SAVEFIRST");
                 if (((MainWindow)App.object_0).frmAlertBox_0 != null) ((MainWindow)App.object_0).frmAlertBox_0 = null;
                 ((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(message, MessageBoxButton.OKCancel, null, false);
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
                 if (((MainWindow)App.object_0).int_0 == 3) { ((Window)App.object_0).Topmost = true; return false; }
                 if (((MainWindow)App.object_0).int_0 != 2) return true;
-                await Task.Run(new Action(saveState.method_0));
+                await Task.Run(() => saveView.singleThumbDocViewer.LoadedDocument.Save(saveView.method_2()));
                 ((Window)App.object_0).Topmost = true;
                 cGlobalSettings.smethod_128();
                 return true;

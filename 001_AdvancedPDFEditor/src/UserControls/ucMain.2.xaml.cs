@@ -470,25 +470,25 @@ namespace AdvancedPDFEditor.UserControls
         private void bdSearchRedactYellow_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             bdSearchRedactColor.Background = new SolidColorBrush(Color.FromRgb(255, 200, 1));
-            SetRedactionColor(Color.FromRgb(255, 200, 1));
+            SearchRedactColorChanged(Color.FromRgb(255, 200, 1));
         }
 
         private void bdSearchRedactGreen_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             bdSearchRedactColor.Background = new SolidColorBrush(Color.FromRgb(253, 0, 1));
-            SetRedactionColor(Color.FromRgb(253, 0, 1));
+            SearchRedactColorChanged(Color.FromRgb(253, 0, 1));
         }
 
         private void bdSearchRedactBlue_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             bdSearchRedactColor.Background = new SolidColorBrush(Color.FromRgb(255, 1, 114));
-            SetRedactionColor(Color.FromRgb(255, 1, 114));
+            SearchRedactColorChanged(Color.FromRgb(255, 1, 114));
         }
 
         private void bdSearchRedactPink_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             bdSearchRedactColor.Background = new SolidColorBrush(Color.FromRgb(1, 170, 242));
-            SetRedactionColor(Color.FromRgb(1, 170, 242));
+            SearchRedactColorChanged(Color.FromRgb(1, 170, 242));
         }
 
         private void bdSearchRedactMore_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)

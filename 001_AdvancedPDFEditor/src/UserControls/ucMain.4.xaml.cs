@@ -26,7 +26,7 @@ namespace AdvancedPDFEditor.UserControls
 
         internal void method_46()
         {
-            ((MainWindow)App.object_0).method_24(
+            ((MainWindow)App.object_0).Progress_Close(
                 ((MainWindow)App.object_0).nagConvertProgress_0);
         }
 
@@ -35,7 +35,7 @@ namespace AdvancedPDFEditor.UserControls
             if (((MainWindow)App.object_0).nagConfirmation_0 != null) ((MainWindow)App.object_0).nagConfirmation_0 = null;
             ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(string_1, eActionConvert_0);
             ((MainWindow)App.object_0).nagConfirmation_0.method_1(bool_4);
-            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).nagConfirmation_0);
+            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0);
         }
 
         internal string GetFileNameWhenfilealreadyexist(string fileName)
@@ -73,13 +73,13 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (((MainWindow)App.object_0).method_100()) return;
+                if (((MainWindow)App.object_0).ApplicationShouldTrialExpire()) return;
                 cGlobalSettings.smethod_124();
                 if (!cGlobalSettings.smethod_141())
                 {
                     if (((MainWindow)App.object_0).redactionSteps_0 != null) ((MainWindow)App.object_0).redactionSteps_0 = null;
                     ((MainWindow)App.object_0).redactionSteps_0 = new RedactionSteps();
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).redactionSteps_0, (Window)App.object_0, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).redactionSteps_0, (Window)App.object_0, true);
                 }
 
                 try
@@ -101,7 +101,7 @@ namespace AdvancedPDFEditor.UserControls
                     }
 
                     ColorPickerPalette backColor = (ColorPickerPalette)cpSearchRedactBackColor;
-                    ((ucMain)((MainWindow)App.object_0).oMain).method_31(Color.FromArgb(backColor.Color.A, backColor.Color.R, backColor.Color.G, backColor.Color.B));
+                    ((ucMain)((MainWindow)App.object_0).oMain).SearchRedactColorChanged(Color.FromArgb(backColor.Color.A, backColor.Color.R, backColor.Color.G, backColor.Color.B));
                     ((MainWindow)App.object_0).cActionSecurity_0.bStepsRedact = false;
                 }
                 catch (Exception)
@@ -135,10 +135,10 @@ namespace AdvancedPDFEditor.UserControls
                 if (ucSingleThumbNailView.bool_8 &&
                     string.IsNullOrEmpty(ucSingleThumbNailView.string_2))
                 {
-                    ((Window)App.object_0).Dispatcher.Invoke(new Action(ucSingleThumbNailView.method_0));
+                    ((Window)App.object_0).Dispatcher.Invoke(new Action(ucSingleThumbNailView.RefreshTabSession));
                     if (((MainWindow)App.object_0).int_0 == 3)
                     {
-                        if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                        if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
                         return;
                     }
                 }
@@ -161,8 +161,8 @@ namespace AdvancedPDFEditor.UserControls
                         ((MainWindow)App.object_0).ucAction_Security_0.btnSearch.IsEnabled = true;
                         ((MainWindow)App.object_0).ucAction_Security_0.btnMarkRedaction.IsEnabled = true;
 
-                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).nagRedactionApplyProgress_0);
-                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).nagRedactionSteps_0);
+                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4);
+                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionSteps_0);
                         ((MainWindow)App.object_0).method_101(false);
                         SetRuleForCommentOptionsItems();
                     }));
@@ -172,7 +172,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (((MainWindow)App.object_0).jLufygdvAq4 != null) ((MainWindow)App.object_0).jLufygdvAq4 = null;
                     ((MainWindow)App.object_0).jLufygdvAq4 = new RedactionApply();
                     ((MainWindow)App.object_0).jLufygdvAq4.method_1(false);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).jLufygdvAq4, (Window)App.object_0, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).jLufygdvAq4, (Window)App.object_0, true);
                 }
 
                 ((MainWindow)App.object_0).cActionSecurity_0.bStepsRedact = false;
@@ -183,8 +183,8 @@ namespace AdvancedPDFEditor.UserControls
                 ((Window)App.object_0).Dispatcher.Invoke(new Action(() =>
                 {
                     ((MainWindow)App.object_0).method_101(false);
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).nagRedactionApplyProgress_0, (Window)App.object_0);
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).nagRedactionSteps_0);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4, (Window)App.object_0);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionSteps_0);
                 }));
             }
             
@@ -201,7 +201,7 @@ namespace AdvancedPDFEditor.UserControls
                     ((MainWindow)App.object_0).frmUserPassword_0 = new frmUserPassword();
                     ((MainWindow)App.object_0).frmUserPassword_0.Owner = (Window)App.object_0;
                     ((MainWindow)App.object_0).frmUserPassword_0.Tag = selectedTab.TabItemID.ToString();
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmUserPassword_0, (Window)App.object_0);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmUserPassword_0, (Window)App.object_0);
                 }
             }
             catch (Exception ex)
@@ -224,7 +224,7 @@ namespace AdvancedPDFEditor.UserControls
                     else
                         App.smethod_2((Window)App.object_0, selectedTab.TabItemID,
                             2);
-                    ((MainWindow)App.object_0).method_49(selectedTab.method_2());
+                    ((MainWindow)App.object_0).SetProtectUnprotectIcons(selectedTab.method_2());
                 }
             }
             catch (Exception ex)

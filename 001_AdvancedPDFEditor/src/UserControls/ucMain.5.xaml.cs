@@ -47,7 +47,7 @@ namespace AdvancedPDFEditor.UserControls
                     currenttab.grdDocView.ColumnDefinitions[2].Width = new GridLength(1, GridUnitType.Star);
                     currenttab.grdDocView.ColumnDefinitions[3].Width = new GridLength(0);
 
-                    currenttab.singleThumbDocViewer.ZoomTo(currenttab.LastSelectedSetting);
+                    currenttab.singleThumbDocViewer.ZoomTo(currenttab.int_1);
                     if (!string.IsNullOrEmpty(((ucMain)((MainWindow)App.Current.MainWindow).oMain).txtCurrentPage.Text))
                     {
                         var curpage = Convert.ToInt16(((ucMain)((MainWindow)App.Current.MainWindow).oMain).txtCurrentPage.Text);
@@ -72,7 +72,7 @@ namespace AdvancedPDFEditor.UserControls
 
                 if (ucSingleThumbNailView != null)
                 {
-                    ucSingleThumbNailView.eMainSubAction = eMainSubAction.None;
+                    ucSingleThumbNailView.eMainSubAction_0 = eMainSubAction.None;
 
                     ucSingleThumbNailView.singleThumbDocViewer.GoToPreviousPage();
                     btnNextPage.IsEnabled = true;
@@ -94,7 +94,7 @@ namespace AdvancedPDFEditor.UserControls
 
                 if (ucSingleThumbNailView != null)
                 {
-                    ucSingleThumbNailView.eMainSubAction = eMainSubAction.None;
+                    ucSingleThumbNailView.eMainSubAction_0 = eMainSubAction.None;
 
                     ucSingleThumbNailView.singleThumbDocViewer.GoToNextPage();
                     btnPreviousPage.IsEnabled = true;
@@ -115,10 +115,10 @@ namespace AdvancedPDFEditor.UserControls
                 if (((ucMain)((MainWindow)App.Current.MainWindow).oMain).SaveAndReload(_ucSingleThumbNailView))
                 {
                     #region Reset
-                    cActionEdit _ucActionEdit = ((MainWindow)App.Current.MainWindow).cActionEdit;
-                    _ucActionEdit.bText = _ucActionEdit.bTextCallout = ((MainWindow)App.Current.MainWindow).cActionForm.bCheck = ((MainWindow)App.Current.MainWindow).cActionForm.bRadio = ((MainWindow)App.Current.MainWindow).cActionForm.bText = ((MainWindow)App.Current.MainWindow).cActionAnnotate.bAddNotes = cGlobalSettings.bHandCursor = false;
+                    cActionEdit _ucActionEdit = ((MainWindow)App.Current.MainWindow).cActionEdit_0;
+                    _ucActionEdit.bText = _ucActionEdit.bTextCallout = ((MainWindow)App.Current.MainWindow).cActionForm_0.bCheck = ((MainWindow)App.Current.MainWindow).cActionForm_0.bRadio = ((MainWindow)App.Current.MainWindow).cActionForm_0.bText = ((MainWindow)App.Current.MainWindow).cActionAnnotate_0.bAddNotes = cGlobalSettings.bHandCursor = false;
                     _ucSingleThumbNailView.singleThumbDocViewer.ForceCursor = false;
-                    _ucSingleThumbNailView.eMainSubAction = eMainSubAction.None;
+                    _ucSingleThumbNailView.eMainSubAction_0 = eMainSubAction.None;
                     SelectionTypeLeftNavigate = 3;
                     _ucSingleThumbNailView.singleThumbDocViewer.AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
 
@@ -161,9 +161,9 @@ namespace AdvancedPDFEditor.UserControls
             bool isDigitalSignExist = false;
             try
             {
-                if (ucSingleThumbNailView.isProtected)
+                if (ucSingleThumbNailView.bool_0)
                 {
-                    pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.FetchFile(), ucSingleThumbNailView.UserPassword);
+                    pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.method_2(), ucSingleThumbNailView.string_1);
                     if (pdfLoadedDocument.Form != null)
                     {
                         foreach (PdfLoadedField item in pdfLoadedDocument.Form.Fields)
@@ -180,7 +180,7 @@ namespace AdvancedPDFEditor.UserControls
                 }
                 else
                 {
-                    pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.FetchFile());
+                    pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.method_2());
                     isDigitalSignExist = false;
                 }
             }
@@ -205,11 +205,11 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 #region VALIDATE SIGNATURE
-                ((MainWindow)Application.Current.MainWindow).DigitalSignatures = new ObservableCollection<cDigitalSign>();
-                if (ucSingleThumbNailView.isProtected)
-                    pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.FetchFile(), ucSingleThumbNailView.UserPassword);
+                ((MainWindow)Application.Current.MainWindow).observableCollection_5 = new ObservableCollection<cDigitalSign>();
+                if (ucSingleThumbNailView.bool_0)
+                    pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.method_2(), ucSingleThumbNailView.string_1);
                 else
-                    pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.FetchFile());
+                    pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.method_2());
 
                 PdfLoadedForm form = pdfLoadedDocument.Form;
                 if (form != null)
@@ -223,18 +223,18 @@ namespace AdvancedPDFEditor.UserControls
                             PdfLoadedSignatureField signature = item as PdfLoadedSignatureField;
                             int pageIndex = GetCurrentPageIndex(pdfLoadedDocument, signature.Page);
                             digitalSign.PageIndex = pageIndex;
-                            if (((MainWindow)Application.Current.MainWindow).DigitalSignatures != null)
+                            if (((MainWindow)Application.Current.MainWindow).observableCollection_5 != null)
                                 isLocLableExist = true;
-                            if (((MainWindow)Application.Current.MainWindow).DigitalSignatures != null && ((MainWindow)Application.Current.MainWindow).DigitalSignatures.Count > 0)
+                            if (((MainWindow)Application.Current.MainWindow).observableCollection_5 != null && ((MainWindow)Application.Current.MainWindow).observableCollection_5.Count > 0)
                             {
-                                cDigitalSign locationlable = ((MainWindow)Application.Current.MainWindow).DigitalSignatures.Where(x => x.PageIndex == pageIndex).FirstOrDefault();
+                                cDigitalSign locationlable = ((MainWindow)Application.Current.MainWindow).observableCollection_5.Where(x => x.PageIndex == pageIndex).FirstOrDefault();
                                 if (locationlable != null)
                                     isLocLableExist = false;
                             }
                             digitalSign.EnablePageHeader = isLocLableExist ? Visibility.Visible : Visibility.Collapsed;
                             if (signature.IsSigned)
                             {
-                                ucSingleThumbNailView.isSignExists = true;
+                                ucSingleThumbNailView.bool_1 = true;
                                 digitalSign.Page = cResourceManager.GetString("IDS_PAGE") + " " + (pageIndex + 1);
                                 PdfSignatureValidationResult validationResult = signature.ValidateSignature();
                                 if (validationResult.IsSignatureValid && validationResult.IsValidAtSignedTime && (validationResult.IsValidAtCurrentTime || (validationResult.LtvVerificationInfo != null && validationResult.LtvVerificationInfo.IsLtvEnabled)))
@@ -306,7 +306,7 @@ namespace AdvancedPDFEditor.UserControls
                                 }
                                 if (signature.Signature != null)
                                     digitalSign.PermissionFlags = signature.Signature.DocumentPermissions;
-                                ((MainWindow)Application.Current.MainWindow).DigitalSignatures.Add(digitalSign);
+                                ((MainWindow)Application.Current.MainWindow).observableCollection_5.Add(digitalSign);
                                 if (!isFirst)
                                     ucSingleThumbNailView.cDigitalSign_0 = digitalSign;
                                 isFirst = true;

@@ -1,4 +1,3 @@
-using AdvancedPDFEditor.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -43,7 +42,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0 != null)
                     ((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0 = (frmWait)null;
                 ((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), (System.Windows.Window)null);
-                ((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).method_23(((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0, (System.Windows.Window)System.Windows.Application.Current.MainWindow, false);
+                ((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).Show_Progress(((AdvancedPDFEditor.MainWindow)System.Windows.Application.Current.MainWindow).frmWait_0, (System.Windows.Window)System.Windows.Application.Current.MainWindow, false);
                 if (ucSingleThumbNailView_0.bool_0)
                     loadedDocument1 = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(ucSingleThumbNailView_0.method_2(), ucSingleThumbNailView_0.string_1);
                 else
@@ -381,7 +380,7 @@ namespace AdvancedPDFEditor.UserControls
                         ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).menuConvertTo.IsEnabled = false;
                     }
                 }
-                ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).method_24(((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).frmWait_0, (System.Windows.Window)System.Windows.Application.Current.MainWindow);
+                ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).Progress_Close(((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).frmWait_0, (System.Windows.Window)System.Windows.Application.Current.MainWindow);
                 ucSingleThumbNailView_0.singleThumbDocViewer.ForceCursor = false;
                 cGlobalSettings.bool_1 = false;
                 ((System.Windows.UIElement) System.Windows.Application.Current.MainWindow).Opacity = 1.0;
@@ -392,7 +391,7 @@ namespace AdvancedPDFEditor.UserControls
             catch (System.Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("CreateDigitalSign:: ", ex, true);
-                ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).method_24(((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).frmWait_0, (System.Windows.Window)System.Windows.Application.Current.MainWindow);
+                ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).Progress_Close(((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).frmWait_0, (System.Windows.Window)System.Windows.Application.Current.MainWindow);
                 ucSingleThumbNailView_0.singleThumbDocViewer.ForceCursor = false;
                 cGlobalSettings.bool_1 = false;
                 result = false;

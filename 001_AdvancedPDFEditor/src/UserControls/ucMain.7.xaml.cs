@@ -342,11 +342,11 @@ namespace AdvancedPDFEditor.UserControls
             txtSearch.TextChanged += txtSearch_TextChanged;
             btnPreviousSearch.Click += btnPreviousSearch_Click;
             btnPreviousPage.Click += BtnPreviousPage_Click;
-            txtCurrentPage.TextChanged += txtCurrentPage_TextChanged;
+            txtCurrentPage.TextChanged += Txt_pageNumber_TextChanged;
             txtCurrentPage.PreviewKeyDown += txtCurrentPage_PreviewKeyDown;
             btnNextPage.Click += BtnNextPage_Click;
             btnMinus.Click += btnMinus_Click;
-            txtCurrentZoomPercent.TextChanged += txtCurrentZoomPercent_TextChanged;
+            txtCurrentZoomPercent.TextChanged += Txt_ZoomPercent_TextChanged;
             txtCurrentZoomPercent.PreviewKeyDown += txtCurrentZoomPercent_PreviewKeyDown;
             btnPlus.Click += btnPlus_Click;
             btnComment.Click += btnComment_Click;
@@ -399,7 +399,7 @@ namespace AdvancedPDFEditor.UserControls
             SynCpSquiggly.ColorChanged += SynCpSquiggly_ColorChanged;
 
             bdpenYellow.PreviewMouseLeftButtonDown += bdpenYellow_PreviewMouseLeftButtonDown;
-            bdpenGreen.PreviewMouseLeftButtonDown += bdpenGreen_PreviewMouseLeftButtonDown;
+            bdpenGreen.PreviewMouseLeftButtonDown += bdpenRed_PreviewMouseLeftButtonDown;
             bdpenBlue.PreviewMouseLeftButtonDown += bdpenBlue_PreviewMouseLeftButtonDown;
             bdpenPink.PreviewMouseLeftButtonDown += bdpenPink_PreviewMouseLeftButtonDown;
             bdpenMore.PreviewMouseLeftButtonDown += bdpenMore_PreviewMouseLeftButtonDown;
@@ -424,7 +424,7 @@ namespace AdvancedPDFEditor.UserControls
             bdNotesBlue.PreviewMouseLeftButtonDown += bdNotesBlue_PreviewMouseLeftButtonDown;
             bdNotesPink.PreviewMouseLeftButtonDown += bdNotesPink_PreviewMouseLeftButtonDown;
             bdNotesMore.PreviewMouseLeftButtonDown += bdNotesMore_PreviewMouseLeftButtonDown;
-            cpNotesBackColor.ColorChanged += cpNotesBackColor_ColorChanged;
+            cpNotesBackColor.ColorChanged += cpNotesBackColor_ActualSelectedColorChanged;
 
             btnReset.Click += btnReset_Click;
             cmbFreeTextFontFamily.SelectionChanged += cmbFreeTextFontFamily_SelectionChanged;
@@ -432,7 +432,7 @@ namespace AdvancedPDFEditor.UserControls
             btnFillColor.PreviewMouseLeftButtonDown += btnFillColor_PreviewMouseLeftButtonDown;
             btnBorderColor.PreviewMouseLeftButtonDown += btnBorderColor_PreviewMouseLeftButtonDown;
             btnFontColor.PreviewMouseLeftButtonDown += btnFontColor_PreviewMouseLeftButtonDown;
-            cpFreeText.ColorChanged += cpFreeText_ColorChanged;
+            cpFreeText.ColorChanged += cpFreeText_ActualSelectedColorChanged;
             cmbFreeTextOpacity.PreviewMouseUp += cmbFreeTextOpacity_PreviewMouseUp;
             cmbFreeTextWIdth.PreviewMouseUp += cmbFreeTextWIdth_PreviewMouseUp;
             cmbFreeTextCalloutWIdth.PreviewMouseUp += cmbFreeTextCalloutWIdth_PreviewMouseUp;
@@ -442,7 +442,7 @@ namespace AdvancedPDFEditor.UserControls
             bdSearchRedactBlue.PreviewMouseLeftButtonDown += bdSearchRedactBlue_PreviewMouseLeftButtonDown;
             bdSearchRedactPink.PreviewMouseLeftButtonDown += bdSearchRedactPink_PreviewMouseLeftButtonDown;
             bdSearchRedactMore.PreviewMouseLeftButtonDown += bdSearchRedactMore_PreviewMouseLeftButtonDown;
-            cpSearchRedactBackColor.ColorChanged += cpSearchRedactBackColor_ColorChanged;
+            cpSearchRedactBackColor.ColorChanged += btnOpenRedactionsettings_Click;
             btnSrch.Click += btnSrch_Click;
 
             btnApply.Click += btnApply_Click;

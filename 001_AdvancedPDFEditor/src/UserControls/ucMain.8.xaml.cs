@@ -1,8 +1,4 @@
 using AdvancedPDFEditor.AppClasses;
-using AdvancedPDFEditor.iContent.Resources;
-using AdvancedPDFEditor.Model;
-using AdvancedPDFEditor.Models;
-using AdvancedPDFEditor.Models.TelemetryModel;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
 using Microsoft.Win32;
@@ -39,7 +35,7 @@ namespace AdvancedPDFEditor.UserControls
 					string outputPath = GetFileNameWhenfilealreadyexist(openFileDialog.FileName);
 					Task<bool> task = Task.Run<bool>(delegate
 					{
-						return converted = PdfCreate.smethod_0().method_2(openFileDialog.FileName, outputPath);
+						return converted = PdfCreate.Instance.AsposePptToPdfConvert(openFileDialog.FileName, outputPath);
 					});
 					if (!task.IsCompleted)
 					{
@@ -83,7 +79,7 @@ namespace AdvancedPDFEditor.UserControls
 			}
 		}
 
-		private async void btnXpsToPdf_Click(object sender, RoutedEventArgs e)
+		internal async void btnXpsToPdf_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
@@ -101,7 +97,7 @@ namespace AdvancedPDFEditor.UserControls
 					method_45(eActionConvert.XpsToPDF);
 					PdfDocument convertedDocument = await Task.Run<PdfDocument>(delegate
 					{
-						return pdfDocument = PdfCreate.smethod_0().method_10(openFileDialog.FileName);
+						return pdfDocument = PdfCreate.Instance.XpsToPdf(openFileDialog.FileName);
 					});
 					if (pdfDocument != null)
 					{
@@ -168,7 +164,7 @@ namespace AdvancedPDFEditor.UserControls
 					Aspose.Pdf.Document document = null;
 					await Task.Run<Aspose.Pdf.Document>(delegate
 					{
-						return document = PdfCreate.smethod_0().method_4(openFileDialog.FileNames);
+						return document = PdfCreate.Instance.CreatePdfFromImagesAspose(openFileDialog.FileNames);
 					});
 					if (document != null)
 					{
@@ -254,8 +250,7 @@ namespace AdvancedPDFEditor.UserControls
 					string outputPath = GetFileNameWhenfilealreadyexist(openFileDialog.FileName);
 					Task<bool> task = Task.Run<bool>(delegate
 					{
-						PdfCreate.smethod_0();
-						return converted = PdfCreate.ExcelToPdfCreate(openFileDialog.FileName, outputPath);
+						return converted = PdfCreate.Instance.AsposeExcelToPdfConvert(openFileDialog.FileName, outputPath);
 					});
 					if (!task.IsCompleted)
 					{

@@ -1,4 +1,3 @@
-using AdvancedPDFEditor.AppClasses.SystemDefaultsSettings;
 using AdvancedPDFEditor.AppClasses;
 using Microsoft.Win32;
 using System;
@@ -7,8 +6,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Linq;
 using AdvancedPDFEditor.Views;
-using TelveVio.Services;
-using TelveVio.Constants;
 using AdvancedPDFEditor.ViewModel;
 using OpenFileDialog = Microsoft.Win32.OpenFileDialog;
 
@@ -34,15 +31,15 @@ namespace AdvancedPDFEditor.UserControls
                 if (dialogResult == true)
                 {
                     App.Current.MainWindow.IsEnabled = false;
-                    StartCaptureAnimationProgress(eActionConvert.TextToPDF);
+                    method_45(eActionConvert.TextToPDF);
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
                     conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfFromText(openFileDialog1.FileName, initpath));
                     if (conversionStatus)
                     {
-                        ShowCompleteAnimationProgress();
-                        FileItemOpenComplete(OutputFilePath, eActionConvert.TextToPDF, false);
+                        method_46();
+                        method_47(OutputFilePath, eActionConvert.TextToPDF, false);
                         ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
@@ -66,9 +63,9 @@ namespace AdvancedPDFEditor.UserControls
                     }
                     else
                     {
-                        ShowCompleteAnimationProgress();
+                        method_46();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }
@@ -91,15 +88,15 @@ namespace AdvancedPDFEditor.UserControls
                 if (dialogResult == true)
                 {
                     App.Current.MainWindow.IsEnabled = false;
-                    StartCaptureAnimationProgress(eActionConvert.EpubToPDF);
+                    method_45(eActionConvert.EpubToPDF);
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
                     conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfWithEpub(openFileDialog1.FileName, initpath));
                     if (conversionStatus)
                     {
-                        ShowCompleteAnimationProgress();
-                        FileItemOpenComplete(OutputFilePath, eActionConvert.EpubToPDF, false);
+                        method_46();
+                        method_47(OutputFilePath, eActionConvert.EpubToPDF, false);
                         ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
@@ -123,9 +120,9 @@ namespace AdvancedPDFEditor.UserControls
                     }
                     else
                     {
-                        ShowCompleteAnimationProgress();
+                        method_46();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }
@@ -148,15 +145,15 @@ namespace AdvancedPDFEditor.UserControls
                 if (dialogResult == true)
                 {
                     App.Current.MainWindow.IsEnabled = false;
-                    StartCaptureAnimationProgress(eActionConvert.CADToPDF);
+                    method_45(eActionConvert.CADToPDF);
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
                     conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfWithCad(openFileDialog1.FileName, initpath));
                     if (conversionStatus)
                     {
-                        ShowCompleteAnimationProgress();
-                        FileItemOpenComplete(OutputFilePath, eActionConvert.CADToPDF, false);
+                        method_46();
+                        method_47(OutputFilePath, eActionConvert.CADToPDF, false);
                         ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
@@ -180,9 +177,9 @@ namespace AdvancedPDFEditor.UserControls
                     }
                     else
                     {
-                        ShowCompleteAnimationProgress();
+                        method_46();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }
@@ -205,15 +202,15 @@ namespace AdvancedPDFEditor.UserControls
                 if (dialogResult == true)
                 {
                     App.Current.MainWindow.IsEnabled = false;
-                    StartCaptureAnimationProgress(eActionConvert.HtmlToPDF);
+                    method_45(eActionConvert.HtmlToPDF);
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
                     conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfFromHtml(openFileDialog1.FileName, initpath));
                     if (conversionStatus)
                     {
-                        ShowCompleteAnimationProgress();
-                        FileItemOpenComplete(OutputFilePath, eActionConvert.HtmlToPDF, false);
+                        method_46();
+                        method_47(OutputFilePath, eActionConvert.HtmlToPDF, false);
                         ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
@@ -237,9 +234,9 @@ namespace AdvancedPDFEditor.UserControls
                     }
                     else
                     {
-                        ShowCompleteAnimationProgress();
+                        method_46();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }
@@ -261,15 +258,15 @@ namespace AdvancedPDFEditor.UserControls
                 if (dialogResult == true)
                 {   
                     App.Current.MainWindow.IsEnabled = false;
-                    StartCaptureAnimationProgress(eActionConvert.SvgToPdf);
+                    method_45(eActionConvert.SvgToPdf);
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
                     conversionStatus = await Task.Run(() => PdfCreate.Instance.CreateSvgToPdf(openFileDialog1.FileNames, initpath));
                     if (conversionStatus)
                     {
-                        ShowCompleteAnimationProgress();
-                        FileItemOpenComplete(OutputFilePath, eActionConvert.SvgToPdf, false);
+                        method_46();
+                        method_47(OutputFilePath, eActionConvert.SvgToPdf, false);
                         ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
@@ -293,9 +290,9 @@ namespace AdvancedPDFEditor.UserControls
                     }
                     else
                     {
-                        ShowCompleteAnimationProgress();
+                        method_46();
                         App.Current.MainWindow.IsEnabled = true;
-                        ((MainWindow)App.Current.MainWindow).ShowMessageBox(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
+                        ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
                     }
                 }
             }

@@ -7,41 +7,25 @@ using System.Windows.Media;
 using Syncfusion.Windows.Controls.Input;
 using AdvancedPDFEditor.AppClasses;
 using AdvancedPDFEditor.ControlMethods;
-using AdvancedPDFEditor.BatchClasses;
 using Syncfusion.Windows.PdfViewer;
-using AdvancedPDFEditor.PDFSettings;
 using AdvancedPDFEditor.Nags;
 using AdvancedPDFEditor.Views;
-using AdvancedPDFEditor.Settings;
 using Syncfusion.Licensing;
 using System.Security;
-using URAdvancedPDFEditor.Nags;
-using URAdvancedPDFEditor.Views;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Graphics;
-using LocalizationModule;
-using ActivationTrackingModule;
-using StationaryActions;
-using SearchInFilesLibrary;
 using System.Windows.Interop;
-using URAdvancedPDFEditor.ControlMethods;
 using System.ServiceProcess;
 using System.Management;
-using LicenseHelper.Functionality;
-using ActivationTrackingModule.Data_table;
-using AdvancedPDFEditor.ControlMethods.DigitalSignature;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Controls.Primitives;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
 using AdvancedPDFEditor.UserControls;
-using AdvancedPDFEditor.Enums;
 using System.Net.Http.Headers;
-using AdvancedPDFEditor.HelperMethods;
 using System.Web.Script.Serialization;
-using RecentFilesLibrary;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.UserControls
@@ -174,7 +158,7 @@ namespace AdvancedPDFEditor.UserControls
                             if (((MainWindow)App.object_0).int_0 == 3)
                             {
                                 if (((MainWindow)App.object_0).frmWait_0 != null)
-                                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
                                 return;
                             }
                         }
@@ -238,7 +222,7 @@ namespace AdvancedPDFEditor.UserControls
                 oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
                 if (((MainWindow)App.object_0).frmSignatureList_0 != null)
                     ((MainWindow)App.object_0).frmSignatureList_0.Close();
-                ((MainWindow)App.object_0).method_8((Window)App.object_0, frmSettings.enSettingsTabs.GeneralSetting);
+                ((MainWindow)App.object_0).Show_Setting((Window)App.object_0, frmSettings.enSettingsTabs.GeneralSetting);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SettingBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
@@ -260,7 +244,7 @@ namespace AdvancedPDFEditor.UserControls
                 oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
                 if (((MainWindow)App.object_0).frmSignatureList_0 != null)
                     ((MainWindow)App.object_0).frmSignatureList_0.Close();
-                ((MainWindow)App.object_0).method_7((Window)App.object_0);
+                ((MainWindow)App.object_0).Show_Activation((Window)App.object_0);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AboutUsSettingBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
@@ -372,7 +356,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     this.Dispatcher.Invoke(new Action(() =>
                     {
-                        oCurrentView.lstBookmark.Items.Clear();
+                        oCurrentView.tvBookmarks.Items.Clear();
                         oCurrentView.grdTextBLock.Visibility = Visibility.Collapsed;
                         oCurrentView.grdNoOfPage.Visibility = Visibility.Collapsed;
                         oCurrentView.txtMessage.Visibility = Visibility.Visible;
@@ -382,7 +366,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     this.Dispatcher.Invoke(new Action(() =>
                     {
-                        oCurrentView.lstBookmark.Items.Clear();
+                        oCurrentView.tvBookmarks.Items.Clear();
                         oCurrentView.grdTextBLock.Visibility = Visibility.Visible;
                         oCurrentView.grdNoOfPage.Visibility = Visibility.Visible;
                         oCurrentView.txtMessage.Visibility = Visibility.Collapsed;
@@ -399,7 +383,7 @@ namespace AdvancedPDFEditor.UserControls
                             {
                                 itm.Foreground = new System.Windows.Media.BrushConverter().ConvertFrom(cGlobalSettings.hexColor[0]) as SolidColorBrush;
                             }
-                            oCurrentView.lstBookmark.Items.Add(itm);
+                            oCurrentView.tvBookmarks.Items.Add(itm);
                             itm.Style = Application.Current.TryFindResource("BookmarkstyleTreeView") as Style;
                             itm.Padding = new Thickness(-27, 0, 0, 0);
                             itm.Margin = new Thickness(12, -6, 0, 0);
@@ -450,7 +434,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).frmBatchConvert_0 = new frmBatchConvert();
                 ((MainWindow)App.object_0).frmBatchConvert_0.bHomePageDefault = true;
                 ((MainWindow)App.object_0).frmBatchConvert_0.formatIndex = formatIndex;
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBatchConvert_0, null, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchConvert_0, null, true);
             }
         }
         internal async void method_43(cClientEnum.eConvertExtensions eConvertExtensions_0)
@@ -560,12 +544,12 @@ namespace AdvancedPDFEditor.UserControls
             ((MainWindow)App.object_0).bool_0 = false;
             ((MainWindow)App.object_0).nagConvertProgress_0?.Close();
             BatchSummaryData batchSummaryData = new BatchSummaryData();
-            batchSummaryData.eConvertMode = action;
-            batchSummaryData.sourceFileCount = 1;
-            batchSummaryData.sucessFileCount = result ? 1 : 0;
-            batchSummaryData.faileFileCount = result ? 0 : 1;
+            batchSummaryData.ActionConvert = action;
+            batchSummaryData.TotalFiles = 1;
+            batchSummaryData.SuccessfulFiles = result ? 1 : 0;
+            batchSummaryData.FailedFiles = result ? 0 : 1;
             batchSummaryData.OutputSourceFolder = true;
-            batchSummaryData.OptputFolderSame = System.IO.Path.GetDirectoryName(strOutputFolder);
+            batchSummaryData.OutputPath = System.IO.Path.GetDirectoryName(strOutputFolder);
             cGlobalSettings.eBatchProcess_0 = eBatchProcess.Convert;
             ((MainWindow)App.object_0).ShowBatchProcessSummary((Window)App.object_0, batchSummaryData);
         }
@@ -586,7 +570,7 @@ namespace AdvancedPDFEditor.UserControls
             {
                 ((MainWindow)App.object_0).frmBatchCreate_0 = new frmBatchCreate();
                 ((MainWindow)App.object_0).frmBatchCreate_0.bHomePageDefault = true;
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBatchCreate_0, null, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchCreate_0, null, true);
             }
         }
 
@@ -599,7 +583,7 @@ namespace AdvancedPDFEditor.UserControls
             if (((MainWindow)App.object_0).nagConvertProgress_0 != null)
                 ((MainWindow)App.object_0).nagConvertProgress_0 = null;
             ((MainWindow)App.object_0).nagConvertProgress_0 = new NagConvertProgress(eActionConvert_0);
-            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).nagConvertProgress_0, (Window)App.object_0, false);
+            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConvertProgress_0, (Window)App.object_0, false);
         }
     }
 }

@@ -23,20 +23,20 @@ namespace AdvancedPDFEditor.UserControls
                     ((MainWindow)App.object_0).SelectionType = 3;
 
                     ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Clear();
-                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
+                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Views_0);
 
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnDefault).IsFocused = true;
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnFitWidth).IsFocused = false;
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnFitPage).IsFocused = false;
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnSingleScrolling).IsFocused = true;
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionViews.btnSingleView).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ucAction_Views_0.btnDefault).IsFocused = true;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ucAction_Views_0.btnFitWidth).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ucAction_Views_0.btnFitPage).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ucAction_Views_0.btnSingleScrolling).IsFocused = true;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ucAction_Views_0.btnSingleView).IsFocused = false;
                 }
                 else
                 {
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Visible;
 
                     ((MainWindow)App.object_0).SelectionType = 14;
-                    ((MainWindow)App.object_0).ShowHomepage(true);
+                    ((MainWindow)App.object_0).UpdateSaveSaveAsOtherOptions(true);
                 }
             }
             catch (Exception ex)
@@ -56,12 +56,12 @@ namespace AdvancedPDFEditor.UserControls
 
                 if (((MainWindow)App.object_0).SelectionType == 4)
                 {
-                    HideThumbNailViewer();
+                    method_80();
 
                     ((MainWindow)App.object_0).SelectionType = 3;
 
                     ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Clear();
-                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
+                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Views_0);
                 }
 
                 pdfDocumentView = cGlobalSettings.smethod_124();
@@ -96,12 +96,12 @@ namespace AdvancedPDFEditor.UserControls
 
                 if (((MainWindow)App.object_0).SelectionType == 4)
                 {
-                    HideThumbNailViewer();
+                    method_80();
 
                     ((MainWindow)App.object_0).SelectionType = 3;
 
                     ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Clear();
-                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
+                    ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Views_0);
                 }
 
                 pdfDocumentView = cGlobalSettings.smethod_124();
@@ -129,18 +129,18 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!((MainWindow)App.object_0).isOpenForm())
+                if (!((MainWindow)App.object_0).CloseIfOtherWindowsOpen())
                 {
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionTools.btnBookmarks).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ucAction_Tools_0.btnBookmarks).IsFocused = false;
 
                     cGlobalSettings.smethod_124().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
 
-                    HideThumbNailViewer();
+                    method_80();
 
-                    if (((MainWindow)App.object_0).CompressPdfForm != null)
-                        ((MainWindow)App.object_0).CompressPdfForm = null;
-                    ((MainWindow)App.object_0).CompressPdfForm = new Views.frmCompressPDF();
-                    ((MainWindow)App.object_0).CreateOpenForm(((MainWindow)App.object_0).CompressPdfForm, null);
+                    if (((MainWindow)App.object_0).frmCompressPDF_0 != null)
+                        ((MainWindow)App.object_0).frmCompressPDF_0 = null;
+                    ((MainWindow)App.object_0).frmCompressPDF_0 = new Views.frmCompressPDF();
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCompressPDF_0, null);
                 }
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CompressPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
@@ -154,20 +154,20 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                if (!((MainWindow)App.object_0).isOpenForm())
+                if (!((MainWindow)App.object_0).CloseIfOtherWindowsOpen())
                 {
-                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ActionTools.btnBookmarks).IsFocused = false;
+                    ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ucAction_Tools_0.btnBookmarks).IsFocused = false;
 
                     if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
                     {
                         cGlobalSettings.smethod_124().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
-                        HideThumbNailViewer();
+                        method_80();
                     }
 
-                    if (((MainWindow)App.object_0).CombinePdfForm != null)
-                        ((MainWindow)App.object_0).CombinePdfForm = null;
-                    ((MainWindow)App.object_0).CombinePdfForm = new Nags.OpenCombinePDF();
-                    ((MainWindow)App.object_0).CreateOpenForm(((MainWindow)App.object_0).CombinePdfForm, null);
+                    if (((MainWindow)App.object_0).openCombinePDF_0 != null)
+                        ((MainWindow)App.object_0).openCombinePDF_0 = null;
+                    ((MainWindow)App.object_0).openCombinePDF_0 = new Nags.OpenCombinePDF();
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).openCombinePDF_0, null);
                 }
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CombinePdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
@@ -190,73 +190,73 @@ namespace AdvancedPDFEditor.UserControls
                         ((MainWindow)App.object_0).SelectionType = 1;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionAnnotate);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Annotate_0);
                         break;
                     case eMainAction.Edit:
                         ((MainWindow)App.object_0).SelectionType = 2;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionEdit);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Edit_0);
                         break;
                     case eMainAction.Views:
                         ((MainWindow)App.object_0).SelectionType = 3;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionViews);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Views_0);
                         break;
                     case eMainAction.Pages:
                         ((MainWindow)App.object_0).SelectionType = 4;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Pages_0);
                         break;
                     default:
                         ((MainWindow)App.object_0).SelectionType = 1;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionAnnotate);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Annotate_0);
                         break;
                     case eMainAction.Convert:
                         ((MainWindow)App.object_0).SelectionType = 7;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionConvert);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Convert_0);
                         break;
                     case eMainAction.Security:
                         ((MainWindow)App.object_0).SelectionType = 8;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionSecurity);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Security_0);
                         break;
                     case eMainAction.Split:
                         ((MainWindow)App.object_0).SelectionType = 9;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Pages_0);
                         break;
                     case eMainAction.Extract:
                         ((MainWindow)App.object_0).SelectionType = 10;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Pages_0);
                         break;
                     case eMainAction.Remove:
                         ((MainWindow)App.object_0).SelectionType = 11;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Pages_0);
                         break;
                     case eMainAction.Rotate:
                         ((MainWindow)App.object_0).SelectionType = 12;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionPages);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Pages_0);
                         break;
                     case eMainAction.Tools:
                         ((MainWindow)App.object_0).SelectionType = 13;
 
                         ((Panel)stkChildrens).Children.Clear();
-                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ActionTools);
+                        ((Panel)stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Tools_0);
                         break;
                 }
             }

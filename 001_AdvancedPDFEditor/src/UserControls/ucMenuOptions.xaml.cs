@@ -102,7 +102,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 ((MainWindow) App.object_0).CanVisiblePDFViewer(false);
-                ((MainWindow) App.object_0).ShowSettings((Window) App.object_0, frmSettings.enSettingsTabs.GeneralSetting);
+                ((MainWindow) App.object_0).Show_Setting((Window) App.object_0, frmSettings.enSettingsTabs.GeneralSetting);
                 // calling tracking
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SettingBtn.ToString(),
                     cTrackingParameters.eProductName.DashboardWindowRightMenu.ToString());
@@ -118,7 +118,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 ((MainWindow) App.object_0).CanVisiblePDFViewer(false);
-                ((MainWindow) App.object_0).ShowActivation((Window) App.object_0);
+                ((MainWindow) App.object_0).Show_Activation((Window) App.object_0);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateNowBtn.ToString(),
                     cTrackingParameters.eProductName.DashboardWindowRightMenu.ToString());
             }
@@ -187,7 +187,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 ((MainWindow) App.object_0).CanVisiblePDFViewer(false);
-                ((MainWindow) App.object_0).ShowAbout((Window) App.object_0);
+                ((MainWindow) App.object_0).Show_AboutUs((Window) App.object_0);
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AboutUsSettingBtn.ToString(),
                     cTrackingParameters.eProductName.DashboardWindowRightMenu.ToString());

@@ -22,10 +22,6 @@ using System.Collections.Generic;
 using AdvancedPDFEditor.CustomControls;
 using System.Windows.Controls.Primitives;
 using static AdvancedPDFEditor.cGlobalSettings;
-using AdvancedPDFEditor.Licensing;
-using AdvancedPDFEditor.ComPDFKit;
-using AdvancedPDFEditor.SpirePDF;
-using AdvancedPDFEditor.Converter;
 using static AdvancedPDFEditor.UserControls.ucMain;
 using System.Windows.Automation;
 using Tweak.ComPDFKit.Converter.Word;
@@ -362,7 +358,7 @@ namespace AdvancedPDFEditor.ViewModel{
                         ((MainWindow)App.object_0).oMain.stkPageViewer.Visibility = Visibility.Collapsed;
                         ((MainWindow)App.object_0).oHome.zControl_Loaded(null, null);
                         ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Collapsed;
-                        ((MainWindow)App.object_0).method_75(true);
+                        ((MainWindow)App.object_0).UpdateSaveSaveAsOtherOptions(true);
                     }
 
                 }

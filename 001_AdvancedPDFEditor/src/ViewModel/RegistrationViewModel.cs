@@ -128,7 +128,7 @@ namespace AdvancedPDFEditor.ViewModel
             PurchaseNowCommand = new RelayCommand(() =>
             {
                 cGlobalSettings.form_RETURN_CODES_0 = FORM_RETURN_CODES.DO_NOTHING;
-                ((MainWindow)App.object_0).AnyNagCTA_Clicked(cTrackingParameters.eNagName.registeractivatenow.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+                ((MainWindow)App.object_0).method_56(cTrackingParameters.eNagName.registeractivatenow.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.ActivationWindow.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
             }, false);
         }

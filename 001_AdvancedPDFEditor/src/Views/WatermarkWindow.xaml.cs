@@ -109,6 +109,19 @@ namespace AdvancedPDFEditor.Views
             this.imageScale = value;
         }
 
+        // The watermark is repeated over the page.
+        private bool checkTileMode;
+
+        internal bool GetCheckTileMode()
+        {
+            return this.checkTileMode;
+        }
+
+        internal void SetCheckTileMode(bool value)
+        {
+            this.checkTileMode = value;
+        }
+
         private int position;
 
         /// <summary>

@@ -108,7 +108,7 @@ namespace AdvancedPDFEditor.Views
                 txtUninstallInstructions.Visibility = System.Windows.Visibility.Visible;
                 txtRefundPolicy.Visibility = System.Windows.Visibility.Visible;
                 stkUpgradeStandard.Visibility = System.Windows.Visibility.Collapsed;
-                AboutWin_Status(((MainWindow)App.object_0).method_44());
+                AboutWin_Status(((MainWindow)App.object_0).GetProductStatus());
 			}
 			catch (Exception ex)
             {
@@ -177,15 +177,15 @@ namespace AdvancedPDFEditor.Views
         private void btnRegisterNow_Click(object sender, RoutedEventArgs e)
         {
             cGlobalSettings.form_RETURN_CODES_0 = FORM_RETURN_CODES.ShowRegistrationNag;
-            AppFunctions.smethod_1(clsUrls.AppendDownloadUrl(cGlobal.smethod_3(), cTrackingParameters.eNagName.AboutRegisterNow.ToString(), false, false, ""));
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmAboutUs_0, null);
-            ((MainWindow)App.object_0).method_9((Window)App.object_0);
+            AppFunctions.smethod_1(clsUrls.AppendDownloadUrl(cGlobal.PRODUCT_BUY_NOW, cTrackingParameters.eNagName.AboutRegisterNow.ToString(), false, false, ""));
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmAboutUs_0, null);
+            ((MainWindow)App.object_0).Show_ActivationWithKey((Window)App.object_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RegisterNowBtn.ToString(), cTrackingParameters.eProductName.AboutUsWindow.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmAboutUs_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmAboutUs_0, null);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.AboutUsWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
         private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -211,7 +211,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmAboutUs_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmAboutUs_0, null);
                 AppFunctions.smethod_1("https://www.pdfeditor.example/standard-vs-pro-version/");
             }
             catch (Exception ex)

@@ -1,5 +1,3 @@
-using AdvancedPDFEditor.Controls;
-using AdvancedPDFEditor.IAPLibrary;
 using AdvancedPDFEditor.ViewModel;
 using ComPDFKit.PDFDocument;
 using ComPDFKit;

@@ -76,7 +76,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                App.object_0.CloseChildWindow(App.object_0.objActivationUnlockFeature, null);
+                App.object_0.Progress_Close(App.object_0.frmActivationUnlockFeature_0, null);
 
             }
             catch (Exception ex)
@@ -99,8 +99,8 @@ namespace AdvancedPDFEditor.Views
 
         private void btnActivate_Click(object sender, RoutedEventArgs e)
         {
-            App.object_0.CloseChildWindow(App.object_0.objActivationUnlockFeature, null);
-            App.object_0.ShowActivationWindow(FromApp, cTrackingParameters.eNagActionType.ActivateNowBtn.ToString());
+            App.object_0.Progress_Close(App.object_0.frmActivationUnlockFeature_0, null);
+            App.object_0.Show_Activation(FromApp);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateNowBtn.ToString(), cTrackingParameters.eProductName.UnlockFeatureNag.ToString());
         }
         #endregion

@@ -237,7 +237,7 @@ namespace AdvancedPDFEditor.Views
 				// watermarks are added only to this copy and never reach the file that is saved.
 				_SettingsView = cGlobalSettings.smethod_126();
 				// string_1 is passed as the password argument only when IsPasswordChecked is set.
-				if (!_SettingsView.IsPasswordChecked)
+				if (!_SettingsView.bool_0)
 					loadedDocument = new PdfLoadedDocument(_SettingsView.method_2());
 				else
 					loadedDocument = new PdfLoadedDocument(_SettingsView.method_2(), _SettingsView.string_1);
@@ -262,11 +262,11 @@ namespace AdvancedPDFEditor.Views
 			_watermarkData = new WatermarkData();
 			_watermarkData.SetRotationAngle(0f);
 			_watermarkData.SetFontSize(24f);
-			_watermarkData.SetFontWeight(PdfFontStyle.Regular);
+			_watermarkData.SetFontStyle(PdfFontStyle.Regular);
 			_watermarkData.SetTextColor(System.Windows.Media.Colors.Black);
 			_watermarkData.SetOpacity(0.25f);
-			_watermarkData.SetPostion(4);
-			_watermarkData.SetScaling(100f);
+			_watermarkData.SetPosition(4);
+			_watermarkData.SetImageScale(100f);
 		}
 
 		#endregion
@@ -345,9 +345,9 @@ namespace AdvancedPDFEditor.Views
 				if (((MainWindow)App.object_0).frmWait_0 != null)
 					((MainWindow)App.object_0).frmWait_0 = null;
 				((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-				((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
+				((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
 				ucSingleThumbNailView settingsView = cGlobalSettings.smethod_126();
-				if (settingsView.IsPasswordChecked)
+				if (settingsView.bool_0)
 					pdfLoadedDocument = new PdfLoadedDocument(settingsView.method_2(), settingsView.string_1);
 				else
 					pdfLoadedDocument = new PdfLoadedDocument(settingsView.method_2());
@@ -399,8 +399,8 @@ namespace AdvancedPDFEditor.Views
 					{
 						cGlobalSettings.cLogger_0.method_16("frmAddWatrmark:: WatermarkProcess_Inner: ", ex, true);
 
-						((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
-						((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmAddWateramrk_0, null);
+						((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+						((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmAddWateramrk_0, null);
 					}
 				});
 
@@ -418,8 +418,8 @@ namespace AdvancedPDFEditor.Views
 					pdfLoadedDocument.Conformance = PdfConformanceLevel.None;
 				pdfLoadedDocument.Save(NewfileName);
 
-				((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
-				((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmAddWateramrk_0, null);
+				((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+				((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmAddWateramrk_0, null);
 
 				// oMain is placed above oHome, 101 over 100, so the main view shows after saving.
 				System.Windows.Controls.Panel.SetZIndex((UIElement)((MainWindow)App.object_0).oMain, 101);
@@ -447,8 +447,8 @@ namespace AdvancedPDFEditor.Views
 			{
 				cGlobalSettings.cLogger_0.method_16("frmAddWatrmark:: WatermarkProcess: ", ex, true);
 
-				((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
-				((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmAddWateramrk_0, null);
+				((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+				((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmAddWateramrk_0, null);
 			}
 			finally
 			{
@@ -463,7 +463,7 @@ namespace AdvancedPDFEditor.Views
 		{
 			try
 			{
-				((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmAddWateramrk_0, null);
+				((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmAddWateramrk_0, null);
 				App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.WatermarkWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
 			}
 			catch (Exception ex)
@@ -477,7 +477,7 @@ namespace AdvancedPDFEditor.Views
 		/// </summary>
 		private void btnClose_Click(object sender, RoutedEventArgs e)
 		{
-			((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmAddWateramrk_0, null);
+			((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmAddWateramrk_0, null);
 			App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.WatermarkWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
 		}
 		#endregion
@@ -769,7 +769,7 @@ namespace AdvancedPDFEditor.Views
 			// Helvetica is a standard PDF font, so no font data is embedded. Size and weight come
 			// from the settings.
 			PdfFont pdfFont = new PdfStandardFont(PdfFontFamily.Helvetica,
-				watermarkData.GetFontSize(), watermarkData.GetFontWeight());
+				watermarkData.GetFontSize(), watermarkData.GetFontStyle());
 
 			// The size of the text on one line, at the chosen size and style; every offset below
 			// is built from it. The worked numbers below use text 120 wide and 28 high on a 612 by
@@ -1143,7 +1143,7 @@ namespace AdvancedPDFEditor.Views
 			PdfBrush pdfBrush = new PdfSolidBrush(pdfcolor);
 
 			PdfFont pdfFont = new PdfStandardFont(PdfFontFamily.Helvetica,
-												 12, watermarkData.GetFontWeight());
+												 12, watermarkData.GetFontStyle());
 
 			SizeF sizef = pdfFont.MeasureString(watermarkData.GetText());
 
@@ -1206,7 +1206,7 @@ namespace AdvancedPDFEditor.Views
 			PdfBitmap pdfBitmap = new PdfBitmap(watermarkData.GetImagePath());
 			// Scaling is the percentage from cbScaling. 150 gives 1.5, so an image reported as 200
 			// by 100 is drawn at 300 by 150.
-			float scaleRatio = watermarkData.GetScaling() / 100f;
+			float scaleRatio = watermarkData.GetImageScale() / 100f;
 
 			// Only the size is used; the position comes from the transform in each case.
 			RectangleF imageRectangle = new RectangleF(0, 0, pdfBitmap.PhysicalDimension.Width * scaleRatio, pdfBitmap.PhysicalDimension.Height * scaleRatio);
@@ -1607,7 +1607,7 @@ namespace AdvancedPDFEditor.Views
 			positionValue = ePosition.Top_Left;
 			SelectedPositionOnButton = (int)positionValue;
 
-			_watermarkData.SetPostion((int)positionValue);
+			_watermarkData.SetPosition((int)positionValue);
 			setWatermatkPreview();
 		}
 
@@ -1616,7 +1616,7 @@ namespace AdvancedPDFEditor.Views
 			positionValue = ePosition.Top_Center;
 			SelectedPositionOnButton = (int)positionValue;
 
-			_watermarkData.SetPostion((int)positionValue);
+			_watermarkData.SetPosition((int)positionValue);
 			setWatermatkPreview();
 		}
 
@@ -1625,7 +1625,7 @@ namespace AdvancedPDFEditor.Views
 			positionValue = ePosition.Top_Right;
 			SelectedPositionOnButton = (int)positionValue;
 
-			_watermarkData.SetPostion((int)positionValue);
+			_watermarkData.SetPosition((int)positionValue);
 			setWatermatkPreview();
 		}
 
@@ -1635,7 +1635,7 @@ namespace AdvancedPDFEditor.Views
 			positionValue = ePosition.Middle_Left;
 			SelectedPositionOnButton = (int)positionValue;
 
-			_watermarkData.SetPostion((int)positionValue);
+			_watermarkData.SetPosition((int)positionValue);
 			setWatermatkPreview();
 		}
 
@@ -1644,7 +1644,7 @@ namespace AdvancedPDFEditor.Views
 			positionValue = ePosition.Middle_Center;
 			SelectedPositionOnButton = (int)positionValue;
 
-			_watermarkData.SetPostion((int)positionValue);
+			_watermarkData.SetPosition((int)positionValue);
 			setWatermatkPreview();
 		}
 		private void btnMidRight_Click(object sender, RoutedEventArgs e)
@@ -1652,7 +1652,7 @@ namespace AdvancedPDFEditor.Views
 			positionValue = ePosition.Middle_Right;
 			SelectedPositionOnButton = (int)positionValue;
 
-			_watermarkData.SetPostion((int)positionValue);
+			_watermarkData.SetPosition((int)positionValue);
 			setWatermatkPreview();
 		}
 
@@ -1661,7 +1661,7 @@ namespace AdvancedPDFEditor.Views
 			positionValue = ePosition.Bottom_Left;
 			SelectedPositionOnButton = (int)positionValue;
 
-			_watermarkData.SetPostion((int)positionValue);
+			_watermarkData.SetPosition((int)positionValue);
 			setWatermatkPreview();
 		}
 
@@ -1670,7 +1670,7 @@ namespace AdvancedPDFEditor.Views
 			positionValue = ePosition.Bottom_Center;
 			SelectedPositionOnButton = (int)positionValue;
 
-			_watermarkData.SetPostion((int)positionValue);
+			_watermarkData.SetPosition((int)positionValue);
 			setWatermatkPreview();
 		}
 
@@ -1679,7 +1679,7 @@ namespace AdvancedPDFEditor.Views
 			positionValue = ePosition.Bottom_Right;
 			SelectedPositionOnButton = (int)positionValue;
 
-			_watermarkData.SetPostion((int)positionValue);
+			_watermarkData.SetPosition((int)positionValue);
 			setWatermatkPreview();
 		}
 
@@ -1761,7 +1761,7 @@ namespace AdvancedPDFEditor.Views
 				if (((MainWindow)App.object_0).frmWait_0 != null)
 					((MainWindow)App.object_0).frmWait_0 = null;
 				((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-				((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
+				((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
 				// These four paths mirror the four in WatermarkProcess, so the preview follows the
 				// same type and tile choice as the saved file.
 				if (!isText)
@@ -1778,12 +1778,12 @@ namespace AdvancedPDFEditor.Views
 					else
 						SetWatermarkTextPreview(_watermarkData);
 				}
-				((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+				((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
 			}
 			catch (Exception Exp)
 			{
 				cGlobalSettings.cLogger_0.method_16("frmAddWatermark:: setWatermatkPreview:", Exp, true);
-				((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+				((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
 			}
 		}
 
@@ -1830,14 +1830,14 @@ namespace AdvancedPDFEditor.Views
 		{
 			SelectedFontWeightPropertyOnButton = 1;
 			// Bold and italic replace each other; neither handler combines them.
-			_watermarkData.SetFontWeight(PdfFontStyle.Italic); // Value=2
+			_watermarkData.SetFontStyle(PdfFontStyle.Italic); // Value=2
 			setWatermatkPreview();
 		}
 
 		private void btnBold_Click(object sender, RoutedEventArgs e)
 		{
 			SelectedFontWeightPropertyOnButton = 0;
-			_watermarkData.SetFontWeight(PdfFontStyle.Bold); // Value=1
+			_watermarkData.SetFontStyle(PdfFontStyle.Bold); // Value=1
 			setWatermatkPreview();
 		}
 
@@ -1934,7 +1934,7 @@ namespace AdvancedPDFEditor.Views
 					{
 						// "125%" splits to "125", which gives a scaling of 125.
 						var scalingText = selectedItem.Content.ToString().Split('%')[0];
-						_watermarkData.SetScaling((float)(Convert.ToDouble(scalingText)));
+						_watermarkData.SetImageScale((float)(Convert.ToDouble(scalingText)));
 						setWatermatkPreview();
 					}
 				}
@@ -2094,7 +2094,7 @@ namespace AdvancedPDFEditor.Views
 				// Picks up the typed text, so any redraw also applies edits made in txtPrefix.
 				watermarkData.SetText(txtPrefix.Text); //get latest value;
 				PdfFont pdfFont = new PdfStandardFont(PdfFontFamily.Helvetica,
-					watermarkData.GetFontSize(), watermarkData.GetFontWeight());
+					watermarkData.GetFontSize(), watermarkData.GetFontStyle());
 
 				SizeF sizef = pdfFont.MeasureString(watermarkData.GetText());
 
@@ -2472,7 +2472,7 @@ namespace AdvancedPDFEditor.Views
 				SizeF pageSize = pdfPage.Size;
 
 				PdfBitmap pdfBitmap = new PdfBitmap(watermarkData.GetImagePath());
-				float scaleRatio = watermarkData.GetScaling() / 100f;
+				float scaleRatio = watermarkData.GetImageScale() / 100f;
 				RectangleF imageRectangle = new RectangleF(0, 0, pdfBitmap.PhysicalDimension.Width * scaleRatio, pdfBitmap.PhysicalDimension.Height * scaleRatio);
 
 				PdfWatermarkAnnotation textWebLinkAnnotation = new PdfWatermarkAnnotation(new RectangleF(0, 0, pageSize.Width, pageSize.Height));
@@ -2856,7 +2856,7 @@ namespace AdvancedPDFEditor.Views
 				PdfBrush pdfBrush = new PdfSolidBrush(pdfcolor);
 				watermarkData.SetText(txtPrefix.Text); //get latest value;
 				PdfFont pdfFont = new PdfStandardFont(PdfFontFamily.Helvetica,
-					12, watermarkData.GetFontWeight());
+					12, watermarkData.GetFontStyle());
 
 				SizeF sizef = pdfFont.MeasureString(watermarkData.GetText());
 

@@ -119,11 +119,11 @@ namespace AdvancedPDFEditor.Views
                 {
                     case MessageBoxButton.OK:
                     case MessageBoxButton.OKCancel:
-                        ((MainWindow)App.object_0).iDlgResult = 2;//yes-ok
+                        ((MainWindow)App.object_0).int_0 = 2;//yes-ok
                         break;
                     case MessageBoxButton.YesNoCancel:
                     case MessageBoxButton.YesNo:
-                        ((MainWindow)App.object_0).iDlgResult = 0;//yes
+                        ((MainWindow)App.object_0).int_0 = 0;//yes
                         break;
                 }
                 Close();
@@ -145,7 +145,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     case MessageBoxButton.YesNoCancel:
                     case MessageBoxButton.YesNo:
-                        ((MainWindow)App.object_0).iDlgResult = 1;//No
+                        ((MainWindow)App.object_0).int_0 = 1;//No
                         break;
                 }
                 Close();
@@ -168,7 +168,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     case MessageBoxButton.OKCancel:
                     case MessageBoxButton.YesNoCancel:
-                        ((MainWindow)App.object_0).iDlgResult = 3;//Cancel
+                        ((MainWindow)App.object_0).int_0 = 3;//Cancel
                         break;
                 }
                 Close();
@@ -184,7 +184,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).iDlgResult = 3;//Cancel
+            ((MainWindow)App.object_0).int_0 = 3;//Cancel
             Close();
             ((UIElement)App.object_0).Effect = null;
             ((UIElement)App.object_0).Opacity = 1;

@@ -210,7 +210,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 this.stkNote.Visibility = Visibility.Collapsed;
-                this.productStatus = ((MainWindow)App.object_0).method_44();
+                this.productStatus = ((MainWindow)App.object_0).GetProductStatus();
                 this.LoadOutputFolderComboBox();
                 if (this.productStatus == cClientEnum.enProductStatus.Trial)
                 {
@@ -273,7 +273,7 @@ namespace AdvancedPDFEditor.Views
             {
                 ((MainWindow)App.object_0).dMgfymEfiJL.Clear();
             }
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmBatchCompress_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatchCompress_0, null);
         }
 
         private void cbAddFolderInner_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -366,7 +366,7 @@ namespace AdvancedPDFEditor.Views
                 ((MainWindow)App.object_0).frmWait_0 = null;
             }
             ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
+            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
             cPdfDetails cPdfDetails = null;
             PdfLoadedDocument pdfLoadedDocument = null;
             bool limitReached = false;
@@ -439,7 +439,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     string str = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.int_3);
                     ((MainWindow)App.object_0).method_34(str, (Window)App.object_0, false);
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                 }
                 if (((MainWindow)App.object_0).dMgfymEfiJL != null && ((MainWindow)App.object_0).dMgfymEfiJL.Count > 0)
                 {
@@ -448,7 +448,7 @@ namespace AdvancedPDFEditor.Views
                     this.cDataGrid1.UpdateLayout();
                     this.ResetRecordsStatus();
                 }
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
             catch (Exception ex)
             {
@@ -588,7 +588,7 @@ namespace AdvancedPDFEditor.Views
                     }
                     current.CurrentProcess = eBatchProcess.Compress;
                     current.ProcessStatus = eBatchDataProcessStatus.Waiting;
-                    flag = PdfCompress.smethod_0().method_0(current, isOriginalFolder, compressLevel, ref outputPath);
+                    flag = PdfCompress.Instance.CompressPDF(current, isOriginalFolder, compressLevel, ref outputPath);
                     current.bVisible = Visibility.Collapsed;
                     if (!flag)
                     {
@@ -615,16 +615,16 @@ namespace AdvancedPDFEditor.Views
             {
                 this.ProcessEnabledDisabled(false);
                 BatchSummaryData batchSummaryData = new BatchSummaryData();
-                batchSummaryData.method_4(((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count<cPdfDetails>());
-                batchSummaryData.method_1(((MainWindow)App.object_0).dMgfymEfiJL.Count);
-                batchSummaryData.method_2(((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count<cPdfDetails>());
-                batchSummaryData.method_6(((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count<cPdfDetails>());
-                batchSummaryData.ygRmaWruTv(((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count<cPdfDetails>());
-                batchSummaryData.method_11(isOriginalFolder);
-                batchSummaryData.method_9(Path.GetDirectoryName(outputPath));
+                batchSummaryData.FailedFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count<cPdfDetails>();
+                batchSummaryData.TotalFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Count;
+                batchSummaryData.SuccessfulFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count<cPdfDetails>();
+                batchSummaryData.ProtectedFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count<cPdfDetails>();
+                batchSummaryData.SkippedFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count<cPdfDetails>();
+                batchSummaryData.OutputSourceFolder = isOriginalFolder;
+                batchSummaryData.OutputPath = Path.GetDirectoryName(outputPath);
                 BatchSummaryData data = batchSummaryData;
                 cGlobalSettings.eBatchProcess_0 = eBatchProcess.Compress;
-                ((MainWindow)App.object_0).method_83(this, data);
+                ((MainWindow)App.object_0).ShowBatchProcessSummary(this, data);
             }
             catch (Exception ex)
             {
@@ -713,7 +713,7 @@ namespace AdvancedPDFEditor.Views
                     {
                         ((MainWindow)App.object_0).frmBatchPassword_0 = null;
                         ((MainWindow)App.object_0).frmBatchPassword_0 = new frmBatchPassword(cPdfDetails);
-                        ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
                         return;
                     }
                 }

@@ -49,7 +49,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 stkNote.Visibility = Visibility.Collapsed;
-                enProductStatus = ((MainWindow)App.Current).GetProductStatus();
+                enProductStatus = ((MainWindow)App.object_0).GetProductStatus();
                 LoadComboBox();
                 ContentMultilingual();
                 LoadOutputFolderComboBox();
@@ -57,7 +57,7 @@ namespace AdvancedPDFEditor.Views
                 if (enProductStatus == cClientEnum.enProductStatus.Trial)
                     stkNote.Visibility = Visibility.Visible;
                 cPdfConvertSettings.SetRecognitionMode(Aspose.Pdf.DocSaveOptions.RecognitionMode.Flow);
-                cPdfConvertSettings.SetMinimizeSheets(true);
+                cPdfConvertSettings.SetFlag2(true);
                 if (cGlobalSettings.smethod_21().Major == 6 && (cGlobalSettings.smethod_21().Minor == 1 || cGlobalSettings.smethod_21().Minor == 2))
                     rdoAdvanced.Visibility = Visibility.Collapsed;
             }
@@ -213,10 +213,10 @@ namespace AdvancedPDFEditor.Views
         {
             dgBatchConvertFile.ItemsSource = null;
             dgBatchConvertFile.Items.Clear();
-            if (((MainWindow)App.Current).observableCollection_1 != null)
-                ((MainWindow)App.Current).observableCollection_1.Clear();
+            if (((MainWindow)App.object_0).observableCollection_1 != null)
+                ((MainWindow)App.object_0).observableCollection_1.Clear();
 
-            ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).frmBatchConvert, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatchConvert_0, null);
         }
 
         #region Events
@@ -225,10 +225,10 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.Current).GetProductStatus();
+                cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.object_0).GetProductStatus();
                 if (enProductStatus == cClientEnum.enProductStatus.Trial && cGlobalSettings.IsPremiumNotPurchased)
                 {
-                    ((MainWindow)App.Current).ShowUnlockForFeature((Window)App.Current, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
+                    ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
                     return;
                 }
 
@@ -244,7 +244,7 @@ namespace AdvancedPDFEditor.Views
                         AddRecords(files);
                     else
                     {
-                        ((MainWindow)App.Current).ShowDiologBox(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.Current);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.object_0);
                         return;
                     }
                 }
@@ -261,10 +261,10 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.Current).GetProductStatus();
-                if (enProductStatus == cClientEnum.enProductStatus.Trial && cGlobalSettings.IsPremiumNotPurchased && ((MainWindow)App.Current).observableCollection_1 != null && ((MainWindow)App.Current).observableCollection_1.Count >= 1)
+                cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.object_0).GetProductStatus();
+                if (enProductStatus == cClientEnum.enProductStatus.Trial && cGlobalSettings.IsPremiumNotPurchased && ((MainWindow)App.object_0).observableCollection_1 != null && ((MainWindow)App.object_0).observableCollection_1.Count >= 1)
                 {
-                    ((MainWindow)App.Current).ShowUnlockForFeature((Window)App.Current, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
+                    ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
                     return;
                 }
 
@@ -301,7 +301,7 @@ namespace AdvancedPDFEditor.Views
             bool flag = false;
             try
             {
-                cPdfDetails cPdfDetails = ((MainWindow)App.Current).observableCollection_1.Where(x => x.filePath == filePath).FirstOrDefault();
+                cPdfDetails cPdfDetails = ((MainWindow)App.object_0).observableCollection_1.Where(x => x.filePath == filePath).FirstOrDefault();
                 if (cPdfDetails != null)
                     flag = true;
             }
@@ -320,13 +320,13 @@ namespace AdvancedPDFEditor.Views
 
             sViewThumb = cGlobalSettings.smethod_126();
 
-            if (((MainWindow)App.Current).frmWait != null)
-                ((MainWindow)App.Current).frmWait = null;
-            ((MainWindow)App.Current).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"));
-            ((MainWindow)App.Current).ShowChildWindow(((MainWindow)App.Current).frmWait, (Window)App.Current, false);
+            if (((MainWindow)App.object_0).frmWait_0 != null)
+                ((MainWindow)App.object_0).frmWait_0 = null;
+            ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"));
+            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
 
-            if (((MainWindow)App.Current).observableCollection_1 == null)
-                ((MainWindow)App.Current).observableCollection_1 = new ObservableCollection<cPdfDetails>();
+            if (((MainWindow)App.object_0).observableCollection_1 == null)
+                ((MainWindow)App.object_0).observableCollection_1 = new ObservableCollection<cPdfDetails>();
 
             try
             {
@@ -346,7 +346,7 @@ namespace AdvancedPDFEditor.Views
                         cPdfDetails.bProtect = Visibility.Collapsed;
                         cPdfDetails.bEditable = true;
                         FileInfo fi = new FileInfo(fileName);
-                        cPdfDetails.size = ((MainWindow)App.Current).GetFileSize(Convert.ToString(fi.Length / 1024f));
+                        cPdfDetails.size = ((MainWindow)App.object_0).method_29(Convert.ToString(fi.Length / 1024f));
 
                         if (!cPdfDetails.IsProtected)
                         {
@@ -357,15 +357,15 @@ namespace AdvancedPDFEditor.Views
                         {
                             if (PdfConvert.GetInstance().IsAllowPwdForConverstion(cPdfDetails) == false)
                             {
-                                if (sViewThumb == null || sViewThumb.BtnUnlock().ToLower().Trim().Equals(cPdfDetails.filePath.ToLower().Trim()) == false)
+                                if (sViewThumb == null || sViewThumb.method_2().ToLower().Trim().Equals(cPdfDetails.filePath.ToLower().Trim()) == false)
                                     cPdfDetails.bProtect = Visibility.Visible;
                                 else
                                 {
-                                    if (sViewThumb.bIsValidationSucess && !string.IsNullOrEmpty(sViewThumb.UserPassword))
+                                    if (sViewThumb.bool_0 && !string.IsNullOrEmpty(sViewThumb.string_1))
                                     {
-                                        pdfLoadDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileName, sViewThumb.UserPassword);
+                                        pdfLoadDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileName, sViewThumb.string_1);
                                         cPdfDetails.pagecount = pdfLoadDocument.Pages.Count;
-                                        cPdfDetails.password = sViewThumb.UserPassword;
+                                        cPdfDetails.password = sViewThumb.string_1;
                                     }
                                 }
                             }
@@ -373,18 +373,18 @@ namespace AdvancedPDFEditor.Views
                         if (pdfLoadDocument != null)
                             pdfLoadDocument.Close(true);
 
-                        ((MainWindow)App.Current).observableCollection_1.Add(cPdfDetails);
+                        ((MainWindow)App.object_0).observableCollection_1.Add(cPdfDetails);
                     }
                 }
 
-                if (((MainWindow)App.Current).observableCollection_1 != null && ((MainWindow)App.Current).observableCollection_1.Count > 0)
+                if (((MainWindow)App.object_0).observableCollection_1 != null && ((MainWindow)App.object_0).observableCollection_1.Count > 0)
                 {
                     ShowHomeGrid(false);
-                    dgBatchConvertFile.ItemsSource = ((MainWindow)App.Current).observableCollection_1;
+                    dgBatchConvertFile.ItemsSource = ((MainWindow)App.object_0).observableCollection_1;
                     dgBatchConvertFile.UpdateLayout();
                     EnableDisableButton();
                 }
-                ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).frmWait, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
             catch (Exception ex)
             {
@@ -399,8 +399,8 @@ namespace AdvancedPDFEditor.Views
         private void EnableDisableButton()
         {
             btnConvert.IsEnabled = true;
-            if (((MainWindow)App.Current).observableCollection_1 != null && ((MainWindow)App.Current).observableCollection_1.Count > 0)
-                ((MainWindow)App.Current).observableCollection_1.All(p => { p.ProcessStatus = eBatchDataProcessStatus.None; return true; });
+            if (((MainWindow)App.object_0).observableCollection_1 != null && ((MainWindow)App.object_0).observableCollection_1.Count > 0)
+                ((MainWindow)App.object_0).observableCollection_1.All(p => { p.ProcessStatus = eBatchDataProcessStatus.None; return true; });
         }
 
         private void btnRemoveAll_Click(object sender, RoutedEventArgs e)
@@ -409,7 +409,7 @@ namespace AdvancedPDFEditor.Views
             {
                 dgBatchConvertFile.ItemsSource = null;
                 dgBatchConvertFile.Items.Clear();
-                ((MainWindow)App.Current).observableCollection_1.Clear();
+                ((MainWindow)App.object_0).observableCollection_1.Clear();
 
                 ShowHomeGrid(true);
             }
@@ -448,13 +448,13 @@ namespace AdvancedPDFEditor.Views
                         btnConvert.IsEnabled = false;
                         grdBottomRow.IsEnabled = false;
                         grdfooter1.IsEnabled = false;
-                        ((MainWindow)App.Current).observableCollection_1.All(p => { p.bEditable = false; return true; });
+                        ((MainWindow)App.object_0).observableCollection_1.All(p => { p.bEditable = false; return true; });
                     }
                     else
                     {
                         grdBottomRow.IsEnabled = true;
                         grdfooter1.IsEnabled = true;
-                        ((MainWindow)App.Current).observableCollection_1.All(p => { p.bEditable = true; return true; });
+                        ((MainWindow)App.object_0).observableCollection_1.All(p => { p.bEditable = true; return true; });
                     }
                 }));
             }
@@ -468,11 +468,11 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                var FoundPasswordProtectedFile = ((MainWindow)App.Current).observableCollection_1.Where(x => x.IsProtected == true && x.password == null).ToList();
+                var FoundPasswordProtectedFile = ((MainWindow)App.object_0).observableCollection_1.Where(x => x.IsProtected == true && x.password == null).ToList();
 
                 if (FoundPasswordProtectedFile.Count() > 0)
                 {
-                    ((MainWindow)App.Current).ShowDiologBox(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)App.Current);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)App.object_0);
                     return;
                 }
 
@@ -510,7 +510,7 @@ namespace AdvancedPDFEditor.Views
                 }));
 
 
-                foreach (var cPdfDetails in ((MainWindow)App.Current).observableCollection_1)
+                foreach (var cPdfDetails in ((MainWindow)App.object_0).observableCollection_1)
                 {
                     strOutputFolder = strOutputFolderPath;
 
@@ -588,17 +588,17 @@ namespace AdvancedPDFEditor.Views
                     {
                         ProcessEnabledDisabled(false);
                         BatchSummaryData batchSummaryData = new BatchSummaryData();
-                        batchSummaryData.eConvertMode = eActionConvert;
-                        batchSummaryData.faileFileCount = ((MainWindow)App.Current).observableCollection_1.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
-                        batchSummaryData.sourceFileCount = ((MainWindow)App.Current).observableCollection_1.Count;
-                        batchSummaryData.sucessFileCount = ((MainWindow)App.Current).observableCollection_1.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
-                        batchSummaryData.InvalidFileCount = ((MainWindow)App.Current).observableCollection_1.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
-                        batchSummaryData.SkippedFileCount = ((MainWindow)App.Current).observableCollection_1.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
+                        batchSummaryData.ActionConvert = eActionConvert;
+                        batchSummaryData.FailedFiles = ((MainWindow)App.object_0).observableCollection_1.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
+                        batchSummaryData.TotalFiles = ((MainWindow)App.object_0).observableCollection_1.Count;
+                        batchSummaryData.SuccessfulFiles = ((MainWindow)App.object_0).observableCollection_1.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
+                        batchSummaryData.ProtectedFiles = ((MainWindow)App.object_0).observableCollection_1.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
+                        batchSummaryData.SkippedFiles = ((MainWindow)App.object_0).observableCollection_1.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
                         batchSummaryData.OutputSourceFolder = isOutputSameFolder;
-                        batchSummaryData.OptputFolderSame = Path.GetDirectoryName(strOutputFolder);
+                        batchSummaryData.OutputPath = Path.GetDirectoryName(strOutputFolder);
                         var cbatchSummaryData = batchSummaryData;
                         cGlobalSettings.eBatchProcess_0 = eBatchProcess.Convert;
-                        ((MainWindow)App.Current).ShowBatchProcessSummary(this, cbatchSummaryData);
+                        ((MainWindow)App.object_0).ShowBatchProcessSummary(this, cbatchSummaryData);
                     }
                     catch (Exception ex)
                     {
@@ -748,7 +748,7 @@ namespace AdvancedPDFEditor.Views
             List<string> fileNameList = null;
             try
             {
-                cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.Current).GetProductStatus();
+                cClientEnum.enProductStatus enProductStatus = ((MainWindow)App.object_0).GetProductStatus();
 
                 fileNameList = new List<string>();
                 if (e.Data.GetDataPresent(DataFormats.FileDrop))
@@ -765,13 +765,13 @@ namespace AdvancedPDFEditor.Views
                     {
                         if (enProductStatus == cClientEnum.enProductStatus.Trial && cGlobalSettings.IsPremiumNotPurchased && fileNameList.Count > 1)
                         {
-                            ((MainWindow)App.Current).ShowUnlockForFeature((Window)App.Current, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
+                            ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
                             return;
                         }
 
-                        if (enProductStatus == cClientEnum.enProductStatus.Trial && cGlobalSettings.IsPremiumNotPurchased && ((MainWindow)App.Current).observableCollection_1 != null && ((MainWindow)App.Current).observableCollection_1.Count >= 1)
+                        if (enProductStatus == cClientEnum.enProductStatus.Trial && cGlobalSettings.IsPremiumNotPurchased && ((MainWindow)App.object_0).observableCollection_1 != null && ((MainWindow)App.object_0).observableCollection_1.Count >= 1)
                         {
-                            ((MainWindow)App.Current).ShowUnlockForFeature((Window)App.Current, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
+                            ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_BatchConvert.ToString());
                             return;
                         }
 
@@ -781,7 +781,7 @@ namespace AdvancedPDFEditor.Views
                     }
                     else
                     {
-                        ((MainWindow)App.Current).ShowDiologBox(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.Current);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.object_0);
                         return;
                     }
                 }
@@ -801,9 +801,9 @@ namespace AdvancedPDFEditor.Views
                 cPdfDetails cPdfDetails = (cPdfDetails)ctrl.Tag;
                 if (cPdfDetails != null)
                 {
-                    ((MainWindow)App.Current).frmBatchPassword = null;
-                    ((MainWindow)App.Current).frmBatchPassword = new frmBatchPassword(cPdfDetails);
-                    ((MainWindow)App.Current).ShowChildWindow(((MainWindow)App.Current).frmBatchPassword, null, true);
+                    ((MainWindow)App.object_0).frmBatchPassword_0 = null;
+                    ((MainWindow)App.object_0).frmBatchPassword_0 = new frmBatchPassword(cPdfDetails);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
                 }
             }
             catch (Exception ex)
@@ -822,8 +822,8 @@ namespace AdvancedPDFEditor.Views
                     cPdfDetails cPdfDetails = (cPdfDetails)ctrl.Tag;
                     if (cPdfDetails != null)
                     {
-                        ((MainWindow)App.Current).observableCollection_1.Remove(cPdfDetails);
-                        if (((MainWindow)App.Current).observableCollection_1 != null && ((MainWindow)App.Current).observableCollection_1.Count <= 0)
+                        ((MainWindow)App.object_0).observableCollection_1.Remove(cPdfDetails);
+                        if (((MainWindow)App.object_0).observableCollection_1 != null && ((MainWindow)App.object_0).observableCollection_1.Count <= 0)
                         {
 
                             dgBatchConvertFile.ItemsSource = null;
@@ -841,16 +841,16 @@ namespace AdvancedPDFEditor.Views
 
         private void btnUpgradeNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.Current).ProcessNagUpgradeInvoked(cTrackingParameters.eNagName.BatchConvert.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString(), -1);
+            ((MainWindow)App.object_0).method_56(cTrackingParameters.eNagName.BatchConvert.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString(), -1);
         }
 
         private void btnSettings_Click(object sender, RoutedEventArgs e)
         {
             try
             {
-                ((MainWindow)App.Current).frmBatchSettings = null;
-                ((MainWindow)App.Current).frmBatchSettings = new frmBatchSettings(eMode);
-                ((MainWindow)App.Current).ShowChildWindow(((MainWindow)App.Current).frmBatchSettings, null, true);
+                ((MainWindow)App.object_0).frmBatchSettings_0 = null;
+                ((MainWindow)App.object_0).frmBatchSettings_0 = new frmBatchSettings(eMode);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchSettings_0, null, true);
             }
             catch (Exception ex)
             {
@@ -922,7 +922,7 @@ namespace AdvancedPDFEditor.Views
             {
                 cPdfDetails cPdfDetails = (cPdfDetails)ctrl.Tag;
                 if (cPdfDetails != null)
-                    ((MainWindow)App.Current).DoShowDocumentInDefaultApp(cPdfDetails.outPath);
+                    ((MainWindow)App.object_0).OpenFile(cPdfDetails.outPath);
             }
         }
         private void btnOpenFile_Click(object sender, MouseButtonEventArgs e)
@@ -932,7 +932,7 @@ namespace AdvancedPDFEditor.Views
             {
                 cPdfDetails cPdfDetails = (cPdfDetails)ctrl.Tag;
                 if (cPdfDetails != null)
-                    ((MainWindow)App.Current).DoShowDocumentInDefaultApp(cPdfDetails.outPath, true);
+                    ((MainWindow)App.object_0).OpenFile(cPdfDetails.outPath, true);
             }
         }
 
@@ -978,7 +978,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                cPdfConvertSettings.SetMinimizeSheets(chkMinimize.IsChecked.Value);
+                cPdfConvertSettings.SetFlag2(chkMinimize.IsChecked.Value);
             }
             catch (Exception ex)
             {
@@ -990,7 +990,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                cPdfConvertSettings.SetInsertBlankColumnAtFirst(chkBlank.IsChecked.Value);
+                cPdfConvertSettings.SetFlag1(chkBlank.IsChecked.Value);
             }
             catch (Exception ex)
             {

@@ -120,7 +120,7 @@ namespace AdvancedPDFEditor.Views
                 stkNote.Visibility = Visibility.Hidden;
 
                 #endregion HIDEStatusMessage
-                enProductStatus = ((MainWindow)App.Current).GetProductStatus();
+                enProductStatus = ((MainWindow)App.object_0).GetProductStatus();
 
                 LoadComboBox();
                 LoadOutputFolderComboBox();
@@ -130,7 +130,7 @@ namespace AdvancedPDFEditor.Views
                 if (enProductStatus == cClientEnum.enProductStatus.Trial)
                     stkNote.Visibility = Visibility.Visible;
 
-                cPdfConvertSettings.pdfRecognition = Aspose.Pdf.DocSaveOptions.RecognitionMode.Flow;
+                cPdfConvertSettings.SetRecognitionMode(Aspose.Pdf.DocSaveOptions.RecognitionMode.Flow);
                 cPdfConvertSettings.removeBlankPage = true;
             }
 
@@ -190,10 +190,10 @@ namespace AdvancedPDFEditor.Views
             dGBatchCreateSource.ItemsSource = null;
             dGBatchCreateSource.Items.Clear();
 
-            if (((MainWindow)App.Current).ListFilesTemp != null)
-                ((MainWindow)App.Current).ListFilesTemp.Clear();
+            if (((MainWindow)App.object_0).jdrfyxrRwFh != null)
+                ((MainWindow)App.object_0).jdrfyxrRwFh.Clear();
 
-            ((MainWindow)App.Current).CloseStatusPopup(((MainWindow)App.Current).frmBatchCreate, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatchCreate_0, null);
         }
 
         private void cbAddFilesInner_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -252,7 +252,7 @@ namespace AdvancedPDFEditor.Views
                         AddRecords(fileNames.ToArray());
                     else
                     {
-                        ((MainWindow)App.Current).ShowStatusMessage(cResourceManager.GetString("IDS_DROP_CREATE"), (Window)App.Current, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_DROP_CREATE"), (Window)App.object_0, false);
                         return;
                     }
                 }
@@ -267,7 +267,7 @@ namespace AdvancedPDFEditor.Views
             bool isExist = false;
             try
             {
-                var file = ((MainWindow)App.Current).ListFilesTemp.Where(x => x.filePath == path).FirstOrDefault();
+                var file = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(x => x.filePath == path).FirstOrDefault();
                 if (file != null)
                     isExist = true;
             }
@@ -282,13 +282,13 @@ namespace AdvancedPDFEditor.Views
         internal void AddRecords(string[] fileNames)
         {
             cGlobalSettings.SetWaitCursor();
-            if (((MainWindow)App.Current).frmWait != null)  ((MainWindow)App.Current).frmWait = null;          
-            ((MainWindow)App.Current).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-            ((MainWindow)App.Current).ShowStatusPopup(((MainWindow)App.Current).frmWait, (Window)App.Current, false);
+            if (((MainWindow)App.object_0).frmWait_0 != null)  ((MainWindow)App.object_0).frmWait_0 = null;          
+            ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
+            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
 
             cPdfDetails p = null;
-            if (((MainWindow)App.Current).ListFilesTemp == null)
-                ((MainWindow)App.Current).ListFilesTemp = new System.Collections.ObjectModel.ObservableCollection<cPdfDetails>();
+            if (((MainWindow)App.object_0).jdrfyxrRwFh == null)
+                ((MainWindow)App.object_0).jdrfyxrRwFh = new System.Collections.ObjectModel.ObservableCollection<cPdfDetails>();
             try
             {
                 foreach (var s in fileNames)
@@ -303,34 +303,34 @@ namespace AdvancedPDFEditor.Views
                         p.bEditable = true;
                         p.bProtect = Visibility.Collapsed;
                         FileInfo fi = new FileInfo(s);
-                        p.size = ((MainWindow)App.Current).getfileSize(System.Convert.ToString((fi.Length / 1024f)));
+                        p.size = ((MainWindow)App.object_0).method_29(System.Convert.ToString((fi.Length / 1024f)));
 
                         if (enProductStatus == cClientEnum.enProductStatus.Trial)
                         {
-                            if (((MainWindow)App.Current).ListFilesTemp.Count < cGlobalSettings.smethod_122())
-                                ((MainWindow)App.Current).ListFilesTemp.Add(p);
+                            if (((MainWindow)App.object_0).jdrfyxrRwFh.Count < cGlobalSettings.smethod_122())
+                                ((MainWindow)App.object_0).jdrfyxrRwFh.Add(p);
                             else
                             {
                                 string errorMessage = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.smethod_122());
-                                ((MainWindow)App.Current).ShowStatusMessage(errorMessage, (Window)App.Current, false);
-                                ((MainWindow)App.Current).CloseStatusPopup(((MainWindow)App.Current).frmWait, null);
+                                ((MainWindow)App.object_0).method_34(errorMessage, (Window)App.object_0, false);
+                                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                                 break;
                             }
                         }
                         else
-                            ((MainWindow)App.Current).ListFilesTemp.Add(p);
+                            ((MainWindow)App.object_0).jdrfyxrRwFh.Add(p);
                     }
                 }
 
-                if (((MainWindow)App.Current).ListFilesTemp != null && ((MainWindow)App.Current).ListFilesTemp.Count > 0)
+                if (((MainWindow)App.object_0).jdrfyxrRwFh != null && ((MainWindow)App.object_0).jdrfyxrRwFh.Count > 0)
                 {
                     ChangeViewStatus();
-                    dGBatchCreateSource.ItemsSource = ((MainWindow)App.Current).ListFilesTemp;
+                    dGBatchCreateSource.ItemsSource = ((MainWindow)App.object_0).jdrfyxrRwFh;
                     dGBatchCreateSource.UpdateLayout();
                     ShowCreateButton();
                 }                    
 
-                ((MainWindow)App.Current).CloseStatusPopup(((MainWindow)App.Current).frmWait, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
             catch (Exception ex)
             {
@@ -346,8 +346,8 @@ namespace AdvancedPDFEditor.Views
         {
             btnCreate.IsEnabled = true;
 
-            if (((MainWindow)App.Current).ListFilesTemp != null && ((MainWindow)App.Current).ListFilesTemp.Count > 0)
-                ((MainWindow)App.Current).ListFilesTemp.All(p => { p.ProcessStatus = eBatchDataProcessStatus.None; return true; });
+            if (((MainWindow)App.object_0).jdrfyxrRwFh != null && ((MainWindow)App.object_0).jdrfyxrRwFh.Count > 0)
+                ((MainWindow)App.object_0).jdrfyxrRwFh.All(p => { p.ProcessStatus = eBatchDataProcessStatus.None; return true; });
         }
 
     
@@ -359,7 +359,7 @@ namespace AdvancedPDFEditor.Views
                 dGBatchCreateSource.ItemsSource = null;
                 dGBatchCreateSource.Items.Clear();
 
-                ((MainWindow)App.Current).ListFilesTemp.Clear();
+                ((MainWindow)App.object_0).jdrfyxrRwFh.Clear();
 
                 ChangeViewStatus(true);
             }
@@ -398,7 +398,7 @@ namespace AdvancedPDFEditor.Views
                         grdBottomRow.IsEnabled = true;
                         grdfooter1.IsEnabled = true;
 
-                        ((MainWindow)App.Current).ListFilesTemp.All(x => { x.bEditable = true; return true; });
+                        ((MainWindow)App.object_0).jdrfyxrRwFh.All(x => { x.bEditable = true; return true; });
                     }
                     else
                     {
@@ -406,7 +406,7 @@ namespace AdvancedPDFEditor.Views
                         grdBottomRow.IsEnabled = false;
                         grdfooter1.IsEnabled = false;
 
-                        ((MainWindow)App.Current).ListFilesTemp.All(x => { x.bEditable = false; return true; });
+                        ((MainWindow)App.object_0).jdrfyxrRwFh.All(x => { x.bEditable = false; return true; });
                     }
                 }));
             }
@@ -419,9 +419,9 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                var p = ((MainWindow)App.Current).ListFilesTemp.Where(x => x.IsProtected && x.password == null).ToList();
+                var p = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(x => x.IsProtected && x.password == null).ToList();
                 if (p != null && p.Count > 0)
-                    ((MainWindow)App.Current).ShowStatusMessage(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)App.Current, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)App.object_0, false);
                 else
                 {
                     #region Tracking
@@ -439,7 +439,7 @@ namespace AdvancedPDFEditor.Views
             }
         }
 
-        private AdvancedPDFEditor.AppClasses.cClientEnum.eConvertMode fnSetMode(string fileExtension)
+        private cClientEnum.eConvertMode fnSetMode(string fileExtension)
         {
             cClientEnum.eConvertMode convertMode = cClientEnum.eConvertMode.Word;
 
@@ -522,7 +522,7 @@ namespace AdvancedPDFEditor.Views
                     bOriginalFolder = cbOutputFolder.SelectedIndex == 0;
                 }));
 
-                foreach (var cPdfData in ((MainWindow)App.Current).ListFilesTemp)
+                foreach (var cPdfData in ((MainWindow)App.object_0).jdrfyxrRwFh)
                 {
                     strExtension = Path.GetExtension(cPdfData.filePath);
 
@@ -540,28 +540,28 @@ namespace AdvancedPDFEditor.Views
                     switch (eMode)
                     {
                         case cClientEnum.eConvertMode.Word:
-                            errorStatus = PdfCreate.GetPdfCreate().fromWord(cPdfData, ref outputDirectory);
+                            errorStatus = PdfCreate.Instance.BatchPdfWordConvert(cPdfData, ref outputDirectory);
                             break;
                         case cClientEnum.eConvertMode.Image:
-                            errorStatus = PdfCreate.GetPdfCreate().fromImage(cPdfData, ref outputDirectory);
+                            errorStatus = PdfCreate.Instance.BatchImagesToPdf(cPdfData, ref outputDirectory);
                             break;
                         case cClientEnum.eConvertMode.Excel:
-                            errorStatus = PdfCreate.GetPdfCreate().fromExcel(cPdfData, ref outputDirectory);
+                            errorStatus = PdfCreate.Instance.BatchPdfExcelConvert(cPdfData, ref outputDirectory);
                             break;
                         case cClientEnum.eConvertMode.PowerPoint:
-                            errorStatus = PdfCreate.GetPdfCreate().fromPPT(cPdfData, ref outputDirectory);
+                            errorStatus = PdfCreate.Instance.BatchPdfPPTConvert(cPdfData, ref outputDirectory);
                             break;
                         case cClientEnum.eConvertMode.Txt:
-                            errorStatus = PdfCreate.GetPdfCreate().fromText(cPdfData, ref outputDirectory);
+                            errorStatus = PdfCreate.Instance.BatchPdfTxtConvert(cPdfData, ref outputDirectory);
                             break;
                         case cClientEnum.eConvertMode.Xps:
-                            errorStatus = PdfCreate.GetPdfCreate().fromXPS(cPdfData, ref outputDirectory);
+                            errorStatus = PdfCreate.Instance.BatchPdfXpsConvert(cPdfData, ref outputDirectory);
                             break;
                         case cClientEnum.eConvertMode.Svg:
-                            errorStatus = PdfCreate.GetPdfCreate().fromSVG(cPdfData, ref outputDirectory);
+                            errorStatus = PdfCreate.Instance.BatchPdfSvgConvert(cPdfData, ref outputDirectory);
                             break;
                         case cClientEnum.eConvertMode.PdfA:
-                            errorStatus = PdfCreate.GetPdfCreate().fromPDFA(cPdfData, ref outputDirectory);
+                            errorStatus = PdfCreate.Instance.BatchPdfAConvert(cPdfData, ref outputDirectory);
                             break;
                     }
 
@@ -583,15 +583,15 @@ namespace AdvancedPDFEditor.Views
                         ProcessEnabledDisabled(false);
 
                         BatchSummaryData mBatchSummaryData = new BatchSummaryData();
-                        mBatchSummaryData.iCorruptFile = ((MainWindow)App.Current).ListFilesTemp.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
-                        mBatchSummaryData.iTotal = ((MainWindow)App.Current).ListFilesTemp.Count;
-                        mBatchSummaryData.iSuccess = ((MainWindow)App.Current).ListFilesTemp.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
-                        mBatchSummaryData.iProtectedFile = ((MainWindow)App.Current).ListFilesTemp.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
-                        mBatchSummaryData.iPasswordFile = ((MainWindow)App.Current).ListFilesTemp.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
-                        mBatchSummaryData.bOriginalFolder = bOriginalFolder;
-                        mBatchSummaryData.sPath = System.IO.Path.GetDirectoryName(outputDirectory);
+                        mBatchSummaryData.FailedFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
+                        mBatchSummaryData.TotalFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Count;
+                        mBatchSummaryData.SuccessfulFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
+                        mBatchSummaryData.ProtectedFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
+                        mBatchSummaryData.SkippedFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
+                        mBatchSummaryData.OutputSourceFolder = bOriginalFolder;
+                        mBatchSummaryData.OutputPath = System.IO.Path.GetDirectoryName(outputDirectory);
                         cGlobalSettings.eBatchProcess_0 = eBatchProcess.Create;
-                        ((MainWindow)App.Current).ShowBatchProcessSummary(this, mBatchSummaryData);
+                        ((MainWindow)App.object_0).ShowBatchProcessSummary(this, mBatchSummaryData);
                     }
                     catch (Exception ex)
                     {
@@ -657,7 +657,7 @@ namespace AdvancedPDFEditor.Views
                     }
                     else
                     {
-                        ((MainWindow)App.Current).ShowStatusMessage(cResourceManager.GetString("IDS_DROP_CREATE"), (Window)App.Current, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_DROP_CREATE"), (Window)App.object_0, false);
                         return;
                     }
 
@@ -683,9 +683,9 @@ namespace AdvancedPDFEditor.Views
                 cPdfDetails cPdfDetails = (cPdfDetails)c.Tag;
                 if (cPdfDetails != null)
                 {
-                    ((MainWindow)App.Current).frmBatchPassword = null;
-                    ((MainWindow)App.Current).frmBatchPassword = new frmBatchPassword(cPdfDetails);
-                    ((MainWindow)App.Current).ShowStatusPopup(((MainWindow)App.Current).frmBatchPassword, null, true);
+                    ((MainWindow)App.object_0).frmBatchPassword_0 = null;
+                    ((MainWindow)App.object_0).frmBatchPassword_0 = new frmBatchPassword(cPdfDetails);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
                 }
             }
             catch (Exception ex)
@@ -705,9 +705,9 @@ namespace AdvancedPDFEditor.Views
 
                     if (cPdfDetails != null)
                     {
-                        ((MainWindow)App.Current).ListFilesTemp.Remove(cPdfDetails);
+                        ((MainWindow)App.object_0).jdrfyxrRwFh.Remove(cPdfDetails);
 
-                        if (((MainWindow)App.Current).ListFilesTemp != null && ((MainWindow)App.Current).ListFilesTemp.Count <= 0)
+                        if (((MainWindow)App.object_0).jdrfyxrRwFh != null && ((MainWindow)App.object_0).jdrfyxrRwFh.Count <= 0)
                         {
                             dGBatchCreateSource.ItemsSource = null;
                             dGBatchCreateSource.Items.Clear();
@@ -727,7 +727,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnUpgradeNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.Current).OpenUTMUrl(cTrackingParameters.eNagName.BatchCreate.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString(), -1);
+            ((MainWindow)App.object_0).method_56(cTrackingParameters.eNagName.BatchCreate.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString(), -1);
         }
 
 
@@ -736,9 +736,9 @@ namespace AdvancedPDFEditor.Views
             try
             {
                
-                ((MainWindow)App.Current).frmBatchSettings = null;
-                ((MainWindow)App.Current).frmBatchSettings = new frmBatchSettings(eMode);
-                ((MainWindow)App.Current).ShowStatusPopup(((MainWindow)App.Current).frmBatchSettings, null, true);
+                ((MainWindow)App.object_0).frmBatchSettings_0 = null;
+                ((MainWindow)App.object_0).frmBatchSettings_0 = new frmBatchSettings(eMode);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchSettings_0, null, true);
 
            
             }
@@ -826,7 +826,7 @@ namespace AdvancedPDFEditor.Views
             {
                 cPdfDetails cPdfDetails = (cPdfDetails)c.Tag;
                 if (cPdfDetails != null)
-                    ((MainWindow)App.Current).OpenExplorer(cPdfDetails.outPath, false);
+                    ((MainWindow)App.object_0).OpenFile(cPdfDetails.outPath, false);
             }
         }
 
@@ -837,7 +837,7 @@ namespace AdvancedPDFEditor.Views
             {
                 cPdfDetails cPdfDetails = (cPdfDetails)c.Tag;
                 if (cPdfDetails != null)
-                    ((MainWindow)App.Current).OpenExplorer(cPdfDetails.outPath, true);
+                    ((MainWindow)App.object_0).OpenFile(cPdfDetails.outPath, true);
             }
         }
 
@@ -845,7 +845,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                cPdfConvertSettings.pdfRecognition = Aspose.Pdf.DocSaveOptions.RecognitionMode.Text;
+                cPdfConvertSettings.SetRecognitionMode(Aspose.Pdf.DocSaveOptions.RecognitionMode.Text);
             }
             catch (Exception ex)
             {
@@ -857,7 +857,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                cPdfConvertSettings.pdfRecognition = Aspose.Pdf.DocSaveOptions.RecognitionMode.Flow;
+                cPdfConvertSettings.SetRecognitionMode(Aspose.Pdf.DocSaveOptions.RecognitionMode.Flow);
             }
             catch (Exception ex)
             {

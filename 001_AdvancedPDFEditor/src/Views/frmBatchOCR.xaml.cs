@@ -15,7 +15,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using cResourceManager = SetAccessRights.cResourceManager;
 
 namespace AdvancedPDFEditor.Views
 {
@@ -110,7 +109,7 @@ namespace AdvancedPDFEditor.Views
         public frmBatchOCR()
         {
             InitializeComponent();
-            OCROperations.AjYyfloDvEM().convertOptions_0 = new OCROperations.ConvertOptions();
+            OCROperations.Instance.convertOptions = new OCROperations.ConvertOptions();
             LoadLanguage();
         }
 
@@ -192,7 +191,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 stkNote.Visibility = Visibility.Hidden;
-                enProductStatus = ((MainWindow)App.object_0).method_44();
+                enProductStatus = ((MainWindow)App.object_0).GetProductStatus();
                 ContentMultilingual();
                 LoadOutputFolderComboBox();
                 LoadOCROptionsData();
@@ -340,7 +339,7 @@ namespace AdvancedPDFEditor.Views
             dataGrid.ItemsSource = null;
             dataGrid.Items.Clear();
             if (((MainWindow)App.object_0).observableCollection_3 != null) ((MainWindow)App.object_0).observableCollection_3.Clear();
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmBatchOCR_0, null); 
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatchOCR_0, null); 
         }
 
         private void cbAddFolder_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
@@ -374,7 +373,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                cClientEnum.enProductStatus enStatus = ((MainWindow)App.object_0).method_44();
+                cClientEnum.enProductStatus enStatus = ((MainWindow)App.object_0).GetProductStatus();
                 Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog() { CheckFileExists = true, CheckPathExists = true, ValidateNames = false };
                 openFileDialog.Filter = "PDF Files|*.pdf";
                 openFileDialog.Title = "Select a file";
@@ -415,7 +414,7 @@ namespace AdvancedPDFEditor.Views
 
             if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).frmWait_0 = null;
             ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
+            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
 
             if (((MainWindow)App.object_0).observableCollection_3 == null) ((MainWindow)App.object_0).observableCollection_3 = new ObservableCollection<cPdfDetails>();
             try
@@ -466,7 +465,7 @@ namespace AdvancedPDFEditor.Views
             }
             finally
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                 view = null;
             }
         }
@@ -600,25 +599,25 @@ namespace AdvancedPDFEditor.Views
                     case 0:
                         if (index == 1)
                         {
-                            bResult = OCROperations.AjYyfloDvEM().method_7(pdfItem, ref outputPath);
+                            bResult = OCROperations.Instance.method_7(pdfItem, ref outputPath);
                             break;
                         }
                         ComPDFKit_Conversion.Options.CPDFConvertWordOptions convertOptions = new CPDFConvertWordOptions();
-                        convertOptions.OCRLanguage = OCROperations.AjYyfloDvEM().convertOptions_0.cocrlanguage_0;
-                        convertOptions.IsAllowOCR = OCROperations.AjYyfloDvEM().convertOptions_0.bool_0;
-                        convertOptions.IsContainOCRBgImage = OCROperations.AjYyfloDvEM().convertOptions_0.bool_2;
-                        convertOptions.IsContainAnnotations = OCROperations.AjYyfloDvEM().convertOptions_0.bool_3;
-                        convertOptions.IsContainImages = OCROperations.AjYyfloDvEM().convertOptions_0.bool_4;
-                        convertOptions.LayoutOpts = OCROperations.AjYyfloDvEM().convertOptions_0.layoutOptions_0;
+                        convertOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
+                        convertOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
+                        convertOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
+                        convertOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
+                        convertOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
+                        convertOptions.LayoutOpts = OCROperations.Instance.convertOptions.layout;
                         docOutputPath = outputPath;
-                        bResult = OCROperations.AjYyfloDvEM().method_11(pdfItem, convertOptions, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.method_11(pdfItem, convertOptions, ref outputPath, ref fileoutput);
                         if (bResult)
                         {
                             string strOutPutPath = Path.GetFileNameWithoutExtension(pdfItem.filePath) + "_OCR";
                             strOutPutPath = Path.Combine(docOutputPath, strOutPutPath);
                             string newFileName = ((ucMain)((MainWindow)App.object_0).oMain).GetFileNameWhenfilealreadyexist(strOutPutPath);
                             string filename = Path.GetFileNameWithoutExtension(pdfItem.filePath);
-                            bResult = PdfCreate.smethod_0().method_0(Path.Combine(docOutputPath, filename + ".docx"), newFileName);
+                            bResult = PdfCreate.Instance.AsposeWordToPdfConvert(Path.Combine(docOutputPath, filename + ".docx"), newFileName);
                             outputPath = newFileName;
                             try
                             {
@@ -634,72 +633,72 @@ namespace AdvancedPDFEditor.Views
                         break;
                     case 1:
                         ComPDFKit_Conversion.Options.CPDFConvertWordOptions options = new CPDFConvertWordOptions();
-                        options.OCRLanguage = OCROperations.AjYyfloDvEM().convertOptions_0.cocrlanguage_0;
-                        options.IsAllowOCR = OCROperations.AjYyfloDvEM().convertOptions_0.bool_0;
-                        options.IsContainOCRBgImage = OCROperations.AjYyfloDvEM().convertOptions_0.bool_2;
-                        options.IsContainAnnotations = OCROperations.AjYyfloDvEM().convertOptions_0.bool_3;
-                        options.IsContainImages = OCROperations.AjYyfloDvEM().convertOptions_0.bool_4;
-                        options.LayoutOpts = OCROperations.AjYyfloDvEM().convertOptions_0.layoutOptions_0;
-                        bResult = OCROperations.AjYyfloDvEM().method_11(pdfItem, options, ref outputPath, ref fileoutput);
+                        options.OCRLanguage = OCROperations.Instance.convertOptions.language;
+                        options.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
+                        options.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
+                        options.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
+                        options.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
+                        options.LayoutOpts = OCROperations.Instance.convertOptions.layout;
+                        bResult = OCROperations.Instance.method_11(pdfItem, options, ref outputPath, ref fileoutput);
                         break;
                     case 2:
                         ComPDFKit_Conversion.Options.CPDFConvertExcelOptions cpdfConvertExcelOptions1 = new CPDFConvertExcelOptions();
-                        cpdfConvertExcelOptions1.OCRLanguage = OCROperations.AjYyfloDvEM().convertOptions_0.cocrlanguage_0;
-                        cpdfConvertExcelOptions1.IsAllowOCR = OCROperations.AjYyfloDvEM().convertOptions_0.bool_0;
-                        cpdfConvertExcelOptions1.IsContainOCRBgImage = OCROperations.AjYyfloDvEM().convertOptions_0.bool_2;
-                        cpdfConvertExcelOptions1.IsContainAnnotations = OCROperations.AjYyfloDvEM().convertOptions_0.bool_3;
-                        cpdfConvertExcelOptions1.IsContainImages = OCROperations.AjYyfloDvEM().convertOptions_0.bool_4;
-                        cpdfConvertExcelOptions1.ContentOpts = OCROperations.AjYyfloDvEM().convertOptions_0.contentOptions_0;
-                        cpdfConvertExcelOptions1.WorksheetOpts = OCROperations.AjYyfloDvEM().convertOptions_0.worksheetOptions_0;
-                        bResult = OCROperations.AjYyfloDvEM().method_12(pdfItem, cpdfConvertExcelOptions1, ref outputPath, ref fileoutput);
+                        cpdfConvertExcelOptions1.OCRLanguage = OCROperations.Instance.convertOptions.language;
+                        cpdfConvertExcelOptions1.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
+                        cpdfConvertExcelOptions1.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
+                        cpdfConvertExcelOptions1.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
+                        cpdfConvertExcelOptions1.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
+                        cpdfConvertExcelOptions1.ContentOpts = OCROperations.Instance.convertOptions.contentOption;
+                        cpdfConvertExcelOptions1.WorksheetOpts = OCROperations.Instance.convertOptions.worksheetOption;
+                        bResult = OCROperations.Instance.method_12(pdfItem, cpdfConvertExcelOptions1, ref outputPath, ref fileoutput);
                         break;
                     case 3:
                         ComPDFKit_Conversion.Options.CPDFConvertPPTOptions cpdfConvertPPTOptions = new CPDFConvertPPTOptions();
-                        cpdfConvertPPTOptions.OCRLanguage = OCROperations.AjYyfloDvEM().convertOptions_0.cocrlanguage_0;
-                        cpdfConvertPPTOptions.IsAllowOCR = OCROperations.AjYyfloDvEM().convertOptions_0.bool_0;
-                        cpdfConvertPPTOptions.IsContainOCRBgImage = OCROperations.AjYyfloDvEM().convertOptions_0.bool_2;
-                        cpdfConvertPPTOptions.IsContainAnnotations = OCROperations.AjYyfloDvEM().convertOptions_0.bool_3;
-                        cpdfConvertPPTOptions.IsContainImages = OCROperations.AjYyfloDvEM().convertOptions_0.bool_4;
-                        bResult = OCROperations.AjYyfloDvEM().method_13(pdfItem, cpdfConvertPPTOptions, ref outputPath, ref fileoutput);
+                        cpdfConvertPPTOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
+                        cpdfConvertPPTOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
+                        cpdfConvertPPTOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
+                        cpdfConvertPPTOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
+                        cpdfConvertPPTOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
+                        bResult = OCROperations.Instance.method_13(pdfItem, cpdfConvertPPTOptions, ref outputPath, ref fileoutput);
                         break;
                     case 4:
                         ComPDFKit_Conversion.Options.CPDFConvertTxtOptions cpdfConvertTxtOptions = new CPDFConvertTxtOptions();
-                        cpdfConvertTxtOptions.OCRLanguage = OCROperations.AjYyfloDvEM().convertOptions_0.cocrlanguage_0;
-                        cpdfConvertTxtOptions.IsAllowOCR = OCROperations.AjYyfloDvEM().convertOptions_0.bool_0;
-                        bResult = OCROperations.AjYyfloDvEM().method_14(pdfItem, cpdfConvertTxtOptions, ref outputPath, ref fileoutput);
+                        cpdfConvertTxtOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
+                        cpdfConvertTxtOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
+                        bResult = OCROperations.Instance.method_14(pdfItem, cpdfConvertTxtOptions, ref outputPath, ref fileoutput);
                         break;
                     case 5:
                         ComPDFKit_Conversion.Options.CPDFConvertImgOptions cpdfConvertImgOptions = new CPDFConvertImgOptions();
-                        cpdfConvertImgOptions.IsContainAnnotations = OCROperations.AjYyfloDvEM().convertOptions_0.bool_3;
+                        cpdfConvertImgOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cpdfConvertImgOptions.ImageType = ImgType.JPEG;
-                        cpdfConvertImgOptions.ImageDpi = OCROperations.AjYyfloDvEM().convertOptions_0.uint_0;
-                        bResult = OCROperations.AjYyfloDvEM().method_15(pdfItem, cpdfConvertImgOptions, ref outputPath, ref fileoutput);
+                        cpdfConvertImgOptions.ImageDpi = OCROperations.Instance.convertOptions.dpi;
+                        bResult = OCROperations.Instance.method_15(pdfItem, cpdfConvertImgOptions, ref outputPath, ref fileoutput);
                         break;
                     case 6:
                         ComPDFKit_Conversion.Options.CPDFConvertImgOptions cpdfConvertImgOptions1 = new CPDFConvertImgOptions();
-                        cpdfConvertImgOptions1.IsContainAnnotations = OCROperations.AjYyfloDvEM().convertOptions_0.bool_3;
+                        cpdfConvertImgOptions1.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cpdfConvertImgOptions1.ImageType = ImgType.PNG;
-                        cpdfConvertImgOptions1.ImageDpi = OCROperations.AjYyfloDvEM().convertOptions_0.uint_0;
-                        bResult = OCROperations.AjYyfloDvEM().method_15(pdfItem, cpdfConvertImgOptions1, ref outputPath, ref fileoutput);
+                        cpdfConvertImgOptions1.ImageDpi = OCROperations.Instance.convertOptions.dpi;
+                        bResult = OCROperations.Instance.method_15(pdfItem, cpdfConvertImgOptions1, ref outputPath, ref fileoutput);
                         break;
                     case 7:
                         ComPDFKit_Conversion.Options.CPDFConvertRTFOptions cpdfConvertRTFOptions = new CPDFConvertRTFOptions();
-                        cpdfConvertRTFOptions.OCRLanguage = OCROperations.AjYyfloDvEM().convertOptions_0.cocrlanguage_0;
-                        cpdfConvertRTFOptions.IsAllowOCR = OCROperations.AjYyfloDvEM().convertOptions_0.bool_0;
-                        cpdfConvertRTFOptions.IsContainOCRBgImage = OCROperations.AjYyfloDvEM().convertOptions_0.bool_2;
-                        cpdfConvertRTFOptions.IsContainAnnotations = OCROperations.AjYyfloDvEM().convertOptions_0.bool_3;
-                        cpdfConvertRTFOptions.IsContainImages = OCROperations.AjYyfloDvEM().convertOptions_0.bool_4;
-                        bResult = OCROperations.AjYyfloDvEM().method_16(pdfItem, cpdfConvertRTFOptions, ref outputPath, ref fileoutput);
+                        cpdfConvertRTFOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
+                        cpdfConvertRTFOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
+                        cpdfConvertRTFOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
+                        cpdfConvertRTFOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
+                        cpdfConvertRTFOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
+                        bResult = OCROperations.Instance.method_16(pdfItem, cpdfConvertRTFOptions, ref outputPath, ref fileoutput);
                         break;
                     case 8:
                         ComPDFKit_Conversion.Options.CPDFConvertHTMLOptions cpdfConvertHTMLOptions = new CPDFConvertHTMLOptions();
-                        cpdfConvertHTMLOptions.OCRLanguage = OCROperations.AjYyfloDvEM().convertOptions_0.cocrlanguage_0;
-                        cpdfConvertHTMLOptions.IsAllowOCR = OCROperations.AjYyfloDvEM().convertOptions_0.bool_0;
-                        cpdfConvertHTMLOptions.IsContainOCRBgImage = OCROperations.AjYyfloDvEM().convertOptions_0.bool_2;
-                        cpdfConvertHTMLOptions.IsContainAnnotations = OCROperations.AjYyfloDvEM().convertOptions_0.bool_3;
-                        cpdfConvertHTMLOptions.IsContainImages = OCROperations.AjYyfloDvEM().convertOptions_0.bool_4;
-                        cpdfConvertHTMLOptions.PageAndNavigationPaneOpts = OCROperations.AjYyfloDvEM().convertOptions_0.pageAndNavigationPaneOptions_0;
-                        bResult = OCROperations.AjYyfloDvEM().method_17(pdfItem, cpdfConvertHTMLOptions, ref outputPath, ref fileoutput);
+                        cpdfConvertHTMLOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
+                        cpdfConvertHTMLOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
+                        cpdfConvertHTMLOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
+                        cpdfConvertHTMLOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
+                        cpdfConvertHTMLOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
+                        cpdfConvertHTMLOptions.PageAndNavigationPaneOpts = OCROperations.Instance.convertOptions.pageAndNaviOption;
+                        bResult = OCROperations.Instance.method_17(pdfItem, cpdfConvertHTMLOptions, ref outputPath, ref fileoutput);
                         break;
                 }
 
@@ -726,16 +725,16 @@ namespace AdvancedPDFEditor.Views
                 {
                     ProcessEnabledDisabled(false);
                     BatchSummaryData batchSummary = new BatchSummaryData();
-                    batchSummary.method_13(eActionConvert);
-                    batchSummary.method_4(((MainWindow)App.object_0).observableCollection_3.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count());
-                    batchSummary.method_1(((MainWindow)App.object_0).observableCollection_3.Count);
-                    batchSummary.method_2(((MainWindow)App.object_0).observableCollection_3.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count());
-                    batchSummary.method_6(((MainWindow)App.object_0).observableCollection_3.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count());
-                    batchSummary.ygRmaWruTv(((MainWindow)App.object_0).observableCollection_3.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count());
-                    batchSummary.method_11(Todir);
-                    batchSummary.method_9(Path.GetDirectoryName(outputPath));
+                    batchSummary.ActionConvert = eActionConvert;
+                    batchSummary.FailedFiles = ((MainWindow)App.object_0).observableCollection_3.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
+                    batchSummary.TotalFiles = ((MainWindow)App.object_0).observableCollection_3.Count;
+                    batchSummary.SuccessfulFiles = ((MainWindow)App.object_0).observableCollection_3.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
+                    batchSummary.ProtectedFiles = ((MainWindow)App.object_0).observableCollection_3.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
+                    batchSummary.SkippedFiles = ((MainWindow)App.object_0).observableCollection_3.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
+                    batchSummary.OutputSourceFolder = Todir;
+                    batchSummary.OutputPath = Path.GetDirectoryName(outputPath);
                     cGlobalSettings.eBatchProcess_0 = eBatchProcess.OCR;
-                    ((MainWindow)App.object_0).method_83(this, batchSummary);
+                    ((MainWindow)App.object_0).ShowBatchProcessSummary(this, batchSummary);
                 }
                 catch (Exception ex)
                 {
@@ -750,7 +749,7 @@ namespace AdvancedPDFEditor.Views
             List<string> dropfiles = null;
             try
             {
-                ((MainWindow)App.object_0).method_44();
+                ((MainWindow)App.object_0).GetProductStatus();
 
                 dropfiles = new List<string>();
                 if (e.Data.GetDataPresent(DataFormats.FileDrop))
@@ -794,7 +793,7 @@ namespace AdvancedPDFEditor.Views
                     {
                         ((MainWindow)App.object_0).frmBatchPassword_0 = null;
                         ((MainWindow)App.object_0).frmBatchPassword_0 = new frmBatchPassword(pdf);
-                        ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
                     }
                     return;
                 }
@@ -919,56 +918,56 @@ namespace AdvancedPDFEditor.Views
 
         private void cbLang_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if(OCROperations.AjYyfloDvEM().convertOptions_0 != null)
-                OCROperations.AjYyfloDvEM().convertOptions_0.cocrlanguage_0 = (COCRLanguage)cbLang.SelectedIndex;
+            if(OCROperations.Instance.convertOptions != null)
+                OCROperations.Instance.convertOptions.language = (COCRLanguage)cbLang.SelectedIndex;
         }
 
         private void rdoPage_Click(object sender, RoutedEventArgs e)
         {
-            if (OCROperations.AjYyfloDvEM().convertOptions_0 != null)
-                OCROperations.AjYyfloDvEM().convertOptions_0.layoutOptions_0 = LayoutOptions.ORIGINAL;
+            if (OCROperations.Instance.convertOptions != null)
+                OCROperations.Instance.convertOptions.layout = LayoutOptions.ORIGINAL;
         }
 
         private void rdoFlow_Click(object sender, RoutedEventArgs e)
         {
-            if (OCROperations.AjYyfloDvEM().convertOptions_0 != null)
-                OCROperations.AjYyfloDvEM().convertOptions_0.layoutOptions_0 = LayoutOptions.FLOW;
+            if (OCROperations.Instance.convertOptions != null)
+                OCROperations.Instance.convertOptions.layout = LayoutOptions.FLOW;
         } 
 
         private void rdoAllContent_Click(object sender, RoutedEventArgs e)
         {
-            if (OCROperations.AjYyfloDvEM().convertOptions_0 != null)
-                OCROperations.AjYyfloDvEM().convertOptions_0.contentOptions_0 = ContentOptions.AllContent;
+            if (OCROperations.Instance.convertOptions != null)
+                OCROperations.Instance.convertOptions.contentOption = ContentOptions.AllContent;
         }
 
         private void rdoOnlyText_Click(object sender, RoutedEventArgs e)
         {
-            if (OCROperations.AjYyfloDvEM().convertOptions_0 != null)
-                OCROperations.AjYyfloDvEM().convertOptions_0.contentOptions_0 = ContentOptions.OnlyText;
+            if (OCROperations.Instance.convertOptions != null)
+                OCROperations.Instance.convertOptions.contentOption = ContentOptions.OnlyText;
         }
 
         private void rdoOnlyTable_Click(object sender, RoutedEventArgs e)
         {
-            if (OCROperations.AjYyfloDvEM().convertOptions_0 != null)
-                OCROperations.AjYyfloDvEM().convertOptions_0.contentOptions_0 = ContentOptions.OnlyTable;
+            if (OCROperations.Instance.convertOptions != null)
+                OCROperations.Instance.convertOptions.contentOption = ContentOptions.OnlyTable;
         }
 
         private void rdoForEachPage_Click(object sender, RoutedEventArgs e)
         {
-            if (OCROperations.AjYyfloDvEM().convertOptions_0 != null)
-                OCROperations.AjYyfloDvEM().convertOptions_0.worksheetOptions_0 = WorksheetOptions.FOREACH_PAGE;
+            if (OCROperations.Instance.convertOptions != null)
+                OCROperations.Instance.convertOptions.worksheetOption = WorksheetOptions.FOREACH_PAGE;
         }
 
         private void rdoForEachTable_Click(object sender, RoutedEventArgs e)
         {
-            if (OCROperations.AjYyfloDvEM().convertOptions_0 != null)
-                OCROperations.AjYyfloDvEM().convertOptions_0.worksheetOptions_0 = WorksheetOptions.FOREACH_TABLE;
+            if (OCROperations.Instance.convertOptions != null)
+                OCROperations.Instance.convertOptions.worksheetOption = WorksheetOptions.FOREACH_TABLE;
         }
 
         private void rdoDocument_Click(object sender, RoutedEventArgs e)
         {
-            if (OCROperations.AjYyfloDvEM().convertOptions_0 != null)
-                OCROperations.AjYyfloDvEM().convertOptions_0.worksheetOptions_0 = WorksheetOptions.DOCUMENT;
+            if (OCROperations.Instance.convertOptions != null)
+                OCROperations.Instance.convertOptions.worksheetOption = WorksheetOptions.DOCUMENT;
         }
 
         private class OCRData

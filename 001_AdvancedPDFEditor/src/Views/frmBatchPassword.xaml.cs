@@ -31,7 +31,7 @@ namespace AdvancedPDFEditor.Views
         {
             this.txtHeaderMsg.Text = cResourceManager.GetString("IDS_BATCH_PASSWORD_HEADER_MSG");
             string strFileName = "\"" + objcPDF.fileName + "\"";
-            AppFunctions.SetTextDecorations(this.txtMsg, string.Format(cResourceManager.GetString("IDS_BATCH_PASSWORD_MSG"), strFileName), new SolidColorBrush(Color.FromRgb(0, 0, 0)), false, true, 14);
+            AppFunctions.smethod_36(this.txtMsg, string.Format(cResourceManager.GetString("IDS_BATCH_PASSWORD_MSG"), strFileName), new SolidColorBrush(Color.FromRgb(0, 0, 0)), false, true, 14);
             this.lblPassword.Text = cResourceManager.GetString("IDS_PWD");
             this.lblUse.Text = cResourceManager.GetString("IDS_USE");
             this.btnPresetPwd.Content = cResourceManager.GetString("IDS_PRESET");
@@ -268,7 +268,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).OpenSettingsWindow((Window)App.object_0, frmSettings.enSettingsTabs.SecuritySetting);
+                ((MainWindow)App.object_0).Show_Setting((Window)App.object_0, frmSettings.enSettingsTabs.SecuritySetting);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.PresetPasswordBtn.ToString(), cTrackingParameters.eProductName.BatchPasswordWindow.ToString(),
                                true, true);
             }

@@ -502,7 +502,7 @@ namespace AdvancedPDFEditor.Views
                                 pdfDetails.bEditable = true;
                                 FileInfo fileInfo = new FileInfo(filepath);
                                 pdfDetails.SizeOnDisk = fileInfo.Length;
-                                pdfDetails.size = cSystemInfo.smethod_10(fileInfo.Length);
+                                pdfDetails.size = cSystemInfo.GetHumanReadableByteCount(fileInfo.Length);
                                 if (pdfDetails.IsProtected)
                                     pdfDetails.bProtect = Visibility.Visible;
                                 else
@@ -685,7 +685,7 @@ namespace AdvancedPDFEditor.Views
             {
                 if (!(cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.smethod_5()) && cGlobalSettings.smethod_160() >= cGlobalSettings.int_2)
                 {
-                    ((MainWindow)App.object_0).method_12((Window)App.object_0);
+                    ((MainWindow)App.object_0).Show_TrialFeatureList((Window)App.object_0);
                     return;
                 }
                 stopRequested = false;
@@ -1017,7 +1017,7 @@ namespace AdvancedPDFEditor.Views
             {
                 ((MainWindow)App.object_0).frmBatchPassword_0 = null;
                 ((MainWindow)App.object_0).frmBatchPassword_0 = new frmBatchPassword(pdfDetails);
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
             }
             catch (Exception ex)
             {
@@ -1184,31 +1184,31 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 BatchSummaryData batchSummaryData = new BatchSummaryData();
-                batchSummaryData.method_11(String.IsNullOrEmpty(outputFolder) ? true : false);
-                batchSummaryData.method_9(outputFolder);
-                batchSummaryData.method_4(pdfFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count());
-                batchSummaryData.method_1(pdfFiles.Count);
-                batchSummaryData.method_2(pdfFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count());
-                batchSummaryData.method_6(pdfFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count());
-                batchSummaryData.ygRmaWruTv(pdfFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count());
+                batchSummaryData.OutputSourceFolder = String.IsNullOrEmpty(outputFolder) ? true : false;
+                batchSummaryData.OutputPath = outputFolder;
+                batchSummaryData.FailedFiles = pdfFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
+                batchSummaryData.TotalFiles = pdfFiles.Count;
+                batchSummaryData.SuccessfulFiles = pdfFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
+                batchSummaryData.ProtectedFiles = pdfFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
+                batchSummaryData.SkippedFiles = pdfFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
                 this.Dispatcher.Invoke(() =>
                 {
                     switch (batchProcess)
                     {
                         case eBatchProcess.Protect:
                             if (!string.IsNullOrEmpty(outputFolder) && chkProtected.IsChecked == true)
-                                batchSummaryData.method_9(Path.Combine(outputFolder, "Protected"));
+                                batchSummaryData.OutputPath = Path.Combine(outputFolder, "Protected");
                             break;
                         case eBatchProcess.Unprotect:
                             if (!string.IsNullOrEmpty(outputFolder) && chkProtected.IsChecked == true)
-                                batchSummaryData.method_9(Path.Combine(outputFolder, "Protected"));
+                                batchSummaryData.OutputPath = Path.Combine(outputFolder, "Protected");
                             break;
                         case eBatchProcess.Copy:
-                            batchSummaryData.method_9(copyFolder);
-                            batchSummaryData.method_1(pdfFiles.Where(p => p.bHideRow == false).Count());
+                            batchSummaryData.OutputPath = copyFolder;
+                            batchSummaryData.TotalFiles = pdfFiles.Where(p => p.bHideRow == false).Count();
                             break;
                     }
-                    ((MainWindow)App.object_0).method_83(this, batchSummaryData);
+                    ((MainWindow)App.object_0).ShowBatchProcessSummary(this, batchSummaryData);
                 });
             }
             catch (Exception ex)

@@ -54,15 +54,15 @@ namespace AdvancedPDFEditor.Views
                     stkWordSettings.Visibility = System.Windows.Visibility.Visible;
                     Img.Source = new BitmapImage(new Uri("/Resources/word_format.png", UriKind.Relative));
                     lblHeaderText.Text = cResourceManager.GetString("IDS_CONVERTOWORD");
-                    txtResoltionX.Text = Convert.ToString(cPdfConvertSettings.PdfToWordResoltionX);
-                    txtResoltionY.Text = Convert.ToString(cPdfConvertSettings.PdfToWordResoltionY);
+                    txtResoltionX.Text = Convert.ToString(cPdfConvertSettings.GetNumberSetting1());
+                    txtResoltionY.Text = Convert.ToString(cPdfConvertSettings.GetNumberSetting2());
                     rdoText.ToolTip = cResourceManager.GetString("IDS_TEXTBOX_FLOW");
                     rdoFlow.ToolTip = cResourceManager.GetString("IDS_FLOWMODE_FLOW");
                     rdoEnFlow.ToolTip = cResourceManager.GetString("IDS_ENHANCEDFLOW_FLOW");
 
                     // A saved mode other than these three leaves every radio button unchecked,
                     // which GetWordConvertMode then reads as EnhancedFlow.
-                    switch (cPdfConvertSettings.PdfToWordMode)
+                    switch (cPdfConvertSettings.GetRecognitionMode())
                     {
                         case DocSaveOptions.RecognitionMode.Textbox:
                             rdoText.IsChecked = true;
@@ -80,9 +80,9 @@ namespace AdvancedPDFEditor.Views
                     stkExcelSettings.Visibility = System.Windows.Visibility.Visible;
                     Img.Source = new BitmapImage(new Uri("/Resources/excel_format.png", UriKind.Relative));
                     lblHeaderText.Text = cResourceManager.GetString("IDS_CONVERTOEXCEL");
-                    chkBlank.IsChecked = cPdfConvertSettings.PdfToExcelBlankAtTop;
+                    chkBlank.IsChecked = cPdfConvertSettings.GetFlag1();
                     chkBlank.ToolTip = cResourceManager.GetString("IDS_BLANKATFIRST");
-                    chkMinimize.IsChecked = cPdfConvertSettings.PdfToExcelMinimizeSheets;
+                    chkMinimize.IsChecked = cPdfConvertSettings.GetFlag2();
                     chkMinimize.ToolTip = cResourceManager.GetString("IDS_MINIMIZESHEETS");
                     break;
 
@@ -90,9 +90,9 @@ namespace AdvancedPDFEditor.Views
                     stkPptSettings.Visibility = System.Windows.Visibility.Visible;
                     Img.Source = new BitmapImage(new Uri("/Resources/ppt_format.png", UriKind.Relative));
                     lblHeaderText.Text = cResourceManager.GetString("IDS_CONVERTOPPT");
-                    chlSlides.IsChecked = cPdfConvertSettings.PdfToPowerPointSaveSlidesAsImage;
+                    chlSlides.IsChecked = cPdfConvertSettings.GetFlag3();
                     chlSlides.ToolTip = cResourceManager.GetString("IDS_SLIDESASIMAGE");
-                    chlSeperateImages.IsChecked = cPdfConvertSettings.PdfToPowerPointSlidesSeperateImages;
+                    chlSeperateImages.IsChecked = cPdfConvertSettings.GetFlag4();
                     chlSeperateImages.ToolTip = cResourceManager.GetString("IDS_SEPERATEIMAGES");
                     break;
             }
@@ -158,40 +158,40 @@ namespace AdvancedPDFEditor.Views
                         // An empty or non-numeric box makes Convert.ToInt32 throw, and so does a
                         // digit string too long for an int. The catch below logs it and the window
                         // stays open. If only Y fails, the X value has already been saved.
-                        cPdfConvertSettings.PdfToWordResoltionX = Convert.ToInt32(txtResoltionX.Text.Trim());
-                        cPdfConvertSettings.PdfToWordResoltionY = Convert.ToInt32(txtResoltionY.Text.Trim());
-                        cPdfConvertSettings.PdfToWordMode = GetWordConvertMode();
+                        cPdfConvertSettings.SetNumberSetting1(Convert.ToInt32(txtResoltionX.Text.Trim()));
+                        cPdfConvertSettings.SetNumberSetting2(Convert.ToInt32(txtResoltionY.Text.Trim()));
+                        cPdfConvertSettings.SetRecognitionMode(GetWordConvertMode());
 
                         // The batch window is only updated when it is open; the settings above are
                         // saved either way.
-                        if (((MainWindow)App.object_0).frmBatchConvert != null)
+                        if (((MainWindow)App.object_0).frmBatchConvert_0 != null)
                         {
-                            if (cPdfConvertSettings.PdfToWordMode == DocSaveOptions.RecognitionMode.Flow)
-                                ((MainWindow)App.object_0).frmBatchConvert.rdoFlow.IsChecked = true;
-                            else if (cPdfConvertSettings.PdfToWordMode == DocSaveOptions.RecognitionMode.Textbox)
-                                ((MainWindow)App.object_0).frmBatchConvert.rdoText.IsChecked = true;
+                            if (cPdfConvertSettings.GetRecognitionMode() == DocSaveOptions.RecognitionMode.Flow)
+                                ((MainWindow)App.object_0).frmBatchConvert_0.rdoFlow.IsChecked = true;
+                            else if (cPdfConvertSettings.GetRecognitionMode() == DocSaveOptions.RecognitionMode.Textbox)
+                                ((MainWindow)App.object_0).frmBatchConvert_0.rdoText.IsChecked = true;
                         }
                         break;
 
                     case cClientEnum.eConvertMode.Excel:
                         // IsChecked is read with .Value. The boxes are two-state and were filled
                         // from bool settings in Content, so it holds true or false.
-                        cPdfConvertSettings.PdfToExcelBlankAtTop = chkBlank.IsChecked.Value;
-                        cPdfConvertSettings.PdfToExcelMinimizeSheets = chkMinimize.IsChecked.Value;
+                        cPdfConvertSettings.SetFlag1(chkBlank.IsChecked.Value);
+                        cPdfConvertSettings.SetFlag2(chkMinimize.IsChecked.Value);
 
-                        if (((MainWindow)App.object_0).frmBatchConvert != null)
+                        if (((MainWindow)App.object_0).frmBatchConvert_0 != null)
                         {
-                            ((MainWindow)App.object_0).frmBatchConvert.chkBlank.IsChecked = cPdfConvertSettings.PdfToExcelBlankAtTop;
-                            ((MainWindow)App.object_0).frmBatchConvert.chkMinimize.IsChecked = cPdfConvertSettings.PdfToExcelMinimizeSheets;
+                            ((MainWindow)App.object_0).frmBatchConvert_0.chkBlank.IsChecked = cPdfConvertSettings.GetFlag1();
+                            ((MainWindow)App.object_0).frmBatchConvert_0.chkMinimize.IsChecked = cPdfConvertSettings.GetFlag2();
                         }
                         break;
 
                     case cClientEnum.eConvertMode.PowerPoint:
-                        cPdfConvertSettings.PdfToPowerPointSaveSlidesAsImage = chlSlides.IsChecked.Value;
-                        cPdfConvertSettings.PdfToPowerPointSlidesSeperateImages = chlSeperateImages.IsChecked.Value;
+                        cPdfConvertSettings.SetFlag3(chlSlides.IsChecked.Value);
+                        cPdfConvertSettings.SetFlag4(chlSeperateImages.IsChecked.Value);
                         break;
                 }
-                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmBatchSettings, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatchSettings_0, null);
                 // Tracking runs after the window is closed. An exception earlier in this block
                 // skips both the close and the tracking.
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.BatchConvertSettingsWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
@@ -211,7 +211,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmBatchSettings, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatchSettings_0, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BatchConvertSettingsWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
@@ -227,7 +227,7 @@ namespace AdvancedPDFEditor.Views
         /// <param name="e">Routed Event Args</param>
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).frmBatchSettings, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatchSettings_0, null);
             // Unlike OK and Cancel, the close button reports eReminderEventType.Close.
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BatchConvertSettingsWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }

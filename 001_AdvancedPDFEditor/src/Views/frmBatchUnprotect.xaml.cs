@@ -355,7 +355,7 @@ namespace AdvancedPDFEditor.Views
                 cancelled = false;
                 oFolderSelectDialog = new FolderSelectDialog();
                 oFolderSelectDialog.Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
-                if (oFolderSelectDialog.ShowDialog(((MainWindow)App.object_0).WindowHandle))
+                if (oFolderSelectDialog.ShowDialog(((MainWindow)App.object_0).intptr_0))
                 {
                     ShowWaitProcess(true);
                     bool bIncludeSubFolder = chkIncludeSubFolders.IsChecked == true ? true : false;
@@ -389,7 +389,7 @@ namespace AdvancedPDFEditor.Views
                                 ShowWaitProcess(false);
                                 int iCountAfterAdd = oList != null ? oList.Count : 0;
                                 if (iCountBeforeAdd == iCountAfterAdd)
-                                    ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_FILE_ALREADY_UNPROTECTLIST"), App.object_0, false);
+                                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_FILE_ALREADY_UNPROTECTLIST"), App.object_0, false);
                             }));
                         }
                     });
@@ -439,7 +439,7 @@ namespace AdvancedPDFEditor.Views
                                 ShowWaitProcess(false);
                                 int iCountAfterAdd = oList != null ? oList.Count : 0;
                                 if (iCountBeforeAdd == iCountAfterAdd)
-                                    ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_FILE_ALREADY_UNPROTECTLIST"), App.object_0, false);
+                                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_FILE_ALREADY_UNPROTECTLIST"), App.object_0, false);
                             }));
                         }
                     });
@@ -586,7 +586,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     totalPdfCount = oList.Where(p => p.bHideRow == false).Count();
                     //AddTextbox real time total count of the files
-                    AppFunctions.UpdateTextBlockInline(txtCount, String.Format(cResourceManager.GetString("IDS_FILES_COUNT"), totalPdfCount));
+                    AppFunctions.smethod_35(txtCount, String.Format(cResourceManager.GetString("IDS_FILES_COUNT"), totalPdfCount));
                     txtMsg.Text = string.Format("{0} files added", oList.Count);
                 }
                 catch (Exception)
@@ -672,7 +672,7 @@ namespace AdvancedPDFEditor.Views
                 if ((!cGlobalSettings.cRegDetails.smethod_1() || cGlobalSettings.cRegDetails.DemoVersion()) &&
                     cGlobalSettings.FileLimitCountUsed >= cGlobalSettings.smethod_122())
                 {
-                    ((MainWindow)App.object_0).ShowFreetrialLimitExceed(App.object_0);
+                    ((MainWindow)App.object_0).Show_TrialFeatureList(App.object_0);
                     return;
                 }
                 cancelled = false;
@@ -696,7 +696,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 else
                 {
-                    ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_PWD_BLANK"), App.object_0, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_PWD_BLANK"), App.object_0, false);
                 }
 
             }
@@ -941,13 +941,13 @@ namespace AdvancedPDFEditor.Views
             {
                 BatchSummaryData oBatchSummaryData = new BatchSummaryData()
                 {
-                    IsUserSelectOutputPath = string.IsNullOrEmpty(outputFolder),
-                    OutPath = outputFolder,
-                    FailedRecord = oList.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count(),
-                    TotalRecord = oList.Count,
-                    SuccessRecord = oList.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count(),
-                    CorruptRecord = oList.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count(),
-                    SkippedRecord = oList.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count()
+                    OutputSourceFolder = string.IsNullOrEmpty(outputFolder),
+                    OutputPath = outputFolder,
+                    FailedFiles = oList.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count(),
+                    TotalFiles = oList.Count,
+                    SuccessfulFiles = oList.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count(),
+                    ProtectedFiles = oList.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count(),
+                    SkippedFiles = oList.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count()
                 };
                 Dispatcher.Invoke(new Action(() =>
                 {
@@ -956,18 +956,18 @@ namespace AdvancedPDFEditor.Views
                         case eBatchProcess.Protect:
                             if (!String.IsNullOrEmpty(outputFolder) && chkUnprotected.IsChecked == true)
                             {
-                                oBatchSummaryData.OutPath = Path.Combine(outputFolder, "UnProtected");
+                                oBatchSummaryData.OutputPath = Path.Combine(outputFolder, "UnProtected");
                             }
                             break;
                         case eBatchProcess.Unprotect:
                             if (!String.IsNullOrEmpty(outputFolder) && chkUnprotected.IsChecked == true)
                             {
-                                oBatchSummaryData.OutPath = Path.Combine(outputFolder, "UnProtected");
+                                oBatchSummaryData.OutputPath = Path.Combine(outputFolder, "UnProtected");
                             }
                             break;
                         case eBatchProcess.Copy:
-                            oBatchSummaryData.OutPath = copyDestination;
-                            oBatchSummaryData.TotalRecord = oList.Where(p => p.bHideRow == false).Count();
+                            oBatchSummaryData.OutputPath = copyDestination;
+                            oBatchSummaryData.TotalFiles = oList.Where(p => p.bHideRow == false).Count();
                             break;
                         default:
                             break;
@@ -1115,12 +1115,12 @@ namespace AdvancedPDFEditor.Views
                     ExportData.SaveListAsCsv(lstexport, filePath);
 
                     if (File.Exists(filePath))
-                        ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_EXPORT1"), App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_EXPORT1"), App.object_0, false);
                     else
-                        ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_EXPORT3"), App.object_0, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_EXPORT3"), App.object_0, false);
                 }
                 else
-                    ((MainWindow)App.object_0).ShowMessage(cResourceManager.GetString("IDS_EXPORT2"), App.object_0, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_EXPORT2"), App.object_0, false);
             }
         }
         private void copyList()
@@ -1261,9 +1261,9 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).oFrmBatchPassword = null; 
-                ((MainWindow)App.object_0).oFrmBatchPassword = new frmBatchPassword(CPdfDetail);
-                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).oFrmBatchPassword, null, true);
+                ((MainWindow)App.object_0).frmBatchPassword_0 = null; 
+                ((MainWindow)App.object_0).frmBatchPassword_0 = new frmBatchPassword(CPdfDetail);
+                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
             }
             catch (Exception ex)
             {
@@ -1298,7 +1298,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnUpgradeNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).ChangeFreeTrialStatusMessage(cTrackingParameters.eNagName.BatchProtect.ToString(), cTrackingParameters.eNagActionType.btnBuyNow.ToString(), -1);
+            ((MainWindow)App.object_0).method_56(cTrackingParameters.eNagName.BatchProtect.ToString(), cTrackingParameters.eNagActionType.btnBuyNow.ToString(), -1);
         }
 
         private void btnSettings_Click(object sender, RoutedEventArgs e)
@@ -1329,7 +1329,7 @@ namespace AdvancedPDFEditor.Views
                         FolderSelectDialog oFolderSelectDialog = new FolderSelectDialog();
                         oFolderSelectDialog.Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
                         oFolderSelectDialog.SetSelectedPath(System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
-                        if (!oFolderSelectDialog.ShowDialog(((MainWindow)App.object_0).WindowHandle))
+                        if (!oFolderSelectDialog.ShowDialog(((MainWindow)App.object_0).intptr_0))
                             cbOutputFolder.SelectedIndex = 2;
                         else
                         {

@@ -166,12 +166,12 @@ namespace AdvancedPDFEditor.Views
                     if (((MainWindow)App.object_0).frmWait_0 != null)
                         ((MainWindow)App.object_0).frmWait_0 = null;
                     ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                    ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0, false);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0, false);
                     docDetail = cGlobalSettings.GetSingleDocumentData();
-                    if (!docDetail.IsPasswordProtected)
-                        pdfLoadedDocument = new PdfLoadedDocument(docDetail.GetFullPath());
+                    if (!docDetail.bool_0)
+                        pdfLoadedDocument = new PdfLoadedDocument(docDetail.method_2());
                     else
-                        pdfLoadedDocument = new PdfLoadedDocument(docDetail.GetFullPath(), docDetail.DocumentPassword);
+                        pdfLoadedDocument = new PdfLoadedDocument(docDetail.method_2(), docDetail.string_1);
                     PdfVersion version = pdfLoadedDocument.FileStructure.Version;
 
                     pageNumbers = cGlobalSettings.FooterRanges.Distinct().OrderBy(p => p).ToList();
@@ -224,13 +224,13 @@ namespace AdvancedPDFEditor.Views
                         catch (Exception ex)
                         {
                             cGlobalSettings.cLogger_0.method_16("frmbatesNumber:: BatesNumberProcess: ", ex, true);
-                            ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
-                            ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
+                            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatesNumber_0);
                         }
                     });
 
-                    string fileName = System.IO.Path.GetFileNameWithoutExtension(docDetail.GetFullPath());
-                    string fullPathName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(docDetail.GetFullPath()), fileName);
+                    string fileName = System.IO.Path.GetFileNameWithoutExtension(docDetail.method_2());
+                    string fullPathName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(docDetail.method_2()), fileName);
 
                     string outputPath = ((ucMain)((MainWindow)App.object_0).oMain).GetFileNameWhenfilealreadyexist(fullPathName);
                     pdfLoadedDocument.FileStructure.IncrementalUpdate = false;
@@ -241,8 +241,8 @@ namespace AdvancedPDFEditor.Views
                     pdfLoadedDocument.Save(outputPath);
 
 
-                    ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
-                    ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatesNumber_0);
 
                     System.Windows.Controls.Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     System.Windows.Controls.Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -260,8 +260,8 @@ namespace AdvancedPDFEditor.Views
             catch(Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmbatesNumber:: BatesNumberProcess: ", ex, true);
-                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
-                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatesNumber_0);
             }
             finally
             {
@@ -308,8 +308,8 @@ namespace AdvancedPDFEditor.Views
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmbatesNumber:: GetFormat: ", ex, true);
-                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
-                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatesNumber_0);
             }
             return format;
         }
@@ -317,7 +317,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatesNumber_0);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BatesNumberWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
@@ -328,7 +328,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).CenterWindowOnScreen(((MainWindow)App.object_0).frmBatesNumber_0);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatesNumber_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BatesNumberWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
         private void txtPageRange_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)

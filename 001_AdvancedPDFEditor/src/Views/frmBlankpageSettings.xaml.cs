@@ -138,10 +138,10 @@ namespace AdvancedPDFEditor.Views
                     if (singleTabView.singleThumbDocViewer.IsLoaded)
                         singleTabView.singleThumbDocViewer.Unload();
                     // An encrypted document can only be reopened with its password.
-                    if (!singleTabView.IsPasswordApplied)
+                    if (!singleTabView.bool_0)
                         blankPage = new PdfLoadedDocument(ms);
                     else
-                        blankPage = new PdfLoadedDocument(ms, singleTabView.Password);
+                        blankPage = new PdfLoadedDocument(ms, singleTabView.string_1);
                     // Later saves write the whole file instead of appending an incremental section
                     // to this memory copy.
                     blankPage.FileStructure.IncrementalUpdate = false;
@@ -154,7 +154,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 // This is the same call the Cancel and close buttons make for this dialog. The
                 // page is built after it.
-                App.object_0.method_24(App.object_0.frmBlankpageSettings_0, null);
+                App.object_0.Progress_Close(App.object_0.frmBlankpageSettings_0, null);
                 // Builds one page of the default size, painted white over its full area.
                 pdfNewPage = new PdfDocument();
                 pdfPage = pdfNewPage.Pages.Add();
@@ -168,7 +168,7 @@ namespace AdvancedPDFEditor.Views
                 // If no tab has this ID, item is null and the next line throws. The catch only
                 // logs it, so nothing is inserted.
                 var item = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == TabItemID);
-                ((ucSingleThumbNailView)item.TabContentControl).umUfhrFxuy7(item.PdfFullPath, blankPage);
+                ((ucSingleThumbNailView)item.TabContentControl).UpdatePanel(item.PdfFullPath, blankPage);
                 // Only Last+After and First+Before use the plain After and Before modes. The other
                 // pairs become Custom, meaning after page int_4.
                 if (rdolast.IsChecked == true && rdoinsertafter.IsChecked == true)
@@ -230,7 +230,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                App.object_0.method_24(App.object_0.frmBlankpageSettings_0, null);
+                App.object_0.Progress_Close(App.object_0.frmBlankpageSettings_0, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), firePixel: true);
             }
             catch (Exception ex)
@@ -246,7 +246,7 @@ namespace AdvancedPDFEditor.Views
         /// <param name="e"></param>
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            App.object_0.method_24(App.object_0.frmBlankpageSettings_0, null);
+            App.object_0.Progress_Close(App.object_0.frmBlankpageSettings_0, null);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), firePixel: true, remindereventType: eReminderEventType.Close);
         }
 

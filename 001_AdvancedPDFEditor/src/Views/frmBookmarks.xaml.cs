@@ -144,7 +144,7 @@ namespace AdvancedPDFEditor.Views
             {
                 // Close marks the dialog as dismissed without a result.
                 _BookmarkAction = eBookmarkAction.Close;
-                ((MainWindow)(App.object_0)).RemoveCallOutInsert(((MainWindow)(App.object_0)).frmBookmarks_, null);
+                ((MainWindow)(App.object_0)).Progress_Close(((MainWindow)(App.object_0)).frmBookmarks_0, null);
             }
             catch (Exception ex)
             {
@@ -209,7 +209,7 @@ namespace AdvancedPDFEditor.Views
 			try
 			{
                 _BookmarkAction = eBookmarkAction.Close;
-                ((MainWindow)(App.object_0)).RemoveCallOutInsert(((MainWindow)(App.object_0)).frmBookmarks_, null);
+                ((MainWindow)(App.object_0)).Progress_Close(((MainWindow)(App.object_0)).frmBookmarks_0, null);
                 
             }
 			catch (Exception ex)
@@ -237,7 +237,7 @@ namespace AdvancedPDFEditor.Views
                 // Action is set before the main window is told to remove the dialog, because the
                 // main window reads the outcome and then closes it.
                 _BookmarkAction = eBookmarkAction.Add;
-                ((MainWindow)(App.object_0)).RemoveCallOutInsert(((MainWindow)(App.object_0)).frmBookmarks_, null);                
+                ((MainWindow)(App.object_0)).Progress_Close(((MainWindow)(App.object_0)).frmBookmarks_0, null);                
             }
             catch (Exception ex)
             {

@@ -77,7 +77,7 @@ namespace AdvancedPDFEditor.Views
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             // Unlike the other buttons, this handler has no try/catch and sends no tracking event.
-            App.object_0.method_24(App.object_0.frmClose_0, null);
+            App.object_0.Progress_Close(App.object_0.frmClose_0, null);
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace AdvancedPDFEditor.Views
             {
                 // The current tab is closed before this dialog is dismissed.
                 App.object_0.oHeader.method_3(false);
-                App.object_0.method_24(App.object_0.frmClose_0, null);
+                App.object_0.Progress_Close(App.object_0.frmClose_0, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseCurrentTabBtn.ToString(), cTrackingParameters.eProductName.MainCloseWindow.ToString(), firePixel: true);
             }
             catch (Exception ex)

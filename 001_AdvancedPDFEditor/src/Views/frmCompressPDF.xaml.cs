@@ -37,8 +37,8 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 txtHeader.Text = cResourceManager.GetString("IDS_COMPRESSCONVERT");
-                ((MainWindow)App.Current).IsApply = false;
-                ((MainWindow)App.Current).eCompressLevel = eCompressLevel.Medium;
+                ((MainWindow)App.object_0).VeUfyiYptTV = false;
+                ((MainWindow)App.object_0).eCompressLevel_0 = eCompressLevel.Medium;
                 object ImageSourceRes = null;
 
                 if (ImgHigh != null)
@@ -89,17 +89,17 @@ namespace AdvancedPDFEditor.Views
                 txtOutputPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 _OutputFolder = txtOutputPath.Text;
 
-                txtPdfName.Text = System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.smethod_126().GetFilePath());
+                txtPdfName.Text = System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.smethod_126().method_2());
                 pDfViewerCtrl = cGlobalSettings.smethod_126();
                 ms = new MemoryStream();
-                if (!pDfViewerCtrl.isPwdProtected)
-                    loadedDoc = new PdfLoadedDocument(pDfViewerCtrl.GetFilePath());
+                if (!pDfViewerCtrl.bool_0)
+                    loadedDoc = new PdfLoadedDocument(pDfViewerCtrl.method_2());
                 else
-                    loadedDoc = new PdfLoadedDocument(pDfViewerCtrl.GetFilePath(), pDfViewerCtrl.szPassword);
+                    loadedDoc = new PdfLoadedDocument(pDfViewerCtrl.method_2(), pDfViewerCtrl.string_1);
 
                 loadedDoc.Save(ms);
                 _PdfSize = ms.ToArray().Length / 1024f;
-                txtPdfSize.Text = ((MainWindow)App.Current).GetFormattedFileSize(_PdfSize.ToString());
+                txtPdfSize.Text = ((MainWindow)App.object_0).method_29(_PdfSize.ToString());
 
             }
             catch (Exception ex)
@@ -198,7 +198,7 @@ namespace AdvancedPDFEditor.Views
         }
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            if (((MainWindow)App.Current).IsApply)
+            if (((MainWindow)App.object_0).VeUfyiYptTV)
             {
                 this.stkRightPanel.Visibility = Visibility.Visible;
                 this.stkRightPanelDetail.Visibility = Visibility.Collapsed;
@@ -207,10 +207,10 @@ namespace AdvancedPDFEditor.Views
                 btnApply.Visibility = Visibility.Visible;
                 btnOpen.Visibility = Visibility.Collapsed;
                 btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL");
-                ((MainWindow)App.Current).IsApply = false;
+                ((MainWindow)App.object_0).VeUfyiYptTV = false;
             }
             else
-                ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).frmCompressPDF);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmCompressPDF_0);
         }
         private void ImgHigh_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
@@ -230,7 +230,7 @@ namespace AdvancedPDFEditor.Views
                         ImgLow.Tag = "0";
                         ImgMedium.Tag = "0";
                     }
-                    ((MainWindow)App.Current).eCompressLevel = eCompressLevel.High;
+                    ((MainWindow)App.object_0).eCompressLevel_0 = eCompressLevel.High;
                 }
             }
             catch (Exception ex)
@@ -259,7 +259,7 @@ namespace AdvancedPDFEditor.Views
                         ImgLow.Tag = "0";
                         ImgHigh.Tag = "0";
                     }
-                    ((MainWindow)App.Current).eCompressLevel = eCompressLevel.Medium;
+                    ((MainWindow)App.object_0).eCompressLevel_0 = eCompressLevel.Medium;
                 }
             }
             catch (Exception ex)
@@ -288,7 +288,7 @@ namespace AdvancedPDFEditor.Views
                         ImgMedium.Tag = "0";
                         ImgHigh.Tag = "0";
                     }
-                    ((MainWindow)App.Current).eCompressLevel = eCompressLevel.Low;
+                    ((MainWindow)App.object_0).eCompressLevel_0 = eCompressLevel.Low;
                 }
             }
             catch (Exception ex)
@@ -349,20 +349,20 @@ namespace AdvancedPDFEditor.Views
             float __pdfSize = 0;
             try
             {
-                if (!String.IsNullOrEmpty(((MainWindow)App.Current).frmCompressPDF.txtOutputPath.Text.Trim()))
+                if (!String.IsNullOrEmpty(((MainWindow)App.object_0).frmCompressPDF_0.txtOutputPath.Text.Trim()))
                 {
                     LoadActionConvertWindow(eActionConvert.Compress);
 
                     PdfLoadedDocument __pdfLoadedDocument = null;
                     await Task.Run(() =>
                     {
-                        __pdfLoadedDocument = PDFActionManager.smethod_1().CompressPdf(((MainWindow)App.Current).eCompressLevel);
+                        __pdfLoadedDocument = PDFActionManager.smethod_1().CompressPdf(((MainWindow)App.object_0).eCompressLevel_0);
                         if (__pdfLoadedDocument != null)
                         {
                             ((DispatcherObject)App.Current).Dispatcher.Invoke(delegate
                             {
-                                this._OutputFile = System.IO.Path.Combine(((MainWindow)App.Current).frmCompressPDF.txtOutputPath.Text.Trim(),
-                                                        System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.smethod_126().GetFilePath()) + "Compress_" + Timestamp + ".Pdf");
+                                this._OutputFile = System.IO.Path.Combine(((MainWindow)App.object_0).frmCompressPDF_0.txtOutputPath.Text.Trim(),
+                                                        System.IO.Path.GetFileNameWithoutExtension(cGlobalSettings.smethod_126().method_2()) + "Compress_" + Timestamp + ".Pdf");
                             });
 
                             var pages = __pdfLoadedDocument.Pages;
@@ -406,7 +406,7 @@ namespace AdvancedPDFEditor.Views
 
                     if (__pdfLoadedDocument != null)
                     {
-                        ((MainWindow)App.Current).frmCompressPDF.IsEnabled = true;
+                        ((MainWindow)App.object_0).frmCompressPDF_0.IsEnabled = true;
                         this.txtOutputFolder.Visibility = Visibility.Collapsed;
                         this.stkOutputFolder.Visibility = Visibility.Collapsed;
                         
@@ -417,7 +417,7 @@ namespace AdvancedPDFEditor.Views
                         btnOpen.Visibility = Visibility.Visible;
 
                         btnCancel.Content = cResourceManager.GetString("IDS_BTN_STARTOVER");
-                        int ImageClick = (int)((MainWindow)App.Current).eCompressLevel;
+                        int ImageClick = (int)((MainWindow)App.object_0).eCompressLevel_0;
                         switch (ImageClick)
                         {
                             case 0:
@@ -435,17 +435,17 @@ namespace AdvancedPDFEditor.Views
                         }
 
                         txtOrgsize.Text = this.txtPdfSize.Text.Trim();
-                        txtCurrentsize.Text = ((MainWindow)App.Current).GetFormattedFileSize(__pdfSize.ToString());
+                        txtCurrentsize.Text = ((MainWindow)App.object_0).method_29(__pdfSize.ToString());
                         float _percentage = (_PdfSize - __pdfSize) / _PdfSize;
 
                         txtreduced.Text = (_percentage * 100).ToString("0.00") + "%";
-                        ((MainWindow)App.Current).IsApply = true;
+                        ((MainWindow)App.object_0).VeUfyiYptTV = true;
                         HideActionConvertWindow();
                     }
                 }
                 else
                 {
-                    ((MainWindow)App.Current).ShowMessageBox(cResourceManager.GetString("IDS_OUTPUTFOLDER_VALID"), (Window)App.Current, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_OUTPUTFOLDER_VALID"), (Window)App.object_0, false);
                 }
 
             }
@@ -453,7 +453,7 @@ namespace AdvancedPDFEditor.Views
             {
                 cGlobalSettings.cLogger_0.method_16("Compress:: Apply: ", ex);
                 HideActionConvertWindow();
-                ((MainWindow)App.Current).frmCompressPDF.IsEnabled = true;
+                ((MainWindow)App.object_0).frmCompressPDF_0.IsEnabled = true;
             }
             finally
             {
@@ -467,20 +467,20 @@ namespace AdvancedPDFEditor.Views
         #region
         internal void LoadActionConvertWindow(eActionConvert _ConvertAction)
         {
-            if (((MainWindow)App.Current).NagConvertProgress != null)
-                ((MainWindow)App.Current).NagConvertProgress = null;
+            if (((MainWindow)App.object_0).nagConvertProgress_0 != null)
+                ((MainWindow)App.object_0).nagConvertProgress_0 = null;
 
-            ((MainWindow)App.Current).NagConvertProgress = new NagConvertProgress(_ConvertAction);
-            ((MainWindow)App.Current).frmCompressPDF.IsEnabled = false;
-            ((MainWindow)App.Current).NagConvertProgress.Owner = ((MainWindow)App.Current).frmCompressPDF;
-            ((MainWindow)App.Current).frmCompressPDF.Opacity = 0.8;
-            ((MainWindow)App.Current).NagConvertProgress.ShowInTaskbar = false;
-            ((MainWindow)App.Current).NagConvertProgress.Show();
+            ((MainWindow)App.object_0).nagConvertProgress_0 = new NagConvertProgress(_ConvertAction);
+            ((MainWindow)App.object_0).frmCompressPDF_0.IsEnabled = false;
+            ((MainWindow)App.object_0).nagConvertProgress_0.Owner = ((MainWindow)App.object_0).frmCompressPDF_0;
+            ((MainWindow)App.object_0).frmCompressPDF_0.Opacity = 0.8;
+            ((MainWindow)App.object_0).nagConvertProgress_0.ShowInTaskbar = false;
+            ((MainWindow)App.object_0).nagConvertProgress_0.Show();
         }
 
         internal void HideActionConvertWindow()
         {
-            ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).NagConvertProgress, ((MainWindow)App.Current).frmCompressPDF);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).nagConvertProgress_0, ((MainWindow)App.object_0).frmCompressPDF_0);
         }
         #endregion
 
@@ -488,9 +488,9 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).frmCompressPDF);
-                ((MainWindow)App.Current).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
-                App.object_0.oDocumentViewer.OpenDocument(_OutputFile);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmCompressPDF_0);
+                ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
+                App.glEnOxfulL.FfafIhnHwLD.method_19(_OutputFile);
             }
             catch (Exception ex)
             {
@@ -500,7 +500,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.Current).CloseChildWindow(((MainWindow)App.Current).frmCompressPDF);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmCompressPDF_0);
         }
     }
 

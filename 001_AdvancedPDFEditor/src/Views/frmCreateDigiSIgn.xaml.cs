@@ -360,7 +360,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmCreateDigiSIgn_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmCreateDigiSIgn_0, null);
             }
             catch (Exception ex)
             {
@@ -387,7 +387,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmCreateDigiSIgn_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmCreateDigiSIgn_0, null);
             }
             catch (Exception ex)
             {
@@ -417,7 +417,7 @@ namespace AdvancedPDFEditor.Views
                     ((MainWindow)App.object_0).gclass2_0 = null;
                     ((MainWindow)App.object_0).gclass2_0 = new GClass2();
                     ((MainWindow)App.object_0).gclass2_0.method_1(openFileDialog.FileName);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).gclass2_0, (Window)App.object_0, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).gclass2_0, (Window)App.object_0, true);
                 }
             }
             catch (Exception ex)
@@ -454,7 +454,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     cGlobalSettings.cDigitalSign_0.PermissionFlags = PdfCertificationFlags.ForbidChanges;
                 }
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmCreateDigiSIgn_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmCreateDigiSIgn_0, null);
                 if (!cGlobalSettings.bool_2)
                 {
                     ((UserControls.ucMain)((MainWindow)App.object_0).oMain).method_91(ucSingleThumbNailView, cGlobalSettings.point_0, cGlobalSettings.x509Certificate2_1, true);
@@ -586,7 +586,7 @@ namespace AdvancedPDFEditor.Views
                     {
                         ((MainWindow)App.object_0).gclass2_0 = new GClass2();
                         ((MainWindow)App.object_0).gclass2_0.method_1(certClass.Path);
-                        ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).gclass2_0, (Window)App.object_0, true);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).gclass2_0, (Window)App.object_0, true);
                     }
                 }
                 else
@@ -678,7 +678,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 ((MainWindow)App.object_0).frmPermissionInfo_0 = new frmPermissionInfo();
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmPermissionInfo_0, (Window)App.object_0, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmPermissionInfo_0, (Window)App.object_0, true);
             }
             catch (Exception ex)
             {
@@ -717,7 +717,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 ((MainWindow)App.object_0).frmCertInfo_0 = new frmCertInfo();
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmCertInfo_0, (Window)App.object_0, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCertInfo_0, (Window)App.object_0, true);
             }
             catch (Exception ex)
             {

@@ -280,7 +280,7 @@ namespace AdvancedPDFEditor.Views
             if (rdoSplitGroup.IsChecked == true && IsValidSplitGroup())
             {
                 var MainWindow = ((MainWindow)App.object_0);
-                MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                 int intgroup = Convert.ToInt16(txtGroupPage.Text.Trim());
                 PDFActionManager.smethod_1().SpiltPdfviaGroup(intgroup);
             }
@@ -332,13 +332,13 @@ namespace AdvancedPDFEditor.Views
                 if (this.method_0() != list.Count)
                 {
                     var MainWindow = ((MainWindow)App.object_0);
-                    MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                    MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                     PDFActionManager.smethod_1().SplitviaCustomPages(list);
                 }
                 else
                 {
                     var MainWindow = ((MainWindow)App.object_0);
-                    MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                    MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                     MainWindow.method_34(cResourceManager.GetString("IDS_ATLEAST_ONEPAGE_SPLIT"), (Window)App.object_0, false);
                 }
             }
@@ -351,7 +351,7 @@ namespace AdvancedPDFEditor.Views
             if (list != null)
             {
                 var MainWindow = ((MainWindow)App.object_0);
-                MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                 PDFActionManager.smethod_1().method_36(list);
             }
         }
@@ -371,7 +371,7 @@ namespace AdvancedPDFEditor.Views
                     cGlobalSettings.int_4--;
                 }
                 var MainWindow = ((MainWindow)App.object_0);
-                MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                 PDFActionManager.smethod_1().AddDuplicatePage(list);
             }
         }
@@ -386,13 +386,13 @@ namespace AdvancedPDFEditor.Views
                 if (method_0() == list.Count)
                 {
                     var MainWindow = ((MainWindow)App.object_0);
-                    MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                    MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                     MainWindow.method_34(cResourceManager.GetString("IDS_ATLEAST_ONEPAGE_REMOVE"), (Window)App.object_0, false);
                 }
                 else
                 {
                     var MainWindow = ((MainWindow)App.object_0);
-                    MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                    MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                     PDFActionManager.smethod_1().RemovePage(list);
                 }
 
@@ -409,7 +409,7 @@ namespace AdvancedPDFEditor.Views
                 if (list != null && list.Count > 0)
                 {
                     var MainWindow = ((MainWindow)App.object_0);
-                    MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                    MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                     PDFActionManager.smethod_1().ExtractRedactImages(list);
                 }
             }
@@ -421,7 +421,7 @@ namespace AdvancedPDFEditor.Views
             if (list != null)
             {
                 var MainWindow = ((MainWindow)App.object_0);
-                MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                 PDFActionManager.smethod_1().RemoveWaterMark(list);
             }
         }
@@ -432,7 +432,7 @@ namespace AdvancedPDFEditor.Views
             if (list != null)
             {
                 var MainWindow = ((MainWindow)App.object_0);
-                MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                 PDFActionManager.smethod_1().CropPdf(list);
                 // Crop mode is ended right after method_71, the same reset that Cancel performs.
                 MainWindow.cActionEdit_0.bCropPDF = false;
@@ -445,7 +445,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 var MainWindow = ((MainWindow)App.object_0);
-                MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+                MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
                 // Crop state is reset only when Cancel happens during a crop. Other processes
                 // leave eMainSubAction_0 as it is.
                 if (cGlobalSettings.smethod_126().eMainSubAction_0 == eMainSubAction.CropPdf)
@@ -467,7 +467,7 @@ namespace AdvancedPDFEditor.Views
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             var MainWindow = ((MainWindow)App.object_0);
-            MainWindow.method_24(MainWindow.frmCustomPageRangeSettings_0, null);
+            MainWindow.Progress_Close(MainWindow.frmCustomPageRangeSettings_0, null);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.CustomPageRangeSettingWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }
 

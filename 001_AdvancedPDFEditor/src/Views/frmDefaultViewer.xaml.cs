@@ -41,7 +41,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmDefaultViewer_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmDefaultViewer_0, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.PdfDefaultViewerWindow.ToString(), true, true, 0, eReminderEventType.Action1, eReminderOfType.APO);
                 new Thread(() =>
                 {
@@ -58,7 +58,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmDefaultViewer_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmDefaultViewer_0, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.PdfDefaultViewerWindow.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
             }
             catch (Exception ex)
@@ -71,7 +71,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmDefaultViewer_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmDefaultViewer_0, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.PdfDefaultViewerWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
             }
             catch (Exception ex)

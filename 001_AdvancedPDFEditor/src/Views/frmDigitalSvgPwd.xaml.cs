@@ -1,7 +1,5 @@
 using AdvancedPDFEditor.AppClasses;
-using AdvancedPDFEditor.Events;
 using AdvancedPDFEditor.Helper;
-using AdvancedPDFEditor.Views.DigitalSign;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -170,7 +168,7 @@ namespace AdvancedPDFEditor.Views
 				cGlobalSettings.IsCertificateSelected = true;
 
 				AdvancedPDFEditor.MainWindow mainWindow = App.object_0 as AdvancedPDFEditor.MainWindow;
-				frmCreateDigiSIgn createDigiSign = mainWindow.frmCreateDigiSIgn;
+				frmCreateDigiSIgn createDigiSign = mainWindow.frmCreateDigiSIgn_0;
 				int configValue = createDigiSign.SetConfigureGraphic();
 				if (createDigiSign.lstPfxData == null)
 				{

@@ -191,7 +191,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmDocumentPropeties_0, (Window)App.object_0);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmDocumentPropeties_0, (Window)App.object_0);
             }
             catch (System.Exception ex)
             {
@@ -323,7 +323,7 @@ namespace AdvancedPDFEditor.Views
         /// </summary>
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmDocumentPropeties_0, (Window)App.object_0);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmDocumentPropeties_0, (Window)App.object_0);
         }
 
         #endregion

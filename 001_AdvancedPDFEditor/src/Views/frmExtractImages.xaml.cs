@@ -20,7 +20,7 @@ namespace AdvancedPDFEditor.Views
         {
             this.InitializeComponent();
 
-            this.Owner = (App.Current as Window);
+            this.Owner = (App.object_0 as Window);
             this.ShowInTaskbar = false;
         } 
         #endregion

@@ -112,7 +112,7 @@ namespace AdvancedPDFEditor.Views
         private void AlreadyPurchasedPlan_Button_Click(object sender, RoutedEventArgs e)
         {
             Hide();
-            ((MainWindow)App.object_0).method_9(App.object_0);
+            ((MainWindow)App.object_0).Show_ActivationWithKey(App.object_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AlreadyPurchaseBtn.ToString(),
                cTrackingParameters.eProductName.FeatureProListNg.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
 

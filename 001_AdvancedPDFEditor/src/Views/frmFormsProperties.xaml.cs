@@ -243,13 +243,13 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                (App.object_0 as MainWindow).CloseLocalWindow((App.object_0 as MainWindow).FormsPropertiesWindow, App.object_0 as Window);
+                (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmFormsProperties_0, App.object_0 as Window);
                 if (this.FieldValue == eFormFields.Text)
-                    (App.object_0 as MainWindow).ActionForm.bText = false;
+                    (App.object_0 as MainWindow).cActionForm_0.bText = false;
                 if (this.FieldValue == eFormFields.List)
-                    (App.object_0 as MainWindow).ActionForm.bList = false;
+                    (App.object_0 as MainWindow).cActionForm_0.bList = false;
                 if (this.FieldValue == eFormFields.Combo)
-                    (App.object_0 as MainWindow).ActionForm.bCombo = false;
+                    (App.object_0 as MainWindow).cActionForm_0.bCombo = false;
 
             }
             catch (Exception ex)
@@ -277,7 +277,7 @@ namespace AdvancedPDFEditor.Views
 
         private void Window_Loaded_1(object sender, RoutedEventArgs e)
         {
-            (App.object_0 as MainWindow).CloseLocalWindow((App.object_0 as MainWindow).FormsPropertiesWindow, App.object_0 as Window);
+            (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmFormsProperties_0, App.object_0 as Window);
         }
 
         private void chkPasswordBox_Click(object sender, RoutedEventArgs e)
@@ -338,7 +338,7 @@ namespace AdvancedPDFEditor.Views
 
         private void ComboBox_ColorChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            if (App.object_0 != null && (App.object_0 as MainWindow).ActionForm != null)
+            if (App.object_0 != null && (App.object_0 as MainWindow).cActionForm_0 != null)
             {
                 ColorPickerPalette cmbFreeText = d as ColorPickerPalette;
                 if (cmbFreeText.Tag != null && cmbFreeText.Color != Colors.Transparent)
@@ -407,7 +407,7 @@ namespace AdvancedPDFEditor.Views
                     FreeBox = false;
             }
 
-            (App.object_0 as MainWindow).CloseLocalWindow((App.object_0 as MainWindow).FormsPropertiesWindow, App.object_0 as Window);
+            (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmFormsProperties_0, App.object_0 as Window);
 
         }
 
@@ -416,13 +416,13 @@ namespace AdvancedPDFEditor.Views
             try
             {
 
-                (App.object_0 as MainWindow).CloseLocalWindow((App.object_0 as MainWindow).FormsPropertiesWindow, App.object_0 as Window);
+                (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmFormsProperties_0, App.object_0 as Window);
                 if (this.FieldValue == eFormFields.Text)
-                    (App.object_0 as MainWindow).ActionForm.bText = false;
+                    (App.object_0 as MainWindow).cActionForm_0.bText = false;
                 if (this.FieldValue == eFormFields.List)
-                    (App.object_0 as MainWindow).ActionForm.bList = false;
+                    (App.object_0 as MainWindow).cActionForm_0.bList = false;
                 if (this.FieldValue == eFormFields.Combo)
-                    (App.object_0 as MainWindow).ActionForm.bCombo = false;
+                    (App.object_0 as MainWindow).cActionForm_0.bCombo = false;
 
             }
             catch (Exception ex)

@@ -126,7 +126,7 @@ namespace AdvancedPDFEditor.Views
                 thumbView = cGlobalSettings.smethod_126();
 
                 //Unload the Editable PDF from  Page Viwer
-                if (thumbView.intInsertNoOfPages >= 1)
+                if (thumbView.int_2 >= 1)
                 {
                     // When pages were inserted into this viewer earlier, its document is saved to
                     // memory and reloaded before the new insert. The version is read before
@@ -139,10 +139,10 @@ namespace AdvancedPDFEditor.Views
                         thumbView.singleThumbDocViewer.Unload();
 
                     #region Reset the PdfLoadedDocument to SingleViewQPdfViewer control
-                    if (!thumbView.isOpenProtectDoc)
+                    if (!thumbView.bool_0)
                         document = new PdfLoadedDocument(memoryStreamtemp);
                     else
-                        document = new PdfLoadedDocument(memoryStreamtemp, thumbView.password);
+                        document = new PdfLoadedDocument(memoryStreamtemp, thumbView.string_1);
                     // With incremental update off, later saves write the whole file instead of
                     // appending to the reloaded stream. The captured version keeps the PDF version
                     // it had before the reload.
@@ -152,11 +152,11 @@ namespace AdvancedPDFEditor.Views
                     // The dictionary entry must point at the reloaded document, not the one just
                     // unloaded. Resetting the counter skips this reload on the next OK unless it
                     // has risen again.
-                    cGlobalSettings.dictionary_0[thumbView.DocumentKey] = thumbView.singleThumbDocViewer.LoadedDocument;
-                    thumbView.intInsertNoOfPages = 0;
+                    cGlobalSettings.dictionary_0[thumbView.method_0()] = thumbView.singleThumbDocViewer.LoadedDocument;
+                    thumbView.int_2 = 0;
                     #endregion
                 }
-                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).insertFromPdfWindow, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmInsertFromPdf_0, null);
                 ((MainWindow)App.object_0).IsPageTabStripControlChanged();
 
                 pdfDocument = new PdfDocument();
@@ -198,7 +198,7 @@ namespace AdvancedPDFEditor.Views
                 PdfLoadedDocument loadedDoc = new PdfLoadedDocument(memoryStreaminsertpdf);
                 int intID = thumbView.TabItemID;
                 TabItemModel selectedTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == intID);
-                ((selectedTabItem.TabContentControl as ucSingleThumbNailView).InsertPagesFromDocument(selectedTabItem.PdfFullPath, loadedDoc));
+                ((selectedTabItem.TabContentControl as ucSingleThumbNailView).UpdatePanel(selectedTabItem.PdfFullPath, loadedDoc));
                 inputDoc = null;
                 // These branches treat Custom as "after page iCurrentPage", so a "before" choice
                 // becomes "after the previous page". With first and after, that page is 1. For a
@@ -409,7 +409,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).insertFromPdfWindow, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmInsertFromPdf_0, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.InsertFromPdfSettingWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)
@@ -420,7 +420,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).insertFromPdfWindow, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmInsertFromPdf_0, null);
             // Close is tracked with its own reminder event type, unlike Cancel.
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.InsertFromPdfSettingWindow.ToString(), true, true, 0, eReminderEventType.Close, eReminderOfType.APO);
         }

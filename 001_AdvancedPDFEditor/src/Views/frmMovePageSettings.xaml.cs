@@ -3,7 +3,6 @@ using AdvancedPDFEditor.ViewModel;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Parsing;
-using SyncIcons;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -145,7 +144,7 @@ namespace AdvancedPDFEditor.Views
                 // shows the message that IsValid set.
                 if (IsValid())
                 {
-                    ((MainWindow)App.object_0).ShowHideWindows(((MainWindow)App.object_0).frmMovePageSettings, null);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmMovePageSettings_0, null);
 
                     // The target page stays where it is as the anchor, so the first copy of it is
                     // dropped from the selection. Without this it would be removed from pageIndex
@@ -162,8 +161,8 @@ namespace AdvancedPDFEditor.Views
                     ucSingleThumbNail = cGlobalSettings.smethod_126();
                     // The password is passed only for a single document. The stream is the open
                     // tab's current content, so earlier unsaved edits are kept.
-                    loadedDocument = (!ucSingleThumbNail.isSingleDoc) ? new PdfLoadedDocument(ucSingleThumbNail.memoryStream) :
-                            new PdfLoadedDocument(ucSingleThumbNail.memoryStream, ucSingleThumbNail.Password);
+                    loadedDocument = (!ucSingleThumbNail.bool_0) ? new PdfLoadedDocument(ucSingleThumbNail.memoryStream) :
+                            new PdfLoadedDocument(ucSingleThumbNail.memoryStream, ucSingleThumbNail.string_1);
 
                     pageIndex = new List<int>();
 
@@ -227,7 +226,7 @@ namespace AdvancedPDFEditor.Views
 
                     var dataSelectedTabItems = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == ucSingleThumbNail.TabItemID);
 
-                    (dataSelectedTabItems.TabContentControl as ucSingleThumbNailView).UpdateFiles(dataSelectedTabItems.PdfFullPath, pdfLoadedDocument);
+                    (dataSelectedTabItems.TabContentControl as ucSingleThumbNailView).UpdatePanel(dataSelectedTabItems.PdfFullPath, pdfLoadedDocument);
 
                     // Move mode is set before regeneration so the regeneration runs with this mode
                     // in place. The OK click is tracked only on the success path.
@@ -447,7 +446,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).ShowHideWindows(((MainWindow)App.object_0).frmMovePageSettings, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmMovePageSettings_0, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString());
             }
             catch (Exception ex)
@@ -458,7 +457,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).ShowHideWindows(((MainWindow)App.object_0).frmMovePageSettings, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmMovePageSettings_0, null);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString(),
                 eventType: eReminderEventType.Close);
         }

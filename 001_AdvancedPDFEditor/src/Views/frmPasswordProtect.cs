@@ -179,7 +179,7 @@ namespace AdvancedPDFEditor.Views
                                     activeView.bool_0 = false;
                                     activeView.string_1 = string.Empty;
                                     pdfLoadedDocument.Save(activeView.method_2());
-                                    ((MainWindow)App.object_0).method_24(App.kwMnjaqlJr, (Window)App.object_0);
+                                    ((MainWindow)App.object_0).Progress_Close(App.kwMnjaqlJr, (Window)App.object_0);
                                 }
                             }
                         }
@@ -300,22 +300,22 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if (((MainWindow)App.object_0).method_44() != 0 || !cGlobalSettings.bool_24)
+                if (((MainWindow)App.object_0).GetProductStatus() != 0 || !cGlobalSettings.bool_24)
                 {
                     ucSingleThumbNailView ucSingleThumbNailView = cGlobalSettings.smethod_126();
                     if (ucSingleThumbNailView != null)
                     {
-                        ((MainWindow)App.object_0).method_24(App.kwMnjaqlJr, (Window)App.object_0);
+                        ((MainWindow)App.object_0).Progress_Close(App.kwMnjaqlJr, (Window)App.object_0);
                         ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0 = new frmSetPasswordWithRestriction();
                         ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0.Owner = (Window)App.object_0;
                         ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0.method_1(eSecurityAction.Unprotect);
                         ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0.Tag = ucSingleThumbNailView.TabItemID.ToString();
-                        ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, (Window)App.object_0, true);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, (Window)App.object_0, true);
                     }
                 }
                 else
                 {
-                    ((MainWindow)App.object_0).method_10((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_AdvancedSecurity.ToString());
+                    ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_AdvancedSecurity.ToString());
                 }
             }
             catch (Exception ex)

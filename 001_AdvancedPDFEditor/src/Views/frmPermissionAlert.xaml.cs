@@ -97,7 +97,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmPermissionAlert_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmPermissionAlert_0, null);
             }
             catch (Exception ex)
             {
@@ -125,7 +125,7 @@ namespace AdvancedPDFEditor.Views
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
 
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmPermissionAlert_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmPermissionAlert_0, null);
         }
 
         private void chkAlert_Click(object sender, RoutedEventArgs e)

@@ -45,7 +45,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 ((MainWindow)App.object_0).frmWait_0 = new frmWait("Preview Loaded, Please Wait...", null);
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
                 ((MainWindow)App.object_0).IsEnabled = false;
 
                 SetDefaultValues();
@@ -69,13 +69,13 @@ namespace AdvancedPDFEditor.Views
                 lblHeader.Text = string.Format("Total: {0} sheet of paper", _ucSingleThumbNailView.singleThumbDocViewer.PageCount);
                 txtTotalPages.Text = Convert.ToString(_ucSingleThumbNailView.singleThumbDocViewer.PageCount);
                 lblTotalPage.Text = Convert.ToString(_ucSingleThumbNailView.singleThumbDocViewer.PageCount);
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                 ((MainWindow)App.object_0).IsEnabled = true;
             }
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: Window_Loaded: ", ex, true);
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                 ((MainWindow)App.object_0).IsEnabled = true;
             }
         }
@@ -87,10 +87,10 @@ namespace AdvancedPDFEditor.Views
             {
 
 
-                var pdfDir = Path.GetDirectoryName(_ucSingleThumbNailView.SetDocument());
-                var pdfFileNameWithoutExt = Path.GetFileNameWithoutExtension(_ucSingleThumbNailView.SetDocument());
+                var pdfDir = Path.GetDirectoryName(_ucSingleThumbNailView.method_2());
+                var pdfFileNameWithoutExt = Path.GetFileNameWithoutExtension(_ucSingleThumbNailView.method_2());
                 Greyed = Path.Combine(pdfDir, pdfFileNameWithoutExt + "_grey.pdf");
-                using (Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document(_ucSingleThumbNailView.SetDocument()))
+                using (Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document(_ucSingleThumbNailView.method_2()))
                 {
                     Aspose.Pdf.RgbToDeviceGrayConversionStrategy grayConversionStrategy = new Aspose.Pdf.RgbToDeviceGrayConversionStrategy();
                     for (int iPage = FromPage; iPage <= ToPage; iPage++)
@@ -120,22 +120,22 @@ namespace AdvancedPDFEditor.Views
                 _printPreview = new PrintPreview();
 
                 //Set orientation
-                _printPreview.PageOrientation = new AppClasses.Orientation();               
-                _printPreview.PageOrientation.Auto = false;
-                _printPreview.PageOrientation.Portrait = true;
-                _printPreview.PageOrientation.Landscape = false;
+                _printPreview.Orientation = new AppClasses.Orientation();               
+                _printPreview.Orientation.Auto = false;
+                _printPreview.Orientation.Portrait = true;
+                _printPreview.Orientation.Landscape = false;
 
                 //Set color
-                _printPreview.Color = new AppClasses.ColorType();
-                _printPreview.Color.GrayScale = true;
-                _printPreview.Color.FullColor = false;
+                _printPreview.ColorType = new AppClasses.ColorType();
+                _printPreview.ColorType.GrayScale = true;
+                _printPreview.ColorType.FullColor = false;
 
                 //Set scale
                 _printPreview.ScaleMode = new AppClasses.ScaleMode();
-                _printPreview.ScaleMode.FitToPaper = true;
+                _printPreview.ScaleMode.AutoRotateAndCenter = true;
                 _printPreview.ScaleMode.IsDefault = false;
-                _printPreview.ScaleMode.CustomScale = false;
-                _printPreview.ScaleMode.CustomScaleValue = 100;
+                _printPreview.ScaleMode.UserDefined = false;
+                _printPreview.ScaleMode.PercentageToScale = 100;
 
                 //Set margin
                 _printPreview.Margin = new AppClasses.Margin();
@@ -148,7 +148,7 @@ namespace AdvancedPDFEditor.Views
                 _printPreview.Copies = 1;
 
                 //Set page size
-                _printPreview.PrintPageSize = PdfPageSize.A4;
+                _printPreview.PageSize = PdfPageSize.A4;
             }
             catch (Exception ex)
             {
@@ -174,8 +174,8 @@ namespace AdvancedPDFEditor.Views
 
                 #region Load source PDF
 
-                if (!printPreview.Color.GrayScale)
-                    loadedDocument = new PdfLoadedDocument(thumbNailView.SetDocument());
+                if (!printPreview.ColorType.GrayScale)
+                    loadedDocument = new PdfLoadedDocument(thumbNailView.method_2());
                 else
                     loadedDocument = new PdfLoadedDocument(_StrTargetFile);
 
@@ -191,10 +191,10 @@ namespace AdvancedPDFEditor.Views
                 printDocument = new PdfDocument();
 
                 //Set document page size
-                printDocument.PageSettings.Size = printPreview.PrintPageSize;
+                printDocument.PageSettings.Size = printPreview.PageSize;
 
                 //Set document orientation
-                if (printPreview.PageOrientation.Auto || printPreview.PageOrientation.Portrait)
+                if (printPreview.Orientation.Auto || printPreview.Orientation.Portrait)
                     printDocument.PageSettings.Orientation = PdfPageOrientation.Portrait;
                 else
                     printDocument.PageSettings.Orientation = PdfPageOrientation.Landscape;
@@ -204,11 +204,11 @@ namespace AdvancedPDFEditor.Views
                 printDocument.PageSettings.Margins.All = 0;
 
                 //Set custom scale
-                if (printPreview.ScaleMode.CustomScale)
+                if (printPreview.ScaleMode.UserDefined)
                 {
-                    _StrechingFactor = printDocument.PageSettings.Size.Width * printPreview.ScaleMode.CustomScaleValue / 100;
+                    _StrechingFactor = printDocument.PageSettings.Size.Width * printPreview.ScaleMode.PercentageToScale / 100;
                     float _StrechingFactor1;
-                    _StrechingFactor1 = (int)printDocument.PageSettings.Size.Height * printPreview.ScaleMode.CustomScaleValue / 100;
+                    _StrechingFactor1 = (int)printDocument.PageSettings.Size.Height * printPreview.ScaleMode.PercentageToScale / 100;
                     printDocument.PageSettings.Size = new System.Drawing.SizeF(_StrechingFactor, _StrechingFactor1);
                 }
 
@@ -256,8 +256,8 @@ namespace AdvancedPDFEditor.Views
                                 previewDocview.ZoomMode = ZoomMode.FitPage;
 
                             _printPreview.ScaleMode.IsDefault = true;
-                            _printPreview.ScaleMode.FitToPaper = false;
-                            _printPreview.ScaleMode.CustomScale = false;
+                            _printPreview.ScaleMode.AutoRotateAndCenter = false;
+                            _printPreview.ScaleMode.UserDefined = false;
                             break;
 
                         case 1:
@@ -265,8 +265,8 @@ namespace AdvancedPDFEditor.Views
                                 previewDocview.ZoomMode = ZoomMode.FitWidth;
 
                             _printPreview.ScaleMode.IsDefault = false;
-                            _printPreview.ScaleMode.FitToPaper = true;
-                            _printPreview.ScaleMode.CustomScale = false;
+                            _printPreview.ScaleMode.AutoRotateAndCenter = true;
+                            _printPreview.ScaleMode.UserDefined = false;
                             break;
 
                         default:
@@ -274,8 +274,8 @@ namespace AdvancedPDFEditor.Views
                                 previewDocview.ZoomMode = ZoomMode.FitPage;
 
                             _printPreview.ScaleMode.IsDefault = false;
-                            _printPreview.ScaleMode.FitToPaper = false;
-                            _printPreview.ScaleMode.CustomScale = true;
+                            _printPreview.ScaleMode.AutoRotateAndCenter = false;
+                            _printPreview.ScaleMode.UserDefined = true;
                             CustomScaleNumericUpDown.Visibility = Visibility.Visible;
                             break;
                     }
@@ -299,96 +299,96 @@ namespace AdvancedPDFEditor.Views
                     switch (sizeComboBox.SelectedIndex)
                     {
                         case 0:
-                            _printPreview.PrintPageSize = PdfPageSize.A0;
+                            _printPreview.PageSize = PdfPageSize.A0;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 1:
-                            _printPreview.PrintPageSize = PdfPageSize.A1;
+                            _printPreview.PageSize = PdfPageSize.A1;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 2:
-                            _printPreview.PrintPageSize = PdfPageSize.A2;
+                            _printPreview.PageSize = PdfPageSize.A2;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 3:
-                            _printPreview.PrintPageSize = PdfPageSize.A3;
+                            _printPreview.PageSize = PdfPageSize.A3;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 4:
-                            _printPreview.PrintPageSize = PdfPageSize.A4;
+                            _printPreview.PageSize = PdfPageSize.A4;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 5:
-                            _printPreview.PrintPageSize = PdfPageSize.A5;
+                            _printPreview.PageSize = PdfPageSize.A5;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 6:
-                            _printPreview.PrintPageSize = PdfPageSize.B0;
+                            _printPreview.PageSize = PdfPageSize.B0;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 7:
-                            _printPreview.PrintPageSize = PdfPageSize.B1;
+                            _printPreview.PageSize = PdfPageSize.B1;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 8:
-                            _printPreview.PrintPageSize = PdfPageSize.B2;
+                            _printPreview.PageSize = PdfPageSize.B2;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 9:
-                            _printPreview.PrintPageSize = PdfPageSize.B3;
+                            _printPreview.PageSize = PdfPageSize.B3;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 10:
-                            _printPreview.PrintPageSize = PdfPageSize.B4;
+                            _printPreview.PageSize = PdfPageSize.B4;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 11:
-                            _printPreview.PrintPageSize = PdfPageSize.Letter;
+                            _printPreview.PageSize = PdfPageSize.Letter;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 12:
-                            _printPreview.PrintPageSize = PdfPageSize.HalfLetter;
+                            _printPreview.PageSize = PdfPageSize.HalfLetter;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 13:
-                            _printPreview.PrintPageSize = PdfPageSize.Letter11x17;
+                            _printPreview.PageSize = PdfPageSize.Letter11x17;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 14:
-                            _printPreview.PrintPageSize = PdfPageSize.Legal;
+                            _printPreview.PageSize = PdfPageSize.Legal;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 15:
-                            _printPreview.PrintPageSize = PdfPageSize.Note;
+                            _printPreview.PageSize = PdfPageSize.Note;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 16:
-                            _printPreview.PrintPageSize = PdfPageSize.Flsa;
+                            _printPreview.PageSize = PdfPageSize.Flsa;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
 
                         case 17:
-                            _printPreview.PrintPageSize = PdfPageSize.Ledger;
+                            _printPreview.PageSize = PdfPageSize.Ledger;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
                         default:
-                            _printPreview.PrintPageSize = PdfPageSize.A4;
+                            _printPreview.PageSize = PdfPageSize.A4;
                             _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                             break;
                     }
@@ -446,13 +446,13 @@ namespace AdvancedPDFEditor.Views
         //Event is fired when user clicks close button
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmPrintPreview_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmPrintPreview_0, null);
         }
 
         //Event is fired when user clicks cancel
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmPrintPreview_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmPrintPreview_0, null);
         }
 
         //Event is fired when user clicks print
@@ -463,7 +463,7 @@ namespace AdvancedPDFEditor.Views
                 if (rdoRange.IsChecked == true && !IsValid())
                     return;
 
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmPrintPreview_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmPrintPreview_0, null);
 
                 if (rdoAll.IsChecked == true)
                 {
@@ -525,7 +525,7 @@ namespace AdvancedPDFEditor.Views
                     });
 
                 // Load the PDF document. 
-                if (printPreview.Color.GrayScale)
+                if (printPreview.ColorType.GrayScale)
                 {
                     //Render Print Document
                     try
@@ -539,7 +539,7 @@ namespace AdvancedPDFEditor.Views
                     loadedDocument = new PdfLoadedDocument(_StrTargetFile);
                 }
                 else
-                    loadedDocument = new PdfLoadedDocument(_ucSingleThumbNailView.SetDocument());
+                    loadedDocument = new PdfLoadedDocument(_ucSingleThumbNailView.method_2());
 
                     //Flatten pdf annotations
                     loadedDocument.FlattenAnnotations();
@@ -552,7 +552,7 @@ namespace AdvancedPDFEditor.Views
                     printDocument = new PdfDocument();
 
                     //Set print doc page size
-                    printDocument.PageSettings.Size = printPreview.PrintPageSize;
+                    printDocument.PageSettings.Size = printPreview.PageSize;
 
 
                     //Set all margins to 0
@@ -601,9 +601,9 @@ namespace AdvancedPDFEditor.Views
                 _pdfDocumentView = GetPrintDocument(oPreview);
 
                 //Set orientation
-                if (!oPreview.PageOrientation.Landscape)
+                if (!oPreview.Orientation.Landscape)
                 {
-                    if (oPreview.PageOrientation.Portrait)
+                    if (oPreview.Orientation.Portrait)
                         _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Portrait;
                     else
                         _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Auto;
@@ -615,12 +615,12 @@ namespace AdvancedPDFEditor.Views
                 //Set print size 
                 if (!oPreview.ScaleMode.IsDefault)
                 {
-                    if (oPreview.ScaleMode.FitToPaper)
+                    if (oPreview.ScaleMode.AutoRotateAndCenter)
                         _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.Fit;
                     else
                     {
                         _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.CustomScale;
-                        _pdfDocumentView.PrinterSettings.ScalePercentage = oPreview.ScaleMode.CustomScaleValue;
+                        _pdfDocumentView.PrinterSettings.ScalePercentage = oPreview.ScaleMode.PercentageToScale;
                     }
                 }
                 else
@@ -643,17 +643,17 @@ namespace AdvancedPDFEditor.Views
                 resolution = new PrinterResolution();
 
                 //Set print resolution
-                if (_ucSingleThumbNailView.radOptLow)
+                if (_ucSingleThumbNailView.bool_13)
                     resolution.Kind = PrinterResolutionKind.Low;
                 else
-                if (_ucSingleThumbNailView.radOptHigh)
+                if (_ucSingleThumbNailView.bool_14)
                     resolution.Kind = PrinterResolutionKind.High;
                 else
                     resolution.Kind = PrinterResolutionKind.Custom;
 
                 pageSettings.PrinterResolution = resolution;
 
-                if (oPreview.Color.FullColor)
+                if (oPreview.ColorType.FullColor)
                 {
                     if (pageSettings.PrinterSettings.SupportsColor)
                         pageSettings.Color = true;
@@ -774,13 +774,13 @@ namespace AdvancedPDFEditor.Views
                 {
                     if (ColorCombobox.SelectedIndex != 0)
                     {
-                        _printPreview.Color.FullColor = true;
-                        _printPreview.Color.GrayScale = false;
+                        _printPreview.ColorType.FullColor = true;
+                        _printPreview.ColorType.GrayScale = false;
                     }
                     else
                     {
-                        _printPreview.Color.FullColor = false;
-                        _printPreview.Color.GrayScale = true;
+                        _printPreview.ColorType.FullColor = false;
+                        _printPreview.ColorType.GrayScale = true;
                     }
 
                     //Reload print preview
@@ -804,22 +804,22 @@ namespace AdvancedPDFEditor.Views
                     {
                         if (layoutCombobox.SelectedIndex == 1)
                         {
-                            _printPreview.PageOrientation.Auto = false;
-                            _printPreview.PageOrientation.Portrait = true;
-                            _printPreview.PageOrientation.Landscape = false;
+                            _printPreview.Orientation.Auto = false;
+                            _printPreview.Orientation.Portrait = true;
+                            _printPreview.Orientation.Landscape = false;
                         }
                         else
                         {
-                            _printPreview.PageOrientation.Auto = false;
-                            _printPreview.PageOrientation.Portrait = false;
-                            _printPreview.PageOrientation.Landscape = true;
+                            _printPreview.Orientation.Auto = false;
+                            _printPreview.Orientation.Portrait = false;
+                            _printPreview.Orientation.Landscape = true;
                         }
                     }
                     else
                     {
-                        _printPreview.PageOrientation.Auto = true;
-                        _printPreview.PageOrientation.Portrait = false;
-                        _printPreview.PageOrientation.Landscape = false;
+                        _printPreview.Orientation.Auto = true;
+                        _printPreview.Orientation.Portrait = false;
+                        _printPreview.Orientation.Landscape = false;
                     }
 
                     //Reload print preview
@@ -837,7 +837,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                _printPreview.ScaleMode.CustomScaleValue = (float)CustomScaleNumericUpDown.Value.Value;
+                _printPreview.ScaleMode.PercentageToScale = (float)CustomScaleNumericUpDown.Value.Value;
 
                 //Reload print preview
                 ReloadDocument();
@@ -1056,7 +1056,7 @@ namespace AdvancedPDFEditor.Views
                 if (_ucSingleThumbNailView != null)
                 {
                     btnNext.IsEnabled = true;
-                    if (_printPreview.Color.GrayScale)
+                    if (_printPreview.ColorType.GrayScale)
                     {
                         await Task.Run(() => GreyConversionPreviousPage());
 
@@ -1095,7 +1095,7 @@ namespace AdvancedPDFEditor.Views
                 if (_ucSingleThumbNailView != null)
                 {
                     btnPrevious.IsEnabled = true;
-                    if (_printPreview.Color.GrayScale)
+                    if (_printPreview.ColorType.GrayScale)
                     {
                         await Task.Run(() => GreyConversionNextPage());
 

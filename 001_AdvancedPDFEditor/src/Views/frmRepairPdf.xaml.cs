@@ -5,9 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using AdvancedPDFEditor.AppClasses;
-using AdvancedPDFEditor.Models.AssetsData;
 using AdvancedPDFEditor.Views;
-using AdvancedPDFEditor.Models.Batch;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views
@@ -219,7 +217,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 stkNote.Visibility = System.Windows.Visibility.Collapsed;
-                enProductStatus = ((MainWindow)App.Current).GetProductVersion();
+                enProductStatus = ((MainWindow)App.object_0).GetProductStatus();
                 ContentMultilingual();
                 LoadOutputFolderComboBox();
                 DefaultRecords(bHomePageDefault);
@@ -254,19 +252,19 @@ namespace AdvancedPDFEditor.Views
         {
             dgRecords.ItemsSource = null;
             dgRecords.Items.Clear();
-            if (((MainWindow)App.Current).lstCRepair != null)
-                ((MainWindow)App.Current).lstCRepair.Clear();
-            ((MainWindow)App.Current).HideProcessingWindow(((MainWindow)App.Current).frmRepairPdf, null);
+            if (((MainWindow)App.object_0).observableCollection_2 != null)
+                ((MainWindow)App.object_0).observableCollection_2.Clear();
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmRepairPdf_0, null);
         }
 
         private void cbAddFolderInner_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             try
             {
-                cClientEnum.enProductStatus status = ((MainWindow)App.Current).GetProductVersion();
+                cClientEnum.enProductStatus status = ((MainWindow)App.object_0).GetProductStatus();
                 if (status == cClientEnum.enProductStatus.Trial && cGlobalSettings.blnRepair)
                 {
-                    ((MainWindow)App.Current).ShowUnlockWindow((Window)App.Current, cTrackingParameters.eNagName.UnlockFeatureNag_RepairPDF.ToString());
+                    ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_RepairPDF.ToString());
                     return;
                 }
 
@@ -281,7 +279,7 @@ namespace AdvancedPDFEditor.Views
                         AddRecords(strInputPaths);
                     else
                     {
-                        ((MainWindow)App.Current).ShowMessagebox(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.Current, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
                         return;
                     }
                 }
@@ -298,8 +296,8 @@ namespace AdvancedPDFEditor.Views
             bool bResult = true;
             try
             {
-                cClientEnum.enProductStatus status = ((MainWindow)App.Current).GetProductVersion();
-                if (!(status == cClientEnum.enProductStatus.Trial && cGlobalSettings.blnRepair && ((MainWindow)App.Current).lstCRepair != null && ((MainWindow)App.Current).lstCRepair.Count >= 1))
+                cClientEnum.enProductStatus status = ((MainWindow)App.object_0).GetProductStatus();
+                if (!(status == cClientEnum.enProductStatus.Trial && cGlobalSettings.blnRepair && ((MainWindow)App.object_0).observableCollection_2 != null && ((MainWindow)App.object_0).observableCollection_2.Count >= 1))
                 {
                     Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
                     dlg.CheckFileExists = true;
@@ -322,7 +320,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 else
                 {
-                    ((MainWindow)App.Current).ShowUnlockWindow((Window)App.Current, cTrackingParameters.eNagName.UnlockFeatureNag_RepairPDF.ToString());
+                    ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_RepairPDF.ToString());
                 }
             }
             catch (Exception ex)
@@ -336,7 +334,7 @@ namespace AdvancedPDFEditor.Views
             bool bExist = false;
             try
             {
-                AdvancedPDFEditor.AppClasses.cPdfDetails cPdfDetails = ((MainWindow)App.Current).lstCRepair.Where(x => x.filePath == strFilePath).FirstOrDefault();
+                AdvancedPDFEditor.AppClasses.cPdfDetails cPdfDetails = ((MainWindow)App.object_0).observableCollection_2.Where(x => x.filePath == strFilePath).FirstOrDefault();
                 if (cPdfDetails != null)
                     bExist = true;
             }
@@ -351,13 +349,13 @@ namespace AdvancedPDFEditor.Views
         {
             Open = cResourceManager.GetString("IDS_BTN_OPEN");
             cGlobalSettings.ReleaseMemory();
-            if (((MainWindow)App.Current).frmWait != null)
-                ((MainWindow)App.Current).frmWait = null;
-            ((MainWindow)App.Current).frmWait = new frmWait(cResourceManager.GetString("IDS_WAIT"));
-            ((MainWindow)App.Current).ShowPopupWindow(((MainWindow)App.Current).frmWait, (Window)App.Current, false);
+            if (((MainWindow)App.object_0).frmWait_0 != null)
+                ((MainWindow)App.object_0).frmWait_0 = null;
+            ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"));
+            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
 
-            if (((MainWindow)App.Current).lstCRepair == null)
-                ((MainWindow)App.Current).lstCRepair = new System.Collections.ObjectModel.ObservableCollection<AdvancedPDFEditor.AppClasses.cPdfDetails>();
+            if (((MainWindow)App.object_0).observableCollection_2 == null)
+                ((MainWindow)App.object_0).observableCollection_2 = new System.Collections.ObjectModel.ObservableCollection<AdvancedPDFEditor.AppClasses.cPdfDetails>();
             try
             {
                 foreach (var strFilePath in strFileNames)
@@ -373,34 +371,34 @@ namespace AdvancedPDFEditor.Views
                             cPdfDetails.bProtect = Visibility.Collapsed;
                             cPdfDetails.bEditable = true;
                             System.IO.FileInfo fileInfo = new System.IO.FileInfo(strFilePath);
-                            cPdfDetails.size = ((MainWindow)App.Current).GetFileSize(Convert.ToString((fileInfo.Length / 1024f)));
+                            cPdfDetails.size = ((MainWindow)App.object_0).method_29(Convert.ToString((fileInfo.Length / 1024f)));
                             if (enProductStatus != cClientEnum.enProductStatus.Trial)
-                                ((MainWindow)App.Current).lstCRepair.Add(cPdfDetails);
+                                ((MainWindow)App.object_0).observableCollection_2.Add(cPdfDetails);
                             else
                             {
-                            if (((MainWindow)App.Current).lstCRepair.Count < cGlobalSettings.smethod_122())
+                            if (((MainWindow)App.object_0).observableCollection_2.Count < cGlobalSettings.smethod_122())
                             {
-                                ((MainWindow)App.Current).lstCRepair.Add(cPdfDetails);
+                                ((MainWindow)App.object_0).observableCollection_2.Add(cPdfDetails);
                             }
                                 else
                                 {
                                     string strMessage = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.smethod_122());
-                                    ((MainWindow)App.Current).ShowMessagebox(strMessage, (Window)App.Current, false);
-                                ((MainWindow)App.Current).HideProcessingWindow(((MainWindow)App.Current).frmWait);
+                                    ((MainWindow)App.object_0).method_34(strMessage, (Window)App.object_0, false);
+                                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0);
                                 break;
                                 }
                             }
 
                     }
                 }
-                if (((MainWindow)App.Current).lstCRepair != null && ((MainWindow)App.Current).lstCRepair.Count > 0)
+                if (((MainWindow)App.object_0).observableCollection_2 != null && ((MainWindow)App.object_0).observableCollection_2.Count > 0)
                 {
                     DefaultRecords();
-                    dgRecords.ItemsSource = ((MainWindow)App.Current).lstCRepair;
+                    dgRecords.ItemsSource = ((MainWindow)App.object_0).observableCollection_2;
                     dgRecords.UpdateLayout();
                     EnableDisable();
                 }
-                ((MainWindow)App.Current).HideProcessingWindow(((MainWindow)App.Current).frmWait);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0);
             }
             catch (Exception ex)
             {
@@ -412,8 +410,8 @@ namespace AdvancedPDFEditor.Views
         {
             btnRepair.IsEnabled = true;
 
-            if (((MainWindow)App.Current).lstCRepair != null  && ((MainWindow)App.Current).lstCRepair.Count > 0)
-                ((MainWindow)App.Current).lstCRepair.Where(p => { p.ProcessStatus = eBatchDataProcessStatus.None; return true; }).ToList();
+            if (((MainWindow)App.object_0).observableCollection_2 != null  && ((MainWindow)App.object_0).observableCollection_2.Count > 0)
+                ((MainWindow)App.object_0).observableCollection_2.Where(p => { p.ProcessStatus = eBatchDataProcessStatus.None; return true; }).ToList();
         }
 
         private void btnRemoveAll_Click(object sender, RoutedEventArgs e)
@@ -422,7 +420,7 @@ namespace AdvancedPDFEditor.Views
             {
                 dgRecords.ItemsSource = null;
                 dgRecords.Items.Clear();
-                ((MainWindow)App.Current).lstCRepair.Clear();
+                ((MainWindow)App.object_0).observableCollection_2.Clear();
                 DefaultRecords(true);
             }
             catch (Exception ex)
@@ -460,13 +458,13 @@ namespace AdvancedPDFEditor.Views
                         btnRepair.IsEnabled = false;
                         grdBottomRow.IsEnabled = false;
                         grdfooter1.IsEnabled = false;
-                        ((MainWindow)App.Current).lstCRepair.Where(p => { p.bEditable = false; return true; }).ToList();
+                        ((MainWindow)App.object_0).observableCollection_2.Where(p => { p.bEditable = false; return true; }).ToList();
                     }
                     else
                     {
                         grdBottomRow.IsEnabled = true;
                         grdfooter1.IsEnabled = true;
-                        ((MainWindow)App.Current).lstCRepair.Where(p => { p.bEditable = true; return true; }).ToList();
+                        ((MainWindow)App.object_0).observableCollection_2.Where(p => { p.bEditable = true; return true; }).ToList();
                     }
                 }));
             }
@@ -480,7 +478,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                var lstPassword = ((MainWindow)App.Current).lstCRepair.Where(x => x.IsProtected == true && x.password == null).ToList();
+                var lstPassword = ((MainWindow)App.object_0).observableCollection_2.Where(x => x.IsProtected == true && x.password == null).ToList();
                 if (!(lstPassword.Count() > 0))
                 {
                     object cCurrentDocInfo = "RepairPDF";
@@ -490,7 +488,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 else
                 {
-                    ((MainWindow)App.Current).ShowMessagebox(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)App.Current, false);
+                    ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)App.object_0, false);
                     return;
                 }
             }
@@ -511,7 +509,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     bIsInputFolder = cbOutputFolder.SelectedIndex == (int)cClientEnum.eOutputFolder.Org;
                 }));
-                foreach (var cPdfDetails in ((MainWindow)App.Current).lstCRepair)
+                foreach (var cPdfDetails in ((MainWindow)App.object_0).observableCollection_2)
                 {
                     strOutputFolder = strSelectedOutputFolder;
                     if(bIsInputFolder)
@@ -519,7 +517,7 @@ namespace AdvancedPDFEditor.Views
                     cPdfDetails.CurrentProcess = eBatchProcess.RepairPDF;
                     cPdfDetails.ProcessStatus = eBatchDataProcessStatus.Waiting;
                     PDFRepair objPDFRepair = new PDFRepair();
-                        if (objPDFRepair.Approach4(cPdfDetails.filePath, ref strOutputFolder))
+                        if (objPDFRepair.RepairPDFFile(cPdfDetails.filePath, ref strOutputFolder))
                             cPdfDetails.ProcessStatus = eBatchDataProcessStatus.Complete;
                         else
                             cPdfDetails.ProcessStatus = eBatchDataProcessStatus.Failed;
@@ -533,17 +531,17 @@ namespace AdvancedPDFEditor.Views
                     {
                         ProcessEnabledDisabled(false);
                         BatchSummaryData objBatchSummaryData = new BatchSummaryData();
-                        objBatchSummaryData.OutPutConvertMode = eActionConvert;
-                        objBatchSummaryData.FailedCount = ((MainWindow)App.Current).lstCRepair.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
-                        objBatchSummaryData.SelectedFiles = ((MainWindow)App.Current).lstCRepair.Count;
-                        objBatchSummaryData.SuccesedCount = ((MainWindow)App.Current).lstCRepair.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
-                        objBatchSummaryData.CorruptCount = ((MainWindow)App.Current).lstCRepair.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
-                        objBatchSummaryData.SkippedCount = ((MainWindow)App.Current).lstCRepair.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
-                        objBatchSummaryData.bIsInputFolder = bIsInputFolder;
-                        objBatchSummaryData.OutPutFolder = System.IO.Path.GetDirectoryName(strOutputFolder);
+                        objBatchSummaryData.ActionConvert = eActionConvert;
+                        objBatchSummaryData.FailedFiles = ((MainWindow)App.object_0).observableCollection_2.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
+                        objBatchSummaryData.TotalFiles = ((MainWindow)App.object_0).observableCollection_2.Count;
+                        objBatchSummaryData.SuccessfulFiles = ((MainWindow)App.object_0).observableCollection_2.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
+                        objBatchSummaryData.ProtectedFiles = ((MainWindow)App.object_0).observableCollection_2.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
+                        objBatchSummaryData.SkippedFiles = ((MainWindow)App.object_0).observableCollection_2.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
+                        objBatchSummaryData.OutputSourceFolder = bIsInputFolder;
+                        objBatchSummaryData.OutputPath = System.IO.Path.GetDirectoryName(strOutputFolder);
                         BatchSummaryData summaryData = objBatchSummaryData;
                         cGlobalSettings.eBatchProcess_0 = eBatchProcess.RepairPDF;
-                        ((MainWindow)App.Current).ShowBatchProcessSummary(this, summaryData);
+                        ((MainWindow)App.object_0).ShowBatchProcessSummary(this, summaryData);
                     }
                     catch (Exception ex)
                     {
@@ -564,7 +562,7 @@ namespace AdvancedPDFEditor.Views
             List<string> lstPdfFilesPath = null;
             try
             {
-                cClientEnum.enProductStatus status = ((MainWindow)App.Current).GetProductVersion();
+                cClientEnum.enProductStatus status = ((MainWindow)App.object_0).GetProductStatus();
                 lstPdfFilesPath = new List<string>();
                 if (e.Data.GetDataPresent(DataFormats.FileDrop))
                 {
@@ -580,7 +578,7 @@ namespace AdvancedPDFEditor.Views
                     {
                         if (!(status == cClientEnum.enProductStatus.Trial && cGlobalSettings.blnRepair && lstPdfFilesPath.Count > 1))
                         {
-                            if (!(status == cClientEnum.enProductStatus.Trial && cGlobalSettings.blnRepair && ((MainWindow)App.Current).lstCRepair != null && ((MainWindow)App.Current).lstCRepair.Count >= 1))
+                            if (!(status == cClientEnum.enProductStatus.Trial && cGlobalSettings.blnRepair && ((MainWindow)App.object_0).observableCollection_2 != null && ((MainWindow)App.object_0).observableCollection_2.Count >= 1))
                             {
                                 strFileList = lstPdfFilesPath.ToArray();
                                 e.Effects = DragDropEffects.None;
@@ -588,17 +586,17 @@ namespace AdvancedPDFEditor.Views
                             }
                             else
                             {
-                                ((MainWindow)App.Current).ShowUnlockWindow((Window)App.Current, cTrackingParameters.eNagName.UnlockFeatureNag_RepairPDF.ToString());
+                                ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_RepairPDF.ToString());
                             }
                         }
                         else
                         {
-                            ((MainWindow)App.Current).ShowUnlockWindow((Window)App.Current, cTrackingParameters.eNagName.UnlockFeatureNag_RepairPDF.ToString());
+                            ((MainWindow)App.object_0).Show_UnlockProFeature((Window)App.object_0, cTrackingParameters.eNagName.UnlockFeatureNag_RepairPDF.ToString());
                         }
                     }
                     else
                     {
-                        ((MainWindow)App.Current).ShowMessagebox(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.Current, false);
+                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SELECT_ONLYPDF"), (Window)App.object_0, false);
                         return;
                     }
                 }
@@ -620,9 +618,9 @@ namespace AdvancedPDFEditor.Views
                     cPdfDetails objcPdfDetails = (cPdfDetails)ctrl.Tag;
                     if (objcPdfDetails != null)
                     {
-                        ((MainWindow)App.Current).frmBatchPassword = null;
-                        ((MainWindow)App.Current).frmBatchPassword = new frmBatchPassword(objcPdfDetails);
-                        ((MainWindow)App.Current).ShowPopupWindow(((MainWindow)App.Current).frmBatchPassword, null, true);
+                        ((MainWindow)App.object_0).frmBatchPassword_0 = null;
+                        ((MainWindow)App.object_0).frmBatchPassword_0 = new frmBatchPassword(objcPdfDetails);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
                     }
                     return;
                 }
@@ -643,8 +641,8 @@ namespace AdvancedPDFEditor.Views
                     cPdfDetails objcPdfDetails = (cPdfDetails)ctrl.Tag;
                     if (objcPdfDetails != null)
                     {
-                        ((MainWindow)App.Current).lstCRepair.Remove(objcPdfDetails);
-                        if (((MainWindow)App.Current).lstCRepair != null && ((MainWindow)App.Current).lstCRepair.Count <= 0)
+                        ((MainWindow)App.object_0).observableCollection_2.Remove(objcPdfDetails);
+                        if (((MainWindow)App.object_0).observableCollection_2 != null && ((MainWindow)App.object_0).observableCollection_2.Count <= 0)
                         {
                             dgRecords.ItemsSource = null;
                             dgRecords.Items.Clear();
@@ -662,7 +660,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnUpgradeNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.Current).TrackLButtonClick(cTrackingParameters.eNagName.UnlockFeatureNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+            ((MainWindow)App.object_0).method_56(cTrackingParameters.eNagName.UnlockFeatureNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
         }
 
         private void cbOutputFolder_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -727,7 +725,7 @@ namespace AdvancedPDFEditor.Views
             {
                 cPdfDetails objcPdfDetails = (cPdfDetails)ctrl.Tag;
                 if (objcPdfDetails != null)
-                    ((MainWindow)App.Current).OpenFile(objcPdfDetails.outPath);
+                    ((MainWindow)App.object_0).OpenFile(objcPdfDetails.outPath);
             }
         }
 
@@ -738,7 +736,7 @@ namespace AdvancedPDFEditor.Views
             {
                 cPdfDetails objcPdfDetails = (cPdfDetails)ctrl.Tag;
                 if (objcPdfDetails != null)
-                    ((MainWindow)App.Current).OpenFile(objcPdfDetails.outPath, true);
+                    ((MainWindow)App.object_0).OpenFile(objcPdfDetails.outPath, true);
             }
         }
         #endregion

@@ -95,7 +95,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                (App.Current as MainWindow).method_24((App.Current as MainWindow).frmSaveAsOther_0, (App.Current as Window));
+                (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmSaveAsOther_0, (App.object_0 as Window));
             }
             catch (Exception excp)
             {
@@ -171,16 +171,16 @@ namespace AdvancedPDFEditor.Views
                     
                     try
                     {
-                        (App.Current as MainWindow).method_24((App.Current as MainWindow).frmSaveAsOther_0, (App.Current as Window));
+                        (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmSaveAsOther_0, (App.object_0 as Window));
 
-                        if ((App.Current as MainWindow).nagConfirmation_0 != null)
+                        if ((App.object_0 as MainWindow).nagConfirmation_0 != null)
                         {
-                            (App.Current as MainWindow).nagConfirmation_0 = null;
+                            (App.object_0 as MainWindow).nagConfirmation_0 = null;
                         }
-                        (App.Current as MainWindow).nagConfirmation_0 = new Nags.NagConfirmation(oSelectedThumbnail.method_2(), eActionConvert.SavePDF);
-                        (App.Current as MainWindow).nagConfirmation_0.method_1(false);
-                        (App.Current as MainWindow).method_23((App.Current as MainWindow).nagConfirmation_0, (App.Current as Window), false);
-                        (App.Current as MainWindow).oMain.IsEnabled = true;
+                        (App.object_0 as MainWindow).nagConfirmation_0 = new Nags.NagConfirmation(oSelectedThumbnail.method_2(), eActionConvert.SavePDF);
+                        (App.object_0 as MainWindow).nagConfirmation_0.method_1(false);
+                        (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).nagConfirmation_0, (App.object_0 as Window), false);
+                        (App.object_0 as MainWindow).oMain.IsEnabled = true;
                     }
                     catch (Exception exp)
                     {
@@ -192,7 +192,7 @@ namespace AdvancedPDFEditor.Views
             catch (Exception exp)
             {
                 cGlobalSettings.cLogger_0.method_16("frmSaveasOther::BtnOK_Click:", exp);
-                (App.Current as MainWindow).method_34(cResourceManager.GetString("IDS_FILEINUSE"), (App.Current as Window));
+                (App.object_0 as MainWindow).method_34(cResourceManager.GetString("IDS_FILEINUSE"), (App.object_0 as Window));
             }
         }
 
@@ -200,7 +200,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                (App.Current as MainWindow).method_24((App.Current as MainWindow).frmSaveAsOther_0, (App.Current as Window));
+                (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmSaveAsOther_0, (App.object_0 as Window));
             }
             catch (Exception excp)
             {

@@ -449,8 +449,8 @@ namespace AdvancedPDFEditor.Views
                         ucSingleThumbNailView.singleThumbDocViewer.LoadedDocument.Security.EncryptionOptions = Syncfusion.Pdf.Security.PdfEncryptionOptions.EncryptAllContents;
                         ucSingleThumbNailView.singleThumbDocViewer.LoadedDocument.Save(ucSingleThumbNailView.method_2());
                         cGlobalSettings.dictionary_0[ucSingleThumbNailView.method_0()] = ucSingleThumbNailView.singleThumbDocViewer.LoadedDocument;
-                        ((MainWindow)App.object_0).method_49(ucSingleThumbNailView.method_2());
-                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, null);
+                        ((MainWindow)App.object_0).SetProtectUnprotectIcons(ucSingleThumbNailView.method_2());
+                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, null);
                         return;
                     }
 
@@ -469,8 +469,8 @@ namespace AdvancedPDFEditor.Views
                     ucSingleThumbNailView.singleThumbDocViewer.LoadedDocument.Save(ucSingleThumbNailView.method_2());
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SetPwdBtn.ToString(), cTrackingParameters.eProductName.PasswordProtectWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
 
-                    ((MainWindow)App.object_0).method_49(ucSingleThumbNailView.method_2());
-                    ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, null);
+                    ((MainWindow)App.object_0).SetProtectUnprotectIcons(ucSingleThumbNailView.method_2());
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, null);
 
                     // The permission alert appears only when this view holds a permission password
                     // and smethod_140() is false.
@@ -478,7 +478,7 @@ namespace AdvancedPDFEditor.Views
                     {
                         ((MainWindow)App.object_0).frmPermissionAlert_0 = null;
                         ((MainWindow)App.object_0).frmPermissionAlert_0 = new frmPermissionAlert();
-                        ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmPermissionAlert_0, null, true);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmPermissionAlert_0, null, true);
                     }
                 }
             }
@@ -531,7 +531,7 @@ namespace AdvancedPDFEditor.Views
         /// </summary>
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, null);
         }
 
         private void btnAction_Click(object sender, RoutedEventArgs e)
@@ -552,7 +552,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, null);
         }
 
         /// <summary>
@@ -668,7 +668,7 @@ namespace AdvancedPDFEditor.Views
         private void ImgCompatibleInfo_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             frmSecurityInfo frmSecurityInfo = new frmSecurityInfo();
-            ((MainWindow)App.object_0).method_23(frmSecurityInfo, (Window)App.object_0, true);
+            ((MainWindow)App.object_0).Show_Progress(frmSecurityInfo, (Window)App.object_0, true);
         }
 
         private void rdoEncryptDefault_Click(object sender, RoutedEventArgs e)

@@ -151,7 +151,7 @@ namespace AdvancedPDFEditor.Views
 			else
 				cGlobalSettings.smethod_96(false);
 
-			AppNotifier.Notifier.smethod_2(cGlobalSettings.smethod_95(), out bAdd);
+			AppNotifier.Notifier.UpdateOtherProductNotificationSettings(cGlobalSettings.smethod_95(), out bAdd);
 
 			if (((MainWindow)App.object_0).ucGeneralSettings_0.chkLaunchonSystemStartup.IsChecked == true)
 				cGlobalSettings.smethod_92(true);
@@ -241,7 +241,7 @@ namespace AdvancedPDFEditor.Views
 		/// </summary>
 		private void btnCancel_Click(object sender, RoutedEventArgs e)
 		{
-			((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSettings_0, null);
+			((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSettings_0, null);
 		}
 
 		private void zControl_Loaded(object sender, RoutedEventArgs e)
@@ -323,7 +323,7 @@ namespace AdvancedPDFEditor.Views
 
 		private void btnClose_Click(object sender, RoutedEventArgs e)
 		{
-			((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSettings_0, null);
+			((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSettings_0, null);
 
 		}
 
@@ -368,7 +368,7 @@ namespace AdvancedPDFEditor.Views
 			((MainWindow)App.object_0).ucGeneralSettings_0.method_7(out bShowOnAdvanceConfirmation);
 			((MainWindow)App.object_0).ucGeneralSettings_0.method_8(out bResetToDefaultOnExit);
 			// Called after smethod_94 has stored false for exit-on-close.
-			AppNotifier.Notifier.smethod_2(cGlobalSettings.smethod_95(), out bAddNotifier);
+			AppNotifier.Notifier.UpdateOtherProductNotificationSettings(cGlobalSettings.smethod_95(), out bAddNotifier);
 
 			// Replaces a null or empty stored password with string.Empty before it is passed to
 			// smethod_171.

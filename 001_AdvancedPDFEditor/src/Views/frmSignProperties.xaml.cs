@@ -61,7 +61,7 @@ namespace AdvancedPDFEditor.Views
                 else
                 {
                     Imageresource = Application.Current.MainWindow.TryFindResource("valid_signatureDrawingImage");
-                    AppFunctions.SetTextBlocInviewer(txtHeaderMsg, string.Format(cResourceManager.GetString("IDS_DigiSign_Valid"), Data.IssuerName), new SolidColorBrush(Color.FromRgb(0, 0, 0)), false, false, 15.0);
+                    AppFunctions.smethod_36(txtHeaderMsg, string.Format(cResourceManager.GetString("IDS_DigiSign_Valid"), Data.IssuerName), new SolidColorBrush(Color.FromRgb(0, 0, 0)), false, false, 15.0);
                     txtHeaderMsg.ToolTip = txtHeaderMsg.Text;
                 }
 
@@ -117,8 +117,8 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 this.parentWindow = Window.GetWindow(this);
-                if (!(((MainWindow)App.object_0).method_87(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.Root) || ((MainWindow)App.object_0).method_87(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.AuthRoot) || ((MainWindow)App.object_0).method_87(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.My)
-                    || ((MainWindow)App.object_0).method_87(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.TrustedPeople) || ((MainWindow)App.object_0).method_87(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.TrustedPublisher) || ((MainWindow)App.object_0).method_87(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.CertificateAuthority)))
+                if (!(((MainWindow)App.object_0).IsCheckforTrustedCert(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.Root) || ((MainWindow)App.object_0).IsCheckforTrustedCert(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.AuthRoot) || ((MainWindow)App.object_0).IsCheckforTrustedCert(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.My)
+                    || ((MainWindow)App.object_0).IsCheckforTrustedCert(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.TrustedPeople) || ((MainWindow)App.object_0).IsCheckforTrustedCert(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.TrustedPublisher) || ((MainWindow)App.object_0).IsCheckforTrustedCert(Data.Certificate, System.Security.Cryptography.X509Certificates.StoreName.CertificateAuthority)))
                 {
                     this.btnAdd.Visibility = Visibility.Visible;
                     this.txtMsgfeature2.Text = cResourceManager.GetString("IDS_DigiSign_Signer_INVALID");
@@ -143,7 +143,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSignProperties_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSignProperties_0, null);
             }
             catch (Exception ex)
             {
@@ -170,7 +170,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSignProperties_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSignProperties_0, null);
             }
             catch (Exception ex)
             {
@@ -223,7 +223,7 @@ namespace AdvancedPDFEditor.Views
             ((MainWindow)App.object_0).frmSignAdvancedProperty_0 = null;
             ((MainWindow)App.object_0).frmSignAdvancedProperty_0 = new frmSignAdvancedProperty();
             ((MainWindow)App.object_0).frmSignAdvancedProperty_0.Data = Data;
-            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmSignAdvancedProperty_0, (Window)App.object_0, true);
+            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmSignAdvancedProperty_0, (Window)App.object_0, true);
         }
 
         private void btnValidate_Click(object sender, RoutedEventArgs e)
@@ -235,7 +235,7 @@ namespace AdvancedPDFEditor.Views
 
                 ucSingleThumbNailView ucTemp = cGlobalSettings.smethod_126();
                 ((ucMain)((MainWindow)App.object_0).oMain).method_90(ucTemp);
-                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmSignProperties_0, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSignProperties_0, null);
 
                 if (((MainWindow)App.object_0).observableCollection_5 != null && ((MainWindow)App.object_0).observableCollection_5.Count > 0)
                     Data = ((MainWindow)App.object_0).observableCollection_5.Where(signature => signature.SignName == Data.SignName).FirstOrDefault();
@@ -243,7 +243,7 @@ namespace AdvancedPDFEditor.Views
                 ((MainWindow)App.object_0).frmSignProperties_0 = null;
                 ((MainWindow)App.object_0).frmSignProperties_0 = new frmSignProperties();
                 ((MainWindow)App.object_0).frmSignProperties_0.Data = Data;
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmSignProperties_0, (Window)App.object_0, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmSignProperties_0, (Window)App.object_0, true);
             }
             catch (Exception ex)
             {

@@ -40,7 +40,7 @@ namespace AdvancedPDFEditor.Views
                 if (Data.SignValid)
                 {
                     iconImageSource = (ImageSource)TelveVio.App.Current.MainWindow.TryFindResource("valid_signatureDrawingImage");
-                    AppFunctions.WriteContent(txtHeaderMsg, string.Format(cResourceManager.GetString("IDS_DigiSign_Valid"), Data.IssuerName), new SolidColorBrush(System.Windows.Media.Color.FromRgb(0, 0, 0)), false, false, 15);
+                    AppFunctions.smethod_36(txtHeaderMsg, string.Format(cResourceManager.GetString("IDS_DigiSign_Valid"), Data.IssuerName), new SolidColorBrush(System.Windows.Media.Color.FromRgb(0, 0, 0)), false, false, 15);
                     txtHeaderMsg.ToolTip = txtHeaderMsg.Text;
                 }
                 else
@@ -60,17 +60,17 @@ namespace AdvancedPDFEditor.Views
                     txtMsgfeature1.Text = cResourceManager.GetString("IDS_DigiSign_MSg1");
 
                 bool IsValidCertificate = false;
-                IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.Root);
+                IsValidCertificate = App.object_0.IsCheckforTrustedCert(Data.Certificate, StoreName.Root);
                 if (!IsValidCertificate)
-                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.AuthRoot);
+                    IsValidCertificate = App.object_0.IsCheckforTrustedCert(Data.Certificate, StoreName.AuthRoot);
                 if (!IsValidCertificate)
-                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.My);
+                    IsValidCertificate = App.object_0.IsCheckforTrustedCert(Data.Certificate, StoreName.My);
                 if (!IsValidCertificate)
-                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.TrustedPeople);
+                    IsValidCertificate = App.object_0.IsCheckforTrustedCert(Data.Certificate, StoreName.TrustedPeople);
                 if (!IsValidCertificate)
-                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.TrustedPublisher);
+                    IsValidCertificate = App.object_0.IsCheckforTrustedCert(Data.Certificate, StoreName.TrustedPublisher);
                 if (!IsValidCertificate)
-                    IsValidCertificate = App.object_0.FindCertificatesFromStore(Data.Certificate, StoreName.CertificateAuthority);
+                    IsValidCertificate = App.object_0.IsCheckforTrustedCert(Data.Certificate, StoreName.CertificateAuthority);
                 if (IsValidCertificate)
                     txtMsgfeature3.Text = cResourceManager.GetString("IDS_DigiSign_Signer_VALID");
                 else
@@ -128,7 +128,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
 
-                App.object_0.CloseChildWindow(App.object_0.objSignValidation, null);
+                App.object_0.Progress_Close(App.object_0.frmSignValidation_0, null);
             }
             catch (Exception ex)
             {
@@ -149,12 +149,12 @@ namespace AdvancedPDFEditor.Views
         }
         private void btnSignProperties_Click(object sender, RoutedEventArgs e)
         {
-            App.object_0.CloseChildWindow(App.object_0.objSignValidation, null);
+            App.object_0.Progress_Close(App.object_0.frmSignValidation_0, null);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.SignPropertyBtn.ToString(), cTrackingParameters.eProductName.DigitalSignValidateWindow.ToString());
-            App.object_0.objSignProperties = null;
-            App.object_0.objSignProperties = new frmSignProperties();
-            App.object_0.objSignProperties.Data = Data;
-            App.object_0.ShowChildWindow(App.object_0.objSignProperties, App.object_0, true);
+            App.object_0.frmSignProperties_0 = null;
+            App.object_0.frmSignProperties_0 = new frmSignProperties();
+            App.object_0.frmSignProperties_0.Data = Data;
+            App.object_0.Show_Progress(App.object_0.frmSignProperties_0, App.object_0, true);
         }
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
@@ -162,7 +162,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
 
-                App.object_0.CloseChildWindow(App.object_0.objSignValidation, null);
+                App.object_0.Progress_Close(App.object_0.frmSignValidation_0, null);
             }
             catch (Exception ex)
             {

@@ -27,17 +27,17 @@ namespace AdvancedPDFEditor.Views
         {
             this.InitializeComponent();
 
-            this.Owner = (App.Current as Window);
+            this.Owner = (App.object_0 as Window);
             this.ShowInTaskbar = false;
-            if (((Window)App.Current).WindowState != WindowState.Normal)
+            if (((Window)App.object_0).WindowState != WindowState.Normal)
             {
                 Left = 400;
                 Top = 140;
             }
             else
             {
-                Left = ((Window)App.Current).Left + 400;
-                Top = ((Window)App.Current).Top + 140;
+                Left = ((Window)App.object_0).Left + 400;
+                Top = ((Window)App.object_0).Top + 140;
             }
         }
 
@@ -58,14 +58,14 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if ((App.Current as MainWindow).signaturePanel_0 != null)
+                if ((App.object_0 as MainWindow).signaturePanel_0 != null)
                 {
-                    (App.Current as MainWindow).signaturePanel_0 = null;
+                    (App.object_0 as MainWindow).signaturePanel_0 = null;
                 }
-                (App.Current as MainWindow).signaturePanel_0 = new SignaturePanel();
-                (App.Current as MainWindow).signaturePanel_0.Owner = (App.Current as Window);
+                (App.object_0 as MainWindow).signaturePanel_0 = new SignaturePanel();
+                (App.object_0 as MainWindow).signaturePanel_0.Owner = (App.object_0 as Window);
 
-                (App.Current as MainWindow).method_23((App.Current as MainWindow).signaturePanel_0, null, true);
+                (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).signaturePanel_0, null, true);
             }
             catch (Exception exp)
             {
@@ -241,8 +241,8 @@ namespace AdvancedPDFEditor.Views
                 Image img = (sender as Image);
                 if (img.Tag != null)
                 {
-                    if ((App.Current as MainWindow).frmSignatureList_0 != null)
-                        (App.Current as MainWindow).frmSignatureList_0.Close();
+                    if ((App.object_0 as MainWindow).frmSignatureList_0 != null)
+                        (App.object_0 as MainWindow).frmSignatureList_0.Close();
 
                     SignDetails signDetailsObj = (SignDetails)img.Tag;
 

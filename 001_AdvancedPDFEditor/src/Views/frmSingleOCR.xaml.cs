@@ -308,7 +308,7 @@ namespace AdvancedPDFEditor.Views
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
+            ((MainWindow)App.Current.MainWindow).Progress_Close(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(),
                     cTrackingParameters.eProductName.OCRWindow.ToString(), true, true, 0, eReminderEventType.Close,
                     eReminderOfType.APO);
@@ -908,10 +908,10 @@ namespace AdvancedPDFEditor.Views
                 cPdfDetails pdfDetails = new cPdfDetails()
                 {
                     IsProtected = PDFActionManager.smethod_1().IsFilePasswordProtected(
-                        thumbNailView.filePath),
-                    filePath = thumbNailView.filePath,
-                    fileName = System.IO.Path.GetFileName(thumbNailView.filePath),
-                    password = thumbNailView.pdfPassword
+                        thumbNailView.method_2()),
+                    filePath = thumbNailView.method_2(),
+                    fileName = System.IO.Path.GetFileName(thumbNailView.method_2()),
+                    password = thumbNailView.string_1
                 };
 
                 // Controls belong to the UI thread, so their values are copied out through Invoke,
@@ -966,7 +966,7 @@ namespace AdvancedPDFEditor.Views
                             ((MainWindow)App.Current.MainWindow).frmWait_0 = new frmWait(cResourceManager.GetString(
                                 this, "IDS_OCR_PROGRESS"), null);
                             ((MainWindow)App.Current.MainWindow).frmWait_0.Topmost = true;
-                            ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmWait_0,
+                            ((MainWindow)App.Current.MainWindow).Show_Progress(((MainWindow)App.Current.MainWindow).frmWait_0,
                               (Window)App.Current.MainWindow);
                         }
                         catch (Exception ex)
@@ -1054,7 +1054,7 @@ namespace AdvancedPDFEditor.Views
                                 string st1 = Path.Combine(outPutFile, fileName);
                                 string FilenameInOutputFolder = ((ucMain)((MainWindow)(App.Current.MainWindow)).oMain).GetFileNameWhenfilealreadyexist(st1);
                                 string fName = Path.GetFileNameWithoutExtension(pdfDetails.filePath);
-                                IsOCR = PdfCreate.GetInstance().UsingPdfMagic(Path.Combine(outPutFile, (fName + ".docx")), FilenameInOutputFolder);
+                                IsOCR = PdfCreate.Instance.AsposeWordToPdfConvert(Path.Combine(outPutFile, (fName + ".docx")), FilenameInOutputFolder);
                                 // The rebuilt PDF opens in a tab like the searchable PDF, and on
                                 // success the edit panel is shown.
                                 ConvertEndProcess(IsOCR, FilenameInOutputFolder, "", true);
@@ -1098,11 +1098,11 @@ namespace AdvancedPDFEditor.Views
                                 {
                                     if (!string.IsNullOrEmpty(errorMessage))
                                         cGlobalSettings.cLogger_0.method_17("Error message:" + errorMessage, false);
-                                    ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
+                                    ((MainWindow)App.Current.MainWindow).Progress_Close(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
                                     ((MainWindow)App.Current.MainWindow).frmWait_0.Close();
                                     ConvertEndProcess_Inner(false);
                                     if (!string.IsNullOrEmpty(errorMessage))
-                                        ((MainWindow)App.Current.MainWindow).ShowMessageWindow(
+                                        ((MainWindow)App.Current.MainWindow).method_34(
                                             cResourceManager.GetString("IDS_CONVERT_ERROR"),
                                             (Window)App.Current.MainWindow, false);
                                 }
@@ -1269,7 +1269,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     try
                     {
-                        ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
+                        ((MainWindow)App.Current.MainWindow).Progress_Close(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
                         ConvertEndProcess_Inner(false);
                         // Non-PDF results get a confirmation prompt with the output path, while
                         // PDF results open directly in a tab.
@@ -1280,7 +1280,7 @@ namespace AdvancedPDFEditor.Views
                                 ((MainWindow)App.Current.MainWindow).nagConfirmation_0 = null;
                             ((MainWindow)App.Current.MainWindow).nagConfirmation_0 = new AdvancedPDFEditor.Nags.NagConfirmation(
                                 filepath, eActionConvert.OCR);
-                            ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).nagConfirmation_0,
+                            ((MainWindow)App.Current.MainWindow).Show_Progress(((MainWindow)App.Current.MainWindow).nagConfirmation_0,
                                         (Window)App.Current.MainWindow, true);
                         }
                         else
@@ -1316,10 +1316,10 @@ namespace AdvancedPDFEditor.Views
                             cGlobalSettings.cLogger_0.method_17("Error message:" + errorMessage, false);
                         if (((MainWindow)App.Current.MainWindow).frmWait_0 != null)
                             ((MainWindow)App.Current.MainWindow).frmWait_0.Close();
-                        ((MainWindow)App.Current.MainWindow).UpDownMsgWindow(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
+                        ((MainWindow)App.Current.MainWindow).Progress_Close(((MainWindow)App.Current.MainWindow).frmSingleOCR_0);
                         ConvertEndProcess_Inner(false);
                         if (!string.IsNullOrEmpty(errorMessage))
-                            ((MainWindow)App.Current.MainWindow).ShowMessageWindow(
+                            ((MainWindow)App.Current.MainWindow).method_34(
                                 cResourceManager.GetString("IDS_CONVERT_ERROR"),
                                 (Window)App.Current.MainWindow, false);
                     }

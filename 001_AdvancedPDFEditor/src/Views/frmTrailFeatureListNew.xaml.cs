@@ -187,7 +187,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrailFeatureListNewWindow);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmTrailFeatureListNew_0);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.TrialExpireNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Close, reminderofferType: eReminderOfType.APO);
             }
             catch (Exception ex)
@@ -200,13 +200,13 @@ namespace AdvancedPDFEditor.Views
         /// </summary>
         private void btnUpgrade_Click(object sender, RoutedEventArgs e)
         {            
-            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrailFeatureListNewWindow);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmTrailFeatureListNew_0);
             // Expired or registered users are reported as TrialExpireNag, users still in their
             // trial as freetrialpremiumfeatures.
             if ((cGlobalSettings.cRegDetails.smethod_5() || cGlobalSettings.cRegDetails.smethod_1()))
-                ((MainWindow)App.object_0).Upgrade_Event(cTrackingParameters.eNagName.TrialExpireNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+                ((MainWindow)App.object_0).method_56(cTrackingParameters.eNagName.TrialExpireNag.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
             else
-                ((MainWindow)App.object_0).Upgrade_Event(cTrackingParameters.eNagName.freetrialpremiumfeatures.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
+                ((MainWindow)App.object_0).method_56(cTrackingParameters.eNagName.freetrialpremiumfeatures.ToString(), cTrackingParameters.eNagActionType.UpgradeNow.ToString());
             // The product name is TrialExpireNg for both branches above.
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UpgradeNowBtn.ToString(), cTrackingParameters.eProductName.TrialExpireNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Action1, reminderofferType: eReminderOfType.APO);
         }
@@ -216,8 +216,8 @@ namespace AdvancedPDFEditor.Views
         /// </summary>
         private void btnAlreadyPurchase_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrailFeatureListNewWindow);
-            ((MainWindow)App.object_0).OpenActivationWindow((Window)App.object_0);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmTrailFeatureListNew_0);
+            ((MainWindow)App.object_0).Show_Activation((Window)App.object_0);
             
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AlreadyPurchaseBtn.ToString(), cTrackingParameters.eProductName.TrialExpireNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Action2, reminderofferType: eReminderOfType.APO);
         }

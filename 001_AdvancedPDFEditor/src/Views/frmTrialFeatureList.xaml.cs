@@ -249,7 +249,7 @@ namespace AdvancedPDFEditor.Views
 
         private void purchase_productbutton_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            ((MainWindow)App.Current).NavigateTo(((MainWindow)App.Current).frmTrailFeatureListNew, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmTrailFeatureListNew_0, null);
         }
     }
 }

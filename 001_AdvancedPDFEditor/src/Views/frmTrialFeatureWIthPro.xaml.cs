@@ -76,7 +76,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrialFeatureWithProWindow);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmTrialFeatureWIthPro_0);
                 // Sent only after the close succeeds; if closing throws, no close event is
                 // reported. DaysLeft is always 0 from this window.
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), firePixel: true, fireNagTracking: true, nagCounter: 0, remindereventType: eReminderEventType.Close, reminderofferType: eReminderOfType.APO);
@@ -94,7 +94,7 @@ namespace AdvancedPDFEditor.Views
         private void btnUpgrade_Click(object sender, RoutedEventArgs e)
         {
             
-            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrialFeatureWithProWindow);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmTrialFeatureWIthPro_0);
             // The window is already closed when the page opens; if opening throws, the tracking
             // event below is not sent and the exception leaves this handler.
             AppFunctions.smethod_1(clsUrls.AppendGC_All("https://www.pdfeditor.example/price/", false));
@@ -107,8 +107,8 @@ namespace AdvancedPDFEditor.Views
         /// </summary>      
         private void btnTryNow_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).CloseWindow(((MainWindow)App.object_0).TrialFeatureWithProWindow);
-            ((MainWindow)App.object_0).OpenActivationWindow((Window)App.object_0);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmTrialFeatureWIthPro_0);
+            ((MainWindow)App.object_0).Show_Activation((Window)App.object_0);
             // Reported with the same button type and Action2 as the activation button of the other
             // window; only the product name tells them apart.
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AlreadyPurchaseBtn.ToString(), cTrackingParameters.eProductName.TrailFeatureWithProNg.ToString(), true, true, nagCounter: 0, remindereventType: eReminderEventType.Action2, reminderofferType: eReminderOfType.APO);

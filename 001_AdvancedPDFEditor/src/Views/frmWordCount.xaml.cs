@@ -112,7 +112,7 @@ namespace AdvancedPDFEditor.Views
                         if (value > 0 && value <= 100)
                             progressBar.Value = value;
 
-                        ((MainWindow)App.object_0).WordCountWindow.txtWordCount.Text = status + " " + cResourceManager.GetString(@"IDS_GWN_WORDS");
+                        ((MainWindow)App.object_0).frmWordCount_0.txtWordCount.Text = status + " " + cResourceManager.GetString(@"IDS_GWN_WORDS");
                     }
                     catch (Exception ex)
                     {
@@ -201,7 +201,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).WordCountWindow, null);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWordCount_0, null);
                 // Tracking runs after the window is asked to close, with the Cancel button type
                 // and no reminder event.
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(), cTrackingParameters.eProductName.WordCountWindow.ToString(),
@@ -220,7 +220,7 @@ namespace AdvancedPDFEditor.Views
         /// <param name="e"></param>
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).CloseChildWindow(((MainWindow)App.object_0).WordCountWindow, null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWordCount_0, null);
             // Close is tracked with eReminderEventType.Close, while Cancel is tracked with None.
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.WordCountWindow.ToString(),
                                             true, true, 0, eReminderEventType.Close, eReminderOfType.APO);

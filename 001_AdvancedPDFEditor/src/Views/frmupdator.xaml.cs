@@ -153,7 +153,7 @@ namespace AdvancedPDFEditor.Views
                     // afterwards.
                     this.Dispatcher.Invoke(delegate
                     {
-                        ((MainWindow)App.Current).ShowCustomMessageDialog(strMessage, (Window)App.Current, false);
+                        ((MainWindow)App.object_0).method_34(strMessage, (Window)App.object_0, false);
                     });
 
                 }

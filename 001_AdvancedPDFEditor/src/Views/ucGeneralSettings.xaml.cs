@@ -117,7 +117,7 @@ namespace AdvancedPDFEditor.Views
                 bool bFlag;
                 // Keeps the notifier in line with the stored product-messages setting every time
                 // the page loads.
-                AppNotifier.Notifier.SetNotifierEnable(cGlobalSettings.smethod_95(), out bFlag);
+                AppNotifier.Notifier.UpdateOtherProductNotificationSettings(cGlobalSettings.smethod_95(), out bFlag);
 
                 bool isStartupUpdated;
                 // The checkboxes now hold the stored settings, so these calls start a helper only
@@ -193,7 +193,7 @@ namespace AdvancedPDFEditor.Views
             bool _bFlag = true;
             bIsChecked = false;
 
-            if (AppFunctions.IsLaunchOnStartup(AppFunctions.C_DEFINE.M_CURRENT_USER_SID) != this.chkLaunchonSystemStartup.IsChecked.Value)
+            if (AppFunctions.smethod_48(AppNotifier.Notifier.TaskNameStartup) != this.chkLaunchonSystemStartup.IsChecked.Value)
             {
                 try
                 {
@@ -237,7 +237,7 @@ namespace AdvancedPDFEditor.Views
             bool _bFlag = true;
             bIsChecked = false;
 
-            if (AppFunctions.IsAutoUpdateOn(cTasksHelper.UpdateTaskName) != this.chkUpdateAutomatically.IsChecked.Value)
+            if (AppFunctions.smethod_48(cTasksHelper._TaskNameAutoUpdate) != this.chkUpdateAutomatically.IsChecked.Value)
             {
                 try
                 {
@@ -326,10 +326,10 @@ namespace AdvancedPDFEditor.Views
 
                 _confirmMsg = cResourceManager.GetString("IDS_RESTART_CONFIRM_MSG");
 
-                ((MainWindow)App.object_0).AlertBox = new frmAlertBox(_confirmMsg, MessageBoxButton.YesNo, null, false);
-                ((MainWindow)App.object_0).SetWindowMousePos(((MainWindow)App.object_0).AlertBox, (Window)App.object_0, true);
+                ((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(_confirmMsg, MessageBoxButton.YesNo, null, false);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
 
-                if (((MainWindow)App.object_0).AlertResult == 0) // Yes
+                if (((MainWindow)App.object_0).int_0 == 0) // Yes
                 {
                     // The save happens before the restart so the new process starts with the
                     // chosen language.

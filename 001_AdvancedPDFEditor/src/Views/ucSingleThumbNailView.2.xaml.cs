@@ -19,12 +19,12 @@ namespace AdvancedPDFEditor.Views
 			{
 				if (this.bool_9 && string.IsNullOrEmpty(this.string_2))
 				{
-					((MainWindow)App.object_0).Dispatcher.Invoke(this.method_57);
+					((MainWindow)App.object_0).Dispatcher.Invoke(this.RefreshTabSession);
 					if (((MainWindow)App.object_0).int_0 == 3)
 					{
 						if (((MainWindow)App.object_0).frmWait_0 != null)
 						{
-							((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+							((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
 						}
 						return;
 					}
@@ -42,12 +42,12 @@ namespace AdvancedPDFEditor.Views
 			{
 				if (this.bool_10 && string.IsNullOrEmpty(this.string_2))
 				{
-					((MainWindow)App.object_0).Dispatcher.Invoke(this.method_58);
+					((MainWindow)App.object_0).Dispatcher.Invoke(this.RefreshTabSessionOnReload);
 					if (((MainWindow)App.object_0).int_0 == 3)
 					{
 						if (((MainWindow)App.object_0).frmWait_0 != null)
 						{
-							((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+							((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
 						}
 						e.Handled = true;
 						return;
@@ -64,12 +64,12 @@ namespace AdvancedPDFEditor.Views
 				{
 					if (this.bool_10 && string.IsNullOrEmpty(this.string_2))
 					{
-						((MainWindow)App.object_0).Dispatcher.Invoke(this.method_59);
+						((MainWindow)App.object_0).Dispatcher.Invoke(this.RefreshTabSessionOnRepair);
 						if (((MainWindow)App.object_0).int_0 == 3)
 						{
 							if (((MainWindow)App.object_0).frmWait_0 != null)
 							{
-								((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+								((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
 							}
 							e.Handled = true;
 							return;
@@ -394,7 +394,7 @@ namespace AdvancedPDFEditor.Views
 		{
 			if (e.Effects != DragDropEffects.None && sender == this.lstpdfRearranger)
 			{
-				if (!this.piffMedsCia.method_0())
+				if (this.ListViewDragManager != null)
 				{
 					this.AfterDropOperation_Th(true);
 					return;
@@ -418,7 +418,7 @@ namespace AdvancedPDFEditor.Views
 					{
 						if (((MainWindow)App.object_0).frmWait_0 != null)
 						{
-							((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+							((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
 						}
 						return;
 					}
@@ -464,7 +464,7 @@ namespace AdvancedPDFEditor.Views
 				this.singleThumbDocViewer.CursorMode = PdfViewerCursorMode.HandTool;
 			}
 			this.singleThumbDocViewer.ZoomTo(((MainWindow)App.object_0).oMain.int_0);
-			ViewModel.TabItemModel tabItemModel = System.Linq.Enumerable.SingleOrDefault<ViewModel.TabItemModel>(System.Linq.Enumerable.Where<ViewModel.TabItemModel>(App.glEnOxfulL.FfafIhnHwLD.MultiTabItems, new Func<ViewModel.TabItemModel, bool>(this.method_60)));
+			ViewModel.TabItemModel tabItemModel = System.Linq.Enumerable.SingleOrDefault<ViewModel.TabItemModel>(System.Linq.Enumerable.Where<ViewModel.TabItemModel>(App.glEnOxfulL.FfafIhnHwLD.MultiTabItems, new Func<ViewModel.TabItemModel, bool>(this.IsCurrentTabItem)));
 			if (tabItemModel.IsSaveOptionEnabled && ((MainWindow)App.object_0).btnHome.Visibility == Visibility.Collapsed)
 			{
 				((MainWindow)App.object_0).oHeader.btnSave.IsEnabled = true;
@@ -582,7 +582,7 @@ namespace AdvancedPDFEditor.Views
 				this.int_6 = e.PageIndex;
 				this.point_0 = e.Position;
 				cGlobalSettings.point_0 = this.point_0;
-				this.method_30();
+				this.AnnotateEvents();
 			}
 			catch (Exception ex)
 			{

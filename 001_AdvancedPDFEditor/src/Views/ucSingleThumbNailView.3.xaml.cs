@@ -1,4 +1,3 @@
-using ComPdfKit.PDFPage;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,7 +72,7 @@ namespace AdvancedPDFEditor.Views
 
                     ((MainWindow)App.object_0).oMain.stkNotes.Visibility = Visibility.Visible;
                     System.Windows.Media.Color NoteColor = ((System.Windows.Media.SolidColorBrush)(((MainWindow)App.object_0).oMain.bdNotesColor.Background)).Color;
-                    ((MainWindow)App.object_0).oMain.method_27(NoteColor);
+                    ((MainWindow)App.object_0).oMain.AddNoteColor(NoteColor);
                 }
 
                 if (((MainWindow)App.object_0).cActionForm_0.bText)
@@ -82,7 +81,7 @@ namespace AdvancedPDFEditor.Views
                     if (((MainWindow)App.object_0).frmFormsProperties_0 != null) ((MainWindow)App.object_0).frmFormsProperties_0 = null;
                     ((MainWindow)App.object_0).frmFormsProperties_0 = new frmFormsProperties();
                     ((MainWindow)App.object_0).frmFormsProperties_0.method_13(eFormFields.Text);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmFormsProperties_0, (Window)App.object_0, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmFormsProperties_0, (Window)App.object_0, true);
                     ((MainWindow)App.object_0).cActionForm_0.method_2(this, point_0);
                 }
 
@@ -97,7 +96,7 @@ namespace AdvancedPDFEditor.Views
                     if (((MainWindow)App.object_0).frmFormsProperties_0 != null) ((MainWindow)App.object_0).frmFormsProperties_0 = null;
                     ((MainWindow)App.object_0).frmFormsProperties_0 = new frmFormsProperties();
                     ((MainWindow)App.object_0).frmFormsProperties_0.method_13(eFormFields.Combo);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmFormsProperties_0, (Window)App.object_0, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmFormsProperties_0, (Window)App.object_0, true);
                     ((MainWindow)App.object_0).cActionForm_0.method_4(this, point_0);
                     ((MainWindow)App.object_0).cActionForm_0.bCombo = false;
                     singleThumbDocViewer.ForceCursor = false;
@@ -108,7 +107,7 @@ namespace AdvancedPDFEditor.Views
                     if (((MainWindow)App.object_0).frmFormsProperties_0 != null) ((MainWindow)App.object_0).frmFormsProperties_0 = null;
                     ((MainWindow)App.object_0).frmFormsProperties_0 = new frmFormsProperties();
                     ((MainWindow)App.object_0).frmFormsProperties_0.method_13(eFormFields.List);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmFormsProperties_0, (Window)App.object_0, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmFormsProperties_0, (Window)App.object_0, true);
                     ((MainWindow)App.object_0).cActionForm_0.method_5(this, point_0);
                     ((MainWindow)App.object_0).cActionForm_0.bList = false;
                     singleThumbDocViewer.ForceCursor = false;
@@ -250,7 +249,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     ((MainWindow)App.object_0).frmBookmarks_0 = new frmBookmarks();
                     ((MainWindow)App.object_0).frmBookmarks_0.method_3(eBookmarkReason.Add);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBookmarks_0, null, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBookmarks_0, null, true);
                     if (((MainWindow)App.object_0).frmBookmarks_0.Action == eBookmarkAction.Add)
                     {
                         foreach (PdfBookmark currentBookmark in bookmarks)
@@ -276,7 +275,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     ((MainWindow)App.object_0).frmBookmarks_0 = new frmBookmarks();
                     ((MainWindow)App.object_0).frmBookmarks_0.method_3(eBookmarkReason.Add);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBookmarks_0, null, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBookmarks_0, null, true);
                     if (((MainWindow)App.object_0).frmBookmarks_0.Action == eBookmarkAction.Add)
                     {
                         PdfBookmark pdfBookmark = bookmarks.Add(((MainWindow)App.object_0).frmBookmarks_0.Title);
@@ -387,7 +386,7 @@ namespace AdvancedPDFEditor.Views
                     ((MainWindow)App.object_0).frmBookmarks_0.Title = pdfBookmark_0.Title;
                     if (pdfBookmark_0.Destination != null)
                         ((MainWindow)App.object_0).frmBookmarks_0.method_1(pdfBookmark_0.Destination.PageIndex + 1);
-                    ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmBookmarks_0, null, true);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBookmarks_0, null, true);
                     if (((MainWindow)App.object_0).frmBookmarks_0.Action == eBookmarkAction.Add)
                     {
                         foreach (PdfBookmark current in bookmarks)

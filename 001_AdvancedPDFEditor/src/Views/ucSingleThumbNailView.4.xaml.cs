@@ -160,20 +160,20 @@ namespace AdvancedPDFEditor.Views
         private void singleThumbDocViewer_InkAnnotationChanged(object sender, InkAnnotationChangedEventArgs e)
         {
             if (e.Action == AnnotationChangedAction.Add || e.Action == AnnotationChangedAction.Remove)
-                ((MainWindow)App.object_0).method_48();
+                ((MainWindow)App.object_0).SetAsterikWithUndoRedo();
         }
 
         private void singleThumbDocViewer_TextMarkupAnnotationChanged(object sender, TextMarkupAnnotationChangedEventArgs e)
         {
             if (e.Action == AnnotationChangedAction.Add)
-                ((MainWindow)App.object_0).method_48();
+                ((MainWindow)App.object_0).SetAsterikWithUndoRedo();
         }
 
         private void singleThumbDocViewer_StickyNoteAnnotationChanged(object sender, StickyNoteAnnotationChangedEventArgs e)
         {
             if (e.Action == AnnotationChangedAction.Add ||
                 e.Action == AnnotationChangedAction.Remove)
-                ((MainWindow)App.object_0).method_48();
+                ((MainWindow)App.object_0).SetAsterikWithUndoRedo();
         }
 
         private void singleThumbDocViewer_ShapeAnnotationChanged(object sender, ShapeAnnotationChangedEventArgs e)
@@ -192,14 +192,14 @@ namespace AdvancedPDFEditor.Views
 
                         ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Crop);
 
-                        ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmCustomPageRangeSettings_0, null, true);
+                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCustomPageRangeSettings_0, null, true);
 
                         singleThumbDocViewer.DeleteAnnotation(e.Name);
                         singleThumbDocViewer.AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
                     }
                     else
                     {
-                        ((MainWindow)App.object_0).method_48();
+                        ((MainWindow)App.object_0).SetAsterikWithUndoRedo();
                     }
                 }
                 else
@@ -213,7 +213,7 @@ namespace AdvancedPDFEditor.Views
                     cGlobalSettings.rectangleF_0 = rec1;
                     singleThumbDocViewer.DeleteAnnotation(e.Name);
                     singleThumbDocViewer.AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
-                    ((MainWindow)App.object_0).method_94();
+                    ((MainWindow)App.object_0).SetAsterikWithUndoRedo();
                 }
             }
         }
@@ -236,7 +236,7 @@ namespace AdvancedPDFEditor.Views
 
                     PDFActionManager.smethod_1().method_60(int_6);
                 }
-                ((MainWindow)App.object_0).method_48();
+                ((MainWindow)App.object_0).SetAsterikWithUndoRedo();
             }
             catch (Exception exception_0)
             {
@@ -263,7 +263,7 @@ namespace AdvancedPDFEditor.Views
                                 if (((MainWindow)App.object_0).int_0 == 3)
                                 {
                                     if (((MainWindow)App.object_0).frmWait_0 != null)
-                                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
                                     return;
                                 }
                             }
@@ -287,7 +287,7 @@ namespace AdvancedPDFEditor.Views
                                 if (((MainWindow)App.object_0).int_0 == 3)
                                 {
                                     if (((MainWindow)App.object_0).frmWait_0 != null)
-                                        ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
+                                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0);
                                     return;
                                 }
                             }
@@ -362,7 +362,7 @@ namespace AdvancedPDFEditor.Views
                 ((MainWindow)App.object_0).frmSignValidation_0 = null;
                 ((MainWindow)App.object_0).frmSignValidation_0 = new frmSignValidation();
                 ((MainWindow)App.object_0).frmSignValidation_0.Data = digitalSign;
-                ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmSignValidation_0, (MainWindow)App.object_0, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmSignValidation_0, (MainWindow)App.object_0, true);
             }
             catch (Exception ex)
             {

@@ -20,17 +20,17 @@ namespace AdvancedPDFEditor.Views
     {
        static ucSingleThumbNailView()
         {
-            ucSingleThumbNailView.dependencyProperty_0 = DependencyProperty.Register("IsReadOnly", typeof(int), typeof(ucSingleThumbNailView), new PropertyMetadata(-1));
+            ucSingleThumbNailView.IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(int), typeof(ucSingleThumbNailView), new PropertyMetadata(-1));
         }
         private bool IsCurrentTab(TabItemModel tabItemModel_0) => tabItemModel_0.TabItemID == this.TabItemID;
-        private async void UpdatePanel(string loadDocPath, PdfLoadedDocument oDuplicateDoc = null)
+        internal async void UpdatePanel(string loadDocPath, PdfLoadedDocument oDuplicateDoc = null)
         {
             try
             {
                 this.Dispatcher.Invoke(new Action(this.ShowLoadingPanel));
-                bool loaded = await this.method_10(loadDocPath, oDuplicateDoc);
+                bool loaded = await this.LoadPdfDocument(loadDocPath, oDuplicateDoc);
                 if (!loaded && !string.IsNullOrEmpty(this.string_1))
-                    loaded = await this.method_10(loadDocPath, oDuplicateDoc);
+                    loaded = await this.LoadPdfDocument(loadDocPath, oDuplicateDoc);
                 this.Dispatcher.Invoke(new Action(this.HideLoadingPanel));
             }
             catch (Exception ex)
@@ -65,7 +65,7 @@ namespace AdvancedPDFEditor.Views
             if (((MainWindow)App.object_0).frmAlertBox_0 != null)
                 ((MainWindow)App.object_0).frmAlertBox_0 = (frmAlertBox)null;
             ((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(cResourceManager.GetString("IDS_INVALID_PDF_REPAIR"), MessageBoxButton.YesNo);
-            ((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
+            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
             if (((MainWindow)App.object_0).int_0 == 1 || ((MainWindow)App.object_0).int_0 == 3)
             {
                 TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault<TabItemModel>(new Func<TabItemModel, bool>(this.IsTabToClose));
@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor.Views
             {
                 AdvancedPDFEditor.AppClasses.PDFRepair pdfRepair = new AdvancedPDFEditor.AppClasses.PDFRepair();
                 string outPath = Path.GetDirectoryName(this.method_2());
-                if (!pdfRepair.method_4(this.method_2(), ref outPath))
+                if (!pdfRepair.RepairPDFFile(this.method_2(), ref outPath))
                 {
                     ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_INVALID_PDF"), (Window)App.object_0);
                     TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault<TabItemModel>(new Func<TabItemModel, bool>(this.IsTabToCloseAfterRepairFailure));
@@ -130,7 +130,7 @@ namespace AdvancedPDFEditor.Views
         }
         private bool IsTabToClose(TabItemModel tabItemModel_0) => tabItemModel_0.TabItemID == this.TabItemID;
         private bool IsTabToCloseAfterRepairFailure(TabItemModel tabItemModel_0) => tabItemModel_0.TabItemID == this.TabItemID;
-        private void RefreshTabSession() { App.smethod_2((Window)App.object_0, this.TabItemID, 1); }
+        internal void RefreshTabSession() { App.smethod_2((Window)App.object_0, this.TabItemID, 1); }
         private void RefreshTabSessionOnReload() { App.smethod_2((Window)App.object_0, this.TabItemID, 1); }
         private void RefreshTabSessionOnRepair() { App.smethod_2((Window)App.object_0, this.TabItemID, 1); }
         private bool IsCurrentTabItem(TabItemModel tabItemModel_0) => tabItemModel_0.TabItemID == this.TabItemID;

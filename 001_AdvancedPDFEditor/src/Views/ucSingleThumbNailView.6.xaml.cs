@@ -1,7 +1,7 @@
 namespace AdvancedPDFEditor.Views
 {
     using AdvancedPDFEditor.UserControls;
-    using AdvancedPDFEditor.ViewModels;
+    using AdvancedPDFEditor.ViewModel;
     using Syncfusion.Pdf;
     using Syncfusion.Pdf.Interactive;
     using Syncfusion.Pdf.Parsing;
@@ -35,24 +35,31 @@ namespace AdvancedPDFEditor.Views
 					}
 					else
 					{
-						method_7(loadDocPath, ref docx, ref isLoadDoc);
+						LoadedPdfDocument(loadDocPath, ref docx, ref isLoadDoc);
+						if (docx == null && !isLoadDoc)
+						{
+							// No password, or a wrong one: the tab closes unless a password is still to be tried.
+							Dispatcher.Invoke(new Action(CloseTabIfNotLoaded));
+							return false;
+						}
 						if (docx == null && isLoadDoc)
 						{
 							if (App.glEnOxfulL.FfafIhnHwLD != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
 							{
 								Dispatcher.Invoke((Action)delegate
 								{
-									method_8(loadDocPath);
+									PromptRepairInvalidPdf();
 								});
 							}
 							return false;
 						}
+						if (docx.Pages != null && docx.Pages.Count == 0)
 						Dispatcher.Invoke((Action)delegate
 						{
 							if (cGlobalSettings.ShowMessageOnce == cClientEnum.eMessageControl.None)
 							{
 								cGlobalSettings.ShowMessageOnce = cClientEnum.eMessageControl.Shown;
-								cGlobalSettings.oClientMsg.MsgBoxShow(cResourceManager.GetString("Msg_DocPagecontainemptypages"), MessageBoxButton.OK, MessageBoxImage.Information);
+								((MainWindow)App.object_0).method_34(cResourceManager.GetString("Msg_DocPagecontainemptypages"), (Window)App.object_0);
 							}
 						});
 						if (docx == null || (docx.Pages != null && docx.Pages.Count == 0))
@@ -114,10 +121,10 @@ namespace AdvancedPDFEditor.Views
 							}
 							catch (Exception exCombine)
 							{
-								cGlobalSettings.cLogger_0.method_16("Unable to combined pdf pages:", exCombine, logRequired: true);
+								cGlobalSettings.cLogger_0.method_16("Unable to combined pdf pages:", exCombine, true);
 								App.object_0.Dispatcher.Invoke((Action)delegate
 								{
-									cGlobalSettings.oClientMsg.MsgBoxShow(cResourceManager.GetString("PDF_ERROR"), MessageBoxButton.OK, MessageBoxImage.Information);
+									((MainWindow)App.object_0).method_34(cResourceManager.GetString("PDF_ERROR"), (Window)App.object_0);
 								});
 								return false;
 							}
@@ -129,6 +136,9 @@ namespace AdvancedPDFEditor.Views
 								PdfVersion Pdfversion = cGlobalSettings.dictionary_0[method_0()].FileStructure.Version;
 								cGlobalSettings.dictionary_0[method_0()] = new PdfLoadedDocument(oStream);
 								cGlobalSettings.dictionary_0[method_0()].EnableMemoryOptimization = true;
+								// The merged document is shown in the viewer and its thumbnails are rebuilt.
+								oStream.Position = 0;
+								Dispatcher.Invoke(new Action(new ox { bvf = new ov { ucSingleThumbNailView_0 = this }, memoryStream_0 = oStream }.method_0));
 								App.object_0.Dispatcher.Invoke((Action)delegate
 								{
 									((MainWindow)App.object_0).LoadPdfOffset_0(Pdfversion);
@@ -143,7 +153,7 @@ namespace AdvancedPDFEditor.Views
 						}
 						catch (Exception exCombine)
 						{
-							cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::UpdatePanel:Mergeing Multiple PDFs", exCombine, logRequired: true);
+							cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::UpdatePanel:Mergeing Multiple PDFs", exCombine, true);
 						}
 					}
 					if (cGlobalSettings.dictionary_0.Count > 0 && cGlobalSettings.dictionary_0.ContainsKey(method_0()) && cGlobalSettings.dictionary_0[method_0()] != null && cGlobalSettings.dictionary_0[method_0()].Pages != null)
@@ -200,6 +210,8 @@ namespace AdvancedPDFEditor.Views
 										((MainWindow)App.object_0).LoadPdfDir(loadDocPath);
 									});
 								}
+								Dispatcher.Invoke((Action)delegate
+								{
 								PdfConformanceLevel conf = PdfConformanceLevel.None;
 								if (singleThumbDocViewer.LoadedDocument != null && singleThumbDocViewer.LoadedDocument.Conformance != PdfConformanceLevel.None)
 								{
@@ -213,23 +225,24 @@ namespace AdvancedPDFEditor.Views
 								zoomMode_0 = ZoomMode.Default;
 								singleThumbDocViewer.MinimumZoomPercentage = 10;
 								singleThumbDocViewer.MaximumZoomPercentage = 400;
-								SizeChanged += method_15;
-								singleThumbDocViewer.DocumentLoaded += method_23;
-								singleThumbDocViewer.CurrentPageChanged += method_24;
-								singleThumbDocViewer.PageClicked += method_29;
-								singleThumbDocViewer.MouseDoubleClick += method_28;
-								singleThumbDocViewer.ZoomChanged += method_26;
-								singleThumbDocViewer.TextSelectionCompleted += method_14;
-								singleThumbDocViewer.PreviewKeyDown += method_13;
-								singleThumbDocViewer.PreviewMouseRightButtonUp += method_12;
-								singleThumbDocViewer.PreviewMouseWheel += method_25;
-								singleThumbDocViewer.PageRedactor.RedactionApplied += method_31;
-								singleThumbDocViewer.InkAnnotationChanged += method_40;
-								singleThumbDocViewer.TextMarkupAnnotationChanged += method_41;
-								singleThumbDocViewer.StickyNoteAnnotationChanged += method_42;
-								singleThumbDocViewer.ShapeAnnotationChanged += method_43;
-								singleThumbDocViewer.FreeTextAnnotationChanged += method_44;
+								SizeChanged += UcMainPDFView_SizeChanged;
+								singleThumbDocViewer.DocumentLoaded += SingleThumbDocViewer_DocumentLoaded;
+								singleThumbDocViewer.CurrentPageChanged += SingleThumbDocViewer_CurrentPageChanged;
+								singleThumbDocViewer.PageClicked += SingleThumbDocViewer_PageClicked;
+								singleThumbDocViewer.MouseDoubleClick += SingleThumbDocViewer_MouseUp;
+								singleThumbDocViewer.ZoomChanged += SingleThumbDocViewer_ZoomChanged;
+								singleThumbDocViewer.TextSelectionCompleted += SingleThumbDocViewer_TextSelectionCompleted;
+								singleThumbDocViewer.PreviewKeyDown += SingleThumbDocViewer_PreviewKeyDown;
+								singleThumbDocViewer.PreviewMouseRightButtonUp += SingleThumbDocViewer_PreviewMouseDown;
+								singleThumbDocViewer.PreviewMouseWheel += SingleThumbDocViewer_PreviewMouseWheel;
+								singleThumbDocViewer.PageRedactor.RedactionApplied += PdfViewer_RedactionMarkAdded;
+								singleThumbDocViewer.InkAnnotationChanged += singleThumbDocViewer_InkAnnotationChanged;
+								singleThumbDocViewer.TextMarkupAnnotationChanged += singleThumbDocViewer_TextMarkupAnnotationChanged;
+								singleThumbDocViewer.StickyNoteAnnotationChanged += singleThumbDocViewer_StickyNoteAnnotationChanged;
+								singleThumbDocViewer.ShapeAnnotationChanged += singleThumbDocViewer_ShapeAnnotationChanged;
+								singleThumbDocViewer.FreeTextAnnotationChanged += singleThumbDocViewer_FreeTextAnnotationChanged;
 								singleThumbDocViewer.FormFieldClicked += SingleThumbDocViewer_FormFieldClicked;
+								});
 								App.object_0.Dispatcher.Invoke((Action)delegate
 								{
 									if (!cGlobalSettings.object_0.Unlockflag)
@@ -244,7 +257,7 @@ namespace AdvancedPDFEditor.Views
 							}
 							catch (Exception exCombine)
 							{
-								cGlobalSettings.cLogger_0.method_16("MainPDFViewModel::LoadPDFSingleView()inside block", exCombine, logRequired: true);
+								cGlobalSettings.cLogger_0.method_16("MainPDFViewModel::LoadPDFSingleView()inside block", exCombine, true);
 							}
 						}
 						finally
@@ -268,11 +281,11 @@ namespace AdvancedPDFEditor.Views
 					}
 					catch (Exception exCombine)
 					{
-						cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::Load PDF", exCombine, logRequired: true);
+						cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::Load PDF", exCombine, true);
 					}
 					new Thread((ThreadStart)delegate
 					{
-						method_4(loadDocPath, docx);
+						new ov { ucSingleThumbNailView_0 = this, pdfLoadedDocument_0 = docx, string_1 = loadDocPath, string_0 = strpdfAMessg }.method_4();
 					})
 					{
 						Name = "HomePageThumbnailExtract",
@@ -282,7 +295,7 @@ namespace AdvancedPDFEditor.Views
 				}
 				catch (Exception exCombine)
 				{
-					cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::LoadPdfDocument()", exCombine, logRequired: true);
+					cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::LoadPdfDocument()", exCombine, true);
 				}
 			}
 			finally
@@ -309,7 +322,7 @@ namespace AdvancedPDFEditor.Views
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::LoadPdfDocument()", ex, logRequired: true);
+				cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs::LoadPdfDocument()", ex, true);
 			}
 		}
 
@@ -345,13 +358,13 @@ namespace AdvancedPDFEditor.Views
 			switch ((int)eThumbView_0)
 			{
 			case 0:
-				((MainWindow)App.object_0).method_77(eThumbView_0);
+				((MainWindow)App.object_0).UpdateViezOptionPanel(eThumbView_0);
 				break;
 			case 1:
-				((MainWindow)App.object_0).method_77(eThumbView_0);
+				((MainWindow)App.object_0).UpdateViezOptionPanel(eThumbView_0);
 				break;
 			case 2:
-				((MainWindow)App.object_0).method_77(eThumbView_0);
+				((MainWindow)App.object_0).UpdateViezOptionPanel(eThumbView_0);
 				break;
 			}
 		}
@@ -382,7 +395,7 @@ namespace AdvancedPDFEditor.Views
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger_0.method_16("UpdatePanel:: While add pdfpages in collection: ", ex, logRequired: true);
+				cGlobalSettings.cLogger_0.method_16("UpdatePanel:: While add pdfpages in collection: ", ex, true);
 			}
 		}
 
@@ -409,7 +422,7 @@ namespace AdvancedPDFEditor.Views
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger_0.method_16("setPdfPages: Before insert pages from Pdf", ex, logRequired: true);
+				cGlobalSettings.cLogger_0.method_16("setPdfPages: Before insert pages from Pdf", ex, true);
 			}
 		}
 
@@ -435,18 +448,18 @@ namespace AdvancedPDFEditor.Views
 			}
 			catch (Exception ex)
 			{
-				cGlobalSettings.cLogger_0.method_16("setPdfPages: Before insert pages", ex, logRequired: true);
+				cGlobalSettings.cLogger_0.method_16("setPdfPages: Before insert pages", ex, true);
 			}
 		}
 
 		private void UpdateSidePanels(bool value)
 		{
-			method_18(value);
+			LoadImages(value);
 		}
 
 		private void UpdateSidePanelsAndMain(bool value)
 		{
-			method_22(value);
+			OnItemDropInListView(value);
 			((ucMain)((MainWindow)App.object_0).oMain).method_72();
 		}
 
@@ -457,7 +470,7 @@ namespace AdvancedPDFEditor.Views
 
 		private void RemovePageFromDocument(cPDFLoadDoc page)
 		{
-			PDFActionManager.smethod_1().RemovePage(page);
+			PDFActionManager.smethod_1().RemovePage(new List<int> { page.Id });
 		}
 
 		private static Func<cPDFLoadDoc, bool> CreatePageIndexAssigner(int startIndex)

@@ -19,7 +19,7 @@ namespace AdvancedPDFEditor.Views
             {
                 if (!((MainWindow)App.object_0).method_47())
                 {
-                    cUCControl cUCControl = cGlobalSettings.smethod_126();
+                    ucSingleThumbNailView cUCControl = cGlobalSettings.smethod_126();
                     if (cUCControl.bool_6 && string.IsNullOrEmpty(cUCControl.string_2))
                     {
                         ((MainWindow)App.object_0).Dispatcher.Invoke(delegate
@@ -30,7 +30,7 @@ namespace AdvancedPDFEditor.Views
                         {
                             if (((MainWindow)App.object_0).frmWait_0 != null)
                             {
-                                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
                             }
                             return;
                         }
@@ -69,7 +69,7 @@ namespace AdvancedPDFEditor.Views
             {
                 if (!((MainWindow)App.object_0).method_47())
                 {
-                    cUCControl cUCControl = cGlobalSettings.smethod_126();
+                    ucSingleThumbNailView cUCControl = cGlobalSettings.smethod_126();
                     if (cUCControl.bool_6 && string.IsNullOrEmpty(cUCControl.string_2))
                     {
                         ((MainWindow)App.object_0).Dispatcher.Invoke(delegate
@@ -80,7 +80,7 @@ namespace AdvancedPDFEditor.Views
                         {
                             if (((MainWindow)App.object_0).frmWait_0 != null)
                             {
-                                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
                             }
                             return;
                         }
@@ -119,7 +119,7 @@ namespace AdvancedPDFEditor.Views
             {
                 if (!((MainWindow)App.object_0).method_47())
                 {
-                    cUCControl cUCControl = cGlobalSettings.smethod_126();
+                    ucSingleThumbNailView cUCControl = cGlobalSettings.smethod_126();
                     if (cUCControl.bool_6 && string.IsNullOrEmpty(cUCControl.string_2))
                     {
                         ((MainWindow)App.object_0).Dispatcher.Invoke(delegate
@@ -130,7 +130,7 @@ namespace AdvancedPDFEditor.Views
                         {
                             if (((MainWindow)App.object_0).frmWait_0 != null)
                             {
-                                ((MainWindow)App.object_0).method_24(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
                             }
                             return;
                         }

@@ -19,8 +19,46 @@ namespace AdvancedPDFEditor.Views
 {
     public partial class ucSingleThumbNailView : System.Windows.Controls.UserControl, IComponentConnector, IStyleConnector
     {
+        // Fields of the obfuscated version that the readable one does not have.
+        public bool bool_1 = false;      // the document carries digital signatures
+        public bool bool_3 = false;      // a scanned PDF (no text layer): OCR is offered
+        public bool bool_4 = false;      // the thumbnails need not be rebuilt after a save and reload
+        public bool bool_5 = false;      // a PDF/A document: editing is prevented
+        public bool bool_15 = false;     // text is selected in the viewer
+        public int int_1 = 100;          // zoom percentage of the viewer
+        public int int_2 = 0;            // pages inserted since the document was loaded
+        public int int_3 = 200;          // thumbnail width
+        public int int_4 = 200;          // thumbnail height
+        public int int_6 = 0;            // index of the page last clicked
+        public int int_7 = 0;            // pages added to the loaded document
+        public int int_8 = 0;            // first thumbnail whose image is rendered
+        public int int_9 = 12;           // number of thumbnails rendered at a time
+        public int int_10 = 0;           // depth walked up the visual tree
+        public System.Windows.Point point_0;  // position of the page last clicked
+        public string string_0 = string.Empty;  // text of the comment being edited
+
+        // Shows the opened document in the viewer, builds its page thumbnails and sets the
+        // page buttons (the closure ov's pieces, run on the UI thread).
+        private void method_11(PdfLoadedDocument doc)
+        {
+            ov state = new ov { ucSingleThumbNailView_0 = this, pdfLoadedDocument_0 = doc };
+            Dispatcher.Invoke(new Action(state.method_2));
+            setPdfPages(null);
+            Dispatcher.Invoke(new Action(state.method_3));
+        }
+
         private sealed partial class ov
         {
+            // The loader's shared state (the closure of LoadPdfDocument): the view, the opened
+            // document, its path (string_1) and the PDF/A message (string_0).
+            public ucSingleThumbNailView ucSingleThumbNailView_0;
+            public PdfLoadedDocument pdfLoadedDocument_0;
+            public string string_0;
+            public string string_1;
+            private Func<TabItemModel, bool> func_0;
+            private Action action_0;
+            private Action action_1;
+
             internal void method_0()
             {
                 TabItemModel tabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(func_0 ?? (func_0 = new Func<TabItemModel, bool>(IsCurrentTab)));
@@ -231,6 +269,16 @@ namespace AdvancedPDFEditor.Views
                 }
             }
         }
+        sealed class ou
+        {
+            public static readonly ou bud = new ou();
+
+            internal void buu()
+            {
+                // Its body is lost; the document is open by now, so the tab strip is usable again.
+                ((MainWindow)App.object_0).ucMultiTabView_0.IsEnabled = true;
+            }
+        }
         sealed class ox
         {
             public MemoryStream memoryStream_0;
@@ -284,32 +332,60 @@ namespace AdvancedPDFEditor.Views
                 return x.FilePath == bvh.ucSingleThumbNailView_0.method_2() && x.FileSize == float_0.ToString("N2");
             }
         }
-        private sealed partial class pa : IAsyncStateMachine
+
+        // The closures of setPdfPages, InsertPages, LoadImages, AfterDropOperation_Th and
+        // OnItemDropInListView (ucSingleThumbNailView.2): their lambdas' work stands as the
+        // methods of ucSingleThumbNailView.6, which these hand on to.
+        sealed class pc
         {
-            public int bvi;
-            public AsyncTaskMethodBuilder<bool> bvj;
-            public string loadDocPath;
-            public PdfLoadedDocument oDuplicateDoc;
-            public ucSingleThumbNailView bvk;
-            private ov bvl;
-            private string bvm;
-            private bool bvn;
-            private bool bvo;
-            private ox bvp;
-            private MemoryStream bvq;
-            private PdfDocument bvr;
-            private Exception bvs;
-            private PdfVersion bvt;
-            private Exception bvu;
-            private oy bvv;
-            private PdfDocument bvw;
-            private MemoryStream bvx;
-            private bool bvy;
-            private PdfConformanceLevel bvz;
-            private Exception bwa;
-            private Exception bwb;
-            private Exception bwc;
-            private Exception bwd;
+            public ucSingleThumbNailView ucSingleThumbNailView_0;
+            public PdfLoadedDocument pdfLoadedDocument_0;
+            public int int_0;
+            public int int_1;
+            public int int_2;
+            internal bool method_0(cPDFLoadDoc p) { return ucSingleThumbNailView_0.FitThumbnailWidth(p); }
+            internal void method_1() { ucSingleThumbNailView_0.RefreshThumbnailList(); }
+        }
+        sealed class pd
+        {
+            public pc bwe;
+            public int int_0;
+            internal void method_0() { bwe.ucSingleThumbNailView_0.AddPdfPage(bwe.int_0, bwe.pdfLoadedDocument_0, int_0, bwe.int_1, bwe.int_2); }
+        }
+        sealed class pe
+        {
+            public int int_0;
+            public ucSingleThumbNailView ucSingleThumbNailView_0;
+            internal void method_0() { ucSingleThumbNailView_0.MoveInsertedPages(ref int_0); }
+        }
+        sealed class pf
+        {
+            public pe bwf;
+            public cPDFLoadDoc cPDFLoadDoc_0;
+            internal void method_0() { bwf.ucSingleThumbNailView_0.MovePageTo(cPDFLoadDoc_0, bwf.int_0); }
+        }
+        sealed class ph
+        {
+            public ucSingleThumbNailView ucSingleThumbNailView_0;
+            public bool bool_0;
+            internal void method_0() { ucSingleThumbNailView_0.ExportAsImage(bool_0); }
+        }
+        sealed class pi
+        {
+            public ucSingleThumbNailView ucSingleThumbNailView_0;
+            public bool bool_0;
+            internal void method_0() { ucSingleThumbNailView_0.Dispatcher.Invoke(new Action(() => ucSingleThumbNailView_0.UpdateSidePanelsAndMain(bool_0))); }
+        }
+        sealed class pj
+        {
+            public ucSingleThumbNailView ucSingleThumbNailView_0;
+            internal void method_0() { ucSingleThumbNailView_0.RefreshTabItem(); }
+        }
+        sealed class pk
+        {
+            public int int_0;
+            private Func<cPDFLoadDoc, bool> func_0;
+            internal bool method_0(cPDFLoadDoc p) { return (func_0 ?? (func_0 = CreatePageIndexAssigner(int_0)))(p); }
         }
     }
 }

@@ -44,21 +44,21 @@ namespace AdvancedPDFEditor.Views
         public Compdfkit_Tools.Edit.GControl1 editToolControl;
         public Compdfkit_Tools.PDFControl.GControl2 pdfToolControl;
 
-        public System.Windows.Forms.Timer autoSelectTime = null;
+        public System.Windows.Forms.Timer timer_0 = null;
         public SingleThumbNailViewModel singleThumbNailViewModel_0 = null;
-        private PdfBookmark selectedBookmark = null;
+        private PdfBookmark pdfBookmark_0 = null;
         string sPdfLayout = string.Empty;
-        public bool isReadOnly = false;
+        public bool bool_0 = false;
         public bool IsSaving = false;
         public bool bSaveInProgress = false;
         public AppClasses.cDigitalSign cDigitalSign_0 = null;
-        public bool isEditingEnabled = false;
+        public bool bool_2 = false;
         public bool isThumbEdited = false;
         public bool bIsSignValidated = false;
-        public string sDocPassword = string.Empty;
-        public string sSetPassword = string.Empty;
+        public string string_1 = string.Empty;
+        public string string_2 = string.Empty;
         public int iZoomMaximumValue = 100;
-        public Syncfusion.Windows.PdfViewer.ZoomMode zoomMode = default(Syncfusion.Windows.PdfViewer.ZoomMode);
+        public Syncfusion.Windows.PdfViewer.ZoomMode zoomMode_0 = default(Syncfusion.Windows.PdfViewer.ZoomMode);
         public int completeDocPageNumber = 0;
         public int pageRearrange = 0;
         public int thumbDocPageNumber = 0;
@@ -67,17 +67,17 @@ namespace AdvancedPDFEditor.Views
         public eMainSubAction eMainSubAction_0 = eMainSubAction.None;
         public eLeftNavigation eLeftNavigation_0 = eLeftNavigation.None;
         public eThumbView eThumbView_0 = eThumbView.Small;
-        public bool Dontallowassembledocument = false;
-        public bool Dontallowmodifycontents = false;
-        public bool Dontallowmodifyannotations = false;
-        public bool Dontallowfillfields = false;
-        public bool Dontallowcopy = false;
-        public bool Dontallowextractionaccessibility = false;
-        public bool Dontallowprint = false;
-        public bool Dontallowprinthigh = false;
-        public bool Allowprinthigh = false;
-        public eSecurityLevel eSecurityLevel = eSecurityLevel.AES_128;
-        public eEncryptLevel eEncryptionlevel = eEncryptLevel.All;
+        public bool bool_6 = false;
+        public bool bool_7 = false;
+        public bool bool_8 = false;
+        public bool bool_9 = false;
+        public bool bool_10 = false;
+        public bool bool_11 = false;
+        public bool bool_12 = false;
+        public bool bool_13 = false;
+        public bool bool_14 = false;
+        public eSecurityLevel eSecurityLevel_0 = eSecurityLevel.AES_128;
+        public eEncryptLevel eEncryptLevel_0 = eEncryptLevel.All;
         private string _FiletoSave = string.Empty;
         private System.Windows.Point LastRect = default(System.Windows.Point);
         Syncfusion.Pdf.Graphics.PdfUnitConvertor unitConvertor = new Syncfusion.Pdf.Graphics.PdfUnitConvertor();
@@ -90,11 +90,11 @@ namespace AdvancedPDFEditor.Views
         public int _ScrollValue = 1;
         private int _currentPageCount = 0;
 
-        internal int DocumentIndex
-        {
-            get { return _documentIndex; }
-            set { _documentIndex = value; }
-        }
+        internal int method_0()
+        { return _documentIndex; }
+
+        internal void method_1(int value)
+        { _documentIndex = value; }
 
         public int IsReadOnly
         {
@@ -102,11 +102,11 @@ namespace AdvancedPDFEditor.Views
             set { SetValue(IsReadOnlyProperty, value); }
         }
 
-        public string FileToSave
-        {
-            get { return _FiletoSave; }
-            set { _FiletoSave = value; }
-        }
+        public string method_2()
+        { return _FiletoSave; }
+
+        public void method_3(string value)
+        { _FiletoSave = value; }
 
         public string Save
         {
@@ -335,15 +335,15 @@ namespace AdvancedPDFEditor.Views
                 {
                     foreach (var vFile in cGlobalSettings.dictionary_0)
                     {
-                        if (vFile.Key == this.DocumentIndex)
+                        if (vFile.Key == this.method_0())
                         {
                             IsPDFAvailable = true;
                             break;
                         }
                     }
                 }
-                if (!IsPDFAvailable && !string.IsNullOrEmpty(this.FileToSave))
-                    LoadPdfInBackground(this.FileToSave);
+                if (!IsPDFAvailable && !string.IsNullOrEmpty(this.method_2()))
+                    LoadPdfInBackground(this.method_2());
             }
             catch (Exception ex)
             {
@@ -376,11 +376,11 @@ namespace AdvancedPDFEditor.Views
 
                 // The timer and its Tick handler are created only once, so the handler is never
                 // attached twice. The interval is 300 ms.
-                if (this.autoSelectTime == null)
+                if (this.timer_0 == null)
                 {
-                    this.autoSelectTime = new System.Windows.Forms.Timer();
-                    this.autoSelectTime.Interval = 300;
-                    this.autoSelectTime.Tick += autoFitTimerUp_Tick;
+                    this.timer_0 = new System.Windows.Forms.Timer();
+                    this.timer_0.Interval = 300;
+                    this.timer_0.Tick += timer_0_Tick;
                 }
                 singleThumbNailViewModel_0 = new SingleThumbNailViewModel();
 
@@ -392,7 +392,7 @@ namespace AdvancedPDFEditor.Views
                 // A missing ItemContStyle resource throws here. The catch below only logs it,
                 // leaving the drag and drop handlers that follow unattached.
                 lstpdfRearranger.ItemContainerStyle = this.FindResource("ItemContStyle") as Style;
-                lstpdfRearranger.DragEnter += LstpdfRearranger_DragEnter;
+                lstpdfRearranger.DragEnter += lstpdfRearranger_DragEnter;
                 lstpdfRearranger.Drop += lstpdfRearranger_Drop;
             }
             catch (Exception ex)
@@ -415,7 +415,7 @@ namespace AdvancedPDFEditor.Views
             // Anything that touches UI elements from LoadDocPath has to go through the Dispatcher.
             new Thread((ThreadStart)(() =>
             {
-                LoadDocPath(pdfPath, oDuplicateDoc);
+                UpdatePanel(pdfPath, oDuplicateDoc);
             })) { Name = "Update Panel" }.Start();
         }
 
@@ -442,9 +442,9 @@ namespace AdvancedPDFEditor.Views
                 if (!string.IsNullOrEmpty(loadDocPath))
                 {
                     //To get the file name into the class member.
-                    if (string.IsNullOrEmpty(this.FileToSave))
-                        this.FileToSave = loadDocPath;
-                    if (string.IsNullOrEmpty(sDocPassword))
+                    if (string.IsNullOrEmpty(this.method_2()))
+                        this.method_3(loadDocPath);
+                    if (string.IsNullOrEmpty(string_1))
                     {
                         pdfLoadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(loadDocPath);
 
@@ -455,7 +455,7 @@ namespace AdvancedPDFEditor.Views
                         }
                         catch (PdfInvalidPasswordException)
                         {
-                            // Cleared before prompting, so that if the prompt leaves sDocPassword
+                            // Cleared before prompting, so that if the prompt leaves string_1
                             // empty, the early return hands back a null document with
                             // bExceptionInConstructor false. The finally block still runs on that
                             // return.
@@ -463,14 +463,14 @@ namespace AdvancedPDFEditor.Views
                             bExceptionInConstructor = false;
 
                             // The prompt runs synchronously on the UI thread. The check on the
-                            // next line reads sDocPassword only after the prompt has finished.
+                            // next line reads string_1 only after the prompt has finished.
                             showPasswordWindow();
-                            if (!string.IsNullOrEmpty(sDocPassword))
+                            if (!string.IsNullOrEmpty(string_1))
                             {
                                 // If this password is also rejected, the outer
                                 // PdfInvalidPasswordException catch prompts again but does not
                                 // reopen the file, so pdfLoadedDocument stays null.
-                                pdfLoadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(loadDocPath, sDocPassword);
+                                pdfLoadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(loadDocPath, string_1);
                             }
                             else
                                 return;
@@ -478,11 +478,11 @@ namespace AdvancedPDFEditor.Views
                     }
                     else
                     {
-                        pdfLoadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(loadDocPath, sDocPassword);
+                        pdfLoadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(loadDocPath, string_1);
                     }
 
                     //Method called to get Read only and other formats information.
-                    isReadOnly = pdfLoadedDocument.IsEncrypted;
+                    bool_0 = pdfLoadedDocument.IsEncrypted;
 
                     // Without a Security object, the encryption fields keep their earlier values,
                     // which start as AES_128 and All.
@@ -495,25 +495,25 @@ namespace AdvancedPDFEditor.Views
                         // Every option other than all contents or only attachments is recorded as
                         // Except_Metadata.
                         if (encryptOption == PdfEncryptionOptions.EncryptAllContents)
-                            eEncryptionlevel = eEncryptLevel.All;
+                            eEncryptLevel_0 = eEncryptLevel.All;
                         else if (encryptOption == PdfEncryptionOptions.EncryptOnlyAttachments)
-                            eEncryptionlevel = eEncryptLevel.OnlyAttachments;
+                            eEncryptLevel_0 = eEncryptLevel.OnlyAttachments;
                         else
-                            eEncryptionlevel = eEncryptLevel.Except_Metadata;
+                            eEncryptLevel_0 = eEncryptLevel.Except_Metadata;
 
                         // Only RC4 and AES at 128 bits are told apart. Every other algorithm and
                         // key size, for example RC4 at 40 bits, is recorded as AES_256.
                         if (encryptAlgorithm == PdfEncryptionAlgorithm.RC4 && encryptStength == PdfEncryptionKeySize.Key128Bit)
                         {
-                            eSecurityLevel = eSecurityLevel.RC4_128;
+                            eSecurityLevel_0 = eSecurityLevel.RC4_128;
                         }
                         else if (encryptAlgorithm == PdfEncryptionAlgorithm.AES && encryptStength == PdfEncryptionKeySize.Key128Bit)
                         {
-                            eSecurityLevel = eSecurityLevel.AES_128;
+                            eSecurityLevel_0 = eSecurityLevel.AES_128;
                         }
                         else
                         {
-                            eSecurityLevel = eSecurityLevel.AES_256;
+                            eSecurityLevel_0 = eSecurityLevel.AES_256;
                         }
 
                         PdfPermissionsFlags encryptPermissions = pdfLoadedDocument.Security.Permissions;
@@ -524,27 +524,27 @@ namespace AdvancedPDFEditor.Views
                         if (encryptPermissions != PdfPermissionsFlags.Default)
                         {
                             if (!encryptPermissions.HasFlag(PdfPermissionsFlags.CopyContent))
-                                Dontallowcopy = true;
+                                bool_10 = true;
                             if (!encryptPermissions.HasFlag(PdfPermissionsFlags.AccessibilityCopyContent))
-                                Dontallowextractionaccessibility = true;
+                                bool_11 = true;
                             if (!encryptPermissions.HasFlag(PdfPermissionsFlags.AssembleDocument))
-                                Dontallowassembledocument = true;
+                                bool_6 = true;
                             if (!encryptPermissions.HasFlag(PdfPermissionsFlags.EditAnnotations))
-                                Dontallowmodifyannotations = true;
+                                bool_8 = true;
                             if (!encryptPermissions.HasFlag(PdfPermissionsFlags.FillFields))
-                                Dontallowfillfields = true;
+                                bool_9 = true;
                             if (!encryptPermissions.HasFlag(PdfPermissionsFlags.EditContent))
-                                Dontallowmodifycontents = true;
+                                bool_7 = true;
                             if (!encryptPermissions.HasFlag(PdfPermissionsFlags.Print))
-                                Dontallowprint = true;
+                                bool_12 = true;
 
-                            // Print without FullQualityPrint sets Dontallowprinthigh, and Print
-                            // with FullQualityPrint sets Allowprinthigh. Without Print, neither is
-                            // set; only Dontallowprint is.
+                            // Print without FullQualityPrint sets bool_13, and Print
+                            // with FullQualityPrint sets bool_14. Without Print, neither is
+                            // set; only bool_12 is.
                             if (encryptPermissions.HasFlag(PdfPermissionsFlags.Print) && !encryptPermissions.HasFlag(PdfPermissionsFlags.FullQualityPrint))
-                                Dontallowprinthigh = true;
+                                bool_13 = true;
                             if (encryptPermissions.HasFlag(PdfPermissionsFlags.FullQualityPrint) && encryptPermissions.HasFlag(PdfPermissionsFlags.Print))
-                                Allowprinthigh = true;
+                                bool_14 = true;
                         }
                     }
 
@@ -587,6 +587,24 @@ namespace AdvancedPDFEditor.Views
         }
 
         /// <summary>
+        /// Asks for the document's open password: frmPasswordProtect in mode 0 (user password)
+        /// stores what the user enters in string_1; cancelling it closes the tab.
+        /// </summary>
+        private void Password_Click()
+        {
+            App.smethod_2((Window)App.object_0, this.TabItemID, 0);
+        }
+
+        /// <summary>
+        /// Shows on the loading panel that the damaged file is being repaired.
+        /// </summary>
+        private void RepairingCurruptedPdf()
+        {
+            grdLoading.Visibility = Visibility.Visible;
+            txtLoadMsg.Text = cResourceManager.GetString("IDS_REPAIRPDF_MSG");
+        }
+
+        /// <summary>
         /// Method used to check if the pdf loaded has any corruption.
         /// If the pdf has corruption, reconstruct it
         /// </summary>
@@ -614,8 +632,8 @@ namespace AdvancedPDFEditor.Views
                     // The true argument asks Syncfusion to open and repair the file. The stored
                     // password is passed along so that an encrypted corrupted file can still be
                     // opened.
-                    if (!string.IsNullOrEmpty(sDocPassword))
-                        pdfLoadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(loadDocPath, sDocPassword, true);
+                    if (!string.IsNullOrEmpty(string_1))
+                        pdfLoadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(loadDocPath, string_1, true);
                     else
                         pdfLoadedDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(loadDocPath, true);
                 }

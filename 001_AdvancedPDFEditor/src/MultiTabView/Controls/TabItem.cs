@@ -1,9 +1,6 @@
 using AdvancedPDFEditor;
-using AdvancedPDFEditor.Model;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
-using AdvancedPDFEditor.WPF.AnnotationTools;
-using AdvancedPDFEditor.WPF.Annotations;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using Syncfusion.Windows.PdfViewer;
@@ -95,7 +92,7 @@ namespace MultiTabView.Controls
 				((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).stkPageViewer.Visibility = Visibility.Hidden;
 				((AdvancedPDFEditor.UserControls.ucHome)((MainWindow)App.object_0).oHome).zControl_Loaded(null, null);
 				((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Hidden;
-				((MainWindow)App.object_0).method_75(true);
+				((MainWindow)App.object_0).UpdateSaveSaveAsOtherOptions(true);
 
 
 			}
@@ -149,7 +146,7 @@ namespace MultiTabView.Controls
 					if (((MainWindow)App.object_0).frmAlertBox_0 != null)
 						((MainWindow)App.object_0).frmAlertBox_0 = null;
 					((MainWindow)App.object_0).frmAlertBox_0 = new frmAlertBox(message, MessageBoxButton.YesNoCancel, null, false);
-					((MainWindow)App.object_0).method_23(((MainWindow)App.object_0).frmAlertBox_0, App.object_0, true);
+					((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, App.object_0, true);
 					if (((MainWindow)App.object_0).int_0 == 1)
 					{
 						OnCloseClick(tabItemModel, parent);

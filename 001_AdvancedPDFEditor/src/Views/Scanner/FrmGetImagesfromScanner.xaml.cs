@@ -393,7 +393,7 @@ namespace AdvancedPDFEditor.Views.Scanner
             if (App.object_0.frmWait_0 != null)
                 App.object_0.frmWait_0 = null;
             App.object_0.frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-            App.object_0.method_23(App.object_0.frmWait_0, App.object_0, false);
+            App.object_0.Show_Progress(App.object_0.frmWait_0, App.object_0, false);
             App.object_0.IsEnabled = false;
 
             new Thread(delegate ()
@@ -408,13 +408,13 @@ namespace AdvancedPDFEditor.Views.Scanner
                                if (errorCodes == GlobalResInclude.eErrorCodes.SUCCESS)
                                {
                                    cGlobalSettings.cLogger_0.method_17("Scan result... SUCCESS", false);
-                                   App.object_0.method_24(App.object_0.frmWait_0, null);
+                                   App.object_0.Progress_Close(App.object_0.frmWait_0, null);
                                    App.object_0.IsEnabled = true;
                                }
                                else
                                {
                                    cGlobalSettings.cLogger_0.method_17("Scan result... FAILED", false);
-                                   App.object_0.method_24(App.object_0.frmWait_0, null);
+                                   App.object_0.Progress_Close(App.object_0.frmWait_0, null);
                                    App.object_0.IsEnabled = true;
                                    App.object_0.method_34(cResourceManager.GetString("IDS_SCANNER_ERROR"), App.object_0, false);
                                }
@@ -448,7 +448,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                         if (App.object_0.frmWait_0 != null)
                             App.object_0.frmWait_0 = null;
                         App.object_0.frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                        App.object_0.method_23(App.object_0.frmWait_0, App.object_0, false);
+                        App.object_0.Show_Progress(App.object_0.frmWait_0, App.object_0, false);
                         App.object_0.IsEnabled = false;
 
                         GlobalResInclude.eErrorCodes errorCode = cGlobalSettings.cAPERequestCaller_0.StartImageAcquire(deviceRecord, scannerProperties);
@@ -458,13 +458,13 @@ namespace AdvancedPDFEditor.Views.Scanner
                         {
 
                             cGlobalSettings.cLogger_0.method_17("Scan result... SUCCESS", false);
-                            App.object_0.method_24(App.object_0.frmWait_0, null);
+                            App.object_0.Progress_Close(App.object_0.frmWait_0, null);
                             App.object_0.IsEnabled = true;
                         }
                         else
                         {
                             cGlobalSettings.cLogger_0.method_17("Scan result... FAILED", false);
-                            App.object_0.method_24(App.object_0.frmWait_0, null);
+                            App.object_0.Progress_Close(App.object_0.frmWait_0, null);
                             App.object_0.IsEnabled = true;
                             App.object_0.method_34(cResourceManager.GetString("IDS_SCANNER_ERROR"), App.object_0, false);
                         }
@@ -493,13 +493,13 @@ namespace AdvancedPDFEditor.Views.Scanner
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
             this.scannerDevices.ClosingEvent();
-            App.object_0.method_24(App.object_0.frmGetImagesfromScanner_0, null);
+            App.object_0.Progress_Close(App.object_0.frmGetImagesfromScanner_0, null);
         }
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
             this.scannerDevices.ClosingEvent();
-            App.object_0.method_24(App.object_0.frmGetImagesfromScanner_0, null);
+            App.object_0.Progress_Close(App.object_0.frmGetImagesfromScanner_0, null);
         }
 
         public async Task<bool> ShowFinalMessage(string SavePath)
@@ -513,7 +513,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                         App.object_0.frmWait_0 = null;
                     App.object_0.frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
                     App.object_0.frmWait_0.Topmost = true;
-                    App.object_0.method_23(App.object_0.frmWait_0, App.object_0, false);
+                    App.object_0.Show_Progress(App.object_0.frmWait_0, App.object_0, false);
                     App.object_0.Dispatcher.Invoke(delegate ()
                     {
                         App.object_0.IsEnabled = false;
@@ -548,7 +548,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                         try
                         {
 
-                            IsSucc = OCROperations.AjYyfloDvEM().method_7(_pdfDetails, ref TempDir);
+                            IsSucc = OCROperations.Instance.method_7(_pdfDetails, ref TempDir);
                         }
                         catch (Exception ex)
                         {
@@ -613,7 +613,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                     Syncfusion.Pdf.Parsing.PdfLoadedDocument file = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(stream);
                     int tabItemId = tabControl.TabItemID;
                     TabItemModel tabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == tabItemId);
-                    ((ucSingleThumbNailView)tabItem.TabContentControl).umUfhrFxuy7(tabItem.PdfFullPath, file);
+                    ((ucSingleThumbNailView)tabItem.TabContentControl).UpdatePanel(tabItem.PdfFullPath, file);
                     _loadedDoc = null;
 
                     if (!bAfter)
@@ -638,7 +638,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                 App.object_0.Dispatcher.Invoke(delegate ()
                 {
                     if (App.object_0.frmWait_0 != null)
-                        App.object_0.method_24(App.object_0.frmWait_0, null);
+                        App.object_0.Progress_Close(App.object_0.frmWait_0, null);
                     App.object_0.IsEnabled = true;
                 });
             }
