@@ -73,7 +73,7 @@ namespace AdvancedPDFEditor
             string strSelectedLocation = string.Empty;
             FolderSelectDialog _FolderSelectDialog = new FolderSelectDialog();
             _FolderSelectDialog.Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
-            if (_FolderSelectDialog.method_3(((AdvancedPDFEditor.MainWindow)App.object_0).intptr_0))
+            if (_FolderSelectDialog.ShowDialog(((AdvancedPDFEditor.MainWindow)App.object_0).intptr_0))
             {
                 string[] retrun_selection_array = _FolderSelectDialog.FileName.Split(new char[] { '|' });
                 foreach (string str in retrun_selection_array)

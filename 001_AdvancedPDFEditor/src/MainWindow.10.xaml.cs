@@ -1047,8 +1047,6 @@ namespace AdvancedPDFEditor
 
 		internal Views.frmDigitalSvgPwd frmDigitalSvgPwd;
 
-		internal System.Windows.Controls.DataGrid dataGridDigitalSign;
-
 		internal static string _splitterguid;
 
 		/// <summary>A protected PDF: the permission alert.</summary>
@@ -1073,7 +1071,7 @@ namespace AdvancedPDFEditor
 			}
 		}
 
-		/// <summary>The tray icon (object_0), made on first use with the "TrayMenu" context menu.</summary>
+		/// <summary>The tray icon (object_0), made on first use with the "TrayMenu" context menu and the tray handlers.</summary>
 		public Hardcodet.Wpf.TaskbarNotification.TaskbarIcon NotifyIcon
 		{
 			get
@@ -1082,6 +1080,8 @@ namespace AdvancedPDFEditor
 				{
 					this.object_0 = new Hardcodet.Wpf.TaskbarNotification.TaskbarIcon();
 					((FrameworkElement)this.object_0).ContextMenu = (System.Windows.Controls.ContextMenu)this.FindResource("TrayMenu");
+					((Hardcodet.Wpf.TaskbarNotification.TaskbarIcon)this.object_0).TrayPopupOpen += this.object_0_TrayPopupOpen;
+					((Hardcodet.Wpf.TaskbarNotification.TaskbarIcon)this.object_0).TrayLeftMouseUp += this.object_0_TrayLeftMouseUp;
 				}
 				return (Hardcodet.Wpf.TaskbarNotification.TaskbarIcon)this.object_0;
 			}
@@ -1289,6 +1289,53 @@ namespace AdvancedPDFEditor
 			{
 				this.Progress_Close(this.frmActivationUnlockFeature_0, this);
 			}
+		}
+
+		/// <summary>The image's drawing as a bitmap (frozen when asked), for annotation icons.</summary>
+		public System.Windows.Media.ImageSource method_33(System.Windows.Controls.Image image, bool bool_5)
+		{
+			System.Windows.Media.DrawingImage drawing = image.Source as System.Windows.Media.DrawingImage;
+			if (drawing == null)
+			{
+				return image.Source;
+			}
+			System.Windows.Media.DrawingVisual visual = new System.Windows.Media.DrawingVisual();
+			using (System.Windows.Media.DrawingContext context = visual.RenderOpen())
+			{
+				context.DrawImage(drawing, new Rect(0, 0, drawing.Width, drawing.Height));
+			}
+			System.Windows.Media.Imaging.RenderTargetBitmap bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap((int)Math.Ceiling(drawing.Width), (int)Math.Ceiling(drawing.Height), 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
+			bitmap.Render(visual);
+			if (bool_5)
+			{
+				bitmap.Freeze();
+			}
+			return bitmap;
+		}
+
+		/// <summary>While a long job runs on the window (true), input is blocked and the wait cursor shown.</summary>
+		public void method_101(bool busy)
+		{
+			this.IsEnabled = !busy;
+			Mouse.OverrideCursor = busy ? Cursors.Wait : null;
+		}
+
+		/// <summary>The trial watermark on the current document (the copy is not unlocked).</summary>
+		public void LoadWaterMarkConst()
+		{
+			PDFActionManager.smethod_1().method_63(cGlobalSettings.smethod_126().method_0());
+		}
+
+		/// <summary>The folder of a document that was loaded goes to the recent folders.</summary>
+		public void LoadPdfDir(string path)
+		{
+			this.cHome_0.AddNewFolderRecord(new AdvancedPDFEditor.AppClasses.cRecentFolders { folderpath = System.IO.Path.GetDirectoryName(path), bIsActive = true });
+		}
+
+		/// <summary>After pages were merged in, the current document keeps the PDF version it had.</summary>
+		public void LoadPdfOffset_0(PdfVersion version)
+		{
+			cGlobalSettings.dictionary_0[cGlobalSettings.smethod_126().method_0()].FileStructure.Version = version;
 		}
 
 		#endregion

@@ -210,7 +210,7 @@ namespace AdvancedPDFEditor
                 {
                     cGlobalSettings.cLogger_0.method_16("MainWindow:: Unable to load Expired Nag: ", ex, true);
                 }
-                if (method_52() && !cGlobalSettings.bool_6 && !PDFActionManager.smethod_1().method_55())
+                if (method_52() && !cGlobalSettings.bool_6 && !PDFActionManager.smethod_1().IsDefaultExist())
                 {
                     if (((MainWindow)App.object_0).frmDefaultViewer_0 != null)
                         ((MainWindow)App.object_0).frmDefaultViewer_0 = null;
@@ -654,8 +654,8 @@ namespace AdvancedPDFEditor
                 ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Clear();
                 ((Panel)((ucMain)((MainWindow)App.object_0).oMain).stkChildrens).Children.Add(((MainWindow)App.object_0).ucAction_Views_0);
 
-                PDFActionManager.smethod_1().method_14(oTab.singleThumbDocViewer);
-                PDFActionManager.smethod_1().method_15(oTab.singleThumbDocViewer);
+                PDFActionManager.smethod_1().UpdateTitleAsterisk(oTab.singleThumbDocViewer);
+                PDFActionManager.smethod_1().UpdatePageCount(oTab.singleThumbDocViewer);
 
                 if (!(App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0))
                 {

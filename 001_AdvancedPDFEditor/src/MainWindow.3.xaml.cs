@@ -404,7 +404,7 @@ namespace AdvancedPDFEditor
                 {
                     if (!App.bool_7)
                     {
-                        if (!cGlobal.smethod_37())
+                        if (!cGlobal.AFTER_INSTALL_STATUS)
                         {
                             if (cGlobalSettings.bool_0)
                             {

@@ -14,7 +14,6 @@ using AdvancedPDFEditor.Properties;
 using AdvancedPDFEditor.UserControls;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
-using static AdvancedPDFEditor.Views.clsProcess;
 
 namespace AdvancedPDFEditor
 {

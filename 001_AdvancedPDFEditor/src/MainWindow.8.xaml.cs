@@ -310,7 +310,7 @@ namespace AdvancedPDFEditor
 
                     var textViewer = ucSingleThumbDocview.textEditPanel;
                     if (textViewer != null)
-                        textViewer.SetControl(null);
+                        textViewer.SetEvent(null);
                     ucSingleThumbDocview.comViewer.Zoom(Convert.ToDouble(ucSingleThumbDocview.int_1) / 100.0);
                 }
 

@@ -23,7 +23,6 @@ using System.ComponentModel;
 using AdvancedPDFEditor.ViewModel;
 using System.Web.Script.Serialization;
 using ComPDFKit.PDFDocument;
-using static AdvancedPDFEditor.Convert;
 
 namespace AdvancedPDFEditor
 {

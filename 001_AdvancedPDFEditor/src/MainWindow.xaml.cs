@@ -75,9 +75,7 @@ using System.Management;
 using Vintasoft.WpfTwain;
 using UserControl = System.Windows.Controls.UserControl;
 using Syncfusion.Pdf.Graphics;
-using static AdvancedPDFEditor.AppClasses.cPdfViewer.clsPdfDocument;
 using SearchRedact = AdvancedPDFEditor.AppClasses.SearchRedact;
-using System.Threading.Channels;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
 using System.Threading;
@@ -214,7 +212,7 @@ namespace AdvancedPDFEditor
         internal ObservableCollection<AppClasses.cDigitalSign>? observableCollection_5 = null;
         internal Views.frmSetPasswordWithRestriction? frmSetPasswordWithRestriction_0 = null;
         internal Views.frmPermissionAlert? frmPermissionAlert_0 = null;
-        internal Views.frmUserPassword? frmUserPassword_0 = null;
+        internal Views.frmPasswordProtect? frmUserPassword_0 = null;
         internal Views.frmInsertPageNumber? frmInsertPageNumber_0 = null;
         internal Views.frmBatesNumber? frmBatesNumber_0 = null;
         internal Views.frmWordCount? frmWordCount_0 = null;

@@ -324,7 +324,7 @@ namespace AdvancedPDFEditor
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("PdfActionManager::SpiltPdfviaGroup:", ex, true);
-                ((MainWindow)App.object_0).Dispatcher.Invoke(new Action(() => DefaultSettings(eMainAction.SplitPdfFailed, eLeftNavigation.SplitPdf)));
+                ((MainWindow)App.object_0).Dispatcher.Invoke(new Action(() => ((MainWindow)App.object_0).DefaultSettings(eMainAction.SplitPdfFailed, eLeftNavigation.SplitPdf)));
             }
         }
 
@@ -525,7 +525,7 @@ namespace AdvancedPDFEditor
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ResponceAnnotation: ", ex, true);
-                ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() => this.DefaultSettings(eMainAction.ResponsetoPdfFailed, eLeftNavigation.ResponsetoPdf)));
+                ((MainWindow)App.object_0).Dispatcher.Invoke((Action)(() => ((MainWindow)App.object_0).DefaultSettings(eMainAction.ResponsetoPdfFailed, eLeftNavigation.ResponsetoPdf)));
             }
         }
 

@@ -117,7 +117,7 @@ namespace AdvancedPDFEditor
             {
                 App.object_0.Dispatcher.Invoke(new Action(() =>
                 {
-                    frmMessageBox frm = new frmMessageBox(cResourceManager.GetString("IDS_ERROR"), cResourceManager.GetString("PROPER_FILE"), cResourceManager.GetString("IDS_BTN_CLOSE"), MessageBoxButton.OK);
+                    frmAlertBox frm = new frmAlertBox(cResourceManager.GetString("PROPER_FILE"), MessageBoxButton.OK);
                     frm.ShowDialog();
                 }));
             }

@@ -439,7 +439,7 @@ namespace AdvancedPDFEditor
                                     ComPdfKit.InitializeLicense();
                                     cGlobalSettings.bOCRPerformed = false;
                                     ((MainWindow)App.object_0).frmSingleOCR_0 = new frmSingleOCR();
-                                    ((MainWindow)App.object_0).frmSingleOCR_0.SetPageCount(((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).PageCount);
+                                    ((MainWindow)App.object_0).frmSingleOCR_0.SetOCROptions(((PdfDocumentView)ucSingleThumbNailView_.singleThumbDocViewer).PageCount);
                                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmSingleOCR_0, null, true);
                                 }
                                 break;
@@ -510,7 +510,7 @@ namespace AdvancedPDFEditor
                 if (progressChangeEvent_0 != null)
                     progressChangeEvent_0(cResourceManager.GetString("IDS_DOWNLOAD_OCR_COMPONENTS"), 30);
 
-                string downloadUrl = cSystemInfo.bUseHTTPS_OCRHelperDownload() ? ConverterHelper.GetOCRHelper64DownloadURL() : ConverterHelper.GetOCRHelper32DownloadURL();
+                string downloadUrl = cSystemInfo.Is64() ? ConverterHelper.GetTesseractX64Url() : ConverterHelper.GetTesseractX86Url();
 
                 string downloadedFileName = "";
 
@@ -654,6 +654,187 @@ namespace AdvancedPDFEditor
             return false;
         }
 
+        #endregion
+        #region Members callers use that no piece defined
+        // Annotation tools on the viewer: the viewer stand-in keeps the chosen tool as its annotation mode.
+        internal void method_2(PdfDocumentView pdfDocumentView_0, PdfViewerAnnotationMode pdfViewerAnnotationMode_0, System.Windows.Media.Color fillColor, System.Windows.Media.Color strokeColor, float opacity, float width, bool isArrow)
+        {
+            if (pdfDocumentView_0 != null)
+                pdfDocumentView_0.AnnotationMode = pdfViewerAnnotationMode_0;
+        }
+
+        internal void method_3(PdfDocumentView pdfDocumentView_0, Syncfusion.Pdf.Interactive.PdfRubberStampAnnotationIcon icon, float opacity)
+        {
+            if (pdfDocumentView_0 != null)
+                pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.None;
+        }
+
+        internal void method_4(PdfDocumentView pdfDocumentView_0, float opacity, float width, System.Windows.Media.Color color)
+        {
+            if (pdfDocumentView_0 != null)
+                pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.Ink;
+        }
+
+        internal void method_5(PdfDocumentView pdfDocumentView_0)
+        {
+            if (pdfDocumentView_0 != null)
+                pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.InkEraser;
+        }
+
+        internal void method_6(PdfDocumentView pdfDocumentView_0, float opacity, float width, string fontSize, string fontFamily, System.Windows.Media.Color fillColor, System.Windows.Media.Color borderColor, System.Windows.Media.Color fontColor, bool isCallout)
+        {
+            float size;
+            if (pdfDocumentView_0 != null && float.TryParse(fontSize, out size))
+                pdfDocumentView_0.FreeTextAnnotationSettings.FontSize = size;
+        }
+
+        internal void addStickyNote(PdfDocumentView pdfDocumentView_0, float opacity, System.Windows.Media.Color color)
+        {
+            if (pdfDocumentView_0 != null)
+                pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.StickyNote;
+        }
+
+        internal void SetAnnotationColor(PdfDocumentView pdfDocumentView_0, PdfViewerAnnotationMode pdfViewerAnnotationMode_0, System.Windows.Media.Color color)
+        {
+            if (pdfDocumentView_0 != null)
+                pdfDocumentView_0.AnnotationMode = pdfViewerAnnotationMode_0;
+        }
+
+        // Search box of ucMain: previous / next page holding the text.
+        internal void method_10(PdfDocumentView pdfDocumentView_0)
+        {
+            GoToPageWithText(pdfDocumentView_0, -1);
+        }
+
+        internal void method_11(PdfDocumentView pdfDocumentView_0)
+        {
+            GoToPageWithText(pdfDocumentView_0, 1);
+        }
+
+        private void GoToPageWithText(PdfDocumentView pdfDocumentView_0, int step)
+        {
+            string text = ((MainWindow)App.object_0).oMain.txtSearch.Text;
+            if (pdfDocumentView_0 == null || pdfDocumentView_0.LoadedDocument == null || string.IsNullOrEmpty(text))
+                return;
+            int count = pdfDocumentView_0.PageCount;
+            for (int i = 1; i <= count; i++)
+            {
+                int index = ((pdfDocumentView_0.CurrentPageIndex - 1 + step * i) % count + count) % count;
+                TextLines lines;
+                if (pdfDocumentView_0.ExtractText(index, out lines).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    pdfDocumentView_0.GoToPageAtIndex(index);
+                    return;
+                }
+            }
+        }
+
+        // After an edit or a tab switch: the tab's unsaved mark and the page count of the footer.
+        internal void UpdateTitleAsterisk(PdfDocumentView pdfDocumentView_0)
+        {
+            ViewModel.TabItemModel tabItemModel = cGlobalSettings.smethod_125();
+            if (pdfDocumentView_0 != null && tabItemModel != null && tabItemModel.IsSaveOptionEnabled)
+                cGlobalSettings.smethod_127();
+        }
+
+        internal void UpdatePageCount(PdfDocumentView pdfDocumentView_0)
+        {
+            if (pdfDocumentView_0 != null && pdfDocumentView_0.LoadedDocument != null)
+                ((MainWindow)App.object_0).oMain.txtTotalPages.Text = Convert.ToString(pdfDocumentView_0.PageCount);
+        }
+
+        // True when the file opens only with a password (batch forms, OCR).
+        internal bool method_18(string string_0)
+        {
+            try
+            {
+                new PdfLoadedDocument(string_0).Close(true);
+                return false;
+            }
+            catch (PdfInvalidPasswordException)
+            {
+                return true;
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: method_18: ", ex, true);
+                return false;
+            }
+        }
+
+        // Password protect (user and owner passwords) and unprotect the open document.
+        internal PdfLoadedDocument method_19(string string_0, string string_1)
+        {
+            PdfLoadedDocument pdfLoadedDocument = cGlobalSettings.smethod_124().LoadedDocument;
+            pdfLoadedDocument.Security.UserPassword = string_0;
+            pdfLoadedDocument.Security.OwnerPassword = string_1;
+            return pdfLoadedDocument;
+        }
+
+        internal PdfLoadedDocument method_20()
+        {
+            PdfLoadedDocument pdfLoadedDocument = cGlobalSettings.smethod_124().LoadedDocument;
+            pdfLoadedDocument.Security.UserPassword = string.Empty;
+            pdfLoadedDocument.Security.OwnerPassword = string.Empty;
+            return pdfLoadedDocument;
+        }
+
+        // Search and redact: the first item holds one child per word that contains the text.
+        internal List<SearchRedact> method_22(string string_0)
+        {
+            SearchRedact searchRedact = new SearchRedact { Text = string_0 };
+            PdfDocumentView pdfDocumentView = null;
+            ((MainWindow)App.object_0).Dispatcher.Invoke(() => pdfDocumentView = cGlobalSettings.smethod_124());
+            if (pdfDocumentView != null && pdfDocumentView.LoadedDocument != null)
+            {
+                for (int i = 0; i < pdfDocumentView.PageCount; i++)
+                {
+                    TextLines lines;
+                    pdfDocumentView.ExtractText(i, out lines);
+                    if (lines == null)
+                        continue;
+                    foreach (TextLine line in lines)
+                    {
+                        foreach (TextWord word in line.WordCollection)
+                        {
+                            if (word.Text.IndexOf(string_0, StringComparison.OrdinalIgnoreCase) >= 0)
+                                searchRedact.Children.Add(new SearchRedact { Text = line.Text, PageIndex = i, Bounds = word.Bounds });
+                        }
+                    }
+                }
+            }
+            return new List<SearchRedact> { searchRedact };
+        }
+
+        internal void method_23(List<SearchRedact> list_0, bool bool_0)
+        {
+            PdfDocumentView pdfDocumentView = cGlobalSettings.smethod_124();
+            if (pdfDocumentView == null || list_0 == null || list_0.Count == 0 || list_0[0] == null)
+                return;
+            foreach (SearchRedact searchRedact in list_0[0].Children)
+            {
+                if (searchRedact.IsChecked)
+                    pdfDocumentView.PageRedactor.MarkRegions(searchRedact.PageIndex + 1, new List<SysDrawing.RectangleF> { searchRedact.Bounds }, true);
+            }
+            if (bool_0)
+            {
+                pdfDocumentView.PageRedactor.ApplyRedaction();
+                cGlobalSettings.smethod_127();
+            }
+        }
+
+        // Cloud OCR: this build holds no cloud credentials, so the cloud path is refused.
+        internal bool GetAzureCred(out string url, out string appStoragePath)
+        {
+            url = string.Empty;
+            appStoragePath = string.Empty;
+            return false;
+        }
+
+        internal bool GetAzureCredTest(out string url, out string appStoragePath)
+        {
+            return GetAzureCred(out url, out appStoragePath);
+        }
         #endregion
     }
 }

@@ -129,6 +129,19 @@ namespace AdvancedPDFEditor
             set { smethod_165(value); }
         }
 
+        public static bool IsLaunchedFromEasyPDF;
+
+        // Number of documents open in tabs.
+        public static int GetMainFileCount()
+        {
+            return App.glEnOxfulL.FfafIhnHwLD.MultiTabItems == null ? 0 : App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count;
+        }
+
+        public static string GetCurrentUserName()
+        {
+            return System.Environment.UserName;
+        }
+
         public static string GetTempFolderPath()
         {
             return System.IO.Path.GetTempPath();

@@ -10,7 +10,7 @@ namespace AdvancedPDFEditor
     {
         private AdvancedPDFEditor.eNagResult nagResult;
         private int discountOffer;
-        private AdvancedPDFEditor.eUTM_BTN_TYPE utmButtonType;
+        private cTrackingParameters.eUTM_BTN_TYPE utmButtonType;
         private bool showNag;
         private bool nagShown;
         private bool isCustom;
@@ -36,12 +36,12 @@ namespace AdvancedPDFEditor
             this.discountOffer = value;
         }
 
-        public AdvancedPDFEditor.eUTM_BTN_TYPE GetUtmButtonType()
+        public cTrackingParameters.eUTM_BTN_TYPE GetUtmButtonType()
         {
             return this.utmButtonType;
         }
 
-        public void SetUtmButtonType(AdvancedPDFEditor.eUTM_BTN_TYPE value)
+        public void SetUtmButtonType(cTrackingParameters.eUTM_BTN_TYPE value)
         {
             this.utmButtonType = value;
         }
@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor
         {
             this.SetShowNag(true);
             this.SetDiscountOffer(0);
-            this.SetUtmButtonType(AdvancedPDFEditor.eUTM_BTN_TYPE.None);
+            this.SetUtmButtonType(cTrackingParameters.eUTM_BTN_TYPE.None);
             this.SetDiscountOffer((int)GetDefaultDiscountOffer());
         }
 

@@ -307,7 +307,8 @@ namespace AdvancedPDFEditor
             RadioBtn,
             CheckBtn,
             SubmitBtn,
-            cbBatchOcr
+            cbBatchOcr,
+            None
 
 
 

@@ -106,7 +106,7 @@ namespace AdvancedPDFEditor
                     {
                         while ((str2 = streamReader.ReadLine()) != null)
                         {
-                            str1 = clsEncryptDecrypt.smethod_1(str2, _licenceFileKey);
+                            str1 = clsEncryptDecrypt.DecryptString(str2, _licenceFileKey);
                             if (str1 == null)
                             {
                                 MessageBox.Show("Invalid License File");
@@ -230,15 +230,15 @@ namespace AdvancedPDFEditor
             {
                 textToBeEncrypted = _licenceFileKey;
                 str1 = "";
-                str2 = clsEncryptDecrypt.smethod_0(string.Format("{0}:{1}", 0, Convert.ToInt32(licenseInfo_1.eanAPwDOZ5)), textToBeEncrypted);
+                str2 = clsEncryptDecrypt.EncryptString(string.Format("{0}:{1}", 0, Convert.ToInt32(licenseInfo_1.eanAPwDOZ5)), textToBeEncrypted);
                 str1 = str3 + string.Format("{0}", str2);
-                str2 = clsEncryptDecrypt.smethod_0(string.Format("{0}:{1}", 1, Convert.ToInt32(licenseInfo_1.DvqA5IdpHA)), textToBeEncrypted);
+                str2 = clsEncryptDecrypt.EncryptString(string.Format("{0}:{1}", 1, Convert.ToInt32(licenseInfo_1.DvqA5IdpHA)), textToBeEncrypted);
                 str3 = str1 + string.Format("\n{0}", str2);
                 str1 = str3;
-                str2 = clsEncryptDecrypt.smethod_0(string.Format("{0}:{1}", 2, Convert.ToInt32(licenseInfo_1.B9yA80maDx)), textToBeEncrypted);
+                str2 = clsEncryptDecrypt.EncryptString(string.Format("{0}:{1}", 2, Convert.ToInt32(licenseInfo_1.B9yA80maDx)), textToBeEncrypted);
                 str3 = str1 + string.Format("\n{0}", str2);
                 str1 = str3;
-                str2 = clsEncryptDecrypt.smethod_0(string.Format("{0}:{1}", 3, Convert.ToInt32(licenseInfo_1.oN4UgMdBwb)), textToBeEncrypted);
+                str2 = clsEncryptDecrypt.EncryptString(string.Format("{0}:{1}", 3, Convert.ToInt32(licenseInfo_1.oN4UgMdBwb)), textToBeEncrypted);
                 str3 = str1 + string.Format("\n{0}", str2);
                 str1 = str3;
                 Directory.CreateDirectory(new FileInfo(_licenceFilePath).Directory.FullName);

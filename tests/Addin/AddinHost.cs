@@ -124,6 +124,7 @@ namespace Tests.Addin
             Connect.SelectedSheets = new List<Excel.Worksheet>();
             Outlook.ApplicationClass.Displayed.Clear();
             Outlook.ApplicationClass.Explorer.Selection.Clear();
+            Outlook.ApplicationClass.Explorer.CurrentFolder = null;
         }
 
         /// <summary>A stand-in program that appends its arguments to &lt;name&gt;.log in the scratch folder.</summary>

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Microsoft.Office.Interop.Outlook;
 using SPEOffice_Addin;
+using StandIn.Documents;
 using Xunit;
 
 namespace Tests.Addin
@@ -84,6 +85,37 @@ namespace Tests.Addin
                     Assert.Empty(ApplicationClass.Displayed);
                     Assert.Equal(new[] { pdf }, host.Log("TelveVio.exe"));
                 }
+            }
+        }
+
+        [Theory]
+        [InlineData("message")]
+        [InlineData("folder")]
+        public void OpenPdfAttachments_HandsEachPdfAttachmentToTheEditor(string from)
+        {
+            using (var host = new AddinHost())
+            {
+                string pdf = host.PathOf("invoice.pdf"), txt = host.PathOf("notes.txt");
+                DocumentText.WritePdf(pdf, new[] { "Invoice" });
+                File.WriteAllText(txt, "notes");
+                var mail = new MailItemClass { Subject = "Invoice" };
+                mail.Attachments.Add(pdf, null, null, null);
+                mail.Attachments.Add(txt, null, null, null);
+                if (from == "message")
+                    ApplicationClass.Explorer.Selection.Add(mail);
+                else
+                {
+                    ApplicationClass.Explorer.CurrentFolder = new FolderClass();
+                    ApplicationClass.Explorer.CurrentFolder.Items.Add(mail);
+                }
+                Connect connect = AddinHost.Load(new ApplicationClass());
+                string saved = host.PdfFor("invoice.pdf");
+
+                host.Click(from == "message" ? (System.Action<Microsoft.Office.Core.IRibbonControl>)connect.OnOpenPDFFromMessageButtonClick : connect.OnOpenPDFFromFolderButtonClick);
+
+                Assert.Equal(new[] { saved }, host.Log("TelveVio.exe"));
+                Assert.Equal(File.ReadAllBytes(pdf), File.ReadAllBytes(saved));
+                Assert.Empty(host.Dialogs);
             }
         }
 

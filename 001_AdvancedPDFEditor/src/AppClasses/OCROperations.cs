@@ -98,14 +98,14 @@ namespace AdvancedPDFEditor.AppClasses
             bool bRetVal = false;
             try
             {
-                if (!PDFActionManager.smethod_1().GetAzureCred(out url, out appStoragePath))
+                if (!PDFActionManager.smethod_1().CheckOCRHelperFileExist(out url, out appStoragePath))
                 {
                     if (!AppFunctions.smethod_46())
                     {
                         ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
                         return false;
                     }
-                    else if (!PDFActionManager.smethod_1().GetAzureCredTest(out url, out appStoragePath))
+                    else if (!PDFActionManager.smethod_1().DownloadOCRHelperFiles(out url, out appStoragePath))
                         return false;
                 }
 
@@ -159,14 +159,14 @@ namespace AdvancedPDFEditor.AppClasses
             PdfDocument m_PdfDoc = null;
             try
             {
-                if (!PDFActionManager.smethod_1().GetAzureCred(out url, out appStoragePath))
+                if (!PDFActionManager.smethod_1().CheckOCRHelperFileExist(out url, out appStoragePath))
                 {
                     if (!AppFunctions.smethod_46())
                     {
                         ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NETCONNECTIONMESSAGE"), (Window)App.object_0, false);
                         return false;
                     }
-                    else if (!PDFActionManager.smethod_1().GetAzureCredTest(out url, out appStoragePath))
+                    else if (!PDFActionManager.smethod_1().DownloadOCRHelperFiles(out url, out appStoragePath))
                         return false;
                 }
 
@@ -225,6 +225,79 @@ namespace AdvancedPDFEditor.AppClasses
             return bRetVal;
         }
 
+        // OCR of a PDF into another format (frmSingleOCR, frmBatchOCR): the converter is kept in the field that
+        // CancelProcess stops for the same cbConvertMode index; outPath is the output folder and stays so.
+        public bool PerformWordOCR(cPdfDetails pdfDetails, CPDFConvertWordOptions options, ref string outPath, ref string errorMessage)
+        {
+            converter1 = new CPDFConverterWord(pdfDetails.filePath, pdfDetails.password);
+            return PerformConvert((cnv.CPDFConverter)converter1, pdfDetails, options, outPath, ref errorMessage);
+        }
+
+        public bool PerformExcelOCR(cPdfDetails pdfDetails, CPDFConvertExcelOptions options, ref string outPath, ref string errorMessage)
+        {
+            converter2 = new CPDFConverterExcel(pdfDetails.filePath, pdfDetails.password);
+            return PerformConvert((cnv.CPDFConverter)converter2, pdfDetails, options, outPath, ref errorMessage);
+        }
+
+        public bool PerformPPTOCR(cPdfDetails pdfDetails, CPDFConvertPPTOptions options, ref string outPath, ref string errorMessage)
+        {
+            converter3 = new CPDFConverterPPT(pdfDetails.filePath, pdfDetails.password);
+            return PerformConvert((cnv.CPDFConverter)converter3, pdfDetails, options, outPath, ref errorMessage);
+        }
+
+        public bool PerformTextOCR(cPdfDetails pdfDetails, CPDFConvertTxtOptions options, ref string outPath, ref string errorMessage)
+        {
+            converter4 = new CPDFConverterTxt(pdfDetails.filePath, pdfDetails.password);
+            return PerformConvert((cnv.CPDFConverter)converter4, pdfDetails, options, outPath, ref errorMessage);
+        }
+
+        public bool PerformJpegOCR(cPdfDetails pdfDetails, CPDFConvertImgOptions options, ref string outPath, ref string errorMessage)
+        {
+            converter6 = new CPDFConverterImg(pdfDetails.filePath, pdfDetails.password);
+            return PerformConvert((cnv.CPDFConverter)converter6, pdfDetails, options, outPath, ref errorMessage);
+        }
+
+        public bool PerformRtfOCR(cPdfDetails pdfDetails, CPDFConvertRTFOptions options, ref string outPath, ref string errorMessage)
+        {
+            converter7 = new CPDFConverterRTF(pdfDetails.filePath, pdfDetails.password);
+            return PerformConvert((cnv.CPDFConverter)converter7, pdfDetails, options, outPath, ref errorMessage);
+        }
+
+        public bool PerformHTMLOCR(cPdfDetails pdfDetails, CPDFConvertHTMLOptions options, ref string outPath, ref string errorMessage)
+        {
+            converter8 = new CPDFConverterHTML(pdfDetails.filePath, pdfDetails.password);
+            return PerformConvert((cnv.CPDFConverter)converter8, pdfDetails, options, outPath, ref errorMessage);
+        }
+
+        private bool PerformConvert(cnv.CPDFConverter cpdfConverter, cPdfDetails pdfDetails, CPDFConvertOptions options, string outPath, ref string errorMessage)
+        {
+            PdfLoadedDocument loadedDocument = null;
+            try
+            {
+                int pageCount = pdfDetails.pagecount;
+                if (pageCount <= 0)
+                {
+                    loadedDocument = string.IsNullOrEmpty(pdfDetails.password) ? new PdfLoadedDocument(pdfDetails.filePath) : new PdfLoadedDocument(pdfDetails.filePath, pdfDetails.password);
+                    pageCount = loadedDocument.Pages.Count;
+                }
+                string outputFile = string.Empty;
+                cnv.ConvertError convertError = cpdfConverter.Convert(outPath, ref outputFile, options, GetPageArray(pageCount), onProgress);
+                if (convertError == cnv.ConvertError.ERR_SUCCESS)
+                    return true;
+                errorMessage = GetErrorString(convertError);
+            }
+            catch (Exception e)
+            {
+                cGlobalSettings.cLogger_0.method_16("OCROperations:: PerformConvert: ", e, true);
+                errorMessage = GetErrorString(cnv.ConvertError.ERR_UnKnown);
+            }
+            finally
+            {
+                loadedDocument?.Close(true);
+            }
+            return false;
+        }
+
         public void CancelProcess(int convType)
         {
             try
@@ -273,7 +346,7 @@ namespace AdvancedPDFEditor.AppClasses
             int[] arrPages = new int[numOfPages];
             try
             {
-                int iPages = cGlobalSettings.AllowToSplitDocument();
+                int iPages = cGlobalSettings.smethod_121();
                 if (!(cGlobalSettings.cRegDetails.DemoVersion() && !cGlobalSettings.cRegDetails.smethod_1()))
                 {
                     if (numOfPages >= iPages)

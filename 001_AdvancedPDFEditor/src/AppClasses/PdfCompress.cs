@@ -84,7 +84,7 @@ namespace AdvancedPDFEditor.AppClasses
                     Syncfusion.Pdf.Parsing.PdfLoadedPageCollection pageCollection = oDoc.Pages;
                     try
                     {
-                        if (cGlobalSettings.IsXfa())
+                        if (cGlobalSettings.smethod_101())
                             oDoc.Conformance = Syncfusion.Pdf.PdfConformanceLevel.None;
                         oDoc.Save(Path.Combine(fullPath));
                     }
@@ -101,7 +101,7 @@ namespace AdvancedPDFEditor.AppClasses
                                 item.ReplaceImage(i, bnwimg);
                             }
                         }
-                        if (cGlobalSettings.IsXfa())
+                        if (cGlobalSettings.smethod_101())
                             oDoc.Conformance = Syncfusion.Pdf.PdfConformanceLevel.None;
                         oDoc.Save(Path.Combine(fullPath));
                     }

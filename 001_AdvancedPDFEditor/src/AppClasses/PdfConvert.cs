@@ -719,7 +719,7 @@ namespace AdvancedPDFEditor.AppClasses
             string filePath;
             try
             {
-                if (!PDFActionManager.smethod_1().TryGetOcrPaths(out languageFilesPath, out filePath) && !PDFActionManager.smethod_1().TryGetDefaultOcrPaths(out languageFilesPath, out filePath)) return "";
+                if (!PDFActionManager.smethod_1().CheckOCRHelperFileExist(out filePath, out languageFilesPath) && !PDFActionManager.smethod_1().DownloadOCRHelperFiles(out filePath, out languageFilesPath)) return "";
                 stringbuilder = new StringBuilder();
                 string appfilepath = System.Windows.Forms.Application.StartupPath;
                 using (OCRProcessor processor = new OCRProcessor(languageFilesPath))

@@ -126,13 +126,13 @@ namespace AppNotifier
             if (AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0 == null)
                 AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0 = AdvancedPDFEditor.cSystemInfo.GetSystemInfo();
             AdvancedPDFEditor.cGlobalSettings.smethod_61("OSFriendlyName", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.Caption, Microsoft.Win32.RegistryValueKind.String);
-            AdvancedPDFEditor.cGlobalSettings.smethod_61("RAM", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.method_8(), Microsoft.Win32.RegistryValueKind.String);
+            AdvancedPDFEditor.cGlobalSettings.smethod_61("RAM", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.RAM, Microsoft.Win32.RegistryValueKind.String);
             AdvancedPDFEditor.cGlobalSettings.smethod_61("ProcessorName", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.ProcessorName, Microsoft.Win32.RegistryValueKind.String);
             AdvancedPDFEditor.cGlobalSettings.smethod_61("Model", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.Model, Microsoft.Win32.RegistryValueKind.String);
-            AdvancedPDFEditor.cGlobalSettings.smethod_61("Manufacturer", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.method_2(), Microsoft.Win32.RegistryValueKind.DWord);
+            AdvancedPDFEditor.cGlobalSettings.smethod_61("Manufacturer", (int)AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.ManufacturerType, Microsoft.Win32.RegistryValueKind.DWord);
             AdvancedPDFEditor.cGlobalSettings.smethod_61("ManufacturerName", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.Manufacturer, Microsoft.Win32.RegistryValueKind.String);
-            AdvancedPDFEditor.cGlobalSettings.smethod_61("pcrts", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.method_14().ToString("dd-MM-yyyy HH:mm:ss"), Microsoft.Win32.RegistryValueKind.String);
-            AdvancedPDFEditor.cGlobalSettings.smethod_61("pcrt", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.method_14().Ticks, Microsoft.Win32.RegistryValueKind.String);
+            AdvancedPDFEditor.cGlobalSettings.smethod_61("pcrts", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.LastBootTime.ToString("dd-MM-yyyy HH:mm:ss"), Microsoft.Win32.RegistryValueKind.String);
+            AdvancedPDFEditor.cGlobalSettings.smethod_61("pcrt", AdvancedPDFEditor.cGlobalSettings.cSystemInfoObjects_0.LastBootTime.Ticks, Microsoft.Win32.RegistryValueKind.String);
         }
         public static bool UpdateOtherProductNotificationSettings(bool enable, out bool helperRan)
         {

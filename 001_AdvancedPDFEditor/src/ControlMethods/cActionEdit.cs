@@ -541,7 +541,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, App.object_0);
 
                     if (((MainWindow)App.object_0).frmAlertBox_0 != null) ((MainWindow)App.object_0).frmAlertBox_0 = null;
-                    ((MainWindow)App.object_0).frmAlertBox_0 = new Views.frmAlertBox(msg);
+                    ((MainWindow)App.object_0).frmAlertBox_0 = new Views.frmAlertBox(msg, MessageBoxButton.OKCancel);
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, App.object_0, true);
 
                     // Yes only closes the wait form and does not save. Ok saves the document on a
@@ -572,7 +572,7 @@ namespace AdvancedPDFEditor.ControlMethods
                 // The flag pair selects the editor mode. (true, false) is used for Text, (false,
                 // true) for Image, and (false, false) for Edit.
                 ComPdfKit.smethod_3(ucSingleThumbNailView_0, bAdd: IsAddtext, bAddImage: IsAddImage);
-                ucSingleThumbNailView_0.textEditPanel?.method_2(null);
+                ucSingleThumbNailView_0.textEditPanel?.SetEvent(null);
                 // int_1 is a zoom percentage. Converting to double before dividing keeps the
                 // fraction: 125 gives 1.25, where integer division would give 1.
                 ucSingleThumbNailView_0.comViewer.Zoom(Convert.ToDouble(ucSingleThumbNailView_0.int_1) / 100);

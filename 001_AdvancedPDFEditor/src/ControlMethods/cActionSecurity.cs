@@ -358,7 +358,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     switch (eActionSecurity)
                     {
                         case eActionSecurity.Protect:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).PasswordProtect();
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).method_62();
 
                             // Usage is recorded only after the action call returns. If the action
                             // throws, the outer catch skips the tracking.
@@ -366,19 +366,19 @@ namespace AdvancedPDFEditor.ControlMethods
                             return;
 
                         case eActionSecurity.Unprotect:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).RemovePassword();
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).method_63();
 
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.UnprotectPdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             return;
 
                         case eActionSecurity.StepsRedact:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).MarkRedaction();
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).method_59();
 
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.MarkRedactionBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             return;
 
                         case eActionSecurity.ApplyRedact:
-                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).ApplyRedaction();
+                            ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).method_60();
 
                             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ApplyRedctionBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                             return;
@@ -489,7 +489,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     ((MainWindow)App.object_0).frmAlertBox_0 = null;
 
                 ((MainWindow)App.object_0).frmAlertBox_0 = new Views.frmAlertBox(cResourceManager.GetString("IDS_METADATA_MSG"), MessageBoxButton.YesNo, null, false);
-                ((MainWindow)App.object_0).method_34(((MainWindow)App.object_0).frmAlertBox_0, (MainWindow)App.object_0, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, (MainWindow)App.object_0, true);
 
                 // Any dialog result other than 0 stops here, before the file is opened.
                 if (((MainWindow)App.object_0).int_0 != 0) return;
@@ -505,7 +505,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     ((MainWindow)App.object_0).frmWait_0 = null;
 
                 ((MainWindow)App.object_0).frmWait_0 = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                ((MainWindow)App.object_0).method_34(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0, false);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0, false);
 
 
                 // The strip and save run on a thread-pool thread so the UI stays responsive. After

@@ -106,6 +106,18 @@ namespace AdvancedPDFEditor.CustomControls
         }
     }
 
+    // A drop that moves an item within its list.
+    public class ProcessDropEventArgs<T> : System.EventArgs where T : class
+    {
+        public ObservableCollection<T> ItemsSource { get; set; }
+
+        public int MovedFromIndex { get; set; }
+
+        public int InsertIndex { get; set; }
+
+        public DragDropEffects Effects { get; set; }
+    }
+
     internal static class DragDropMover
     {
         internal static void smethod_0(ItemsControl control, MouseButtonEventHandler down, MouseEventHandler move, DragEventHandler drop)

@@ -280,4 +280,21 @@ namespace AdvancedPDFEditor
     {
         None = 0
     }
+
+    // Kind of link a text-web-link annotation makes (PDFActionManager.method_29).
+    public enum Controls
+    {
+        Text = 0,
+        Link,
+        Email,
+        Call
+    }
+
+    public enum eNagResult
+    {
+        None = 0,
+        UpgradeNow,
+        AlreadyUpgraded,
+        SwitchToCustom
+    }
 }

@@ -82,6 +82,12 @@ namespace AdvancedPDFEditor
         }
     }
 
+    // Built-in default cGlobal.DEFAULT_LIP falls back to when nothing is configured.
+    public static class Global
+    {
+        public static string string_0 = string.Empty;
+    }
+
     public static class EnumUtils
     {
         public static T GetEnumValue<T>(string value) where T : struct

@@ -69,7 +69,7 @@ namespace AdvancedPDFEditor.Nags
             }
             catch (Exception ex)
             {
-                cGlobalSettings.cLogger_0.method_16("NagConvertProgress:: LoadStrings: ", new object[] { ex });
+                cGlobalSettings.cLogger_0.method_16("NagConvertProgress:: LoadStrings: ", ex);
             }
         }
 

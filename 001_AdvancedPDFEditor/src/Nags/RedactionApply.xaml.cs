@@ -101,8 +101,8 @@ namespace AdvancedPDFEditor.Nags
 
                 // This passes the same viewer to method_14 and then to method_15, after the
                 // redaction has been applied.
-                PDFActionManager.smethod_1().method_14(pdfViewerControl);
-                PDFActionManager.smethod_1().method_15(pdfViewerControl);
+                PDFActionManager.smethod_1().UpdateTitleAsterisk(pdfViewerControl);
+                PDFActionManager.smethod_1().UpdatePageCount(pdfViewerControl);
                 ((MainWindow)App.object_0).Dispatcher.Invoke(new Action(() =>
                 {
                     ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0,(Window)App.object_0);

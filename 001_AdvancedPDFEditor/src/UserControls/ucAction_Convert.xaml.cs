@@ -501,7 +501,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_49();
+                ((ucMain)((MainWindow)App.object_0).oMain).btnOpenExcelToPDF_Click(null, null);
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.excelTopdf.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
@@ -521,7 +521,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_50();
+                ((ucMain)((MainWindow)App.object_0).oMain).btnPppToPdf_Click(null, null);
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.pptTopdf.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
@@ -541,7 +541,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_52();
+                ((ucMain)((MainWindow)App.object_0).oMain).btnImagesToPDf_Click(null, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.Imagetopdf.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)
@@ -560,7 +560,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_53();
+                ((ucMain)((MainWindow)App.object_0).oMain).TextToPdf();
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.texttopdf.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
@@ -581,7 +581,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_58();
+                ((ucMain)((MainWindow)App.object_0).oMain).CreateFromPdf();
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.pdfatoPdf.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)
@@ -600,7 +600,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_55();
+                ((ucMain)((MainWindow)App.object_0).oMain).HtmlToPdf();
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.htmltopdf.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)
@@ -619,7 +619,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_54();
+                ((ucMain)((MainWindow)App.object_0).oMain).EpubToPdf();
             }
             catch (Exception ex)
             {
@@ -637,7 +637,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_56();
+                ((ucMain)((MainWindow)App.object_0).oMain).SvgToPdf();
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.svgtopdf.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)
@@ -656,7 +656,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_51();
+                ((ucMain)((MainWindow)App.object_0).oMain).btnXpsToPdf_Click(null, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.xpstopdf.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)
@@ -767,7 +767,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_53();
                 cGlobalSettings.bool_13 = false;
 
-                ((ucMain)((MainWindow)App.object_0).oMain).method_57();
+                ((ucMain)((MainWindow)App.object_0).oMain).DwgToPdf();
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.cadtopdf.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
             }
             catch (Exception ex)

@@ -193,7 +193,7 @@ namespace AdvancedPDFEditor.UserControls
                     if(singleThumbNailView != null)
                     {
                         ((MainWindow)App.object_0).frmAddWateramrk_0 = new frmAddWateramrk();
-                        ((MainWindow)App.object_0).frmAddWateramrk_0.method_1(singleThumbNailView.singleThumbDocViewer.PageCount );
+                        ((MainWindow)App.object_0).frmAddWateramrk_0.PageCount = singleThumbNailView.singleThumbDocViewer.PageCount;
                         ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAddWateramrk_0, null, true);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.WatermarkBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                     }
@@ -271,7 +271,7 @@ namespace AdvancedPDFEditor.UserControls
                         return;
                     }
                     ((MainWindow)App.object_0).frmInsertPageNumber_0 = new frmInsertPageNumber();
-                    ((MainWindow)App.object_0).frmInsertPageNumber_0.method_1(singleThumbNailView.singleThumbDocViewer.PageCount);
+                    ((MainWindow)App.object_0).frmInsertPageNumber_0.LoadUserControl(singleThumbNailView.singleThumbDocViewer.PageCount);
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmInsertPageNumber_0, null, true);
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertPageNumberBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
 
@@ -302,7 +302,7 @@ namespace AdvancedPDFEditor.UserControls
                             return;
                         }
                         ((MainWindow)App.object_0).frmBatesNumber_0 = new frmBatesNumber();
-                        ((MainWindow)App.object_0).frmBatesNumber_0.method_1(singleThumbNailView.singleThumbDocViewer.PageCount);
+                        ((MainWindow)App.object_0).frmBatesNumber_0.PageCount = singleThumbNailView.singleThumbDocViewer.PageCount;
                         ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatesNumber_0, null, true);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatesNumbeBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                     }

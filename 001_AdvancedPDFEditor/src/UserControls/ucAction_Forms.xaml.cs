@@ -1,3 +1,4 @@
+using DataFormat = Syncfusion.Pdf.Parsing.DataFormat;
 using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.Nags;
 using AdvancedPDFEditor.Views;

@@ -418,7 +418,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (objSingleViewPages != null)
                     {
                         (App.object_0 as MainWindow).frmWordCount_0 = new frmWordCount();
-                        (App.object_0 as MainWindow).frmWordCount_0.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.object_0 as MainWindow).frmWordCount_0.TotalPages = objSingleViewPages.singleThumbDocViewer.PageCount;
                         (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmWordCount_0);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.WordCountBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
@@ -472,7 +472,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (objSingleViewPages != null)
                     {
                         (App.object_0 as MainWindow).frmBatesNumber_0 = new frmBatesNumber();
-                        (App.object_0 as MainWindow).frmBatesNumber_0.LoadUserControl(objSingleViewPages.singleThumbDocViewer.PageCount);
+                        (App.object_0 as MainWindow).frmBatesNumber_0.PageCount = objSingleViewPages.singleThumbDocViewer.PageCount;
                         (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmBatesNumber_0);
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.BatesNumbeBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString());
                     }
@@ -541,8 +541,8 @@ namespace AdvancedPDFEditor.UserControls
             {
                 (App.object_0 as MainWindow).frmCustomPageRangeSettings_0 = null;
                 (App.object_0 as MainWindow).frmCustomPageRangeSettings_0 = new frmCustomPageRangeSettings();
-                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0.LoadUserControl(cGlobalSettings.smethod_126().singleThumbDocViewer.PageCount);
-                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0.SetCustomPageRangeProcess(eCustomPageRangeProcess.ExportImages);
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0.method_1(cGlobalSettings.smethod_126().singleThumbDocViewer.PageCount);
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.ExportImages);
                 (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmCustomPageRangeSettings_0);
             }
             catch (Exception exp)

@@ -129,7 +129,7 @@ namespace AdvancedPDFEditor.UserControls
                     recentFile = ((MainWindow)App.object_0).cHome_0.observableRecentFiles.Where(func_0).FirstOrDefault();
                     if (recentFile != null) recentFile.FileSize = sizeInKb.ToString("N2");
                     ((MainWindow)App.object_0).cHome_0.RecentFilesList = ((MainWindow)App.object_0).cHome_0.observableRecentFiles;
-                    ((ucMain)((MainWindow)App.object_0).oMain).method_90(ucSingleThumbNailView_0);
+                    ((ucMain)((MainWindow)App.object_0).oMain).ValidateDigitalSign(ucSingleThumbNailView_0);
                     PDFActionManager.smethod_1().method_68(ucSingleThumbNailView_0);
                 }
                 catch (Exception a)

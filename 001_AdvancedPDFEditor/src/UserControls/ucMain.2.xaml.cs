@@ -245,7 +245,7 @@ namespace AdvancedPDFEditor.UserControls
             }
 
             bdSquigglyColor.Background = new SolidColorBrush(color_0);
-            PDFActionManager.smethod_1().setAnnotationStyle(cGlobalSettings.smethod_124(), Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.Squiggly, color_0);
+            PDFActionManager.smethod_1().SetAnnotationColor(cGlobalSettings.smethod_124(), Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.Squiggly, color_0);
         }
 
         private void cmbRbStampOpacity_PreviewMouseUp(object sender, MouseButtonEventArgs e)
@@ -256,7 +256,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     tbRbStampOp.Text = Convert.ToString(Convert.ToInt16(cmbRbStampOpacity.Value)) + '%';
                     float rgStampOpacity = (int)cmbRbStampOpacity.Value;
-                    PDFActionManager.smethod_1().setRbStamp(cGlobalSettings.smethod_124(), pdfRubberStampAnnotationIcon_0, rgStampOpacity);
+                    PDFActionManager.smethod_1().method_3(cGlobalSettings.smethod_124(), pdfRubberStampAnnotationIcon_0, rgStampOpacity);
                 }
             }
             catch (Exception exception)
@@ -363,7 +363,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (App.object_0 != null && App.object_0.cActionAnnotate_0 != null)
                 {
                     float rgStampOpacity = (float)cmbRbStampOpacity.Value;
-                    PDFActionManager.smethod_1().setRbStamp(cGlobalSettings.smethod_124(), pdfRubberStampAnnotationIcon_0, rgStampOpacity);
+                    PDFActionManager.smethod_1().method_3(cGlobalSettings.smethod_124(), pdfRubberStampAnnotationIcon_0, rgStampOpacity);
                 }
             }
             catch (Exception ex)

@@ -153,8 +153,8 @@ namespace AdvancedPDFEditor.UserControls
                     documentView.PageRedactor.ApplyRedaction();
                     documentView.PageRedactor.EnableRedactionMode = false;
                     ((UIElement)((MainWindow)App.object_0).ucAction_Security_0.btnApply).IsEnabled = false;
-                    PDFActionManager.smethod_1().method_14(documentView);
-                    PDFActionManager.smethod_1().method_15(documentView);
+                    PDFActionManager.smethod_1().UpdateTitleAsterisk(documentView);
+                    PDFActionManager.smethod_1().UpdatePageCount(documentView);
                     ((Window)App.object_0).Dispatcher.Invoke(new Action(() =>
                     {
                         ((MainWindow)App.object_0).ucAction_Security_0.btnDismiss.IsEnabled = true;
@@ -198,7 +198,7 @@ namespace AdvancedPDFEditor.UserControls
                     cGlobalSettings.smethod_126();
                 if (selectedTab != null)
                 {
-                    ((MainWindow)App.object_0).frmUserPassword_0 = new frmUserPassword();
+                    ((MainWindow)App.object_0).frmUserPassword_0 = new frmPasswordProtect();
                     ((MainWindow)App.object_0).frmUserPassword_0.Owner = (Window)App.object_0;
                     ((MainWindow)App.object_0).frmUserPassword_0.Tag = selectedTab.TabItemID.ToString();
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmUserPassword_0, (Window)App.object_0);
@@ -367,7 +367,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                PDFActionManager.smethod_1().method_27();
+                PDFActionManager.smethod_1().RotateClockWise();
             }
             catch (Exception ex)
             {
@@ -379,7 +379,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                PDFActionManager.smethod_1().method_29();
+                PDFActionManager.smethod_1().RotateCounterClockWise();
             }
             catch (Exception ex)
             {

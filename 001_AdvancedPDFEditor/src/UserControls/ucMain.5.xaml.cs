@@ -318,8 +318,8 @@ namespace AdvancedPDFEditor.UserControls
                 }
                 Application.Current.Dispatcher.Invoke(new Action(delegate
                 {
-                    if (((MainWindow)Application.Current.MainWindow).dataGridDigitalSign.Items.Count > 0)
-                        ((MainWindow)Application.Current.MainWindow).dataGridDigitalSign.SelectedIndex = 0;
+                    if (ucSingleThumbNailView.lvSign.Items.Count > 0)
+                        ucSingleThumbNailView.lvSign.SelectedIndex = 0;
                 }));
                 #endregion
             }

@@ -16,7 +16,7 @@ namespace AdvancedPDFEditor.UserControls
 	public partial class ucMain : UserControl
 	{
 		
-		private async void btnPppToPdf_Click(object sender, RoutedEventArgs e)
+		internal async void btnPppToPdf_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
@@ -45,7 +45,7 @@ namespace AdvancedPDFEditor.UserControls
 					{
 						method_46();
 						method_47(outputPath, eActionConvert.PptToPDF, false);
-						FileOpenAndSaveFromXmlAndJson fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
+						MultiTabViewModel fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
 						fileOpenAndSave.method_19(outputPath);
 						TabItemModel selectedTab = fileOpenAndSave.MultiTabItems.Where((TabItemModel x) => x.IsSelected).SingleOrDefault<TabItemModel>();
 						if (selectedTab != null)
@@ -108,7 +108,7 @@ namespace AdvancedPDFEditor.UserControls
 						MemoryStream memoryStream = new MemoryStream();
 						convertedDocument.Save(memoryStream);
 						convertedDocument.Dispose();
-						FileOpenAndSaveFromXmlAndJson fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
+						MultiTabViewModel fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
 						fileOpenAndSave.method_19(fileNameWhenfilealreadyexist);
 						TabItemModel selectedTab = fileOpenAndSave.MultiTabItems.Where((TabItemModel x) => x.IsSelected).SingleOrDefault<TabItemModel>();
 						if (selectedTab != null)
@@ -144,7 +144,7 @@ namespace AdvancedPDFEditor.UserControls
 			}
 		}
 
-		private async void btnImagesToPDf_Click(object sender, RoutedEventArgs e)
+		internal async void btnImagesToPDf_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
@@ -184,7 +184,7 @@ namespace AdvancedPDFEditor.UserControls
 							method_46();
 							method_47(outputPath, eActionConvert.ImageToPDF, false);
 							document.Dispose();
-							FileOpenAndSaveFromXmlAndJson fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
+							MultiTabViewModel fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
 							fileOpenAndSave.method_19(outputPath);
 							TabItemModel selectedTab = fileOpenAndSave.MultiTabItems.Where((TabItemModel x) => x.IsSelected).SingleOrDefault<TabItemModel>();
 							if (selectedTab != null)
@@ -231,7 +231,7 @@ namespace AdvancedPDFEditor.UserControls
 			}
 		}
 
-		private async void btnOpenExcelToPDF_Click(object sender, RoutedEventArgs e)
+		internal async void btnOpenExcelToPDF_Click(object sender, RoutedEventArgs e)
 		{
 			try
 			{
@@ -260,7 +260,7 @@ namespace AdvancedPDFEditor.UserControls
 					{
 						method_46();
 						method_47(outputPath, eActionConvert.ExcelToPDF, false);
-						FileOpenAndSaveFromXmlAndJson fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
+						MultiTabViewModel fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
 						fileOpenAndSave.method_19(outputPath);
 						TabItemModel selectedTab = fileOpenAndSave.MultiTabItems.Where((TabItemModel x) => x.IsSelected).SingleOrDefault<TabItemModel>();
 						if (selectedTab != null)

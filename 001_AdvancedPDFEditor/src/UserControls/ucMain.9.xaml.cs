@@ -35,7 +35,7 @@ namespace AdvancedPDFEditor.UserControls
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
-                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfFromText(openFileDialog1.FileName, initpath));
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.AsposeTxtToPdfConvert(openFileDialog1.FileName, initpath));
                     if (conversionStatus)
                     {
                         method_46();
@@ -92,7 +92,7 @@ namespace AdvancedPDFEditor.UserControls
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
-                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfWithEpub(openFileDialog1.FileName, initpath));
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.AsposeEpubToPdfConvert(openFileDialog1.FileName, initpath));
                     if (conversionStatus)
                     {
                         method_46();
@@ -149,7 +149,7 @@ namespace AdvancedPDFEditor.UserControls
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
-                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfWithCad(openFileDialog1.FileName, initpath));
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.AsposeCadToPdfConvert(openFileDialog1.FileName, initpath));
                     if (conversionStatus)
                     {
                         method_46();
@@ -206,7 +206,7 @@ namespace AdvancedPDFEditor.UserControls
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
-                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreatePdfFromHtml(openFileDialog1.FileName, initpath));
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.AsposeHtmlToPdfConvert(openFileDialog1.FileName, initpath));
                     if (conversionStatus)
                     {
                         method_46();
@@ -262,7 +262,7 @@ namespace AdvancedPDFEditor.UserControls
                     bool conversionStatus = false;
                     initpath = GetFileNameWhenfilealreadyexist(openFileDialog1.FileName);
                     string OutputFilePath = initpath;
-                    conversionStatus = await Task.Run(() => PdfCreate.Instance.CreateSvgToPdf(openFileDialog1.FileNames, initpath));
+                    conversionStatus = await Task.Run(() => PdfCreate.Instance.AsposeSvgToPdfConvert(openFileDialog1.FileNames, initpath));
                     if (conversionStatus)
                     {
                         method_46();

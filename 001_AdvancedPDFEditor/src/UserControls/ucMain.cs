@@ -57,13 +57,13 @@ namespace AdvancedPDFEditor.UserControls
                             oView.grdMainGrid.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Star);
                             oView.grdMainGrid.ColumnDefinitions[1].Width = new GridLength(16, GridUnitType.Pixel);
                             oView.grdMainGrid.ColumnDefinitions[2].Width = new GridLength(3, GridUnitType.Star);
-                            PDFActionManager.smethod_1().method_56();
+                            PDFActionManager.smethod_1().LoadComments();
                         }
                         else
                         {
                             method_40(oView);
                             if (!bool_0)
-                                PDFActionManager.smethod_1().method_56();
+                                PDFActionManager.smethod_1().LoadComments();
                         }
                     }
                     oView.grdPages.Visibility = Visibility.Collapsed;
@@ -92,7 +92,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (((ucMain)((MainWindow)App.object_0).oMain).SaveAndReload(oView))
                 {
                     if (!oView.bool_4)
-                        setPdfPages(oView);
+                        oView.setPdfPages();
                     ((MainWindow)App.object_0).cActionEdit_0.bTextCallout = ((MainWindow)App.object_0).cActionEdit_0.bText = ((MainWindow)App.object_0).cActionAnnotate_0.bAddNotes = ((MainWindow)App.object_0).cActionForm_0.bText = ((MainWindow)App.object_0).cActionForm_0.bRadio = ((MainWindow)App.object_0).cActionForm_0.bCheck = false;
                     cGlobalSettings.bool_1 = false;
                     oView.singleThumbDocViewer.ForceCursor = false;
@@ -357,9 +357,9 @@ namespace AdvancedPDFEditor.UserControls
                     this.Dispatcher.Invoke(new Action(() =>
                     {
                         oCurrentView.tvBookmarks.Items.Clear();
-                        oCurrentView.grdTextBLock.Visibility = Visibility.Collapsed;
-                        oCurrentView.grdNoOfPage.Visibility = Visibility.Collapsed;
-                        oCurrentView.txtMessage.Visibility = Visibility.Visible;
+                        oCurrentView.m_bookmarksPane.Visibility = Visibility.Collapsed;
+                        oCurrentView.Bookmarks_ScrollViewer.Visibility = Visibility.Collapsed;
+                        oCurrentView.m_nobookmarks.Visibility = Visibility.Visible;
                     }));
                 }
                 else
@@ -367,9 +367,9 @@ namespace AdvancedPDFEditor.UserControls
                     this.Dispatcher.Invoke(new Action(() =>
                     {
                         oCurrentView.tvBookmarks.Items.Clear();
-                        oCurrentView.grdTextBLock.Visibility = Visibility.Visible;
-                        oCurrentView.grdNoOfPage.Visibility = Visibility.Visible;
-                        oCurrentView.txtMessage.Visibility = Visibility.Collapsed;
+                        oCurrentView.m_bookmarksPane.Visibility = Visibility.Visible;
+                        oCurrentView.Bookmarks_ScrollViewer.Visibility = Visibility.Visible;
+                        oCurrentView.m_nobookmarks.Visibility = Visibility.Collapsed;
                     }));
                     for (int i = 0; i < oBookmarks.Count; i++)
                     {

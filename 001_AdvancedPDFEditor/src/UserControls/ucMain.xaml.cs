@@ -13,7 +13,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 CheckIsUpdateAvailable();
-                ManualCheckLicense();
+                ((MainWindow)App.object_0).UpdateHeaderUIData();
                 ContentMultilingual();
 
                 if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
@@ -532,5 +532,247 @@ namespace AdvancedPDFEditor.UserControls
             if (((MainWindow)App.object_0).oMain != null)
                 SetSquigglyColor(System.Windows.Media.Color.FromRgb(1, 170, 242));
         }
+        #region Members the pieces and their callers use that no piece defined
+        internal Syncfusion.Pdf.Interactive.PdfRubberStampAnnotationIcon pdfRubberStampAnnotationIcon_0 = Syncfusion.Pdf.Interactive.PdfRubberStampAnnotationIcon.Approved;
+        internal Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode pdfViewerAnnotationMode_0;
+        /// <summary>Zoom percentage shown in the zoom box (btnPlus/btnMinus/method_84).</summary>
+        internal int int_0 = 100;
+        internal int int_1 = 100;
+        internal bool bool_0;
+        /// <summary>True while the property panel is collapsed (btnPropertyExpander_Click).</summary>
+        internal bool bool_1;
+        internal bool bool_2;
+        internal string string_0;
+        internal Pen pen_0 = new Pen();
+        internal int SelectionTypeLeftNavigate;
+        internal int SelectionTypeCursorsNavigate;
+
+        public bool PropertyExpanded
+        {
+            get { return !bool_1; }
+        }
+
+        private void btnCursorArrow_Click(object sender, RoutedEventArgs e)
+        {
+            Syncfusion.Windows.PdfViewer.PdfDocumentView view = cGlobalSettings.smethod_124();
+            if (view != null)
+                view.CursorMode = Syncfusion.Windows.PdfViewer.PdfViewerCursorMode.SelectTool;
+            SelectionTypeCursorsNavigate = 0;
+        }
+
+        private void btnCursorHand_Click(object sender, RoutedEventArgs e)
+        {
+            Syncfusion.Windows.PdfViewer.PdfDocumentView view = cGlobalSettings.smethod_124();
+            if (view != null)
+                view.CursorMode = Syncfusion.Windows.PdfViewer.PdfViewerCursorMode.HandTool;
+            SelectionTypeCursorsNavigate = 1;
+        }
+
+        private void txtSearch_TextChanged(object sender, TextChangedEventArgs e)
+        {
+            btnNextSearch.IsEnabled = btnPreviousSearch.IsEnabled = !string.IsNullOrEmpty(txtSearch.Text);
+        }
+
+        private void txtCurrentPage_PreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Enter)
+                method_83();
+        }
+
+        private void txtCurrentZoomPercent_PreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Enter)
+                method_84();
+        }
+
+        /// <summary>Goes to the page typed in the page box.</summary>
+        internal void method_83()
+        {
+            Syncfusion.Windows.PdfViewer.PdfDocumentView view = cGlobalSettings.smethod_124();
+            int page;
+            if (view != null && int.TryParse(txtCurrentPage.Text.Trim(), out page) && page >= 1 && page <= view.PageCount)
+                view.GoToPageAtIndex(page - 1);
+        }
+
+        /// <summary>Zooms to the percentage typed in the zoom box.</summary>
+        internal void method_84()
+        {
+            Syncfusion.Windows.PdfViewer.PdfDocumentView view = cGlobalSettings.smethod_124();
+            int zoom;
+            if (view != null && int.TryParse(txtCurrentZoomPercent.Text.Trim().TrimEnd('%'), out zoom))
+            {
+                int_0 = Math.Max(view.MinimumZoomPercentage, Math.Min(view.MaximumZoomPercentage, zoom));
+                view.ZoomTo(int_0);
+            }
+        }
+
+        private void btnWord_MouseEnter(object sender, MouseEventArgs e) { btnHoverWord.Visibility = Visibility.Visible; }
+        private void btnExcel_MouseEnter(object sender, MouseEventArgs e) { btnHoverExcel.Visibility = Visibility.Visible; }
+        private void btnPPT_MouseEnter(object sender, MouseEventArgs e) { btnHoverPPT.Visibility = Visibility.Visible; }
+        private void btnImage_MouseEnter(object sender, MouseEventArgs e) { btnHoverImage.Visibility = Visibility.Visible; }
+        private void btnHoverWord_MouseLeave(object sender, MouseEventArgs e) { btnHoverWord.Visibility = Visibility.Collapsed; }
+        private void btnHoverExcel_MouseLeave(object sender, MouseEventArgs e) { btnHoverExcel.Visibility = Visibility.Collapsed; }
+        private void btnHoverPPT_MouseLeave(object sender, MouseEventArgs e) { btnHoverPPT.Visibility = Visibility.Collapsed; }
+        private void btnHoverImage_MouseLeave(object sender, MouseEventArgs e) { btnHoverImage.Visibility = Visibility.Collapsed; }
+        private void btnHoverWord_Click(object sender, RoutedEventArgs e) { ToWord(); }
+        private void btnHoverExcel_Click(object sender, RoutedEventArgs e) { ToExcel(); }
+        private void btnHoverPPT_Click(object sender, RoutedEventArgs e) { ToPPT(); }
+        private void btnHoverImage_Click(object sender, RoutedEventArgs e) { ToImage(); }
+
+        // Export of the open document (cActionCreate, the hover buttons): the single-file conversion.
+        internal void ToWord() { method_43(cClientEnum.eConvertExtensions.Docx); }
+        internal void ToExcel() { method_43(cClientEnum.eConvertExtensions.Xlsx); }
+        internal void ToPPT() { method_43(cClientEnum.eConvertExtensions.Pptx); }
+        internal void ToImage() { method_43(cClientEnum.eConvertExtensions.Jpeg); }
+
+        private void svPropertyMenu_PreviewMouseWheel(object sender, MouseWheelEventArgs e)
+        {
+            svPropertyMenu.ScrollToVerticalOffset(svPropertyMenu.VerticalOffset - e.Delta);
+            e.Handled = true;
+        }
+
+        /// <summary>Search and redact pane: redacts the matches that btnSrch_Click listed.</summary>
+        private void btnApply_Click(object sender, RoutedEventArgs e)
+        {
+            System.Collections.Generic.List<AdvancedPDFEditor.AppClasses.SearchRedact> redacts = lstSearch.DataContext as System.Collections.Generic.List<AdvancedPDFEditor.AppClasses.SearchRedact>;
+            if (redacts != null)
+                PDFActionManager.smethod_1().method_23(redacts, true);
+            btnClear_Click(sender, e);
+        }
+
+        private void btnClear_Click(object sender, RoutedEventArgs e)
+        {
+            txtSearchRedact.Text = string.Empty;
+            lstSearch.DataContext = null;
+            lstSearch.Items.Refresh();
+            scvItems.Visibility = Visibility.Collapsed;
+            btnApply.IsEnabled = false;
+        }
+
+        /// <summary>PDFs dropped on the empty working area are opened in tabs.</summary>
+        private void grdDropImage_Drop(object sender, DragEventArgs e)
+        {
+            string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
+            if (files == null)
+                return;
+            foreach (string file in files)
+            {
+                if (string.Equals(System.IO.Path.GetExtension(file), ".pdf", StringComparison.OrdinalIgnoreCase))
+                    App.glEnOxfulL.FfafIhnHwLD.method_19(file);
+            }
+        }
+
+        /// <summary>Asks for PDFs and opens them (used when a tool is chosen with no document open).</summary>
+        internal void btnBrowse_Click(object sender, RoutedEventArgs e)
+        {
+            ((MainWindow)App.object_0).method_27();
+        }
+
+        // ucMain.11 declares the XAML connector interfaces, but ucMain.7's InitializeComponent builds the
+        // layout in code and hooks every handler itself: there is nothing for a connector to connect.
+        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) { }
+        void System.Windows.Markup.IStyleConnector.Connect(int connectionId, object target) { }
+
+        /// <summary>
+        /// Saves the open document to string_1 (header Save, Save As, closing a tab), as the closures jr, js
+        /// and jt of ucMain.11 lay out: saving notice, save of the loaded document, saved notice, recent-file size (callers may run it off the UI thread).
+        /// </summary>
+        internal async void Save(string string_1, bool bool_3)
+        {
+            jr jr = new jr();
+            jr.string_0 = string_1;
+            js js = new js();
+            js.bcf = jr;
+            jt jt = new jt();
+            jt.RuUywpfdluj = js;
+            jt.ucSingleThumbNailView_0 = Dispatcher.Invoke(() => cGlobalSettings.smethod_126());
+            if (jt.ucSingleThumbNailView_0 == null)
+                return;
+            Dispatcher.Invoke(new Action(jr.method_0));
+            await System.Threading.Tasks.Task.Run(new Action(jt.method_0));
+            if (js.bool_0)
+            {
+                Dispatcher.Invoke(new Action(jt.method_1));
+                Dispatcher.Invoke(new Action(jt.method_2));
+            }
+        }
+
+        /// <summary>Creates a PDF from a Word file (ucAction_Convert's "from Word").</summary>
+        internal async void method_48()
+        {
+            Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog { Filter = "Word file (*.docx;*.doc;*.rtf)|*.docx;*.doc;*.rtf", Multiselect = false, Title = "Open" };
+            if (openFileDialog.ShowDialog() != true)
+                return;
+            App.object_0.IsEnabled = false;
+            method_45(eActionConvert.WordToPDF);
+            string outputPath = GetFileNameWhenfilealreadyexist(openFileDialog.FileName);
+            bool converted = await System.Threading.Tasks.Task.Run(() => AdvancedPDFEditor.AppClasses.PdfCreate.Instance.AsposeWordToPdfConvert(openFileDialog.FileName, outputPath));
+            method_46();
+            App.object_0.IsEnabled = true;
+            if (converted)
+            {
+                method_47(outputPath, eActionConvert.WordToPDF, false);
+                App.glEnOxfulL.FfafIhnHwLD.method_19(outputPath);
+            }
+            else
+                App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
+        }
+
+        // Update check when the working area loads: MainWindow's update worker runs the check; nothing to add here.
+        private void CheckIsUpdateAvailable()
+        {
+        }
+
+        // Per-language layout tweaks, as the windows' ContentMultilingual: the code-built layout needs none.
+        private void ContentMultilingual()
+        {
+        }
+
+        /// <summary>Search and redact pane opened (cActionSecurity): starts from an empty search.</summary>
+        internal void SearchAndRedact()
+        {
+            btnClear_Click(null, null);
+            txtSearchRedact.Focus();
+        }
+
+        /// <summary>Child bookmarks under their parent in the bookmarks tree (method_41).</summary>
+        private void AddSubBookmarktoTreeView(TreeViewItem treeViewItem_0, Syncfusion.Pdf.Interactive.PdfBookmark pdfBookmark_0, bool bool_3)
+        {
+            TreeViewItem itm = new TreeViewItem();
+            itm.Header = pdfBookmark_0.Title;
+            itm.Style = Application.Current.TryFindResource("BookmarkstyleTreeView") as Style;
+            treeViewItem_0.Items.Add(itm);
+            for (int j = 0; j < pdfBookmark_0.Count; j++)
+                AddSubBookmarktoTreeView(itm, pdfBookmark_0[j], bool_3);
+        }
+
+        /// <summary>A rectangle given on the page as shown, in the unrotated page space (signature bounds, ucMain.6).</summary>
+        private static System.Drawing.RectangleF smethod_1(Syncfusion.Pdf.PdfLoadedPage pdfLoadedPage_0, System.Drawing.RectangleF rectangleF_0)
+        {
+            System.Drawing.SizeF size = pdfLoadedPage_0.Size;
+            switch (pdfLoadedPage_0.Rotation)
+            {
+                case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle90:
+                    return new System.Drawing.RectangleF(rectangleF_0.Y, size.Height - rectangleF_0.X - rectangleF_0.Width, rectangleF_0.Height, rectangleF_0.Width);
+                case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle180:
+                    return new System.Drawing.RectangleF(size.Width - rectangleF_0.X - rectangleF_0.Width, size.Height - rectangleF_0.Y - rectangleF_0.Height, rectangleF_0.Width, rectangleF_0.Height);
+                case Syncfusion.Pdf.PdfPageRotateAngle.RotateAngle270:
+                    return new System.Drawing.RectangleF(size.Width - rectangleF_0.Y - rectangleF_0.Height, rectangleF_0.X, rectangleF_0.Height, rectangleF_0.Width);
+                default:
+                    return rectangleF_0;
+            }
+        }
+
+        /// <summary>Opens the repair window (ucAction_Tools.BtnRepair_Click).</summary>
+        internal void btnRepair_Click()
+        {
+            if (!((MainWindow)App.object_0).method_47())
+            {
+                ((MainWindow)App.object_0).frmRepairPdf_0 = new AdvancedPDFEditor.Views.frmRepairPdf();
+                ((MainWindow)App.object_0).frmRepairPdf_0.bHomePageDefault = true;
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmRepairPdf_0, null, true);
+            }
+        }
+        #endregion
     }
 }

@@ -14,7 +14,6 @@ using Tweak.MvvmToolkit.Light.Messaging;
 using Tweak.MvvmToolkit.Light.Helpers;
 using System.Windows.Interop;
 using System.Windows.Automation;
-using System.Windows.Interactivity;
 using System.ServiceProcess;
 using System.Windows.Threading;
 using static AdvancedPDFEditor.cTrackingParameters;

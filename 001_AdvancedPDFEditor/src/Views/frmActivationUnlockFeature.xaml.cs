@@ -100,7 +100,7 @@ namespace AdvancedPDFEditor.Views
         private void btnActivate_Click(object sender, RoutedEventArgs e)
         {
             App.object_0.Progress_Close(App.object_0.frmActivationUnlockFeature_0, null);
-            App.object_0.Show_Activation(FromApp);
+            App.object_0.Show_Activation(App.object_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateNowBtn.ToString(), cTrackingParameters.eProductName.UnlockFeatureNag.ToString());
         }
         #endregion

@@ -599,7 +599,7 @@ namespace AdvancedPDFEditor.Views
                     case 0:
                         if (index == 1)
                         {
-                            bResult = OCROperations.Instance.method_7(pdfItem, ref outputPath);
+                            bResult = OCROperations.Instance.PerformOCR(pdfItem, ref outputPath);
                             break;
                         }
                         ComPDFKit_Conversion.Options.CPDFConvertWordOptions convertOptions = new CPDFConvertWordOptions();
@@ -610,7 +610,7 @@ namespace AdvancedPDFEditor.Views
                         convertOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
                         convertOptions.LayoutOpts = OCROperations.Instance.convertOptions.layout;
                         docOutputPath = outputPath;
-                        bResult = OCROperations.Instance.method_11(pdfItem, convertOptions, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.PerformWordOCR(pdfItem, convertOptions, ref outputPath, ref fileoutput);
                         if (bResult)
                         {
                             string strOutPutPath = Path.GetFileNameWithoutExtension(pdfItem.filePath) + "_OCR";
@@ -639,7 +639,7 @@ namespace AdvancedPDFEditor.Views
                         options.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         options.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
                         options.LayoutOpts = OCROperations.Instance.convertOptions.layout;
-                        bResult = OCROperations.Instance.method_11(pdfItem, options, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.PerformWordOCR(pdfItem, options, ref outputPath, ref fileoutput);
                         break;
                     case 2:
                         ComPDFKit_Conversion.Options.CPDFConvertExcelOptions cpdfConvertExcelOptions1 = new CPDFConvertExcelOptions();
@@ -650,7 +650,7 @@ namespace AdvancedPDFEditor.Views
                         cpdfConvertExcelOptions1.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
                         cpdfConvertExcelOptions1.ContentOpts = OCROperations.Instance.convertOptions.contentOption;
                         cpdfConvertExcelOptions1.WorksheetOpts = OCROperations.Instance.convertOptions.worksheetOption;
-                        bResult = OCROperations.Instance.method_12(pdfItem, cpdfConvertExcelOptions1, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.PerformExcelOCR(pdfItem, cpdfConvertExcelOptions1, ref outputPath, ref fileoutput);
                         break;
                     case 3:
                         ComPDFKit_Conversion.Options.CPDFConvertPPTOptions cpdfConvertPPTOptions = new CPDFConvertPPTOptions();
@@ -659,27 +659,27 @@ namespace AdvancedPDFEditor.Views
                         cpdfConvertPPTOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
                         cpdfConvertPPTOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cpdfConvertPPTOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
-                        bResult = OCROperations.Instance.method_13(pdfItem, cpdfConvertPPTOptions, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.PerformPPTOCR(pdfItem, cpdfConvertPPTOptions, ref outputPath, ref fileoutput);
                         break;
                     case 4:
                         ComPDFKit_Conversion.Options.CPDFConvertTxtOptions cpdfConvertTxtOptions = new CPDFConvertTxtOptions();
                         cpdfConvertTxtOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
                         cpdfConvertTxtOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
-                        bResult = OCROperations.Instance.method_14(pdfItem, cpdfConvertTxtOptions, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.PerformTextOCR(pdfItem, cpdfConvertTxtOptions, ref outputPath, ref fileoutput);
                         break;
                     case 5:
                         ComPDFKit_Conversion.Options.CPDFConvertImgOptions cpdfConvertImgOptions = new CPDFConvertImgOptions();
                         cpdfConvertImgOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cpdfConvertImgOptions.ImageType = ImgType.JPEG;
                         cpdfConvertImgOptions.ImageDpi = OCROperations.Instance.convertOptions.dpi;
-                        bResult = OCROperations.Instance.method_15(pdfItem, cpdfConvertImgOptions, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.PerformJpegOCR(pdfItem, cpdfConvertImgOptions, ref outputPath, ref fileoutput);
                         break;
                     case 6:
                         ComPDFKit_Conversion.Options.CPDFConvertImgOptions cpdfConvertImgOptions1 = new CPDFConvertImgOptions();
                         cpdfConvertImgOptions1.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cpdfConvertImgOptions1.ImageType = ImgType.PNG;
                         cpdfConvertImgOptions1.ImageDpi = OCROperations.Instance.convertOptions.dpi;
-                        bResult = OCROperations.Instance.method_15(pdfItem, cpdfConvertImgOptions1, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.PerformJpegOCR(pdfItem, cpdfConvertImgOptions1, ref outputPath, ref fileoutput);
                         break;
                     case 7:
                         ComPDFKit_Conversion.Options.CPDFConvertRTFOptions cpdfConvertRTFOptions = new CPDFConvertRTFOptions();
@@ -688,7 +688,7 @@ namespace AdvancedPDFEditor.Views
                         cpdfConvertRTFOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
                         cpdfConvertRTFOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cpdfConvertRTFOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
-                        bResult = OCROperations.Instance.method_16(pdfItem, cpdfConvertRTFOptions, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.PerformRtfOCR(pdfItem, cpdfConvertRTFOptions, ref outputPath, ref fileoutput);
                         break;
                     case 8:
                         ComPDFKit_Conversion.Options.CPDFConvertHTMLOptions cpdfConvertHTMLOptions = new CPDFConvertHTMLOptions();
@@ -698,7 +698,7 @@ namespace AdvancedPDFEditor.Views
                         cpdfConvertHTMLOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cpdfConvertHTMLOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
                         cpdfConvertHTMLOptions.PageAndNavigationPaneOpts = OCROperations.Instance.convertOptions.pageAndNaviOption;
-                        bResult = OCROperations.Instance.method_17(pdfItem, cpdfConvertHTMLOptions, ref outputPath, ref fileoutput);
+                        bResult = OCROperations.Instance.PerformHTMLOCR(pdfItem, cpdfConvertHTMLOptions, ref outputPath, ref fileoutput);
                         break;
                 }
 

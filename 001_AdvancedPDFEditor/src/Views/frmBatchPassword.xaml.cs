@@ -1,6 +1,7 @@
 using AdvancedPDFEditor.AppClasses;
 using Syncfusion.Pdf.Parsing;
 using System;
+using Syncfusion.Pdf;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;

@@ -325,7 +325,7 @@ namespace AdvancedPDFEditor.Views
                 };
 
                 stopRequested = false;
-                if ((bool)folderSelectDialog.method_3(((MainWindow)(App.object_0)).intptr_0))
+                if ((bool)folderSelectDialog.ShowDialog(((MainWindow)(App.object_0)).intptr_0))
                 {
                     
                     this.DisplayWaitPopUp(true);
@@ -1090,7 +1090,7 @@ namespace AdvancedPDFEditor.Views
                     case eOutputFolder.Custom:
                         FolderSelectDialog folderSelectDialog = new FolderSelectDialog() { Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE") };
                         folderSelectDialog.method_1(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
-                        if (!folderSelectDialog.method_3(((MainWindow)(App.object_0)).intptr_0))
+                        if (!folderSelectDialog.ShowDialog(((MainWindow)(App.object_0)).intptr_0))
                             this.cbOutputFolder.SelectedIndex = (int)eOutputFolder.Documents;
                         else
                         {

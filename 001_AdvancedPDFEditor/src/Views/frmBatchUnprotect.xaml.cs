@@ -503,7 +503,7 @@ namespace AdvancedPDFEditor.Views
                         oPdfRecord.filePath = filepath;
                         oPdfRecord.fileName = Path.GetFileName(filepath);
                         oPdfRecord.folderPath = Path.GetDirectoryName(filepath);
-                        oPdfRecord.IsProtected = PDFActionManager.smethod_1().CheckIfPasswordProtected(filepath);
+                        oPdfRecord.IsProtected = PDFActionManager.smethod_1().method_18(filepath);
                         oPdfRecord.bProtect = Visibility.Collapsed;
                         oPdfRecord.bEditable = true;
 
@@ -787,9 +787,9 @@ namespace AdvancedPDFEditor.Views
                         {
                             oList[iFile].IsCorrupted = true;
                             if (oList[iFile].IsProtected)
-                                oList[iFile].IsRepaired = PDFActionManager.smethod_1().RepairCurrptPdfFile(oList[iFile].filePath, ref doc, password);
+                                oList[iFile].IsRepaired = PDFActionManager.smethod_1().method_67(oList[iFile].filePath, ref doc, password);
                             else
-                                oList[iFile].IsRepaired = PDFActionManager.smethod_1().RepairCurrptPdfFile(oList[iFile].filePath, ref doc, "");
+                                oList[iFile].IsRepaired = PDFActionManager.smethod_1().method_67(oList[iFile].filePath, ref doc, "");
                             oList[iFile].ErrorMsg = exLoadDoc.Message;
                         }
                         if (doc == null)
@@ -1263,7 +1263,7 @@ namespace AdvancedPDFEditor.Views
             {
                 ((MainWindow)App.object_0).frmBatchPassword_0 = null; 
                 ((MainWindow)App.object_0).frmBatchPassword_0 = new frmBatchPassword(CPdfDetail);
-                ((MainWindow)App.object_0).ShowWindow(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBatchPassword_0, null, true);
             }
             catch (Exception ex)
             {

@@ -167,7 +167,7 @@ namespace AdvancedPDFEditor.Views
                         ((MainWindow)App.object_0).frmWait_0 = null;
                     ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (MainWindow)App.object_0, false);
-                    docDetail = cGlobalSettings.GetSingleDocumentData();
+                    docDetail = cGlobalSettings.smethod_126();
                     if (!docDetail.bool_0)
                         pdfLoadedDocument = new PdfLoadedDocument(docDetail.method_2());
                     else

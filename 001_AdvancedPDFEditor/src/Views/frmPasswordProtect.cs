@@ -308,7 +308,7 @@ namespace AdvancedPDFEditor.Views
                         ((MainWindow)App.object_0).Progress_Close(App.kwMnjaqlJr, (Window)App.object_0);
                         ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0 = new frmSetPasswordWithRestriction();
                         ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0.Owner = (Window)App.object_0;
-                        ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0.method_1(eSecurityAction.Unprotect);
+                        ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0.SecurityAction = eSecurityAction.Unprotect;
                         ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0.Tag = ucSingleThumbNailView.TabItemID.ToString();
                         ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0, (Window)App.object_0, true);
                     }

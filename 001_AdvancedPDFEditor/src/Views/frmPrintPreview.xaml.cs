@@ -121,14 +121,14 @@ namespace AdvancedPDFEditor.Views
 
                 //Set orientation
                 _printPreview.Orientation = new AppClasses.Orientation();               
-                _printPreview.Orientation.Auto = false;
-                _printPreview.Orientation.Portrait = true;
-                _printPreview.Orientation.Landscape = false;
+                _printPreview.Orientation.AutoRotate = false;
+                _printPreview.Orientation.IsPortrait = true;
+                _printPreview.Orientation.IsLandscape = false;
 
                 //Set color
                 _printPreview.ColorType = new AppClasses.ColorType();
-                _printPreview.ColorType.GrayScale = true;
-                _printPreview.ColorType.FullColor = false;
+                _printPreview.ColorType.IsMonochrome = true;
+                _printPreview.ColorType.IsColor = false;
 
                 //Set scale
                 _printPreview.ScaleMode = new AppClasses.ScaleMode();
@@ -174,7 +174,7 @@ namespace AdvancedPDFEditor.Views
 
                 #region Load source PDF
 
-                if (!printPreview.ColorType.GrayScale)
+                if (!printPreview.ColorType.IsMonochrome)
                     loadedDocument = new PdfLoadedDocument(thumbNailView.method_2());
                 else
                     loadedDocument = new PdfLoadedDocument(_StrTargetFile);
@@ -194,7 +194,7 @@ namespace AdvancedPDFEditor.Views
                 printDocument.PageSettings.Size = printPreview.PageSize;
 
                 //Set document orientation
-                if (printPreview.Orientation.Auto || printPreview.Orientation.Portrait)
+                if (printPreview.Orientation.AutoRotate || printPreview.Orientation.IsPortrait)
                     printDocument.PageSettings.Orientation = PdfPageOrientation.Portrait;
                 else
                     printDocument.PageSettings.Orientation = PdfPageOrientation.Landscape;
@@ -525,7 +525,7 @@ namespace AdvancedPDFEditor.Views
                     });
 
                 // Load the PDF document. 
-                if (printPreview.ColorType.GrayScale)
+                if (printPreview.ColorType.IsMonochrome)
                 {
                     //Render Print Document
                     try
@@ -601,9 +601,9 @@ namespace AdvancedPDFEditor.Views
                 _pdfDocumentView = GetPrintDocument(oPreview);
 
                 //Set orientation
-                if (!oPreview.Orientation.Landscape)
+                if (!oPreview.Orientation.IsLandscape)
                 {
-                    if (oPreview.Orientation.Portrait)
+                    if (oPreview.Orientation.IsPortrait)
                         _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Portrait;
                     else
                         _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Auto;
@@ -653,7 +653,7 @@ namespace AdvancedPDFEditor.Views
 
                 pageSettings.PrinterResolution = resolution;
 
-                if (oPreview.ColorType.FullColor)
+                if (oPreview.ColorType.IsColor)
                 {
                     if (pageSettings.PrinterSettings.SupportsColor)
                         pageSettings.Color = true;
@@ -774,13 +774,13 @@ namespace AdvancedPDFEditor.Views
                 {
                     if (ColorCombobox.SelectedIndex != 0)
                     {
-                        _printPreview.ColorType.FullColor = true;
-                        _printPreview.ColorType.GrayScale = false;
+                        _printPreview.ColorType.IsColor = true;
+                        _printPreview.ColorType.IsMonochrome = false;
                     }
                     else
                     {
-                        _printPreview.ColorType.FullColor = false;
-                        _printPreview.ColorType.GrayScale = true;
+                        _printPreview.ColorType.IsColor = false;
+                        _printPreview.ColorType.IsMonochrome = true;
                     }
 
                     //Reload print preview
@@ -804,22 +804,22 @@ namespace AdvancedPDFEditor.Views
                     {
                         if (layoutCombobox.SelectedIndex == 1)
                         {
-                            _printPreview.Orientation.Auto = false;
-                            _printPreview.Orientation.Portrait = true;
-                            _printPreview.Orientation.Landscape = false;
+                            _printPreview.Orientation.AutoRotate = false;
+                            _printPreview.Orientation.IsPortrait = true;
+                            _printPreview.Orientation.IsLandscape = false;
                         }
                         else
                         {
-                            _printPreview.Orientation.Auto = false;
-                            _printPreview.Orientation.Portrait = false;
-                            _printPreview.Orientation.Landscape = true;
+                            _printPreview.Orientation.AutoRotate = false;
+                            _printPreview.Orientation.IsPortrait = false;
+                            _printPreview.Orientation.IsLandscape = true;
                         }
                     }
                     else
                     {
-                        _printPreview.Orientation.Auto = true;
-                        _printPreview.Orientation.Portrait = false;
-                        _printPreview.Orientation.Landscape = false;
+                        _printPreview.Orientation.AutoRotate = true;
+                        _printPreview.Orientation.IsPortrait = false;
+                        _printPreview.Orientation.IsLandscape = false;
                     }
 
                     //Reload print preview
@@ -1056,7 +1056,7 @@ namespace AdvancedPDFEditor.Views
                 if (_ucSingleThumbNailView != null)
                 {
                     btnNext.IsEnabled = true;
-                    if (_printPreview.ColorType.GrayScale)
+                    if (_printPreview.ColorType.IsMonochrome)
                     {
                         await Task.Run(() => GreyConversionPreviousPage());
 
@@ -1095,7 +1095,7 @@ namespace AdvancedPDFEditor.Views
                 if (_ucSingleThumbNailView != null)
                 {
                     btnPrevious.IsEnabled = true;
-                    if (_printPreview.ColorType.GrayScale)
+                    if (_printPreview.ColorType.IsMonochrome)
                     {
                         await Task.Run(() => GreyConversionNextPage());
 

@@ -2,7 +2,6 @@ namespace AdvancedPDFEditor.Views
 {
     using System;
     using System.Windows;
-    using cSetting;
 
     /// <summary>
     /// Interaction logic for frmProtectWait.xaml

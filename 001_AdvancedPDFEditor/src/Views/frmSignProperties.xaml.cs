@@ -234,7 +234,7 @@ namespace AdvancedPDFEditor.Views
                     cTrackingParameters.eProductName.DigitalSignPropertiesWindow.ToString(), true, true, 0, eReminderEventType.Action2, eReminderOfType.APO);
 
                 ucSingleThumbNailView ucTemp = cGlobalSettings.smethod_126();
-                ((ucMain)((MainWindow)App.object_0).oMain).method_90(ucTemp);
+                ((ucMain)((MainWindow)App.object_0).oMain).ValidateDigitalSign(ucTemp);
                 ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmSignProperties_0, null);
 
                 if (((MainWindow)App.object_0).observableCollection_5 != null && ((MainWindow)App.object_0).observableCollection_5.Count > 0)

@@ -49,7 +49,7 @@ namespace AdvancedPDFEditor.Views
             // restores radio buttons and language from those defaults, not from an earlier run. It
             // also routes engine progress to this instance.
             OCROperations.Instance.convertOptions = new OCROperations.ConvertOptions();
-            OCROperations.Instance.OnProgress = GetProgress;
+            OCROperations.Instance.onProgress = GetProgress;
             SetOCR_OptionsStatus();
         }
         private void SetOCR_OptionsStatus()
@@ -224,10 +224,10 @@ namespace AdvancedPDFEditor.Views
                 // Item order in cbLanguage must follow COCRLanguage, since the index is cast both
                 // ways here and in cbLanguage_SelectionChanged. Setting it raises that handler,
                 // which writes the same value back.
-                cbLanguage.SelectedIndex = (int)OCROperations.Instance.convertOptions.cocrlanguage_0;
-                ContentOptions(Convert.ToInt32(OCROperations.Instance.convertOptions.contentOptions_0));
-                LayoutOptions(Convert.ToInt32(OCROperations.Instance.convertOptions.layoutOptions_0));
-                WorksheetOptions(Convert.ToInt32(OCROperations.Instance.convertOptions.worksheetOptions_0));
+                cbLanguage.SelectedIndex = (int)OCROperations.Instance.convertOptions.language;
+                ContentOptions(Convert.ToInt32(OCROperations.Instance.convertOptions.contentOption));
+                LayoutOptions(Convert.ToInt32(OCROperations.Instance.convertOptions.layout));
+                WorksheetOptions(Convert.ToInt32(OCROperations.Instance.convertOptions.worksheetOption));
             }
             catch (Exception ex)
             {
@@ -240,7 +240,7 @@ namespace AdvancedPDFEditor.Views
             // effect. The case numbers must match the integer values of the ContentOptions members
             // stored by the rdoOnlyText, rdoOnlyTable and rdoAllContent handlers. Any other value
             // leaves the group unchecked.
-            options = Convert.ToInt32(OCROperations.Instance.convertOptions.contentOptions_0);
+            options = Convert.ToInt32(OCROperations.Instance.convertOptions.contentOption);
             switch (options)
             {
                 case 0:
@@ -258,7 +258,7 @@ namespace AdvancedPDFEditor.Views
         private void LayoutOptions(int options = 0)
         {
             // Only two values are mapped, so rdoFlowTable is never checked from stored options.
-            options = Convert.ToInt32(OCROperations.Instance.convertOptions.layoutOptions_0);
+            options = Convert.ToInt32(OCROperations.Instance.convertOptions.layout);
             switch (options)
             {
                 case 1:
@@ -273,7 +273,7 @@ namespace AdvancedPDFEditor.Views
         {
             // Same rule as ContentOptions: the case numbers must match the WorksheetOptions values
             // stored by the worksheet radio handlers.
-            options = Convert.ToInt32(OCROperations.Instance.convertOptions.worksheetOptions_0);
+            options = Convert.ToInt32(OCROperations.Instance.convertOptions.worksheetOption);
             switch (options)
             {
                 case 0:
@@ -295,7 +295,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 int selectedIndex = cbConvertMode.SelectedIndex;
-                OCROperations.Instance.UIMenuEnabled(selectedIndex);
+                OCROperations.Instance.CancelProcess(selectedIndex);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(),
                     cTrackingParameters.eProductName.OCRWindow.ToString(), true, true, 0, eReminderEventType.None,
                     eReminderOfType.APO);
@@ -907,7 +907,7 @@ namespace AdvancedPDFEditor.Views
 
                 cPdfDetails pdfDetails = new cPdfDetails()
                 {
-                    IsProtected = PDFActionManager.smethod_1().IsFilePasswordProtected(
+                    IsProtected = PDFActionManager.smethod_1().method_18(
                         thumbNailView.method_2()),
                     filePath = thumbNailView.method_2(),
                     fileName = System.IO.Path.GetFileName(thumbNailView.method_2()),
@@ -964,7 +964,7 @@ namespace AdvancedPDFEditor.Views
                             if (((MainWindow)App.Current.MainWindow).frmWait_0 != null)
                                 ((MainWindow)App.Current.MainWindow).frmWait_0 = null;
                             ((MainWindow)App.Current.MainWindow).frmWait_0 = new frmWait(cResourceManager.GetString(
-                                this, "IDS_OCR_PROGRESS"), null);
+                                "IDS_OCR_PROGRESS"), null);
                             ((MainWindow)App.Current.MainWindow).frmWait_0.Topmost = true;
                             ((MainWindow)App.Current.MainWindow).Show_Progress(((MainWindow)App.Current.MainWindow).frmWait_0,
                               (Window)App.Current.MainWindow);
@@ -1008,7 +1008,7 @@ namespace AdvancedPDFEditor.Views
                             if (cGlobalSettings.list_2 != null && cGlobalSettings.list_2.Count > 0)
                                 pageNumbers = cGlobalSettings.list_2.Distinct().OrderBy(p => p).ToList();
 
-                            IsOCR = OCROperations.Instance.PerformImgOCR(pdfDetails, pageNumbers, ref outPutFile);
+                            IsOCR = OCROperations.Instance.PerformOCR(pdfDetails, pageNumbers, ref outPutFile);
                             this.Dispatcher.Invoke(new Action(delegate
                             {
                                 try
@@ -1034,12 +1034,12 @@ namespace AdvancedPDFEditor.Views
                             // choice.
                             ComPDFKit_Conversion.Options.CPDFConvertWordOptions options =
                                 new ComPDFKit_Conversion.Options.CPDFConvertWordOptions();
-                            options.OCRLanguage = OCROperations.Instance.convertOptions.cocrlanguage_0;
+                            options.OCRLanguage = OCROperations.Instance.convertOptions.language;
                             options.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
                             options.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
                             options.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                             options.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
-                            options.LayoutOpts = OCROperations.Instance.convertOptions.layoutOptions_0;
+                            options.LayoutOpts = OCROperations.Instance.convertOptions.layout;
                             IsOCR = OCROperations.Instance.PerformWordOCR(pdfDetails, options, ref outPutFile,
                                 ref errorMessage);
                             // Open OCR PDF                            
@@ -1119,12 +1119,12 @@ namespace AdvancedPDFEditor.Views
                     case 1:
                         ComPDFKit_Conversion.Options.CPDFConvertWordOptions cPdfConvertWordOptions =
                            new ComPDFKit_Conversion.Options.CPDFConvertWordOptions();
-                        cPdfConvertWordOptions.OCRLanguage = OCROperations.Instance.convertOptions.cocrlanguage_0;
+                        cPdfConvertWordOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
                         cPdfConvertWordOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
                         cPdfConvertWordOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
                         cPdfConvertWordOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cPdfConvertWordOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
-                        cPdfConvertWordOptions.LayoutOpts = OCROperations.Instance.convertOptions.layoutOptions_0;
+                        cPdfConvertWordOptions.LayoutOpts = OCROperations.Instance.convertOptions.layout;
                         IsOCR = OCROperations.Instance.PerformWordOCR(pdfDetails, cPdfConvertWordOptions, ref outPutFile,
                                 ref errorMessage);
                         ConvertEndProcess(IsOCR, outPutFile, errorMessage);
@@ -1132,15 +1132,15 @@ namespace AdvancedPDFEditor.Views
                     case 2:
                         ComPDFKit_Conversion.Options.CPDFConvertExcelOptions cPdfConvertExcelOptions =
                            new ComPDFKit_Conversion.Options.CPDFConvertExcelOptions();
-                        cPdfConvertExcelOptions.OCRLanguage = OCROperations.Instance.convertOptions.cocrlanguage_0;
+                        cPdfConvertExcelOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
                         cPdfConvertExcelOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
                         cPdfConvertExcelOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
                         cPdfConvertExcelOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cPdfConvertExcelOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
                         // Content and worksheet choices come from the radio rows shown only for
                         // Excel.
-                        cPdfConvertExcelOptions.ContentOpts = OCROperations.Instance.convertOptions.contentOptions_0;
-                        cPdfConvertExcelOptions.WorksheetOpts = OCROperations.Instance.convertOptions.worksheetOptions_0;
+                        cPdfConvertExcelOptions.ContentOpts = OCROperations.Instance.convertOptions.contentOption;
+                        cPdfConvertExcelOptions.WorksheetOpts = OCROperations.Instance.convertOptions.worksheetOption;
                         IsOCR = OCROperations.Instance.PerformExcelOCR(pdfDetails, cPdfConvertExcelOptions,
                             ref outPutFile, ref errorMessage);
                         ConvertEndProcess(IsOCR, outPutFile, errorMessage);
@@ -1148,7 +1148,7 @@ namespace AdvancedPDFEditor.Views
                     case 3:
                         ComPDFKit_Conversion.Options.CPDFConvertPPTOptions cPdfConvertPptOptions =
                             new ComPDFKit_Conversion.Options.CPDFConvertPPTOptions();
-                        cPdfConvertPptOptions.OCRLanguage = OCROperations.Instance.convertOptions.cocrlanguage_0;
+                        cPdfConvertPptOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
                         cPdfConvertPptOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
                         cPdfConvertPptOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
                         cPdfConvertPptOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
@@ -1161,7 +1161,7 @@ namespace AdvancedPDFEditor.Views
                         ComPDFKit_Conversion.Options.CPDFConvertTxtOptions cPdfConvertTxtOptions =
                             new ComPDFKit_Conversion.Options.CPDFConvertTxtOptions();
                         // Text output takes only the language and the OCR switch.
-                        cPdfConvertTxtOptions.OCRLanguage = OCROperations.Instance.convertOptions.cocrlanguage_0;
+                        cPdfConvertTxtOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
                         cPdfConvertTxtOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
                         IsOCR = OCROperations.Instance.PerformTextOCR(pdfDetails, cPdfConvertTxtOptions, ref outPutFile,
                             ref errorMessage);
@@ -1174,7 +1174,7 @@ namespace AdvancedPDFEditor.Views
                         // and differ only by ImageType.
                         cPdfConvertJpegOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cPdfConvertJpegOptions.ImageType = ComPDFKit_Conversion.Options.ImgType.ImageTypeJpeg;
-                        cPdfConvertJpegOptions.ImageDpi = OCROperations.Instance.convertOptions.uint_0;
+                        cPdfConvertJpegOptions.ImageDpi = OCROperations.Instance.convertOptions.dpi;
                         IsOCR = OCROperations.Instance.PerformJpegOCR(pdfDetails, cPdfConvertJpegOptions,
                             ref outPutFile, ref errorMessage);
                         ConvertEndProcess(IsOCR, outPutFile, errorMessage);
@@ -1184,7 +1184,7 @@ namespace AdvancedPDFEditor.Views
                            new ComPDFKit_Conversion.Options.CPDFConvertImgOptions();
                         cPdfConvertPngOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cPdfConvertPngOptions.ImageType = ComPDFKit_Conversion.Options.ImgType.ImageTypePng;
-                        cPdfConvertPngOptions.ImageDpi = OCROperations.Instance.convertOptions.uint_0;
+                        cPdfConvertPngOptions.ImageDpi = OCROperations.Instance.convertOptions.dpi;
                         IsOCR = OCROperations.Instance.PerformJpegOCR(pdfDetails, cPdfConvertPngOptions, ref outPutFile,
                             ref errorMessage);
                         ConvertEndProcess(IsOCR, outPutFile, errorMessage);
@@ -1192,7 +1192,7 @@ namespace AdvancedPDFEditor.Views
                     case 7:
                         ComPDFKit_Conversion.Options.CPDFConvertRTFOptions cPdfConvertRtfOptions =
                             new ComPDFKit_Conversion.Options.CPDFConvertRTFOptions();
-                        cPdfConvertRtfOptions.OCRLanguage = OCROperations.Instance.convertOptions.cocrlanguage_0;
+                        cPdfConvertRtfOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
                         cPdfConvertRtfOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
                         cPdfConvertRtfOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
                         cPdfConvertRtfOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
@@ -1204,12 +1204,12 @@ namespace AdvancedPDFEditor.Views
                     case 8:
                         ComPDFKit_Conversion.Options.CPDFConvertHTMLOptions cPdfConvertHTMLOptions =
                             new ComPDFKit_Conversion.Options.CPDFConvertHTMLOptions();
-                        cPdfConvertHTMLOptions.OCRLanguage = OCROperations.Instance.convertOptions.cocrlanguage_0;
+                        cPdfConvertHTMLOptions.OCRLanguage = OCROperations.Instance.convertOptions.language;
                         cPdfConvertHTMLOptions.IsAllowOCR = OCROperations.Instance.convertOptions.bool_0;
                         cPdfConvertHTMLOptions.IsContainOCRBgImage = OCROperations.Instance.convertOptions.bool_2;
                         cPdfConvertHTMLOptions.IsContainAnnotations = OCROperations.Instance.convertOptions.bool_3;
                         cPdfConvertHTMLOptions.IsContainImages = OCROperations.Instance.convertOptions.bool_4;
-                        cPdfConvertHTMLOptions.PageAndNavigationPaneOpts = OCROperations.Instance.convertOptions.pageAndNavigationPaneOptions_0;
+                        cPdfConvertHTMLOptions.PageAndNavigationPaneOpts = OCROperations.Instance.convertOptions.pageAndNaviOption;
                         IsOCR = OCROperations.Instance.PerformHTMLOCR(pdfDetails, cPdfConvertHTMLOptions, ref outPutFile,
                             ref errorMessage);
                         ConvertEndProcess(IsOCR, outPutFile, errorMessage);
@@ -1336,7 +1336,7 @@ namespace AdvancedPDFEditor.Views
             // The index is cast to COCRLanguage, so the XAML item order must stay aligned with
             // that enum.
             if (OCROperations.Instance.convertOptions != null)
-                OCROperations.Instance.convertOptions.cocrlanguage_0 = (ComDocumentAIKit.COCRLanguage)cbLanguage.SelectedIndex;
+                OCROperations.Instance.convertOptions.language = (ComDocumentAIKit.COCRLanguage)cbLanguage.SelectedIndex;
         }
 
         private void rdoPage_Click(object sender, RoutedEventArgs e)
@@ -1344,13 +1344,13 @@ namespace AdvancedPDFEditor.Views
             // Writes into the shared options, which PerformOCR copies into the Word options at run
             // time.
             if (OCROperations.Instance.convertOptions != null)
-                OCROperations.Instance.convertOptions.layoutOptions_0 = ComPDFKit_Conversion.Options.LayoutOptions.Page;
+                OCROperations.Instance.convertOptions.layout = ComPDFKit_Conversion.Options.LayoutOptions.Page;
         }
 
         private void rdoFlow_Click(object sender, RoutedEventArgs e)
         {
             if (OCROperations.Instance.convertOptions != null)
-                OCROperations.Instance.convertOptions.layoutOptions_0 = ComPDFKit_Conversion.Options.LayoutOptions.Flow;
+                OCROperations.Instance.convertOptions.layout = ComPDFKit_Conversion.Options.LayoutOptions.Flow;
         }
 
         private void rdoFlowTable_Click(object sender, RoutedEventArgs e)
@@ -1360,41 +1360,41 @@ namespace AdvancedPDFEditor.Views
         private void rdoAllContent_Click(object sender, RoutedEventArgs e)
         {
             if (OCROperations.Instance.convertOptions != null)
-                OCROperations.Instance.convertOptions.contentOptions_0 = ComPDFKit_Conversion.Options.ContentOptions.All;
+                OCROperations.Instance.convertOptions.contentOption = ComPDFKit_Conversion.Options.ContentOptions.All;
         }
 
         private void rdoOnlyText_Click(object sender, RoutedEventArgs e)
         {
             if (OCROperations.Instance.convertOptions != null)
-                OCROperations.Instance.convertOptions.contentOptions_0 =
+                OCROperations.Instance.convertOptions.contentOption =
                     ComPDFKit_Conversion.Options.ContentOptions.OnlyText;
         }
 
         private void rdoOnlyTable_Click(object sender, RoutedEventArgs e)
         {
             if (OCROperations.Instance.convertOptions != null)
-                OCROperations.Instance.convertOptions.contentOptions_0 =
+                OCROperations.Instance.convertOptions.contentOption =
                     ComPDFKit_Conversion.Options.ContentOptions.OnlyTables;
         }
 
         private void rdoForEachPage_Click(object sender, RoutedEventArgs e)
         {
             if (OCROperations.Instance.convertOptions != null)
-                OCROperations.Instance.convertOptions.worksheetOptions_0 =
+                OCROperations.Instance.convertOptions.worksheetOption =
                     ComPDFKit_Conversion.Options.WorksheetOptions.ForEachPage;
         }
 
         private void rdoForEachTable_Click(object sender, RoutedEventArgs e)
         {
             if (OCROperations.Instance.convertOptions != null)
-                OCROperations.Instance.convertOptions.worksheetOptions_0 =
+                OCROperations.Instance.convertOptions.worksheetOption =
                     ComPDFKit_Conversion.Options.WorksheetOptions.ForEachTable;
         }
 
         private void rdoDocument_Click(object sender, RoutedEventArgs e)
         {
             if (OCROperations.Instance.convertOptions != null)
-                OCROperations.Instance.convertOptions.worksheetOptions_0 =
+                OCROperations.Instance.convertOptions.worksheetOption =
                     ComPDFKit_Conversion.Options.WorksheetOptions.Document;
         }
     }

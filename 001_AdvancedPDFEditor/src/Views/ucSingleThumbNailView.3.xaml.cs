@@ -443,7 +443,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                PDFActionManager.smethod_1().method_48();
+                PDFActionManager.smethod_1().PerformOCR();
             }
             catch (Exception exception_)
             {

@@ -252,7 +252,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     if (e.Key == Key.V && (System.Windows.Input.Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
                     {
-                        if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0 && (((MainWindow)App.object_0).SelectionType == eSelectionType.DocViewer || ((MainWindow)App.object_0).SelectionType == eSelectionType.ThumbnailView || ((MainWindow)App.object_0).SelectionType == eSelectionType.ThumbnailViewControl || ((MainWindow)App.object_0).SelectionType == eSelectionType.Comments || ((MainWindow)App.object_0).SelectionType == eSelectionType.Signatures))
+                        if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0 && (((MainWindow)App.object_0).SelectionType == (int)eSelectionType.DocViewer || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailView || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailViewControl || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Comments || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Signatures))
                         {
                             ucSingleThumbNailView ucThumb = cGlobalSettings.smethod_126();
 
@@ -277,7 +277,7 @@ namespace AdvancedPDFEditor.Views
 
                     if (e.Key == Key.Delete)
                     {
-                        if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0 && (((MainWindow)App.object_0).SelectionType == eSelectionType.DocViewer || ((MainWindow)App.object_0).SelectionType == eSelectionType.ThumbnailView || ((MainWindow)App.object_0).SelectionType == eSelectionType.ThumbnailViewControl || ((MainWindow)App.object_0).SelectionType == eSelectionType.Comments || ((MainWindow)App.object_0).SelectionType == eSelectionType.Signatures))
+                        if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0 && (((MainWindow)App.object_0).SelectionType == (int)eSelectionType.DocViewer || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailView || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailViewControl || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Comments || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Signatures))
                         {
                             ucSingleThumbNailView ucThumb = cGlobalSettings.smethod_126();
                             if (ucThumb.bool_6 && string.IsNullOrEmpty(ucThumb.string_2))

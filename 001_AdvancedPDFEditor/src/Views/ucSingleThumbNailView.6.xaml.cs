@@ -169,7 +169,7 @@ namespace AdvancedPDFEditor.Views
 						{
 							try
 							{
-								bool checkPdfLock = ((ucMain)((MainWindow)App.object_0).oMain).method_89(this);
+								bool checkPdfLock = ((ucMain)((MainWindow)App.object_0).oMain).IsDigitalSignatureExistWithProtection(this);
 								oStream = new MemoryStream();
 								if (!(bool_0 && (eEncryptLevel_0 == eEncryptLevel.OnlyAttachments || checkPdfLock)))
 								{

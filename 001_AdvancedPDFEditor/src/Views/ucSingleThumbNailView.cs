@@ -126,7 +126,7 @@ namespace AdvancedPDFEditor.Views
                     }
                     else
                     {
-                        flag = PDFActionManager.smethod_1().method_53(ucSingleThumbNailView_0.method_2(), ucSingleThumbNailView_0.method_0());
+                        flag = PDFActionManager.smethod_1().IsScannedPdf(ucSingleThumbNailView_0.method_2(), ucSingleThumbNailView_0.method_0());
                         if (flag)
                         {
                             ucSingleThumbNailView_0.bool_3 = true;
@@ -189,7 +189,7 @@ namespace AdvancedPDFEditor.Views
                 }
                 try
                 {
-                    ((ucMain)((MainWindow)App.object_0).oMain).method_90(ucSingleThumbNailView_0);
+                    ((ucMain)((MainWindow)App.object_0).oMain).ValidateDigitalSign(ucSingleThumbNailView_0);
                 }
                 catch (Exception e3)
                 {

@@ -548,7 +548,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                         try
                         {
 
-                            IsSucc = OCROperations.Instance.method_7(_pdfDetails, ref TempDir);
+                            IsSucc = OCROperations.Instance.PerformOCR(_pdfDetails, ref TempDir);
                         }
                         catch (Exception ex)
                         {
