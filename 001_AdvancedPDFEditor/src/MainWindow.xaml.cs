@@ -194,7 +194,7 @@ namespace AdvancedPDFEditor
         internal Views.frmSignProperties? frmSignProperties_0 = null;
         internal Views.frmSignAdvancedProperty? frmSignAdvancedProperty_0 = null;
         internal Views.frmCreateDigiSIgn? frmCreateDigiSIgn_0 = null;
-        internal Views.GClass2? gclass2_0 = null;
+        internal Views.frmDigitalSvgPwd? gclass2_0 = null;
         internal AdvancedPDFEditor.Views.frmBookmarks? frmBookmarks_0 = null;
        
         internal int int_0 = 3;

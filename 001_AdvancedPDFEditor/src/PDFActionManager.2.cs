@@ -225,7 +225,7 @@ namespace AdvancedPDFEditor
             if ((App.object_0).frmBlankpageSettings_0 != null)
                 (App.object_0).frmBlankpageSettings_0 = null;
             (App.object_0).frmBlankpageSettings_0 = new frmBlankpageSettings();
-            (App.object_0).frmBlankpageSettings_0.method_1(cClientEnum.eInsertMode.Blank);
+            (App.object_0).frmBlankpageSettings_0.seteInsertMode(cClientEnum.eInsertMode.Blank);
             (App.object_0).Show_Progress(App.object_0.frmBlankpageSettings_0, null, true);
         }
         #endregion
@@ -250,7 +250,7 @@ namespace AdvancedPDFEditor
                 if ((App.object_0).frmInsertFromPdf_0 != null)
                     (App.object_0).frmInsertFromPdf_0 = null;
                 (App.object_0).frmInsertFromPdf_0 = new frmInsertFromPdf();
-                (App.object_0).frmInsertFromPdf_0.method_1(cClientEnum.eInsertMode.fromPDF);
+                (App.object_0).frmInsertFromPdf_0.eInsertMode = cClientEnum.eInsertMode.fromPDF;
                 cPdfDetails pdfDetails_1 = new cPdfDetails();
                 pdfDetails_1.filePath = openFileDialog.FileName;
                 pdfDetails_1.fileName = System.IO.Path.GetFileName(openFileDialog.FileName);
@@ -264,7 +264,7 @@ namespace AdvancedPDFEditor
                     }
                     (App.object_0).method_84();
                     pdfDetails_1.IsProtected = true;
-                    (App.object_0).frmInsertFromPdf_0.method_3(pdfDetails_1);
+                    (App.object_0).frmInsertFromPdf_0.cPdfDetails = pdfDetails_1;
                     (App.object_0).method_85();
 
                     if (!string.IsNullOrEmpty(pdfDetails_1.password))
@@ -277,7 +277,7 @@ namespace AdvancedPDFEditor
                     pdfDetails_1.IsProtected = false;
                     pdfDetails_1.pagecount = ldDoc.Pages.Count;
                     ldDoc = null;
-                    (App.object_0).frmInsertFromPdf_0.method_3(pdfDetails_1);
+                    (App.object_0).frmInsertFromPdf_0.cPdfDetails = pdfDetails_1;
                     (App.object_0).method_85();
                     (App.object_0).Show_Progress(App.object_0.frmInsertFromPdf_0, null, true);
                 }

@@ -66,7 +66,7 @@ namespace AdvancedPDFEditor
 
                 ((MainWindow)App.object_0).frmExtractImages_0 = new Views.frmExtractImages();
                 ((MainWindow)App.object_0).frmExtractImages_0.outPath = imageExtractionpath;
-                ((MainWindow)App.object_0).frmExtractImages_0.method_1(Path.GetFileName(view.method_2()));
+                ((MainWindow)App.object_0).frmExtractImages_0.fileName = Path.GetFileName(view.method_2());
                 ((MainWindow)App.object_0).frmExtractImages_0.Show();
 
                 // The page loop runs on a worker thread, so every UI update goes through
@@ -113,7 +113,7 @@ namespace AdvancedPDFEditor
                                         {
                                             try
                                             {
-                                                ((MainWindow)App.object_0).frmExtractImages_0.method_3(percentage, c);
+                                                ((MainWindow)App.object_0).frmExtractImages_0.UpdateProgress(percentage, c);
                                             }
                                             catch (Exception ex)
                                             {

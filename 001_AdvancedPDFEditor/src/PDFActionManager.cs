@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor
                     pdfDocNew.Save(existingFinalStream);
                     existingPdfLoadDoc = new PdfLoadedDocument(existingFinalStream);
 
-                    TabItemModel model = ((MainWindow)App.object_0).oMain.oLeftPanelGril.MultiTabItems.FirstOrDefault(x => x.TabId == ucSingleThumbNailView_.TabItemID);
+                    TabItemModel model = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == ucSingleThumbNailView_.TabItemID);
                     ((AdvancedPDFEditor.Views.ucSingleThumbNailView)model.TabContentControl).UpdatePanel(model.PdfFullPath, existingPdfLoadDoc);
 
                     ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
@@ -656,6 +656,16 @@ namespace AdvancedPDFEditor
 
         #endregion
         #region Members callers use that no piece defined
+        // OCR helper folder name and its downloader (CheckOCRHelperFileExist, DownloadOCRHelperFiles).
+        private const string Tessdata = "tessdata";
+        private csDownloadFile csDownloadFile_0;
+
+        // The helper setDefaultViewer runs: MainWindow copies SetUserFTA.exe from the program's folder.
+        private string GetExeFileName()
+        {
+            return "SetUserFTA.exe";
+        }
+
         // Annotation tools on the viewer: the viewer stand-in keeps the chosen tool as its annotation mode.
         internal void method_2(PdfDocumentView pdfDocumentView_0, PdfViewerAnnotationMode pdfViewerAnnotationMode_0, System.Windows.Media.Color fillColor, System.Windows.Media.Color strokeColor, float opacity, float width, bool isArrow)
         {
@@ -821,6 +831,12 @@ namespace AdvancedPDFEditor
                 pdfDocumentView.PageRedactor.ApplyRedaction();
                 cGlobalSettings.smethod_127();
             }
+        }
+
+        // Colour of a link or note icon drawn on a page layer (PDFActionManager.5).
+        private void method_55(PdfTextWebLink pdfTextWebLink_0, SysDrawing.Color color_0)
+        {
+            pdfTextWebLink_0.Color = color_0;
         }
 
         // Cloud OCR: this build holds no cloud credentials, so the cloud path is refused.

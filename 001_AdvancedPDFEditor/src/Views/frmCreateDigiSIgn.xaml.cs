@@ -415,8 +415,8 @@ namespace AdvancedPDFEditor.Views
                 {
                     this.strCertPath = openFileDialog.FileName;
                     ((MainWindow)App.object_0).gclass2_0 = null;
-                    ((MainWindow)App.object_0).gclass2_0 = new GClass2();
-                    ((MainWindow)App.object_0).gclass2_0.method_1(openFileDialog.FileName);
+                    ((MainWindow)App.object_0).gclass2_0 = new frmDigitalSvgPwd();
+                    ((MainWindow)App.object_0).gclass2_0.SetPath(openFileDialog.FileName);
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).gclass2_0, (Window)App.object_0, true);
                 }
             }
@@ -584,8 +584,8 @@ namespace AdvancedPDFEditor.Views
                     this.strCertPath = certClass.Path;
                     if (((MainWindow)App.object_0).gclass2_0 == null)
                     {
-                        ((MainWindow)App.object_0).gclass2_0 = new GClass2();
-                        ((MainWindow)App.object_0).gclass2_0.method_1(certClass.Path);
+                        ((MainWindow)App.object_0).gclass2_0 = new frmDigitalSvgPwd();
+                        ((MainWindow)App.object_0).gclass2_0.SetPath(certClass.Path);
                         ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).gclass2_0, (Window)App.object_0, true);
                     }
                 }

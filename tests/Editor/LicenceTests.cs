@@ -1,0 +1,65 @@
+using System;
+using AdvancedPDFEditor;
+using Microsoft.Win32;
+using Xunit;
+
+// Licence state through the program's own code (issue 13): cGlobalSettings.smethod_172 (GetArmStatus) asks
+// cArmadilloHelper, whose key validator (stubs/Licensing) refuses every key, and fills cGlobalSettings.cRegDetails;
+// clsFeatureControl.method_14 (SetAppLicenceStatus) turns that into the licence status and stores the days left.
+// The values live in the program's registry key (cGlobalSettings.smethod_53; under Mono, Mono's registry files).
+public class LicenceTests : IDisposable
+{
+    public LicenceTests()
+    {
+        EditorTestSetup.Ready();
+    }
+
+    public void Dispose()
+    {
+        cGlobalSettings.smethod_61("key", string.Empty, RegistryValueKind.String);
+        cGlobalSettings.cRegDetails.smethod_2(false);
+        cGlobalSettings.cRegDetails.smethod_6(false);
+    }
+
+    // The "FreeTrial" value as smethod_116(true) stores it on Windows ("True"); Mono's registry refuses a bool
+    // written as RegistryValueKind.String, so the program's own write of it fails there (method_14 catches that).
+    private static void FreeTrialInstall()
+    {
+        cGlobalSettings.smethod_61("FreeTrial", "True", RegistryValueKind.String);
+    }
+
+    [Fact]
+    public void A_stored_key_is_refused_and_the_copy_runs_as_a_free_trial()
+    {
+        cGlobalSettings.smethod_61("key", "PB-ABCD-EFGH-IJKL-MNOP", RegistryValueKind.String);
+        FreeTrialInstall();
+
+        cGlobalSettings.smethod_172();
+
+        Assert.Equal("PB-ABCD-EFGH-IJKL-MNOP", cGlobalSettings.cRegDetails.Key);
+        Assert.False(cGlobalSettings.cRegDetails.smethod_1());
+        Assert.False(cGlobalSettings.cRegDetails.smethod_5());
+        long daysLeft = cGlobalSettings.cRegDetails.smethod_3();
+        Assert.InRange(daysLeft, 0, 30);
+
+        clsFeatureControl.smethod_0().method_14();
+
+        Assert.Equal(cClientEnum.eLicenceStatus.FreeTrial, clsFeatureControl.smethod_0().method_0());
+        Assert.Equal(daysLeft, cGlobalSettings.GetNtdr());
+    }
+
+    [Fact]
+    public void An_expired_licence_is_told_apart_from_an_expired_free_trial()
+    {
+        FreeTrialInstall();
+        cGlobalSettings.cRegDetails.smethod_6(true);
+
+        cGlobalSettings.cRegDetails.smethod_2(true);
+        clsFeatureControl.smethod_0().method_14();
+        Assert.Equal(cClientEnum.eLicenceStatus.Expired, clsFeatureControl.smethod_0().method_0());
+
+        cGlobalSettings.cRegDetails.smethod_2(false);
+        clsFeatureControl.smethod_0().method_14();
+        Assert.Equal(cClientEnum.eLicenceStatus.FreeTrialExpired, clsFeatureControl.smethod_0().method_0());
+    }
+}

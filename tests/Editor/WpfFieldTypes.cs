@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.IO;
+using System.Runtime.CompilerServices;
+using AdvancedPDFEditor;
+using MyLogger;
+
+// Test harness only, under Mono (no WPF there). Mono cannot load a class one of whose fields has a type from
+// PresentationCore/PresentationFramework: every method that touches such a class then fails at JIT, even where it
+// never uses that field. cGlobalSettings (static fields color_0, bitmapSource_0, path_0) is touched by nearly every
+// method of the program (cGlobalSettings.cLogger_0 in its catch blocks), and cPdfDetails has Visibility fields.
+// When Mono asks for those assemblies, this hands it empty placeholder types with the fields' type names, so those
+// classes load; code that really uses WPF still fails as before. On .NET Framework it does nothing.
+// Mono runs the module initializer only once some code of this assembly starts a type: a test class whose
+// constructor touches cGlobalSettings calls EditorTestSetup.Ready() first instead (its own body must not name it).
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
+internal static class WpfFieldTypes
+{
+    // assembly, type, kind: the WPF types of fields declared by the classes the editor tests load.
+    private static readonly string[][] Types =
+    {
+        new[] { "PresentationCore", "System.Windows.Media.Color", "struct" },
+        new[] { "PresentationCore", "System.Windows.Media.Imaging.BitmapSource", "class" },
+        new[] { "PresentationCore", "System.Windows.Visibility", "enum" },
+        new[] { "PresentationFramework", "System.Windows.Shapes.Path", "class" },
+    };
+
+    private static readonly Dictionary<string, Assembly> Made = new Dictionary<string, Assembly>();
+
+    private static bool installed;
+
+    [ModuleInitializer]
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void Install()
+    {
+        lock (Made)
+        {
+            if (installed || Type.GetType("Mono.Runtime") == null)
+                return;
+            installed = true;
+            AppDomain.CurrentDomain.AssemblyResolve += Resolve;
+        }
+    }
+
+    private static Assembly Resolve(object sender, ResolveEventArgs e)
+    {
+        string name = new AssemblyName(e.Name).Name;
+        lock (Made)
+        {
+            if (Made.TryGetValue(name, out Assembly done))
+                return done;
+            AssemblyBuilder assembly = null;
+            ModuleBuilder module = null;
+            foreach (string[] t in Types)
+            {
+                if (t[0] != name)
+                    continue;
+                if (assembly == null)
+                {
+                    assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(
+                        new AssemblyName(name) { Version = new Version(4, 0, 0, 0) }, AssemblyBuilderAccess.Run);
+                    module = assembly.DefineDynamicModule(name);
+                }
+                if (t[2] == "enum")
+                    module.DefineEnum(t[1], TypeAttributes.Public, typeof(int)).CreateType();
+                else if (t[2] == "struct")
+                    module.DefineType(t[1], TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.SequentialLayout, typeof(ValueType)).CreateType();
+                else
+                    module.DefineType(t[1], TypeAttributes.Public | TypeAttributes.Class).CreateType();
+            }
+            Made[name] = assembly;
+            return assembly;
+        }
+    }
+}
+
+internal static class EditorTestSetup
+{
+    /// <summary>Placeholders in place, then the program's log (cGlobalSettings.smethod_28 makes it at start-up),
+    /// kept if another test made it.</summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    internal static void Ready()
+    {
+        WpfFieldTypes.Install();
+        Log();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void Log()
+    {
+        if (cGlobalSettings.cLogger_0 == null)
+            cGlobalSettings.cLogger_0 = new cLogger(Path.Combine(Path.GetTempPath(), "tests-logs"), "TelveVio.txt", "TelveVio");
+    }
+}
