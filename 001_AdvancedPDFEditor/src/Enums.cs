@@ -119,4 +119,10 @@ namespace AdvancedPDFEditor
         Combine = 37,
         Compress = 38
     }
+
+    // Product id sent with a licence check (the other VerifyLicense callers pass 33).
+    public enum FSProductRegCode
+    {
+        eRegPdfEditor = 33
+    }
 }

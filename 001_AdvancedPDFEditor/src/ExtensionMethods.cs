@@ -25,4 +25,10 @@ public static class ExtensionMethods
         }
     }
 
+    // Releases what an object holds when it is disposable (callers drop their reference afterwards).
+    public static void smethod_5(object obj)
+    {
+        (obj as System.IDisposable)?.Dispose();
+    }
+
 }

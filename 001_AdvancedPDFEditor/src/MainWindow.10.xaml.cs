@@ -1326,6 +1326,15 @@ namespace AdvancedPDFEditor
 			PDFActionManager.smethod_1().method_63(cGlobalSettings.smethod_126().method_0());
 		}
 
+		/// <summary>The single text held in cGlobalSettings.object_1 stamped at the top left of each page of the current document.</summary>
+		public void LoadPdfSingleText_0()
+		{
+			string text = Convert.ToString(cGlobalSettings.object_1);
+			Syncfusion.Pdf.Graphics.PdfFont font = new Syncfusion.Pdf.Graphics.PdfStandardFont(Syncfusion.Pdf.Graphics.PdfFontFamily.Helvetica, 12f);
+			foreach (PdfPageBase page in cGlobalSettings.dictionary_0[cGlobalSettings.smethod_126().method_0()].Pages)
+				page.Graphics.DrawString(text, font, Syncfusion.Pdf.Graphics.PdfBrushes.Gray, new System.Drawing.PointF(10f, 10f));
+		}
+
 		/// <summary>The folder of a document that was loaded goes to the recent folders.</summary>
 		public void LoadPdfDir(string path)
 		{

@@ -358,7 +358,7 @@ namespace AdvancedPDFEditor
                 if (frmActivationUnlockFeature_0 != null)
                     frmActivationUnlockFeature_0 = null;
                 frmActivationUnlockFeature_0 = new frmActivationUnlockFeature();
-                frmActivationUnlockFeature_0.SetProductFeature(sender);
+                frmActivationUnlockFeature_0.FromApp = sender;
                 frmActivationUnlockFeature_0.Owner = owner;
                 Show_Progress(frmActivationUnlockFeature_0, owner);
                 Progress_Close(frmActivationUnlockFeature_0, owner);

@@ -35,7 +35,7 @@ namespace AdvancedPDFEditor
                 ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnEdit).IsEnabled = bool_5;
                 ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnFreeTextcallout).IsEnabled = bool_5;
                 ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnImage).IsEnabled = bool_5;
-                ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.object_1).IsEnabled = bool_5;
+                ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnSign).IsEnabled = bool_5;
                 ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnCropPdf).IsEnabled = bool_5;
                 ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.cbInsert).IsEnabled = bool_5;
                 ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.cbWatermark).IsEnabled = bool_5;
@@ -127,7 +127,7 @@ namespace AdvancedPDFEditor
                         ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnEdit).IsEnabled = bValue;
                         ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnFreeTextcallout).IsEnabled = bValue;
                         ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnImage).IsEnabled = bValue;
-                        ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.object_1).IsEnabled = bValue;
+                        ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnSign).IsEnabled = bValue;
                         ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.btnCropPdf).IsEnabled = bValue;
                         ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.cbInsert).IsEnabled = bValue;
                         ((UIElement)((MainWindow)App.object_0).ucAction_Edit_0.cbWatermark).IsEnabled = bValue;
@@ -344,7 +344,7 @@ namespace AdvancedPDFEditor
                     }
                     else
                     {
-                        ((MainWindow)App.object_0).oHeader.method_3(false);
+                        ((MainWindow)App.object_0).oHeader.Btn_close_ClickAsync(false);
                     }
                 }
                 else
@@ -561,7 +561,7 @@ namespace AdvancedPDFEditor
                         {
                             bool_1 = false;
                             App.bool_10 = true;
-                            cGlobalSettings.smethod_23(true);
+                            cGlobalSettings.smethod_23();
                             stopApp = false;
                             new Thread(delegate ()
                             {
@@ -621,12 +621,12 @@ namespace AdvancedPDFEditor
             {
                 new Thread(delegate ()
                 {
-                    bool flag = cGlobalSettings.smethod_132();
+                    bool flag = new cUpdator().CheckForUpdate(false) == cClientEnum.eUpdateStatus.UptoDate;
                     if (flag)
                     {
                         if (bool_5)
                         {
-                            new SnackbarMessageHandler(App.object_0, "You are using the latest version").method_1(Snackbar.Type.Information, null);
+                            Dispatcher.Invoke(delegate () { method_34("You are using the latest version", (Window)App.object_0); });
                             return;
                         }
                     }

@@ -542,7 +542,7 @@ namespace AdvancedPDFEditor
                 {
                     if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count == 1)
                     {
-                        ((MainWindow)App.object_0).oHeader.CloseCurrentTab(false);
+                        ((MainWindow)App.object_0).oHeader.Btn_close_ClickAsync(false);
                     }
                     else
                     {

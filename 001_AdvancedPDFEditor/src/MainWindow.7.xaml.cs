@@ -45,7 +45,7 @@ namespace AdvancedPDFEditor
                 }
                 if (fileCount == 1)
                 {
-                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.object_0, cGlobalSettings.fileInstances.isPasswordProtected, cGlobalSettings.filePaths[0]);
+                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.object_0, cGlobalSettings.smethod_125().isProtectedPDF, cGlobalSettings.smethod_125().PdfFullPath);
                     passwordWin.ShowDialog();
                     if (cGlobalSettings.eProtectionType == eProtectionType.Password)
                     {
@@ -55,8 +55,7 @@ namespace AdvancedPDFEditor
                 }
                 cGlobalSettings.workingPDFSource = eSourceType.Compress;
                 StopAudio();
-                Compress cmp = new Compress((MainWindow)App.object_0, "Compress");
-                await cmp.RunAsync();
+                oMain.btnCompress_Click(null, null);
             }
             catch (Exception ex)
             {
@@ -86,7 +85,7 @@ namespace AdvancedPDFEditor
                 }
                 if (fileCount == 1)
                 {
-                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.object_0, cGlobalSettings.fileInstances.isPasswordProtected, cGlobalSettings.filePaths[0]);
+                    PasswordProtectMessageWindow passwordWin = new PasswordProtectMessageWindow((MainWindow)App.object_0, cGlobalSettings.smethod_125().isProtectedPDF, cGlobalSettings.smethod_125().PdfFullPath);
                     passwordWin.ShowDialog();
                     if (cGlobalSettings.eProtectionType == eProtectionType.Password)
                     {
@@ -96,8 +95,7 @@ namespace AdvancedPDFEditor
                 }
                 cGlobalSettings.workingPDFSource = eSourceType.Optimize;
                 StopAudio();
-                Optimize optimize = new Optimize((MainWindow)App.object_0, "Optimize");
-                await optimize.RunAsync();
+                oMain.btnCompress_Click(null, null);
             }
             catch (Exception ex)
             {
@@ -393,8 +391,7 @@ namespace AdvancedPDFEditor
             if (ucSingleThumbNailView.singleThumbNailViewModel_0 != null &&
                 ucSingleThumbNailView.singleThumbNailViewModel_0.pdfPages != null)
                 ucSingleThumbNailView.singleThumbNailViewModel_0.pdfPages.All(
-                    p => (p.source = cThumbNailProvider.GetThumbnailFromPDFPage(p.filepath, p.pdfPageNo,
-                    ucSingleThumbNailView.int_3, ucSingleThumbNailView.int_4)) != null);
+                    p => ucSingleThumbNailView.FitThumbnailWidth(p));
         }
 
         internal void ShowBatchProtectForm(System.Windows.Window window)
@@ -486,7 +483,7 @@ namespace AdvancedPDFEditor
             {
                 OnBeforeBatchSummary();
                 AdvancedPDFEditor.Nags.frmBatchConvertSummary frmBatchConvertSummary = new AdvancedPDFEditor.Nags.frmBatchConvertSummary();
-                frmBatchConvertSummary.SetBatchProcessData(batchSummaryData);
+                frmBatchConvertSummary.UpdateData(batchSummaryData);
                 frmBatchConvertSummary.Owner = window;
                 frmBatchConvertSummary.ShowInTaskbar = false;
                 frmBatchConvertSummary.ShowDialog();

@@ -337,7 +337,7 @@ namespace AdvancedPDFEditor
                 ucSingleThumbNailView ucSingleThumbDocview = cGlobalSettings.smethod_126();
                 if (ucSingleThumbDocview.bool_0 && string.IsNullOrEmpty(ucSingleThumbDocview.string_1))
                 {
-                    ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowPasswordPrompt(ucSingleThumbDocview));
+                    ((MainWindow)App.object_0).Dispatcher.Invoke(() => new MainWindow.gj { ucSingleThumbNailView_0 = ucSingleThumbDocview }.method_0());
 
                     if (((MainWindow)App.object_0).int_0 == 3)
                     {
@@ -512,7 +512,7 @@ namespace AdvancedPDFEditor
 
                 scannerSettings.xferCount = (short)((MainWindow)App.object_0).frmGetImagesfromScanner_0.imagesToAcquireNumericUpDown.Value.Value;
 
-                scannerSettings.Output = ((MainWindow)App.object_0).frmGetImagesfromScanner_0.strOutputPath;
+                scannerSettings.Output = ((MainWindow)App.object_0).frmGetImagesfromScanner_0.Output;
             }
 
             catch (Exception ex)
@@ -541,7 +541,7 @@ namespace AdvancedPDFEditor
 
                                         cGlobalSettings.smethod_172();
                                         if (showMessages)
-                                            ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowActivationSuccessMessage());
+                                            ((MainWindow)App.object_0).Dispatcher.Invoke(() => new MainWindow.gk { window_0 = ownerWindow }.method_0());
                                         if (((MainWindow)App.object_0) != null)
                                             ((MainWindow)App.object_0).method_108();
                                         int iOptionValue = 0;
@@ -556,7 +556,7 @@ namespace AdvancedPDFEditor
                                     else
                                     {
                                         if (showMessages)
-                                            ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowKeyExpiredMessage());
+                                            ((MainWindow)App.object_0).Dispatcher.Invoke(() => new MainWindow.gk { window_0 = ownerWindow }.method_2());
                                         cGlobalSettings.cLogger_0.method_17(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), true);
                                         return;
                                     }
@@ -568,7 +568,7 @@ namespace AdvancedPDFEditor
 
                                     cGlobalSettings.smethod_172();
                                     if (showMessages)
-                                        ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowKeyVerifiedMessage());
+                                        ((MainWindow)App.object_0).Dispatcher.Invoke(() => new MainWindow.gk { window_0 = ownerWindow }.method_1());
                                     if (((MainWindow)App.object_0) != null)
                                         ((MainWindow)App.object_0).method_108();
 
@@ -588,7 +588,7 @@ namespace AdvancedPDFEditor
                                 cClientEnum.ACTIVATION_MESSAGES uiActivateMessage = (cClientEnum.ACTIVATION_MESSAGES)Enum.Parse(typeof(cClientEnum.ACTIVATION_MESSAGES), ((int)keyActionTaken).ToString());
                                 string MessageActivation = cGlobal.GetActivationMessage(uiActivateMessage);
                                 if (showMessages)
-                                    ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowActivationMessage(MessageActivation));
+                                    ((MainWindow)App.object_0).Dispatcher.Invoke(() => new MainWindow.gl { string_0 = MessageActivation, apa = new MainWindow.gk { window_0 = ownerWindow } }.method_0());
                                 cGlobalSettings.cLogger_0.method_17(MessageActivation, true);
                             }
                             break;
@@ -602,7 +602,7 @@ namespace AdvancedPDFEditor
                             if (App.object_0 != null)
                                 ((MainWindow)App.object_0).method_108();
                             if (showMessages)
-                                ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowRegisteredMessage());
+                                ((MainWindow)App.object_0).Dispatcher.Invoke(() => new MainWindow.gk { window_0 = ownerWindow }.method_3());
                             return;
                         }
                         else
@@ -611,7 +611,7 @@ namespace AdvancedPDFEditor
                             if (cArmadilloHelper1.Expired())
                             {
                                 if (showMessages)
-                                    ((MainWindow)App.object_0).Dispatcher.Invoke(() => ((MainWindow)App.object_0).frmWait_0.ShowTrialExpiredMessage());
+                                    ((MainWindow)App.object_0).Dispatcher.Invoke(() => new MainWindow.gk { window_0 = ownerWindow }.method_4());
                                 cGlobalSettings.cLogger_0.method_17(cResourceManager.GetString("IDS_UNREGISTERMESSAGE"), true);
                             }
                             else

@@ -300,7 +300,7 @@ namespace AdvancedPDFEditor
         private void method_108()
         {
             if(oHeader != null)
-                this.oHeader.method_0();
+                this.oHeader.UpdateUIData();
             if (this.oHome != null)
                 (oHome as ucHome).method_2();
             if ((App.object_0 != null))
@@ -311,7 +311,7 @@ namespace AdvancedPDFEditor
         private void method_109()
         {
             if (oHeader != null)
-                this.oHeader.method_0();
+                this.oHeader.UpdateUIData();
             if (this.oHome != null)
                 (oHome as ucHome).method_2();
         }

@@ -356,7 +356,7 @@ namespace AdvancedPDFEditor
                     if (((MainWindow)App.object_0).nagConfirmation_0 != null)
                         ((MainWindow)App.object_0).nagConfirmation_0 = null;
                     ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
-                    ((MainWindow)App.object_0).nagConfirmation_0.Configure(false);
+                    ((MainWindow)App.object_0).nagConfirmation_0.IsLoadSaveLoad = false;
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0, (System.Windows.Window)App.object_0, true);
                 }
             }

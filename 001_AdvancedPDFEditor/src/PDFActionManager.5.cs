@@ -170,7 +170,7 @@ namespace AdvancedPDFEditor
 
                 ((MainWindow)App.object_0).nagConfirmation_0 = null;
                 ((MainWindow)App.object_0).nagConfirmation_0 = new AdvancedPDFEditor.Nags.NagConfirmation(Path.Combine(root, fileName), eActionConvert.SplitSuccess);
-                ((MainWindow)App.object_0).nagConfirmation_0.method_1(false);
+                ((MainWindow)App.object_0).nagConfirmation_0.IsLoadSaveLoad = false;
                 ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0, (System.Windows.Window)App.object_0, true);
             }
             catch (Exception ex)
@@ -214,7 +214,7 @@ namespace AdvancedPDFEditor
                 }
                 if (cpdfLoadDoc_0 != null)
                 {
-                    temp = Path.Combine(Path.GetTempPath(), cGlobalSettings.smethod_88(cpdfLoadDoc_0.CompleteStatusMessage));
+                    temp = Path.Combine(Path.GetTempPath(), cGlobalSettings.smethod_82(cpdfLoadDoc_0.CompleteStatusMessage));
                     PdfDocument newPdf = new PdfDocument();
                     {
                         newPdf.Save(temp);
@@ -222,7 +222,7 @@ namespace AdvancedPDFEditor
                     }
                     if (Directory.Exists(Path.GetDirectoryName(ucSingleThumbNailView_0.method_2())))
                     {
-                        string s = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView_0.method_2()), cGlobalSettings.smethod_88(cpdfLoadDoc_0.CompleteStatusMessage));
+                        string s = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView_0.method_2()), cGlobalSettings.smethod_82(cpdfLoadDoc_0.CompleteStatusMessage));
 
                         if (cGlobalSettings.Encrypted_OriginalFile)
                         {
@@ -331,20 +331,20 @@ namespace AdvancedPDFEditor
         private void Extract_Timer_Elapsed(object sender, EventArgs e)
         {
             timer_0.Stop();
-            MainWindow mainWindow_0 = null;
+            TabItemModel mainWindow_0 = null; // the tab left in Extract mode (this version keeps tabs, no host windows)
             bool flag_0 = false;
-            ((MainWindow)App.object_0).method_75(ref mainWindow_0, ref flag_0, eMainAction.Extract);
+            mainWindow_0 = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabContentControl is ucSingleThumbNailView && ((ucSingleThumbNailView)x.TabContentControl).eMainAction_0 == eMainAction.Extract); flag_0 = mainWindow_0 != null;
 
             if (flag_0 && mainWindow_0 != null)
             {
-                ((MainWindow)App.object_0).method_46(mainWindow_0, eMainAction.Extract);
+                ((ucSingleThumbNailView)mainWindow_0.TabContentControl).eMainAction_0 = eMainAction.Views;
 
-                ((MainWindow)App.object_0).observableCollection_0.Remove(((MainWindow)App.object_0).observableCollection_0.Where(x => x.TabItemID == mainWindow_0.TabItemId).SingleOrDefault());
-                mainWindow_0.method_17();
-                ((MainWindow)App.object_0).method_41((TabItem)null, (Win_TabHost)null, ((MainWindow)App.object_0).observableCollection_0.Last().TabItemID);
+                // the source tab keeps its document: the extracted pages were opened in a tab of their own (ExtractPdf)
+                App.glEnOxfulL.FfafIhnHwLD.method_19(App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Last().PdfFullPath);
+                ((MainWindow)App.object_0).DefaultSettingsforSwitchTabs(cGlobalSettings.smethod_126());
 
             }
-            ((MainWindow)App.object_0)._isTimerClosingTabDocument = false;
+            timer_0 = null;
         }
 
         public async void LoadComments()

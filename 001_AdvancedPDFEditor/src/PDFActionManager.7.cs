@@ -178,6 +178,31 @@ namespace AdvancedPDFEditor
             }
         }
 
+        /// <summary>
+        /// Extract pages: the 1-based page numbers in pages are copied from the current document
+        /// into a new PDF beside the temp files, which opens in a tab of its own.
+        /// </summary>
+        internal void method_36(List<int> pages)
+        {
+            try
+            {
+                ucSingleThumbNailView view = cGlobalSettings.smethod_126();
+                Syncfusion.Pdf.Parsing.PdfLoadedDocument source = (Syncfusion.Pdf.Parsing.PdfLoadedDocument)view.singleThumbDocViewer.LoadedDocument;
+                Syncfusion.Pdf.PdfDocument extracted = new Syncfusion.Pdf.PdfDocument();
+                foreach (int page in pages)
+                    extracted.ImportPage(source, page - 1);
+                string temp = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(view.method_2()) + "_Extract.pdf");
+                extracted.Save(temp);
+                extracted.Close(true);
+                App.glEnOxfulL.FfafIhnHwLD.method_19(temp);
+                ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: ExtractPages: ", ex, true);
+            }
+        }
+
 
     }
 }

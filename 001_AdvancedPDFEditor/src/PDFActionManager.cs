@@ -97,7 +97,7 @@ namespace AdvancedPDFEditor
 
                     ((MainWindow)App.object_0).IsEnabled = true;
 
-                    cGlobalSettings.SetTabItemFullView(bShowFullView:false);
+                    ((MainWindow)App.object_0).oMain.method_80();
                 }
                 else
                 {
@@ -753,6 +753,7 @@ namespace AdvancedPDFEditor
                 ((MainWindow)App.object_0).oMain.txtTotalPages.Text = Convert.ToString(pdfDocumentView_0.PageCount);
         }
 
+
         // True when the file opens only with a password (batch forms, OCR).
         internal bool method_18(string string_0)
         {
@@ -850,6 +851,133 @@ namespace AdvancedPDFEditor
         internal bool GetAzureCredTest(out string url, out string appStoragePath)
         {
             return GetAzureCred(out url, out appStoragePath);
+        }
+
+        // Duplicate pages: the thumbnail entry of a page number (1-based); its Id is the page's index in the document.
+        private cPDFLoadDoc ShowDuplicateSingleView(int int_0)
+        {
+            ucSingleThumbNailView ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
+            return ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages.FirstOrDefault(x => x.nPageNumber == int_0);
+        }
+
+        // A page's rotation turned a quarter clockwise (as the thumbnail's AngleRotate + 90) / counter-clockwise.
+        private PdfPageRotateAngle RotateClockWiseLayoutOptions(PdfPageRotateAngle pdfPageRotateAngle_0)
+        {
+            switch (pdfPageRotateAngle_0)
+            {
+                case PdfPageRotateAngle.RotateAngle0: return PdfPageRotateAngle.RotateAngle90;
+                case PdfPageRotateAngle.RotateAngle90: return PdfPageRotateAngle.RotateAngle180;
+                case PdfPageRotateAngle.RotateAngle180: return PdfPageRotateAngle.RotateAngle270;
+                default: return PdfPageRotateAngle.RotateAngle0;
+            }
+        }
+
+        private PdfPageRotateAngle RotateCounterClockWiseLayoutOptions(PdfPageRotateAngle pdfPageRotateAngle_0)
+        {
+            switch (pdfPageRotateAngle_0)
+            {
+                case PdfPageRotateAngle.RotateAngle0: return PdfPageRotateAngle.RotateAngle270;
+                case PdfPageRotateAngle.RotateAngle270: return PdfPageRotateAngle.RotateAngle180;
+                case PdfPageRotateAngle.RotateAngle180: return PdfPageRotateAngle.RotateAngle90;
+                default: return PdfPageRotateAngle.RotateAngle0;
+            }
+        }
+
+        // After a rotation: the page's thumbnail drawn again from the document (as ucSingleThumbNailView.ExportAsImage).
+        private void UpdatePageThumbnail(int int_0)
+        {
+            try
+            {
+                ucSingleThumbNailView ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
+                if (ucSingleThumbNailView_0 == null || int_0 < 0 || int_0 >= ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages.Count)
+                    return;
+                cPDFLoadDoc cPDFLoadDoc_0 = ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages[int_0];
+                PdfLoadedDocument pdfLoadedDocument_0 = cGlobalSettings.dictionary_0[ucSingleThumbNailView_0.method_0()];
+                SysDrawing.SizeF size = pdfLoadedDocument_0.Pages[cPDFLoadDoc_0.Id].Size;
+                SysDrawing.Bitmap bitmap = pdfLoadedDocument_0.ExportAsImage(cPDFLoadDoc_0.Id, size, true);
+                cPDFLoadDoc_0.AngleRotate = 0;
+                cPDFLoadDoc_0.imgPage = ImagingEx.smethod_0(bitmap);
+                cPDFLoadDoc_0.method_20(size);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: UpdatePageThumbnail: ", ex, true);
+            }
+        }
+
+        // Pages dropped in a new order among the thumbnails (ucMain.method_72): the document takes the same order.
+        internal void jvfCyrLuEi()
+        {
+            ucSingleThumbNailView ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
+            if (ucSingleThumbNailView_0 == null)
+                return;
+            PdfDocumentView pdfDocumentView_0 = (PdfDocumentView)ucSingleThumbNailView_0.singleThumbDocViewer;
+            int[] orderArray = ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages.Select(x => x.Id).ToArray();
+            pdfDocumentView_0.PageOrganizer.ReArrange(orderArray);
+            for (int i = 0; i < ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages.Count; i++)
+            {
+                ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages[i].Id = i;
+                ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages[i].PageVisibleIndex = i;
+                ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages[i].nPageNumber = i + 1;
+            }
+            cGlobalSettings.dictionary_0[ucSingleThumbNailView_0.method_0()] = pdfDocumentView_0.LoadedDocument;
+            cGlobalSettings.smethod_127();
+        }
+
+        // Undo / redo on the Syncfusion viewer (ucHeader): the viewer keeps the document's states; the tab's
+        // thumbnails and page count follow the state shown.
+        internal void Undo(PdfDocumentView pdfDocumentView_0)
+        {
+            if (pdfDocumentView_0 == null || !pdfDocumentView_0.CanUndo)
+                return;
+            pdfDocumentView_0.Undo();
+            ShowUndoRedoState(pdfDocumentView_0);
+        }
+
+        internal void Redo(PdfDocumentView pdfDocumentView_0)
+        {
+            if (pdfDocumentView_0 == null || !pdfDocumentView_0.CanRedo)
+                return;
+            pdfDocumentView_0.Redo();
+            ShowUndoRedoState(pdfDocumentView_0);
+        }
+
+        private void ShowUndoRedoState(PdfDocumentView pdfDocumentView_0)
+        {
+            try
+            {
+                ucSingleThumbNailView ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
+                if (ucSingleThumbNailView_0 == null)
+                    return;
+                cGlobalSettings.dictionary_0[ucSingleThumbNailView_0.method_0()] = pdfDocumentView_0.LoadedDocument;
+                ucSingleThumbNailView_0.setPdfPages();
+                ucSingleThumbNailView_0.method_27();
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("PDFActionManager:: Undo/Redo: ", ex, true);
+            }
+        }
+
+        // After undo / redo the tab counts as changed: its save option is on.
+        internal void SetEnableStatus(PdfDocumentView pdfDocumentView_0)
+        {
+            if (pdfDocumentView_0 != null && pdfDocumentView_0.LoadedDocument != null)
+                cGlobalSettings.smethod_127();
+        }
+
+        // After undo / redo (or a redaction): the comment pane, when shown, lists the annotations the document now holds.
+        internal void SetAnnotationsStatus(PdfDocumentView pdfDocumentView_0)
+        {
+            ucSingleThumbNailView ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
+            if (pdfDocumentView_0 != null && pdfDocumentView_0.LoadedDocument != null && ucSingleThumbNailView_0 != null && ucSingleThumbNailView_0.grdComments.Visibility == System.Windows.Visibility.Visible)
+                LoadComments();
+        }
+
+        // LoadComments hands each annotation on as object: the comment entry is filled by method_57.
+        private void method_57(AdvancedPDFEditor.AppClasses.cCommentDetails cCommentDetails_0, object object_0, int int_0, ref bool bool_0)
+        {
+            method_57(cCommentDetails_0, (Syncfusion.Pdf.Interactive.PdfAnnotation)object_0, int_0, ref bool_0);
         }
         #endregion
     }

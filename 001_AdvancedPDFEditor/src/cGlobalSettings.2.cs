@@ -146,5 +146,82 @@ namespace AdvancedPDFEditor
         {
             return System.IO.Path.GetTempPath();
         }
+
+        // Wait cursor until the dispatcher is idle again (the caller's work on the UI thread is done).
+        public static void SetWaitCursor()
+        {
+            System.Windows.Input.Mouse.OverrideCursor = System.Windows.Input.Cursors.Wait;
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(() => System.Windows.Input.Mouse.OverrideCursor = null), System.Windows.Threading.DispatcherPriority.ApplicationIdle);
+        }
+
+        // Private-work setting (shows the conformance option in the general settings), a user setting like the others.
+        public static bool IsPrivateWork()
+        {
+            return System.Convert.ToInt32(smethod_63("IsPrivateWork", 0)) != 0;
+        }
+
+        // Closing the main window keeps the program running in the tray unless the user chose "Exit on close" (toc, smethod_93).
+        public static bool IsUserSettingsInProgress()
+        {
+            return !smethod_93();
+        }
+
+        // Start-up (MainWindow.2): opens the "activate with key" window when set. Nothing in the tree sets it; kept
+        // with the user settings like the others (0 = no).
+        public static bool UnableToLoadPDFfromChrome()
+        {
+            return System.Convert.ToInt32(smethod_63("UnableToLoadPDFfromChrome", 0)) != 0;
+        }
+
+        // Offline (MSI) build: File > Save as other is shown only there. Kept with the user settings; this build is one (1).
+        public static bool IsOfflineMSIB()
+        {
+            return System.Convert.ToInt32(smethod_63("IsOfflineMSIB", 1)) != 0;
+        }
+
+        // Header undo/redo buttons after an edit: in content-edit mode (comViewer) the editor's own undo stack decides;
+        // in the viewer, undo is offered once the tab has changes and redo stays as it is.
+        public static void RefreshUndoRedoState()
+        {
+            AdvancedPDFEditor.Views.ucSingleThumbNailView view = smethod_126();
+            ViewModel.TabItemModel tab = smethod_125();
+            if (view == null || tab == null)
+                return;
+            ((MainWindow)App.object_0).Dispatcher.Invoke(delegate ()
+            {
+                if (view.comViewer.Visibility != System.Windows.Visibility.Collapsed && view.comViewer.Document != null)
+                {
+                    ((MainWindow)App.object_0).oHeader.btnUndo.IsEnabled = view.comViewer.Document.CanUndo;
+                    ((MainWindow)App.object_0).oHeader.btnRedo.IsEnabled = view.comViewer.Document.CanRedo;
+                }
+                else
+                    ((MainWindow)App.object_0).oHeader.btnUndo.IsEnabled = tab.IsSaveOptionEnabled;
+            });
+        }
+
+        // One print at a time (PrintCommand): true when the calling print thread takes the named print mutex; it holds it
+        // until the thread ends (an abandoned mutex is free again for the next print).
+        private static System.Threading.Mutex mutex_print;
+
+        public static bool MutexCreationMethod()
+        {
+            if (mutex_print == null)
+                mutex_print = new System.Threading.Mutex(false, "AdvancedPDFEditor.Print");
+            try
+            {
+                return mutex_print.WaitOne(0);
+            }
+            catch (System.Threading.AbandonedMutexException)
+            {
+                return true;
+            }
+        }
+
+        // After "Revert to saved" reloaded the tab from its file: the tab has no unsaved changes any more; say so.
+        public static void ShowReloadMessage()
+        {
+            smethod_128();
+            ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_REVERTTOSAVE"), (System.Windows.Window)App.object_0, false);
+        }
     }
 }

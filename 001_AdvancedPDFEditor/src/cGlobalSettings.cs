@@ -341,6 +341,8 @@ namespace AdvancedPDFEditor
         private static object object_3;
 
         public static Dictionary<int, Syncfusion.Pdf.Parsing.PdfLoadedDocument> dictionary_0 = new Dictionary<int, Syncfusion.Pdf.Parsing.PdfLoadedDocument>();
+        public static UtilPDFEditorGlobal utilPDFEditorGlobal = new UtilPDFEditorGlobal();
+        public static string[] hexColor = new string[] { "#2F2F2F" }; // text colour of side-pane entries (ucMain.method_41: bookmarks), the views' usual text colour
 
         public static string string_15;
 
@@ -429,11 +431,11 @@ namespace AdvancedPDFEditor
 
         public static bool bool_27;
 
-        public static string string_33;
+        public static string string_33 = "FirstInstallDate";
 
         public static string string_34;
 
-        public static string string_35;
+        public static string string_35 = "LicenceStatus";
 
         private static int int_20;
 
@@ -441,7 +443,7 @@ namespace AdvancedPDFEditor
 
         public static int int_21;
 
-        internal static int int_22;
+        internal static int int_22 = 30;
 
         private static int int_23;
 

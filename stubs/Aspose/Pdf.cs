@@ -32,7 +32,7 @@ namespace Aspose.Pdf
 
     public enum ConvertErrorAction { Delete }
 
-    public enum SaveFormat { Html, Epub }
+    public enum SaveFormat { Html, Epub, Xps }
 
     public enum CryptoAlgorithm { RC4x40 }
 
@@ -207,7 +207,9 @@ namespace Aspose.Pdf
 
         public void Save(string outputFileName, SaveFormat format)
         {
-            if (format == SaveFormat.Epub)
+            if (format == SaveFormat.Xps)
+                Save(outputFileName, new XpsSaveOptions());
+            else if (format == SaveFormat.Epub)
                 PlainFormats.WriteEpub(outputFileName, null, PageTexts());
             else
                 PlainFormats.WriteHtml(outputFileName, Path.GetFileNameWithoutExtension(outputFileName), PageTexts());

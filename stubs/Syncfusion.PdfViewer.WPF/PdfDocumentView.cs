@@ -6,7 +6,10 @@
 // Annotation mode, zoom and cursor mode are kept as state. Events that come from user input on a rendered page
 // (clicks, selections, drawn annotations, form fields) are declared for the editor's handlers but never raised.
 // CurrentPageIndex is one-based and GoToPageAtIndex zero-based, as the editor's callers use them.
+// Undo / Redo: the view keeps the document's bytes after each load and each change it makes itself (the editor
+// reloads the view after its own edits), and loads an earlier or later state again.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Windows;
@@ -42,6 +45,10 @@ namespace Syncfusion.Windows.PdfViewer
         PdfLoadedDocument document;
         int currentPage;
         int zoom = 100;
+        readonly List<byte[]> history = new List<byte[]>();
+        int historyIndex = -1;
+        string password;
+        bool restoring;
 
         public PdfDocumentView()
         {
@@ -96,6 +103,7 @@ namespace Syncfusion.Windows.PdfViewer
             document = loadedDocument;
             currentPage = PageCount > 0 ? 1 : 0;
             Refresh();
+            Record();
             DocumentLoaded?.Invoke(this, EventArgs.Empty);
             CurrentPageChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -105,6 +113,7 @@ namespace Syncfusion.Windows.PdfViewer
         public void Load(Stream stream, string password)
         {
             if (stream.CanSeek) stream.Position = 0;
+            this.password = password;
             Load(string.IsNullOrEmpty(password) ? new PdfLoadedDocument(stream) : new PdfLoadedDocument(stream, password));
         }
 
@@ -162,6 +171,7 @@ namespace Syncfusion.Windows.PdfViewer
                     if (annotations[i].Name == name)
                         annotations.RemoveAt(i);
             }
+            Record();
         }
 
         /// <summary>No rendered page to select on: does nothing.</summary>
@@ -172,6 +182,38 @@ namespace Syncfusion.Windows.PdfViewer
         {
             currentPage = PageCount == 0 ? 0 : Math.Max(1, Math.Min(PageCount, currentPage));
             Refresh();
+            Record();
+        }
+
+        public bool CanUndo => historyIndex > 0;
+        public bool CanRedo => historyIndex >= 0 && historyIndex < history.Count - 1;
+
+        /// <summary>Loads the state before the last load or change (the redo states stay until the next change).</summary>
+        public void Undo() { if (CanUndo) Restore(historyIndex - 1); }
+
+        public void Redo() { if (CanRedo) Restore(historyIndex + 1); }
+
+        /// <summary>Loads a kept state; one that does not open (a password the view was not given) leaves all as is.</summary>
+        void Restore(int index)
+        {
+            PdfLoadedDocument state;
+            try { state = new PdfLoadedDocument(history[index], password); }
+            catch (Exception) { return; }
+            historyIndex = index;
+            restoring = true;
+            try { Load(state); }
+            finally { restoring = false; }
+        }
+
+        /// <summary>Keeps the document's current bytes as the newest state; later (undone) states are dropped.</summary>
+        void Record()
+        {
+            if (restoring || document == null) return;
+            var ms = new MemoryStream();
+            try { document.Save(ms); } catch (Exception) { return; }
+            history.RemoveRange(historyIndex + 1, history.Count - historyIndex - 1);
+            history.Add(ms.ToArray());
+            historyIndex = history.Count - 1;
         }
 
         void Refresh()

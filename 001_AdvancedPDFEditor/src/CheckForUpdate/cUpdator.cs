@@ -867,7 +867,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 			bool result = false;
 			try
 			{
-				if (File.Exists(details.method_4()) && cGlobalSettings.cFileHashAlgorithm_0.method_6(details.method_4()).ToLower() == details.method_15().ToLower())
+				if (File.Exists(details.method_4()) && cGlobalSettings.cFileHashAlgorithm_0.GetMd5Hash(details.method_4()).ToLower() == details.method_15().ToLower())
 				{
 					result = true;
 				}

@@ -179,15 +179,15 @@ namespace AdvancedPDFEditor.ControlMethods
                         ((MainWindow)App.Current.MainWindow).oMain.btnBrowse_Click(null, null);
                         return;
                     }
-                    if (((MainWindow)App.Current.MainWindow).oMain.AllFilesVisibiltyOfPanel())
+                    if (((MainWindow)App.Current.MainWindow).oMain.SaveAndReload(currentDisplayedView))
                     {
-                        ((MainWindow)App.Current.MainWindow).oMain.HideOpenPasswordIcon();
+                        App.smethod_3(false);
                         cGlobalSettings.IsMouseCaptureOn = false;
                         currentDisplayedView.singleThumbDocViewer.ForceCursor = false;
                         //to uncheck all actions other than conversion.
                         if (((MainWindow)App.Current.MainWindow).cActionEdit_0 != null && ((MainWindow)App.Current.MainWindow).cActionForm_0 != null)
                         {
-                            ((MainWindow)App.Current.MainWindow).cActionEdit_0.bAddText =
+                            ((MainWindow)App.Current.MainWindow).cActionEdit_0.bText =
                                 ((MainWindow)App.Current.MainWindow).cActionEdit_0.bTextCallout =
                                 ((MainWindow)App.Current.MainWindow).cActionAnnotate_0.bAddNotes =
                                 ((MainWindow)App.Current.MainWindow).cActionForm_0.bText =

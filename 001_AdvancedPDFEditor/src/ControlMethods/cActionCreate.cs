@@ -173,7 +173,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     // caught below, and the remaining steps are skipped.
                     cGlobalSettings.smethod_126().singleThumbDocViewer.ForceCursor = false;
                     //to uncheck all actions other than conversion.
-                    ((MainWindow)App.Current.MainWindow).cActionEdit_0.bAddText = ((MainWindow)App.Current.MainWindow).cActionEdit_0.bTextCallout = ((MainWindow)App.Current.MainWindow).cActionAnnotate_0.bAddNotes =
+                    ((MainWindow)App.Current.MainWindow).cActionEdit_0.bText = ((MainWindow)App.Current.MainWindow).cActionEdit_0.bTextCallout = ((MainWindow)App.Current.MainWindow).cActionAnnotate_0.bAddNotes =
                      false;
                     ((MainWindow)Application.Current.MainWindow).oMain.stkMain.Visibility =
                         ((MainWindow)Application.Current.MainWindow).oMain.stkEdit.Visibility =

@@ -463,24 +463,24 @@ namespace AdvancedPDFEditor.ControlMethods
                 PdfFont font = new PdfStandardFont(PdfFontFamily.TimesRoman, (float)((MainWindow)App.object_0).frmFormsProperties_0.fntSize, PdfFontStyle.Regular);
                 txtBox.Font = font;
                 txtBox.SpellCheck = true;
-                txtBox.Password = ((MainWindow)App.object_0).frmFormsProperties_0.method_6();
-                txtBox.Multiline = ((MainWindow)App.object_0).frmFormsProperties_0.method_8();
+                txtBox.Password = ((MainWindow)App.object_0).frmFormsProperties_0.ShowPassword;
+                txtBox.Multiline = ((MainWindow)App.object_0).frmFormsProperties_0.MultiLine;
                 // A multiline box is 40 points tall instead of 20.
                 if (txtBox.Multiline)
                     height = 40f;
 
                 // Each colour is copied channel by channel, alpha included. method_0 gives the
                 // border, method_2 the background and method_4 the text colour.
-                PdfColor borderColor = new PdfColor(System.Drawing.Color.FromArgb(((MainWindow)App.object_0).frmFormsProperties_0.method_0().A, ((MainWindow)App.object_0).frmFormsProperties_0.method_0().R, ((MainWindow)App.object_0).frmFormsProperties_0.method_0().G, ((MainWindow)App.object_0).frmFormsProperties_0.method_0().B));
-                PdfColor backColor = new PdfColor(System.Drawing.Color.FromArgb(((MainWindow)App.object_0).frmFormsProperties_0.method_2().A, ((MainWindow)App.object_0).frmFormsProperties_0.method_2().R, ((MainWindow)App.object_0).frmFormsProperties_0.method_2().G, ((MainWindow)App.object_0).frmFormsProperties_0.method_2().B));
-                PdfColor foreColor = new PdfColor(System.Drawing.Color.FromArgb(((MainWindow)App.object_0).frmFormsProperties_0.method_4().A, ((MainWindow)App.object_0).frmFormsProperties_0.method_4().R, ((MainWindow)App.object_0).frmFormsProperties_0.method_4().G, ((MainWindow)App.object_0).frmFormsProperties_0.method_4().B));
+                PdfColor borderColor = new PdfColor(System.Drawing.Color.FromArgb(((MainWindow)App.object_0).frmFormsProperties_0.textStrokeColor.A, ((MainWindow)App.object_0).frmFormsProperties_0.textStrokeColor.R, ((MainWindow)App.object_0).frmFormsProperties_0.textStrokeColor.G, ((MainWindow)App.object_0).frmFormsProperties_0.textStrokeColor.B));
+                PdfColor backColor = new PdfColor(System.Drawing.Color.FromArgb(((MainWindow)App.object_0).frmFormsProperties_0.textFillColor.A, ((MainWindow)App.object_0).frmFormsProperties_0.textFillColor.R, ((MainWindow)App.object_0).frmFormsProperties_0.textFillColor.G, ((MainWindow)App.object_0).frmFormsProperties_0.textFillColor.B));
+                PdfColor foreColor = new PdfColor(System.Drawing.Color.FromArgb(((MainWindow)App.object_0).frmFormsProperties_0.textFontColor.A, ((MainWindow)App.object_0).frmFormsProperties_0.textFontColor.R, ((MainWindow)App.object_0).frmFormsProperties_0.textFontColor.G, ((MainWindow)App.object_0).frmFormsProperties_0.textFontColor.B));
 
                 txtBox.BackColor = backColor;
                 txtBox.BorderColor = borderColor;
                 txtBox.ForeColor = foreColor;
 
                 // method_10 switches between a 1-point border and no border.
-                if (((MainWindow)App.object_0).frmFormsProperties_0.method_10())
+                if (((MainWindow)App.object_0).frmFormsProperties_0.FreeBox)
                     txtBox.BorderWidth = 1f;
                 else
                     txtBox.BorderWidth = 0f;
@@ -593,7 +593,7 @@ namespace AdvancedPDFEditor.ControlMethods
                 combo.Bounds = new RectangleF((float)pixel.X, (float)pixel.Y, 100f, 20);
                 // Each entry from method_14 is used as both the display text and the export value.
                 // Entries stay in the order given.
-                foreach (var item in ((MainWindow)App.object_0).frmFormsProperties_0.method_14())
+                foreach (var item in ((MainWindow)App.object_0).frmFormsProperties_0.Items)
                     combo.Items.Add(new PdfListFieldItem(item, item));
                 // The first item starts selected.
                 combo.SelectedIndex = 0;
@@ -621,7 +621,7 @@ namespace AdvancedPDFEditor.ControlMethods
                 // field was added.
                 document = null;
                 stream = null;
-                ((MainWindow)App.object_0).frmFormsProperties_0.method_15(null);
+                ((MainWindow)App.object_0).frmFormsProperties_0.Items = null;
             }
         }
 
@@ -647,7 +647,7 @@ namespace AdvancedPDFEditor.ControlMethods
 
                 // List boxes are 100 × 60 points, three times the height of a combo box.
                 listBox.Bounds = new RectangleF((float)pixel.X, (float)pixel.Y, 100f, 60);
-                foreach (var item in ((MainWindow)App.object_0).frmFormsProperties_0.method_14())
+                foreach (var item in ((MainWindow)App.object_0).frmFormsProperties_0.Items)
                     listBox.Items.Add(new PdfListFieldItem(item, item));
                 listBox.SelectedIndex = 0;
 
@@ -676,7 +676,7 @@ namespace AdvancedPDFEditor.ControlMethods
                 // As with the combo box, method_15 receives null on both success and failure.
                 document = null;
                 stream = null;
-                ((MainWindow)App.object_0).frmFormsProperties_0.method_15(null);
+                ((MainWindow)App.object_0).frmFormsProperties_0.Items = null;
             }
         }
 

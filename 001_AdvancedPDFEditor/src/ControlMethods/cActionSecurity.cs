@@ -397,7 +397,7 @@ namespace AdvancedPDFEditor.ControlMethods
                             if (!((MainWindow)App.object_0).ApplicationShouldTrialExpire())
                             {
                                 // The notice is shown only when GetPersistance returns false.
-                                if(!cGlobalSettings.GetPersistance()) ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_DIGISIGN_MOVEMSG"), (MainWindow)App.object_0, true);
+                                if(!cGlobalSettings.smethod_143()) ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_DIGISIGN_MOVEMSG"), (MainWindow)App.object_0, true);
                                 
                                 cGlobalSettings.isAnyToolActive = true;
                                 // The viewer stays in DigitalSignature annotation mode until other

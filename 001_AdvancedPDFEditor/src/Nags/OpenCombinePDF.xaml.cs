@@ -79,7 +79,7 @@ namespace AdvancedPDFEditor.Nags
                         ((MainWindow)App.object_0).alAfyIlQsht = null;
 
 
-                    ((MainWindow)App.object_0).alAfyIlQsht = new Views.frmCombinePDF(oDilog.FileNames);
+                    ((MainWindow)App.object_0).alAfyIlQsht = new frmCombinePDF(oDilog.FileNames);
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).alAfyIlQsht, null);
 
                 }
@@ -135,7 +135,7 @@ namespace AdvancedPDFEditor.Nags
                             if (((MainWindow)App.object_0).alAfyIlQsht != null)
                                 ((MainWindow)App.object_0).alAfyIlQsht = null;
 
-                            ((MainWindow)App.object_0).alAfyIlQsht = new Views.frmCombinePDF(new string[1] { files[0].Trim() });
+                            ((MainWindow)App.object_0).alAfyIlQsht = new frmCombinePDF(new string[1] { files[0].Trim() });
                             ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).alAfyIlQsht, null);
                             break;
                         default:

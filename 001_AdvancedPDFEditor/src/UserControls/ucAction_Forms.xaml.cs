@@ -166,7 +166,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (((MainWindow)App.object_0).frmWait_0 != null)
                         ((MainWindow)App.object_0).frmWait_0 = null;
                     ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                    ((MainWindow)App.object_0).ShowDialog(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
                     // Form values are read from the document file at its path on disk.
                     FileStream fileStream = new FileStream(Path.GetFullPath(cGlobalSettings.smethod_126().method_2()), FileMode.Open, FileAccess.Read);
                     PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(fileStream);
@@ -217,8 +217,8 @@ namespace AdvancedPDFEditor.UserControls
                     if (((MainWindow)App.object_0).nagConfirmation_0 != null)
                         ((MainWindow)App.object_0).nagConfirmation_0 = null;
                     ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(Path.GetDirectoryName(fileName), eActionConvert.FormsExport);
-                    ((MainWindow)App.object_0).nagConfirmation_0.SetMergeType(false);
-                    ((MainWindow)App.object_0).ShowDialog(((MainWindow)App.object_0).nagConfirmation_0, App.object_0, true);
+                    ((MainWindow)App.object_0).nagConfirmation_0.IsLoadSaveLoad = false;
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0, App.object_0, true);
                 }
             }
             catch (Exception ex)
@@ -253,7 +253,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (((MainWindow)App.object_0).frmWait_0 != null)
                         ((MainWindow)App.object_0).frmWait_0 = null;
                     ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"), null);
-                    ((MainWindow)App.object_0).ShowDialog(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
                     FileStream pdfView = new FileStream(Path.GetFullPath(thumbNailView.method_2()), FileMode.Open, FileAccess.Read);
                     PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(pdfView);
                     PdfLoadedForm pdfLoadedForm = pdfLoadedDocument.Form;

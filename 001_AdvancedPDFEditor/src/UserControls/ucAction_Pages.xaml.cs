@@ -299,7 +299,7 @@ namespace AdvancedPDFEditor.UserControls
 
                     // Pages are inserted only when GetPDFPages reports true; tracking below is
                     // recorded either way.
-                    bool bCountChanged = await ((MainWindow)App.object_0).oMain.GetPDFPages();
+                    bool bCountChanged = await ((MainWindow)App.object_0).oMain.SaveChangesBeforeProceedingAsync();
                     if (bCountChanged)
                         PDFActionManager.smethod_1().method_62();
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertFromPDFBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);

@@ -521,7 +521,7 @@ namespace AdvancedPDFEditor.UserControls
                 if (!(App.object_0 as MainWindow).method_47())
                 {
                     (App.object_0 as MainWindow).btnForms.Visibility = Visibility.Visible;
-                    (App.object_0 as MainWindow).SelectionType = (int)SelectionType.HIGH_LIGHT_TEXT;
+                    (App.object_0 as MainWindow).SelectionType = 16;
                     cbOthers.SelectedIndex = -1;
                     (((App.object_0 as MainWindow).oMain) as ucMain).stkChildrens.Children.Clear();
                     (((App.object_0 as MainWindow).oMain) as ucMain).stkChildrens.Children.Add((App.object_0 as MainWindow).ucAction_Forms_0);

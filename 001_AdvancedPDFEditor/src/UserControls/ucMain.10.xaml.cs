@@ -192,7 +192,7 @@ namespace AdvancedPDFEditor.UserControls
             }
         }
 
-        private async void DuplicatePages()
+        internal async void DuplicatePages()
         {
             try
             {
@@ -244,8 +244,8 @@ namespace AdvancedPDFEditor.UserControls
                     pdfDetails.filePath = thumbNailView.method_2();
                     pdfDetails.fileName = Path.GetFileName(thumbNailView.method_2());
                     pdfDetails.pagecount = thumbNailView.singleThumbDocViewer.PageCount;
-                    App.object_0.frmMovePageSettings_0.pSyfGkoxvFc(pdfDetails);
-                    App.object_0.frmMovePageSettings_0.method_4(password);
+                    App.object_0.frmMovePageSettings_0.cPdfDetails = pdfDetails;
+                    App.object_0.frmMovePageSettings_0.cPdfDetails.password = password;
                     App.object_0.Show_Progress(App.object_0.frmMovePageSettings_0, null, true);
                 }
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.MovePdfBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);

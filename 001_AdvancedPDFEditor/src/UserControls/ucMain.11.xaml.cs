@@ -35,7 +35,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     if (((MainWindow)App.object_0).nagConfirmation_0 != null) ((MainWindow)App.object_0).nagConfirmation_0 = null;
                     ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(string_0, eActionConvert.SavePDF);
-                    ((MainWindow)App.object_0).nagConfirmation_0.method_1(true);
+                    ((MainWindow)App.object_0).nagConfirmation_0.IsLoadSaveLoad = true;
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0, (Window)App.object_0, false);
                     ((MainWindow)App.object_0).oMain.IsEnabled = false;
                 }
@@ -101,7 +101,7 @@ namespace AdvancedPDFEditor.UserControls
                     ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).nagConfirmation_0, null);
                     if (((MainWindow)App.object_0).nagConfirmation_0 != null) ((MainWindow)App.object_0).nagConfirmation_0 = null;
                     ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(RuUywpfdluj.bcf.string_0, eActionConvert.SavePDF);
-                    ((MainWindow)App.object_0).nagConfirmation_0.method_1(false);
+                    ((MainWindow)App.object_0).nagConfirmation_0.IsLoadSaveLoad = false;
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0, (Window)App.object_0, false);
                     ((MainWindow)App.object_0).oMain.IsEnabled = true;
                 }
@@ -353,6 +353,31 @@ namespace AdvancedPDFEditor.UserControls
 
             }
             return true;
+        }
+
+        // Fills the File menu's "Open recent" list from the recent files; an entry opens its file.
+        internal void method_4()
+        {
+            try
+            {
+                MainWindow mainWindow = (MainWindow)App.object_0;
+                if (mainWindow.cHome_0 == null)
+                    mainWindow.cHome_0 = new ControlMethods.cHome();
+                mainWindow.menuOpenRecent.Items.Clear();
+                if (mainWindow.cHome_0.RecentFilesList == null)
+                    return;
+                foreach (cRecentFiles recentFile in mainWindow.cHome_0.RecentFilesList)
+                {
+                    string path = recentFile.FilePath;
+                    MenuItem item = new MenuItem { Header = path };
+                    item.Click += (s, e) => { if (File.Exists(path)) mainWindow.cHome_0.OpenPDFFile(path); };
+                    mainWindow.menuOpenRecent.Items.Add(item);
+                }
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: method_4: ", ex, true);
+            }
         }
     }
 }

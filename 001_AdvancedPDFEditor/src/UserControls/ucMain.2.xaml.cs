@@ -39,7 +39,7 @@ namespace AdvancedPDFEditor.UserControls
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.method_2(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
         }
@@ -55,7 +55,7 @@ namespace AdvancedPDFEditor.UserControls
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.method_2(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
         }
@@ -71,7 +71,7 @@ namespace AdvancedPDFEditor.UserControls
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.method_2(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
         }
@@ -104,7 +104,7 @@ namespace AdvancedPDFEditor.UserControls
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.method_2(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                     source.Color = Colors.Transparent;
                 }
             }
@@ -126,7 +126,7 @@ namespace AdvancedPDFEditor.UserControls
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.method_2(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
             catch (Exception ex)
@@ -144,7 +144,7 @@ namespace AdvancedPDFEditor.UserControls
                     Color freeTextFillCol = ((SolidColorBrush)bdFreeTextFillColor.Background).Color;
                     Color freeTextBorderCol = ((SolidColorBrush)bdFreeTextbdColor.Background).Color;
                     Color freeTextFntCol = ((SolidColorBrush)bdFreeTextfntColor.Background).Color;
-                    App.object_0.cActionEdit_0.AddFreeTextMeasureProperty(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
+                    App.object_0.cActionEdit_0.method_2(freeTextFillCol, freeTextBorderCol, freeTextFntCol, false);
                 }
             }
             catch (Exception ex)

@@ -103,7 +103,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         tbpencilOp.Text = Convert.ToString(Convert.ToInt16(this.cmbPenTextOpacity.Value)) + "%";
                         System.Windows.Media.Color colorPen = ((System.Windows.Media.SolidColorBrush)bdPenColor.Background).Color;
-                        ((MainWindow)App.object_0).cActionAnnotate_0.method_3(colorPen, (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
+                        ((MainWindow)App.object_0).cActionAnnotate_0.AddPencil(colorPen, (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
 
                     }
                 }
@@ -124,7 +124,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         tbpencilbdWidth.Text = Convert.ToString(Convert.ToInt16(this.cmbPenTextWIdth.Value));
                         System.Windows.Media.Color colorPen = ((System.Windows.Media.SolidColorBrush)bdPenColor.Background).Color;
-                        ((MainWindow)App.object_0).cActionAnnotate_0.method_3(colorPen, (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
+                        ((MainWindow)App.object_0).cActionAnnotate_0.AddPencil(colorPen, (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
 
                     }
                 }
@@ -137,22 +137,22 @@ namespace AdvancedPDFEditor.UserControls
 
         private void bdpenYellow_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            ((MainWindow)App.object_0).cActionAnnotate_0.method_3(System.Windows.Media.Color.FromRgb(255, 200, 1), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
+            ((MainWindow)App.object_0).cActionAnnotate_0.AddPencil(System.Windows.Media.Color.FromRgb(255, 200, 1), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
         }
 
         private void bdpenRed_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            ((MainWindow)App.object_0).cActionAnnotate_0.method_3(System.Windows.Media.Color.FromRgb(253, 0, 1), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
+            ((MainWindow)App.object_0).cActionAnnotate_0.AddPencil(System.Windows.Media.Color.FromRgb(253, 0, 1), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
         }
 
         private void bdpenBlue_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            ((MainWindow)App.object_0).cActionAnnotate_0.method_3(System.Windows.Media.Color.FromRgb(255, 1, 114), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
+            ((MainWindow)App.object_0).cActionAnnotate_0.AddPencil(System.Windows.Media.Color.FromRgb(255, 1, 114), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
         }
 
         private void bdpenPink_PreviewMouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            ((MainWindow)App.object_0).cActionAnnotate_0.method_3(System.Windows.Media.Color.FromRgb(1, 170, 242), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
+            ((MainWindow)App.object_0).cActionAnnotate_0.AddPencil(System.Windows.Media.Color.FromRgb(1, 170, 242), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
         }
 
         /// <summary>        
@@ -180,7 +180,7 @@ namespace AdvancedPDFEditor.UserControls
                             cpPenTextBackColor.IsExpanded = true;
                             cpPenTextBackColor.Visibility = Visibility.Visible;
                         }
-                        ((MainWindow)App.object_0).cActionAnnotate_0.method_3(System.Windows.Media.Color.FromArgb(cpPenTextBackColor.Color.A, cpPenTextBackColor.Color.R, cpPenTextBackColor.Color.G, cpPenTextBackColor.Color.B), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
+                        ((MainWindow)App.object_0).cActionAnnotate_0.AddPencil(System.Windows.Media.Color.FromArgb(cpPenTextBackColor.Color.A, cpPenTextBackColor.Color.R, cpPenTextBackColor.Color.G, cpPenTextBackColor.Color.B), (float)cmbPenTextOpacity.Value, (float)cmbPenTextWIdth.Value);
                     }
                 }
             }
@@ -495,7 +495,7 @@ namespace AdvancedPDFEditor.UserControls
                 this.tbShapesbdWidth.Text = Convert.ToString(5);
                 this.cmbShapesOpacity.Value = (Double)100;
                 tbShapesOp.Text = Convert.ToString(Convert.ToInt16(this.cmbShapesOpacity.Value)) + "%";
-                ((MainWindow)App.object_0).cActionAnnotate_0.method_2();
+                ((MainWindow)App.object_0).cActionAnnotate_0.AddShapes();
 
             }
             catch (Exception ex)

@@ -34,7 +34,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             if (((MainWindow)App.object_0).nagConfirmation_0 != null) ((MainWindow)App.object_0).nagConfirmation_0 = null;
             ((MainWindow)App.object_0).nagConfirmation_0 = new NagConfirmation(string_1, eActionConvert_0);
-            ((MainWindow)App.object_0).nagConfirmation_0.method_1(bool_4);
+            ((MainWindow)App.object_0).nagConfirmation_0.IsLoadSaveLoad = bool_4;
             ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).nagConfirmation_0);
         }
 
@@ -157,9 +157,9 @@ namespace AdvancedPDFEditor.UserControls
                     PDFActionManager.smethod_1().UpdatePageCount(documentView);
                     ((Window)App.object_0).Dispatcher.Invoke(new Action(() =>
                     {
-                        ((MainWindow)App.object_0).ucAction_Security_0.btnDismiss.IsEnabled = true;
-                        ((MainWindow)App.object_0).ucAction_Security_0.btnSearch.IsEnabled = true;
-                        ((MainWindow)App.object_0).ucAction_Security_0.btnMarkRedaction.IsEnabled = true;
+                        // this version's security ribbon has no dismiss button
+                        ((MainWindow)App.object_0).ucAction_Security_0.btnSrchRedact.IsEnabled = true;
+                        ((MainWindow)App.object_0).ucAction_Security_0.btnMark.IsEnabled = true;
 
                         ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4);
                         ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionSteps_0);
@@ -188,6 +188,24 @@ namespace AdvancedPDFEditor.UserControls
                 }));
             }
             
+        }
+
+        /// <summary>Applies the marked redactions of the current document without asking (the apply dialog hands over to it).</summary>
+        internal void method_88()
+        {
+            try
+            {
+                PdfDocumentView documentView = cGlobalSettings.smethod_124();
+                documentView.PageRedactor.ApplyRedaction();
+                documentView.PageRedactor.EnableRedactionMode = false;
+                ((MainWindow)App.object_0).ucAction_Security_0.btnApply.IsEnabled = false;
+                PDFActionManager.smethod_1().UpdateTitleAsterisk(documentView);
+                PDFActionManager.smethod_1().UpdatePageCount(documentView);
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: ApplyRedaction: ", ex);
+            }
         }
 
         internal void method_62()

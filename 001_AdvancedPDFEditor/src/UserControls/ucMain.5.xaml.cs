@@ -124,7 +124,7 @@ namespace AdvancedPDFEditor.UserControls
 
                     if (_ucSingleThumbNailView != null && (_ucSingleThumbNailView.grdPages.Visibility == Visibility.Visible || _ucSingleThumbNailView.grdBookmarks.Visibility == Visibility.Visible || _ucSingleThumbNailView.grdComments.Visibility == Visibility.Visible))
                     {
-                        MainWindow._splitterguid = _ucSingleThumbNailView.CurrentTabGuid;
+                        MainWindow._splitterguid = _ucSingleThumbNailView.TabItemID.ToString();
                         ucSingleThumbNailView_SplitterDragCompleted(null, null);
                         if (!bool_0)
                             ValidateDigitalSign(_ucSingleThumbNailView);

@@ -337,7 +337,7 @@ namespace AdvancedPDFEditor.UserControls
                     if (cGlobalSettings.smethod_101())
                         loadedDocument1.Conformance = Syncfusion.Pdf.PdfConformanceLevel.None;
                     loadedDocument1.Save(ucSingleThumbNailView_0.method_2());
-                    AdvancedPDFEditor.ViewModel.TabItemModel tabItem = ((System.Collections.Generic.IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.glEnOxfulL.FfafIhnHwLD.MultiTabItems).FirstOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>(tab => tab.Content == ucSingleThumbNailView_0);
+                    AdvancedPDFEditor.ViewModel.TabItemModel tabItem = ((System.Collections.Generic.IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.glEnOxfulL.FfafIhnHwLD.MultiTabItems).FirstOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>(tab => tab.TabContentControl == ucSingleThumbNailView_0);
                     cGlobalSettings.dictionary_0.Remove(tabItem.TabItemID);
                     App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove(tabItem);
                     App.glEnOxfulL.FfafIhnHwLD.method_19(ucSingleThumbNailView_0.method_2());

@@ -783,6 +783,28 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmRepairPdf_0, null, true);
             }
         }
+
+        /// <summary>After a redaction is applied (method_61): the comment pane, when shown, lists the annotations that remain.</summary>
+        internal void SetRuleForCommentOptionsItems()
+        {
+            AdvancedPDFEditor.Views.ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+            if (oView != null)
+                PDFActionManager.smethod_1().SetAnnotationsStatus(oView.singleThumbDocViewer);
+        }
+
+        /// <summary>The splitter beside the side pane of the tab MainWindow._splitterguid names (else the current tab):
+        /// the pane counts as closed (bool_0) when its column has no width left.</summary>
+        internal void ucSingleThumbNailView_SplitterDragCompleted(object sender, System.Windows.Controls.Primitives.DragCompletedEventArgs e)
+        {
+            AdvancedPDFEditor.Views.ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
+            foreach (AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel in App.glEnOxfulL.FfafIhnHwLD.MultiTabItems)
+            {
+                if (tabItemModel.TabItemID.ToString() == MainWindow._splitterguid && tabItemModel.TabContentControl is AdvancedPDFEditor.Views.ucSingleThumbNailView)
+                    oView = (AdvancedPDFEditor.Views.ucSingleThumbNailView)tabItemModel.TabContentControl;
+            }
+            if (oView != null)
+                bool_0 = oView.grdMainGrid.ColumnDefinitions[0].Width.Value == 0;
+        }
         #endregion
     }
 }

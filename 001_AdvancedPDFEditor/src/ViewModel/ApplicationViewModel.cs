@@ -134,6 +134,17 @@ namespace AdvancedPDFEditor.ViewModel{
 				RaisePropertyChanged("TabContentControl");
 			}
         }
+
+        // The tab's document, read from its view: password-protected (set when loaded) and its page count.
+        public bool isProtectedPDF
+        {
+            get { ucSingleThumbNailView view = TabContentControl as ucSingleThumbNailView; return view != null && view.bool_0; }
+        }
+
+        public int PageCount
+        {
+            get { ucSingleThumbNailView view = TabContentControl as ucSingleThumbNailView; return view == null || view.singleThumbDocViewer == null ? 0 : view.singleThumbDocViewer.PageCount; }
+        }
         #endregion
     }
 
@@ -276,7 +287,7 @@ namespace AdvancedPDFEditor.ViewModel{
                         var oItem = MultiTabItems.FirstOrDefault(x => x.IsSelected == true);
                         try
                         {
-                            await ((MainWindow)App.object_0).oHeader.method_4(oItem, true);
+                            await ((MainWindow)App.object_0).oHeader.CloseTabAsync(oItem, true);
                         }
                         catch (Exception ex)
                         {
@@ -498,20 +509,20 @@ namespace AdvancedPDFEditor.ViewModel{
             string folderPath = Path.GetDirectoryName(_pdfFullPath);
             var oHome = ((MainWindow)App.object_0).cHome_0;
 
-            if (oHome.observableCollection_0 != null && oHome.observableCollection_0.Count > 0)
+            if (oHome.observableRecentFiles != null && oHome.observableRecentFiles.Count > 0)
             {
-                cRecentFiles oFile = oHome.observableCollection_0.Where(x => x.FilePath == _pdfFullPath).FirstOrDefault();
+                cRecentFiles oFile = oHome.observableRecentFiles.Where(x => x.FilePath == _pdfFullPath).FirstOrDefault();
                 if (oFile != null)
                     oFile.IsActiveFile = true;
-                oHome.RecentFilesList = oHome.observableCollection_0;
+                oHome.RecentFilesList = oHome.observableRecentFiles;
             }
 
-            if (oHome.observableCollection_1 != null && oHome.observableCollection_1.Count > 0)
+            if (oHome.observableRecentFolders != null && oHome.observableRecentFolders.Count > 0)
             {
-                cRecentFolders oFolder = oHome.observableCollection_1.Where(x => x.folderpath == folderPath).FirstOrDefault();
+                cRecentFolders oFolder = oHome.observableRecentFolders.Where(x => x.folderpath == folderPath).FirstOrDefault();
                 if (oFolder != null)
                     oFolder.bIsActive = true;
-                oHome.RecentFoldersList = oHome.observableCollection_1;
+                oHome.RecentFoldersList = oHome.observableRecentFolders;
             }
         }
  

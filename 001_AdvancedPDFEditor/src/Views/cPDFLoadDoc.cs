@@ -68,6 +68,14 @@ namespace AdvancedPDFEditor.Views
             int_3 = documentId;
         }
 
+        // Clears the page's selection (on entering the pages view); true so that All() visits every page.
+        public bool method_2()
+        {
+            IsSelectedOption = false;
+            IsSelectedChk = false;
+            return true;
+        }
+
         // Index and kind of the source the page came from.
         public int SourceIndex { get; private set; }
 

@@ -342,7 +342,7 @@ namespace AdvancedPDFEditor.Views
                         cPdfDetails.fileName = Path.GetFileName(fileName);
                         cPdfDetails.folderPath = Path.GetDirectoryName(fileName);
                         cPdfDetails.ProcessStatus = eBatchDataProcessStatus.None;
-                        cPdfDetails.IsProtected = PDFActionManager.smethod_1()().isEncryptedDocument(fileName);
+                        cPdfDetails.IsProtected = PDFActionManager.smethod_1().method_18(fileName);
                         cPdfDetails.bProtect = Visibility.Collapsed;
                         cPdfDetails.bEditable = true;
                         FileInfo fi = new FileInfo(fileName);
@@ -355,7 +355,7 @@ namespace AdvancedPDFEditor.Views
                         }
                         else
                         {
-                            if (PdfConvert.GetInstance().IsAllowPwdForConverstion(cPdfDetails) == false)
+                            if (PdfConvert.GetInstance().CheckAutoPwds(cPdfDetails) == false)
                             {
                                 if (sViewThumb == null || sViewThumb.method_2().ToLower().Trim().Equals(cPdfDetails.filePath.ToLower().Trim()) == false)
                                     cPdfDetails.bProtect = Visibility.Visible;

@@ -1089,7 +1089,7 @@ namespace AdvancedPDFEditor.Views
                         break;
                     case eOutputFolder.Custom:
                         FolderSelectDialog folderSelectDialog = new FolderSelectDialog() { Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE") };
-                        folderSelectDialog.method_1(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+                        folderSelectDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                         if (!folderSelectDialog.ShowDialog(((MainWindow)(App.object_0)).intptr_0))
                             this.cbOutputFolder.SelectedIndex = (int)eOutputFolder.Documents;
                         else

@@ -509,7 +509,7 @@ namespace AdvancedPDFEditor.Views
 
                         FileInfo fi = new FileInfo(filepath);
                         oPdfRecord.SizeOnDisk = fi.Length;
-                        oPdfRecord.size = fi.Length.SizeAsString();
+                        oPdfRecord.size = ((MainWindow)App.object_0).method_29(Convert.ToString(fi.Length / 1024f));
 
                         if (!oPdfRecord.IsProtected)
                         {
@@ -820,7 +820,7 @@ namespace AdvancedPDFEditor.Views
                                 {
                                     OnSaveProgress(sender, e, iFile);
                                 };
-                                if (cGlobalSettings.IsFlattenEnabled())
+                                if (cGlobalSettings.smethod_101())
                                     doc.Conformance = PdfConformanceLevel.None;
                                 doc.Save(oList[iFile].outPath);
                                 cGlobalSettings.FileLimitCountUsed = cGlobalSettings.FileLimitCountUsed + 1;
@@ -1328,7 +1328,7 @@ namespace AdvancedPDFEditor.Views
 
                         FolderSelectDialog oFolderSelectDialog = new FolderSelectDialog();
                         oFolderSelectDialog.Title = cResourceManager.GetString("IDS_CUSTOM_FOLDER_DIALOG_TITLE");
-                        oFolderSelectDialog.SetSelectedPath(System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+                        oFolderSelectDialog.InitialDirectory = System.Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                         if (!oFolderSelectDialog.ShowDialog(((MainWindow)App.object_0).intptr_0))
                             cbOutputFolder.SelectedIndex = 2;
                         else

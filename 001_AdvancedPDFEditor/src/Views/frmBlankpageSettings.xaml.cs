@@ -204,7 +204,7 @@ namespace AdvancedPDFEditor.Views
                     // Before page n is after page n - 1: page 5 gives 4, and page 1 gives 0.
                     cGlobalSettings.int_4--;
                 }
-                cGlobalSettings.UpdateThumbnailPanel();
+                cGlobalSettings.smethod_127();
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), firePixel: true);
             }

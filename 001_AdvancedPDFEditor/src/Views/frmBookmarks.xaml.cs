@@ -194,7 +194,7 @@ namespace AdvancedPDFEditor.Views
 
                         // The page is stored globally only once typing has settled and the value
                         // is in range.
-                        cGlobalSettings.GlobalSearchPageAndZoomInfo.GlobalBookmarkPageIndex = System.Convert.ToInt32((this.txtIndex.Text.Trim()));
+                        this.Index = System.Convert.ToInt32((this.txtIndex.Text.Trim()));
                     }
                 }
             }

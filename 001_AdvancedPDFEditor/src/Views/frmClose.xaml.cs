@@ -108,7 +108,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 // The current tab is closed before this dialog is dismissed.
-                App.object_0.oHeader.method_3(false);
+                App.object_0.oHeader.Btn_close_ClickAsync(false);
                 App.object_0.Progress_Close(App.object_0.frmClose_0, null);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseCurrentTabBtn.ToString(), cTrackingParameters.eProductName.MainCloseWindow.ToString(), firePixel: true);
             }

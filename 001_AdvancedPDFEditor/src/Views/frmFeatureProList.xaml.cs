@@ -59,7 +59,7 @@ namespace AdvancedPDFEditor.Views
             {
                 window = Window.GetWindow(this);
                 featuresProListViewModel = new FeaturesProListViewModel();
-                featuresProListViewModel.rijaxQgaZF();
+                featuresProListViewModel.LoadProFeatures();
                 featuresListView.ItemsSource = featuresProListViewModel.FeaturesList;
                 LoadStrings();
                 ContentMultilingual();
@@ -141,7 +141,7 @@ namespace AdvancedPDFEditor.Views
                 if (btnFiletr.Tag == "0")
                 {
                     featuresProListViewModel = new FeaturesProListViewModel();
-                    featuresProListViewModel.method_12();
+                    featuresProListViewModel.LoadTrialFeatures();
                     featuresListView.ItemsSource = featuresProListViewModel.FeaturesList;
                     btnFiletr.Content = cResourceManager.GetString("IDS_STOP_COMPARE");
                     btnFiletr.Tag = "1";
@@ -149,7 +149,7 @@ namespace AdvancedPDFEditor.Views
                 else
                 {
                     featuresProListViewModel = new FeaturesProListViewModel();
-                    featuresProListViewModel.rijaxQgaZF();
+                    featuresProListViewModel.LoadProFeatures();
                     featuresListView.ItemsSource = featuresProListViewModel.FeaturesList;
                     btnFiletr.Content = cResourceManager.GetString("IDS_TRIAL_FILTERPRO");
                     btnFiletr.Tag = "0";

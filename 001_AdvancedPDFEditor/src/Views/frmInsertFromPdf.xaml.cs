@@ -198,7 +198,7 @@ namespace AdvancedPDFEditor.Views
                 PdfLoadedDocument loadedDoc = new PdfLoadedDocument(memoryStreaminsertpdf);
                 int intID = thumbView.TabItemID;
                 TabItemModel selectedTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == intID);
-                ((selectedTabItem.TabContentControl as ucSingleThumbNailView).UpdatePanel(selectedTabItem.PdfFullPath, loadedDoc));
+                (selectedTabItem.TabContentControl as ucSingleThumbNailView).UpdatePanel(selectedTabItem.PdfFullPath, loadedDoc);
                 inputDoc = null;
                 // These branches treat Custom as "after page iCurrentPage", so a "before" choice
                 // becomes "after the previous page". With first and after, that page is 1. For a
@@ -225,7 +225,7 @@ namespace AdvancedPDFEditor.Views
                     cGlobalSettings.eInsertPage_0 = eInsertPage.Custom;
                     cGlobalSettings.iCurrentPage--;
                 }
-                cGlobalSettings.InsertFromPdf();
+                cGlobalSettings.smethod_127();
                 // This is recorded only when the insert finishes without an exception.
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.InsertFromPdfSettingWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }

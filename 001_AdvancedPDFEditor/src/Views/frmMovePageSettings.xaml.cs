@@ -231,7 +231,7 @@ namespace AdvancedPDFEditor.Views
                     // Move mode is set before regeneration so the regeneration runs with this mode
                     // in place. The OK click is tracked only on the success path.
                     cGlobalSettings.eInsertPage_0 = cClientEnum.eInsertPage.Move;
-                    cGlobalSettings.RegeneratePageOnPaste();
+                    cGlobalSettings.smethod_127();
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString());
                 }
             }
@@ -459,7 +459,7 @@ namespace AdvancedPDFEditor.Views
         {
             ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmMovePageSettings_0, null);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseBtn.ToString(), cTrackingParameters.eProductName.MovePageSettingWindow.ToString(),
-                eventType: eReminderEventType.Close);
+                remindereventType: eReminderEventType.Close);
         }
 
         /// <summary>

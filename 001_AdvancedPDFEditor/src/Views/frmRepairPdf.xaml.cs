@@ -348,7 +348,7 @@ namespace AdvancedPDFEditor.Views
         internal void AddRecords(string[] strFileNames)
         {
             Open = cResourceManager.GetString("IDS_BTN_OPEN");
-            cGlobalSettings.ReleaseMemory();
+            App.smethod_0();
             if (((MainWindow)App.object_0).frmWait_0 != null)
                 ((MainWindow)App.object_0).frmWait_0 = null;
             ((MainWindow)App.object_0).frmWait_0 = new frmWait(cResourceManager.GetString("IDS_WAIT"));

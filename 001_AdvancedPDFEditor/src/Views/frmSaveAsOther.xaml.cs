@@ -178,7 +178,7 @@ namespace AdvancedPDFEditor.Views
                             (App.object_0 as MainWindow).nagConfirmation_0 = null;
                         }
                         (App.object_0 as MainWindow).nagConfirmation_0 = new Nags.NagConfirmation(oSelectedThumbnail.method_2(), eActionConvert.SavePDF);
-                        (App.object_0 as MainWindow).nagConfirmation_0.method_1(false);
+                        (App.object_0 as MainWindow).nagConfirmation_0.IsLoadSaveLoad = false;
                         (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).nagConfirmation_0, (App.object_0 as Window), false);
                         (App.object_0 as MainWindow).oMain.IsEnabled = true;
                     }

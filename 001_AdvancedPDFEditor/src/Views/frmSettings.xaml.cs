@@ -158,7 +158,7 @@ namespace AdvancedPDFEditor.Views
 			else
 				cGlobalSettings.smethod_92(false);
 
-			((MainWindow)App.object_0).ucGeneralSettings_0.method_6(out bLaunchonSystemStartup);
+			((MainWindow)App.object_0).ucGeneralSettings_0.RunHelperApp(out bLaunchonSystemStartup);
 
 			if (((MainWindow)App.object_0).ucGeneralSettings_0.chkUpdateAutomatically.IsChecked == true)
 				cGlobalSettings.smethod_90(true);
@@ -168,8 +168,8 @@ namespace AdvancedPDFEditor.Views
 				cGlobalSettings.smethod_114(true);
 			else
 				cGlobalSettings.smethod_114(false);
-			((MainWindow)App.object_0).ucGeneralSettings_0.method_7(out bShowOnAdvanceConfirmation);
-			((MainWindow)App.object_0).ucGeneralSettings_0.method_8(out bResetToDefaultOnExit);
+			((MainWindow)App.object_0).ucGeneralSettings_0.RunHelperApp_Updates(out bShowOnAdvanceConfirmation);
+			((MainWindow)App.object_0).ucGeneralSettings_0.RunHelperApp_VirtualPrinter(out bResetToDefaultOnExit);
 			if (((MainWindow)App.object_0).ucGeneralSettings_0.chkConformanceLevel.IsChecked == true)
 				cGlobalSettings.smethod_102(true);
 			else
@@ -219,7 +219,7 @@ namespace AdvancedPDFEditor.Views
 
 			// Runs after every setter above.
 			cGlobalSettings.smethod_175();
-			((MainWindow)App.object_0).ucPasswordSettings_0.passwordBoxChangesMade = ((MainWindow)App.object_0).ucPasswordSettings_0.txtPasswordChangesMade = ((MainWindow)App.object_0).ucPasswordSettings_0.generalPasswordChangesMade = false;
+			((MainWindow)App.object_0).ucPasswordSettings_0.isPassword1Edited = ((MainWindow)App.object_0).ucPasswordSettings_0.isPassword2Edited = ((MainWindow)App.object_0).ucPasswordSettings_0.isPassword3Edited = false;
 			((MainWindow)App.object_0).ucPasswordSettings_0.txtPassword1.Visibility = Visibility.Collapsed;
 			((MainWindow)App.object_0).ucPasswordSettings_0.txtPassword1.Tag = Visibility.Collapsed;
 			((MainWindow)App.object_0).ucPasswordSettings_0.txtPwdBox1.Tag = Visibility.Collapsed;
@@ -364,9 +364,9 @@ namespace AdvancedPDFEditor.Views
 			bool bAddNotifier;
 			bool bShowOnAdvanceConfirmation;
 			bool bResetToDefaultOnExit;
-			((MainWindow)App.object_0).ucGeneralSettings_0.method_6(out bLaunchonSystemStartup);
-			((MainWindow)App.object_0).ucGeneralSettings_0.method_7(out bShowOnAdvanceConfirmation);
-			((MainWindow)App.object_0).ucGeneralSettings_0.method_8(out bResetToDefaultOnExit);
+			((MainWindow)App.object_0).ucGeneralSettings_0.RunHelperApp(out bLaunchonSystemStartup);
+			((MainWindow)App.object_0).ucGeneralSettings_0.RunHelperApp_Updates(out bShowOnAdvanceConfirmation);
+			((MainWindow)App.object_0).ucGeneralSettings_0.RunHelperApp_VirtualPrinter(out bResetToDefaultOnExit);
 			// Called after smethod_94 has stored false for exit-on-close.
 			AppNotifier.Notifier.UpdateOtherProductNotificationSettings(cGlobalSettings.smethod_95(), out bAddNotifier);
 
@@ -389,7 +389,7 @@ namespace AdvancedPDFEditor.Views
 									cGlobalSettings.smethod_171(cGlobalSettings.smethod_154());
 
 			((MainWindow)App.object_0).ucPasswordSettings_0.chkAuto.IsChecked = cGlobalSettings.smethod_156();
-			((MainWindow)App.object_0).ucPasswordSettings_0.passwordBoxChangesMade = ((MainWindow)App.object_0).ucPasswordSettings_0.txtPasswordChangesMade = ((MainWindow)App.object_0).ucPasswordSettings_0.generalPasswordChangesMade = false;
+			((MainWindow)App.object_0).ucPasswordSettings_0.isPassword1Edited = ((MainWindow)App.object_0).ucPasswordSettings_0.isPassword2Edited = ((MainWindow)App.object_0).ucPasswordSettings_0.isPassword3Edited = false;
 			((MainWindow)App.object_0).ucPasswordSettings_0.txtPassword1.Visibility = Visibility.Collapsed;
 			((MainWindow)App.object_0).ucPasswordSettings_0.txtPassword1.Tag = Visibility.Collapsed;
 			((MainWindow)App.object_0).ucPasswordSettings_0.txtPwdBox1.Tag = Visibility.Collapsed;

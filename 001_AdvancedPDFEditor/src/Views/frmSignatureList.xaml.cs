@@ -267,7 +267,7 @@ namespace AdvancedPDFEditor.Views
                             cGlobalSettings.bitmapSource_0 = signDetailsObj.SignImageSource;
                             cGlobalSettings.string_9 = path;
                         }
-                        Utility.smethod_23(viewer, path, false);
+                        ((MainWindow)App.object_0).cActionEdit_0.bSignPDF = true;
                     }
                 }
             }

@@ -112,7 +112,7 @@ namespace AdvancedPDFEditor.Views
                 this.chkExitonclose.IsChecked = cGlobalSettings.smethod_93();
                 this.chkProductMsg.IsChecked = cGlobalSettings.smethod_95();
                 this.chkConformanceLevel.IsChecked = cGlobalSettings.smethod_101();
-                this.chkVirtualPrinter.IsChecked = cGlobalSettings.IsVirtualPrinterActive();
+                this.chkVirtualPrinter.IsChecked = cGlobalSettings.smethod_97();
 
                 bool bFlag;
                 // Keeps the notifier in line with the stored product-messages setting every time

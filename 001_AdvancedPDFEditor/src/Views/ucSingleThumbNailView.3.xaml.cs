@@ -80,14 +80,14 @@ namespace AdvancedPDFEditor.Views
                     eMainSubAction_0 = eMainSubAction.FormsText;
                     if (((MainWindow)App.object_0).frmFormsProperties_0 != null) ((MainWindow)App.object_0).frmFormsProperties_0 = null;
                     ((MainWindow)App.object_0).frmFormsProperties_0 = new frmFormsProperties();
-                    ((MainWindow)App.object_0).frmFormsProperties_0.method_13(eFormFields.Text);
+                    ((MainWindow)App.object_0).frmFormsProperties_0.FieldValue = eFormFields.Text;
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmFormsProperties_0, (Window)App.object_0, true);
-                    ((MainWindow)App.object_0).cActionForm_0.method_2(this, point_0);
+                    ((MainWindow)App.object_0).cActionForm_0.AddTextBoxField(this, point_0);
                 }
 
                 if (((MainWindow)App.object_0).cActionForm_0.bCheck)
                 {
-                    ((MainWindow)App.object_0).cActionForm_0.method_3(this, point_0);
+                    ((MainWindow)App.object_0).cActionForm_0.AddCheckBoxField(this, point_0);
                     eMainSubAction_0 = eMainSubAction.FormsCheck;
                 }
 
@@ -95,9 +95,9 @@ namespace AdvancedPDFEditor.Views
                 {
                     if (((MainWindow)App.object_0).frmFormsProperties_0 != null) ((MainWindow)App.object_0).frmFormsProperties_0 = null;
                     ((MainWindow)App.object_0).frmFormsProperties_0 = new frmFormsProperties();
-                    ((MainWindow)App.object_0).frmFormsProperties_0.method_13(eFormFields.Combo);
+                    ((MainWindow)App.object_0).frmFormsProperties_0.FieldValue = eFormFields.Combo;
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmFormsProperties_0, (Window)App.object_0, true);
-                    ((MainWindow)App.object_0).cActionForm_0.method_4(this, point_0);
+                    ((MainWindow)App.object_0).cActionForm_0.AddComboBoxField(this, point_0);
                     ((MainWindow)App.object_0).cActionForm_0.bCombo = false;
                     singleThumbDocViewer.ForceCursor = false;
                 }
@@ -106,9 +106,9 @@ namespace AdvancedPDFEditor.Views
                 {
                     if (((MainWindow)App.object_0).frmFormsProperties_0 != null) ((MainWindow)App.object_0).frmFormsProperties_0 = null;
                     ((MainWindow)App.object_0).frmFormsProperties_0 = new frmFormsProperties();
-                    ((MainWindow)App.object_0).frmFormsProperties_0.method_13(eFormFields.List);
+                    ((MainWindow)App.object_0).frmFormsProperties_0.FieldValue = eFormFields.List;
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmFormsProperties_0, (Window)App.object_0, true);
-                    ((MainWindow)App.object_0).cActionForm_0.method_5(this, point_0);
+                    ((MainWindow)App.object_0).cActionForm_0.AddListBoxField(this, point_0);
                     ((MainWindow)App.object_0).cActionForm_0.bList = false;
                     singleThumbDocViewer.ForceCursor = false;
                 }
@@ -124,20 +124,20 @@ namespace AdvancedPDFEditor.Views
                     Syncfusion.Pdf.Parsing.PdfLoadedDocument loadedDoc = this.singleThumbDocViewer.LoadedDocument;
                     PdfPageBase PdfP = loadedDoc.Pages[this.singleThumbDocViewer.CurrentPageIndex - 1];
 
-                    if (((MainWindow)App.object_0).cActionForm_0.bool_0)
+                    if (((MainWindow)App.object_0).cActionForm_0.bRadioGroupSet)
                     {
-                        Syncfusion.Pdf.Interactive.PdfRadioButtonListField radio = new PdfRadioButtonListField(PdfP, ((MainWindow)App.object_0).cActionForm_0.string_0);
+                        Syncfusion.Pdf.Interactive.PdfRadioButtonListField radio = new PdfRadioButtonListField(PdfP, ((MainWindow)App.object_0).cActionForm_0.sRadioGroupName);
                         PdfRadioButtonListItem pdfrad = new PdfRadioButtonListItem("0");
                         pdfrad.Bounds = new System.Drawing.RectangleF(X, Y, 20, 20);
                         radio.Items.Add(pdfrad);
                         loadedDoc.Form.Fields.Add(radio);
-                        ((MainWindow)App.object_0).cActionForm_0.bool_0 = false;
+                        ((MainWindow)App.object_0).cActionForm_0.bRadioGroupSet = false;
                     }
                     else
                     {
                         foreach (PdfField field in loadedDoc.Form.Fields)
                         {
-                            if (field.Page == PdfP && field is Syncfusion.Pdf.Interactive.PdfRadioButtonListField && field.Name == ((MainWindow)App.object_0).cActionForm_0.string_0)
+                            if (field.Page == PdfP && field is Syncfusion.Pdf.Interactive.PdfRadioButtonListField && field.Name == ((MainWindow)App.object_0).cActionForm_0.sRadioGroupName)
                             {
                                 PdfRadioButtonListField Rad = field as PdfRadioButtonListField;
                                 int count = Rad.Items.Count;
@@ -248,7 +248,7 @@ namespace AdvancedPDFEditor.Views
                 if (pdfBookmark_0 != null)
                 {
                     ((MainWindow)App.object_0).frmBookmarks_0 = new frmBookmarks();
-                    ((MainWindow)App.object_0).frmBookmarks_0.method_3(eBookmarkReason.Add);
+                    ((MainWindow)App.object_0).frmBookmarks_0.Reason = eBookmarkReason.Add;
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBookmarks_0, null, true);
                     if (((MainWindow)App.object_0).frmBookmarks_0.Action == eBookmarkAction.Add)
                     {
@@ -263,7 +263,7 @@ namespace AdvancedPDFEditor.Views
                         if (parentBookmark != null)
                         {
                             PdfBookmark target = parentBookmark.Add(((MainWindow)App.object_0).frmBookmarks_0.Title);
-                            page = singleThumbDocViewer.LoadedDocument.Pages[((MainWindow)App.object_0).frmBookmarks_0.method_0() - 1];
+                            page = singleThumbDocViewer.LoadedDocument.Pages[((MainWindow)App.object_0).frmBookmarks_0.Index - 1];
                             PdfDestination destination = new PdfDestination(page);
                             target.Destination = destination;
                         }
@@ -274,12 +274,12 @@ namespace AdvancedPDFEditor.Views
                 else
                 {
                     ((MainWindow)App.object_0).frmBookmarks_0 = new frmBookmarks();
-                    ((MainWindow)App.object_0).frmBookmarks_0.method_3(eBookmarkReason.Add);
+                    ((MainWindow)App.object_0).frmBookmarks_0.Reason = eBookmarkReason.Add;
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBookmarks_0, null, true);
                     if (((MainWindow)App.object_0).frmBookmarks_0.Action == eBookmarkAction.Add)
                     {
                         PdfBookmark pdfBookmark = bookmarks.Add(((MainWindow)App.object_0).frmBookmarks_0.Title);
-                        page = singleThumbDocViewer.LoadedDocument.Pages[((MainWindow)App.object_0).frmBookmarks_0.method_0() - 1];
+                        page = singleThumbDocViewer.LoadedDocument.Pages[((MainWindow)App.object_0).frmBookmarks_0.Index - 1];
                         PdfDestination destination = new PdfDestination(page);
                         pdfBookmark.Destination = destination;
                         this.tvBookmarks.Items.Add(pdfBookmark);
@@ -382,10 +382,10 @@ namespace AdvancedPDFEditor.Views
                 if (pdfBookmark_0 != null)
                 {
                     ((MainWindow)App.object_0).frmBookmarks_0 = new frmBookmarks();
-                    ((MainWindow)App.object_0).frmBookmarks_0.method_3(eBookmarkReason.Edit);
+                    ((MainWindow)App.object_0).frmBookmarks_0.Reason = eBookmarkReason.Edit;
                     ((MainWindow)App.object_0).frmBookmarks_0.Title = pdfBookmark_0.Title;
                     if (pdfBookmark_0.Destination != null)
-                        ((MainWindow)App.object_0).frmBookmarks_0.method_1(pdfBookmark_0.Destination.PageIndex + 1);
+                        ((MainWindow)App.object_0).frmBookmarks_0.Index = pdfBookmark_0.Destination.PageIndex + 1;
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmBookmarks_0, null, true);
                     if (((MainWindow)App.object_0).frmBookmarks_0.Action == eBookmarkAction.Add)
                     {

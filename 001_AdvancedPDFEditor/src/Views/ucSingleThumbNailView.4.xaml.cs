@@ -269,9 +269,9 @@ namespace AdvancedPDFEditor.Views
                             }
 
                             if (!ucThumb.bool_1)
-                                ((MainWindow)App.object_0).oMain.method_77();
+                                ((MainWindow)App.object_0).oMain.DuplicatePages();
                             else if (!(ucThumb.cDigitalSign_0.PermissionFlags == PdfCertificationFlags.ForbidChanges))
-                                ((MainWindow)App.object_0).oMain.method_77();
+                                ((MainWindow)App.object_0).oMain.DuplicatePages();
                         }
                     }
 
@@ -296,11 +296,11 @@ namespace AdvancedPDFEditor.Views
                             {
                                 if (!(ucThumb.cDigitalSign_0.PermissionFlags == PdfCertificationFlags.ForbidChanges))
                                 {
-                                    PDFActionManager.smethod_1().method_25();
+                                    PDFActionManager.smethod_1().RemovePage();
                                 }
                             }
                             else
-                                PDFActionManager.smethod_1().method_25();
+                                PDFActionManager.smethod_1().RemovePage();
                         }
                     }
                 }

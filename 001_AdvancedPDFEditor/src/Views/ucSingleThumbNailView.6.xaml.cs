@@ -245,7 +245,7 @@ namespace AdvancedPDFEditor.Views
 								});
 								App.object_0.Dispatcher.Invoke((Action)delegate
 								{
-									if (!cGlobalSettings.object_0.Unlockflag)
+									if (cGlobalSettings.IsAppInTrialMode())
 									{
 										((MainWindow)App.object_0).LoadWaterMarkConst();
 									}
@@ -326,7 +326,7 @@ namespace AdvancedPDFEditor.Views
 			}
 		}
 
-		private bool FitThumbnailWidth(cPDFLoadDoc p)
+		internal bool FitThumbnailWidth(cPDFLoadDoc p)
 		{
 			p.PDFWidth = int_3;
 			p.PDFHeight = int_4;
@@ -481,6 +481,18 @@ namespace AdvancedPDFEditor.Views
 				p.PageVisibleIndex = nextIndex++;
 				return true;
 			};
+		}
+
+		/// <summary>The open document's current content (unsaved edits included), saved to a new stream.</summary>
+		internal System.IO.MemoryStream memoryStream
+		{
+			get
+			{
+				System.IO.MemoryStream stream = new System.IO.MemoryStream();
+				singleThumbDocViewer.LoadedDocument.Save(stream);
+				stream.Position = 0;
+				return stream;
+			}
 		}
 	}
 }

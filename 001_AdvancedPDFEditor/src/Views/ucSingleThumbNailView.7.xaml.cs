@@ -44,7 +44,7 @@ namespace AdvancedPDFEditor.Views
                         {
                             await Task.Run(delegate
                             {
-                                PDFActionManager.smethod_1().method_28(cPDFLoadDoc.Id);
+                                ((MainWindow)App.object_0).Dispatcher.Invoke(() => PDFActionManager.smethod_1().RemovePage(new List<int> { cPDFLoadDoc.Id + 1 }));
                             });
                         }
                     }
@@ -94,7 +94,7 @@ namespace AdvancedPDFEditor.Views
                         {
                             await Task.Run(delegate
                             {
-                                PDFActionManager.smethod_1().method_33(cPDFLoadDoc.Id);
+                                PDFActionManager.smethod_1().RotateClockWisePage(new int[] { cPDFLoadDoc.Id });
                             });
                         }
                     }
@@ -144,7 +144,7 @@ namespace AdvancedPDFEditor.Views
                         {
                             await Task.Run(delegate
                             {
-                                PDFActionManager.smethod_1().method_33(cPDFLoadDoc.Id);
+                                PDFActionManager.smethod_1().RotateClockWisePage(new int[] { cPDFLoadDoc.Id });
                             });
                         }
                     }
@@ -171,7 +171,7 @@ namespace AdvancedPDFEditor.Views
                 tvBookmarks.Items.Clear();
                 await Task.Run(delegate
                 {
-                    PDFActionManager.smethod_1().method_36();
+                    ((MainWindow)App.object_0).oMain.method_41();
                 });
             }
             catch (Exception value)

@@ -80,7 +80,7 @@ namespace MultiTabView.Controls
 			dv.singleThumbNailViewModel_0.pdfPages = null;
 			tabItemModel_0.TabContentControl = null;
 			tabItemModel_0 = null;
-			tabControl_0.RemoveItem(this);
+			App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove((AdvancedPDFEditor.ViewModel.TabItemModel)DataContext);
 			if (!((tabControl_0.Items.Count) > 0))
 			{
 				cGlobalSettings.dictionary_0.Clear();
@@ -134,7 +134,7 @@ namespace MultiTabView.Controls
 
 		private async void Close_Click(object sender, RoutedEventArgs e)
 		{
-			TabControl parent = Helper.smethod_0<TabControl>(this);
+			TabControl parent = Helper.FindAncestor<TabControl>(this);
 			if (parent != null)
 			{
 				AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel = (AdvancedPDFEditor.ViewModel.TabItemModel)DataContext;
