@@ -43,10 +43,7 @@ public class LicenceTests : IDisposable
         Assert.InRange(cGlobalSettings.cRegDetails.smethod_3(), 0, 30);
     }
 
-    // method_15 first writes the status under the value name cGlobalSettings.string_35, which nothing assigns:
-    // Windows then writes the key's default value, Mono's Registry.SetValue throws on the null name, so method_14
-    // stops before it sets the status. Remove Skip once string_35 holds its name.
-    [Fact(Skip = "cGlobalSettings.string_35 is never assigned; Mono's registry refuses the null value name")]
+    [Fact]
     public void The_licence_status_follows_registration_expiry_and_free_trial()
     {
         FreeTrialInstall();

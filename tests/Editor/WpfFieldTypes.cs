@@ -32,6 +32,12 @@ internal static class WpfFieldTypes
         new[] { "PresentationCore", "System.Windows.Media.Imaging.BitmapSource", "class" },
         new[] { "PresentationCore", "System.Windows.Visibility", "enum" },
         new[] { "PresentationFramework", "System.Windows.Shapes.Path", "class" },
+        new[] { "PresentationFramework", "System.Windows.Application", "class" },
+        new[] { "PresentationFramework", "System.Windows.Window", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.UserControl", "class" },
+        new[] { "PresentationFramework", "System.Windows.Markup.IStyleConnector", "interface" },
+        new[] { "PresentationFramework", "System.Windows.StartupEventArgs", "class" },
+        new[] { "PresentationFramework", "System.Windows.ExitEventArgs", "class" },
     };
 
     private static readonly Dictionary<string, Assembly> Made = new Dictionary<string, Assembly>();
@@ -72,6 +78,8 @@ internal static class WpfFieldTypes
                 }
                 if (t[2] == "enum")
                     module.DefineEnum(t[1], TypeAttributes.Public, typeof(int)).CreateType();
+                else if (t[2] == "interface")
+                    module.DefineType(t[1], TypeAttributes.Public | TypeAttributes.Interface | TypeAttributes.Abstract).CreateType();
                 else if (t[2] == "struct")
                     module.DefineType(t[1], TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.SequentialLayout, typeof(ValueType)).CreateType();
                 else

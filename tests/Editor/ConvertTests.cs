@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using AdvancedPDFEditor;
+using AdvancedPDFEditor.AppClasses;
+using StandIn.Documents;
+using Xunit;
+
+// Converting the open PDF (issue 19): ucMain.method_43 builds a cPdfDetails for the open document (name, path, folder,
+// password), takes the document's folder as output folder and "." + the extension's name, and hands them to
+// PdfConvert: the output file is <folder>/<name><ext>, given back through the ref argument.
+public class ConvertTests
+{
+    private readonly string folder = Path.Combine(Path.GetTempPath(), "tests-pdfconvert-" + Guid.NewGuid().ToString("N"));
+
+    public ConvertTests()
+    {
+        Directory.CreateDirectory(folder);
+        EditorTestSetup.Ready();
+    }
+
+    // The cPdfDetails as method_43 builds it for an open, unprotected document.
+    private cPdfDetails Open(params string[] paragraphs)
+    {
+        string path = Path.Combine(folder, "minutes.pdf");
+        DocumentText.WritePdf(path, paragraphs);
+        return new cPdfDetails
+        {
+            fileName = Path.GetFileName(path),
+            filePath = path,
+            folderPath = Path.GetDirectoryName(path),
+            password = string.Empty
+        };
+    }
+
+    [Fact]
+    public void To_word_writes_a_docx_beside_the_pdf()
+    {
+        cPdfDetails pdf = Open("Budget approved", "\f", "Next meeting in May");
+        string output = pdf.folderPath;
+
+        Assert.True(PdfConvert.GetInstance().PdfToWordAspose(pdf, ref output, ".docx"));
+
+        Assert.Equal(Path.Combine(folder, "minutes.docx"), output);
+        string text = string.Join(" ", DocumentText.ReadText(output));
+        Assert.Contains("Budget approved", text);
+        Assert.Contains("Next meeting in May", text);
+    }
+
+    [Fact]
+    public void To_text_writes_a_txt_beside_the_pdf()
+    {
+        cPdfDetails pdf = Open("Budget approved", "\f", "Next meeting in May");
+        string output = pdf.folderPath;
+
+        Assert.True(PdfConvert.GetInstance().PdfToText(pdf, ref output, ".txt"));
+
+        Assert.Equal(Path.Combine(folder, "minutes.txt"), output);
+        string text = File.ReadAllText(output);
+        Assert.Contains("Budget approved", text);
+        Assert.Contains("Next meeting in May", text);
+    }
+
+    [Fact]
+    public void To_excel_writes_an_xlsx_beside_the_pdf()
+    {
+        cPdfDetails pdf = Open("Budget approved");
+        string output = pdf.folderPath;
+
+        Assert.True(PdfConvert.GetInstance().PdfToExcelAspose(pdf, ref output, ".xlsx"));
+
+        Assert.Equal(Path.Combine(folder, "minutes.xlsx"), output);
+        Assert.Contains("Budget approved", string.Join(" ", DocumentText.ReadText(output)));
+    }
+
+    [Fact]
+    public void A_trial_converts_only_the_first_pages()
+    {
+        int cap = cGlobalSettings.smethod_121();
+        cPdfDetails pdf = Open(Enumerable.Range(1, cap + 2).SelectMany(i => new[] { "Page number " + i, "\f" }).ToArray());
+        string output = pdf.folderPath;
+
+        Assert.True(PdfConvert.GetInstance().PdfToText(pdf, ref output, ".txt"));
+
+        string text = File.ReadAllText(output);
+        Assert.Contains("Page number " + cap, text);
+        Assert.DoesNotContain("Page number " + (cap + 1), text);
+    }
+}
