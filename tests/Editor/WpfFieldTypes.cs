@@ -31,6 +31,7 @@ internal static class WpfFieldTypes
         new[] { "PresentationCore", "System.Windows.Media.Color", "struct" },
         new[] { "PresentationCore", "System.Windows.Media.Imaging.BitmapSource", "class" },
         new[] { "PresentationCore", "System.Windows.Visibility", "enum" },
+        new[] { "PresentationCore", "System.Windows.Media.Imaging.BitmapImage", "class" },
         new[] { "PresentationFramework", "System.Windows.Shapes.Path", "class" },
         new[] { "PresentationFramework", "System.Windows.Application", "class" },
         new[] { "PresentationFramework", "System.Windows.Window", "class" },
