@@ -387,7 +387,7 @@ namespace AdvancedPDFEditor
 
         public static cFileHashAlgorithm cFileHashAlgorithm_0 = null;
 
-        public static string string_29;
+        public static string string_29 = "Updates";
 
         public static string string_30;
 

@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using AdvancedPDFEditor;
@@ -16,7 +13,7 @@ using Xunit;
 // program's data folder and compares its program_version with the program's own file version (1.0.0.0 here).
 // The data folder is Application.UserAppDataPath cut at its last backslash (cGlobalSettings.smethod_34/52). Mono builds
 // UserAppDataPath on XDG_CONFIG_HOME, so the test gives that folder a backslash: the cut then falls inside the test's
-// own folder. UPDATE_URL1 is set in the test process's appSettings, where ConfigurationManager reads it.
+// own folder. UPDATE_URL1 is in the test assembly's config (tests/App.config), where ConfigurationManager reads it.
 public class UpdateCheckTests : IDisposable
 {
     private readonly string folder = Path.Combine(Path.GetTempPath(), "tests-update-" + Guid.NewGuid().ToString("N"));
@@ -36,14 +33,11 @@ public class UpdateCheckTests : IDisposable
         server.Close();
     }
 
-    // Serves ini at http://127.0.0.1:<free port>/update.ini and points UPDATE_URL1 at it.
+    // Serves ini at UPDATE_URL1 (tests/App.config: Mono reads the config file once, so the address is fixed there).
     private void Serve(string ini)
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        var url = new Uri(ConfigurationManager.AppSettings["UPDATE_URL1"]);
+        server.Prefixes.Add(url.GetLeftPart(UriPartial.Authority) + "/");
         server.Start();
         new Thread(() =>
         {
@@ -52,16 +46,12 @@ public class UpdateCheckTests : IDisposable
                 HttpListenerContext context;
                 try { context = server.GetContext(); }
                 catch (Exception) { return; }
-                byte[] body = Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath == "/update.ini" ? ini : string.Empty);
+                byte[] body = Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath == url.AbsolutePath ? ini : string.Empty);
                 context.Response.StatusCode = body.Length > 0 ? 200 : 404;
                 context.Response.OutputStream.Write(body, 0, body.Length);
                 context.Response.Close();
             }
         }) { IsBackground = true }.Start();
-
-        NameValueCollection settings = ConfigurationManager.AppSettings;
-        typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
-        settings["UPDATE_URL1"] = "http://127.0.0.1:" + port + "/update.ini";
     }
 
     [Fact]
@@ -69,7 +59,6 @@ public class UpdateCheckTests : IDisposable
     {
         Serve("[application]\nprogram_version=2.5.0.0\nprogram_url=http://127.0.0.1/setup_2.5.exe\n" +
               "program_size=1024\nhash=0123456789abcdef\nopen_browser=0\nis_mandatory=0\n");
-        cGlobalSettings.string_29 = "Updates"; // TEMP
 
         var updator = new cUpdator();
         cClientEnum.eUpdateStatus status = updator.CheckForUpdate(false);

@@ -26,6 +26,8 @@ namespace System.Runtime.CompilerServices
 internal static class WpfFieldTypes
 {
     // assembly, type, kind: the WPF types of fields declared by the classes the editor tests load.
+    // Also App's base and the types its members name (MainWindow's IStyleConnector, OnStartup/OnExit arguments), so
+    // App's static helpers load (PdfConvert calls App.smethod_0).
     private static readonly string[][] Types =
     {
         new[] { "PresentationCore", "System.Windows.Media.Color", "struct" },
