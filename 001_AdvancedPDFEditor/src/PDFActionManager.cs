@@ -840,19 +840,6 @@ namespace AdvancedPDFEditor
             pdfTextWebLink_0.Color = color_0;
         }
 
-        // Cloud OCR: this build holds no cloud credentials, so the cloud path is refused.
-        internal bool GetAzureCred(out string url, out string appStoragePath)
-        {
-            url = string.Empty;
-            appStoragePath = string.Empty;
-            return false;
-        }
-
-        internal bool GetAzureCredTest(out string url, out string appStoragePath)
-        {
-            return GetAzureCred(out url, out appStoragePath);
-        }
-
         // Duplicate pages: the thumbnail entry of a page number (1-based); its Id is the page's index in the document.
         private cPDFLoadDoc ShowDuplicateSingleView(int int_0)
         {
