@@ -73,7 +73,7 @@ namespace AdvancedPDFEditor
                                     {
                                         if (pageRotations.Contains(pageIndex - 1))
                                         {
-                                            pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation = RotateClockWiseLayoutOptions(pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation);
+                                            pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation = RotateCounterClockWiseLayoutOptions(pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation);
                                         }
                                     }
                                 }
@@ -185,7 +185,7 @@ namespace AdvancedPDFEditor
                                         {
                                             if (pageRotations.Contains(pageIndex - 1))
                                             {
-                                                pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation = RotateCounterClockWiseLayoutOptions(pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation);
+                                                pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation = RotateClockWiseLayoutOptions(pdfDocumentView.LoadedDocument.Pages[pageIndex - 1].Rotation);
                                             }
                                         }
                                     }

@@ -840,14 +840,15 @@ namespace AdvancedPDFEditor
             pdfTextWebLink_0.Color = color_0;
         }
 
-        // Duplicate pages: the thumbnail entry of a page number (1-based); its Id is the page's index in the document.
+        // Duplicate pages: the thumbnail entry of a page, given as its number (1-based) plus one, as AddDuplicatePage
+        // passes it; its Id is the page's index in the document.
         private cPDFLoadDoc ShowDuplicateSingleView(int int_0)
         {
             ucSingleThumbNailView ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
-            return ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages.FirstOrDefault(x => x.nPageNumber == int_0);
+            return ucSingleThumbNailView_0.singleThumbNailViewModel_0.pdfPages.FirstOrDefault(x => x.nPageNumber == int_0 - 1);
         }
 
-        // A page's rotation turned a quarter clockwise (as the thumbnail's AngleRotate + 90) / counter-clockwise.
+        // A page's rotation turned a quarter clockwise / counter-clockwise.
         private PdfPageRotateAngle RotateClockWiseLayoutOptions(PdfPageRotateAngle pdfPageRotateAngle_0)
         {
             switch (pdfPageRotateAngle_0)

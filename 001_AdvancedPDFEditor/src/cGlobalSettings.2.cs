@@ -50,8 +50,6 @@ namespace AdvancedPDFEditor
 
         public static int MovePageNumber;
 
-        public static int iCurrentPage;
-
         public static List<string> InstanceParams = new List<string>();
 
         internal static ControlMethods.cActionPages ActionPages;

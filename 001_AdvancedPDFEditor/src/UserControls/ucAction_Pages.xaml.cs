@@ -227,9 +227,7 @@ namespace AdvancedPDFEditor.UserControls
                     // Clears the extract, remove, rotate and split flags so that no earlier page
                     // mode is still active while inserting.
                     ResetPageActionFlags();
-                    // This handler only refreshes the footer page number and records tracking; no
-                    // insert call is made here.
-                    ((MainWindow)App.object_0).oMain.UpdateFooterUIPageNo();
+                    ((MainWindow)App.object_0).oMain.DuplicatePages();
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.InsertDuplicatePageBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                 }
             }

@@ -728,16 +728,6 @@ namespace AdvancedPDFEditor.UserControls
         {
         }
 
-        /// <summary>Footer page box and page count from the open document (after page operations).</summary>
-        internal void UpdateFooterUIPageNo()
-        {
-            Syncfusion.Windows.PdfViewer.PdfDocumentView view = cGlobalSettings.smethod_124();
-            if (view == null || view.LoadedDocument == null)
-                return;
-            txtCurrentPage.Text = Convert.ToString(view.CurrentPageIndex);
-            txtTotalPages.Text = Convert.ToString(view.PageCount);
-        }
-
         /// <summary>Search and redact pane opened (cActionSecurity): starts from an empty search.</summary>
         internal void SearchAndRedact()
         {

@@ -198,9 +198,9 @@ namespace AdvancedPDFEditor.Views
                 PdfLoadedDocument loadedDoc = new PdfLoadedDocument(memoryStreaminsertpdf);
                 int intID = thumbView.TabItemID;
                 TabItemModel selectedTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == intID);
-                (selectedTabItem.TabContentControl as ucSingleThumbNailView).UpdatePanel(selectedTabItem.PdfFullPath, loadedDoc);
+                (selectedTabItem.TabContentControl as ucSingleThumbNailView).LoadPdfInBackground(selectedTabItem.PdfFullPath, loadedDoc);
                 inputDoc = null;
-                // These branches treat Custom as "after page iCurrentPage", so a "before" choice
+                // These branches treat Custom as "after page int_4", so a "before" choice
                 // becomes "after the previous page". With first and after, that page is 1. For a
                 // 10-page document, last with before gives 9. In custom mode, before page 4 gives
                 // 3, and before page 1 gives 0.
@@ -211,19 +211,19 @@ namespace AdvancedPDFEditor.Views
                 else if (rdofirst.IsChecked == flag && rdoinsertafter.IsChecked == flag)
                 {
                     cGlobalSettings.eInsertPage_0 = eInsertPage.Custom;
-                    cGlobalSettings.iCurrentPage = 1;
+                    cGlobalSettings.int_4 = 1;
                 }
                 else if (rdolast.IsChecked == flag && rdoinsertbefore.IsChecked == flag)
                 {
                     cGlobalSettings.eInsertPage_0 = eInsertPage.Custom;
-                    cGlobalSettings.iCurrentPage = cGlobalSettings.smethod_124().PageCount - 1;
+                    cGlobalSettings.int_4 = cGlobalSettings.smethod_124().PageCount - 1;
                 }
                 else if (rdoCustom.IsChecked == flag && rdoinsertafter.IsChecked == flag)
                     cGlobalSettings.eInsertPage_0 = eInsertPage.Custom;
                 else if (rdoCustom.IsChecked == flag && rdoinsertbefore.IsChecked == flag)
                 {
                     cGlobalSettings.eInsertPage_0 = eInsertPage.Custom;
-                    cGlobalSettings.iCurrentPage--;
+                    cGlobalSettings.int_4--;
                 }
                 cGlobalSettings.smethod_127();
                 // This is recorded only when the insert finishes without an exception.
@@ -430,7 +430,7 @@ namespace AdvancedPDFEditor.Views
             this.lblSlashPlaceat.IsEnabled = false;
             this.txtTotalPages.IsEnabled = false;
             this.txtCurrentPage.IsEnabled = false;
-            // Filling an empty box with "1" fires TextChanged, which sets iCurrentPage to 1 and
+            // Filling an empty box with "1" fires TextChanged, which sets int_4 to 1 and
             // leaves a valid value if Custom is picked later.
             if (String.IsNullOrEmpty(this.txtCurrentPage.Text))
                 this.txtCurrentPage.Text = "1";
@@ -475,7 +475,7 @@ namespace AdvancedPDFEditor.Views
                 string name = txt.Text;
                 // The value is used only if the text is unchanged after 300 ms, so "12" typed
                 // quickly is not judged at "1". An out-of-range value resets the box to "1", and
-                // that assignment raises this handler again. iCurrentPage is the 1-based page used
+                // that assignment raises this handler again. int_4 is the 1-based page used
                 // for custom placement.
                 await Task.Delay(300);
                 if (name == txt.Text && !String.IsNullOrEmpty(name))
@@ -483,7 +483,7 @@ namespace AdvancedPDFEditor.Views
                     if (Convert.ToInt32(name) <= 0 || Convert.ToInt32(name) > cGlobalSettings.smethod_124().PageCount)
                         this.txtCurrentPage.Text = "1";
 
-                    cGlobalSettings.iCurrentPage = Convert.ToInt32(this.txtCurrentPage.Text.Trim());
+                    cGlobalSettings.int_4 = Convert.ToInt32(this.txtCurrentPage.Text.Trim());
                 }
             }
             catch (Exception ex)

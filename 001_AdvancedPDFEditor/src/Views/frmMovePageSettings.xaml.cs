@@ -226,7 +226,7 @@ namespace AdvancedPDFEditor.Views
 
                     var dataSelectedTabItems = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == ucSingleThumbNail.TabItemID);
 
-                    (dataSelectedTabItems.TabContentControl as ucSingleThumbNailView).UpdatePanel(dataSelectedTabItems.PdfFullPath, pdfLoadedDocument);
+                    (dataSelectedTabItems.TabContentControl as ucSingleThumbNailView).LoadPdfInBackground(dataSelectedTabItems.PdfFullPath, pdfLoadedDocument);
 
                     // Move mode is set before regeneration so the regeneration runs with this mode
                     // in place. The OK click is tracked only on the success path.
