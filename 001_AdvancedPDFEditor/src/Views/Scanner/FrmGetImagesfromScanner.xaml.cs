@@ -613,9 +613,6 @@ namespace AdvancedPDFEditor.Views.Scanner
                     Syncfusion.Pdf.Parsing.PdfLoadedDocument file = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(stream);
                     int tabItemId = tabControl.TabItemID;
                     TabItemModel tabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == tabItemId);
-                    ((ucSingleThumbNailView)tabItem.TabContentControl).UpdatePanel(tabItem.PdfFullPath, file);
-                    _loadedDoc = null;
-
                     if (!bAfter)
                     {
                         cGlobalSettings.eInsertPage_0 = cClientEnum.eInsertPage.Custom;
@@ -623,6 +620,9 @@ namespace AdvancedPDFEditor.Views.Scanner
                     }
                     else
                         cGlobalSettings.eInsertPage_0 = cClientEnum.eInsertPage.Custom;
+
+                    ((ucSingleThumbNailView)tabItem.TabContentControl).UpdatePanel(tabItem.PdfFullPath, file);
+                    _loadedDoc = null;
 
                     cGlobalSettings.smethod_127();
                     newDocument = null;
