@@ -58,7 +58,7 @@ namespace TelveVio
         public static bool bool_8;
         /// <summary>the update worker was started with stopApp.</summary>
         public static bool bool_9;
-        /// <summary>an update is available.</summary>
+        /// <summary>an update is available and not yet offered; /updatecheck sets it, so a check that offers none ends the program.</summary>
         public static bool bool_10;
         /// <summary>update-check mode.</summary>
         public static bool bool_11;
@@ -171,7 +171,7 @@ namespace TelveVio
                     case "afterinstall": bool_2 = true; usedValue = false; break;
                     case "afterinstallinapp": bool_1 = true; usedValue = false; break;
                     case "silentscan": bool_7 = true; usedValue = false; break;
-                    case "updatecheck": bool_11 = true; usedValue = false; break;
+                    case "updatecheck": bool_11 = true; bool_10 = true; usedValue = false; break;
                     case "settings": bool_12 = true; action = 2; usedValue = false; break;
                     case "upgrade": bool_13 = true; string_1 = value; break;
                     case "nag": bool_14 = true; string_2 = value; break;
@@ -274,6 +274,7 @@ namespace TelveVio
                 frmComponentProgress window = new frmComponentProgress();
                 if (downloadType.HasValue)
                     window.method_1(downloadType.Value);
+                window.method_3(ConverterHelper.GetComponentDownloads(downloadType));
                 if (iOwner > 0 && object_0 != null)
                     window.Owner = object_0;
                 window.ShowDialog();

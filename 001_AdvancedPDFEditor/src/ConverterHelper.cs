@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
 namespace AdvancedPDFEditor
 {
     internal static class ConverterHelper
@@ -144,6 +149,25 @@ namespace AdvancedPDFEditor
         public static string GetOpenCvWorldUrl()
         {
             return "https://cdn.drarotec.com/setups/spew/helper/new/opencv_world420.dll";
+        }
+
+        /// <summary>
+        /// The components frmComponentProgress downloads beside the program: the converters (no type; App.faPndeIiZn
+        /// then looks for Aspose.PDF.dll) or OCR (its model goes to source\models, where App.smethod_5 looks).
+        /// </summary>
+        internal static List<DownloadHelperData> GetComponentDownloads(eRuntimeDownloadType? downloadType)
+        {
+            string converterNative = cSystemInfo.Is64() ? GetConverterNativeX64Url() : GetConverterNativeX86Url();
+            string[] urls = downloadType == eRuntimeDownloadType.OCR
+                ? new[] { GetOcrModelUrl(), GetOnnxRuntimeUrl(), GetOpenCvWorldUrl(), converterNative }
+                : new[] { GetAsposePdfUrl(), GetAsposePageUrl(), GetAsposeCellsUrl(), GetAsposeSvgUrl(), GetAsposeHtmlUrl(), GetAsposeSlidesUrl(), GetAsposeWordsUrl(), GetAsposeWordsPdf2WordUrl(), GetAsposeCadUrl(), GetAsposeImagingUrl(), converterNative };
+            return urls.Select(url => new DownloadHelperData
+            {
+                Type = eDownloadType.Download,
+                Url = url,
+                FileName = Path.GetFileName(new Uri(url).AbsolutePath),
+                Folder = url == GetOcrModelUrl() ? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "source\\models") : AppDomain.CurrentDomain.BaseDirectory
+            }).ToList();
         }
     }
 }

@@ -1173,10 +1173,10 @@ namespace AdvancedPDFEditor
 			this.ChangeRegistrationLinksState(!registered);
 		}
 
-		/// <summary>Looks for an update (the update worker).</summary>
+		/// <summary>Downloads and installs the update (frmUpdator).</summary>
 		private void UpdateApp(bool silent)
 		{
-			this.Dispatcher.Invoke(new Action(this.method_104));
+			this.Dispatcher.Invoke(() => this.Show_Progress(new AdvancedPDFEditor.Views.frmUpdator(), this));
 		}
 
 		/// <summary>Clears the parameters the second instance left.</summary>

@@ -210,7 +210,7 @@ namespace AdvancedPDFEditor
                 {
                     cGlobalSettings.cLogger_0.method_16("MainWindow:: Unable to load Expired Nag: ", ex, true);
                 }
-                if (method_52() && !cGlobalSettings.bool_6 && !PDFActionManager.smethod_1().IsDefaultExist())
+                if (method_52() && !cGlobalSettings.smethod_144() && !PDFActionManager.smethod_1().IsDefaultExist())
                 {
                     if (((MainWindow)App.object_0).frmDefaultViewer_0 != null)
                         ((MainWindow)App.object_0).frmDefaultViewer_0 = null;

@@ -550,7 +550,8 @@ namespace AdvancedPDFEditor
                 if (!cGlobalSettings.smethod_44())
                 {
                     cUpdator cUpdator = new cUpdator();
-                    eUpdation eUpdateStatus_ = cUpdator.CheckForUpdate(false) != cClientEnum.eUpdateStatus.UptoDate && cUpdator.updateDetails.Count > 0 ? eUpdation.Available : eUpdation.None;
+                    cClientEnum.eUpdateStatus eStatus = cUpdator.CheckForUpdate(false);
+                    eUpdation eUpdateStatus_ = eStatus != cClientEnum.eUpdateStatus.UptoDate && cUpdator.updateDetails.Count > 0 ? eUpdation.Available : eUpdation.None;
                     if (cUpdator.UpdateShowLogos(cUpdator.showLogos))
                         method_38();
                     if (cGlobalSettings.smethod_44())
@@ -572,7 +573,7 @@ namespace AdvancedPDFEditor
                             }.Start();
                         }
                     };
-                    Dispatcher.Invoke(delegate () { method_39(false); });
+                    Dispatcher.Invoke(new Action(new fx { cUpdator_0 = cUpdator, eUpdateStatus_0 = eStatus, action_0 = action_0, ImOyNgopqaP = stopApp, aoe = new fw { mainWindow_0 = this, doWorkEventArgs_0 = e } }.method_0));
                 }
             }
             catch (Exception ex)
@@ -605,7 +606,7 @@ namespace AdvancedPDFEditor
                 {
                     Dispatcher.Invoke(delegate ()
                     {
-                        method_39(false);
+                        UpdateApp(false);
                     });
                 }
             }

@@ -636,6 +636,7 @@ namespace AdvancedPDFEditor
         /// <param name="e"></param>
         private void CmdExecuted_Save(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
+            this.oHeader.btnSave_Click(null, null);
         }
 
         #endregion OPEN

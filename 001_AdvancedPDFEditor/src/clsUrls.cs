@@ -175,8 +175,8 @@ namespace AdvancedPDFEditor
 
                 if (cGlobalSettings.smethod_3() == null)
                 {
-                    if (cGlobalSettings.smethod_3() != null)
-                        returningUrl += string.Format("&langcode={0}", cGlobalSettings.smethod_3().method_0());
+                    if (cGlobalSettings.cScanSettings_0.method_16() != null)
+                        returningUrl += string.Format("&langcode={0}", cGlobalSettings.cScanSettings_0.method_16().method_0());
                 }
                 else
                     returningUrl += string.Format("&langcode={0}", cGlobalSettings.smethod_3().method_0());

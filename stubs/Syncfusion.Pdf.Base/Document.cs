@@ -35,6 +35,8 @@ namespace Syncfusion.Pdf
         public virtual PdfBookmarkBase Bookmarks => bookmarks ?? (bookmarks = new PdfBookmarkBase(this, null));
         public PdfCompressionLevel Compression { get; set; } = PdfCompressionLevel.Normal;
         public PdfConformanceLevel Conformance { get; set; }
+        /// <summary>The PDF/A level the loaded file declares (PdfLoadedDocument reads it into Conformance).</summary>
+        internal PdfConformanceLevel readConformance;
         public int PageCount => pageList.Count;
 
         internal PS.PdfDocument Inner => inner;
@@ -71,9 +73,14 @@ namespace Syncfusion.Pdf
             if (Compression == PdfCompressionLevel.Best)
                 inner.Options.FlateEncodeMode = PS.PdfFlateEncodeMode.BestCompression;
             inner.Options.CompressContentStreams = Compression != PdfCompressionLevel.None;
-            if (Conformance != PdfConformanceLevel.None && !inner.IsPdfA)
+            if (Conformance != PdfConformanceLevel.None && Conformance != readConformance && !inner.IsPdfA)
             {
                 try { inner.SetPdfA(); } catch (Exception) { }
+            }
+            else if (Conformance == PdfConformanceLevel.None && readConformance != PdfConformanceLevel.None)
+            {
+                // PDFsharp writes its own XMP metadata, naming PDF/A only after SetPdfA; the output intent goes here.
+                inner.Internals.Catalog.Elements.Remove("/OutputIntents");
             }
             if (inner.PageCount == 0 && this is PdfDocument nd)
                 nd.Pages.Add();

@@ -1,12 +1,14 @@
 // Stand-in for Syncfusion.Pdf.Parsing (Syncfusion.Pdf.Base): PdfLoadedDocument (an existing PDF, opened with or
 // without a password), its page collection, its form, and the syntax analyzer. Work done by PDFsharp 6.2.4 (open,
-// modify, save) and PdfPig 0.1.16 (text). ExportAsImage is a plain stand-in (a white bitmap): no renderer is served here.
+// modify, save) and PdfPig 0.1.16 (text); the PDF/A level is read from the XMP metadata. ExportAsImage is a plain
+// stand-in (a white bitmap): no renderer is served here.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using PdfSharp.Pdf.IO;
 using Syncfusion.Pdf.Interactive;
 using PS = PdfSharp.Pdf;
@@ -65,12 +67,28 @@ namespace Syncfusion.Pdf.Parsing
                 throw new PdfDocumentException("Could not open the document: " + ex.Message, ex);
             }
             SyncPages();
+            Conformance = readConformance = ReadConformance();
             wasEncrypted = IndexOf(file, "/Encrypt") >= 0;
             if (!userOnly && wasEncrypted && openPassword != null)
                 Security.KeepEncryption(openPassword, inner);
         }
 
         bool wasEncrypted;
+
+        /// <summary>The PDF/A level named by pdfaid:part and pdfaid:conformance in the catalog's XMP metadata.</summary>
+        PdfConformanceLevel ReadConformance()
+        {
+            try
+            {
+                string xmp = System.Text.Encoding.UTF8.GetString(inner.Internals.Catalog.Elements.GetDictionary("/Metadata")?.Stream?.UnfilteredValue ?? new byte[0]);
+                var part = Regex.Match(xmp, @"pdfaid:part\s*(?:=\s*[""']|>)\s*(\d)");
+                var level = Regex.Match(xmp, @"pdfaid:conformance\s*(?:=\s*[""']|>)\s*([A-Za-z])");
+                if (part.Success && Enum.TryParse("Pdf_A" + part.Groups[1].Value + level.Groups[1].Value.ToUpperInvariant(), out PdfConformanceLevel read))
+                    return read;
+            }
+            catch (Exception) { }
+            return PdfConformanceLevel.None;
+        }
 
         static int IndexOf(byte[] data, string text)
         {

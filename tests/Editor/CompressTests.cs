@@ -2,11 +2,16 @@ using System;
 using System.IO;
 using AdvancedPDFEditor;
 using AdvancedPDFEditor.AppClasses;
+using Microsoft.Win32;
 using StandIn.Documents;
+using Syncfusion.Pdf;
+using Syncfusion.Pdf.Parsing;
 using Xunit;
 
 // Batch compress (issue 6): frmBatchCompress hands each file to PdfCompress.Instance.CompressPDF with the output
 // folder; it writes <name>.pdf there, or, when the user keeps existing files, a new <name>_Compress... name.
+// With the conformance setting on (cGlobalSettings.smethod_101, "shso") it saves with Conformance None, as Save As
+// Other does when asked: a PDF/A file (its level read on load) is then written without its PDF/A identification.
 public class CompressTests
 {
     private readonly string folder = Path.Combine(Path.GetTempPath(), "tests-compress-" + Guid.NewGuid().ToString("N"));
@@ -69,5 +74,31 @@ public class CompressTests
 
         Assert.Equal(new[] { "First page", "Second page" }, DocumentText.ReadPdfPages(output, "user1"));
         Assert.ThrowsAny<Exception>(() => DocumentText.ReadPdfPages(output));
+    }
+
+    [Fact]
+    public void With_the_conformance_setting_a_pdfa_file_loses_its_pdfa_identification()
+    {
+        string path = Path.Combine(folder, "archive.pdf");
+        var pdfa = new PdfSharp.Pdf.PdfDocument();
+        pdfa.AddPage();
+        pdfa.SetPdfA();
+        pdfa.Save(path);
+        Assert.Equal(PdfConformanceLevel.Pdf_A1A, new PdfLoadedDocument(path).Conformance);
+        string output = Path.Combine(folder, "out");
+
+        cGlobalSettings.smethod_61("shso", 1, RegistryValueKind.DWord);
+        try
+        {
+            PdfCompress.Instance.CompressPDF(new cPdfDetails { filePath = path, fileName = "archive.pdf" }, false, eCompressLevel.Low, ref output);
+        }
+        finally
+        {
+            cGlobalSettings.smethod_61("shso", 0, RegistryValueKind.DWord);
+        }
+
+        Assert.Equal(PdfConformanceLevel.None, new PdfLoadedDocument(output).Conformance);
+        using (var written = PdfSharp.Pdf.IO.PdfReader.Open(output, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import))
+            Assert.False(written.Internals.Catalog.Elements.ContainsKey("/OutputIntents"));
     }
 }

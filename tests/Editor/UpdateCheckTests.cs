@@ -14,6 +14,8 @@ using Xunit;
 // The data folder is Application.UserAppDataPath cut at its last backslash (cGlobalSettings.smethod_34/52). Mono builds
 // UserAppDataPath on XDG_CONFIG_HOME, so the test gives that folder a backslash: the cut then falls inside the test's
 // own folder. UPDATE_URL1 is in the test assembly's config (tests/App.config), where ConfigurationManager reads it.
+// The status is handed to MainWindow's update handler (fx.method_0), which offers the NewApp... statuses, and
+// frmUpdator downloads NewAppUpdateAvailable(Mandatory): both read the names CheckForUpdate returns.
 public class UpdateCheckTests : IDisposable
 {
     private readonly string folder = Path.Combine(Path.GetTempPath(), "tests-update-" + Guid.NewGuid().ToString("N"));
@@ -63,8 +65,17 @@ public class UpdateCheckTests : IDisposable
         var updator = new cUpdator();
         cClientEnum.eUpdateStatus status = updator.CheckForUpdate(false);
 
-        Assert.Equal(cClientEnum.eUpdateStatus.NewUpdateAvailable_Optional, status);
+        Assert.Equal(cClientEnum.eUpdateStatus.NewAppUpdateAvailable, status);
         Assert.Equal("http://127.0.0.1/setup_2.5.exe", Assert.Single(updator.updateDetails).method_2());
         Assert.True(File.Exists(Path.Combine(folder, "config", "Update.ini")));
+    }
+
+    [Fact]
+    public void A_mandatory_update_for_the_browser_is_reported_under_the_name_the_handler_reads()
+    {
+        Serve("[application]\nprogram_version=2.5.0.0\nprogram_url=http://127.0.0.1/download\n" +
+              "program_size=1024\nhash=0123456789abcdef\nopen_browser=1\nis_mandatory=1\n");
+
+        Assert.Equal(cClientEnum.eUpdateStatus.NewAppUpDateOpenBrowserMandatory, new cUpdator().CheckForUpdate(false));
     }
 }

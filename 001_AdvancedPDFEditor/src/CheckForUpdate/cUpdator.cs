@@ -312,11 +312,11 @@ namespace AdvancedPDFEditor.CheckForUpdate
 							{
 								if (this.updateDetails[0].method_13() == 1)
 								{
-									result = ((this.updateDetails[0].method_19() == 1) ? cClientEnum.eUpdateStatus.MandatoryUpdateAvailable_Mandatory : cClientEnum.eUpdateStatus.MandatoryUpdateAvailable);
+									result = ((this.updateDetails[0].method_19() == 1) ? cClientEnum.eUpdateStatus.NewAppUpDateOpenBrowserMandatory : cClientEnum.eUpdateStatus.NewAppUpDateOpenBrowser);
 								}
 								else
 								{
-									result = ((this.updateDetails[0].method_19() == 1) ? cClientEnum.eUpdateStatus.NewUpdateAvailable_Mandatory : cClientEnum.eUpdateStatus.NewUpdateAvailable_Optional);
+									result = ((this.updateDetails[0].method_19() == 1) ? cClientEnum.eUpdateStatus.NewAppUpdateAvailableMandatory : cClientEnum.eUpdateStatus.NewAppUpdateAvailable);
 								}
 							}
 							else

@@ -432,7 +432,7 @@ namespace AdvancedPDFEditor.UserControls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private async void btnSave_Click(object sender, RoutedEventArgs e)
+        internal async void btnSave_Click(object sender, RoutedEventArgs e)
         {
             try
             {

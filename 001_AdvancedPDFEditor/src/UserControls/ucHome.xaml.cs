@@ -935,7 +935,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 this.LeftMenuItemType = 5;
-                ((MainWindow) App.object_0).Show_Activation((Window) App.object_0);
+                ((MainWindow) App.object_0).Show_AboutUs((Window) App.object_0);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AboutUsSettingBtn.ToString(),
                     cTrackingParameters.eProductName.DashboardWindow.ToString(), true, true, 0,
                     eReminderEventType.None, eReminderOfType.APO);

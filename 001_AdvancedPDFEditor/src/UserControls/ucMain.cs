@@ -244,7 +244,7 @@ namespace AdvancedPDFEditor.UserControls
                 oView.singleThumbDocViewer.AnnotationMode = PdfViewerAnnotationMode.None;
                 if (((MainWindow)App.object_0).frmSignatureList_0 != null)
                     ((MainWindow)App.object_0).frmSignatureList_0.Close();
-                ((MainWindow)App.object_0).Show_Activation((Window)App.object_0);
+                ((MainWindow)App.object_0).Show_AboutUs((Window)App.object_0);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AboutUsSettingBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
             }
             catch (Exception ex)

@@ -229,6 +229,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
+                App.object_0.Progress_Close(App.object_0.frmActivation_0, null);
             }
             catch (Exception ex)
             {

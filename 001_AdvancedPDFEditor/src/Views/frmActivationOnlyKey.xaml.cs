@@ -103,6 +103,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
+                App.object_0.Progress_Close(App.object_0.frmActivationOnlyKey_0, null);
             }
             catch (Exception ex)
             {

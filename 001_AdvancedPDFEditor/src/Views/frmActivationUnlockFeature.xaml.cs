@@ -35,6 +35,7 @@ namespace AdvancedPDFEditor.Views
                 txtMsg1.Text = cResourceManager.GetString("IDS_LOCK_MSG1");
                 txtMsg2.Text = cResourceManager.GetString("IDS_LOCK_MSG2");
                 btnActivate.Content = cResourceManager.GetString("IDS_ACTIVATIONNOWUPPER");
+                btnPurchaseNow.Content = cResourceManager.GetString("IDS_PURCHASENOW");
             }
             catch (Exception ex)
             {
@@ -102,6 +103,11 @@ namespace AdvancedPDFEditor.Views
             App.object_0.Progress_Close(App.object_0.frmActivationUnlockFeature_0, null);
             App.object_0.Show_Activation(App.object_0);
             App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ActivateNowBtn.ToString(), cTrackingParameters.eProductName.UnlockFeatureNag.ToString());
+        }
+
+        private void btnPurchaseNow_Click(object sender, RoutedEventArgs e)
+        {
+            App.object_0.method_56(FromApp, cTrackingParameters.eNagActionType.UpgradeNow.ToString());
         }
         #endregion
     }

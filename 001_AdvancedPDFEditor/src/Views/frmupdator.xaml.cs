@@ -157,7 +157,7 @@ namespace AdvancedPDFEditor.Views
                     });
 
                 }
-                this.Close();
+                this.Dispatcher.Invoke(Close);
             }
             catch (Exception err)
             {
