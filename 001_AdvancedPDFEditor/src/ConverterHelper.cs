@@ -2,6 +2,9 @@ namespace AdvancedPDFEditor
 {
     internal static class ConverterHelper
     {
+        // The download server's address (App.config's DOWNLOAD_SERVER_URL), on which the helper addresses are built.
+        private static string DownloadServerUrl => System.Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["DOWNLOAD_SERVER_URL"]);
+
         internal static string GetJreX64OracleUrl()
         {
             return "https://javadl.oracle.com/webapps/download/AutoDL?BundleId=246808_424b9da4b48848379167015dcc250d8d";
@@ -15,7 +18,7 @@ namespace AdvancedPDFEditor
                 return configuredUrl;
             }
 
-            return "https://cdn.drarotec.com/setups/apmw/helper/jre-8u341-windows-x64.exe";
+            return DownloadServerUrl + "setups/apmw/helper/jre-8u341-windows-x64.exe";
         }
 
         internal static string GetJreX86OracleUrl()
@@ -31,7 +34,7 @@ namespace AdvancedPDFEditor
                 return configuredUrl;
             }
 
-            return "https://cdn.drarotec.com/setups/apmw/helper/jre-8u341-windows-i586.exe";
+            return DownloadServerUrl + "setups/apmw/helper/jre-8u341-windows-i586.exe";
         }
 
         internal static string GetTabulaJarName()
@@ -47,7 +50,7 @@ namespace AdvancedPDFEditor
                 return configuredUrl;
             }
 
-            return "https://cdn.drarotec.com/setups/apmw/helper/tesseractbinariesx86.zip";
+            return DownloadServerUrl + "setups/apmw/helper/tesseractbinariesx86.zip";
         }
 
         public static string GetTesseractX64Url()
@@ -58,7 +61,7 @@ namespace AdvancedPDFEditor
                 return configuredUrl;
             }
 
-            return "https://cdn.drarotec.com/setups/apmw/helper/tesseractbinariesx64.zip";
+            return DownloadServerUrl + "setups/apmw/helper/tesseractbinariesx64.zip";
         }
 
         public static string GetVcRedistX86Url()
@@ -73,77 +76,77 @@ namespace AdvancedPDFEditor
 
         public static string GetAsposePdfUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.PDF.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.PDF.dll";
         }
 
         public static string GetAsposePageUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Page.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.Page.dll";
         }
 
         public static string GetAsposeCellsUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Cells.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.Cells.dll";
         }
 
         public static string GetAsposeSvgUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.SVG.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.SVG.dll";
         }
 
         public static string GetAsposeHtmlUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.HTML.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.HTML.dll";
         }
 
         public static string GetAsposeSlidesUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Slides.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.Slides.dll";
         }
 
         public static string GetAsposeWordsUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Words.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.Words.dll";
         }
 
         public static string GetAsposeWordsPdf2WordUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Words.Pdf2Word.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.Words.Pdf2Word.dll";
         }
 
         public static string GetAsposeCadUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.CAD.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.CAD.dll";
         }
 
         public static string GetAsposeImagingUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/Aspose.Imaging.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/Aspose.Imaging.dll";
         }
 
         public static string GetOcrModelUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/OCR.model";
+            return DownloadServerUrl + "setups/spew/helper/new/OCR.model";
         }
 
         public static string GetConverterNativeX86Url()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/x86/CPDFConverterNative.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/x86/CPDFConverterNative.dll";
         }
 
         public static string GetConverterNativeX64Url()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/x64/CPDFConverterNative.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/x64/CPDFConverterNative.dll";
         }
 
         public static string GetOnnxRuntimeUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/onnxruntime.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/onnxruntime.dll";
         }
 
         public static string GetOpenCvWorldUrl()
         {
-            return "https://cdn.drarotec.com/setups/spew/helper/new/opencv_world420.dll";
+            return DownloadServerUrl + "setups/spew/helper/new/opencv_world420.dll";
         }
     }
 }

@@ -3,8 +3,8 @@
 // format: Word and Excel through StandIn.Documents (OpenXml), PowerPoint through StandIn.Documents.WritePptx, text,
 // RTF and HTML as plain files, images as one picture per page showing that page's text (System.Drawing). Layout,
 // tables, fonts and the source's pictures are not carried over. With IsAllowOCR, a page without text goes to the
-// OCR stand-in (ComDocumentAIKit), which recognises nothing. The output is "<source name>.<ext>" in the output
-// folder (images: a folder "<source name>" holding "<source name>_<page>.jpg|png").
+// OCR stand-in (ComDocumentAIKit), which hands its pictures on to tesseract. The output is "<source name>.<ext>" in
+// the output folder (images: a folder "<source name>" holding "<source name>_<page>.jpg|png").
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -63,7 +63,7 @@ namespace ComPDFKit_Conversion.Converter
                 if (n < 1 || n > all.Count) return ConvertError.ERR_PAGE_NOT_FOUND;
                 string text = all[n - 1];
                 if (options != null && options.IsAllowOCR && string.IsNullOrWhiteSpace(text))
-                    text = ComDocumentAIOCR.Recognize(FilePath, n);
+                    text = ComDocumentAIOCR.Recognize(FilePath, Password, n, options.OCRLanguage);
                 pages.Add(text);
                 onProgress?.Invoke(i + 1);
             }

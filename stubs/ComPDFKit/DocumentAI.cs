@@ -1,7 +1,11 @@
-// Stand-in for ComPDFKit's document AI / OCR (ComDocumentAIKit), which is not served and has no served replacement
-// here: the OCR recognises nothing (every page it is asked about gives empty text). COCRLanguage lists the
+// Stand-in for ComPDFKit's document AI / OCR (ComDocumentAIKit), which is not served: a page's pictures (PdfPig) are
+// handed on to the tesseract program (Debian's tesseract-ocr, on the PATH) through StandIn.Documents.Tesseract, in
+// the language of ComDocumentAIOCR.Language that the chosen one maps to (others: English). COCRLanguage lists the
 // languages in the order of the editor's language boxes (frmSingleOCR.cbLanguage, frmBatchOCR.cbLang), whose
 // SelectedIndex is cast to it; ComDocumentAIOCR.Language has the values OCROperations.LangChange names.
+using StandIn.Documents;
+using UglyToad.PdfPig;
+
 namespace ComDocumentAIKit
 {
     public enum COCRLanguage
@@ -17,7 +21,23 @@ namespace ComDocumentAIKit
     {
         public enum Language { Unknown, English, Chinese, ChineseTraditional, Korean, Japanese }
 
-        // No OCR engine is served here: recognises nothing.
-        internal static string Recognize(string pdfPath, int pageNumber) => "";
+        /// <summary>The text recognised in the pictures of a page (1-based) of the PDF.</summary>
+        internal static string Recognize(string pdfPath, string password, int pageNumber, COCRLanguage language)
+        {
+            using (var pdf = PdfDocument.Open(pdfPath, new ParsingOptions { Password = password ?? "" }))
+                return Tesseract.Text(Tesseract.Recognize(pdf.GetPage(pageNumber), null, null, TesseractLanguage(language)));
+        }
+
+        static string TesseractLanguage(COCRLanguage language)
+        {
+            switch (language)
+            {
+                case COCRLanguage.Chinese: return "chi_sim";
+                case COCRLanguage.ChineseTraditional: return "chi_tra";
+                case COCRLanguage.Japanese: return "jpn";
+                case COCRLanguage.Korean: return "kor";
+                default: return "eng";
+            }
+        }
     }
 }

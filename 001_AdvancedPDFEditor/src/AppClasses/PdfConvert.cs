@@ -722,14 +722,14 @@ namespace AdvancedPDFEditor.AppClasses
                 if (!PDFActionManager.smethod_1().CheckOCRHelperFileExist(out filePath, out languageFilesPath) && !PDFActionManager.smethod_1().DownloadOCRHelperFiles(out filePath, out languageFilesPath)) return "";
                 stringbuilder = new StringBuilder();
                 string appfilepath = System.Windows.Forms.Application.StartupPath;
-                using (OCRProcessor processor = new OCRProcessor(languageFilesPath))
+                using (OCRProcessor processor = new OCRProcessor(filePath))
                 {
                     processor.Settings.Language = "eng";
                     processor.Settings.TesseractVersion = TesseractVersion.Version4_0;
                     //getting all the images to do the ocr
                     for (int i = 0; i < listimages.Length; i++)
                     {
-                        string text = processor.PerformOCR((Bitmap)listimages[i], filePath);
+                        string text = processor.PerformOCR((Bitmap)listimages[i], languageFilesPath);
                         if (!String.IsNullOrEmpty(text))
                             stringbuilder.Append(text);
                     }
