@@ -1,11 +1,11 @@
 // Stand-in for Aspose.PDF (Aspose.Pdf, .Devices, .Text, .Facades; not served), with the members the editor calls.
 // Real work: Document loads, builds, encrypts and saves PDFs through PDFsharp (pages added from another document are
 // imported); text of pages is read through PdfPig (StandIn.Documents). Saving to Word, Excel and PowerPoint writes
-// the text of each page (one paragraph, row or slide per page) through DocumentFormat.OpenXml; HTML, EPUB and SVG get
-// the text of each page as plain files. Plain stand-ins (no served package does these): XPS output has blank pages of
-// the right sizes; the image devices write a white page with the page's text (the page is not rasterised); PDF/A
-// conversion only marks the document as PDF/A through PDFsharp (no conformance check or repair); grey conversion
-// leaves the page as it is. The licence class accepts the call and licenses nothing.
+// the text of each page (one paragraph, row or slide per page) through DocumentFormat.OpenXml; HTML, EPUB, SVG and
+// XPS get the text of each page as plain files (XPS pages of the PDF's page sizes). Plain stand-ins (no served
+// package does these): the image devices write a white page with the page's text (the page is not rasterised); PDF/A
+// conversion only marks the document as PDF/A of the chosen part and level through PDFsharp (no conformance check or
+// repair); grey conversion leaves the page as it is. The licence class accepts the call and licenses nothing.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -95,6 +95,7 @@ namespace Aspose.Pdf
         string password;
         SharpDocument importCopy;
         List<string> texts;
+        PdfFormat? pdfA;
 
         public Document()
         {
@@ -171,6 +172,13 @@ namespace Aspose.Pdf
             var ms = new MemoryStream();
             pdf.Save(ms, false);
             byte[] bytes = ms.ToArray();
+            if (pdfA != null)
+            {
+                // PDFsharp marks PDF/A-1A in its (uncompressed) XMP metadata: part and level are set in place, same length.
+                string name = pdfA.ToString(), file = Encoding.GetEncoding(28591).GetString(bytes);
+                bytes = Encoding.GetEncoding(28591).GetBytes(file.Replace("<pdfaid:part>1<", "<pdfaid:part>" + name[6] + "<")
+                    .Replace("<pdfaid:conformance>A<", "<pdfaid:conformance>" + name[7] + "<"));
+            }
             pdf.Dispose();
             pdf = PdfReader.Open(new MemoryStream(bytes), password, PdfDocumentOpenMode.Modify, null);
             Pages.Rebind();
@@ -244,18 +252,20 @@ namespace Aspose.Pdf
                     break;
                 case XpsSaveOptions _:
                     Flush();
-                    PlainFormats.WriteXps(outputFileName, Enumerable.Range(0, pdf.PageCount).Select(PageSize).ToList());
+                    DocumentText.WriteXps(outputFileName, PageTexts().Select((text, i) => ((double)PageSize(i).Width, (double)PageSize(i).Height, text)).ToList());
                     break;
                 default:
                     throw new NotSupportedException("The stand-in does not save " + options?.GetType().Name);
             }
         }
 
-        /// <summary>Marks the document as PDF/A through PDFsharp; nothing is checked or repaired, nothing is logged.</summary>
+        /// <summary>Marks the document as PDF/A of the given part and level through PDFsharp; nothing is checked or repaired,
+        /// nothing is logged.</summary>
         public bool Convert(Stream outputLogStream, PdfFormat format, ConvertErrorAction action)
         {
             Flush();
             pdf.SetPdfA();
+            pdfA = format;
             Changed();
             return true;
         }

@@ -1,7 +1,7 @@
 // Part of the Aspose stand-in (not served): internal helpers that write and read the formats no served package
-// handles -- EPUB (a plain EPUB 2 book of text), XPS (blank fixed pages of the right size: no text or drawing),
-// SVG (one page's text as <text> lines), HTML (text of each page) -- and a plain page picture (white page with
-// its text; the page's drawing is not rasterised). Callers hand in the text of each page.
+// handles -- EPUB (a plain EPUB 2 book of text), SVG (one page's text as <text> lines), HTML (text of each page) --
+// and a plain page picture (white page with its text; the page's drawing is not rasterised). Callers hand in the text
+// of each page.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -75,32 +75,6 @@ namespace AsposeStandIn
                 }
             }
             return lines;
-        }
-
-        /// <summary>An XPS package of blank fixed pages, one per size (in points).</summary>
-        public static void WriteXps(string path, IList<SizeF> pageSizes)
-        {
-            using (var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
-            {
-                Entry(zip, "[Content_Types].xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\">"
-                    + "<Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/>"
-                    + "<Default Extension=\"fdseq\" ContentType=\"application/vnd.ms-package.xps-fixeddocumentsequence+xml\"/>"
-                    + "<Default Extension=\"fdoc\" ContentType=\"application/vnd.ms-package.xps-fixeddocument+xml\"/>"
-                    + "<Default Extension=\"fpage\" ContentType=\"application/vnd.ms-package.xps-fixedpage+xml\"/></Types>");
-                Entry(zip, "_rels/.rels", "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
-                    + "<Relationship Id=\"R0\" Type=\"http://schemas.microsoft.com/xps/2005/06/fixedrepresentation\" Target=\"/FixedDocumentSequence.fdseq\"/></Relationships>");
-                Entry(zip, "FixedDocumentSequence.fdseq", "<FixedDocumentSequence xmlns=\"http://schemas.microsoft.com/xps/2005/06\"><DocumentReference Source=\"/Documents/1/FixedDocument.fdoc\"/></FixedDocumentSequence>");
-                var doc = new StringBuilder("<FixedDocument xmlns=\"http://schemas.microsoft.com/xps/2005/06\">");
-                for (int i = 0; i < pageSizes.Count; i++)
-                {
-                    doc.Append("<PageContent Source=\"/Documents/1/Pages/" + (i + 1) + ".fpage\"/>");
-                    // XPS units are 1/96 inch.
-                    Entry(zip, "Documents/1/Pages/" + (i + 1) + ".fpage", string.Format(System.Globalization.CultureInfo.InvariantCulture,
-                        "<FixedPage xmlns=\"http://schemas.microsoft.com/xps/2005/06\" xml:lang=\"en-US\" Width=\"{0:0.##}\" Height=\"{1:0.##}\"/>",
-                        pageSizes[i].Width * 96 / 72, pageSizes[i].Height * 96 / 72));
-                }
-                Entry(zip, "Documents/1/FixedDocument.fdoc", doc.Append("</FixedDocument>").ToString());
-            }
         }
 
         /// <summary>Words of a text in lines of at most about maxChars characters.</summary>

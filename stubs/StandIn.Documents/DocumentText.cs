@@ -1,11 +1,14 @@
 // Shared by the stand-ins in stubs/: reads the text of PDF (PdfPig), docx, xlsx and pptx (DocumentFormat.OpenXml)
-// files, and writes text as PDF (PDFsharp), docx or xlsx, and images as PDF pages. Conversions of the stand-ins hand
-// on to these methods; layout is plain (one text flow, no styles).
+// and XPS (a zip of FixedPage markup: the Glyphs' UnicodeString) files, and writes text as PDF (PDFsharp), docx,
+// xlsx, pptx or XPS, and images as PDF pages. Conversions of the stand-ins hand on to these methods; layout is plain
+// (one text flow, no styles).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using PdfSharp.Drawing;
@@ -67,6 +70,75 @@ namespace StandIn.Documents
                     return HtmlToLines(File.ReadAllText(path));
                 default:
                     return File.ReadAllLines(path).ToList();
+            }
+        }
+
+        /// <summary>Text of each page of an XPS file, in page order (package, fixed document sequence, fixed documents,
+        /// pages): the UnicodeString of its Glyphs elements, joined by spaces.</summary>
+        public static List<string> ReadXpsPages(string path)
+        {
+            using (var zip = new ZipArchive(File.OpenRead(path), ZipArchiveMode.Read))
+            {
+                XElement Load(string part) { using (var s = zip.GetEntry(part.TrimStart('/')).Open()) return XElement.Load(s); }
+                // Part names that a part's elements point to; a relative one is taken from the part's folder.
+                IEnumerable<string> Targets(string part, string element, string attribute) =>
+                    Load(part).DescendantsAndSelf().Where(e => e.Name.LocalName == element).Select(e => Uri.UnescapeDataString((string)e.Attribute(attribute)))
+                        .Select(t => t.StartsWith("/") ? t : part.Substring(0, part.LastIndexOf('/') + 1) + t).ToList();
+                string sequence = Load("_rels/.rels").Elements().Where(e => ((string)e.Attribute("Type")).EndsWith("/fixedrepresentation"))
+                    .Select(e => "/" + ((string)e.Attribute("Target")).TrimStart('/')).First();
+                return Targets(sequence, "DocumentReference", "Source")
+                    .SelectMany(doc => Targets(doc, "PageContent", "Source"))
+                    .Select(page => string.Join(" ", Load(page).Descendants().Where(e => e.Name.LocalName == "Glyphs")
+                        .Select(g => (string)g.Attribute("UnicodeString") ?? "").Select(u => u.StartsWith("{}") ? u.Substring(2) : u).Where(u => u.Length > 0)))
+                    .ToList();
+            }
+        }
+
+        /// <summary>Writes pages (size in points, text) as an XPS package: one FixedPage each, the text wrapped in Glyphs
+        /// lines of the stand-ins' font (embedded as a required resource of each page).</summary>
+        public static void WriteXps(string path, IEnumerable<(double width, double height, string text)> pages)
+        {
+            XNamespace xps = "http://schemas.microsoft.com/xps/2005/06", rels = "http://schemas.openxmlformats.org/package/2006/relationships";
+            const string font = "/Resources/Font.ttf";
+            StandInFonts.Ensure();
+            var measure = new XFont("Arial", 11);
+            using (var zip = new ZipArchive(File.Create(path), ZipArchiveMode.Create))
+            {
+                void Entry(string name, XElement xml) { using (var s = zip.CreateEntry(name).Open()) xml.Save(s); }
+                XElement Relationship(string type, string target) => new XElement(rels + "Relationships", new XElement(rels + "Relationship",
+                    new XAttribute("Id", "R1"), new XAttribute("Type", "http://schemas.microsoft.com/xps/2005/06/" + type), new XAttribute("Target", target)));
+                XNamespace types = "http://schemas.openxmlformats.org/package/2006/content-types";
+                Entry("[Content_Types].xml", new XElement(types + "Types",
+                    new XElement(types + "Default", new XAttribute("Extension", "rels"), new XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
+                    new XElement(types + "Default", new XAttribute("Extension", "fdseq"), new XAttribute("ContentType", "application/vnd.ms-package.xps-fixeddocumentsequence+xml")),
+                    new XElement(types + "Default", new XAttribute("Extension", "fdoc"), new XAttribute("ContentType", "application/vnd.ms-package.xps-fixeddocument+xml")),
+                    new XElement(types + "Default", new XAttribute("Extension", "fpage"), new XAttribute("ContentType", "application/vnd.ms-package.xps-fixedpage+xml")),
+                    new XElement(types + "Default", new XAttribute("Extension", "ttf"), new XAttribute("ContentType", "application/vnd.ms-opentype"))));
+                Entry("_rels/.rels", Relationship("fixedrepresentation", "/FixedDocumentSequence.fdseq"));
+                Entry("FixedDocumentSequence.fdseq", new XElement(xps + "FixedDocumentSequence", new XElement(xps + "DocumentReference", new XAttribute("Source", "/Documents/1/FixedDocument.fdoc"))));
+                using (var s = zip.CreateEntry(font.Substring(1)).Open())
+                {
+                    byte[] bytes = new StandInFonts().GetFont("DejaVuSans");
+                    s.Write(bytes, 0, bytes.Length);
+                }
+                var doc = new XElement(xps + "FixedDocument");
+                int number = 0;
+                foreach (var (width, height, text) in pages)
+                {
+                    string name = "/Documents/1/Pages/" + ++number + ".fpage";
+                    doc.Add(new XElement(xps + "PageContent", new XAttribute("Source", name)));
+                    List<string> lines;
+                    using (var g = XGraphics.CreateMeasureContext(new XSize(width, height), XGraphicsUnit.Point, XPageDirection.Downwards))
+                        lines = Wrap(g, text ?? "", measure, width - 100).ToList();
+                    // XPS units are 1/96 inch: an 11 pt font, lines 15 pt apart from 50 pt in and 60 pt down.
+                    Entry(name.Substring(1), new XElement(xps + "FixedPage", new XAttribute("Width", width * 96 / 72), new XAttribute("Height", height * 96 / 72),
+                        new XAttribute(XNamespace.Xml + "lang", "en-US"),
+                        lines.Where(l => l.Length > 0).Select((l, i) => new XElement(xps + "Glyphs", new XAttribute("FontUri", font),
+                            new XAttribute("FontRenderingEmSize", 11 * 96 / 72.0), new XAttribute("OriginX", 50 * 96 / 72.0), new XAttribute("OriginY", (60 + 15 * i) * 96 / 72.0),
+                            new XAttribute("Fill", "#FF000000"), new XAttribute("UnicodeString", l.StartsWith("{") ? "{}" + l : l)))));
+                    Entry("Documents/1/Pages/_rels/" + number + ".fpage.rels", Relationship("required-resource", font));
+                }
+                Entry("Documents/1/FixedDocument.fdoc", doc);
             }
         }
 

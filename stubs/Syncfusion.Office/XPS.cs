@@ -1,7 +1,11 @@
-// Stand-in for Syncfusion.XPS (not served): no served package reads XPS here, so Convert is a plain stand-in that
-// throws NotSupportedException (the editor's callers catch and log it); no PDF is made.
-using System;
+// Stand-in for Syncfusion.XPS (not served): Convert reads the text of each page of the XPS file (StandIn.Documents)
+// and writes it as a plain text PDF, one page per XPS page, handed to the PDF object-model stand-in
+// (Syncfusion.Pdf.PdfDocument). Layout, fonts and drawings of the pages are not rendered.
+using System.IO;
+using System.Linq;
 using Syncfusion.Pdf;
+using Syncfusion.Pdf.Parsing;
+using StandIn.Documents;
 
 namespace Syncfusion.XPS
 {
@@ -9,7 +13,12 @@ namespace Syncfusion.XPS
     {
         public PdfDocument Convert(string path)
         {
-            throw new NotSupportedException("XPS to PDF is not available: no XPS reader is served here (" + path + ").");
+            var written = new MemoryStream();
+            DocumentText.WritePdf(written, DocumentText.ReadXpsPages(path).SelectMany((text, i) => i == 0 ? new[] { text } : new[] { "\f", text }));
+            var loaded = new PdfLoadedDocument(written);
+            var pdf = new PdfDocument();
+            pdf.ImportPageRange(loaded, 0, loaded.Pages.Count - 1);
+            return pdf;
         }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using AdvancedPDFEditor;
 using AdvancedPDFEditor.AppClasses;
+using PdfSharp.Pdf.IO;
 using StandIn.Documents;
 using Xunit;
 
@@ -85,5 +87,45 @@ public class ConvertTests
         string text = File.ReadAllText(output);
         Assert.Contains("Page number " + cap, text);
         Assert.DoesNotContain("Page number " + (cap + 1), text);
+    }
+
+    [Fact]
+    public void A_protected_pdf_converts_with_its_password()
+    {
+        cPdfDetails pdf = Open("Salary review");
+        using (var doc = PdfReader.Open(pdf.filePath, PdfDocumentOpenMode.Modify))
+        {
+            doc.SecuritySettings.UserPassword = "user1";
+            doc.SecuritySettings.OwnerPassword = "owner1";
+            doc.Save(pdf.filePath);
+        }
+        // method_43 marks an encrypted open document (the view's bool_0) and passes the password it was opened with.
+        pdf.IsProtected = true;
+        pdf.password = "user1";
+        string word = pdf.folderPath, text = pdf.folderPath;
+
+        Assert.True(PdfConvert.GetInstance().PdfToWordAspose(pdf, ref word, ".docx"));
+        Assert.True(PdfConvert.GetInstance().PdfToText(pdf, ref text, ".txt"));
+
+        Assert.Contains("Salary review", string.Join(" ", DocumentText.ReadText(word)));
+        Assert.Contains("Salary review", File.ReadAllText(text));
+    }
+
+    [Fact]
+    public void Pdfa_levels_are_counted_from_one()
+    {
+        cPdfDetails pdf = Open("Archive copy");
+        // Batch convert passes its 0-based choice (SetPDFAConversionMode: 1A = 0, 1B = 1 ... 2U = 6) plus one.
+        foreach (var (choice, part, level) in new[] { (1, "1", "B"), (6, "2", "U") })
+        {
+            string output = pdf.folderPath;
+
+            Assert.True(PdfConvert.GetInstance().PdfTopdfAAspose(pdf, ref output, choice + 1));
+
+            string file = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(output));
+            Assert.Contains("<pdfaid:part>" + part + "</pdfaid:part>", file);
+            Assert.Contains("<pdfaid:conformance>" + level + "</pdfaid:conformance>", file);
+            Assert.Contains("Archive copy", DocumentText.ReadPdfPages(output)[0]);
+        }
     }
 }

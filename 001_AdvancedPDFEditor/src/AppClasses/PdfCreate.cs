@@ -89,7 +89,7 @@ namespace AdvancedPDFEditor.AppClasses
             bool isConvert = false;
             try
             {
-                ((MainWindow)App.Current.MainWindow).ShowWindow();
+                App.object_0.ShowWindow();
                 TextReader tr = new StreamReader(inputFileName);
                 Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document();
                 Aspose.Pdf.Page pdfPage = pdfDocument.Pages.Add();
@@ -158,7 +158,7 @@ namespace AdvancedPDFEditor.AppClasses
             bool isProcessSuccess = false;
             try
             {
-                ((MainWindow)App.Current.MainWindow).ShowWindow();
+                App.object_0.ShowWindow();
 
                 Aspose.Pdf.Document pdfdocument = new Aspose.Pdf.Document(inputFile);
                 pdfdocument.RemovePdfaCompliance();
@@ -177,7 +177,7 @@ namespace AdvancedPDFEditor.AppClasses
             bool issuccess = false;
             try
             {
-                ((MainWindow)App.Current.MainWindow).ShowWindow();
+                App.object_0.ShowWindow();
                 Aspose.Html.Saving.PdfSaveOptions saveOptions = new Aspose.Html.Saving.PdfSaveOptions();
                 Aspose.Html.HTMLDocument doc = new Aspose.Html.HTMLDocument(inputFile);
                 Aspose.Html.Converters.Converter.ConvertHTML(doc, saveOptions, OutputFile);
@@ -271,7 +271,7 @@ namespace AdvancedPDFEditor.AppClasses
             {
                 string fullPath;
 
-                fullPath = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+                fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
                 doc = new Aspose.Words.Document(sdetails.filePath);
                 doc.Save(fullPath);
@@ -293,7 +293,7 @@ namespace AdvancedPDFEditor.AppClasses
             string fullPath;
             try
             {
-                fullPath = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+                fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
                 Aspose.Cells.Workbook wb = new Aspose.Cells.Workbook(sdetails.filePath);
                 Aspose.Cells.PdfSaveOptions pso = new Aspose.Cells.PdfSaveOptions();
@@ -315,7 +315,7 @@ namespace AdvancedPDFEditor.AppClasses
             string fullPath;
             try
             {
-                fullPath = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+                fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
                 Aspose.Slides.Presentation pres = new Aspose.Slides.Presentation(sdetails.filePath);
                 Aspose.Slides.Export.PdfOptions dccc = new Aspose.Slides.Export.PdfOptions();
@@ -339,7 +339,7 @@ namespace AdvancedPDFEditor.AppClasses
             string fullPath;
             try
             {
-                fullPath = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+                fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
                 TextReader tr = new StreamReader(sdetails.filePath);
                 Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document();
@@ -360,7 +360,7 @@ namespace AdvancedPDFEditor.AppClasses
             string fullPath;
             try
             {
-                fullPath = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+                fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
                 Aspose.Html.Saving.PdfSaveOptions saveOptions = new Aspose.Html.Saving.PdfSaveOptions();
                 Aspose.Html.HTMLDocument doc = new Aspose.Html.HTMLDocument(sdetails.filePath);
@@ -379,7 +379,7 @@ namespace AdvancedPDFEditor.AppClasses
             string fullPath;
             try
             {
-                fullPath = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+                fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
                 FileStream zipFile = File.OpenRead(sdetails.filePath);
                 Aspose.Html.Saving.PdfSaveOptions options = new Aspose.Html.Saving.PdfSaveOptions();
@@ -398,7 +398,7 @@ namespace AdvancedPDFEditor.AppClasses
             string fullPath;
             try
             {
-                fullPath = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+                fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
 
                 using (Aspose.CAD.Image image = Aspose.CAD.Image.Load(sdetails.filePath))
@@ -428,7 +428,7 @@ namespace AdvancedPDFEditor.AppClasses
             try
             {
                 string fullPath;
-                fullPath = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+                fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
                 Syncfusion.XPS.XPSToPdfConverter xpsToPdfConverter = new XPSToPdfConverter();
                 document = xpsToPdfConverter.Convert(sdetails.filePath);
@@ -452,7 +452,7 @@ namespace AdvancedPDFEditor.AppClasses
             string fullPath;
             try
             {
-                fullPath = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sDetails.fileName)));
+                fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sDetails.fileName)));
                 outputFileName = fullPath;
                 doc = new Aspose.Pdf.Document();
                     Aspose.Pdf.Page page = doc.Pages.Add();
@@ -479,13 +479,29 @@ namespace AdvancedPDFEditor.AppClasses
         // batch create from SVG and PDF/A (frmBatchCreate): same output naming as the other batch functions
         public bool BatchPdfSvgConvert(cPdfDetails sdetails, ref string outputFileName)
         {
-            outputFileName = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+            try
+            {
+                outputFileName = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: SvgToPdfAspose: ", ex, true);
+                return false;
+            }
             return AsposeSvgToPdfConvert(new string[] { sdetails.filePath }, outputFileName);
         }
 
         public bool BatchPdfAConvert(cPdfDetails sdetails, ref string outputFileName)
         {
-            outputFileName = ((ucMain)((MainWindow)App.Current.MainWindow).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+            try
+            {
+                outputFileName = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
+            }
+            catch (Exception ex)
+            {
+                cGlobalSettings.cLogger_0.method_16("PdfCreate:: PdfAToPdfAspose: ", ex, true);
+                return false;
+            }
             return AsposePdfAToPdfConvert(sdetails.filePath, outputFileName);
         }
 

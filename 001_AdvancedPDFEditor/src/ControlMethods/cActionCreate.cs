@@ -192,20 +192,20 @@ namespace AdvancedPDFEditor.ControlMethods
                             // starts. A true result skips the conversion, but the resets above
                             // stay applied.
                             if (!((MainWindow)App.Current.MainWindow).FileNotAvailableMessage())
-                                ((MainWindow)App.Current.MainWindow).oMain.ToWord();
+                                ((MainWindow)App.Current.MainWindow).oMain.method_48();
                             break;
                         case eActionConvert.ExcelToPDF:
                             if (!((MainWindow)App.Current.MainWindow).FileNotAvailableMessage())
-                                ((MainWindow)App.Current.MainWindow).oMain.ToExcel();
+                                ((MainWindow)App.Current.MainWindow).oMain.btnOpenExcelToPDF_Click(null, null);
                             break;
                         case eActionConvert.PptToPDF:
                             if (!((MainWindow)App.Current.MainWindow).FileNotAvailableMessage())
-                                ((MainWindow)App.Current.MainWindow).oMain.ToPPT();
+                                ((MainWindow)App.Current.MainWindow).oMain.btnPppToPdf_Click(null, null);
                             break;
                         case eActionConvert.ImageToPDF:
                             if (!((MainWindow)App.Current.MainWindow).FileNotAvailableMessage())
                             {
-                                ((MainWindow)App.Current.MainWindow).oMain.ToImage();
+                                ((MainWindow)App.Current.MainWindow).oMain.btnImagesToPDf_Click(null, null);
                             }
                             break;
                     }

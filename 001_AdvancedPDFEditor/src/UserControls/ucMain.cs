@@ -448,6 +448,7 @@ namespace AdvancedPDFEditor.UserControls
                 fileName = System.IO.Path.GetFileName(path),
                 filePath = path,
                 folderPath = System.IO.Path.GetDirectoryName(path),
+                IsProtected = view.bool_0,
                 password = view.bool_0 ? view.string_1 : string.Empty
             };
             string strOutputFolder = pdfDetails.folderPath;

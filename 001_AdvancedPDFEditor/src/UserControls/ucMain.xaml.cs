@@ -619,7 +619,7 @@ namespace AdvancedPDFEditor.UserControls
         private void btnHoverPPT_Click(object sender, RoutedEventArgs e) { ToPPT(); }
         private void btnHoverImage_Click(object sender, RoutedEventArgs e) { ToImage(); }
 
-        // Export of the open document (cActionCreate, the hover buttons): the single-file conversion.
+        // Export of the open document (the hover buttons): the single-file conversion.
         internal void ToWord() { method_43(cClientEnum.eConvertExtensions.Docx); }
         internal void ToExcel() { method_43(cClientEnum.eConvertExtensions.Xlsx); }
         internal void ToPPT() { method_43(cClientEnum.eConvertExtensions.Pptx); }

@@ -565,7 +565,7 @@ namespace AdvancedPDFEditor.Views
                             break;
                         case cClientEnum.eConvertMode.PdfA:
                             this.eActionConvert = eActionConvert.ToPDFA;
-                            result = PdfConvert.GetInstance().PdfTopdfAAspose(cPdfDetails, ref strOutputFolder, conversionMode);
+                            result = PdfConvert.GetInstance().PdfTopdfAAspose(cPdfDetails, ref strOutputFolder, conversionMode + 1);
                             break;
                         default:
                             break;

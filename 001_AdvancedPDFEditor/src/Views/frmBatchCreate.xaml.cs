@@ -563,6 +563,15 @@ namespace AdvancedPDFEditor.Views
                         case cClientEnum.eConvertMode.PdfA:
                             errorStatus = PdfCreate.Instance.BatchPdfAConvert(cPdfData, ref outputDirectory);
                             break;
+                        case cClientEnum.eConvertMode.Html:
+                            errorStatus = PdfCreate.Instance.BatchPdfHTMLConvert(cPdfData, ref outputDirectory);
+                            break;
+                        case cClientEnum.eConvertMode.Epub:
+                            errorStatus = PdfCreate.Instance.BatchPdfEpubConvert(cPdfData, ref outputDirectory);
+                            break;
+                        case cClientEnum.eConvertMode.CAD:
+                            errorStatus = PdfCreate.Instance.BatchPdfCadConvert(cPdfData, ref outputDirectory);
+                            break;
                     }
 
                     cPdfData.bVisible = Visibility.Collapsed;
