@@ -1,13 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using AdvancedPDFEditor;
 using MyLogger;
 using Xunit;
 
 // Through the first commit's code: an error caught in program code reaches the log file (issue 11);
 // a language INI file is read into cGlobalSettings.allResourceStrings and keys are looked up, a missing key
-// giving "N/A" (issue 12); the chosen UI language is saved and read back (cScanSettings).
+// giving "N/A" (issue 12); the chosen UI language is saved and read back (cScanSettings); the English file that
+// ships beside the program gives the windows their texts (issue 30).
 public class TextAndLoggingTests
 {
     private static string NewFolder()
@@ -46,6 +48,32 @@ public class TextAndLoggingTests
         Assert.Equal("Buy now", cResourceManager.GetString("ids_buy_now"));
         Assert.Equal("First\r\nSecond", cResourceManager.GetString("IDS_TWO_LINES"));
         Assert.Equal("N/A", cResourceManager.GetString("IDS_NOT_IN_FILE"));
+    }
+
+    [Fact]
+    public void ShippedEnglishFileGivesTheWindowsTheirTexts()
+    {
+        // smethod_38 registers the languages (smethod_37) and hands the English one to cResourceManager.Instantiate,
+        // which reads its file from the program's folder. Under the test runner Application.StartupPath is the
+        // runner's folder, so the registered file name is resolved against TelveVio.exe's folder here.
+        cGlobalSettings.smethod_37();
+        cLanguageSettings english = cGlobalSettings.cScanSettings_0.method_22().First(x => x.method_0() == "en");
+        string programFolder = Path.GetDirectoryName(typeof(cResourceManager).Assembly.Location);
+        cLanguageSettings shipped = new cLanguageSettings("en", english.Name, Path.Combine(programFolder, english.FileName), english.FolderName, english.FontName, english.FontSize, english.method_11(), null, english.FlagFileName, english.FlagOffset);
+        cGlobalSettings.allResourceStrings = new Dictionary<string, string>();
+
+        cResourceManager.Instantiate(shipped);
+
+        Assert.Equal("eng_ape_en.ini", english.FileName);
+        Assert.Equal("File", cResourceManager.GetString("IDS_MAIN_FILE"));
+        Assert.Equal("Cancel", cResourceManager.GetString("IDS_BTN_CANCEL"));
+        Assert.Equal("Document Properties", cResourceManager.GetString("IDS_DP_HEADER"));
+        Assert.Equal("Please select the pages to remove.", cResourceManager.GetString("IDS_SELECTPAGES_REMOVE"));
+        Assert.Equal("Do you want to save the changes to report.pdf before closing?", string.Format(cResourceManager.GetString("IDS_BEFORESAVE"), "report.pdf"));
+        Assert.Equal("Downloading update: 2 MB of 8 MB (25%)", string.Format(cResourceManager.GetString("IDS_SE_UPDATE_DOWNLOAD_APP_PROG"), "2 MB", "8 MB", 25));
+        Assert.Equal("Welcome to " + cGlobalSettings.smethod_40(), cResourceManager.GetString("IDS_TRIAL_WELCOME"));
+        Assert.Equal(cGlobalSettings.smethod_40(), cGlobalSettings.smethod_31());
+        Assert.Equal("N/A", cResourceManager.GetString("IDS_NOT_IN_THE_ENGLISH_FILE"));
     }
 
     [Fact]
