@@ -11,6 +11,11 @@ using Xunit;
 // Here that qpdf.exe is the stand-in from stubs/qpdf, which hands on to Debian's qpdf.
 public class RepairTests
 {
+    public RepairTests()
+    {
+        EditorTestSetup.Ready();
+    }
+
     // A one-page PDF whose cross-reference table points at the wrong offsets and whose startxref is wrong.
     private static byte[] DamagedPdf()
     {
@@ -97,7 +102,6 @@ public class RepairTests
                 if (Path.DirectorySeparatorChar == '/')
                     Run("ln", "-sfn \"" + arch + "\" \"" + archDir + "\\\\\""); // "\\" inside quotes: one backslash
             }
-            cGlobalSettings.cLogger_0 = cGlobalSettings.cLogger_0 ?? new MyLogger.cLogger(work, "repair.log", "Tests");
 
             Type repairType = typeof(Utility).Assembly.GetType("AdvancedPDFEditor.AppClasses.PDFRepair", true);
             object repair = Activator.CreateInstance(repairType, true);

@@ -48,6 +48,7 @@ namespace TelveVio
         public static bool bool_2;
         /// <summary>virtual printer: string_0 is the printer's ini.</summary>
         public static bool bool_3;
+        /// <summary>task mode: the settings' relaunch (/exepath"..." /createstartup ...) is handed to cTasksHelper.</summary>
         public static bool bool_4;
         public static bool bool_5;
         /// <summary>first install: the update INI's [application] settings are stored.</summary>
@@ -111,7 +112,7 @@ namespace TelveVio
             base.OnStartup(e);
             int action = smethod_4(e.Args);
             winSingleInstance_0 = new WinSingleInstance("TelveVio");
-            bool commandMode = bool_15 || bool_16 || bool_17 || !string.IsNullOrEmpty(string_4);
+            bool commandMode = bool_4 || bool_15 || bool_16 || bool_17 || !string.IsNullOrEmpty(string_4);
             if (!commandMode && !winSingleInstance_0.IsFirstInstance())
             {
                 // A second instance writes its command line to the "param" setting (the file first,
@@ -121,6 +122,13 @@ namespace TelveVio
                 string param = string.Join("|", first, "nagname=" + UserEmail, "licensekey=" + LicenseKey, "path=" + InputFilePath);
                 cGlobalSettings.smethod_61("param", param, Microsoft.Win32.RegistryValueKind.String);
                 winSingleInstance_0.ShowFirstInstance(action);
+                Shutdown();
+                return;
+            }
+            LoadSettings();
+            if (bool_4)
+            {
+                new AdvancedPDFEditor.Helper.cTasksHelper(e.Args);
                 Shutdown();
                 return;
             }
@@ -136,12 +144,21 @@ namespace TelveVio
             base.OnExit(e);
         }
 
+        /// <summary>The program's set-up before its window: log, working folders and user files
+        /// (cGlobalSettings.smethod_23), the UI language (smethod_38), then the licence state the header reads.</summary>
+        public static void LoadSettings()
+        {
+            cGlobalSettings.smethod_23();
+            cGlobalSettings.smethod_38();
+            cGlobalSettings.clsFeatureControl_0.method_10();
+        }
+
         /// <summary>
         /// Reads the command line into the statics; returns the WM_SHOWFIRSTINSTANCE action a
         /// second instance hands over (1 open PDF, 2 settings, 3 show, 11 virtual printer).
         /// Switches may start with / or -; a value follows its switch or comes after '='.
         /// </summary>
-        internal static int smethod_4(string[] args)
+        public static int smethod_4(string[] args)
         {
             int action = 3;
             for (int i = 0; i < args.Length; i++)
@@ -179,6 +196,8 @@ namespace TelveVio
                     case "button": string_1 = value; break;
                     case "virtualprinter": bool_3 = true; string_0 = value; VirtualPrinterName = value; action = 11; break;
                     case "crash": bool_8 = true; string_7 = value; break;
+                    case "createstartup": case "deletestartup": case "createautoupdate": case "deleteautoupdate":
+                    case "createvirtualprinter": case "deletevirtualprinter": bool_4 = true; usedValue = false; break;
                     case "email": UserEmail = value; break;
                     case "driver": VirtualDriverPath = value; break;
                     case "path": InputFilePath = value; break;
@@ -293,7 +312,7 @@ namespace TelveVio
         /// <summary>Clears the command-line state after a failed restart, so the running window starts plain.</summary>
         public static void RestartResetValues()
         {
-            bool_0 = bool_1 = bool_2 = bool_3 = bool_6 = bool_7 = bool_8 = bool_11 = bool_12 = bool_13 = bool_14 = bool_15 = bool_16 = bool_17 = WiWnhiBprs = false;
+            bool_0 = bool_1 = bool_2 = bool_3 = bool_4 = bool_6 = bool_7 = bool_8 = bool_11 = bool_12 = bool_13 = bool_14 = bool_15 = bool_16 = bool_17 = WiWnhiBprs = false;
             string_0 = string_1 = string_2 = string_3 = string_4 = string_7 = string.Empty;
             InputPDFPath = InputFilePath = LicenseKey = string.Empty;
         }

@@ -1186,36 +1186,24 @@ namespace AdvancedPDFEditor
 			cGlobalSettings.InstanceParams = new List<string>();
 		}
 
-		/// <summary>The virtual printer named on the command line becomes the default printer.</summary>
+		/// <summary>Actions 4 and 5: the driver is logged; a print job handed over is opened (AssignDefaultToSystemPrinter).</summary>
 		private void AssignDefaultPrinter(string email, string driverPath, int index)
 		{
 			cGlobalSettings.cLogger_0.method_15("MainWindow:: AssignDefaultPrinter driver: " + driverPath, false, true);
 			this.AssignDefaultToSystemPrinter();
 		}
 
+		/// <summary>Virtual printer, second instance (action 11): the print job it handed over (the printer's ini, which
+		/// ReadInstanceParams put in VirtualPrinterName) is opened as VirtualPrinterProcess does on a first start.</summary>
 		private void AssignDefaultToSystemPrinter()
 		{
-			try
+			if (string.IsNullOrEmpty(App.VirtualPrinterName))
 			{
-				if (string.IsNullOrEmpty(App.VirtualPrinterName))
-				{
-					return;
-				}
-				using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_Printer"))
-				{
-					foreach (System.Management.ManagementObject printer in searcher.Get())
-					{
-						if (string.Equals(Convert.ToString(printer["Name"]), App.VirtualPrinterName, StringComparison.OrdinalIgnoreCase))
-						{
-							printer.InvokeMethod("SetDefaultPrinter", null);
-						}
-					}
-				}
+				return;
 			}
-			catch (Exception ex)
-			{
-				cGlobalSettings.cLogger_0.method_16("MainWindow:: AssignDefaultToSystemPrinter: ", ex, true);
-			}
+			App.string_0 = App.VirtualPrinterName;
+			App.VirtualPrinterName = string.Empty;
+			this.VirtualPrinterProcess();
 		}
 
 		/// <summary>Second instance, action 6: the file it passed is opened.</summary>
@@ -1320,10 +1308,13 @@ namespace AdvancedPDFEditor
 			Mouse.OverrideCursor = busy ? Cursors.Wait : null;
 		}
 
-		/// <summary>The trial watermark on the current document (the copy is not unlocked).</summary>
+		/// <summary>The trial watermark on the current document (the copy is not unlocked); the view then shows the
+		/// document with it, as the state its undo goes back to.</summary>
 		public void LoadWaterMarkConst()
 		{
-			PDFActionManager.smethod_1().method_63(cGlobalSettings.smethod_126().method_0());
+			AdvancedPDFEditor.Views.ucSingleThumbNailView view = cGlobalSettings.smethod_126();
+			PDFActionManager.smethod_1().method_63(view.method_0());
+			view.singleThumbDocViewer.Load(cGlobalSettings.dictionary_0[view.method_0()]);
 		}
 
 		/// <summary>The single text held in cGlobalSettings.object_1 stamped at the top left of each page of the current document.</summary>

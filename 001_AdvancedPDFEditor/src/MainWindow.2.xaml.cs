@@ -73,6 +73,11 @@ namespace AdvancedPDFEditor
                 {
                     cGlobalSettings.cLogger_0.method_16("Unable to process pdf via virtual printer ::", exVP, true);
                 }
+                if (File.Exists(App.InputPDFPath))
+                {
+                    OpenLateState(App.InputPDFPath);
+                    DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
+                }
 
                 ActivityMonitor();
                 Process_SpaceOptimiser();
@@ -293,6 +298,7 @@ namespace AdvancedPDFEditor
             {
                 cGlobalSettings.clsFeatureControl_0.method_10();
                 App.DoFeatureControl();
+                GetFreeRestrictFeature();
             }
 
             Server_UpgradeLicense_Notification(cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.IsActivatedEval());

@@ -16,7 +16,8 @@ namespace AdvancedPDFEditor
 
         public static int iqmtckVuJx = 3;
 
-        // Features the free version locks (set from TrialRestrictionFlags at start).
+        // Features the free version locks: MainWindow.GetFreeRestrictFeature sets them from the "trf" setting
+        // (TrialRestrictionFlags) each time Check_KeyStatus reads the licence state, first when the window has loaded.
         public static bool bEditContentDisable;
 
         public static bool bOCRDisable;

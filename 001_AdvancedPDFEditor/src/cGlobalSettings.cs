@@ -200,11 +200,11 @@ namespace AdvancedPDFEditor
 
         public static bool bool_4;
 
-        public static string string_2;
+        public static string string_2 = "Thumbnails";
 
         public static string string_3;
 
-        public static string Sign;
+        public static string Sign = "Signatures";
 
         public static string string_4;
 
@@ -212,11 +212,11 @@ namespace AdvancedPDFEditor
 
         public static string string_5;
 
-        public static string string_6;
+        public static string string_6 = "Certificates";
 
         public static string string_7;
 
-        public static string string_8;
+        public static string string_8 = "Certificates.json";
 
         public static int int_2;
 
@@ -264,9 +264,9 @@ namespace AdvancedPDFEditor
 
         public static List<string> list_0;
 
-        public static List<string> list_1;
+        public static List<string> list_1 = new List<string>();
 
-        public static List<int> list_2;
+        public static List<int> list_2 = new List<int>();
 
         public static object object_1;
 
@@ -344,9 +344,10 @@ namespace AdvancedPDFEditor
         public static UtilPDFEditorGlobal utilPDFEditorGlobal = new UtilPDFEditorGlobal();
         public static string[] hexColor = new string[] { "#2F2F2F" }; // text colour of side-pane entries (ucMain.method_41: bookmarks), the views' usual text colour
 
-        public static string string_15;
+        // The user files and logs lie in the program's data folder (smethod_35), read when used.
+        public static string string_15 => System.IO.Path.Combine(smethod_35(), "RecentFiles.xml");
 
-        public static string string_16;
+        public static string string_16 => System.IO.Path.Combine(smethod_35(), "RecentFolders.xml");
 
         public static string string_17;
 
@@ -356,11 +357,11 @@ namespace AdvancedPDFEditor
 
         public static string string_20;
 
-        public static string string_21;
+        public static string string_21 => System.IO.Path.Combine(smethod_35(), "PrintPreferences.xml");
 
         public static Dictionary<string, string> allResourceStrings = new Dictionary<string, string>();
 
-        public static string string_22;
+        public static string string_22 => System.IO.Path.Combine(smethod_35(), "Logs");
 
         public static string string_23;
 
@@ -374,7 +375,7 @@ namespace AdvancedPDFEditor
 
         public static cScanSettings cScanSettings_0 = new cScanSettings();
 
-        public static string string_26;
+        public static string string_26 => string_22;
 
         public static string string_27;
 
@@ -411,7 +412,7 @@ namespace AdvancedPDFEditor
 
         public static int int_16;
 
-        public static cRegistrySettings cRegistrySettings_0;
+        public static cRegistrySettings cRegistrySettings_0 = new cRegistrySettings();
 
         public static int int_17;
 
@@ -425,9 +426,9 @@ namespace AdvancedPDFEditor
 
 
 
-        public static string string_31;
+        public static string string_31 = "yyyy-MM-dd HH:mm:ss";
 
-        public static string string_32;
+        public static string string_32 = "dd/MM/yyyy";
 
         public static bool bool_27;
 

@@ -7,7 +7,9 @@
 // (clicks, selections, drawn annotations, form fields) are declared for the editor's handlers but never raised.
 // CurrentPageIndex is one-based and GoToPageAtIndex zero-based, as the editor's callers use them.
 // Undo / Redo: the view keeps the document's bytes after each load and each change it makes itself (the editor
-// reloads the view after its own edits), and loads an earlier or later state again.
+// unloads and reloads the view after its own edits), and loads an earlier or later state again. A load while the view
+// still holds a document shows it again in place of its newest state: what the editor draws right after the first
+// load (the trial watermark) belongs to the first state.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -100,10 +102,11 @@ namespace Syncfusion.Windows.PdfViewer
 
         public void Load(PdfLoadedDocument loadedDocument)
         {
+            bool again = document != null;
             document = loadedDocument;
             currentPage = PageCount > 0 ? 1 : 0;
             Refresh();
-            Record();
+            Record(again);
             DocumentLoaded?.Invoke(this, EventArgs.Empty);
             CurrentPageChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -205,12 +208,14 @@ namespace Syncfusion.Windows.PdfViewer
             finally { restoring = false; }
         }
 
-        /// <summary>Keeps the document's current bytes as the newest state; later (undone) states are dropped.</summary>
-        void Record()
+        /// <summary>Keeps the document's current bytes as the newest state (with replace, in place of the state shown);
+        /// later (undone) states are dropped.</summary>
+        void Record(bool replace = false)
         {
             if (restoring || document == null) return;
             var ms = new MemoryStream();
             try { document.Save(ms); } catch (Exception) { return; }
+            if (replace && historyIndex >= 0) historyIndex--;
             history.RemoveRange(historyIndex + 1, history.Count - historyIndex - 1);
             history.Add(ms.ToArray());
             historyIndex = history.Count - 1;

@@ -2,14 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using AdvancedPDFEditor;
-using MyLogger;
 using Xunit;
 
-// Through the first commit's code: an error caught in program code reaches the log file (issue 11);
+// Through the first commit's code: an error caught in program code reaches the log that the set-up made (issue 11);
 // a language INI file is read into cGlobalSettings.allResourceStrings and keys are looked up, a missing key
 // giving "N/A" (issue 12); the chosen UI language is saved and read back (cScanSettings).
 public class TextAndLoggingTests
 {
+    public TextAndLoggingTests()
+    {
+        EditorTestSetup.Ready();
+    }
+
     private static string NewFolder()
     {
         string folder = Path.Combine(Path.GetTempPath(), "ownA_" + Guid.NewGuid().ToString("N"));
@@ -20,14 +24,13 @@ public class TextAndLoggingTests
     [Fact]
     public void ErrorCaughtInProgramCodeIsLogged()
     {
-        string folder = NewFolder();
-        cGlobalSettings.cLogger_0 = new cLogger(folder, "TelveVio.txt", "TelveVio");
-
         // A query WMI cannot run: ExecuteWmiQuery catches the failure and logs it through cGlobalSettings.cLogger_0.
+        string logFile = cGlobalSettings.cLogger_0.LogFilePath;
+        int before = File.Exists(logFile) ? File.ReadAllText(logFile).Length : 0;
         List<string> result = WMIFunctions.ExecuteWmiQuery("SELECT Name FROM NoSuchClass_ownA", new List<string> { "Name" });
 
         Assert.Empty(result);
-        string log = File.ReadAllText(Path.Combine(folder, "TelveVio.txt"));
+        string log = File.ReadAllText(logFile).Substring(before);
         Assert.Contains("\tERROR\tExecuteWmiQuery", log);
     }
 

@@ -5,7 +5,6 @@ using System.Reflection.Emit;
 using System.IO;
 using System.Runtime.CompilerServices;
 using AdvancedPDFEditor;
-using MyLogger;
 
 // Test harness only, under Mono (no WPF there). Mono cannot load a class one of whose fields has a type from
 // PresentationCore/PresentationFramework: every method that touches such a class then fails at JIT, even where it
@@ -96,19 +95,50 @@ internal static class WpfFieldTypes
 
 internal static class EditorTestSetup
 {
-    /// <summary>Placeholders in place, then the program's log (cGlobalSettings.smethod_28 makes it at start-up),
-    /// kept if another test made it.</summary>
+    /// <summary>Placeholders in place, then, once, the program's own set-up that App.OnStartup runs (App.LoadSettings:
+    /// log, working folders, user files, language, licence state). Its data folder is Application.UserAppDataPath cut at
+    /// its last backslash (cGlobalSettings.smethod_35); Mono builds that path on XDG_CONFIG_HOME, which gets a backslash
+    /// for the set-up, so that the cut falls inside a folder of this test run.</summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void Ready()
     {
         WpfFieldTypes.Install();
-        Log();
+        EntryAssembly();
+        SetUp();
+    }
+
+    // The set-up names its log after the entry assembly, which is the program when TelveVio.exe runs; in the runner's
+    // test domain there is none. Mono makes an assembly the domain's entry assembly when it starts its Main: here
+    // App.Main stops before its first line (it names Application.Run, which the WPF placeholder lacks).
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static void EntryAssembly()
+    {
+        if (Assembly.GetEntryAssembly() != null)
+            return;
+        try
+        {
+            typeof(AppDomain).GetMethod("ExecuteAssemblyInternal", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(AppDomain.CurrentDomain, new object[] { typeof(cGlobalSettings).Assembly, new string[0] });
+        }
+        catch (TargetInvocationException)
+        {
+        }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private static void Log()
+    private static void SetUp()
     {
-        if (cGlobalSettings.cLogger_0 == null)
-            cGlobalSettings.cLogger_0 = new cLogger(Path.Combine(Path.GetTempPath(), "tests-logs"), "TelveVio.txt", "TelveVio");
+        if (cGlobalSettings.cLogger_0 != null)
+            return;
+        string xdgConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "tests-appdata-" + Guid.NewGuid().ToString("N")) + "/config\\appdata");
+        try
+        {
+            TelveVio.App.LoadSettings();
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", xdgConfig);
+        }
     }
 }
