@@ -2,13 +2,16 @@
 // keep the interop's names and shapes for the members the add-in calls; ApplicationClass is a stand-in Excel that
 // holds real workbook files (no window, no calculation). ExportAsFixedFormat writes a real PDF of the cells' text
 // through StandIn.Documents (OpenXml to read, PDFsharp to write); like Excel, a workbook export skips hidden sheets.
-// With no user to select cells, the stand-in's selection is the active sheet's used range.
+// With no user to select cells, the stand-in's selection is the active sheet's used range. A workbook's protection is
+// read from the file when it opens: an encrypted package (password to open), and fileSharing's password to modify
+// (with no user to give it, the workbook opens read-only).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using DocumentFormat.OpenXml.Packaging;
 using StandIn.Documents;
 
 namespace Microsoft.Office.Interop.Excel
@@ -48,7 +51,6 @@ namespace Microsoft.Office.Interop.Excel
         bool ReadOnly { get; }
         bool Saved { get; set; }
         Sheets Worksheets { get; }
-        object ActiveSheet { get; }
         void Save();
         void SaveAs(object Filename);
         void ExportAsFixedFormat(XlFixedFormatType Type, object Filename);
@@ -96,14 +98,14 @@ namespace Microsoft.Office.Interop.Excel
             string path = Path.GetFullPath(Filename);
             if (!File.Exists(path))
                 throw new COMException("Sorry, we couldn't find " + path + ".");
-            var wb = new WorkbookClass(path) { ReadOnly = new FileInfo(path).IsReadOnly };
+            var wb = new WorkbookClass(path);
             workbooks.Add(wb);
             return wb;
         }
 
         /// <summary>Null with no workbook open, as in Excel.</summary>
         public Workbook ActiveWorkbook => workbooks.LastOrDefault();
-        public object ActiveSheet => ActiveWorkbook?.ActiveSheet;
+        public object ActiveSheet => workbooks.LastOrDefault()?.ActiveSheet;
         public object Selection => ActiveSheet == null ? null : new RangeClass((WorksheetClass)ActiveSheet);
 
         public Window ActiveWindow => workbooks.Count == 0 ? null : this;
@@ -118,20 +120,29 @@ namespace Microsoft.Office.Interop.Excel
         class ProtectedViewWindowClass : ProtectedViewWindow { }
     }
 
-    /// <summary>A workbook file open in the stand-in Excel; its sheets are read from the file when it opens.</summary>
+    /// <summary>A workbook file open in the stand-in Excel; its sheets and protection are read from the file when it opens.</summary>
     public class WorkbookClass : Workbook, Sheets
     {
-        readonly List<WorksheetClass> sheets;
+        readonly List<WorksheetClass> sheets = new List<WorksheetClass>();
 
         public WorkbookClass(string path)
         {
             FullName = path;
+            ReadOnly = new FileInfo(path).IsReadOnly;
+            HasPassword = DocumentText.IsEncryptedPackage(path);
+            if (HasPassword)
+                return;
             sheets = DocumentText.ReadXlsxSheets(path).Select(s => new WorksheetClass(s.Key, s.Value)).ToList();
+            using (var doc = SpreadsheetDocument.Open(path, false))
+            {
+                var sharing = doc.WorkbookPart.Workbook.FileSharing;
+                ReadOnly |= sharing?.ReservationPassword != null || sharing?.HashValue != null;
+            }
         }
 
         public string FullName { get; private set; }
-        public bool HasPassword { get; set; }
-        public bool ReadOnly { get; set; }
+        public bool HasPassword { get; }
+        public bool ReadOnly { get; private set; }
         public bool Saved { get; set; } = true;
 
         public Sheets Worksheets => this;

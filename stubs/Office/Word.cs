@@ -1,18 +1,26 @@
 // Stand-in for Microsoft.Office.Interop.Word (not served) and for Word itself, the host program: the interfaces
 // keep the interop's names and shapes for the members the add-in calls; ApplicationClass is a stand-in Word that
 // holds real document files (no window, no layout engine). ExportAsFixedFormat writes a real PDF of the
-// document's text through StandIn.Documents (OpenXml to read, PDFsharp to write).
+// document's text through StandIn.Documents (OpenXml to read, PDFsharp to write). A document's protection is read
+// from the file when it opens: an encrypted package (password to open), and the settings part's documentProtection
+// (editing restrictions) and writeProtection (read-only recommended; with no user to give its password to modify,
+// the document opens read-only).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
+using DocumentFormat.OpenXml.Packaging;
 using StandIn.Documents;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Microsoft.Office.Interop.Word
 {
     public enum WdProtectionType
     {
         wdNoProtection = -1,
+        wdAllowOnlyRevisions = 0,
+        wdAllowOnlyComments = 1,
+        wdAllowOnlyFormFields = 2,
         wdAllowOnlyReading = 3
     }
 
@@ -77,7 +85,7 @@ namespace Microsoft.Office.Interop.Word
             string path = Path.GetFullPath(Convert.ToString(FileName));
             if (!File.Exists(path))
                 throw new COMException("Sorry, we couldn't find your file. (" + path + ")");
-            var doc = new DocumentClass(this, path) { ReadOnly = new FileInfo(path).IsReadOnly };
+            var doc = new DocumentClass(this, path);
             documents.Add(doc);
             return doc;
         }
@@ -107,23 +115,45 @@ namespace Microsoft.Office.Interop.Word
         class ProtectedViewWindowClass : ProtectedViewWindow { }
     }
 
-    /// <summary>A document file open in the stand-in Word; its flags are what Word would report for it.</summary>
+    /// <summary>A document file open in the stand-in Word; its protection is read from the file when it opens.</summary>
     public class DocumentClass : Document
     {
+        static readonly Dictionary<string, WdProtectionType> Restrictions = new Dictionary<string, WdProtectionType>
+        {
+            { "trackedChanges", WdProtectionType.wdAllowOnlyRevisions },
+            { "comments", WdProtectionType.wdAllowOnlyComments },
+            { "forms", WdProtectionType.wdAllowOnlyFormFields },
+            { "readOnly", WdProtectionType.wdAllowOnlyReading }
+        };
+
         readonly ApplicationClass app;
 
         public DocumentClass(ApplicationClass app, string path)
         {
             this.app = app;
             FullName = path;
+            ReadOnly = new FileInfo(path).IsReadOnly;
+            HasPassword = DocumentText.IsEncryptedPackage(path);
+            if (HasPassword)
+                return;
+            using (var doc = WordprocessingDocument.Open(path, false))
+            {
+                var settings = doc.MainDocumentPart.DocumentSettingsPart?.Settings;
+                var edit = settings?.GetFirstChild<W.DocumentProtection>();
+                if (edit?.Enforcement?.Value == true && edit.Edit != null && Restrictions.TryGetValue(edit.Edit.InnerText, out var type))
+                    ProtectionType = type;
+                var write = settings?.GetFirstChild<W.WriteProtection>();
+                ReadOnlyRecommended = write?.Recommended?.Value == true;
+                ReadOnly |= write?.HashValue != null || write?.Hash != null;
+            }
         }
 
         public Application Application => app;
         public string FullName { get; private set; }
-        public bool HasPassword { get; set; }
-        public WdProtectionType ProtectionType { get; set; } = WdProtectionType.wdNoProtection;
-        public bool ReadOnly { get; set; }
-        public bool ReadOnlyRecommended { get; set; }
+        public bool HasPassword { get; }
+        public WdProtectionType ProtectionType { get; } = WdProtectionType.wdNoProtection;
+        public bool ReadOnly { get; private set; }
+        public bool ReadOnlyRecommended { get; }
         public bool Saved { get; set; } = true;
 
         public void Save()

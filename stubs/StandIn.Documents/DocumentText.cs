@@ -70,6 +70,14 @@ namespace StandIn.Documents
             }
         }
 
+        /// <summary>True when the file is an OLE2 compound file, as Office stores a docx, xlsx or pptx encrypted with a password to open.</summary>
+        public static bool IsEncryptedPackage(string path)
+        {
+            var head = new byte[8];
+            using (var fs = File.OpenRead(path))
+                return fs.Read(head, 0, 8) == 8 && BitConverter.ToUInt64(head, 0) == 0xE11AB1A1E011CFD0;
+        }
+
         /// <summary>Text lines of an HTML (or XHTML) text: scripts and styles dropped, block ends as line breaks, tags removed.</summary>
         public static List<string> HtmlToLines(string html)
         {
@@ -190,24 +198,6 @@ namespace StandIn.Documents
                 else line = next;
             }
             yield return line;
-        }
-
-        /// <summary>Writes each image file as one PDF page of the image's size.</summary>
-        public static void WriteImagesPdf(string path, IEnumerable<string> imagePaths)
-        {
-            using (var doc = new PdfSharp.Pdf.PdfDocument())
-            {
-                foreach (string img in imagePaths)
-                    using (var image = XImage.FromFile(img))
-                    {
-                        var page = doc.AddPage();
-                        page.Width = XUnit.FromPoint(image.PointWidth);
-                        page.Height = XUnit.FromPoint(image.PointHeight);
-                        using (var g = XGraphics.FromPdfPage(page))
-                            g.DrawImage(image, 0, 0, image.PointWidth, image.PointHeight);
-                    }
-                doc.Save(path);
-            }
         }
 
         /// <summary>Adds an image (stream) as one page of the given size in points to the PDF at path; creates the file if absent.</summary>

@@ -1,8 +1,12 @@
 // What the add-in refuses before writing anything: protected, read-only or encrypted documents, no document.
+// The protection is in the files the tests make (an encrypted package is an OLE2 compound file; editing
+// restrictions are in the settings part), where the stand-in Office reads it as Office would.
 using System.IO;
+using DocumentFormat.OpenXml.Packaging;
 using Microsoft.Office.Interop.Word;
 using SPEOffice_Addin;
 using Xunit;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Tests.Addin
 {
@@ -25,10 +29,13 @@ namespace Tests.Addin
             {
                 string ext = situation.StartsWith("word") ? ".docx" : situation.StartsWith("excel") ? ".xlsx" : ".pptx";
                 string doc = host.PathOf("locked" + ext);
-                if (ext == ".docx") Samples.Docx(doc, "Secret");
+                if (situation.EndsWith("password") || situation.EndsWith("encrypted")) File.WriteAllBytes(doc, new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 });
+                else if (ext == ".docx") Samples.Docx(doc, "Secret");
                 else if (ext == ".xlsx") Samples.Xlsx(doc, ("Sheet1", "Secret"));
-                else if (situation.EndsWith("encrypted")) File.WriteAllBytes(doc, new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 });
                 else Samples.Pptx(doc, "Secret");
+                if (situation.EndsWith("restricted"))
+                    using (var word = WordprocessingDocument.Open(doc, true))
+                        word.MainDocumentPart.AddNewPart<DocumentSettingsPart>().Settings = new W.Settings(new W.DocumentProtection { Edit = W.DocumentProtectionValues.ReadOnly, Enforcement = true });
                 if (situation.EndsWith("read-only file"))
                     File.SetAttributes(doc, FileAttributes.ReadOnly);
 
@@ -36,17 +43,11 @@ namespace Tests.Addin
                 if (ext == ".docx")
                 {
                     var word = situation.EndsWith("no document") ? new ApplicationClass() : host.Word(doc);
-                    if (situation.EndsWith("password")) ((DocumentClass)word.ActiveDocument).HasPassword = true;
-                    if (situation.EndsWith("restricted")) ((DocumentClass)word.ActiveDocument).ProtectionType = WdProtectionType.wdAllowOnlyReading;
                     if (situation.EndsWith("protected view")) word.ProtectedViewCount = 1;
                     app = word;
                 }
                 else if (ext == ".xlsx")
-                {
-                    var excel = host.Excel(doc);
-                    if (situation.EndsWith("password")) ((Microsoft.Office.Interop.Excel.WorkbookClass)excel.ActiveWorkbook).HasPassword = true;
-                    app = excel;
-                }
+                    app = host.Excel(doc);
                 else
                     app = host.PowerPoint(doc);
                 Connect connect = AddinHost.Load(app);
