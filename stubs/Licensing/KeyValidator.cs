@@ -28,7 +28,7 @@ namespace AdvancedPDFEditor
             return 0;
         }
 
-        /// <summary>Trial days left, counted from the first use (recorded on the first call).</summary>
+        /// <summary>Trial days left, counted from the first use (recorded on the first call); never more than the trial's length.</summary>
         public static int smethod_33()
         {
             DateTime firstUse = DateTime.UtcNow;
@@ -46,7 +46,7 @@ namespace AdvancedPDFEditor
             catch (Exception)
             {
             }
-            return Math.Max(0, TrialDays - (int)(DateTime.UtcNow - firstUse).TotalDays);
+            return Math.Min(TrialDays, Math.Max(0, TrialDays - (int)(DateTime.UtcNow - firstUse).TotalDays));
         }
 
         /// <summary>Days the key has been installed: no valid key, 0.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using AdvancedPDFEditor;
 using Microsoft.Win32;
 using Xunit;
@@ -30,17 +31,33 @@ public class LicenceTests : IDisposable
         cGlobalSettings.smethod_61("FreeTrial", "True", RegistryValueKind.String);
     }
 
+    // The trial is counted from the first-use date the key validator keeps; one in the future gives no extra days.
     [Fact]
     public void A_stored_key_is_refused_and_the_trial_days_are_counted()
     {
+        string firstUse = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "KeyValidator", "firstuse.txt");
+        string saved = File.Exists(firstUse) ? File.ReadAllText(firstUse) : null;
+        Directory.CreateDirectory(Path.GetDirectoryName(firstUse));
         cGlobalSettings.smethod_61("key", "PB-ABCD-EFGH-IJKL-MNOP", RegistryValueKind.String);
+        try
+        {
+            File.WriteAllText(firstUse, DateTime.UtcNow.AddDays(-10).Ticks.ToString());
+            cGlobalSettings.smethod_172();
 
-        cGlobalSettings.smethod_172();
+            Assert.Equal("PB-ABCD-EFGH-IJKL-MNOP", cGlobalSettings.cRegDetails.Key);
+            Assert.False(cGlobalSettings.cRegDetails.smethod_1());
+            Assert.False(cGlobalSettings.cRegDetails.smethod_5());
+            Assert.Equal(20, cGlobalSettings.cRegDetails.smethod_3());
 
-        Assert.Equal("PB-ABCD-EFGH-IJKL-MNOP", cGlobalSettings.cRegDetails.Key);
-        Assert.False(cGlobalSettings.cRegDetails.smethod_1());
-        Assert.False(cGlobalSettings.cRegDetails.smethod_5());
-        Assert.InRange(cGlobalSettings.cRegDetails.smethod_3(), 0, 30);
+            File.WriteAllText(firstUse, DateTime.UtcNow.AddDays(40).Ticks.ToString());
+            cGlobalSettings.smethod_172();
+            Assert.Equal(30, cGlobalSettings.cRegDetails.smethod_3());
+        }
+        finally
+        {
+            if (saved == null) File.Delete(firstUse);
+            else File.WriteAllText(firstUse, saved);
+        }
     }
 
     [Fact]
