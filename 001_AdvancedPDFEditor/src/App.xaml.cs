@@ -48,8 +48,6 @@ namespace TelveVio
         public static bool bool_2;
         /// <summary>virtual printer: string_0 is the printer's ini.</summary>
         public static bool bool_3;
-        public static bool bool_4;
-        public static bool bool_5;
         /// <summary>first install: the update INI's [application] settings are stored.</summary>
         public static bool bool_6;
         /// <summary>silent scan: no after-install pages.</summary>
@@ -87,7 +85,6 @@ namespace TelveVio
         public static string string_3 = string.Empty;
         /// <summary>strLicenseKey: the licensekey mode's key.</summary>
         public static string string_4 = string.Empty;
-        public static string string_5 = string.Empty;
         /// <summary>strAgentKey.</summary>
         public static string string_6 = string.Empty;
         /// <summary>crash file.</summary>

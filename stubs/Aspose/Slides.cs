@@ -13,7 +13,6 @@ namespace Aspose.Slides
     public class License
     {
         public void SetLicense(Stream stream) { }
-        public void SetLicense(string path) { }
     }
 
     public class Presentation : IDisposable

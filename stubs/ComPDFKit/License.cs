@@ -1,5 +1,5 @@
 // Stand-in for ComPDFKit's licence verification (ComPDFKit.NativeMethod / ComPDFKit.ErrorCode), which is not
-// served: it accepts any key and licenses nothing (every key is refused).
+// served: every key is refused.
 namespace ComPDFKit.ErrorCode
 {
     public enum LicenseErrorCode { Success, Refused }

@@ -101,7 +101,6 @@ namespace Syncfusion.Pdf
             openPassword = pwd;
             for (int i = 0; i < pageList.Count && i < inner.PageCount; i++)
                 pageList[i].inner = inner.Pages[i];
-            security?.Reloaded();
             importCopy = null;
         }
 
@@ -232,34 +231,14 @@ namespace Syncfusion.Pdf
         public PdfPage this[int index] => (PdfPage)doc.pageList[index];
         /// <summary>A page with the settings of the last section added, or the document's.</summary>
         public PdfPage Add() => doc.AddPage((doc.Sections.Count > 0 ? doc.Sections[doc.Sections.Count - 1].PageSettings : doc.PageSettings).Clone());
-        public void Insert(int index, PdfPage page) { }
-        public int IndexOf(PdfPage page) => doc.pageList.IndexOf(page);
-        public void Remove(PdfPage page)
-        {
-            int i = IndexOf(page);
-            if (i < 0) return;
-            doc.Inner.Pages.RemoveAt(i);
-            doc.pageList.RemoveAt(i);
-            doc.Touch();
-        }
         public IEnumerator<PdfPage> GetEnumerator() => doc.pageList.Cast<PdfPage>().ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class PdfSection
     {
-        readonly PdfDocument doc;
-        internal PdfSection(PdfDocument doc) { this.doc = doc; PageSettings = doc.PageSettings.Clone(); Pages = new PdfSectionPageCollection(this); }
+        internal PdfSection(PdfDocument doc) { PageSettings = doc.PageSettings.Clone(); }
         public PdfPageSettings PageSettings { get; set; }
-        public PdfSectionPageCollection Pages { get; }
-        internal PdfPage AddPage() => doc.AddPage(PageSettings.Clone());
-    }
-
-    public class PdfSectionPageCollection
-    {
-        readonly PdfSection section;
-        internal PdfSectionPageCollection(PdfSection s) { section = s; }
-        public PdfPage Add() => section.AddPage();
     }
 
     public class PdfSectionCollection : IEnumerable<PdfSection>
@@ -281,11 +260,7 @@ namespace Syncfusion.Pdf
 
     public class PdfPageSettings
     {
-        public PdfPageSettings() { }
-        public PdfPageSettings(SizeF size) { Size = size; }
         public SizeF Size { get; set; } = PdfPageSize.A4;
-        public float Width { get => Size.Width; set => Size = new SizeF(value, Size.Height); }
-        public float Height { get => Size.Height; set => Size = new SizeF(Size.Width, value); }
         public PdfMargins Margins { get; set; } = new PdfMargins();
         public PdfPageOrientation Orientation { get; set; }
         public PdfPageRotateAngle Rotate { get; set; }
@@ -365,22 +340,18 @@ namespace Syncfusion.Pdf
 
     public class PdfException : Exception
     {
-        public PdfException() { }
         public PdfException(string message) : base(message) { }
         public PdfException(string message, Exception inner) : base(message, inner) { }
     }
 
     public class PdfDocumentException : PdfException
     {
-        public PdfDocumentException() { }
         public PdfDocumentException(string message) : base(message) { }
         public PdfDocumentException(string message, Exception inner) : base(message, inner) { }
     }
 
     public class PdfInvalidPasswordException : PdfException
     {
-        public PdfInvalidPasswordException() { }
-        public PdfInvalidPasswordException(string message) : base(message) { }
         public PdfInvalidPasswordException(string message, Exception inner) : base(message, inner) { }
     }
 
@@ -421,8 +392,6 @@ namespace Syncfusion.Pdf
     /// <summary>Lays out each page of a document as half of a two-up booklet sheet (PDFsharp XPdfForm).</summary>
     public static class PdfBookletCreator
     {
-        public static PdfDocument CreateBooklet(PdfLoadedDocument loadedDocument, SizeF pageSize) => CreateBooklet(loadedDocument, pageSize, false);
-
         public static PdfDocument CreateBooklet(PdfLoadedDocument loadedDocument, SizeF pageSize, bool twoSide)
         {
             var result = new PdfDocument();

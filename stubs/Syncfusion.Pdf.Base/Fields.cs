@@ -36,8 +36,6 @@ namespace Syncfusion.Pdf.Parsing
         }
 
         public PdfLoadedFormFieldCollection Fields { get; }
-        public bool ReadOnly { get; set; }
-        public bool SetDefaultAppearance { get; set; }
 
         /// <summary>Draws each field's appearance into its page and removes the form.</summary>
         public void FlattenFields()
@@ -46,11 +44,6 @@ namespace Syncfusion.Pdf.Parsing
                 f.FlattenWidgets();
             doc.Inner.Internals.Catalog.Elements.Remove("/AcroForm");
             doc.dirty = true;
-        }
-
-        public void ExportData(string fileName, DataFormat format, string formName)
-        {
-            using (var fs = new FileStream(fileName, FileMode.Create)) ExportData(fs, format, formName);
         }
 
         /// <summary>Writes the field names and values as FDF, XFDF, JSON or XML.</summary>
@@ -100,9 +93,6 @@ namespace Syncfusion.Pdf.Parsing
             }
             doc.dirty = true;
         }
-
-        public void ImportDataFDF(Stream stream) => ImportDataFDF(stream, true);
-        public void ImportDataFDF(string fileName, bool continueImportOnError) { using (var fs = File.OpenRead(fileName)) ImportDataFDF(fs, continueImportOnError); }
 
         static string Esc(string s) => System.Security.SecurityElement.Escape(s ?? "");
         static string XmlName(string s) => Regex.Replace(string.IsNullOrEmpty(s) ? "Field" : s, "[^A-Za-z0-9_.-]", "_");
@@ -384,7 +374,6 @@ namespace Syncfusion.Pdf.Interactive
 
     public class PdfListFieldItem
     {
-        public PdfListFieldItem() { }
         public PdfListFieldItem(string text, string value) { Text = text; Value = value; }
         public string Text { get; set; }
         public string Value { get; set; }
@@ -396,7 +385,6 @@ namespace Syncfusion.Pdf.Interactive
         public int Count => list.Count;
         public PdfListFieldItem this[int i] => list[i];
         public int Add(PdfListFieldItem item) { list.Add(item); return list.Count - 1; }
-        public void Clear() => list.Clear();
         public IEnumerator<PdfListFieldItem> GetEnumerator() => list.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -442,7 +430,6 @@ namespace Syncfusion.Pdf.Interactive
 
     public class PdfRadioButtonListItem : PdfStyledField
     {
-        public PdfRadioButtonListItem() { }
         public PdfRadioButtonListItem(string value) { Value = value; }
         public string Value { get; set; }
     }

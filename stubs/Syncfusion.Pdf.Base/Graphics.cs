@@ -46,7 +46,6 @@ namespace Syncfusion.Pdf.Graphics
 
         public SizeF ClientSize => size;
         internal PdfPageBase Page => page;
-        public SizeF Size => size;
 
         void Do(Action<XGraphics> op)
         {
@@ -97,20 +96,14 @@ namespace Syncfusion.Pdf.Graphics
             Do(g => { if (states.Count > 0) g.Restore(states.Pop()); });
         }
 
-        public void Restore(object state) => Restore();
-
         public void TranslateTransform(float offsetX, float offsetY) => Do(g => g.TranslateTransform(offsetX, offsetY));
         public void RotateTransform(float angle) => Do(g => g.RotateTransform(angle));
 
         /// <summary>Applied to the colours of what is drawn afterwards (PDFsharp writes them with an alpha).</summary>
         public void SetTransparency(float value) { alpha = Math.Max(0f, Math.Min(1f, value)); }
-        public void SetTransparency(float alphaPen, float alphaBrush) => SetTransparency(alphaBrush);
 
         public void DrawString(string s, PdfFont font, PdfBrush brush, float x, float y) => DrawString(s, font, null, brush, x, y, null);
         public void DrawString(string s, PdfFont font, PdfBrush brush, PointF point) => DrawString(s, font, null, brush, point.X, point.Y, null);
-        public void DrawString(string s, PdfFont font, PdfBrush brush, PointF point, PdfStringFormat format) => DrawString(s, font, null, brush, point.X, point.Y, format);
-        public void DrawString(string s, PdfFont font, PdfBrush brush, float x, float y, PdfStringFormat format) => DrawString(s, font, null, brush, x, y, format);
-        public void DrawString(string s, PdfFont font, PdfPen pen, PdfBrush brush, PointF point, PdfStringFormat format) => DrawString(s, font, pen, brush, point.X, point.Y, format);
 
         public void DrawString(string s, PdfFont font, PdfPen pen, PdfBrush brush, float x, float y, PdfStringFormat format)
         {
@@ -120,7 +113,6 @@ namespace Syncfusion.Pdf.Graphics
         }
 
         public void DrawString(string s, PdfFont font, PdfBrush brush, RectangleF layoutRectangle) => DrawString(s, font, null, brush, layoutRectangle, null);
-        public void DrawString(string s, PdfFont font, PdfBrush brush, RectangleF layoutRectangle, PdfStringFormat format) => DrawString(s, font, null, brush, layoutRectangle, format);
 
         public void DrawString(string s, PdfFont font, PdfPen pen, PdfBrush brush, RectangleF rect, PdfStringFormat format)
         {
@@ -142,10 +134,8 @@ namespace Syncfusion.Pdf.Graphics
             });
         }
 
-        public void DrawRectangle(PdfPen pen, RectangleF rect) => DrawRectangle(pen, null, rect.X, rect.Y, rect.Width, rect.Height);
         public void DrawRectangle(PdfBrush brush, RectangleF rect) => DrawRectangle(null, brush, rect.X, rect.Y, rect.Width, rect.Height);
         public void DrawRectangle(PdfPen pen, PdfBrush brush, RectangleF rect) => DrawRectangle(pen, brush, rect.X, rect.Y, rect.Width, rect.Height);
-        public void DrawRectangle(PdfPen pen, float x, float y, float width, float height) => DrawRectangle(pen, null, x, y, width, height);
         public void DrawRectangle(PdfBrush brush, float x, float y, float width, float height) => DrawRectangle(null, brush, x, y, width, height);
 
         public void DrawRectangle(PdfPen pen, PdfBrush brush, float x, float y, float width, float height)
@@ -179,8 +169,6 @@ namespace Syncfusion.Pdf.Graphics
                 else if (xp != null) g.DrawRectangle(xp, x, y, width, height);
             });
         }
-
-        public void DrawLine(PdfPen pen, PointF point1, PointF point2) => DrawLine(pen, point1.X, point1.Y, point2.X, point2.Y);
 
         public void DrawLine(PdfPen pen, float x1, float y1, float x2, float y2)
         {
@@ -258,7 +246,6 @@ namespace Syncfusion.Pdf.Graphics
         public byte B { get; set; }
         public bool IsEmpty => !set;
         public static implicit operator PdfColor(Color color) => new PdfColor(color);
-        public static implicit operator Color(PdfColor color) => Color.FromArgb(color.A, color.R, color.G, color.B);
         internal XColor ToX(float alpha) => XColor.FromArgb((int)(A * alpha), R, G, B);
     }
 
@@ -279,10 +266,7 @@ namespace Syncfusion.Pdf.Graphics
     {
         public static PdfBrush Black => new PdfSolidBrush(Color.Black);
         public static PdfBrush White => new PdfSolidBrush(Color.White);
-        public static PdfBrush Red => new PdfSolidBrush(Color.Red);
-        public static PdfBrush Blue => new PdfSolidBrush(Color.Blue);
         public static PdfBrush Gray => new PdfSolidBrush(Color.Gray);
-        public static PdfBrush Transparent => new PdfSolidBrush(Color.Transparent);
     }
 
     /// <summary>A cell drawn once and repeated over the filled area (a loop, PDFsharp has no pattern brush).</summary>
@@ -290,7 +274,6 @@ namespace Syncfusion.Pdf.Graphics
     {
         public PdfTilingBrush(RectangleF rectangle) { Size = rectangle.Size; Graphics = new PdfGraphics(Size); }
         public PdfTilingBrush(Rectangle rectangle) : this((RectangleF)rectangle) { }
-        public PdfTilingBrush(SizeF size) : this(new RectangleF(PointF.Empty, size)) { }
         public PdfGraphics Graphics { get; }
         public SizeF Size { get; }
         internal override XBrush ToXBrush(float alpha) => new XSolidBrush(XColors.Transparent);
@@ -298,7 +281,6 @@ namespace Syncfusion.Pdf.Graphics
 
     public class PdfPen
     {
-        public PdfPen(PdfColor color) { Color = color; }
         public PdfPen(Color color) { Color = color; }
         public PdfColor Color { get; set; }
         public float Width { get; set; } = 1f;
@@ -309,8 +291,6 @@ namespace Syncfusion.Pdf.Graphics
     {
         public static PdfPen Black => new PdfPen(Color.Black);
         public static PdfPen White => new PdfPen(Color.White);
-        public static PdfPen Red => new PdfPen(Color.Red);
-        public static PdfPen Transparent => new PdfPen(Color.Transparent);
     }
 
     public enum PdfFontFamily { Helvetica, Courier, TimesRoman, Symbol, ZapfDingbats }
@@ -327,10 +307,8 @@ namespace Syncfusion.Pdf.Graphics
         internal string Family { get; }
         public float Size { get; }
         public PdfFontStyle Style { get; }
-        public string Name => Family;
         public bool Bold => (Style & PdfFontStyle.Bold) != 0;
         public bool Italic => (Style & PdfFontStyle.Italic) != 0;
-        public float Height => (float)XFont.GetHeight();
 
         internal XFont XFont
         {
@@ -353,15 +331,12 @@ namespace Syncfusion.Pdf.Graphics
             return new SizeF((float)s.Width, (float)s.Height);
         }
 
-        public SizeF MeasureString(string text, PdfStringFormat format) => MeasureString(text);
-        public SizeF MeasureString(string text, float width) => MeasureString(text);
     }
 
     public class PdfStandardFont : PdfFont
     {
         public PdfStandardFont(PdfFontFamily fontFamily, float size) : this(fontFamily, size, PdfFontStyle.Regular) { }
         public PdfStandardFont(PdfFontFamily fontFamily, float size, PdfFontStyle style) : base(fontFamily == PdfFontFamily.TimesRoman ? "Times New Roman" : fontFamily == PdfFontFamily.Courier ? "Courier New" : "Arial", size, style) { FontFamily = fontFamily; }
-        public PdfStandardFont(PdfStandardFont prototype, float size) : this(prototype.FontFamily, size, prototype.Style) { }
         public PdfFontFamily FontFamily { get; }
     }
 

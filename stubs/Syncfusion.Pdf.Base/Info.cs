@@ -20,9 +20,7 @@ namespace Syncfusion.Pdf
         public string Keywords { get => Info.Keywords; set => Info.Keywords = value ?? ""; }
         public string Creator { get => Info.Creator; set => Info.Creator = value ?? ""; }
         public string Producer { get => Info.Elements.GetString("/Producer"); set => Info.Elements.SetString("/Producer", value ?? ""); }
-        public DateTime CreationDate { get => Info.CreationDate; set => Info.CreationDate = value; }
         public DateTime ModificationDate { get => Info.ModificationDate; set => Info.ModificationDate = value; }
-        public string Language { get; set; }
 
         public XmpMetadata XmpMetadata => xmp ?? (xmp = new XmpMetadata());
 

@@ -129,8 +129,6 @@ namespace Syncfusion.Pdf
         internal PdfPageSettings settings;
         internal PdfPage(PdfDocumentBase owner, PS.PdfPage inner) : base(owner, inner) { }
 
-        public PdfSection Section => null;
-
         public SizeF GetClientSize()
         {
             var m = settings?.Margins ?? new PdfMargins { All = 0 };
@@ -215,8 +213,6 @@ namespace Syncfusion.Pdf
     {
         public int Index { get; internal set; }
         public string Name { get; internal set; }
-        public RectangleF Bounds { get; internal set; }
-        public Image Image { get; internal set; }
     }
 
     /// <summary>A page layer: an optional content group whose drawing is marked with /OC in the page's content.</summary>
@@ -235,8 +231,6 @@ namespace Syncfusion.Pdf
             get { return Group?.Elements.GetString("/Name"); }
             set { Group?.Elements.SetString("/Name", value ?? ""); }
         }
-
-        public bool Visible { get; set; } = true;
 
         public PdfGraphics Graphics
         {
@@ -284,8 +278,6 @@ namespace Syncfusion.Pdf
 
         public int Count => Current().Count;
         public PdfPageLayer this[int index] => Current()[index];
-
-        public PdfPageLayer Add() => Add("Layer" + (Count + 1));
 
         public PdfPageLayer Add(string name) => Add(name, true);
 

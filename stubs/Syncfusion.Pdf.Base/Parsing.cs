@@ -372,8 +372,6 @@ namespace Syncfusion.Pdf.Parsing
 
     public enum AnnotationDataFormat { Fdf, XFdf, Json }
 
-    public enum PdfLoadedSaveOptions { }
-
     public class SaveOptions { }
 
     /// <summary>Checks whether PDFsharp and PdfPig can read the file; a file neither can parse is reported corrupted.</summary>

@@ -94,8 +94,6 @@ namespace Syncfusion.Pdf.Security
             permissions = p;
         }
 
-        internal void Reloaded() { }
-
         /// <summary>Hands the settings to PDFsharp before a save (only when the caller changed them).</summary>
         internal void Apply()
         {
@@ -158,7 +156,8 @@ namespace Syncfusion.Pdf.Security
 
     public delegate void PdfSignatureEventHandler(object sender, PdfSignatureEventArgs ars);
 
-    /// <summary>Plain stand-in for signing: a signature field with the visible appearance, no cryptographic signature.</summary>
+    /// <summary>A signature field with its visible appearance, written when the document is saved (PDFsharp); its CMS
+    /// signature comes from the ComputeHash handlers, or else is made with SignedCms from the certificate.</summary>
     public class PdfSignature
     {
         readonly PdfAppearance appearance;
@@ -344,8 +343,6 @@ namespace Syncfusion.Pdf.Security
     public class LtvVerificationInfo
     {
         public bool IsLtvEnabled { get; internal set; }
-        public bool IsCrlEmbedded { get; internal set; }
-        public bool IsOcspEmbedded { get; internal set; }
     }
 
     public class PdfSignatureValidationException : PdfException
