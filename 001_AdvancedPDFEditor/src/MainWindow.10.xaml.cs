@@ -19,6 +19,73 @@ namespace AdvancedPDFEditor
 	public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
 	{
 		/// <summary>
+		/// Defines the <see cref="fk" />.
+		/// </summary>
+		private sealed class fk
+		{
+			public MainWindow mainWindow_0;
+			public IntPtr intptr_0;
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				this.intptr_0 = new System.Windows.Interop.WindowInteropHelper(this.mainWindow_0).Handle;
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fl" />.
+		/// </summary>
+		private sealed class fl
+		{
+			public MainWindow mainWindow_0;
+			public Window window_0;
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				this.mainWindow_0.frmTrailFeatureListNew_0 = new Views.frmTrailFeatureListNew();
+				this.mainWindow_0.frmTrailFeatureListNew_0.Owner = this.window_0;
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fm" />.
+		/// </summary>
+		private sealed class fm
+		{
+			public MainWindow mainWindow_0;
+			public Window window_0;
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0()
+			{
+				this.mainWindow_0.frmTrialFeatureWIthPro_0 = new Views.frmTrialFeatureWIthPro();
+				this.mainWindow_0.frmTrialFeatureWIthPro_0.Owner = this.window_0;
+			}
+		}
+
+		/// <summary>
+		/// Defines the <see cref="fn" />.
+		/// </summary>
+		private sealed class fn
+		{
+			public MainWindow mainWindow_0;
+			public string string_0;
+			public object[] object_0;
+			/// <summary>
+			/// The method_0.
+			/// </summary>
+			internal void method_0(object state)
+			{
+				this.mainWindow_0.FireEventTrackingPixelFormat(this.string_0, this.object_0);
+			}
+		}
+
+		/// <summary>
 		/// Defines the <see cref="fo" />.
 		/// </summary>
 		private sealed partial class fo

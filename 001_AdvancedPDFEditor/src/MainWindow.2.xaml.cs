@@ -255,7 +255,7 @@ namespace AdvancedPDFEditor
         {
             if (cGlobalSettings.cRegDetails.smethod_1() || cGlobalSettings.cRegDetails.IsActivatedEval())
             {
-                (MainWindow mainWindow_0, IntPtr intptr_0, Action method_0) keyCheck = default; keyCheck.method_0 = () => keyCheck.intptr_0 = new WindowInteropHelper(keyCheck.mainWindow_0).Handle;
+                MainWindow.fk keyCheck = new MainWindow.fk();
                 keyCheck.mainWindow_0 = this;
                 cArmadilloHelper oArmaHelper = new cArmadilloHelper();
                 keyCheck.intptr_0 = IntPtr.Zero;
@@ -388,7 +388,7 @@ namespace AdvancedPDFEditor
 
         public void Show_TrialFeatureList(Window owner)
         {
-            (MainWindow mainWindow_0, Window window_0, Action method_0) flObj = default; flObj.method_0 = () => { frmTrailFeatureListNew_0 = new frmTrailFeatureListNew(); frmTrailFeatureListNew_0.Owner = flObj.window_0; };
+            MainWindow.fl flObj = new MainWindow.fl();
             flObj.mainWindow_0 = this;
             flObj.window_0 = owner;
             try
@@ -407,7 +407,7 @@ namespace AdvancedPDFEditor
 
         public void Show_TrialFeatureWithPro(Window owner)
         {
-            (MainWindow mainWindow_0, Window window_0, Action method_0) flObj = default; flObj.method_0 = () => { frmTrialFeatureWIthPro_0 = new frmTrialFeatureWIthPro(); frmTrialFeatureWIthPro_0.Owner = flObj.window_0; };
+            MainWindow.fm flObj = new MainWindow.fm();
             flObj.mainWindow_0 = this;
             flObj.window_0 = owner;
             try
@@ -463,7 +463,7 @@ namespace AdvancedPDFEditor
         #region FireEventTrackingPixel
         public void FireEventTrackingPixelInThread(string eventCode, params object[] args)
         {
-            (MainWindow mainWindow_0, string string_0, object[] object_0, WaitCallback method_0) _fn = default; _fn.method_0 = state => _fn.mainWindow_0.FireEventTrackingPixelFormat(_fn.string_0, _fn.object_0);
+            MainWindow.fn _fn = new MainWindow.fn();
             _fn.mainWindow_0 = this;
             _fn.string_0 = eventCode;
             _fn.object_0 = args;

@@ -109,7 +109,7 @@ namespace AdvancedPDFEditor
             }
 
             // Derived from the licence state above (callers' other names point at smethod_1/5).
-            private static bool bool_offline;
+            private static bool bool_3;
 
             /// <summary>Trial (unregistered) copy.</summary>
             public static bool DemoVersion()
@@ -132,12 +132,12 @@ namespace AdvancedPDFEditor
             /// <summary>Activated offline only (not yet confirmed by the activation server).</summary>
             public static bool IsActivatedEval()
             {
-                return bool_offline;
+                return bool_3;
             }
 
             public static void SetOfflineActivation(bool value)
             {
-                bool_offline = value;
+                bool_3 = value;
             }
         }
 
