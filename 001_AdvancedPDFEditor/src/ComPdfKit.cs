@@ -68,6 +68,7 @@ namespace AdvancedPDFEditor
                 if (view.textEditPanel != null && !view.AnnotCtrlGrid.Children.Contains(view.textEditPanel))
                     view.AnnotCtrlGrid.Children.Add(view.textEditPanel);
                 view.AnnotCtrlBd.Visibility = Visibility.Visible;
+                view.grdDocView.ColumnDefinitions[3].Width = GridLength.Auto;
             }
             catch (Exception ex)
             {

@@ -40,6 +40,21 @@ internal static class WpfFieldTypes
         new[] { "PresentationFramework", "System.Windows.Controls.UserControl", "class" },
         new[] { "PresentationFramework", "System.Windows.Markup.IStyleConnector", "interface" },
         new[] { "PresentationFramework", "System.Windows.StartupEventArgs", "class" },
+        new[] { "PresentationCore", "System.Windows.Media.ImageSource", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.Control", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.ContentControl", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.Grid", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.ColumnDefinition", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.TextBlock", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.Button", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.Image", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.Border", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.ScrollViewer", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.ListView", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.TreeView", "class" },
+        new[] { "PresentationFramework", "System.Windows.Controls.GridSplitter", "class" },
+        new[] { "PresentationFramework", "System.Windows.ResourceDictionaryLocation", "enum" },
+        new[] { "PresentationFramework", "System.Windows.ThemeInfoAttribute", "attribute" },
         new[] { "PresentationFramework", "System.Windows.ExitEventArgs", "class" },
     };
 
@@ -69,6 +84,7 @@ internal static class WpfFieldTypes
                 return done;
             AssemblyBuilder assembly = null;
             ModuleBuilder module = null;
+            Dictionary<string, Type> made = new Dictionary<string, Type>();
             foreach (string[] t in Types)
             {
                 if (t[0] != name)
@@ -80,9 +96,27 @@ internal static class WpfFieldTypes
                     module = assembly.DefineDynamicModule(name);
                 }
                 if (t[2] == "enum")
-                    module.DefineEnum(t[1], TypeAttributes.Public, typeof(int)).CreateType();
+                    made[t[1]] = module.DefineEnum(t[1], TypeAttributes.Public, typeof(int)).CreateType();
+                else if (t[2] == "attribute")
+                {
+                    // ThemeInfo(ResourceDictionaryLocation, ResourceDictionaryLocation), which TelveVio.exe carries:
+                    // reading the assembly's attributes resolves it.
+                    TypeBuilder attribute = module.DefineType(t[1], TypeAttributes.Public | TypeAttributes.Class, typeof(Attribute));
+                    Type location = made["System.Windows.ResourceDictionaryLocation"];
+                    ILGenerator il = attribute.DefineConstructor(MethodAttributes.Public, CallingConventions.Standard, new[] { location, location }).GetILGenerator();
+                    il.Emit(OpCodes.Ldarg_0);
+                    il.Emit(OpCodes.Call, typeof(Attribute).GetConstructor(BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null));
+                    il.Emit(OpCodes.Ret);
+                    attribute.CreateType();
+                }
                 else if (t[2] == "interface")
-                    module.DefineType(t[1], TypeAttributes.Public | TypeAttributes.Interface | TypeAttributes.Abstract).CreateType();
+                {
+                    // The XAML connector: void Connect(int, object), which the views implement.
+                    TypeBuilder connector = module.DefineType(t[1], TypeAttributes.Public | TypeAttributes.Interface | TypeAttributes.Abstract);
+                    connector.DefineMethod("Connect", MethodAttributes.Public | MethodAttributes.Abstract | MethodAttributes.Virtual | MethodAttributes.NewSlot | MethodAttributes.HideBySig,
+                        typeof(void), new[] { typeof(int), typeof(object) });
+                    connector.CreateType();
+                }
                 else if (t[2] == "struct")
                     module.DefineType(t[1], TypeAttributes.Public | TypeAttributes.Sealed | TypeAttributes.SequentialLayout, typeof(ValueType)).CreateType();
                 else

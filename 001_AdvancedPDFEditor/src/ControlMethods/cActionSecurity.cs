@@ -337,8 +337,8 @@ namespace AdvancedPDFEditor.ControlMethods
                         if (((MainWindow)App.object_0).ApplicationShouldTrialExpire()) return;
 
                         // Calling the expander click flips the panel, so each branch checks
-                        // PropertyExpanded first. Search-and-redact closes the property panel and
-                        // every other action opens it.
+                        // PropertyExpanded first. Search-and-redact opens the property panel, where
+                        // its pane is, and every other action closes it.
                         if (((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).PropertyExpanded)
                             ((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander_Click(((AdvancedPDFEditor.UserControls.ucMain)(((MainWindow)App.object_0).oMain)).btnPropertyExpander, null);
                     }

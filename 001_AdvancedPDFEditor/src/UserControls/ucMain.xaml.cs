@@ -8,6 +8,277 @@ namespace AdvancedPDFEditor.UserControls
 {
     public partial class ucMain : UserControl
     {
+        public ucMain()
+        {
+            InitializeComponent();
+            PlaceLayout();
+        }
+
+        /// <summary>
+        /// Places the elements ucMain.7 creates beneath grdMain, in the places their handlers and callers use: the toolbar
+        /// (grdMiddle: cursor buttons, the ribbon of the chosen tab in stkChildrens, find, and the page and zoom bar
+        /// stkPageViewer) over the working area. With a document open that is grdBottom: the side-pane buttons, the open
+        /// documents (grdTab), the property expander and export buttons, and in column 3 (btnPropertyExpander_Click sizes
+        /// it) the property panel svPropertyMenu with the annotation properties (stkMain), the text properties (stkEdit) and
+        /// search and redact (stkSearchRedact); with none, the drop zone grdDropImage. The code that shows a part sets its
+        /// current colours and values.
+        /// </summary>
+        private void PlaceLayout()
+        {
+            grdMain.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            grdMain.RowDefinitions.Add(new RowDefinition());
+            Place(grdMain, grdMiddle, 0, 0);
+            Place(grdMain, grdBottom, 1, 0);
+            Place(grdMain, grdDropImage, 1, 0);
+
+            // Toolbar
+            foreach (GridLength width in new[] { GridLength.Auto, GridLength.Auto, new GridLength(1, GridUnitType.Star), GridLength.Auto, GridLength.Auto })
+                grdMiddle.ColumnDefinitions.Add(new ColumnDefinition { Width = width });
+            btnCursorArrow.Content = "\u2196";
+            btnCursorHand.Content = "\u270B";
+            brdSeperator.Width = 1;
+            brdSeperator.Margin = new Thickness(4, 2, 4, 2);
+            brdSeperator.Background = Brushes.LightGray;
+            stkChildrens.Orientation = Orientation.Horizontal;
+            txtSearch.Width = 150;
+            btnPreviousSearch.Content = "\u25B2";
+            btnNextSearch.Content = "\u25BC";
+            btnPreviousPage.Content = "\u25C0";
+            txtCurrentPage.Width = 40;
+            btnNextPage.Content = "\u25B6";
+            btnMinus.Content = "\u2212";
+            txtCurrentZoomPercent.Width = 50;
+            btnPlus.Content = "+";
+            stkPageViewer.Visibility = Visibility.Hidden;
+            Place(grdMiddle, Fill(Row(), btnCursorArrow, btnCursorHand), 0, 0);
+            Place(grdMiddle, brdSeperator, 0, 1);
+            Place(grdMiddle, stkChildrens, 0, 2);
+            Place(grdMiddle, Fill(Row(), txtSearch, btnPreviousSearch, btnNextSearch), 0, 3);
+            Place(grdMiddle, Fill(stkPageViewer, btnPreviousPage, txtCurrentPage, new TextBlock { Text = " / ", VerticalAlignment = VerticalAlignment.Center }, txtTotalPages, btnNextPage, btnMinus, txtCurrentZoomPercent, btnPlus), 0, 4);
+            stkPageViewer.Orientation = Orientation.Horizontal;
+            txtTotalPages.VerticalAlignment = VerticalAlignment.Center;
+
+            // Working area: side-pane buttons | documents | expander and exports | property panel
+            foreach (GridLength width in new[] { GridLength.Auto, new GridLength(1, GridUnitType.Star), GridLength.Auto, new GridLength(0) })
+                grdBottom.ColumnDefinitions.Add(new ColumnDefinition { Width = width });
+            bool_1 = true;
+            grdBottom.Visibility = Visibility.Collapsed;
+            btnThumbnail.Content = "Pages";
+            btnBookmark.Content = "Bookmarks";
+            btnComment.Content = "Comments";
+            btnDigiSign.Content = "Signatures";
+            btnSettings.Content = "Settings";
+            btnAboutUs.Content = "About";
+            Grid side = new Grid();
+            side.Children.Add(Fill(new StackPanel(), btnThumbnail, btnBookmark, btnComment, btnDigiSign));
+            side.Children.Add(Fill(new StackPanel { VerticalAlignment = VerticalAlignment.Bottom }, btnSettings, btnAboutUs));
+            Place(grdBottom, side, 0, 0);
+            Place(grdBottom, grdTab, 0, 1);
+
+            // btnPropertyExpander_Click shows its arrow in the template's imgPropExapand.
+            FrameworkElementFactory expanderImage = new FrameworkElementFactory(typeof(Image), "imgPropExapand");
+            expanderImage.SetValue(WidthProperty, 16.0);
+            expanderImage.SetValue(HeightProperty, 16.0);
+            FrameworkElementFactory expander = new FrameworkElementFactory(typeof(StackPanel));
+            expander.SetValue(Panel.BackgroundProperty, Brushes.Transparent);
+            expander.AppendChild(expanderImage);
+            expander.AppendChild(new FrameworkElementFactory(typeof(ContentPresenter)));
+            btnPropertyExpander.Template = new ControlTemplate(typeof(Button)) { VisualTree = expander };
+            btnPropertyExpander.Content = "\u21C6";
+            StackPanel exports = Fill(new StackPanel(), btnPropertyExpander);
+            string[] exportNames = { "Word", "Excel", "PowerPoint", "Image" };
+            Button[] exportButtons = { btnWord, btnExcel, btnPPT, btnImage };
+            Button[] hoverButtons = { btnHoverWord, btnHoverExcel, btnHoverPPT, btnHoverImage };
+            for (int i = 0; i < exportButtons.Length; i++)
+            {
+                exportButtons[i].Content = hoverButtons[i].Content = exportNames[i];
+                hoverButtons[i].Visibility = Visibility.Collapsed;
+                exports.Children.Add(Fill(new Grid(), exportButtons[i], hoverButtons[i]));
+            }
+            Place(grdBottom, exports, 0, 2);
+
+            svPropertyMenu.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
+            svPropertyMenu.Content = Fill(new StackPanel { Margin = new Thickness(6) }, stkMain, stkEdit, stkSearchRedact);
+            Place(grdBottom, svPropertyMenu, 0, 3);
+            stkMain.Visibility = stkEdit.Visibility = stkSearchRedact.Visibility = Visibility.Collapsed;
+            foreach (Syncfusion.Windows.Tools.Controls.ColorPickerPalette palette in new[] { SynCpHighlight, SynCpUnderline, SynCpStrike, SynCpSquiggly, cpPenTextBackColor, cpShapes, cpNotesBackColor, cpFreeText, cpSearchRedactBackColor })
+                palette.Visibility = Visibility.Collapsed;
+
+            // Annotation properties: one group a tool.
+            lblHighlight.Text = "Highlight";
+            txtSampleHglt.Text = "Sample";
+            lblColor.Text = lblUnderColor.Text = lblStrikeColor.Text = lblSquColor.Text = lblFreehandColor.Text = lblShapesColor.Text = lblNotesColor.Text = lblAddTextColor.Text = lblSearchRedactColor.Text = "Color";
+            lblFillColor.Text = lblUnderFillColor.Text = lblStrikeFillColor.Text = lblsquFillCOlor.Text = lblFreehandFillColor.Text = lblNotesFillColor.Text = lblSearchRedactFillColor.Text = "Pick a color";
+            brdSampleHighlight.Child = txtSampleHglt;
+            Fill(stkHighlight, lblHighlight, brdSampleHighlight, Row(lblColor, Indicator(bdHighlightColor)), lblFillColor, Swatches(Row(), bdHighYellow, bdHighGreen, bdHighBlue, bdHighPink, bdHighMore), SynCpHighlight);
+
+            lblUnderline.Text = "Underline";
+            txtSampleUnline.Text = "Sample";
+            brdSampleUnline.BorderThickness = new Thickness(0, 0, 0, 2);
+            Fill(stkSampleUnline, txtSampleUnline, brdSampleUnline);
+            stkSampleUnline.HorizontalAlignment = HorizontalAlignment.Left;
+            Fill(stkUnderline, lblUnderline, stkSampleUnline, Row(lblUnderColor, Indicator(bdUnderlineColor)), lblUnderFillColor, Swatches(Row(), bdUnderYellow, bdUnderGreen, bdUnderBlue, bdUnderPink, bdUnderMore), SynCpUnderline);
+
+            // The strike and squiggly samples draw with penStrike and penSquiggly; SetSquigglyColor recolours WavyBrush's wave.
+            lblStrike.Text = "Strikethrough";
+            txtSampleStkth.Text = "Sample";
+            txtSampleStkth.TextDecorations = new TextDecorationCollection { new TextDecoration(TextDecorationLocation.Strikethrough, penStrike, 0, TextDecorationUnit.FontRecommended, TextDecorationUnit.FontRecommended) };
+            Fill(stkSampleStkh, txtSampleStkth);
+            Fill(stkStrike, lblStrike, stkSampleStkh, Row(lblStrikeColor, Indicator(bdStrikeColor)), lblStrikeFillColor, Swatches(Row(), bdStrikeYellow, bdStrikeGreen, bdStrikeBlue, bdStrikePink, bdStrikeMore), SynCpStrike);
+
+            lblSquiggly.Text = "Squiggly";
+            txtSampleSquiggly.Text = "Sample";
+            System.Windows.Shapes.Path wave = new System.Windows.Shapes.Path { Data = Geometry.Parse("M0,2 L2,0 L4,2"), Stroke = Brushes.Red, StrokeThickness = 0.5 };
+            VisualBrush wavyBrush = new VisualBrush(wave) { TileMode = TileMode.Tile, Viewport = new Rect(0, 0, 4, 3), ViewportUnits = BrushMappingMode.Absolute };
+            Resources["WavyBrush"] = wavyBrush;
+            penSquiggly.Brush = wavyBrush;
+            penSquiggly.Thickness = 3;
+            txtSampleSquiggly.TextDecorations = new TextDecorationCollection { new TextDecoration(TextDecorationLocation.Underline, penSquiggly, 0, TextDecorationUnit.FontRecommended, TextDecorationUnit.Pixel) };
+            Fill(stkSampleSquiggly, txtSampleSquiggly);
+            Fill(stkSquigly, lblSquiggly, stkSampleSquiggly, Row(lblSquColor, Indicator(bdSquigglyColor)), lblsquFillCOlor, Swatches(Row(), bdSquiglyYellow, bdSquiglyGreen, bdSquiglyBlue, bdSquiglyPink, bdSquiglyMore), SynCpSquiggly);
+
+            lblFreehand.Text = "Freehand";
+            lblFreeOpacity.Text = lblShapesOpacity.Text = lblStampOpacity.Text = lblNotesOpacity.Text = lblFreeTxtOpacity.Text = "Opacity ";
+            lblFreeBdWIdth.Text = lblShapesBdWidth.Text = lblFreeTextBdWidth.Text = lblFreeCallTextBdWidth.Text = "Border width ";
+            Fill(stkPencil, lblFreehand, imgFreeHand, Row(lblFreehandColor, Indicator(bdPenColor)), lblFreehandFillColor, Swatches(Row(), bdpenYellow, bdpenGreen, bdpenBlue, bdpenPink, bdpenMore), cpPenTextBackColor,
+                Row(lblFreeOpacity, tbpencilOp), cmbPenTextOpacity, Row(lblFreeBdWIdth, tbpencilbdWidth), cmbPenTextWIdth);
+
+            // Shapes: the tool buttons carry their shape (btnShapes_Click); fill and stroke open cpShapes for their Tag.
+            lblShapes.Text = "Shapes";
+            btnShapesReset.Content = btnReset.Content = "Reset";
+            lblSelectShape.Text = "Shape";
+            lblShapesFill.Text = "Fill ";
+            lblShpaesStroke.Text = "Stroke ";
+            ExtendedControls.ImageButtonNew[] shapeButtons = { btnArrow, btnLine, btnRect, btnCircle, btnPolygone, btnPolyLine };
+            string[] shapeMarks = { "\u2192", "\u2014", "\u25AD", "\u25CB", "\u2B20", "\u223F" };
+            WrapPanel shapes = new WrapPanel();
+            for (int i = 0; i < shapeButtons.Length; i++)
+            {
+                shapeButtons[i].Tag = i;
+                shapeButtons[i].Content = shapeMarks[i];
+                shapeButtons[i].Click += btnShapes_Click;
+                shapes.Children.Add(shapeButtons[i]);
+            }
+            btnShapesFillColor.Tag = "0";
+            btnShapesStrokeColor.Tag = "1";
+            btnShapesFillColor.Child = Indicator(bdShapesFillColor);
+            btnShapesStrokeColor.Child = Indicator(bdShapesStrokeColor);
+            Fill(stkFill, Row(lblShapesFill, btnShapesFillColor));
+            Fill(stkStroke, Row(lblShpaesStroke, btnShapesStrokeColor));
+            Fill(stkShapes, Row(lblShapes, btnShapesReset), imgShapes, lblSelectShape, shapes, lblShapesColor, stkFill, stkStroke, cpShapes,
+                Row(lblShapesOpacity, tbShapesOp), cmbShapesOpacity, Row(lblShapesBdWidth, tbShapesbdWidth), cmbShapesWIdth);
+
+            lblStamp.Text = "Stamp";
+            lblSelectStamp.Text = "Select a stamp";
+            Fill(stkRubberStamp, lblStamp, imgStmpIcon, lblSelectStamp, cbStampIcon, Row(lblStampOpacity, tbRbStampOp), cmbRbStampOpacity);
+
+            lblNotes.Text = "Note";
+            Fill(stkNotes, lblNotes, Row(lblNotesOpacity, tbnotesOp), cmbNotesOpacity, Row(lblNotesColor, Indicator(bdNotesColor)), lblNotesFillColor,
+                Swatches(Row(), bdNotesYellow, bdNotesGreen, bdNotesBlue, bdNotesPink, bdNotesMore), cpNotesBackColor);
+            Fill(stkMain, stkHighlight, stkUnderline, stkStrike, stkSquigly, stkPencil, stkShapes, stkRubberStamp, stkNotes);
+
+            // Text properties: fill, border and font colours open cpFreeText for their Tag (0, 1, 2).
+            lblFreeText.Text = "Text";
+            lblText.Text = "Font";
+            lblAddTextFillColor.Text = "Fill ";
+            lblFreeTextBdColor.Text = "Border ";
+            lblFreeTextFntColor.Text = "Font ";
+            btnFillColor.Tag = "0";
+            btnBorderColor.Tag = "1";
+            btnFontColor.Tag = "2";
+            btnFillColor.Child = Indicator(bdFreeTextFillColor);
+            btnBorderColor.Child = Indicator(bdFreeTextbdColor);
+            btnFontColor.Child = Indicator(bdFreeTextfntColor);
+            Fill(stkFreeText, Row(lblFreeText, btnReset), lblText, cmbFreeTextFontFamily, cmbFreeTextFontSize, lblAddTextColor, Row(lblAddTextFillColor, btnFillColor),
+                Row(lblFreeTextBdColor, btnBorderColor), Row(lblFreeTextFntColor, btnFontColor), cpFreeText, Row(lblFreeTxtOpacity, tbFreeTextOp), cmbFreeTextOpacity);
+            Fill(stkTextBorder, Row(lblFreeTextBdWidth, tbFreeTextBdWidth), cmbFreeTextWIdth);
+            Fill(stkTextCalloutBorder, Row(lblFreeCallTextBdWidth, tbFreeTextCalloutBdWidth), cmbFreeTextCalloutWIdth);
+            Fill(stkEdit, stkFreeText, stkTextBorder, stkTextCalloutBorder);
+
+            // Search and redact: the words found (lstSearch.DataContext, btnSrch_Click) with a box each that Apply reads.
+            lblSearchRedact.Text = "Search and redact";
+            btnSrch.Content = "Search";
+            btnApply.Content = "Apply";
+            btnClear.Content = "Clear";
+            txtMsg.Text = "Searching...";
+            txtSearchRedact.Width = 150;
+            colorPickerPopupSr.Child = cpSearchRedactBackColor;
+            colorPickerPopupSr.PlacementTarget = bdSearchRedactMore;
+            colorPickerPopupSr.StaysOpen = false;
+            Swatches(pnl_SearchRedact_MoreColor, bdSearchRedactYellow, bdSearchRedactGreen, bdSearchRedactBlue, bdSearchRedactPink, bdSearchRedactMore);
+            pnl_SearchRedact_MoreColor.Orientation = Orientation.Horizontal;
+            Fill(grdSearchRedactColor, Row(lblSearchRedactColor, Indicator(bdSearchRedactColor)), lblSearchRedactFillColor, pnl_SearchRedact_MoreColor, colorPickerPopupSr);
+            FrameworkElementFactory found = new FrameworkElementFactory(typeof(CheckBox));
+            found.SetBinding(System.Windows.Controls.Primitives.ToggleButton.IsCheckedProperty, new System.Windows.Data.Binding("IsChecked"));
+            found.SetBinding(ContentControl.ContentProperty, new System.Windows.Data.Binding("Text"));
+            lstSearch.ItemTemplate = new HierarchicalDataTemplate { ItemsSource = new System.Windows.Data.Binding("Children"), VisualTree = found };
+            lstSearch.SetBinding(ItemsControl.ItemsSourceProperty, new System.Windows.Data.Binding());
+            scvItems.Content = lstSearch;
+            scvItems.Visibility = bdWait.Visibility = txtMsg.Visibility = Visibility.Collapsed;
+            bdWait.Child = txtMsg;
+            btnApply.IsEnabled = false;
+            foreach (GridLength height in new[] { GridLength.Auto, GridLength.Auto, GridLength.Auto, new GridLength(1, GridUnitType.Star), GridLength.Auto })
+                stkSearchRedact.RowDefinitions.Add(new RowDefinition { Height = height });
+            Place(stkSearchRedact, lblSearchRedact, 0, 0);
+            Place(stkSearchRedact, grdSearchRedactColor, 1, 0);
+            Place(stkSearchRedact, Row(txtSearchRedact, btnSrch), 2, 0);
+            Place(stkSearchRedact, scvItems, 3, 0);
+            Place(stkSearchRedact, bdWait, 3, 0);
+            Place(stkSearchRedact, Row(btnApply, btnClear), 4, 0);
+
+            // No document open: PDFs dropped here or browsed for are opened.
+            txtDrop.Text = "Drop PDF files here";
+            txtOr.Text = "or";
+            btnBrowse.Content = "Browse...";
+            grdDropImage.AllowDrop = true;
+            grdDropImage.Background = Brushes.White;
+            grdDropImage.Child = Fill(new StackPanel { HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center }, txtDrop, txtOr, btnBrowse);
+        }
+
+        private static void Place(Grid grid, UIElement child, int row, int column)
+        {
+            Grid.SetRow(child, row);
+            Grid.SetColumn(child, column);
+            grid.Children.Add(child);
+        }
+
+        private static T Fill<T>(T panel, params UIElement[] children) where T : Panel
+        {
+            foreach (UIElement child in children)
+                panel.Children.Add(child);
+            return panel;
+        }
+
+        private static StackPanel Row(params UIElement[] children)
+        {
+            return Fill(new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(0, 2, 0, 2) }, children);
+        }
+
+        /// <summary>A box that shows a chosen colour in its Background.</summary>
+        private static Border Indicator(Border border)
+        {
+            border.Width = border.Height = 18;
+            border.BorderBrush = Brushes.Gray;
+            border.BorderThickness = new Thickness(1);
+            return border;
+        }
+
+        /// <summary>The four preset colours, in the colours their handlers apply, and the border that opens the palette.</summary>
+        private static T Swatches<T>(T panel, Border yellow, Border green, Border blue, Border pink, Border more) where T : Panel
+        {
+            Color[] colors = { Color.FromRgb(255, 200, 1), Color.FromRgb(253, 0, 1), Color.FromRgb(255, 1, 114), Color.FromRgb(1, 170, 242) };
+            Border[] swatches = { yellow, green, blue, pink };
+            for (int i = 0; i < swatches.Length; i++)
+            {
+                Indicator(swatches[i]).Background = new SolidColorBrush(colors[i]);
+                swatches[i].Margin = new Thickness(2);
+            }
+            Indicator(more).Background = Brushes.White;
+            more.Margin = new Thickness(2);
+            more.Child = new TextBlock { Text = "+", HorizontalAlignment = HorizontalAlignment.Center };
+            return Fill(panel, yellow, green, blue, pink, more);
+        }
+
         private void zControl_Loaded(object sender, RoutedEventArgs e)
         {
             try
@@ -476,7 +747,7 @@ namespace AdvancedPDFEditor.UserControls
         public void SetStrikeColor(System.Windows.Media.Color color)
         {
             System.Windows.Media.SolidColorBrush solidColorBrush = new System.Windows.Media.SolidColorBrush(color);
-            pen_0.Brush = solidColorBrush;
+            penStrike.Brush = solidColorBrush;
             bdStrikeColor.Background = new System.Windows.Media.SolidColorBrush(color);
             PDFActionManager.smethod_1().SetAnnotationColor(cGlobalSettings.smethod_124(),
                  Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.Strikethrough, color);
@@ -543,13 +814,15 @@ namespace AdvancedPDFEditor.UserControls
         internal bool bool_1;
         internal bool bool_2;
         internal string string_0;
-        internal Pen pen_0 = new Pen();
         internal int SelectionTypeLeftNavigate;
         internal int SelectionTypeCursorsNavigate;
 
+        /// <summary>As cActionSecurity reads it: true while the expander stands ready to expand the closed property panel.
+        /// Search and redact then opens the panel, where its pane is; the other security tools close it, as every other
+        /// tab's tools do.</summary>
         public bool PropertyExpanded
         {
-            get { return !bool_1; }
+            get { return bool_1; }
         }
 
         private void btnCursorArrow_Click(object sender, RoutedEventArgs e)

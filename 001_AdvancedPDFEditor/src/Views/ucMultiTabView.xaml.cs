@@ -1,11 +1,10 @@
-using AdvancedPDFEditor.ViewModel;
-using System.Windows;
 using System.Windows.Controls;
 
 namespace AdvancedPDFEditor.Views
 {
     /// <summary>
-    /// The tab strip of the open documents, over the application's MultiTabViewModel.
+    /// The tab strip of the open documents, over the application's MultiTabViewModel; each tab's close button is
+    /// MultiTabView.Controls.TabItem's.
     /// </summary>
     public partial class ucMultiTabView : UserControl
     {
@@ -13,11 +12,6 @@ namespace AdvancedPDFEditor.Views
         {
             InitializeComponent();
             base.DataContext = App.glEnOxfulL.FfafIhnHwLD;
-        }
-
-        private void btnCloseTab_Click(object sender, RoutedEventArgs e)
-        {
-            App.glEnOxfulL.FfafIhnHwLD.CloseTab((TabItemModel)((FrameworkElement)sender).DataContext);
         }
     }
 }

@@ -278,8 +278,6 @@ namespace AdvancedPDFEditor.Views
 
                 btnViewSign.Padding = new Thickness(3, 0, 3, 0);
 
-                // FindResource throws when the key is missing, and this method has no catch, so
-                // the exception would leave the constructor.
                 btnDigiSignEnableEditing.Style = this.FindResource("ButtonBlueRound_ML") as Style;
             }
 
@@ -389,8 +387,6 @@ namespace AdvancedPDFEditor.Views
                 ListViewDragManager.ShowDragAdorner = true;
                 ListViewDragManager.DragAdornerOpacity = 0.5;
 
-                // A missing ItemContStyle resource throws here. The catch below only logs it,
-                // leaving the drag and drop handlers that follow unattached.
                 lstpdfRearranger.ItemContainerStyle = this.FindResource("ItemContStyle") as Style;
                 lstpdfRearranger.DragEnter += lstpdfRearranger_DragEnter;
                 lstpdfRearranger.Drop += lstpdfRearranger_Drop;
