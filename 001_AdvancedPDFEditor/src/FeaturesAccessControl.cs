@@ -3,9 +3,10 @@ using System;
 namespace AdvancedPDFEditor
 {
     /// <summary>
-    /// Which features the product's edition locks, decided from the licence state in
-    /// cGlobalSettings.cRegDetails: only a registered, unexpired Pro copy has them; a trial, a
-    /// Standard key or an expired key does not (callers then apply their own trial rules).
+    /// Which features the product's edition locks, decided from the edition in
+    /// cGlobalSettings.cRegDetails: a lower (non-Pro) edition lacks them, registered or on trial (its
+    /// callers add the trial check where the trial still sees them). Registration is not asked: a
+    /// trial of the Pro edition sees them, and the handlers' own trial and expiry gates answer it.
     /// </summary>
     public static class FeaturesAccessControl
     {
@@ -35,12 +36,10 @@ namespace AdvancedPDFEditor
             Tools_Repair
         }
 
-        /// <summary>True when the feature is locked for this copy (every feature listed is a Pro feature).</summary>
+        /// <summary>True when the feature is locked for this edition (every feature listed is a Pro feature).</summary>
         public static bool IsProductLowVersion(eFeaturesInApp feature)
         {
-            bool proLicence = cGlobalSettings.cRegDetails.smethod_1() && !cGlobalSettings.cRegDetails.smethod_5()
-                && cGlobalSettings.cRegDetails.GetSubscriptionType() == eSubscriptionType.Pro;
-            return !proLicence;
+            return cGlobalSettings.cRegDetails.GetSubscriptionType() != eSubscriptionType.Pro;
         }
 
         /// <summary>True when this copy may use the feature.</summary>

@@ -212,7 +212,7 @@ namespace AdvancedPDFEditor
         internal ObservableCollection<AppClasses.cDigitalSign>? observableCollection_5 = null;
         internal Views.frmSetPasswordWithRestriction? frmSetPasswordWithRestriction_0 = null;
         internal Views.frmPermissionAlert? frmPermissionAlert_0 = null;
-        internal Views.frmPasswordProtect? frmUserPassword_0 = null;
+        internal Views.frmSetPasswordWithRestriction? frmUserPassword_0 = null;
         internal Views.frmInsertPageNumber? frmInsertPageNumber_0 = null;
         internal Views.frmBatesNumber? frmBatesNumber_0 = null;
         internal Views.frmWordCount? frmWordCount_0 = null;

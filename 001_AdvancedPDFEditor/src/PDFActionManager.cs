@@ -773,13 +773,41 @@ namespace AdvancedPDFEditor
             }
         }
 
-        // Password protect (user and owner passwords) and unprotect the open document.
+        // Password protect (user and owner passwords) and unprotect the open document, with the level, scope and
+        // restrictions that frmSetPasswordWithRestriction stored on its view (ApplySecuritySettings).
         internal PdfLoadedDocument method_19(string string_0, string string_1)
         {
+            ucSingleThumbNailView view = cGlobalSettings.smethod_126();
             PdfLoadedDocument pdfLoadedDocument = cGlobalSettings.smethod_124().LoadedDocument;
-            pdfLoadedDocument.Security.UserPassword = string_0;
-            pdfLoadedDocument.Security.OwnerPassword = string_1;
+            SetSecurity(pdfLoadedDocument.Security, string_0, string_1, view.eSecurityLevel_0, view.eEncryptLevel_0,
+                view.bool_6, view.bool_7, view.bool_8, view.bool_9, view.bool_10, view.bool_11, view.bool_12, view.bool_13);
             return pdfLoadedDocument;
+        }
+
+        // The view's flags are true where an action is not allowed, as the view reads them back from a loaded document:
+        // assembling, editing, commenting, filling forms, copying, copying for accessibility, printing, printing at
+        // high quality (bool_13: low resolution only).
+        public void SetSecurity(Syncfusion.Pdf.Security.PdfSecurity security, string userPassword, string ownerPassword,
+            eSecurityLevel securityLevel, eEncryptLevel encryptLevel, bool noAssemble, bool noEdit, bool noComments,
+            bool noFill, bool noCopy, bool noAccessCopy, bool noPrint, bool lowPrint)
+        {
+            security.UserPassword = userPassword;
+            security.OwnerPassword = ownerPassword;
+            security.Algorithm = securityLevel == eSecurityLevel.RC4_128 ? Syncfusion.Pdf.Security.PdfEncryptionAlgorithm.RC4 : Syncfusion.Pdf.Security.PdfEncryptionAlgorithm.AES;
+            security.KeySize = securityLevel == eSecurityLevel.AES_256 ? Syncfusion.Pdf.Security.PdfEncryptionKeySize.Key256Bit : Syncfusion.Pdf.Security.PdfEncryptionKeySize.Key128Bit;
+            security.EncryptionOptions = encryptLevel == eEncryptLevel.All ? Syncfusion.Pdf.Security.PdfEncryptionOptions.EncryptAllContents
+                : encryptLevel == eEncryptLevel.Except_Metadata ? Syncfusion.Pdf.Security.PdfEncryptionOptions.EncryptAllContentsExceptMetadata
+                : Syncfusion.Pdf.Security.PdfEncryptionOptions.EncryptOnlyAttachments;
+            Syncfusion.Pdf.Security.PdfPermissionsFlags permissions = Syncfusion.Pdf.Security.PdfPermissionsFlags.Default;
+            if (!noAssemble) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.AssembleDocument;
+            if (!noEdit) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.EditContent;
+            if (!noComments) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.EditAnnotations;
+            if (!noFill) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.FillFields;
+            if (!noCopy) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.CopyContent;
+            if (!noAccessCopy) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.AccessibilityCopyContent;
+            if (!noPrint) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.Print;
+            if (!noPrint && !lowPrint) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.FullQualityPrint;
+            security.Permissions = permissions;
         }
 
         internal PdfLoadedDocument method_20()

@@ -65,10 +65,13 @@ namespace Syncfusion.Pdf.Security
         internal string ReopenPassword => !string.IsNullOrEmpty(owner) ? owner : !string.IsNullOrEmpty(user) ? user : null;
 
         /// <summary>A loaded encrypted document stays encrypted on save: PDFsharp would write it in clear, so the
-        /// password it was opened with becomes both passwords, with the file's algorithm and permissions.</summary>
-        internal void KeepEncryption(string password, PS.PdfDocument loadedDoc)
+        /// password it was opened with becomes both passwords, with the file's algorithm and permissions. Opened with
+        /// the user password only (userOnly), that stays the user password and the owner password is a new one of its
+        /// own, so the permissions still bind whoever opens the saved file with the user password.</summary>
+        internal void KeepEncryption(string password, PS.PdfDocument loadedDoc, bool userOnly = false)
         {
-            user = owner = password;
+            user = password;
+            owner = userOnly ? Guid.NewGuid().ToString("N") : password;
             var loaded = loadedDoc.SecurityHandler;
             SetFrom(loadedDoc.SecuritySettings);
             {
@@ -111,13 +114,13 @@ namespace Syncfusion.Pdf.Security
             else if (KeySize == PdfEncryptionKeySize.Key256Bit || KeySize == PdfEncryptionKeySize.Key256BitRevision6) handler.SetEncryptionToV5(EncryptionOptions != PdfEncryptionOptions.EncryptAllContentsExceptMetadata);
             else if (Algorithm == PdfEncryptionAlgorithm.AES) handler.SetEncryptionToV4UsingAES(EncryptionOptions != PdfEncryptionOptions.EncryptAllContentsExceptMetadata);
             else handler.SetEncryptionToV2With128Bits();
-            if (EncryptionOptions == PdfEncryptionOptions.EncryptOnlyAttachments && KeySize != PdfEncryptionKeySize.Key40Bit)
-                handler.EncryptEmbeddedFileStreamsOnly();
+            // EncryptOnlyAttachments: PDFsharp 6.2.4 has its embedded-files-only encryption shut off (it throws), so
+            // the whole document is encrypted.
             s.UserPassword = user;
             s.OwnerPassword = string.IsNullOrEmpty(owner) ? user : owner;
             s.PermitPrint = (permissions & PdfPermissionsFlags.Print) != 0;
             s.PermitModifyDocument = (permissions & PdfPermissionsFlags.EditContent) != 0;
-            s.PermitExtractContent = (permissions & (PdfPermissionsFlags.CopyContent | PdfPermissionsFlags.AccessibilityCopyContent)) != 0;
+            s.PermitExtractContent = (permissions & PdfPermissionsFlags.CopyContent) != 0;
             s.PermitAnnotations = (permissions & PdfPermissionsFlags.EditAnnotations) != 0;
             s.PermitFormsFill = (permissions & PdfPermissionsFlags.FillFields) != 0;
             s.PermitAssembleDocument = (permissions & PdfPermissionsFlags.AssembleDocument) != 0;
@@ -329,7 +332,8 @@ namespace Syncfusion.Pdf.Security
                 r.IsSignatureValid = true;
                 var cert = info.Certificate;
                 r.IsValidAtCurrentTime = cert != null && DateTime.Now >= cert.NotBefore && DateTime.Now <= cert.NotAfter;
-                r.IsValidAtSignedTime = cert != null;
+                DateTime signedAt = PdfSignature.FromLoaded(v, doc).SignedDate;
+                r.IsValidAtSignedTime = cert != null && signedAt >= cert.NotBefore && signedAt <= cert.NotAfter;
                 r.SignatureStatus = r.IsSignatureValid && !r.IsDocumentModified ? SignatureStatus.Valid : SignatureStatus.Invalid;
             }
             catch (Exception ex)

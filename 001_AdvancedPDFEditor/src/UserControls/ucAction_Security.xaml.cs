@@ -293,7 +293,7 @@ namespace AdvancedPDFEditor.UserControls
                     cpSearchRedactBackColor.Visibility = Visibility.Visible;
                 }
 
-                ((ucMain)((MainWindow)App.object_0).oMain).SearchRedactColorChanged(System.Windows.Media.Color.FromArgb(cpSearchRedactBackColor.Color.A, cpSearchRedactBackColor.Color.R, cpSearchRedactBackColor.Color.G, cpSearchRedactBackColor.Color.B));
+                ((ucMain)((MainWindow)App.object_0).oMain).SearchRedactColorChanged1(System.Windows.Media.Color.FromArgb(cpSearchRedactBackColor.Color.A, cpSearchRedactBackColor.Color.R, cpSearchRedactBackColor.Color.G, cpSearchRedactBackColor.Color.B));
                 ((MainWindow)App.object_0).cActionSecurity_0.bStepsRedact = false;
             }
         }

@@ -94,6 +94,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     scvItems.Visibility = Visibility.Visible;
                     bdWait.Visibility = Visibility.Collapsed;
+                    btnApply.IsEnabled = true;
                     PDFActionManager.smethod_1().method_23(redacts, false);
                 }
                 else

@@ -101,7 +101,7 @@ namespace AdvancedPDFEditor.UserControls
                     }
 
                     ColorPickerPalette backColor = (ColorPickerPalette)cpSearchRedactBackColor;
-                    ((ucMain)((MainWindow)App.object_0).oMain).SearchRedactColorChanged(Color.FromArgb(backColor.Color.A, backColor.Color.R, backColor.Color.G, backColor.Color.B));
+                    ((ucMain)((MainWindow)App.object_0).oMain).SearchRedactColorChanged1(Color.FromArgb(backColor.Color.A, backColor.Color.R, backColor.Color.G, backColor.Color.B));
                     ((MainWindow)App.object_0).cActionSecurity_0.bStepsRedact = false;
                 }
                 catch (Exception)
@@ -216,7 +216,7 @@ namespace AdvancedPDFEditor.UserControls
                     cGlobalSettings.smethod_126();
                 if (selectedTab != null)
                 {
-                    ((MainWindow)App.object_0).frmUserPassword_0 = new frmPasswordProtect();
+                    ((MainWindow)App.object_0).frmUserPassword_0 = ((MainWindow)App.object_0).frmSetPasswordWithRestriction_0 = new frmSetPasswordWithRestriction { SecurityAction = eSecurityAction.Protect };
                     ((MainWindow)App.object_0).frmUserPassword_0.Owner = (Window)App.object_0;
                     ((MainWindow)App.object_0).frmUserPassword_0.Tag = selectedTab.TabItemID.ToString();
                     ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmUserPassword_0, (Window)App.object_0);

@@ -428,6 +428,7 @@ namespace AdvancedPDFEditor.Views
                     ucSingleThumbNailView.bool_6 = false;
                     ucSingleThumbNailView.bool_7 = false;
                     ucSingleThumbNailView.bool_8 = false;
+                    ucSingleThumbNailView.bool_9 = false;
                     ucSingleThumbNailView.bool_10 = false;
                     ucSingleThumbNailView.bool_11 = false;
                     ucSingleThumbNailView.bool_12 = false;
