@@ -140,6 +140,7 @@ namespace StandIn.Documents
                 }
                 Entry("Documents/1/FixedDocument.fdoc", doc);
             }
+        }
 
         /// <summary>True when the file is an OLE2 compound file, as Office stores a docx, xlsx or pptx encrypted with a password to open.</summary>
         public static bool IsEncryptedPackage(string path)
