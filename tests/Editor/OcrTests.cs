@@ -8,7 +8,6 @@ using AdvancedPDFEditor;
 using AdvancedPDFEditor.AppClasses;
 using ComDocumentAIKit;
 using ComPDFKit_Conversion.Options;
-using StandIn.Documents;
 using Xunit;
 
 // OCR (issue 31) of a scanned page: a picture of words in a PDF. Debian's tesseract does the recognition behind the
@@ -74,7 +73,7 @@ public class OcrTests : IDisposable
             bitmap.Save(picture, ImageFormat.Png);
         }
         string path = Path.Combine(folder, "scan.pdf");
-        DocumentText.WriteImagesPdf(path, new[] { picture });
+        PdfCreate.Instance.CreatePdfFromImagesAspose(new[] { picture }).Save(path);
         return new cPdfDetails { fileName = "scan.pdf", filePath = path, folderPath = folder, password = string.Empty };
     }
 
