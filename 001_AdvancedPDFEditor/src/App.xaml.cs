@@ -2,8 +2,6 @@
 // constructor, zControl_Loaded and OnContentRendered read, hands a second instance over to the
 // first (WinSingleInstance), and holds the state the rest of the code reaches through App.X.
 // Callers of other names for the same thing were pointed at these definitions.
-global using TelveVio;
-global using cSingleInstanceAppMutex;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,6 +9,7 @@ using System.Windows;
 using AdvancedPDFEditor;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
+using cSingleInstanceAppMutex;
 
 namespace TelveVio
 {

@@ -11,6 +11,7 @@ using Syncfusion.Pdf.Parsing;
 using System;
 using System.IO;
 using System.Windows;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

@@ -6,6 +6,7 @@ using System.IO;
 using System.Windows;
 using Microsoft.Win32;
 using System.Windows.Forms;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

@@ -1,3 +1,4 @@
+using TelveVio;
 namespace AdvancedPDFEditor
 {
 	using System;

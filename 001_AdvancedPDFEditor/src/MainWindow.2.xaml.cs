@@ -16,6 +16,7 @@ using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.ViewModel;
 using Microsoft.Win32;
 using Syncfusion.Windows.PdfViewer;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

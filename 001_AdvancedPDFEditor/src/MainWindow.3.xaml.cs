@@ -10,6 +10,7 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Markup;
 using AdvancedPDFEditor.CheckForUpdate;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

@@ -24,6 +24,8 @@ using System.Windows.Interop;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 using Microsoft.Win32;
+using TelveVio;
+using cSingleInstanceAppMutex;
 
 #endregion
 

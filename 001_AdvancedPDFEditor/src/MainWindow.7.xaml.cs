@@ -14,6 +14,7 @@ using AdvancedPDFEditor.Properties;
 using AdvancedPDFEditor.UserControls;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

@@ -11,6 +11,7 @@ using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Parsing;
 using Vintasoft.WpfTwain;
 using AdvancedPDFEditor.Views;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 

@@ -23,6 +23,7 @@ using System.ComponentModel;
 using AdvancedPDFEditor.ViewModel;
 using System.Web.Script.Serialization;
 using ComPDFKit.PDFDocument;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

@@ -94,6 +94,7 @@ using System.Diagnostics.Tracing;
 using System.Runtime.Caching;
 using System.Diagnostics.Eventing;
 using Task = System.Threading.Tasks.Task;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor

@@ -13,6 +13,7 @@ using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Parsing;
 using Syncfusion.Windows.PdfViewer;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

@@ -13,6 +13,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.Security;
 using System.Threading.Tasks;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

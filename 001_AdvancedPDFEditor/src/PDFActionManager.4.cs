@@ -23,6 +23,7 @@ using ColorPickerLib.Controls;
 using System.Threading;
 using System.CodeDom;
 using System.Dynamic;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

@@ -61,6 +61,7 @@ using System.Windows.Media.Media3D;
 
 
 using System.Windows.Controls;
+using TelveVio;
 
 
 namespace AdvancedPDFEditor

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using System.Windows;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

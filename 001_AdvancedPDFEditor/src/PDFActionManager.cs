@@ -15,6 +15,7 @@ using AdvancedPDFEditor.Views;
 using AdvancedPDFEditor.ViewModel;
 using SysDrawing = System.Drawing;
 using PdfPage = Syncfusion.Pdf.PdfPage;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

@@ -31,6 +31,7 @@ using Syncfusion.Licensing;
 using AdvancedPDFEditor.ViewModel;
 using System.Globalization;
 using cSingleInstanceAppMutex;
+using TelveVio;
 
 namespace AdvancedPDFEditor
 {

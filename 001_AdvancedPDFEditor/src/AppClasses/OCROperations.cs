@@ -13,6 +13,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using TelveVio;
 
 namespace AdvancedPDFEditor.AppClasses
 {

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Media.Imaging;
 using AdvancedPDFEditor.Views;
+using TelveVio;
 
 namespace AdvancedPDFEditor.AppClasses
 {

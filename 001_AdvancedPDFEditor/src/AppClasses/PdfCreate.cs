@@ -4,6 +4,7 @@ using System.IO;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.XPS;
 using AdvancedPDFEditor.UserControls;
+using TelveVio;
 
 namespace AdvancedPDFEditor.AppClasses
 {

@@ -12,6 +12,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Permissions;
 using System.Threading;
 using ccUpdate.AppClasses;
+using TelveVio;
 
 namespace AdvancedPDFEditor.CheckForUpdate
 {

@@ -1,6 +1,7 @@
 using ScannerDeviceNS;
 using System;
 using System.Collections.Generic;
+using TelveVio;
 using static TelveVio.GlobalResInclude;
 
 namespace Communication

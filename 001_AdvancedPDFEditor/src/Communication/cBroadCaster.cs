@@ -2,6 +2,7 @@ using AdvancedPDFEditor;
 using System;
 using System.ServiceModel;
 using System.Windows;
+using TelveVio;
 using static TelveVio.GlobalResInclude;
 
 namespace Communication

@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using Syncfusion.Windows.PdfViewer;
 using AdvancedPDFEditor.Views;
 using AdvancedPDFEditor.UserControls;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.ControlMethods

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.ComponentModel;
+using TelveVio;
 
 namespace AdvancedPDFEditor.ControlMethods
 {

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using TelveVio;
 
 namespace AdvancedPDFEditor.ControlMethods
 {

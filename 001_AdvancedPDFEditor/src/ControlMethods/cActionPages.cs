@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.ControlMethods

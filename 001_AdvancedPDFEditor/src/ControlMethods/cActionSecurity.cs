@@ -9,6 +9,7 @@ using AdvancedPDFEditor.Properties;
 using Syncfusion.Pdf.Parsing;
 using Syncfusion.Pdf.Xmp;
 using Syncfusion.Pdf;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.ControlMethods

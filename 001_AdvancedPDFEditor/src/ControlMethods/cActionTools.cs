@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.ComponentModel;
 using AdvancedPDFEditor.Views;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.ControlMethods

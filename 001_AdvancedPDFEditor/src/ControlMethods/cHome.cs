@@ -9,6 +9,7 @@ using System.Drawing;
 using System.IO;
 using Syncfusion.DocToPDFConverter;
 using Microsoft.Win32;
+using TelveVio;
 
 namespace AdvancedPDFEditor.ControlMethods
 {

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Xml.Serialization;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Nags
 {

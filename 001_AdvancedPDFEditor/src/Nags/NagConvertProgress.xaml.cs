@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Nags
 {

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.IO;
 using Win32 = Microsoft.Win32;
+using TelveVio;
 
 
 namespace AdvancedPDFEditor.Nags

@@ -16,6 +16,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Nags

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows;
 using System.Windows.Controls;
 using AdvancedPDFEditor.Views;
+using TelveVio;
 namespace AdvancedPDFEditor.UserControls
 {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.Win32;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

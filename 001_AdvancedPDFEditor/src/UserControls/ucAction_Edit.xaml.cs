@@ -1,3 +1,4 @@
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 namespace AdvancedPDFEditor.UserControls
 {

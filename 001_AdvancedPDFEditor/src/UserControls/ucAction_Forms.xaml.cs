@@ -11,6 +11,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Effects;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

@@ -7,6 +7,7 @@ using ComPDFKitViewer.AnnotEditor;
 using System.Windows.Input;
 using static AdvancedPDFEditor.UserControls.ucMain;
 using System.Windows.Controls.Primitives;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

@@ -7,6 +7,7 @@ using AdvancedPDFEditor.Views;
 using System.Windows.Input;
 using Syncfusion.Windows.PdfViewer;
 using Syncfusion.Pdf.Security;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

@@ -4,6 +4,7 @@ using Syncfusion.PdfViewer.Windows;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

@@ -12,6 +12,7 @@ using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.ViewModel;
 using AdvancedPDFEditor.Views;
 using Syncfusion.Windows.PdfViewer;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

@@ -14,6 +14,7 @@ using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.Nags;
 using AdvancedPDFEditor.Views;
 using System.Windows.Media.Imaging;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.UserControls

@@ -11,6 +11,7 @@ using System.Windows.Media;
 using System.IO;
 using Microsoft.Win32;
 using System.Threading.Tasks;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.UserControls

@@ -13,6 +13,7 @@ using System.Windows.Threading;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Security;
 using Syncfusion.Windows.PdfViewer;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

@@ -7,6 +7,7 @@ using System.Windows.Media;
 using Microsoft.Win32;
 using Syncfusion.Windows.PdfViewer;
 using Syncfusion.Windows.Tools.Controls;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

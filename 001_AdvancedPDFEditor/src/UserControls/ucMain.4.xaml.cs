@@ -14,6 +14,7 @@ using Color = System.Windows.Media.Color;
 using TextBox = System.Windows.Controls.TextBox;
 using UserControl = System.Windows.Controls.UserControl;
 using Window = System.Windows.Window;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

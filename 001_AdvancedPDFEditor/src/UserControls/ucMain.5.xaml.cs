@@ -15,6 +15,7 @@ using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows;
 using System.Windows.Controls;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 #endregion

@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using AdvancedPDFEditor.Views;
 using Xceed.Wpf.Toolkit;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

@@ -8,6 +8,7 @@ using System.Linq;
 using AdvancedPDFEditor.Views;
 using AdvancedPDFEditor.ViewModel;
 using OpenFileDialog = Microsoft.Win32.OpenFileDialog;
+using TelveVio;
 
 
 

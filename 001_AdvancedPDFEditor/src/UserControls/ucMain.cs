@@ -26,6 +26,7 @@ using System.Runtime.CompilerServices;
 using AdvancedPDFEditor.UserControls;
 using System.Net.Http.Headers;
 using System.Web.Script.Serialization;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.UserControls

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using TelveVio;
 
 namespace AdvancedPDFEditor.UserControls
 {

@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using AdvancedPDFEditor.Helper;
 using AdvancedPDFEditor.Views;
+using TelveVio;
 
 #endregion
 

@@ -25,6 +25,7 @@ using static AdvancedPDFEditor.cGlobalSettings;
 using static AdvancedPDFEditor.UserControls.ucMain;
 using System.Windows.Automation;
 using Tweak.ComPDFKit.Converter.Word;
+using TelveVio;
 
 namespace AdvancedPDFEditor.ViewModel{
 	public class ApplicationViewModel

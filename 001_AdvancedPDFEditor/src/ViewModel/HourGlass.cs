@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
+using TelveVio;
 
 namespace AdvancedPDFEditor.ViewModel
 {

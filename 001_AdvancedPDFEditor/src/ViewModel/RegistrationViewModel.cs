@@ -16,6 +16,7 @@ using System.Windows.Interop;
 using System.Windows.Automation;
 using System.ServiceProcess;
 using System.Windows.Threading;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 

@@ -6,6 +6,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Windows.PdfViewer;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -8,6 +8,7 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Forms;
 using MessageBox = System.Windows.MessageBox;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -2,6 +2,7 @@ using AdvancedPDFEditor.ViewModel;
 using System;
 using System.Windows;
 using System.Windows.Input;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

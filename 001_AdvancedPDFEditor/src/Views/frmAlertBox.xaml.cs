@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Media.Effects;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 

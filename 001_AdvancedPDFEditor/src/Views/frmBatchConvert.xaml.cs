@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using AdvancedPDFEditor.Views;
 using System.Threading;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -15,6 +15,7 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

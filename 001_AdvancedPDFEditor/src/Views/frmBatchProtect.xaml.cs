@@ -15,6 +15,7 @@ using Microsoft.Win32;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using Syncfusion.Pdf.Security;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -5,6 +5,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Input;
 using AdvancedPDFEditor.AppClasses;
 using System.Windows.Controls;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views

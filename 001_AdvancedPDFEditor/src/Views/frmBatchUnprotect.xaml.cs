@@ -15,6 +15,7 @@ using Syncfusion.Pdf.Parsing;
 using Syncfusion.Pdf.Security;
 using Microsoft.Win32;
 using System.Windows.Threading;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Threading.Tasks;
+using TelveVio;
 namespace AdvancedPDFEditor.Views
 {
     /// <summary>

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Controls;
 using System.IO.Compression;
 using System.IO;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views

@@ -12,6 +12,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

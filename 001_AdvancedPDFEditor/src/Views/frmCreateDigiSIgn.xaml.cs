@@ -16,6 +16,7 @@ using System.Windows.Input;
 using System.Windows.Markup;
 using System.Web.Script.Serialization;
 using Microsoft.Win32;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -10,6 +10,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Syncfusion.Pdf.Security;
+using TelveVio;
 using static AdvancedPDFEditor.Views.frmCreateDigiSIgn;
 
 namespace AdvancedPDFEditor.Views

@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -8,6 +8,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Controls.Primitives;
 using Syncfusion.Windows.Tools.Controls;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using TelveVio;
 using static AdvancedPDFEditor.cClientEnum;
 using static AdvancedPDFEditor.cTrackingParameters;
 

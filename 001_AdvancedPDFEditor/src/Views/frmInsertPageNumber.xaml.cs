@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Parsing;
 using AdvancedPDFEditor.UserControls;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

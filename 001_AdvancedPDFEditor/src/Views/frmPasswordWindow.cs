@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Syncfusion.Pdf.Parsing;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

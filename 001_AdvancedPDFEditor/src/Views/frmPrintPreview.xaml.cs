@@ -13,6 +13,7 @@ using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Parsing;
 using Syncfusion.Windows.PdfViewer;
 using Syncfusion.Windows.Shared;
+using TelveVio;
 
 #endregion
 

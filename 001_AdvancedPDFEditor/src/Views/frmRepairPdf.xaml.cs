@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using AdvancedPDFEditor.AppClasses;
 using AdvancedPDFEditor.Views;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

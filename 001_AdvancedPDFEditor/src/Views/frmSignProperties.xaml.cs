@@ -5,6 +5,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using AdvancedPDFEditor.AppClasses;
 using AdvancedPDFEditor.UserControls;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views

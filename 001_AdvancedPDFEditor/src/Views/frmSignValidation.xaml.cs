@@ -4,6 +4,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

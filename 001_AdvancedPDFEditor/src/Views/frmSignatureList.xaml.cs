@@ -9,6 +9,7 @@ using System.Windows.Media.Imaging;
 using System.Drawing.Imaging;
 using System.Windows.Markup;
 using Syncfusion.Windows.PdfViewer;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

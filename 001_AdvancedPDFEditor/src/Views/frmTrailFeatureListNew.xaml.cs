@@ -3,6 +3,7 @@ using System;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 

@@ -7,6 +7,7 @@ using System.Windows.Media.Imaging;
 using AdvancedPDFEditor;
 using AdvancedPDFEditor.Properties;
 using AdvancedPDFEditor.ViewModel;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

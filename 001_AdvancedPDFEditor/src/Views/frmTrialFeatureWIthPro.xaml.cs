@@ -2,6 +2,7 @@ using AdvancedPDFEditor;
 using System;
 using System.Windows;
 using System.Windows.Input;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views

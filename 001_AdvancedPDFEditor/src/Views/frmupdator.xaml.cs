@@ -8,6 +8,7 @@ using AdvancedPDFEditor;
 using AdvancedPDFEditor.CheckForUpdate;
 using ccUpdate.AppClasses;
 using AdvancedPDFEditor.Properties;
+using TelveVio;
 
 #endregion
 

@@ -15,6 +15,7 @@ using Orientation = System.Windows.Controls.Orientation;
 using Path = System.Windows.Shapes.Path;
 using Point = System.Windows.Point;
 using Application = System.Windows.Application;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

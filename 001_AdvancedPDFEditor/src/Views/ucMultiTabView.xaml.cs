@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -8,6 +8,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -12,6 +12,7 @@ using System.Windows.Media.Animation;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Interactive;
 using AdvancedPDFEditor.UserControls;
+using TelveVio;
 using static AdvancedPDFEditor.cTrackingParameters;
 
 namespace AdvancedPDFEditor.Views

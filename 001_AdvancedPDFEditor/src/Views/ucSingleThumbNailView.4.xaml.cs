@@ -14,6 +14,7 @@ using AdvancedPDFEditor.AppClasses;
 using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.UserControls;
 using TextBox = System.Windows.Controls.TextBox;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

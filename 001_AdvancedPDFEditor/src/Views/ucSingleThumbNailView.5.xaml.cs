@@ -14,6 +14,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Markup;
+using TelveVio;
 namespace AdvancedPDFEditor.Views
 {
     public partial class ucSingleThumbNailView : UserControl, IComponentConnector, IStyleConnector

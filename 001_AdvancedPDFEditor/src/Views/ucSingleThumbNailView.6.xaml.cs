@@ -1,3 +1,4 @@
+using TelveVio;
 namespace AdvancedPDFEditor.Views
 {
     using AdvancedPDFEditor.UserControls;

@@ -14,6 +14,7 @@ using AdvancedPDFEditor.AppClasses;
 using AdvancedPDFEditor.ControlMethods;
 using AdvancedPDFEditor.UserControls;
 using AdvancedPDFEditor.ViewModel;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
+using TelveVio;
 
 namespace AdvancedPDFEditor.Views
 {
