@@ -666,23 +666,40 @@ namespace AdvancedPDFEditor
             return "SetUserFTA.exe";
         }
 
-        // Annotation tools on the viewer: the viewer stand-in keeps the chosen tool as its annotation mode.
+        // Annotation tools on the viewer: the tool's mode and what it writes into the annotations the user adds with it
+        // (the panel's sliders give opacity in percent). Shapes: an arrow or a line takes the panel's fill colour.
         internal void method_2(PdfDocumentView pdfDocumentView_0, PdfViewerAnnotationMode pdfViewerAnnotationMode_0, System.Windows.Media.Color fillColor, System.Windows.Media.Color strokeColor, float opacity, float width, bool isArrow)
         {
-            if (pdfDocumentView_0 != null)
-                pdfDocumentView_0.AnnotationMode = pdfViewerAnnotationMode_0;
+            if (pdfDocumentView_0 == null)
+                return;
+            pdfDocumentView_0.AnnotationMode = pdfViewerAnnotationMode_0;
+            AnnotationSettings settings = pdfDocumentView_0.GetAnnotationSettings(pdfViewerAnnotationMode_0);
+            settings.Color = pdfViewerAnnotationMode_0 == PdfViewerAnnotationMode.Line ? fillColor : strokeColor;
+            settings.FillColor = fillColor;
+            settings.Opacity = opacity / 100f;
+            settings.Thickness = width;
+            settings.LineEndArrow = isArrow;
         }
 
         internal void method_3(PdfDocumentView pdfDocumentView_0, Syncfusion.Pdf.Interactive.PdfRubberStampAnnotationIcon icon, float opacity)
         {
-            if (pdfDocumentView_0 != null)
-                pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.None;
+            if (pdfDocumentView_0 == null)
+                return;
+            pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.Stamp;
+            AnnotationSettings settings = pdfDocumentView_0.GetAnnotationSettings(PdfViewerAnnotationMode.Stamp);
+            settings.Icon = icon;
+            settings.Opacity = opacity / 100f;
         }
 
         internal void method_4(PdfDocumentView pdfDocumentView_0, float opacity, float width, System.Windows.Media.Color color)
         {
-            if (pdfDocumentView_0 != null)
-                pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.Ink;
+            if (pdfDocumentView_0 == null)
+                return;
+            pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.Ink;
+            AnnotationSettings settings = pdfDocumentView_0.GetAnnotationSettings(PdfViewerAnnotationMode.Ink);
+            settings.Color = color;
+            settings.Opacity = opacity / 100f;
+            settings.Thickness = width;
         }
 
         internal void method_5(PdfDocumentView pdfDocumentView_0)
@@ -691,23 +708,42 @@ namespace AdvancedPDFEditor
                 pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.InkEraser;
         }
 
+        // Free text (a callout with isCallout): border colour and width, fill, font, its size and colour.
         internal void method_6(PdfDocumentView pdfDocumentView_0, float opacity, float width, string fontSize, string fontFamily, System.Windows.Media.Color fillColor, System.Windows.Media.Color borderColor, System.Windows.Media.Color fontColor, bool isCallout)
         {
+            if (pdfDocumentView_0 == null)
+                return;
+            pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.FreeText;
+            FreeTextAnnotationSettings settings = pdfDocumentView_0.FreeTextAnnotationSettings;
             float size;
-            if (pdfDocumentView_0 != null && float.TryParse(fontSize, out size))
-                pdfDocumentView_0.FreeTextAnnotationSettings.FontSize = size;
+            if (float.TryParse(fontSize, out size))
+                settings.FontSize = size;
+            settings.FontFamily = fontFamily;
+            settings.FillColor = fillColor;
+            settings.Color = borderColor;
+            settings.FontColor = fontColor;
+            settings.Opacity = opacity / 100f;
+            settings.Thickness = width;
+            settings.IsCallout = isCallout;
         }
 
         internal void addStickyNote(PdfDocumentView pdfDocumentView_0, float opacity, System.Windows.Media.Color color)
         {
-            if (pdfDocumentView_0 != null)
-                pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.StickyNote;
+            if (pdfDocumentView_0 == null)
+                return;
+            pdfDocumentView_0.AnnotationMode = PdfViewerAnnotationMode.StickyNote;
+            AnnotationSettings settings = pdfDocumentView_0.GetAnnotationSettings(PdfViewerAnnotationMode.StickyNote);
+            settings.Color = color;
+            settings.Opacity = opacity / 100f;
         }
 
+        // Highlight, underline, strike-out and squiggly: the tool and its colour.
         internal void SetAnnotationColor(PdfDocumentView pdfDocumentView_0, PdfViewerAnnotationMode pdfViewerAnnotationMode_0, System.Windows.Media.Color color)
         {
-            if (pdfDocumentView_0 != null)
-                pdfDocumentView_0.AnnotationMode = pdfViewerAnnotationMode_0;
+            if (pdfDocumentView_0 == null)
+                return;
+            pdfDocumentView_0.AnnotationMode = pdfViewerAnnotationMode_0;
+            pdfDocumentView_0.GetAnnotationSettings(pdfViewerAnnotationMode_0).Color = color;
         }
 
         // Search box of ucMain: previous / next page holding the text.
@@ -739,11 +775,12 @@ namespace AdvancedPDFEditor
             }
         }
 
-        // After an edit or a tab switch: the tab's unsaved mark and the page count of the footer.
+        // After an edit or a tab switch: the tab's unsaved mark (the viewer holds a change since the document was
+        // loaded, or the tab already had one) and the page count of the footer.
         internal void UpdateTitleAsterisk(PdfDocumentView pdfDocumentView_0)
         {
             ViewModel.TabItemModel tabItemModel = cGlobalSettings.smethod_125();
-            if (pdfDocumentView_0 != null && tabItemModel != null && tabItemModel.IsSaveOptionEnabled)
+            if (pdfDocumentView_0 != null && tabItemModel != null && (tabItemModel.IsSaveOptionEnabled || pdfDocumentView_0.CanUndo))
                 cGlobalSettings.smethod_127();
         }
 

@@ -1,7 +1,10 @@
 // Stand-in for Syncfusion.Pdf.Interactive annotations and bookmarks (Syncfusion.Pdf.Base). Annotations are read,
 // removed and added as PDF dictionaries of the page's /Annots (PDFsharp 6.2.4 low-level objects); a watermark
-// annotation gets its appearance from the recorded drawing, written through a PDFsharp XForm. Flattening draws an
-// annotation's normal appearance into the page content and removes the annotation. Bookmarks are PDFsharp outlines.
+// annotation gets its appearance from the recorded drawing, written through a PDFsharp XForm. The kinds the viewer
+// stand-in adds (text markup, ink, note, stamp, free text, shapes) are written with their PDF entries (colour,
+// opacity, border width, points, author, name, date) and no appearance stream: PDF readers draw them from those
+// entries. Flattening draws an annotation's normal appearance into the page content and removes the annotation.
+// Bookmarks are PDFsharp outlines.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -21,7 +24,7 @@ namespace Syncfusion.Pdf.Interactive
     {
         internal PS.PdfDictionary dict;
         internal PdfPageBase page;
-        RectangleF bounds;
+        internal RectangleF bounds;
         string author, subject, text, name;
 
         public PdfAnnotation() { }
@@ -77,6 +80,42 @@ namespace Syncfusion.Pdf.Interactive
         }
 
         public PdfPageBase Page => page;
+
+        /// <summary>Stroke, markup or icon colour (/C); read back from a page's annotation.</summary>
+        public PdfColor Color { get => dict != null ? AnnotationTools.ReadColor(dict, "/C") : color; set => color = value; }
+        PdfColor color;
+        /// <summary>Interior colour of shapes and line ends (/IC).</summary>
+        public PdfColor InnerColor { get; set; }
+        /// <summary>0 (clear) to 1 (opaque).</summary>
+        public float Opacity { get; set; } = 1f;
+        public PdfBorder Border { get; set; }
+
+        // The PDF subtype a new annotation of this kind is written with (null: not written), and its own entries.
+        internal virtual string Subtype => null;
+        internal virtual void WriteEntries(PS.PdfDictionary d) { }
+
+        /// <summary>Writes the entries every kind shares into the new annotation's dictionary.</summary>
+        internal void WriteCommon(PS.PdfDictionary d)
+        {
+            dict = d;
+            Name = name ?? Guid.NewGuid().ToString();
+            if (author != null) Author = author;
+            if (subject != null) Subject = subject;
+            if (text != null) Text = text;
+            d.Elements.SetString("/M", "D:" + DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
+            if (!color.IsEmpty && color.A > 0) d.Elements["/C"] = AnnotationTools.Rgb(color);
+            if (!InnerColor.IsEmpty && InnerColor.A > 0) d.Elements["/IC"] = AnnotationTools.Rgb(InnerColor);
+            if (Opacity < 1f) d.Elements.SetReal("/CA", Math.Max(0f, Opacity));
+            if (Border != null)
+            {
+                var bs = new PS.PdfDictionary();
+                bs.Elements.SetReal("/W", Border.Width);
+                d.Elements["/BS"] = bs;
+            }
+        }
+
+        /// <summary>A point given from the page's top-left corner, in PDF user space (from the bottom-left).</summary>
+        internal IEnumerable<double> Pdf(PointF p) => new double[] { p.X, page.Size.Height - p.Y };
     }
 
     public class PdfAppearance
@@ -94,16 +133,120 @@ namespace Syncfusion.Pdf.Interactive
         internal RectangleF InitialBounds => base.Bounds;
     }
 
-    public class PdfPopupAnnotation : PdfAnnotation { }
-    public class PdfRubberStampAnnotation : PdfAnnotation { public PdfRubberStampAnnotationIcon Icon { get; set; } }
-    public class PdfInkAnnotation : PdfAnnotation { }
-    public class PdfFreeTextAnnotation : PdfAnnotation { public string MarkupText { get; set; } public PdfAnnotationIntent AnnotationIntent { get; set; } }
-    public class PdfTextMarkupAnnotation : PdfAnnotation { public PdfTextMarkupAnnotationType TextMarkupAnnotationType { get; set; } }
-    public class PdfCircleAnnotation : PdfAnnotation { }
-    public class PdfRectangleAnnotation : PdfAnnotation { }
-    public class PdfPolygonAnnotation : PdfAnnotation { }
-    public class PdfPolyLineAnnotation : PdfAnnotation { }
-    public class PdfLineAnnotation : PdfAnnotation { }
+    /// <summary>A sticky note (/Text).</summary>
+    public class PdfPopupAnnotation : PdfAnnotation
+    {
+        public PdfPopupAnnotation(RectangleF bounds) : base(bounds) { }
+        internal override string Subtype => "/Text";
+        internal override void WriteEntries(PS.PdfDictionary d) { d.Elements.SetName("/Name", "/Comment"); d.Elements.SetBoolean("/Open", false); }
+    }
+
+    public class PdfRubberStampAnnotation : PdfAnnotation
+    {
+        public PdfRubberStampAnnotation(RectangleF bounds) : base(bounds) { }
+        public PdfRubberStampAnnotationIcon Icon { get; set; }
+        internal override string Subtype => "/Stamp";
+        internal override void WriteEntries(PS.PdfDictionary d) => d.Elements.SetName("/Name", "/" + Icon);
+    }
+
+    /// <summary>Freehand strokes: each list holds x, y pairs from the page's top-left corner.</summary>
+    public class PdfInkAnnotation : PdfAnnotation
+    {
+        public PdfInkAnnotation(RectangleF bounds, List<float> inkList) : base(bounds) { InkList = inkList; }
+        public List<float> InkList { get; }
+        internal override string Subtype => "/Ink";
+        internal override void WriteEntries(PS.PdfDictionary d)
+        {
+            var points = new List<PointF>();
+            for (int i = 0; i + 1 < InkList.Count; i += 2) points.Add(new PointF(InkList[i], InkList[i + 1]));
+            var ink = new PS.PdfArray();
+            ink.Elements.Add(AnnotationTools.Numbers(points.SelectMany(Pdf)));
+            d.Elements["/InkList"] = ink;
+        }
+    }
+
+    /// <summary>Free text (or a callout, with CalloutLines from the pointed spot to the box).</summary>
+    public class PdfFreeTextAnnotation : PdfAnnotation
+    {
+        public PdfFreeTextAnnotation(RectangleF bounds) : base(bounds) { }
+        public string MarkupText { get => Text; set => Text = value; }
+        public PdfAnnotationIntent AnnotationIntent { get; set; }
+        public PdfFont Font { get; set; }
+        public PdfColor TextMarkupColor { get; set; }
+        public PdfColor BorderColor { get; set; }
+        public PointF[] CalloutLines { get; set; }
+        internal override string Subtype => "/FreeText";
+        internal override void WriteEntries(PS.PdfDictionary d)
+        {
+            string font = Font is PdfStandardFont sf && sf.FontFamily == PdfFontFamily.Courier ? "/Cour" : Font is PdfStandardFont tf && tf.FontFamily == PdfFontFamily.TimesRoman ? "/TiRo" : "/Helv";
+            d.Elements.SetString("/DA", string.Format(CultureInfo.InvariantCulture, "{0} {1:0.##} Tf {2} rg {3} RG", font, Font?.Size ?? 12f,
+                AnnotationTools.Components(TextMarkupColor), AnnotationTools.Components(BorderColor)));
+            if (AnnotationIntent != PdfAnnotationIntent.None) d.Elements.SetName("/IT", "/" + AnnotationIntent);
+            if (CalloutLines != null) d.Elements["/CL"] = AnnotationTools.Numbers(CalloutLines.SelectMany(Pdf));
+        }
+    }
+
+    public class PdfTextMarkupAnnotation : PdfAnnotation
+    {
+        public PdfTextMarkupAnnotation(RectangleF bounds) : base(bounds) { }
+        public PdfTextMarkupAnnotationType TextMarkupAnnotationType { get; set; }
+        public PdfColor TextMarkupColor { get => Color; set => Color = value; }
+        /// <summary>The marked words' boxes (from the page's top-left corner); the bounds when empty.</summary>
+        public List<RectangleF> BoundsCollection { get; } = new List<RectangleF>();
+        internal override string Subtype => TextMarkupAnnotationType == PdfTextMarkupAnnotationType.StrikeOut ? "/StrikeOut" : "/" + TextMarkupAnnotationType;
+        internal override void WriteEntries(PS.PdfDictionary d)
+        {
+            var quads = (BoundsCollection.Count > 0 ? BoundsCollection : new List<RectangleF> { bounds }).SelectMany(r =>
+                new[] { new PointF(r.Left, r.Top), new PointF(r.Right, r.Top), new PointF(r.Left, r.Bottom), new PointF(r.Right, r.Bottom) });
+            d.Elements["/QuadPoints"] = AnnotationTools.Numbers(quads.SelectMany(Pdf));
+        }
+    }
+
+    public class PdfCircleAnnotation : PdfAnnotation
+    {
+        public PdfCircleAnnotation(RectangleF bounds) : base(bounds) { }
+        internal override string Subtype => "/Circle";
+    }
+
+    public class PdfRectangleAnnotation : PdfAnnotation
+    {
+        public PdfRectangleAnnotation(RectangleF bounds) : base(bounds) { }
+        internal override string Subtype => "/Square";
+    }
+
+    /// <summary>A closed shape through Points (from the page's top-left corner).</summary>
+    public class PdfPolygonAnnotation : PdfAnnotation
+    {
+        public PdfPolygonAnnotation(RectangleF bounds, PointF[] points) : base(bounds) { Points = points; }
+        public PointF[] Points { get; }
+        internal override string Subtype => "/Polygon";
+        internal override void WriteEntries(PS.PdfDictionary d) => d.Elements["/Vertices"] = AnnotationTools.Numbers(Points.SelectMany(Pdf));
+    }
+
+    public class PdfPolyLineAnnotation : PdfPolygonAnnotation
+    {
+        public PdfPolyLineAnnotation(RectangleF bounds, PointF[] points) : base(bounds, points) { }
+        internal override string Subtype => "/PolyLine";
+    }
+
+    /// <summary>A line from the first to the second point, with an open arrow at its end when EndArrow is set.</summary>
+    public class PdfLineAnnotation : PdfPolygonAnnotation
+    {
+        public PdfLineAnnotation(RectangleF bounds, PointF start, PointF end) : base(bounds, new[] { start, end }) { }
+        public bool EndArrow { get; set; }
+        internal override string Subtype => "/Line";
+        internal override void WriteEntries(PS.PdfDictionary d)
+        {
+            d.Elements["/L"] = AnnotationTools.Numbers(Points.SelectMany(Pdf));
+            if (EndArrow)
+            {
+                var ends = new PS.PdfArray();
+                ends.Elements.Add(new PS.PdfName("/None"));
+                ends.Elements.Add(new PS.PdfName("/OpenArrow"));
+                d.Elements["/LE"] = ends;
+            }
+        }
+    }
 
     /// <summary>An annotation read from a page.</summary>
     public class PdfLoadedAnnotation : PdfAnnotation
@@ -182,10 +325,17 @@ namespace Syncfusion.Pdf.Interactive
             }
         }
 
-        /// <summary>Adds a watermark annotation (appearance from its recorded drawing); other kinds are not written.</summary>
+        /// <summary>Adds a watermark annotation (appearance from its recorded drawing) or one of the kinds the viewer adds.</summary>
         public int Add(PdfAnnotation annotation)
         {
-            if (annotation is PdfWatermarkAnnotation wm)
+            if (annotation.Subtype != null)
+            {
+                var d = AnnotationTools.NewAnnotation(page, annotation.Subtype, annotation.bounds);
+                annotation.page = page;
+                annotation.WriteCommon(d);
+                annotation.WriteEntries(d);
+            }
+            else if (annotation is PdfWatermarkAnnotation wm)
             {
                 if (wm.Flatten)
                 {
@@ -282,6 +432,25 @@ namespace Syncfusion.Pdf.Interactive
             return new PS.PdfRectangle(new XPoint(r.X, h - r.Bottom), new XPoint(r.Right, h - r.Y));
         }
 
+        internal static PS.PdfArray Numbers(IEnumerable<double> values)
+        {
+            var a = new PS.PdfArray();
+            foreach (double v in values) a.Elements.Add(new PS.PdfReal(Math.Round(v, 3)));
+            return a;
+        }
+
+        internal static string Components(PdfColor c) => string.Format(CultureInfo.InvariantCulture, "{0:0.###} {1:0.###} {2:0.###}", c.R / 255.0, c.G / 255.0, c.B / 255.0);
+
+        internal static PS.PdfArray Rgb(PdfColor c) => Numbers(new[] { c.R / 255.0, c.G / 255.0, c.B / 255.0 });
+
+        internal static PdfColor ReadColor(PS.PdfDictionary d, string key)
+        {
+            var a = d.Elements.GetArray(key);
+            if (a == null || a.Elements.Count != 3) return new PdfColor();
+            Func<int, int> c = i => (int)Math.Round(a.Elements.GetReal(i) * 255);
+            return new PdfColor(Color.FromArgb(c(0), c(1), c(2)));
+        }
+
         internal static PS.PdfDictionary NewAnnotation(PdfPageBase page, string subtype, RectangleF bounds)
         {
             var doc = page.owner.Inner;
@@ -319,7 +488,8 @@ namespace Syncfusion.Pdf.Interactive
             PdfAnnotation a;
             switch (d?.Elements.GetName("/Subtype"))
             {
-                case "/Popup": a = new PdfLoadedPopupAnnotation(); break;
+                case "/Popup":
+                case "/Text": a = new PdfLoadedPopupAnnotation(); break;
                 case "/Stamp": a = new PdfLoadedRubberStampAnnotation(); break;
                 case "/Ink": a = new PdfLoadedInkAnnotation(); break;
                 case "/FreeText": a = new PdfLoadedFreeTextAnnotation(); break;
@@ -408,12 +578,18 @@ namespace Syncfusion.Pdf.Interactive
             if (doc is PdfLoadedDocument ld) ld.dirty = true;
         }
 
+        /// <summary>Removes the first bookmark of that title, at any depth below this one.</summary>
         public void Remove(string title)
         {
             var o = Items.FirstOrDefault(x => x.Title == title);
             if (o != null) Items.Remove(o);
+            else
+                foreach (PdfBookmark child in this)
+                    if (child.Find(title)) { child.Remove(title); break; }
             if (doc is PdfLoadedDocument ld) ld.dirty = true;
         }
+
+        bool Find(string title) => Items.Any(x => x.Title == title) || this.Any(child => child.Find(title));
 
         public void RemoveAt(int index) { Items.RemoveAt(index); if (doc is PdfLoadedDocument ld) ld.dirty = true; }
 

@@ -1,5 +1,5 @@
 // Stand-in for the enums of Syncfusion.Windows.PdfViewer (Syncfusion.PdfViewer.WPF, not served): the values the
-// editor names. PdfViewerAnnotationMode is the top-level enum; PdfDocumentView.PdfViewerAnnotationMode (nested,
+// editor names, and the free-text and stamp tools that its PDFActionManager sets. PdfViewerAnnotationMode is the top-level enum; PdfDocumentView.PdfViewerAnnotationMode (nested,
 // in PdfDocumentView.cs) repeats its values as constants of this same type, so both spellings assign and compare.
 namespace Syncfusion.Windows.PdfViewer
 {
@@ -19,7 +19,9 @@ namespace Syncfusion.Windows.PdfViewer
         InkEraser,
         StickyNote,
         DigitalSignature,
-        CropPages
+        CropPages,
+        FreeText,
+        Stamp
     }
 
     public enum ZoomMode { Default, FitPage, FitWidth }

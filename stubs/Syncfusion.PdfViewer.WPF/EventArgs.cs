@@ -1,7 +1,6 @@
 // Stand-in for the event argument types of Syncfusion.Windows.PdfViewer (not served): the members the editor's
-// handlers read. The stand-in viewer raises only the events that follow from calls on it (DocumentLoaded,
-// CurrentPageChanged, ZoomChanged, PageRedactor.RedactionApplied); the ones that come from user input on a rendered
-// page (clicks, selections, drawn annotations) are never raised here.
+// handlers read. PdfDocumentView raises the page click and annotation events from the mouse (see there); text
+// selection and form-field clicks are not raised (it shows no text and no fields).
 using System;
 using System.Drawing;
 

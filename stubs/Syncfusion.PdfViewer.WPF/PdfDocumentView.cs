@@ -3,20 +3,28 @@
 // printer (no renderer here). What changes or reads the document acts on the loaded document for real through the
 // PDF object-model stand-in (Syncfusion.Pdf.Base): Load, Unload, Save, LoadedDocument, page count and navigation,
 // ExtractText, DeleteAnnotation, PageOrganizer (remove, reorder, rotate pages) and PageRedactor (see PageRedactor.cs).
-// Annotation mode, zoom and cursor mode are kept as state. Events that come from user input on a rendered page
-// (clicks, selections, drawn annotations, form fields) are declared for the editor's handlers but never raised.
-// CurrentPageIndex is one-based and GoToPageAtIndex zero-based, as the editor's callers use them.
+// Zoom and cursor mode are kept as state. A click or drag of the mouse over a page becomes what the annotation mode
+// asks, written into the loaded document with the settings of that mode, and the events the editor's handlers wait
+// for (see "The user's mouse and keys" below); text selection and form-field clicks are not raised (no text or
+// fields are shown). CurrentPageIndex is one-based and GoToPageAtIndex zero-based, as the editor's callers use them.
 // Undo / Redo: the view keeps the document's bytes after each load and each change it makes itself (the editor
 // reloads the view after its own edits), and loads an earlier or later state again.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media;
 using Syncfusion.Pdf;
+using Syncfusion.Pdf.Graphics;
+using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Parsing;
+using PointF = System.Drawing.PointF;
+using RectangleF = System.Drawing.RectangleF;
+using SizeF = System.Drawing.SizeF;
 
 namespace Syncfusion.Windows.PdfViewer
 {
@@ -40,6 +48,8 @@ namespace Syncfusion.Windows.PdfViewer
             public const Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode StickyNote = Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode.StickyNote;
             public const Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode DigitalSignature = Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode.DigitalSignature;
             public const Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode CropPages = Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode.CropPages;
+            public const Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode FreeText = Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode.FreeText;
+            public const Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode Stamp = Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode.Stamp;
         }
 
         PdfLoadedDocument document;
@@ -84,7 +94,17 @@ namespace Syncfusion.Windows.PdfViewer
         public PageOrganizer PageOrganizer { get; }
         public PageRedactor PageRedactor { get; }
         public RedactionSettings RedactionSettings { get; } = new RedactionSettings();
-        public FreeTextAnnotationSettings FreeTextAnnotationSettings { get; } = new FreeTextAnnotationSettings();
+        public FreeTextAnnotationSettings FreeTextAnnotationSettings => (FreeTextAnnotationSettings)GetAnnotationSettings(PdfViewerAnnotationMode.FreeText);
+
+        readonly Dictionary<Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode, AnnotationSettings> annotationSettings = new Dictionary<Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode, AnnotationSettings>();
+
+        /// <summary>What the tool of that mode writes into the annotations the user adds with it.</summary>
+        public AnnotationSettings GetAnnotationSettings(Syncfusion.Windows.PdfViewer.PdfViewerAnnotationMode mode)
+        {
+            if (!annotationSettings.TryGetValue(mode, out var settings))
+                annotationSettings[mode] = settings = mode == PdfViewerAnnotationMode.FreeText ? new FreeTextAnnotationSettings() : new AnnotationSettings();
+            return settings;
+        }
 
         public event EventHandler DocumentLoaded;
         public event EventHandler CurrentPageChanged;
@@ -216,22 +236,258 @@ namespace Syncfusion.Windows.PdfViewer
             historyIndex = history.Count - 1;
         }
 
+        // ---- The user's mouse and keys ----
+        // The pages lie top to bottom from the current page, each at its size in points times 96/72 and the zoom, from
+        // the control's top-left corner. A click (released within a few pixels of where it went down) makes its page
+        // the current one, raises PageClicked with the page (zero-based) and the position on it (pixels at the zoom,
+        // from the page's top-left corner), then does what the mode asks: a sticky note, a stamp or a free text at
+        // that spot (a free text takes the keys typed until the next click; that tool then goes back to None), or the
+        // eraser removes the ink under it. A drag marks a redaction area while the redactor's mode is on; else it
+        // marks the words under it (text markup), draws ink or a shape, or reports a crop area (ShapeAnnotationChanged;
+        // NewBounds in pixels at 100 %). A stamp is reported as a shape too. Annotations get the mode's settings, the
+        // user's name as author and a new name.
+        Point? pressed;
+        readonly List<Point> dragged = new List<Point>();
+        string typingName;
+        int typingPage;
+
+        double Scale => zoom / 100.0 * 96 / 72;
+
+        /// <summary>The page under a point of the control (-1: none) and the top of that page in the control.</summary>
+        int PageAt(Point p, out double top)
+        {
+            top = 0;
+            for (int i = Math.Max(0, currentPage - 1); i < PageCount; i++)
+            {
+                SizeF size = document.Pages[i].Size;
+                if (p.Y < top + size.Height * Scale)
+                    return p.X >= 0 && p.X <= size.Width * Scale && p.Y >= 0 ? i : -1;
+                top += size.Height * Scale;
+            }
+            return -1;
+        }
+
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            if (document == null) return;
+            Focus();
+            pressed = e.GetPosition(this);
+            dragged.Clear();
+            dragged.Add(pressed.Value);
+            CaptureMouse();
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (pressed != null && e.LeftButton == MouseButtonState.Pressed) dragged.Add(e.GetPosition(this));
+        }
+
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            if (pressed == null) return;
+            Point start = pressed.Value, end = e.GetPosition(this);
+            pressed = null;
+            ReleaseMouseCapture();
+            dragged.Add(end);
+            if (typingName != null) { EndTyping(); return; }
+            if (document == null) return;
+            int page = PageAt(start, out double top);
+            if (page < 0) return;
+            SizeF size = document.Pages[page].Size;
+            var points = dragged.Select(q => new PointF((float)Math.Max(0, Math.Min(size.Width, q.X / Scale)), (float)Math.Max(0, Math.Min(size.Height, (q.Y - top) / Scale)))).ToList();
+            if ((end - start).Length < 4) Clicked(page, points[0]);
+            else Dragged(page, points);
+        }
+
+        protected override void OnTextInput(TextCompositionEventArgs e)
+        {
+            base.OnTextInput(e);
+            PdfAnnotation typed = Typed();
+            if (typed == null || string.IsNullOrEmpty(e.Text)) return;
+            typed.Text = (typed.Text ?? "") + (e.Text == "\r" ? "\n" : e.Text);
+            e.Handled = true;
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            PdfAnnotation typed = Typed();
+            if (typed == null) return;
+            if (e.Key == Key.Back && !string.IsNullOrEmpty(typed.Text)) typed.Text = typed.Text.Substring(0, typed.Text.Length - 1);
+            else if (e.Key == Key.Escape) EndTyping();
+            e.Handled = e.Key == Key.Back || e.Key == Key.Escape;
+        }
+
+        PdfAnnotation Typed() => typingName == null || document == null || typingPage >= PageCount ? null : document.Pages[typingPage].Annotations.FirstOrDefault(a => a.Name == typingName);
+
+        void EndTyping()
+        {
+            typingName = null;
+            DocumentChanged();
+            FreeTextAnnotationChanged?.Invoke(this, new FreeTextAnnotationChangedEventArgs { Action = AnnotationChangedAction.Deselect });
+        }
+
+        void Clicked(int page, PointF at)
+        {
+            if (page != currentPage - 1)
+            {
+                currentPage = page + 1;
+                Refresh();
+                CurrentPageChanged?.Invoke(this, EventArgs.Empty);
+            }
+            PageClicked?.Invoke(this, new PageClickedEventArgs { PageIndex = page, Position = new Point(at.X * Scale, at.Y * Scale) });
+            if (document == null || page >= PageCount) return;
+            AnnotationSettings settings = GetAnnotationSettings(AnnotationMode);
+            switch (AnnotationMode)
+            {
+                case PdfViewerAnnotationMode.StickyNote:
+                    Add(page, new PdfPopupAnnotation(new RectangleF(at, new SizeF(20, 20))), settings.Color, settings);
+                    StickyNoteAnnotationChanged?.Invoke(this, new StickyNoteAnnotationChangedEventArgs { Action = AnnotationChangedAction.Add });
+                    break;
+                case PdfViewerAnnotationMode.Stamp:
+                    var stamp = new PdfRubberStampAnnotation(new RectangleF(at, new SizeF(150, 50))) { Icon = settings.Icon };
+                    Add(page, stamp, settings.Color, settings);
+                    ShapeChanged(stamp);
+                    break;
+                case PdfViewerAnnotationMode.FreeText:
+                    var family = settings.FontFamily == "Courier" ? PdfFontFamily.Courier : settings.FontFamily == "TimesRoman" ? PdfFontFamily.TimesRoman : PdfFontFamily.Helvetica;
+                    var box = new RectangleF(at.X + (settings.IsCallout ? 30 : 0), at.Y - (settings.IsCallout ? 30 + settings.FontSize * 2 : 0), 150, settings.FontSize * 2);
+                    var text = new PdfFreeTextAnnotation(box)
+                    {
+                        AnnotationIntent = settings.IsCallout ? PdfAnnotationIntent.FreeTextCallout : PdfAnnotationIntent.FreeTextTypeWriter,
+                        Font = new PdfStandardFont(family, settings.FontSize),
+                        TextMarkupColor = ToPdf(settings.FontColor),
+                        BorderColor = ToPdf(settings.Color),
+                        Border = new PdfBorder { Width = settings.Thickness },
+                        CalloutLines = settings.IsCallout ? new[] { at, new PointF(box.Left, box.Bottom) } : null
+                    };
+                    Add(page, text, settings.FillColor, settings);
+                    AnnotationMode = PdfViewerAnnotationMode.None;
+                    typingName = text.Name;
+                    typingPage = page;
+                    FreeTextAnnotationChanged?.Invoke(this, new FreeTextAnnotationChangedEventArgs { Action = AnnotationChangedAction.Add });
+                    break;
+                case PdfViewerAnnotationMode.InkEraser:
+                    var annotations = document.Pages[page].Annotations;
+                    for (int i = annotations.Count - 1; i >= 0; i--)
+                    {
+                        if (!(annotations[i] is PdfLoadedInkAnnotation) || !annotations[i].Bounds.Contains(at)) continue;
+                        annotations.RemoveAt(i);
+                        DocumentChanged();
+                        InkAnnotationChanged?.Invoke(this, new InkAnnotationChangedEventArgs { Action = AnnotationChangedAction.Remove });
+                        break;
+                    }
+                    break;
+            }
+        }
+
+        void Dragged(int page, List<PointF> points)
+        {
+            PointF a = points[0], b = points[points.Count - 1];
+            var area = RectangleF.FromLTRB(Math.Min(a.X, b.X), Math.Min(a.Y, b.Y), Math.Max(a.X, b.X), Math.Max(a.Y, b.Y));
+            if (PageRedactor.EnableRedactionMode)
+            {
+                PageRedactor.MarkRegions(page + 1, new List<RectangleF> { area }, false);
+                return;
+            }
+            AnnotationSettings settings = GetAnnotationSettings(AnnotationMode);
+            var border = new PdfBorder { Width = settings.Thickness };
+            var around = RectangleF.FromLTRB(points.Min(p => p.X), points.Min(p => p.Y), points.Max(p => p.X), points.Max(p => p.Y));
+            around.Inflate(settings.Thickness, settings.Thickness);
+            switch (AnnotationMode)
+            {
+                case PdfViewerAnnotationMode.Highlight:
+                case PdfViewerAnnotationMode.Underline:
+                case PdfViewerAnnotationMode.Strikethrough:
+                case PdfViewerAnnotationMode.Squiggly:
+                    var markup = new PdfTextMarkupAnnotation(area)
+                    {
+                        TextMarkupAnnotationType = AnnotationMode == PdfViewerAnnotationMode.Highlight ? PdfTextMarkupAnnotationType.Highlight
+                            : AnnotationMode == PdfViewerAnnotationMode.Underline ? PdfTextMarkupAnnotationType.Underline
+                            : AnnotationMode == PdfViewerAnnotationMode.Strikethrough ? PdfTextMarkupAnnotationType.StrikeOut : PdfTextMarkupAnnotationType.Squiggly
+                    };
+                    document.Pages[page].ExtractText(out TextLines lines);
+                    markup.BoundsCollection.AddRange(lines.SelectMany(l => l.WordCollection).Select(w => w.Bounds).Where(r => r.IntersectsWith(area)));
+                    if (markup.BoundsCollection.Count > 0)
+                        markup.Bounds = markup.BoundsCollection.Aggregate(RectangleF.Union);
+                    Add(page, markup, settings.Color, settings);
+                    TextMarkupAnnotationChanged?.Invoke(this, new TextMarkupAnnotationChangedEventArgs { Action = AnnotationChangedAction.Add });
+                    break;
+                case PdfViewerAnnotationMode.Ink:
+                    Add(page, new PdfInkAnnotation(around, points.SelectMany(p => new[] { p.X, p.Y }).ToList()) { Border = border }, settings.Color, settings);
+                    InkAnnotationChanged?.Invoke(this, new InkAnnotationChangedEventArgs { Action = AnnotationChangedAction.Add });
+                    break;
+                case PdfViewerAnnotationMode.Rectangle:
+                case PdfViewerAnnotationMode.Circle:
+                    PdfAnnotation shape = AnnotationMode == PdfViewerAnnotationMode.Rectangle ? (PdfAnnotation)new PdfRectangleAnnotation(area) : new PdfCircleAnnotation(area);
+                    shape.Border = border;
+                    shape.InnerColor = ToPdf(settings.FillColor);
+                    Add(page, shape, settings.Color, settings);
+                    ShapeChanged(shape);
+                    break;
+                case PdfViewerAnnotationMode.Line:
+                    var line = new PdfLineAnnotation(around, a, b) { EndArrow = settings.LineEndArrow, Border = border, InnerColor = ToPdf(settings.Color) };
+                    Add(page, line, settings.Color, settings);
+                    ShapeChanged(line);
+                    break;
+                case PdfViewerAnnotationMode.Polygon:
+                case PdfViewerAnnotationMode.Polyline:
+                    var corners = new List<PointF> { a };
+                    foreach (PointF p in points)
+                        if (Math.Abs(p.X - corners[corners.Count - 1].X) + Math.Abs(p.Y - corners[corners.Count - 1].Y) >= 6) corners.Add(p);
+                    PdfPolygonAnnotation poly = AnnotationMode == PdfViewerAnnotationMode.Polygon ? new PdfPolygonAnnotation(around, corners.ToArray()) : new PdfPolyLineAnnotation(around, corners.ToArray());
+                    poly.Border = border;
+                    if (AnnotationMode == PdfViewerAnnotationMode.Polygon) poly.InnerColor = ToPdf(settings.FillColor);
+                    Add(page, poly, settings.Color, settings);
+                    ShapeChanged(poly);
+                    break;
+                case PdfViewerAnnotationMode.CropPages:
+                    ShapeAnnotationChanged?.Invoke(this, new ShapeAnnotationChangedEventArgs { Action = AnnotationChangedAction.Add, Name = Guid.NewGuid().ToString(), NewBounds = Pixels(area) });
+                    break;
+            }
+        }
+
+        void Add(int page, PdfAnnotation annotation, Color color, AnnotationSettings settings)
+        {
+            annotation.Author = Environment.UserName;
+            annotation.Subject = AnnotationMode.ToString();
+            annotation.Color = ToPdf(color);
+            annotation.Opacity = settings.Opacity;
+            document.Pages[page].Annotations.Add(annotation);
+            DocumentChanged();
+        }
+
+        void ShapeChanged(PdfAnnotation shape) =>
+            ShapeAnnotationChanged?.Invoke(this, new ShapeAnnotationChangedEventArgs { Action = AnnotationChangedAction.Add, Name = shape.Name, NewBounds = Pixels(shape.Bounds) });
+
+        static RectangleF Pixels(RectangleF points) => new RectangleF(points.X * 96 / 72, points.Y * 96 / 72, points.Width * 96 / 72, points.Height * 96 / 72);
+
+        static PdfColor ToPdf(Color c) => new PdfColor(System.Drawing.Color.FromArgb(c.A, c.R, c.G, c.B));
+
         void Refresh()
         {
             if (Dispatcher.CheckAccess()) InvalidateVisual();
             else Dispatcher.BeginInvoke(new Action(InvalidateVisual));
         }
 
+        /// <summary>Blank page frames where the pages lie (see PageAt), each with its number.</summary>
         protected override void OnRender(DrawingContext dc)
         {
             base.OnRender(dc);
             dc.DrawRectangle(Brushes.LightGray, null, new Rect(0, 0, ActualWidth, ActualHeight));
-            if (PageCount == 0) return;
-            double w = Math.Max(0, ActualWidth - 40), h = Math.Max(0, ActualHeight - 40);
-            dc.DrawRectangle(Brushes.White, new Pen(Brushes.Gray, 1), new Rect(20, 20, w, h));
-            var text = new FormattedText("page " + currentPage + " / " + PageCount, CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
-                new Typeface("Segoe UI"), 12, Brushes.Gray, 1.0);
-            dc.DrawText(text, new Point(30, 30));
+            double top = 0;
+            for (int i = Math.Max(0, currentPage - 1); i < PageCount && top < ActualHeight; i++)
+            {
+                SizeF size = document.Pages[i].Size;
+                dc.DrawRectangle(Brushes.White, new Pen(Brushes.Gray, 1), new Rect(0, top, size.Width * Scale, size.Height * Scale));
+                var text = new FormattedText("page " + (i + 1) + " / " + PageCount, CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
+                    new Typeface("Segoe UI"), 12, Brushes.Gray, 1.0);
+                dc.DrawText(text, new Point(10, top + 10));
+                top += size.Height * Scale;
+            }
         }
     }
 }

@@ -1,5 +1,8 @@
-// Stand-in for the viewer's printer and free-text settings (Syncfusion.PdfViewer.WPF, not served): values are kept;
-// the stand-in viewer prints nothing and draws no free text.
+// Stand-in for the viewer's printer and annotation settings (Syncfusion.PdfViewer.WPF, not served): the stand-in
+// viewer prints nothing; the annotation settings of each tool are what it writes into an annotation the user adds.
+using System.Windows.Media;
+using Syncfusion.Pdf.Interactive;
+
 namespace Syncfusion.Windows.PdfViewer
 {
     public class PdfViewerPrinterSettings
@@ -11,8 +14,23 @@ namespace Syncfusion.Windows.PdfViewer
         public float ScalePercentage { get; set; } = 100;
     }
 
-    public class FreeTextAnnotationSettings
+    /// <summary>How one annotation tool draws: Color is the markup, line, border or icon colour.</summary>
+    public class AnnotationSettings
     {
-        public float FontSize { get; set; }
+        public Color Color { get; set; } = Colors.Black;
+        public Color FillColor { get; set; } = Colors.Transparent;
+        public Color FontColor { get; set; } = Colors.Black;
+        /// <summary>0 (clear) to 1 (opaque).</summary>
+        public float Opacity { get; set; } = 1f;
+        public float Thickness { get; set; } = 1f;
+        public string FontFamily { get; set; } = "Helvetica";
+        public float FontSize { get; set; } = 12f;
+        public bool IsCallout { get; set; }
+        public bool LineEndArrow { get; set; }
+        public PdfRubberStampAnnotationIcon Icon { get; set; }
+    }
+
+    public class FreeTextAnnotationSettings : AnnotationSettings
+    {
     }
 }

@@ -196,6 +196,7 @@ namespace AdvancedPDFEditor.Views
 
                         singleThumbDocViewer.DeleteAnnotation(e.Name);
                         singleThumbDocViewer.AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
+                        cGlobalSettings.bool_3 = false;
                     }
                     else
                     {
