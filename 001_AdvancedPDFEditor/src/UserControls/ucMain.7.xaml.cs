@@ -96,7 +96,7 @@ namespace AdvancedPDFEditor.UserControls
         /// ColorPickerPalette. Borders have no Click event, so swatches react to
         /// PreviewMouseLeftButtonDown.
         /// </summary>
-        internal Border bdHighlightColor = new Border();
+        internal Border bdHighlightColor = new Border { Background = new SolidColorBrush(Color.FromRgb(255, 200, 1)) };
         internal TextBlock lblFillColor = new TextBlock();
         internal Border bdHighYellow = new Border();
         internal Border bdHighGreen = new Border();
@@ -115,7 +115,7 @@ namespace AdvancedPDFEditor.UserControls
         internal TextBlock txtSampleUnline = new TextBlock();
         internal Border brdSampleUnline = new Border();
         internal TextBlock lblUnderColor = new TextBlock();
-        internal Border bdUnderlineColor = new Border();
+        internal Border bdUnderlineColor = new Border { Background = new SolidColorBrush(Color.FromRgb(255, 200, 1)) };
         internal TextBlock lblUnderFillColor = new TextBlock();
         internal Border bdUnderYellow = new Border();
         internal Border bdUnderGreen = new Border();
@@ -134,7 +134,7 @@ namespace AdvancedPDFEditor.UserControls
         /// </summary>
         internal Pen penStrike = new Pen();
         internal TextBlock lblStrikeColor = new TextBlock();
-        internal Border bdStrikeColor = new Border();
+        internal Border bdStrikeColor = new Border { Background = new SolidColorBrush(Color.FromRgb(255, 200, 1)) };
         internal TextBlock lblStrikeFillColor = new TextBlock();
         internal Border bdStrikeYellow = new Border();
         internal Border bdStrikeGreen = new Border();
@@ -149,7 +149,7 @@ namespace AdvancedPDFEditor.UserControls
         internal TextBlock txtSampleSquiggly = new TextBlock();
         internal Pen penSquiggly = new Pen();
         internal TextBlock lblSquColor = new TextBlock();
-        internal Border bdSquigglyColor = new Border();
+        internal Border bdSquigglyColor = new Border { Background = new SolidColorBrush(Color.FromRgb(255, 200, 1)) };
         internal TextBlock lblsquFillCOlor = new TextBlock();
         internal Border bdSquiglyYellow = new Border();
         internal Border bdSquiglyGreen = new Border();
@@ -162,7 +162,7 @@ namespace AdvancedPDFEditor.UserControls
         internal TextBlock lblFreehand = new TextBlock();
         internal Image imgFreeHand = new Image();
         internal TextBlock lblFreehandColor = new TextBlock();
-        internal Border bdPenColor = new Border();
+        internal Border bdPenColor = new Border { Background = new SolidColorBrush(Color.FromRgb(255, 200, 1)) };
         internal TextBlock lblFreehandFillColor = new TextBlock();
         internal Border bdpenYellow = new Border();
         internal Border bdpenGreen = new Border();
@@ -176,22 +176,22 @@ namespace AdvancedPDFEditor.UserControls
         /// The handler listens only to PreviewMouseUp, so the value is taken when the mouse button
         /// is released. Changes made by keyboard raise no event this class subscribes to.
         /// </summary>
-        internal Slider cmbPenTextOpacity = new Slider();
+        internal Slider cmbPenTextOpacity = new Slider { Maximum = 100, Value = 100 };
         internal TextBlock lblFreeBdWIdth = new TextBlock();
         internal TextBlock tbpencilbdWidth = new TextBlock();
-        internal Slider cmbPenTextWIdth = new Slider();
+        internal Slider cmbPenTextWIdth = new Slider { Minimum = 1, Maximum = 10, Value = 1 };
 
         internal StackPanel stkShapes = new StackPanel();
         internal TextBlock lblShapes = new TextBlock();
         internal Button btnShapesReset = new Button();
         internal Image imgShapes = new Image();
         internal TextBlock lblSelectShape = new TextBlock();
-        internal ImageButtonNew btnArrow = new ImageButtonNew();
-        internal ImageButtonNew btnLine = new ImageButtonNew();
-        internal ImageButtonNew btnRect = new ImageButtonNew();
-        internal ImageButtonNew btnCircle = new ImageButtonNew();
-        internal ImageButtonNew btnPolygone = new ImageButtonNew();
-        internal ImageButtonNew btnPolyLine = new ImageButtonNew();
+        internal ImageButtonNew btnArrow = new ImageButtonNew { Tag = 0 };
+        internal ImageButtonNew btnLine = new ImageButtonNew { Tag = 1 };
+        internal ImageButtonNew btnRect = new ImageButtonNew { Tag = 2 };
+        internal ImageButtonNew btnCircle = new ImageButtonNew { Tag = 3 };
+        internal ImageButtonNew btnPolygone = new ImageButtonNew { Tag = 4 };
+        internal ImageButtonNew btnPolyLine = new ImageButtonNew { Tag = 5 };
         internal TextBlock lblShapesColor = new TextBlock();
         /// <summary>
         /// A Grid despite the stk prefix. The fill and stroke targets below share the single
@@ -203,12 +203,12 @@ namespace AdvancedPDFEditor.UserControls
         /// Border used as a button through PreviewMouseLeftButtonDown, with its own handler
         /// separate from the stroke target's.
         /// </summary>
-        internal Border btnShapesFillColor = new Border();
-        internal Border bdShapesFillColor = new Border();
+        internal Border btnShapesFillColor = new Border { Tag = "0" };
+        internal Border bdShapesFillColor = new Border { Background = new SolidColorBrush(Color.FromRgb(0, 232, 209)) };
         internal Grid stkStroke = new Grid();
         internal TextBlock lblShpaesStroke = new TextBlock();
-        internal Border btnShapesStrokeColor = new Border();
-        internal Border bdShapesStrokeColor = new Border();
+        internal Border btnShapesStrokeColor = new Border { Tag = "1" };
+        internal Border bdShapesStrokeColor = new Border { Background = new SolidColorBrush(Color.FromRgb(244, 35, 109)) };
         /// <summary>
         /// One palette serves both fill and stroke, so its ColorChanged handler alone has to tell
         /// which target it applies to.
@@ -216,10 +216,10 @@ namespace AdvancedPDFEditor.UserControls
         internal Syncfusion.Windows.Tools.Controls.ColorPickerPalette cpShapes = new Syncfusion.Windows.Tools.Controls.ColorPickerPalette();
         internal TextBlock lblShapesOpacity = new TextBlock();
         internal TextBlock tbShapesOp = new TextBlock();
-        internal Slider cmbShapesOpacity = new Slider();
+        internal Slider cmbShapesOpacity = new Slider { Maximum = 100, Value = 100 };
         internal TextBlock lblShapesBdWidth = new TextBlock();
         internal TextBlock tbShapesbdWidth = new TextBlock();
-        internal Slider cmbShapesWIdth = new Slider();
+        internal Slider cmbShapesWIdth = new Slider { Minimum = 1, Maximum = 10, Value = 5 };
 
         internal StackPanel stkRubberStamp = new StackPanel();
         internal TextBlock lblStamp = new TextBlock();
@@ -229,18 +229,18 @@ namespace AdvancedPDFEditor.UserControls
         /// Subscribes to both DropDownClosed and SelectionChanged, so a single pick from the
         /// drop-down can raise both handlers.
         /// </summary>
-        internal ComboBox cbStampIcon = new ComboBox();
+        internal ComboBox cbStampIcon = new ComboBox { ItemsSource = new[] { "Approved", "As Is", "Confidential", "Departmental", "Draft", "Experimental", "Expired", "Final", "For Comment", "For Public Release", "Not Approved", "Not For Public Release", "Sold", "Top Secret", "Completed", "Void", "Information Only", "Preliminary Results" }, SelectedIndex = 0 };
         internal TextBlock lblStampOpacity = new TextBlock();
         internal TextBlock tbRbStampOp = new TextBlock();
-        internal Slider cmbRbStampOpacity = new Slider();
+        internal Slider cmbRbStampOpacity = new Slider { Maximum = 100, Value = 100 };
 
         internal StackPanel stkNotes = new StackPanel();
         internal TextBlock lblNotes = new TextBlock();
         internal TextBlock lblNotesOpacity = new TextBlock();
         internal TextBlock tbnotesOp = new TextBlock();
-        internal Slider cmbNotesOpacity = new Slider();
+        internal Slider cmbNotesOpacity = new Slider { Maximum = 100, Value = 100 };
         internal TextBlock lblNotesColor = new TextBlock();
-        internal Border bdNotesColor = new Border();
+        internal Border bdNotesColor = new Border { Background = new SolidColorBrush(Color.FromRgb(255, 200, 1)) };
         internal TextBlock lblNotesFillColor = new TextBlock();
         internal Border bdNotesYellow = new Border();
         internal Border bdNotesGreen = new Border();
@@ -254,26 +254,26 @@ namespace AdvancedPDFEditor.UserControls
         internal TextBlock lblFreeText = new TextBlock();
         internal Button btnReset = new Button();
         internal TextBlock lblText = new TextBlock();
-        internal ComboBox cmbFreeTextFontFamily = new ComboBox();
-        internal ComboBox cmbFreeTextFontSize = new ComboBox();
+        internal ComboBox cmbFreeTextFontFamily = new ComboBox { ItemsSource = new[] { "Helvetica", "Courier", "TimesRoman" }, SelectedIndex = 0 };
+        internal ComboBox cmbFreeTextFontSize = new ComboBox { ItemsSource = new[] { new ComboBoxItem { Content = "10" }, new ComboBoxItem { Content = "12" }, new ComboBoxItem { Content = "14" }, new ComboBoxItem { Content = "16" }, new ComboBoxItem { Content = "18" }, new ComboBoxItem { Content = "24" }, new ComboBoxItem { Content = "36" } }, SelectedIndex = 0 };
         internal TextBlock lblAddTextColor = new TextBlock();
         internal TextBlock lblAddTextFillColor = new TextBlock();
         /// <summary>
         /// Fill, border and font targets all share cpFreeText, as the shapes targets share
         /// cpShapes.
         /// </summary>
-        internal Border btnFillColor = new Border();
-        internal Border bdFreeTextFillColor = new Border();
+        internal Border btnFillColor = new Border { Tag = "0" };
+        internal Border bdFreeTextFillColor = new Border { Background = new SolidColorBrush(Color.FromRgb(0, 232, 209)) };
         internal TextBlock lblFreeTextBdColor = new TextBlock();
-        internal Border btnBorderColor = new Border();
-        internal Border bdFreeTextbdColor = new Border();
+        internal Border btnBorderColor = new Border { Tag = "1" };
+        internal Border bdFreeTextbdColor = new Border { Background = new SolidColorBrush(Color.FromRgb(255, 200, 1)) };
         internal TextBlock lblFreeTextFntColor = new TextBlock();
-        internal Border btnFontColor = new Border();
-        internal Border bdFreeTextfntColor = new Border();
+        internal Border btnFontColor = new Border { Tag = "2" };
+        internal Border bdFreeTextfntColor = new Border { Background = new SolidColorBrush(Color.FromRgb(255, 0, 114)) };
         internal Syncfusion.Windows.Tools.Controls.ColorPickerPalette cpFreeText = new Syncfusion.Windows.Tools.Controls.ColorPickerPalette();
         internal TextBlock lblFreeTxtOpacity = new TextBlock();
         internal TextBlock tbFreeTextOp = new TextBlock();
-        internal Slider cmbFreeTextOpacity = new Slider();
+        internal Slider cmbFreeTextOpacity = new Slider { Maximum = 100, Value = 100 };
         internal StackPanel stkTextBorder = new StackPanel();
         internal TextBlock lblFreeTextBdWidth = new TextBlock();
         internal TextBlock tbFreeTextBdWidth = new TextBlock();
@@ -281,11 +281,11 @@ namespace AdvancedPDFEditor.UserControls
         /// The plain and callout border widths are separate sliders, each with its own
         /// PreviewMouseUp handler.
         /// </summary>
-        internal Slider cmbFreeTextWIdth = new Slider();
+        internal Slider cmbFreeTextWIdth = new Slider { Maximum = 10 };
         internal StackPanel stkTextCalloutBorder = new StackPanel();
         internal TextBlock lblFreeCallTextBdWidth = new TextBlock();
         internal TextBlock tbFreeTextCalloutBdWidth = new TextBlock();
-        internal Slider cmbFreeTextCalloutWIdth = new Slider();
+        internal Slider cmbFreeTextCalloutWIdth = new Slider { Minimum = 1, Maximum = 10, Value = 1 };
 
         internal Grid stkSearchRedact = new Grid();
         internal TextBlock lblSearchRedact = new TextBlock();
@@ -408,6 +408,12 @@ namespace AdvancedPDFEditor.UserControls
             cmbPenTextWIdth.PreviewMouseUp += cmbPenTextWIdth_PreviewMouseUp;
 
             btnShapesReset.Click += btnShapesReset_Click;
+            btnArrow.Click += btnShapes_Click;
+            btnLine.Click += btnShapes_Click;
+            btnRect.Click += btnShapes_Click;
+            btnCircle.Click += btnShapes_Click;
+            btnPolygone.Click += btnShapes_Click;
+            btnPolyLine.Click += btnShapes_Click;
             btnShapesFillColor.PreviewMouseLeftButtonDown += btnShapesFillColor_PreviewMouseLeftButtonDown;
             btnShapesStrokeColor.PreviewMouseLeftButtonDown += btnShapesStrokeColor_PreviewMouseLeftButtonDown;
             cpShapes.ColorChanged += cpShapes_ColorChanged;
