@@ -378,6 +378,7 @@ namespace AdvancedPDFEditor.UserControls
                         {
                             TreeViewItem itm = new TreeViewItem();
                             itm.Header = obj.Title;
+                            itm.ItemsSource = obj;
 
                             if (cGlobalSettings.bool_13)
                             {

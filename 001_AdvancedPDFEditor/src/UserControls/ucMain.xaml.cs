@@ -745,15 +745,11 @@ namespace AdvancedPDFEditor.UserControls
             txtSearchRedact.Focus();
         }
 
-        /// <summary>Child bookmarks under their parent in the bookmarks tree (method_41).</summary>
+        /// <summary>Child bookmarks under their parent in the bookmarks tree (method_41): the parent item's ItemsSource is its
+        /// bookmark, so BookmarkstyleTreeView's item template shows each child, and theirs, with their bookmarks; the
+        /// children take the parent's foreground.</summary>
         private void AddSubBookmarktoTreeView(TreeViewItem treeViewItem_0, Syncfusion.Pdf.Interactive.PdfBookmark pdfBookmark_0, bool bool_3)
         {
-            TreeViewItem itm = new TreeViewItem();
-            itm.Header = pdfBookmark_0.Title;
-            itm.Style = Application.Current.TryFindResource("BookmarkstyleTreeView") as Style;
-            treeViewItem_0.Items.Add(itm);
-            for (int j = 0; j < pdfBookmark_0.Count; j++)
-                AddSubBookmarktoTreeView(itm, pdfBookmark_0[j], bool_3);
         }
 
         /// <summary>A rectangle given on the page as shown, in the unrotated page space (signature bounds, ucMain.6).</summary>
