@@ -7,6 +7,7 @@ using ComPDFKit.ErrorCode;
 using ComPDFKit.NativeMethod;
 using ComPDFKit.PDFDocument;
 using ComPDFKit.PDFPage;
+using ComPDFKit.PDFPage.Edit;
 using Syncfusion.Pdf.Parsing;
 using System;
 using System.IO;
@@ -63,6 +64,10 @@ namespace AdvancedPDFEditor
                 CPDFDocument document = CPDFDocument.Open(view.method_2(), view.bool_0 ? view.string_1 : null);
                 view.comViewer.InitDocument(document);
                 view.comViewer.SetPDFEditCreateType(editType);
+                view.comViewer.PDFEditSelected -= EditSelected;
+                view.comViewer.PDFEditSelected += EditSelected;
+                view.comViewer.PDFEdited -= Edited;
+                view.comViewer.PDFEdited += Edited;
                 view.singleThumbDocViewer.Visibility = Visibility.Collapsed;
                 view.comViewer.Visibility = Visibility.Visible;
                 if (view.textEditPanel != null && !view.AnnotCtrlGrid.Children.Contains(view.textEditPanel))
@@ -73,6 +78,19 @@ namespace AdvancedPDFEditor
             {
                 cGlobalSettings.cLogger_0.method_16("ComPdfKit:: ReloadDocument: ", ex, true);
             }
+        }
+
+        // A text block picked in the content editor: the edit panel shows and changes its attributes.
+        private static void EditSelected(object sender, PDFEditEvent e)
+        {
+            cGlobalSettings.smethod_126()?.textEditPanel?.SetEvent(e);
+        }
+
+        // Any edit marks the tab changed (NewSaveAlerts then offers to save it) and refreshes undo / redo.
+        private static void Edited(object sender, EventArgs e)
+        {
+            cGlobalSettings.smethod_127();
+            cGlobalSettings.RefreshUndoRedoState();
         }
 
         internal static void Undo()

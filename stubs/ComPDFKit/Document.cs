@@ -3,7 +3,8 @@
 // opened from a file, text and image blocks added by the content editor are drawn onto its pages, an added text
 // block's attributes can be changed (PDFEditEvent.UpdatePDFEditByEventArgs redraws it), edits can be undone and
 // redone, and the result is saved. Content already on the pages is not editable here (the stand-in neither parses
-// nor re-flows page content): an edit that does not belong to an added block changes nothing.
+// nor re-flows page content): an edit that does not belong to an added block changes nothing. Edited tells the viewer
+// (CPDFViewer) that the document changed.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -50,6 +51,8 @@ namespace ComPDFKit.PDFDocument
         public string FilePath { get; private set; }
         public string Password { get; private set; }
         public int PageCount { get; private set; }
+        internal readonly List<XSize> PageSizes = new List<XSize>();
+        internal event System.EventHandler Edited;
         public bool CanUndo => undo.Count > 0;
         public bool CanRedo => redo.Count > 0;
 
@@ -74,6 +77,7 @@ namespace ComPDFKit.PDFDocument
             redo.Push(blocks);
             blocks = undo.Pop();
             Compose();
+            Edited?.Invoke(this, System.EventArgs.Empty);
             return true;
         }
 
@@ -83,7 +87,29 @@ namespace ComPDFKit.PDFDocument
             undo.Push(blocks);
             blocks = redo.Pop();
             Compose();
+            Edited?.Invoke(this, System.EventArgs.Empty);
             return true;
+        }
+
+        /// <summary>The edit event of the added text block at a point of a page (points from the top left), or null.</summary>
+        internal PDFEditEvent TextAt(int pageIndex, double x, double y)
+        {
+            var b = blocks.LastOrDefault(k => k.Page == pageIndex && k.Image == null && x >= k.X && x <= k.X + k.Width && y >= k.Y && y <= k.Y + k.Height);
+            return b == null ? null : new PDFEditEvent(this, b);
+        }
+
+        internal string TextOf(int id) => blocks.FirstOrDefault(x => x.Id == id)?.Text;
+
+        /// <summary>Typing into an added text block: its text is replaced (one undo step stays the block's adding).</summary>
+        internal void Retext(int id, string text)
+        {
+            int i = blocks.FindIndex(x => x.Id == id);
+            if (i < 0) return;
+            var c = blocks[i].Copy();
+            c.Text = text ?? "";
+            blocks[i] = c;
+            Compose();
+            Edited?.Invoke(this, System.EventArgs.Empty);
         }
 
         /// <summary>Writes the document with its edits to path.</summary>
@@ -121,6 +147,7 @@ namespace ComPDFKit.PDFDocument
             blocks = new List<Block>(blocks);
             edit(blocks);
             Compose();
+            Edited?.Invoke(this, System.EventArgs.Empty);
         }
 
         // The opened file with every block drawn on top of its page.
@@ -131,6 +158,8 @@ namespace ComPDFKit.PDFDocument
             using (var doc = Password == null ? PdfReader.Open(input, PdfDocumentOpenMode.Modify) : PdfReader.Open(input, Password, PdfDocumentOpenMode.Modify))
             {
                 PageCount = doc.PageCount;
+                PageSizes.Clear();
+                foreach (PdfSharp.Pdf.PdfPage p in doc.Pages) PageSizes.Add(new XSize(p.Width.Point, p.Height.Point));
                 foreach (var b in blocks.Where(x => x.Page >= 0 && x.Page < doc.PageCount))
                     using (var g = XGraphics.FromPdfPage(doc.Pages[b.Page], XGraphicsPdfPageOptions.Append))
                     {
@@ -176,7 +205,7 @@ namespace ComPDFKit.PDFPage.Edit
     {
         static List<string> fontNames;
         readonly CPDFDocument document;
-        readonly int blockId;
+        internal readonly int blockId;
 
         internal PDFEditEvent(CPDFDocument document, CPDFDocument.Block block)
         {
