@@ -70,7 +70,7 @@ public class AnnotationTests
         Assert.Equal(read.Count, read.Select(a => a.Name).Distinct().Count());
         Assert.Equal(new[] { "Highlight", "Underline", "StrikeOut", "Squiggly" },
             read.OfType<PdfLoadedTextMarkupAnnotation>().Select(a => a.TextMarkupAnnotationType.ToString()));
-        Assert.Equal(Color.FromArgb(255, 200, 1).ToArgb(), ((Color)read[0].Color).ToArgb());
+        Assert.Equal(new byte[] { 255, 200, 1 }, new[] { read[0].Color.R, read[0].Color.G, read[0].Color.B });
         var callout = (PdfLoadedFreeTextAnnotation)read[7];
         Assert.Equal(PdfAnnotationIntent.FreeTextCallout, callout.AnnotationIntent);
         Assert.Equal("See here", callout.MarkUpText);
