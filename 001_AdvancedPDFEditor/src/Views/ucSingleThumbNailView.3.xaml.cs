@@ -438,6 +438,8 @@ namespace AdvancedPDFEditor.Views
             {
                 this.btnClearBookmarks.IsEnabled = true;
             }
+            // Every bookmark add, rename, remove and clear ends here: the document now differs from its file.
+            cGlobalSettings.smethod_127();
         }
 
         private void btnPerformOCR_Click(object sender, RoutedEventArgs e)
