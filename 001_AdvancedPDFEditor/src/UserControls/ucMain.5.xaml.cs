@@ -206,7 +206,7 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 #region VALIDATE SIGNATURE
-                ((MainWindow)Application.Current.MainWindow).observableCollection_5 = new ObservableCollection<cDigitalSign>();
+                ((MainWindow)App.object_0).observableCollection_5 = new ObservableCollection<cDigitalSign>();
                 if (ucSingleThumbNailView.bool_0)
                     pdfLoadedDocument = new PdfLoadedDocument(ucSingleThumbNailView.method_2(), ucSingleThumbNailView.string_1);
                 else
@@ -224,11 +224,11 @@ namespace AdvancedPDFEditor.UserControls
                             PdfLoadedSignatureField signature = item as PdfLoadedSignatureField;
                             int pageIndex = GetCurrentPageIndex(pdfLoadedDocument, signature.Page);
                             digitalSign.PageIndex = pageIndex;
-                            if (((MainWindow)Application.Current.MainWindow).observableCollection_5 != null)
+                            if (((MainWindow)App.object_0).observableCollection_5 != null)
                                 isLocLableExist = true;
-                            if (((MainWindow)Application.Current.MainWindow).observableCollection_5 != null && ((MainWindow)Application.Current.MainWindow).observableCollection_5.Count > 0)
+                            if (((MainWindow)App.object_0).observableCollection_5 != null && ((MainWindow)App.object_0).observableCollection_5.Count > 0)
                             {
-                                cDigitalSign locationlable = ((MainWindow)Application.Current.MainWindow).observableCollection_5.Where(x => x.PageIndex == pageIndex).FirstOrDefault();
+                                cDigitalSign locationlable = ((MainWindow)App.object_0).observableCollection_5.Where(x => x.PageIndex == pageIndex).FirstOrDefault();
                                 if (locationlable != null)
                                     isLocLableExist = false;
                             }
@@ -307,7 +307,7 @@ namespace AdvancedPDFEditor.UserControls
                                 }
                                 if (signature.Signature != null)
                                     digitalSign.PermissionFlags = signature.Signature.DocumentPermissions;
-                                ((MainWindow)Application.Current.MainWindow).observableCollection_5.Add(digitalSign);
+                                ((MainWindow)App.object_0).observableCollection_5.Add(digitalSign);
                                 if (!isFirst)
                                     ucSingleThumbNailView.cDigitalSign_0 = digitalSign;
                                 isFirst = true;

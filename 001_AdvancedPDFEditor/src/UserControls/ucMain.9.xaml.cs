@@ -41,7 +41,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.TextToPDF, false);
-                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
@@ -98,7 +98,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.EpubToPDF, false);
-                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
@@ -155,7 +155,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.CADToPDF, false);
-                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
@@ -212,7 +212,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.HtmlToPDF, false);
-                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
@@ -268,7 +268,7 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.SvgToPdf, false);
-                        ((MainWindow)App.object_0).cHome_0.AddNewRecord(new AppClasses.cRecentFiles { FilePath = OutputFilePath });
+                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
                         var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -929,17 +930,17 @@ namespace AdvancedPDFEditor.UserControls
             string[] files = e.Data.GetData(DataFormats.FileDrop) as string[];
             if (files == null)
                 return;
-            foreach (string file in files)
-            {
-                if (string.Equals(System.IO.Path.GetExtension(file), ".pdf", StringComparison.OrdinalIgnoreCase))
-                    App.glEnOxfulL.FfafIhnHwLD.method_19(file);
-            }
+            System.Collections.Generic.List<string> pdfs = files.Where(file => string.Equals(System.IO.Path.GetExtension(file), ".pdf", StringComparison.OrdinalIgnoreCase)).ToList();
+            if (pdfs.Count > 0)
+                ((MainWindow)App.object_0).method_28(pdfs);
         }
 
         /// <summary>Asks for PDFs and opens them (used when a tool is chosen with no document open).</summary>
         internal void btnBrowse_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).method_27();
+            System.Collections.Generic.List<string> files = ((MainWindow)App.object_0).method_27();
+            if (files != null)
+                ((MainWindow)App.object_0).method_28(files);
         }
 
         // ucMain.11 declares the XAML connector interfaces, but ucMain.7's InitializeComponent builds the

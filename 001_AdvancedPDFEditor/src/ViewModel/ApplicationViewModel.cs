@@ -481,6 +481,8 @@ namespace AdvancedPDFEditor.ViewModel{
 
 
                 }
+                ((MainWindow)App.object_0).oMain.grdBottom.Visibility = Visibility.Visible;
+                ((MainWindow)App.object_0).oMain.grdDropImage.Visibility = Visibility.Collapsed;
                 MultiTabItems.All(p =>
                 {
                     if (p.TabItemID != iMaxTabItemID)
