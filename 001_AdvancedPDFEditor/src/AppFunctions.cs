@@ -1091,9 +1091,9 @@ namespace AdvancedPDFEditor
             bool result = false;
             try
             {
-                if (!(result = AppFunctions.CanOpenUrl("http://www.google.com")))
+                if (!(result = AppFunctions.CanOpenUrl(Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["INTERNET_CHECK_URL1"]))))
                 {
-                    result = AppFunctions.CanOpenUrl("http://www.baidu.com");
+                    result = AppFunctions.CanOpenUrl(Convert.ToString(System.Configuration.ConfigurationManager.AppSettings["INTERNET_CHECK_URL2"]));
                 }
             }
             catch

@@ -144,17 +144,20 @@ namespace AdvancedPDFEditor
                     }
                     if (cGlobalSettings.smethod_125().PageCount == 0)
                     {
-                        ShowBlankContent();
+                        this.Dispatcher.Invoke(new Action(ShowBlankContent));
                         cGlobalSettings.cLogger_0.method_17("PrintCommand() --> Blank PDF cannot be performed Print action");
                         return;
                     }
                     if (cGlobalSettings.MutexCreationMethod())
                     {
-                        if (((MainWindow)App.object_0).frmPrintPreview_0 != null)
-                            ((MainWindow)App.object_0).frmPrintPreview_0 = null;
+                        this.Dispatcher.Invoke(() =>
+                        {
+                            if (((MainWindow)App.object_0).frmPrintPreview_0 != null)
+                                ((MainWindow)App.object_0).frmPrintPreview_0 = null;
 
-                        ((MainWindow)App.object_0).frmPrintPreview_0 = new AdvancedPDFEditor.Views.frmPrintPreview();
-                        ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmPrintPreview_0, (Window)App.object_0, true);
+                            ((MainWindow)App.object_0).frmPrintPreview_0 = new AdvancedPDFEditor.Views.frmPrintPreview();
+                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmPrintPreview_0, (Window)App.object_0, true);
+                        });
                     }
                 }
             }

@@ -282,7 +282,7 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).frmWait_0 = null;
 
                 ((MainWindow)App.object_0).frmWait_0 = new AdvancedPDFEditor.Views.frmWait(cResourceManager.GetString("IDS_WAIT"), (System.Windows.Window)null);
-                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)App.object_0, false);
                 ((UIElement)App.object_0).IsEnabled = true;
 
                 string root = Path.Combine(Path.GetDirectoryName(ucSingleThumbNailView_0.method_2()), "Split");
@@ -491,7 +491,7 @@ namespace AdvancedPDFEditor
 
                 pdfLoadedPageCollection = pdfDocumentView.LoadedDocument.Pages;
 
-                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0);
+                ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
 
                 ((UIElement)App.object_0).IsEnabled = true;
 

@@ -1,6 +1,6 @@
-// Stand-in for Syncfusion.Pdf.PdfTextWebLink (Syncfusion.Pdf.Base) as the code uses it: draws its text (underlined when
-// DrawTextMarkUp) through the given graphics (PDFsharp 6.2.4); unless flattened, a URI link annotation is added to the
-// page the graphics draw on.
+// Stand-in for Syncfusion.Pdf.PdfTextWebLink (Syncfusion.Pdf.Base) as the code uses it: draws its text (in the pen's colour
+// when it has a pen and no brush; underlined when DrawTextMarkUp) through the given graphics (PDFsharp 6.2.4); unless
+// flattened, a URI link annotation is added to the page the graphics draw on.
 using System.Drawing;
 using Syncfusion.Pdf.Graphics;
 using Syncfusion.Pdf.Interactive;
@@ -26,7 +26,7 @@ namespace Syncfusion.Pdf
         public void DrawTextWebLink(PdfGraphics graphics, PointF location)
         {
             var font = Font ?? new PdfStandardFont(PdfFontFamily.Helvetica, 10);
-            var brush = Brush ?? new PdfSolidBrush(Color);
+            var brush = Brush ?? (Pen != null ? new PdfSolidBrush(Pen.Color) : new PdfSolidBrush(Color));
             if (!string.IsNullOrEmpty(Text))
             {
                 graphics.DrawString(Text, font, brush, location.X, location.Y);

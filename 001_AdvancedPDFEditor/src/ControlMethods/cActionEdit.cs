@@ -539,7 +539,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     // closes whichever form frmWait_0 holds.
                     if (((MainWindow)App.object_0).frmWait_0 != null) ((MainWindow)App.object_0).frmWait_0 = null;
                     ((MainWindow)App.object_0).frmWait_0 = new Views.frmWait(cResourceManager.GetString("IDS_WAIT"));
-                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, App.object_0);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, App.object_0, false);
 
                     if (((MainWindow)App.object_0).frmAlertBox_0 != null) ((MainWindow)App.object_0).frmAlertBox_0 = null;
                     ((MainWindow)App.object_0).frmAlertBox_0 = new Views.frmAlertBox(msg, MessageBoxButton.OKCancel);

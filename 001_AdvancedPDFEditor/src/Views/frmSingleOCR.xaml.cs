@@ -968,7 +968,7 @@ namespace AdvancedPDFEditor.Views
                                 "IDS_OCR_PROGRESS"), null);
                             ((MainWindow)App.Current.MainWindow).frmWait_0.Topmost = true;
                             ((MainWindow)App.Current.MainWindow).Show_Progress(((MainWindow)App.Current.MainWindow).frmWait_0,
-                              (Window)App.Current.MainWindow);
+                              (Window)App.Current.MainWindow, false);
                         }
                         catch (Exception ex)
                         {
