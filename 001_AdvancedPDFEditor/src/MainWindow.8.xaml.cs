@@ -39,6 +39,7 @@ namespace AdvancedPDFEditor
                     cGlobalSettings.bScannerDisable =
                     cGlobalSettings.bCompareDisable =
                     cGlobalSettings.bAdvancedSecurityDisable =
+                    cGlobalSettings.blnRepair =
                     cGlobalSettings.bBatchCompressDisable =
                     cGlobalSettings.bBatchWatermarkDisable =
                     cGlobalSettings.bOCRDisable =
@@ -63,6 +64,7 @@ namespace AdvancedPDFEditor
                     if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.BatchCompressRestricted)) cGlobalSettings.bBatchCompressDisable = true;
                     if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.BatchWatermarkRestricted)) cGlobalSettings.bBatchWatermarkDisable = true;
                     if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.AdvancedSecurityRestricted)) cGlobalSettings.bAdvancedSecurityDisable = true;
+                    if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.RepairRestricted)) cGlobalSettings.blnRepair = true;
                     if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.CompareRestricted)) cGlobalSettings.bCompareDisable = true;
                     if (freeversionRestrictedFlags.HasFlag(TrialRestrictionFlags.ScannerRestricted)) cGlobalSettings.bScannerDisable = true;
                 }

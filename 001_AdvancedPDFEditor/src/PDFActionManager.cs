@@ -845,7 +845,8 @@ namespace AdvancedPDFEditor
             if (!noAccessCopy) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.AccessibilityCopyContent;
             if (!noPrint) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.Print;
             if (!noPrint && !lowPrint) permissions |= Syncfusion.Pdf.Security.PdfPermissionsFlags.FullQualityPrint;
-            security.Permissions = permissions;
+            // Without passwords (remove password) the permissions stay Default, as RemovePassword's checks expect.
+            security.Permissions = string.IsNullOrEmpty(userPassword) && string.IsNullOrEmpty(ownerPassword) ? Syncfusion.Pdf.Security.PdfPermissionsFlags.Default : permissions;
         }
 
         internal PdfLoadedDocument method_20()
@@ -888,10 +889,13 @@ namespace AdvancedPDFEditor
             PdfDocumentView pdfDocumentView = cGlobalSettings.smethod_124();
             if (pdfDocumentView == null || list_0 == null || list_0.Count == 0 || list_0[0] == null)
                 return;
+            // Apply: the marks the search made are cleared first, so that only the matches still checked are redacted.
+            if (bool_0)
+                pdfDocumentView.PageRedactor.MarkRegions(pdfDocumentView.CurrentPageIndex, new List<SysDrawing.RectangleF>(), true);
             foreach (SearchRedact searchRedact in list_0[0].Children)
             {
                 if (searchRedact.IsChecked)
-                    pdfDocumentView.PageRedactor.MarkRegions(searchRedact.PageIndex + 1, new List<SysDrawing.RectangleF> { searchRedact.Bounds }, true);
+                    pdfDocumentView.PageRedactor.MarkRegions(searchRedact.PageIndex + 1, new List<SysDrawing.RectangleF> { searchRedact.Bounds }, false);
             }
             if (bool_0)
             {

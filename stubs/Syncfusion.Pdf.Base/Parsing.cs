@@ -45,16 +45,17 @@ namespace Syncfusion.Pdf.Parsing
                 {
                     inner = PdfReader.Open(new MemoryStream(file), openPassword, PdfDocumentOpenMode.Modify);
                 }
-                catch (PdfReaderException ex) when (openPassword != null && (ex.Message ?? "").Contains("owner password"))
+                catch (PdfReaderException ex) when ((ex.Message ?? "").Contains("owner password"))
                 {
-                    // PDFsharp modifies a document only with its owner password: with the user password the pages
-                    // are copied into a new document, which is saved encrypted with that user password and the
-                    // source's permissions (KeepEncryption gives it an owner password of its own).
+                    // PDFsharp modifies a document only with its owner password: with the user password (or none,
+                    // where the file has only a permission password) the pages are copied into a new document, which
+                    // is saved encrypted with that user password and the source's permissions (KeepEncryption gives
+                    // it an owner password of its own).
                     var src = PdfReader.Open(new MemoryStream(file), openPassword, PdfDocumentOpenMode.Import);
                     inner = new PS.PdfDocument();
                     foreach (PS.PdfPage p in src.Pages) inner.AddPage(p);
                     userOnly = true;
-                    Security.KeepEncryption(openPassword, src, true);
+                    Security.KeepEncryption(openPassword ?? "", src, true);
                 }
             }
             catch (PdfReaderException ex) when (IsPasswordProblem(ex))

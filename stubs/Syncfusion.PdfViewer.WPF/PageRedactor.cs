@@ -21,8 +21,10 @@ namespace Syncfusion.Windows.PdfViewer
 
         public event EventHandler<RedactionEventArgs> RedactionApplied;
 
-        public void MarkRegions(int pageNumber, List<RectangleF> regions, bool flag)
+        /// <summary>Marks regions of a page; with clearExisting the regions marked before (on every page) are dropped first.</summary>
+        public void MarkRegions(int pageNumber, List<RectangleF> regions, bool clearExisting)
         {
+            if (clearExisting) marks.Clear();
             if (!marks.TryGetValue(pageNumber, out var list))
                 marks[pageNumber] = list = new List<RectangleF>();
             list.AddRange(regions);

@@ -248,9 +248,9 @@ namespace Syncfusion.Windows.PdfViewer
         // from the page's top-left corner), then does what the mode asks: a sticky note, a stamp or a free text at
         // that spot (a free text takes the keys typed until the next click; that tool then goes back to None), or the
         // eraser removes the ink under it. A drag marks a redaction area while the redactor's mode is on; else it
-        // marks the words under it (text markup), draws ink or a shape, or reports a crop area (ShapeAnnotationChanged;
-        // NewBounds in pixels at 100 %). A stamp is reported as a shape too. Annotations get the mode's settings, the
-        // user's name as author and a new name.
+        // marks the words under it (text markup), draws ink or a shape, or reports a crop area or, on its page made the
+        // current one, a signature's place (ShapeAnnotationChanged; NewBounds in pixels at 100 %). A stamp is reported as
+        // a shape too. Annotations get the mode's settings, the user's name as author and a new name.
         Point? pressed;
         readonly List<Point> dragged = new List<Point>();
         string typingName;
@@ -335,14 +335,17 @@ namespace Syncfusion.Windows.PdfViewer
             FreeTextAnnotationChanged?.Invoke(this, new FreeTextAnnotationChangedEventArgs { Action = AnnotationChangedAction.Deselect });
         }
 
+        void MakeCurrent(int page)
+        {
+            if (page == currentPage - 1) return;
+            currentPage = page + 1;
+            Refresh();
+            CurrentPageChanged?.Invoke(this, EventArgs.Empty);
+        }
+
         void Clicked(int page, PointF at)
         {
-            if (page != currentPage - 1)
-            {
-                currentPage = page + 1;
-                Refresh();
-                CurrentPageChanged?.Invoke(this, EventArgs.Empty);
-            }
+            MakeCurrent(page);
             PageClicked?.Invoke(this, new PageClickedEventArgs { PageIndex = page, Position = new Point(at.X * Scale, at.Y * Scale) });
             if (document == null || page >= PageCount) return;
             AnnotationSettings settings = GetAnnotationSettings(AnnotationMode);
@@ -449,6 +452,9 @@ namespace Syncfusion.Windows.PdfViewer
                     Add(page, poly, settings.Color, settings);
                     ShapeChanged(poly);
                     break;
+                case PdfViewerAnnotationMode.DigitalSignature:
+                    MakeCurrent(page);
+                    goto case PdfViewerAnnotationMode.CropPages;
                 case PdfViewerAnnotationMode.CropPages:
                     ShapeAnnotationChanged?.Invoke(this, new ShapeAnnotationChangedEventArgs { Action = AnnotationChangedAction.Add, Name = Guid.NewGuid().ToString(), NewBounds = Pixels(area) });
                     break;

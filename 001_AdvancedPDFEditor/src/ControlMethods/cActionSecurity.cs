@@ -401,6 +401,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                 if(!cGlobalSettings.smethod_143()) ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_DIGISIGN_MOVEMSG"), (MainWindow)App.object_0, true);
                                 
                                 cGlobalSettings.isAnyToolActive = true;
+                                cGlobalSettings.bool_1 = true;
                                 // The viewer stays in DigitalSignature annotation mode until other
                                 // code changes it. isAnyToolActive marks that a tool is in use.
                                 cGlobalSettings.smethod_124().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.DigitalSignature;

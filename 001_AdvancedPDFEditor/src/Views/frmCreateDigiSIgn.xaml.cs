@@ -149,6 +149,7 @@ namespace AdvancedPDFEditor.Views
                 this.btnCreateSign.IsEnabled = false;
                 this.btnShowCert.IsEnabled = false;
                 this.rdoComments.IsChecked = true;
+                cGlobalSettings.bool_2 = true;
                 this.txtReason.Text = this.cbFile.Text = this.txtLocation.Text = this.txtOrg.Text = (this.txtValidTo.Text = (this.txtValidFrom.Text = string.Empty));
                 this.txtOrg.Text = string.Empty;
                 this.txtOrg.ToolTip = string.Empty;

@@ -100,7 +100,7 @@ namespace AdvancedPDFEditor.Views
 			try
 			{
 				this.Close();
-				(App.object_0 as AdvancedPDFEditor.MainWindow).frmDigitalSvgPwd = null;
+				(App.object_0 as AdvancedPDFEditor.MainWindow).gclass2_0 = null;
 			}
 			catch (Exception ex)
 			{
@@ -136,7 +136,7 @@ namespace AdvancedPDFEditor.Views
 			try
 			{
 				this.Close();
-				(App.object_0 as AdvancedPDFEditor.MainWindow).frmDigitalSvgPwd = null;
+				(App.object_0 as AdvancedPDFEditor.MainWindow).gclass2_0 = null;
 			}
 			catch (Exception ex)
 			{
@@ -164,8 +164,8 @@ namespace AdvancedPDFEditor.Views
 			{
 				X509Certificate2 certificate2 = new X509Certificate2(GetPath(), psw);
 				PdfCertificate syncCert = new PdfCertificate(certificate2);
-				cGlobalSettings.SelectedCertificate = certificate2;
-				cGlobalSettings.SelectedCertificateName = syncCert.SubjectName;
+				cGlobalSettings.x509Certificate2_0 = certificate2;
+				cGlobalSettings.string_0 = syncCert.SubjectName;
 				cGlobalSettings.IsCertificateSelected = true;
 
 				AdvancedPDFEditor.MainWindow mainWindow = App.object_0 as AdvancedPDFEditor.MainWindow;
@@ -198,7 +198,7 @@ namespace AdvancedPDFEditor.Views
 					createDigiSign.btnCreateSign.IsEnabled = true;
 					createDigiSign.btnShowCert.IsEnabled = true;
 					this.Close();
-					mainWindow.frmDigitalSvgPwd = null;
+					mainWindow.gclass2_0 = null;
 				}
 			}
 			catch (Exception ex)

@@ -301,7 +301,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                if (((MainWindow)App.object_0).GetProductStatus() != 0 || !cGlobalSettings.bool_24)
+                if (((MainWindow)App.object_0).GetProductStatus() != 0 || !cGlobalSettings.bAdvancedSecurityDisable)
                 {
                     ucSingleThumbNailView ucSingleThumbNailView = cGlobalSettings.smethod_126();
                     if (ucSingleThumbNailView != null)

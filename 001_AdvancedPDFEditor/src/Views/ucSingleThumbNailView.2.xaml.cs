@@ -583,8 +583,6 @@ namespace AdvancedPDFEditor.Views
 				this.int_6 = e.PageIndex;
 				this.point_0 = e.Position;
 				cGlobalSettings.point_0 = this.point_0;
-				if (this.singleThumbDocViewer.AnnotationMode == PdfDocumentView.PdfViewerAnnotationMode.DigitalSignature)
-					((MainWindow)App.object_0).OpenDigiSignForm();
 				this.AnnotateEvents();
 			}
 			catch (Exception ex)

@@ -216,6 +216,7 @@ namespace AdvancedPDFEditor.Views
                     singleThumbDocViewer.DeleteAnnotation(e.Name);
                     singleThumbDocViewer.AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
                     ((MainWindow)App.object_0).SetAsterikWithUndoRedo();
+                    ((MainWindow)App.object_0).OpenDigiSignForm();
                 }
             }
         }
