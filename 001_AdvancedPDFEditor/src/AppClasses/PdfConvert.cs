@@ -306,7 +306,9 @@ namespace AdvancedPDFEditor.AppClasses
 
                 Aspose.Pdf.EpubSaveOptions epubSaveOptions = new Aspose.Pdf.EpubSaveOptions();
 
-                if (ucSingleThumbNailView1Local.singleThumbDocViewer == null || ucSingleThumbNailView1Local.singleThumbDocViewer.LoadedDocument == null
+                // The title is the open document's only when that is the file converted.
+                if (ucSingleThumbNailView1Local == null || !string.Equals(ucSingleThumbNailView1Local.method_2(), cPdfDetailsobj.filePath, StringComparison.OrdinalIgnoreCase)
+                    || ucSingleThumbNailView1Local.singleThumbDocViewer == null || ucSingleThumbNailView1Local.singleThumbDocViewer.LoadedDocument == null
                     || ucSingleThumbNailView1Local.singleThumbDocViewer.LoadedDocument.DocumentInformation == null)
                     epubSaveOptions.Title = string.Empty;
                 else
@@ -594,7 +596,7 @@ namespace AdvancedPDFEditor.AppClasses
                     cadOptions.TextAsLines = true;
                     cadOptions.ConvertTextBeziers = true;
 
-                    myImage.Save("D:\\output.tga", new Aspose.Imaging.ImageOptions.TgaOptions());
+                    myImage.Save(fileName, cadOptions);
 
                     if (File.Exists(tempFilefortif))
                     {
