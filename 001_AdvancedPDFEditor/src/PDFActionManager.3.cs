@@ -305,7 +305,8 @@ namespace AdvancedPDFEditor
                 return;
         }
 
-        public async void RotateClockWisePage(int[] pages)
+        // A thumbnail's turn button: clockwise, or with counterClockWise set anticlockwise as the ribbon's anticlockwise turns.
+        public async void RotateClockWisePage(int[] pages, bool counterClockWise = false)
         {
             try
             {
@@ -324,7 +325,11 @@ namespace AdvancedPDFEditor
                         {
                             try
                             {
-                                pdfDocumentView.PageOrganizer.RotateClockWise(pages);
+                                if (counterClockWise)
+                                    foreach (int page in pages)
+                                        pdfDocumentView.LoadedDocument.Pages[page].Rotation = RotateCounterClockWiseLayoutOptions(pdfDocumentView.LoadedDocument.Pages[page].Rotation);
+                                else
+                                    pdfDocumentView.PageOrganizer.RotateClockWise(pages);
                             }
                             catch (Exception ex)
                             {

@@ -216,11 +216,14 @@ namespace Syncfusion.Windows.PdfViewer
 
         public void Redo() { if (CanRedo) Restore(historyIndex + 1); }
 
-        /// <summary>Loads a kept state; one that does not open (a password the view was not given) leaves all as is.</summary>
+        /// <summary>Loads a kept state from a stream of its own, which its Save() writes back to as for a document the
+        /// editor loaded from a stream; one that does not open (a password the view was not given) leaves all as is.</summary>
         void Restore(int index)
         {
             PdfLoadedDocument state;
-            try { state = new PdfLoadedDocument(history[index], password); }
+            var stream = new MemoryStream();
+            stream.Write(history[index], 0, history[index].Length);
+            try { state = new PdfLoadedDocument(stream, password); }
             catch (Exception) { return; }
             historyIndex = index;
             restoring = true;

@@ -17,11 +17,11 @@ namespace AdvancedPDFEditor
             return Environment.Is64BitOperatingSystem;
         }
 
-        // Password of the document open in the current tab.
+        // Page range preset in the page-range windows' range box (frmCustomPageRangeSettings.method_3): none is kept,
+        // so the box starts empty for the user's range.
         public static string smethod_22()
         {
-            Views.ucSingleThumbNailView view = cGlobalSettings.smethod_126();
-            return view == null ? string.Empty : view.string_1;
+            return string.Empty;
         }
     }
 

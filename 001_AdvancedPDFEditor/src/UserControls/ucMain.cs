@@ -348,7 +348,10 @@ namespace AdvancedPDFEditor.UserControls
             try
             {
                 ucSingleThumbNailView oCurrentView = cGlobalSettings.smethod_126();
-                if (!string.IsNullOrEmpty(oCurrentView.string_1))
+                // The document as the view holds it, with its unsaved bookmark changes; the file before it is loaded.
+                if (oCurrentView.singleThumbDocViewer.LoadedDocument != null)
+                    oDoc = oCurrentView.singleThumbDocViewer.LoadedDocument;
+                else if (!string.IsNullOrEmpty(oCurrentView.string_1))
                     oDoc = new PdfLoadedDocument(oCurrentView.method_2(), oCurrentView.string_1);
                 else
                     oDoc = new PdfLoadedDocument(oCurrentView.method_2());

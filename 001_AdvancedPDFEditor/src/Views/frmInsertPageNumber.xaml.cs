@@ -48,7 +48,7 @@ namespace AdvancedPDFEditor.Views
             {
                 ucSingleThumbNailView view = cGlobalSettings.smethod_126();
                 string path = view.method_2();
-                string password = Utility.smethod_22();
+                string password = view.string_1;
                 PdfLoadedDocument document = string.IsNullOrEmpty(password) ? new PdfLoadedDocument(path) : new PdfLoadedDocument(path, password);
                 PdfFont font = new PdfStandardFont(PdfFontFamily.Helvetica, 12);
                 PdfBrush brush = new PdfSolidBrush(Color.Black);

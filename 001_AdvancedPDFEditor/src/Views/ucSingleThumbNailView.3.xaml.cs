@@ -438,8 +438,10 @@ namespace AdvancedPDFEditor.Views
             {
                 this.btnClearBookmarks.IsEnabled = true;
             }
-            // Every bookmark add, rename, remove and clear ends here: the document now differs from its file.
+            // Every bookmark add, rename, remove and clear ends here: the document now differs from its file, and the
+            // pane shows its bookmarks again.
             cGlobalSettings.smethod_127();
+            RebindBoomarks();
         }
 
         private void btnPerformOCR_Click(object sender, RoutedEventArgs e)

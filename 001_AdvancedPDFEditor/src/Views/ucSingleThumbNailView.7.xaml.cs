@@ -145,7 +145,7 @@ namespace AdvancedPDFEditor.Views
                         {
                             await Task.Run(delegate
                             {
-                                PDFActionManager.smethod_1().RotateClockWisePage(new int[] { cPDFLoadDoc.Id });
+                                PDFActionManager.smethod_1().RotateClockWisePage(new int[] { cPDFLoadDoc.Id }, true);
                             });
                         }
                     }
@@ -168,7 +168,6 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                singleThumbDocViewer.Save(method_2());
                 tvBookmarks.Items.Clear();
                 await Task.Run(delegate
                 {
