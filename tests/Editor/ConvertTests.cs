@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using AdvancedPDFEditor;
@@ -127,5 +128,35 @@ public class ConvertTests
             Assert.Contains("<pdfaid:conformance>" + level + "</pdfaid:conformance>", file);
             Assert.Contains("Archive copy", DocumentText.ReadPdfPages(output)[0]);
         }
+    }
+
+    [Fact]
+    public void To_cad_writes_a_dxf_at_the_chosen_place()
+    {
+        cPdfDetails pdf = Open("Floor 1", "\f", "Floor 2");
+        string output = pdf.folderPath;
+
+        Assert.True(PdfConvert.GetInstance().PdfToCADAspose(pdf, ref output, ".dxf"));
+
+        Assert.Equal(Path.Combine(folder, "minutes.dxf"), output);
+        string dxf = File.ReadAllText(output);
+        Assert.StartsWith("0\r\nSECTION", dxf);
+        Assert.Contains("ENTITIES\r\n0\r\nLINE", dxf);
+        Assert.EndsWith("EOF\r\n", dxf);
+    }
+
+    // Batch convert to EPUB started from the home screen: no tab is open, the title is the file's own name.
+    [Fact]
+    public void To_epub_with_no_document_open_takes_the_files_own_name()
+    {
+        cPdfDetails pdf = Open("Floor 1", "\f", "Floor 2");
+        string output = pdf.folderPath;
+
+        Assert.True(PdfConvert.GetInstance().PdfToEPUBAspose(pdf, ref output, ".epub", Aspose.Pdf.SaveFormat.Epub));
+
+        Assert.Equal(Path.Combine(folder, "minutes.epub"), output);
+        using (var zip = new ZipArchive(File.OpenRead(output)))
+        using (var reader = new StreamReader(zip.GetEntry("content.opf").Open()))
+            Assert.Contains("<dc:title>minutes</dc:title>", reader.ReadToEnd());
     }
 }

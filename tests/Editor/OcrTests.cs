@@ -110,4 +110,19 @@ public class OcrTests : IDisposable
         Assert.True(OcrHelperFound());
         Assert.Contains("Quarterly report approved", File.ReadAllText(output));
     }
+
+    // Before OCR downloads its helper, OCROperations asks AppFunctions.smethod_46 whether the network answers: it asks
+    // app.config's INTERNET_CHECK_URL1 and INTERNET_CHECK_URL2, which point at files the download-server stand-in serves.
+    [Fact]
+    public void The_connection_check_before_an_ocr_download_asks_the_download_server()
+    {
+        StartServer();
+        MethodInfo check = typeof(cGlobalSettings).Assembly.GetType("AdvancedPDFEditor.AppFunctions", true).GetMethod("smethod_46");
+
+        Assert.True((bool)check.Invoke(null, null));
+
+        server.Kill();
+        server.WaitForExit();
+        Assert.False((bool)check.Invoke(null, null));
+    }
 }
