@@ -26,7 +26,7 @@ namespace Syncfusion.Pdf
         public void DrawTextWebLink(PdfGraphics graphics, PointF location)
         {
             var font = Font ?? new PdfStandardFont(PdfFontFamily.Helvetica, 10);
-            var brush = Brush ?? (Pen != null ? new PdfSolidBrush(Pen.Color) : new PdfSolidBrush(Color));
+            var brush = Brush ?? new PdfSolidBrush(Pen?.Color ?? Color);
             if (!string.IsNullOrEmpty(Text))
             {
                 graphics.DrawString(Text, font, brush, location.X, location.Y);
