@@ -1085,16 +1085,24 @@ namespace AdvancedPDFEditor
 			}
 		}
 
-		/// <summary>True when no document is shown.</summary>
+		/// <summary>True, after telling the user, when the open document's file is no longer where it was opened
+		/// from (moved or deleted): the conversion asked for does not start. False with no document open, so that
+		/// the callers reach their own handling of that (cActionConvert asks for a PDF).</summary>
 		public bool FileNotAvailableMessage()
 		{
-			return cGlobalSettings.smethod_126() == null;
+			AdvancedPDFEditor.Views.ucSingleThumbNailView view = cGlobalSettings.smethod_126();
+			if (view == null || System.IO.File.Exists(view.method_2()))
+				return false;
+			this.method_34(cResourceManager.GetString("IDS_FILE_NOT_AVAILABLE"), this, false);
+			return true;
 		}
 
-		/// <summary>Shows or hides the page viewer while a window opened from the menu is up.</summary>
+		/// <summary>Each item of the right-hand menu calls this with false before it opens its window: the menu
+		/// is closed, so that the document and its page bar are shown again under that window.</summary>
 		public void CanVisiblePDFViewer(bool visible)
 		{
-			((UserControls.ucMain)this.oMain).stkPageViewer.Visibility = visible ? Visibility.Visible : Visibility.Hidden;
+			if (!visible)
+				this.HideHyperLinkGrid();
 		}
 
 		/// <summary>Shows the wait window (not modal).</summary>

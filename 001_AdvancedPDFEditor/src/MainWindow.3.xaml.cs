@@ -212,6 +212,7 @@ namespace AdvancedPDFEditor
                     ((MainWindow)App.object_0).ucMultiTabView_0 = new Views.ucMultiTabView();
                     ((Panel)((UserControls.ucMain)((MainWindow)App.object_0).oMain).grdTab).Children.Add(((MainWindow)App.object_0).ucMultiTabView_0);
                 }
+                ((UserControls.ucMain)((MainWindow)App.object_0).oMain).stkPageViewer.Visibility = Visibility.Visible;
                 ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
             }
             catch (Exception ex)

@@ -316,7 +316,7 @@ namespace AdvancedPDFEditor
         {
             TabItemModel processingTabItemModel = cGlobalSettings.smethod_125();
             if (processingTabItemModel.IsSaveOptionEnabled
-                && ((MainWindow)App.object_0).btnHome.Visibility == System.Windows.Visibility.Collapsed)
+                && ((MainWindow)App.object_0).btnHome.Visibility != System.Windows.Visibility.Visible)
             {
                 ((MainWindow)App.object_0).oHeader.btnSave.IsEnabled = true;
                 object canSaveImageDrawing = Application.Current.MainWindow.TryFindResource("save_enableDrawingImage");

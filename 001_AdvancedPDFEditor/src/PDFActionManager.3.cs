@@ -366,6 +366,13 @@ namespace AdvancedPDFEditor
                         cGlobalSettings.cLogger_0.method_16("Exception in Rotate pages clockwise:", ex, true);
                     }
                 });
+                // As the ribbon's turns: the thumbnails drawn again and the tab marked changed.
+                (App.object_0 as MainWindow).Dispatcher.Invoke(() =>
+                {
+                    foreach (int page in pages)
+                        UpdatePageThumbnail(page);
+                    cGlobalSettings.smethod_127();
+                });
             }
             catch (Exception ex)
             {

@@ -192,7 +192,7 @@ namespace AdvancedPDFEditor
                 Syncfusion.Pdf.PdfDocument extracted = new Syncfusion.Pdf.PdfDocument();
                 foreach (int page in pages)
                     extracted.ImportPage(source, page - 1);
-                string temp = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(view.method_2()) + "_Extract.pdf");
+                string temp = ((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(view.method_2()) + "_Extract"));
                 extracted.Save(temp);
                 extracted.Close(true);
                 App.glEnOxfulL.FfafIhnHwLD.method_19(temp);

@@ -792,7 +792,8 @@ namespace AdvancedPDFEditor
         }
 
 
-        // True when the file opens only with a password (batch forms, OCR).
+        // True when the file opens only with a password (batch forms, OCR): the open throws either of the two
+        // exceptions that the password window's callers (ucSingleThumbNailView, frmBatchPassword) take for that.
         internal bool method_18(string string_0)
         {
             try
@@ -800,7 +801,7 @@ namespace AdvancedPDFEditor
                 new PdfLoadedDocument(string_0).Close(true);
                 return false;
             }
-            catch (PdfInvalidPasswordException)
+            catch (Exception ex) when (ex is PdfInvalidPasswordException || ex is PdfDocumentException)
             {
                 return true;
             }

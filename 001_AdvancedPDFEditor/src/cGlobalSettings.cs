@@ -1910,7 +1910,7 @@ namespace AdvancedPDFEditor
                 {
                     foreach (TabItemModel tabItemModel in App.glEnOxfulL.FfafIhnHwLD.MultiTabItems)
                     {
-                        if (tabItemModel.IsSelected && ((MainWindow)App.object_0).btnHome.Visibility == Visibility.Collapsed)
+                        if (tabItemModel.IsSelected && ((MainWindow)App.object_0).btnHome.Visibility != Visibility.Visible)
                         {
                             tabItemModel.IsSaveOptionEnabled = true;
                             ((DispatcherObject)App.object_0).Dispatcher.Invoke(delegate ()

@@ -613,8 +613,10 @@ namespace Syncfusion.Pdf.Interactive
             {
                 var p = outline.DestinationPage;
                 if (p == null) return null;
+                // The page's place in the document the outline was read from: a save reads the document anew
+                // (Reload), and a bookmark held from before it keeps its page.
                 int i = 0;
-                foreach (PS.PdfPage q in doc.Inner.Pages) { if (ReferenceEquals(q, p)) break; i++; }
+                foreach (PS.PdfPage q in (p.Owner ?? doc.Inner).Pages) { if (ReferenceEquals(q, p)) break; i++; }
                 if (i >= doc.pageList.Count) return null;
                 return new PdfDestination(doc.pageList[i]);
             }

@@ -66,7 +66,7 @@ namespace Syncfusion.Pdf.Parsing
             }
             catch (Exception ex) when (!(ex is PdfException))
             {
-                throw new PdfDocumentException("Could not open the document: " + ex.Message, ex);
+                throw new PdfException("Could not open the document: " + ex.Message, ex);
             }
             SyncPages();
             Conformance = readConformance = ReadConformance();
@@ -268,8 +268,10 @@ namespace Syncfusion.Pdf.Parsing
 
         public new void Save(string fileName)
         {
-            using (var fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
-                Save(fs);
+            // The bytes are made first: the file is written only once they are whole.
+            var ms = new MemoryStream();
+            Save(ms);
+            File.WriteAllBytes(fileName, ms.ToArray());
         }
 
         public override void Close(bool completely)

@@ -218,7 +218,15 @@ namespace Syncfusion.Pdf.Security
         {
             readonly PdfSignature sig;
             public Look(PdfSignature sig) { this.sig = sig; }
-            public void DrawAppearance(XGraphics gfx, XRect rect) => sig.Appearance.Normal.Graphics.Replay(gfx);
+            /// <summary>As a viewer fits an appearance to its annotation: the drawing, made at the appearance's size,
+            /// is scaled to the field's rectangle (Bounds may be set again after it was drawn).</summary>
+            public void DrawAppearance(XGraphics gfx, XRect rect)
+            {
+                SizeF size = sig.Appearance.Normal.Size;
+                if (size.Width > 0 && size.Height > 0)
+                    gfx.ScaleTransform(rect.Width / size.Width, rect.Height / size.Height);
+                sig.Appearance.Normal.Graphics.Replay(gfx);
+            }
         }
 
         class Signer : IDigitalSigner

@@ -101,6 +101,11 @@ public class AnnotationTests
         Assert.Equal("Detail", doc.Bookmarks[0][0].Title);
         Assert.Equal(2, doc.Bookmarks[0][0].Destination.PageIndex);
 
+        // The pane's items, read before a save, still take the view to their pages after it.
+        PdfBookmark held = doc.Bookmarks[1];
+        doc.Save(new MemoryStream());
+        Assert.Equal(2, held.Destination.PageIndex);
+
         doc.Bookmarks[0][0].Title = "Details";
         doc = Reopen(doc);
         Assert.Equal("Details", doc.Bookmarks[0][0].Title);

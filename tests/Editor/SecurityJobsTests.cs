@@ -67,4 +67,20 @@ public class SecurityJobsTests
 
         Assert.False(new PdfLoadedDocument(path).IsEncrypted);
     }
+
+    [Fact]
+    public void Only_a_file_that_opens_with_a_password_is_listed_as_protected()
+    {
+        // The batch windows, OCR and combine list a file as protected, to be unlocked, by PDFActionManager.method_18;
+        // a damaged file goes on to their Corrupt status instead.
+        string damaged = Path.Combine(folder, "damaged.pdf");
+        File.WriteAllText(damaged, "%PDF-1.4 not a document");
+        Assert.True(NeedsPassword(Protected("open.pdf", "open", "perm")));
+        Assert.False(NeedsPassword(Protected("restricted.pdf", "", "perm")));
+        Assert.False(NeedsPassword(damaged));
+    }
+
+    private static bool NeedsPassword(string path) =>
+        (bool)typeof(PDFActionManager).GetMethod("method_18", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(PDFActionManager.smethod_1(), new object[] { path });
 }

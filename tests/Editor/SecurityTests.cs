@@ -134,4 +134,22 @@ public class SecurityTests
             Assert.Equal(pfx == CurrentSigner, result.IsValidAtSignedTime);
         }
     }
+
+    [Fact]
+    public void A_signature_drawn_before_its_box_is_placed_is_fitted_to_the_box()
+    {
+        // ucMain.method_91 sizes the field for its label and picture, draws them, then sets the box the user dragged.
+        string path = OnePage("look.pdf");
+        var doc = new PdfLoadedDocument(path);
+        var signature = new PdfSignature(doc, doc.Pages[0], new PdfCertificate(new X509Certificate2(Convert.FromBase64String(CurrentSigner), "test")), "Signature");
+        signature.Bounds = new System.Drawing.RectangleF(10, 10, 200, 100);
+        signature.Appearance.Normal.Graphics.DrawRectangle(Syncfusion.Pdf.Graphics.PdfBrushes.Black, new System.Drawing.RectangleF(0, 0, 200, 100));
+        signature.Bounds = new System.Drawing.RectangleF(10, 10, 100, 50);
+        doc.Save(path);
+
+        var widget = PdfReader.Open(path, PdfDocumentOpenMode.Import).Pages[0].Annotations[0];
+        var look = widget.Elements.GetDictionary("/AP").Elements.GetDictionary("/N");
+        string content = System.Text.Encoding.ASCII.GetString(look.Stream.UnfilteredValue);
+        Assert.Contains("0.5 0 0 0.5 0 0 cm", content);
+    }
 }

@@ -319,6 +319,7 @@ namespace AdvancedPDFEditor.UserControls
                 }
                 Application.Current.Dispatcher.Invoke(new Action(delegate
                 {
+                    new jy { ucSingleThumbNailView_0 = ucSingleThumbNailView }.method_0();
                     if (ucSingleThumbNailView.lvSign.Items.Count > 0)
                         ucSingleThumbNailView.lvSign.SelectedIndex = 0;
                 }));

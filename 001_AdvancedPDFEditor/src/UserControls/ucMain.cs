@@ -548,7 +548,7 @@ namespace AdvancedPDFEditor.UserControls
                 }
             });
             ((MainWindow)App.object_0).bool_0 = false;
-            ((MainWindow)App.object_0).nagConvertProgress_0?.Close();
+            method_46();
             BatchSummaryData batchSummaryData = new BatchSummaryData();
             batchSummaryData.ActionConvert = action;
             batchSummaryData.TotalFiles = 1;

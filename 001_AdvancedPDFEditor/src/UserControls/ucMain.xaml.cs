@@ -950,9 +950,10 @@ namespace AdvancedPDFEditor.UserControls
 
         /// <summary>
         /// Saves the open document to string_1 (header Save, Save As, closing a tab), as the closures jr, js
-        /// and jt of ucMain.11 lay out: saving notice, save of the loaded document, saved notice, recent-file size (callers may run it off the UI thread).
+        /// and jt of ucMain.11 lay out: saving notice, save of the loaded document, saved notice, recent-file size.
+        /// Callers run it off the UI thread and rely on the file being written when it returns.
         /// </summary>
-        internal async void Save(string string_1, bool bool_3)
+        internal void Save(string string_1, bool bool_3)
         {
             jr jr = new jr();
             jr.string_0 = string_1;
@@ -964,7 +965,7 @@ namespace AdvancedPDFEditor.UserControls
             if (jt.ucSingleThumbNailView_0 == null)
                 return;
             Dispatcher.Invoke(new Action(jr.method_0));
-            await System.Threading.Tasks.Task.Run(new Action(jt.method_0));
+            jt.method_0();
             if (js.bool_0)
             {
                 Dispatcher.Invoke(new Action(jt.method_1));
@@ -987,7 +988,7 @@ namespace AdvancedPDFEditor.UserControls
             if (converted)
             {
                 method_47(outputPath, eActionConvert.WordToPDF, false);
-                App.glEnOxfulL.FfafIhnHwLD.method_19(outputPath);
+                ((MainWindow)App.object_0).cHome_0.OpenPDFFile(outputPath);
             }
             else
                 App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);

@@ -94,9 +94,9 @@ namespace AdvancedPDFEditor.Views
 
             this.cboLanguage.ItemsSource = this._lstLanguages;
             // ItemsSource must be set first. Setting SelectedIndex raises SelectionChanged, which
-            // returns early because the tag matches the saved language (case-insensitive).
+            // returns early because the tag matches the language in use (case-insensitive).
             this.cboLanguage.SelectedIndex = this._lstLanguages
-                .Where(p => string.Compare(cGlobalSettings.cScanSettings_0.method_24(), p.Tag, true) == 0)
+                .Where(p => string.Compare(cGlobalSettings.cScanSettings_0.method_16().method_0(), p.Tag, true) == 0)
                 .FirstOrDefault().LanguageIdx;            
         }
 
@@ -159,7 +159,7 @@ namespace AdvancedPDFEditor.Views
         private void AdjustContentSnippet()
         {
             // Widens the combo box only for the "ptbr" language tag.
-            if (cGlobalSettings.cScanSettings_0.method_24().ToLower() == "ptbr")
+            if (cGlobalSettings.cScanSettings_0.method_16().method_0().ToLower() == "ptbr")
                 cboLanguage.Width = 260;
         }
 
@@ -167,7 +167,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {                
-                // Selects English. If the saved language is different, this raises the restart
+                // Selects English. If the language in use is different, this raises the restart
                 // prompt in cboLanguage_SelectionChanged.
                 this.cboLanguage.SelectedIndex = 0;
             }
@@ -322,7 +322,7 @@ namespace AdvancedPDFEditor.Views
 
                 // This early return is what stops a prompt when code sets SelectedIndex itself, as
                 // the revert below does.
-                if (string.Compare(cGlobalSettings.cScanSettings_0.method_24(), _tag, true) == 0)
+                if (string.Compare(cGlobalSettings.cScanSettings_0.method_16().method_0(), _tag, true) == 0)
                     return;
 
                 _confirmMsg = cResourceManager.GetString("IDS_RESTART_CONFIRM_MSG");
@@ -341,10 +341,10 @@ namespace AdvancedPDFEditor.Views
                 }
                 else
                 {
-                    // Changing SelectedIndex re-enters this handler. The tag then equals the saved
-                    // language, so it returns without asking again. This lookup compares tags
+                    // Changing SelectedIndex re-enters this handler. The tag then equals the language
+                    // in use, so it returns without asking again. This lookup compares tags
                     // case-sensitively.
-                    Int32 _previouslySelectedIdx = this._lstLanguages.Where(p => p.Tag == cGlobalSettings.cScanSettings_0.method_24()).FirstOrDefault().LanguageIdx;
+                    Int32 _previouslySelectedIdx = this._lstLanguages.Where(p => p.Tag == cGlobalSettings.cScanSettings_0.method_16().method_0()).FirstOrDefault().LanguageIdx;
                     cboLanguage.SelectedIndex = _previouslySelectedIdx;
                 }
             }
@@ -355,7 +355,7 @@ namespace AdvancedPDFEditor.Views
         }
 
         /// <summary>
-        /// Tag is compared with the saved language setting. LanguageFlag is a path bound to the
+        /// Tag is compared with the language in use. LanguageFlag is a path bound to the
         /// flag image in the item template.
         /// </summary>
         private class LangData
