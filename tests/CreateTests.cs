@@ -14,6 +14,11 @@ using Xunit;
 // (MainWindow, WPF) and do not run under Mono.
 public class CreateTests
 {
+    public CreateTests()
+    {
+        EditorTestSetup.Ready();
+    }
+
     private static string NewFolder()
     {
         string dir = Path.Combine(Path.GetTempPath(), "CreateTests_" + Guid.NewGuid().ToString("N"));

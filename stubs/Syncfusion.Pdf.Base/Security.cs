@@ -291,8 +291,15 @@ namespace Syncfusion.Pdf.Security
             if (item is PdfSharp.Pdf.Advanced.PdfReference r) item = r.Value;
             var str = item as PS.PdfString;
             byte[] raw = str == null ? new byte[0] : System.Text.Encoding.GetEncoding(28591).GetBytes(str.Value);
+            // /Contents is the DER blob padded with zeros to its reserved size: keep the outer SEQUENCE's own length
+            // (the blob itself may end in a zero byte).
             int end = raw.Length;
-            while (end > 0 && raw[end - 1] == 0) end--;
+            if (raw.Length > 1 && raw[0] == 0x30)
+            {
+                int n = raw[1] & 0x7f, len = raw[1] < 0x80 ? n : 0;
+                for (int i = 0; raw[1] >= 0x80 && i < n && 2 + i < raw.Length; i++) len = (len << 8) | raw[2 + i];
+                end = Math.Min(raw.Length, 2 + (raw[1] < 0x80 ? 0 : n) + len);
+            }
             return raw.Take(end).ToArray();
         }
     }
