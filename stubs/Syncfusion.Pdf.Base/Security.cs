@@ -296,9 +296,14 @@ namespace Syncfusion.Pdf.Security
             int end = raw.Length;
             if (raw.Length > 1 && raw[0] == 0x30)
             {
-                int n = raw[1] & 0x7f, len = raw[1] < 0x80 ? n : 0;
-                for (int i = 0; raw[1] >= 0x80 && i < n && 2 + i < raw.Length; i++) len = (len << 8) | raw[2 + i];
-                end = Math.Min(raw.Length, 2 + (raw[1] < 0x80 ? 0 : n) + len);
+                int head = 2, len = raw[1];
+                if (len >= 0x80)
+                {
+                    int n = len & 0x7f;
+                    len = 0;
+                    while (n-- > 0 && head < raw.Length) len = (len << 8) | raw[head++];
+                }
+                end = Math.Min(raw.Length, head + len);
             }
             return raw.Take(end).ToArray();
         }
