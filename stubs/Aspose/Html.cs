@@ -13,10 +13,11 @@ namespace Aspose.Html
         public void SetLicense(Stream stream) { }
     }
 
-    public class HTMLDocument
+    public class HTMLDocument : System.IDisposable
     {
         internal readonly string path;
         public HTMLDocument(string address) { path = address; }
+        public void Dispose() { }
     }
 }
 

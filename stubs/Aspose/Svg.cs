@@ -58,9 +58,10 @@ namespace Aspose.Svg.Rendering
 
 namespace Aspose.Svg.Rendering.Pdf
 {
-    public class PdfDevice
+    public class PdfDevice : System.IDisposable
     {
         internal readonly string path;
         public PdfDevice(string file) { path = file; }
+        public void Dispose() { }
     }
 }

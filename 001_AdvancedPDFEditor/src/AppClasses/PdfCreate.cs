@@ -67,15 +67,17 @@ namespace AdvancedPDFEditor.AppClasses
             bool isProcessSuccess = false;
             try
             {
-                Aspose.Slides.Presentation pres = new Aspose.Slides.Presentation(ipfile);
+                using (Aspose.Slides.Presentation pres = new Aspose.Slides.Presentation(ipfile))
+                {
 
-                Aspose.Slides.Export.PdfOptions dccc = new Aspose.Slides.Export.PdfOptions();
-                dccc.JpegQuality = (byte)90;
-                dccc.SaveMetafilesAsPng = true;
-                dccc.TextCompression = Aspose.Slides.Export.PdfTextCompression.Flate;
-                dccc.Compliance = Aspose.Slides.Export.PdfCompliance.Pdf15;
+                    Aspose.Slides.Export.PdfOptions dccc = new Aspose.Slides.Export.PdfOptions();
+                    dccc.JpegQuality = (byte)90;
+                    dccc.SaveMetafilesAsPng = true;
+                    dccc.TextCompression = Aspose.Slides.Export.PdfTextCompression.Flate;
+                    dccc.Compliance = Aspose.Slides.Export.PdfCompliance.Pdf15;
 
-                pres.Save(opfile, Aspose.Slides.Export.SaveFormat.Pdf, dccc);
+                    pres.Save(opfile, Aspose.Slides.Export.SaveFormat.Pdf, dccc);
+                }
                 isProcessSuccess = true;
             }
             catch (Exception ex)
@@ -91,13 +93,15 @@ namespace AdvancedPDFEditor.AppClasses
             try
             {
                 App.object_0.ShowWindow();
-                TextReader tr = new StreamReader(inputFileName);
-                Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document();
-                Aspose.Pdf.Page pdfPage = pdfDocument.Pages.Add();
-                Aspose.Pdf.Text.TextFragment text = new Aspose.Pdf.Text.TextFragment(tr.ReadToEnd());
+                using (TextReader tr = new StreamReader(inputFileName))
+                {
+                    Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document();
+                    Aspose.Pdf.Page pdfPage = pdfDocument.Pages.Add();
+                    Aspose.Pdf.Text.TextFragment text = new Aspose.Pdf.Text.TextFragment(tr.ReadToEnd());
 
-                pdfPage.Paragraphs.Add(text);
-                pdfDocument.Save(OutputFile);
+                    pdfPage.Paragraphs.Add(text);
+                    pdfDocument.Save(OutputFile);
+                }
                 isConvert = true;
             }
             catch (Exception ex)
@@ -127,6 +131,7 @@ namespace AdvancedPDFEditor.AppClasses
                         page.PageInfo.IsLandscape = false;
 
                     page.Paragraphs.Add(image);
+                    objImage.Dispose();
                     objImage = null;
                 }
             }
@@ -180,8 +185,10 @@ namespace AdvancedPDFEditor.AppClasses
             {
                 App.object_0.ShowWindow();
                 Aspose.Html.Saving.PdfSaveOptions saveOptions = new Aspose.Html.Saving.PdfSaveOptions();
-                Aspose.Html.HTMLDocument doc = new Aspose.Html.HTMLDocument(inputFile);
-                Aspose.Html.Converters.Converter.ConvertHTML(doc, saveOptions, OutputFile);
+                using (Aspose.Html.HTMLDocument doc = new Aspose.Html.HTMLDocument(inputFile))
+                {
+                    Aspose.Html.Converters.Converter.ConvertHTML(doc, saveOptions, OutputFile);
+                }
                 issuccess = true;
             }
             catch (Exception ex)
@@ -207,8 +214,10 @@ namespace AdvancedPDFEditor.AppClasses
 
                 // Use high-level SvgRenderer class to convert whole paginated SVG document from above to one PDF file.
                 Aspose.Svg.Rendering.SvgRenderer svgRenderer = new Aspose.Svg.Rendering.SvgRenderer();
-                Aspose.Svg.Rendering.Pdf.PdfDevice pdfDevice = new Aspose.Svg.Rendering.Pdf.PdfDevice(OutputFile);
-                svgRenderer.Render(pdfDevice, richSVGDocuments);
+                using (Aspose.Svg.Rendering.Pdf.PdfDevice pdfDevice = new Aspose.Svg.Rendering.Pdf.PdfDevice(OutputFile))
+                {
+                    svgRenderer.Render(pdfDevice, richSVGDocuments);
+                }
 
                 issuccess = true;
             }
@@ -226,15 +235,15 @@ namespace AdvancedPDFEditor.AppClasses
             {
                 using (Aspose.CAD.Image image = Aspose.CAD.Image.Load(inputFile))
                 {
-                    Aspose.CAD.ImageOptions.CadRasterizationOptions rasterizationOptions = new Aspose.CAD.ImageOptions.CadRasterizationOptions
-                    {
-                        PageWidth = 1600,
-                        PageHeight = 1600,
-                        DrawType = Aspose.CAD.FileFormats.Cad.CadDrawTypeMode.UseObjectColor
-                    };
-                    Aspose.CAD.ImageOptions.PdfOptions pdfOptions = new Aspose.CAD.ImageOptions.PdfOptions();
-                    pdfOptions.VectorRasterizationOptions = rasterizationOptions;
-                    image.Save(OutputFile, pdfOptions);
+                        Aspose.CAD.ImageOptions.CadRasterizationOptions rasterizationOptions = new Aspose.CAD.ImageOptions.CadRasterizationOptions
+                        {
+                            PageWidth = 1600,
+                            PageHeight = 1600,
+                            DrawType = Aspose.CAD.FileFormats.Cad.CadDrawTypeMode.UseObjectColor
+                        };
+                        Aspose.CAD.ImageOptions.PdfOptions pdfOptions = new Aspose.CAD.ImageOptions.PdfOptions();
+                        pdfOptions.VectorRasterizationOptions = rasterizationOptions;
+                        image.Save(OutputFile, pdfOptions);
                 }
                 isProcessSuccess = true;
             }
@@ -318,13 +327,15 @@ namespace AdvancedPDFEditor.AppClasses
             {
                 fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
-                Aspose.Slides.Presentation pres = new Aspose.Slides.Presentation(sdetails.filePath);
-                Aspose.Slides.Export.PdfOptions dccc = new Aspose.Slides.Export.PdfOptions();
-                dccc.JpegQuality = (byte)90;
-                dccc.SaveMetafilesAsPng = true;
-                dccc.TextCompression = Aspose.Slides.Export.PdfTextCompression.Flate;
-                dccc.Compliance = Aspose.Slides.Export.PdfCompliance.Pdf15;
-                pres.Save(fullPath, Aspose.Slides.Export.SaveFormat.Pdf, dccc);
+                using (Aspose.Slides.Presentation pres = new Aspose.Slides.Presentation(sdetails.filePath))
+                {
+                    Aspose.Slides.Export.PdfOptions dccc = new Aspose.Slides.Export.PdfOptions();
+                    dccc.JpegQuality = (byte)90;
+                    dccc.SaveMetafilesAsPng = true;
+                    dccc.TextCompression = Aspose.Slides.Export.PdfTextCompression.Flate;
+                    dccc.Compliance = Aspose.Slides.Export.PdfCompliance.Pdf15;
+                    pres.Save(fullPath, Aspose.Slides.Export.SaveFormat.Pdf, dccc);
+                }
             }
             catch (Exception ex)
             {
@@ -342,12 +353,14 @@ namespace AdvancedPDFEditor.AppClasses
             {
                 fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
-                TextReader tr = new StreamReader(sdetails.filePath);
-                Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document();
-                Aspose.Pdf.Page pdfPage = pdfDocument.Pages.Add();
-                Aspose.Pdf.Text.TextFragment text = new Aspose.Pdf.Text.TextFragment(tr.ReadToEnd());
-                pdfPage.Paragraphs.Add(text);
-                pdfDocument.Save(fullPath);
+                using (TextReader tr = new StreamReader(sdetails.filePath))
+                {
+                    Aspose.Pdf.Document pdfDocument = new Aspose.Pdf.Document();
+                    Aspose.Pdf.Page pdfPage = pdfDocument.Pages.Add();
+                    Aspose.Pdf.Text.TextFragment text = new Aspose.Pdf.Text.TextFragment(tr.ReadToEnd());
+                    pdfPage.Paragraphs.Add(text);
+                    pdfDocument.Save(fullPath);
+                }
             }
             catch (Exception ex)
             {
@@ -364,8 +377,10 @@ namespace AdvancedPDFEditor.AppClasses
                 fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
                 Aspose.Html.Saving.PdfSaveOptions saveOptions = new Aspose.Html.Saving.PdfSaveOptions();
-                Aspose.Html.HTMLDocument doc = new Aspose.Html.HTMLDocument(sdetails.filePath);
-                Aspose.Html.Converters.Converter.ConvertHTML(doc, saveOptions, fullPath);
+                using (Aspose.Html.HTMLDocument doc = new Aspose.Html.HTMLDocument(sdetails.filePath))
+                {
+                    Aspose.Html.Converters.Converter.ConvertHTML(doc, saveOptions, fullPath);
+                }
             }
             catch (Exception ex)
             {
@@ -382,9 +397,11 @@ namespace AdvancedPDFEditor.AppClasses
             {
                 fullPath = App.object_0.oMain.GetFileNameWhenfilealreadyexist(Path.Combine(outputFileName, Path.GetFileNameWithoutExtension(sdetails.fileName)));
                 outputFileName = fullPath;
-                FileStream zipFile = File.OpenRead(sdetails.filePath);
-                Aspose.Html.Saving.PdfSaveOptions options = new Aspose.Html.Saving.PdfSaveOptions();
-                Aspose.Html.Converters.Converter.ConvertEPUB(zipFile, options, fullPath);
+                using (FileStream zipFile = File.OpenRead(sdetails.filePath))
+                {
+                    Aspose.Html.Saving.PdfSaveOptions options = new Aspose.Html.Saving.PdfSaveOptions();
+                    Aspose.Html.Converters.Converter.ConvertEPUB(zipFile, options, fullPath);
+                }
             }
             catch (Exception ex)
             {
@@ -404,15 +421,15 @@ namespace AdvancedPDFEditor.AppClasses
 
                 using (Aspose.CAD.Image image = Aspose.CAD.Image.Load(sdetails.filePath))
                 {
-                    Aspose.CAD.ImageOptions.CadRasterizationOptions rasterizationOptions = new Aspose.CAD.ImageOptions.CadRasterizationOptions
-                    {
-                        PageWidth = 1600,
-                        PageHeight = 1600,
-                        DrawType = Aspose.CAD.FileFormats.Cad.CadDrawTypeMode.UseObjectColor
-                    };
-                    Aspose.CAD.ImageOptions.PdfOptions pdfOptions = new Aspose.CAD.ImageOptions.PdfOptions();
-                    pdfOptions.VectorRasterizationOptions = rasterizationOptions;
-                    image.Save(fullPath, pdfOptions);
+                        Aspose.CAD.ImageOptions.CadRasterizationOptions rasterizationOptions = new Aspose.CAD.ImageOptions.CadRasterizationOptions
+                        {
+                            PageWidth = 1600,
+                            PageHeight = 1600,
+                            DrawType = Aspose.CAD.FileFormats.Cad.CadDrawTypeMode.UseObjectColor
+                        };
+                        Aspose.CAD.ImageOptions.PdfOptions pdfOptions = new Aspose.CAD.ImageOptions.PdfOptions();
+                        pdfOptions.VectorRasterizationOptions = rasterizationOptions;
+                        image.Save(fullPath, pdfOptions);
                 }
             }
             catch (Exception ex)
@@ -464,6 +481,7 @@ namespace AdvancedPDFEditor.AppClasses
                         page.PageInfo.IsLandscape = true;
                     else
                         page.PageInfo.IsLandscape = false;
+                    objImage.Dispose();
                     objImage = null;
                     page.Paragraphs.Add(image);
                 doc.Save(fullPath);
