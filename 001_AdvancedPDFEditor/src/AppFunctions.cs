@@ -198,14 +198,13 @@ namespace AdvancedPDFEditor
             content = string.Empty;
             try
             {
-                WebResponse webResponse = AppFunctions.GetResponseNoCache(new Uri(url), 0, useTls, addUserAgent);
-                Stream responseStream = webResponse.GetResponseStream();
-                StreamReader streamReader = new StreamReader(responseStream);
-                content = streamReader.ReadToEnd();
-                streamReader.Close();
-                responseStream.Close();
-                webResponse.Close();
-                return true;
+                using (WebResponse webResponse = AppFunctions.GetResponseNoCache(new Uri(url), 0, useTls, addUserAgent))
+                using (Stream responseStream = webResponse.GetResponseStream())
+                using (StreamReader streamReader = new StreamReader(responseStream))
+                {
+                    content = streamReader.ReadToEnd();
+                    return true;
+                }
             }
             catch (Exception ex)
             {
@@ -263,6 +262,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
+                AppFunctions.int_0 = 0;
                 foreach (ManagementBaseObject processor in new ManagementObjectSearcher("Select * from Win32_Processor").Get())
                 {
                     int cores = 0;
@@ -272,7 +272,7 @@ namespace AdvancedPDFEditor
                     }
 
                     int logicalProcessors = 0;
-                    if (int.TryParse(processor["NumberOfLogicalProcessors"].ToString(), out logicalProcessors))
+                    if (cores <= 0 && int.TryParse(processor["NumberOfLogicalProcessors"].ToString(), out logicalProcessors))
                     {
                         AppFunctions.int_0 += logicalProcessors;
                     }
@@ -509,7 +509,7 @@ namespace AdvancedPDFEditor
                     if (bytes >= 1024.0)
                     {
                         bytes /= 1024.0;
-                        text = Math.Ceiling(bytes).ToString("0.00") + " GB";
+                        text = bytes.ToString("0.00") + " GB";
                     }
                     else
                     {
@@ -736,6 +736,10 @@ namespace AdvancedPDFEditor
                 process.WaitForExit();
                 result = process.ExitCode;
                 process.Close();
+                process.Dispose();
+            }
+            else
+            {
                 process.Dispose();
             }
             return result;
@@ -1220,6 +1224,11 @@ namespace AdvancedPDFEditor
                         t = (T)((object)child);
                         break;
                     }
+                    t = AppFunctions.smethod_50<T>(child, name);
+                    if (t != null)
+                    {
+                        break;
+                    }
                 }
             }
             return t;
@@ -1303,6 +1312,13 @@ namespace AdvancedPDFEditor
             {
                 cGlobalSettings.cLogger_0.method_16("isRegValueExist:: ", ex, true);
             }
+            finally
+            {
+                if (registryKey != null)
+                {
+                    registryKey.Close();
+                }
+            }
             return result;
         }
 
@@ -1329,6 +1345,13 @@ namespace AdvancedPDFEditor
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("isRegValueExist:: ", ex, true);
+            }
+            finally
+            {
+                if (registryKey != null)
+                {
+                    registryKey.Close();
+                }
             }
             return result;
         }
