@@ -169,6 +169,7 @@ namespace AppNotifier
                 pro.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 pro.Start();
                 pro.WaitForExit();
+                pro.Dispose();
                 started = true;
                 helperRan = true;
 
@@ -182,10 +183,11 @@ namespace AppNotifier
         public static bool CheckBaseUID(bool enable)
         {
             bool updated = false;
+            RegistryKey registryKey = null;
             try
             {
                 string baseUid = "";
-                var registryKey = Registry.CurrentUser.OpenSubKey(@"Software\" + cGlobalSettings.smethod_39() + @"\" + Notifier.NotifierName + "", true);
+                registryKey = Registry.CurrentUser.OpenSubKey(@"Software\" + cGlobalSettings.smethod_39() + @"\" + Notifier.NotifierName + "", true);
                 if (registryKey != null)
                     baseUid = GetRegValue<string>(registryKey, "BaseUID");
 
@@ -194,7 +196,8 @@ namespace AppNotifier
                     if (enable)
                     {
                         SetRegistryValue(Registry.CurrentUser, @"Software\" + cGlobalSettings.smethod_39() + @"\" + Notifier.NotifierName, "BaseUID", cGlobalSettings.smethod_40());
-                        baseUid = GetRegValue<string>(Registry.CurrentUser.OpenSubKey(@"Software\" + cGlobalSettings.smethod_39() + @"\" + Notifier.NotifierName), "BaseUID");
+                        using (var baseKey = Registry.CurrentUser.OpenSubKey(@"Software\" + cGlobalSettings.smethod_39() + @"\" + Notifier.NotifierName))
+                            baseUid = GetRegValue<string>(baseKey, "BaseUID");
                         updated = true;
                     }
                     else
@@ -207,6 +210,11 @@ namespace AppNotifier
             catch (Exception ex)
             {
                 AdvancedPDFEditor.cGlobalSettings.cLogger_0.method_16("CheckBaseUID:: ", ex, true);
+            }
+            finally
+            {
+                if (registryKey != null)
+                    registryKey.Close();
             }
             return updated;
         }
@@ -228,7 +236,7 @@ namespace AppNotifier
             finally
             {
                 if (registryKey != null)
-                    registryKey = null;
+                    registryKey.Close();
             }
         }
         public static T GetRegValue<T>(this RegistryKey registryKey, string valueName)
@@ -364,6 +372,7 @@ namespace AppNotifier
                     pro.StartInfo.CreateNoWindow = true;
                     pro.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     pro.Start();
+                    pro.Dispose();
                 }
             }
             catch (Exception ex)
@@ -389,6 +398,7 @@ namespace AppNotifier
                     pro.StartInfo.CreateNoWindow = true;
                     pro.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     pro.Start();
+                    pro.Dispose();
                     cGlobalSettings.cLogger_0.method_15(@"Notifier:: Schedular triggered!!", false, true);
                 }
             }
