@@ -530,10 +530,16 @@ namespace AdvancedPDFEditor.CheckForUpdate
 			{
 				this.offerDetails = new cOfferDetails();
 				int iterationDelay = 1;
-				int.TryParse(cWin32APIs.IniReadValue("offer", "eachiterationdelay", iniPath), out iterationDelay);
+				if (!int.TryParse(cWin32APIs.IniReadValue("offer", "eachiterationdelay", iniPath), out iterationDelay))
+				{
+					iterationDelay = 1;
+				}
 				this.offerDetails.method_3(iterationDelay);
 				DateTime expiresOn = DateTime.MaxValue;
-				DateTime.TryParse(cWin32APIs.IniReadValue("offer", "expireson", iniPath), out expiresOn);
+				if (!DateTime.TryParse(cWin32APIs.IniReadValue("offer", "expireson", iniPath), out expiresOn))
+				{
+					expiresOn = DateTime.MaxValue;
+				}
 				this.offerDetails.method_5(expiresOn);
 				if (cWin32APIs.IniReadValue("offer", "ishtml", iniPath).Trim() == "0")
 				{
@@ -561,7 +567,10 @@ namespace AdvancedPDFEditor.CheckForUpdate
 					this.offerDetails.method_11(true);
 				}
 				int totalIterations = 1;
-				int.TryParse(cWin32APIs.IniReadValue("offer", "totaliterations", iniPath), out totalIterations);
+				if (!int.TryParse(cWin32APIs.IniReadValue("offer", "totaliterations", iniPath), out totalIterations))
+				{
+					totalIterations = 1;
+				}
 				this.offerDetails.method_1(totalIterations);
 				this.offerDetails.method_19(cWin32APIs.IniReadValue("offer", "offercontent_da", iniPath));
 				this.offerDetails.method_25(cWin32APIs.IniReadValue("offer", "offercontent_de", iniPath));
@@ -843,7 +852,11 @@ namespace AdvancedPDFEditor.CheckForUpdate
 								}
 								i++;
 							}
-							if (!this.InstallDatabaseUpdates())
+							if (downloadResult != cClientEnum.eDownloadStatus.DownloadSucessFull)
+							{
+								result = downloadResult;
+							}
+							else if (!this.InstallDatabaseUpdates())
 							{
 								result = cClientEnum.eDownloadStatus.InstallError;
 							}
@@ -1105,18 +1118,26 @@ namespace AdvancedPDFEditor.CheckForUpdate
 			{
 				fileStream = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
 			}
-			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
-			httpWebRequest.AddRange((int)existingLength);
-			HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-			Stream responseStream = httpWebResponse.GetResponseStream();
-			long contentLength = httpWebResponse.ContentLength;
-			byte[] buffer = new byte[bufferSize];
-			int count;
-			while ((count = responseStream.Read(buffer, 0, buffer.Length)) > 0)
+			try
 			{
-				fileStream.Write(buffer, 0, count);
+				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
+				httpWebRequest.AddRange((int)existingLength);
+				using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+				using (Stream responseStream = httpWebResponse.GetResponseStream())
+				{
+					long contentLength = httpWebResponse.ContentLength;
+					byte[] buffer = new byte[bufferSize];
+					int count;
+					while ((count = responseStream.Read(buffer, 0, buffer.Length)) > 0)
+					{
+						fileStream.Write(buffer, 0, count);
+					}
+				}
 			}
-			fileStream.Close();
+			finally
+			{
+				fileStream.Close();
+			}
 		}
 
 		public bool DownloadWebPage(string url, out string content)
@@ -1281,7 +1302,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 				this.progressArgs.method_12(current);
 				this.progressArgs.method_3(fileName);
 				this.progressArgs.method_7(DateTime.Now);
-				this.UpdateTotalProgress(this.progressArgs);
+				this.UpdateTotalInitialized(this.progressArgs, printInNewLine);
 			}
 		}
 
