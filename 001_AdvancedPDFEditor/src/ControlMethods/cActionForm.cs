@@ -683,9 +683,9 @@ namespace AdvancedPDFEditor.ControlMethods
 
         /// <summary>
         /// Picks the next radio group name as "RadioListGroup-" plus a number. Both new and loaded
-        /// radio list fields are scanned. The number comes from the last name in field order that
-        /// parses, which is not always the largest. With groups "-5" then "-2" in field order, the
-        /// result is "RadioListGroup-3".
+        /// radio list fields are scanned. The number comes from the largest number that parses in
+        /// any name, or the counter if that is larger. With groups "-5" then "-2" in field order,
+        /// the result is "RadioListGroup-6".
         /// </summary>
         public void ChkRadioBtn_Checked(ucSingleThumbNailView _CurrentTab)
         {
@@ -712,7 +712,7 @@ namespace AdvancedPDFEditor.ControlMethods
                                 short result;
                                 // Text that is empty, not numeric or outside the short range
                                 // leaves the counter unchanged.
-                                if (!string.IsNullOrEmpty(count) && short.TryParse(count, out result))
+                                if (!string.IsNullOrEmpty(count) && short.TryParse(count, out result) && result > iRadioGroup)
                                 {
                                     iRadioGroup = result;
                                 }
