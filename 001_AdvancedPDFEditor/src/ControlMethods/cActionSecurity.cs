@@ -524,6 +524,8 @@ namespace AdvancedPDFEditor.ControlMethods
             {
                 // This runs only after the background work has finished, because the await comes
                 // before it.
+                if (pdfLoadedDocument != null)
+                    pdfLoadedDocument.Close(true);
                 pdfLoadedDocument = null;
                 compressionOptions = null;
                 xmpData = null;
