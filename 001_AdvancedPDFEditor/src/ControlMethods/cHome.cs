@@ -300,7 +300,8 @@ namespace AdvancedPDFEditor.ControlMethods
                 oSize = (lDoc.Pages[0]).Size;
                 width = oSize.Width / 4;
                 var oNewSize = new System.Drawing.SizeF(width, height);
-                oObj = new System.Drawing.Bitmap((System.Drawing.Image)lDoc.ExportAsImage(0, oNewSize, true));
+                using (var oExported = (System.Drawing.Image)lDoc.ExportAsImage(0, oNewSize, true))
+                    oObj = new System.Drawing.Bitmap(oExported);
 
                 /* We will use the PNG instead of JPEG format because 
                  * JPEG images will get lost the quality once after rendering and 
@@ -315,6 +316,8 @@ namespace AdvancedPDFEditor.ControlMethods
             }
             finally {
                 lDoc = null;
+                if (oObj != null)
+                    oObj.Dispose();
                 oObj = null;
             }
             return sfilename;
@@ -356,7 +359,7 @@ namespace AdvancedPDFEditor.ControlMethods
                 {
                     if (GetRecentFoldersData() != null)
                     {
-                        foreach (var oObj in GetRecentFoldersData().Take(10))
+                        foreach (var oObj in GetRecentFoldersData().Reverse().Take(10).Reverse())
                         {
                             if (lItems == null)
                                 lItems = new ObservableCollection<cRecentFolders>();
