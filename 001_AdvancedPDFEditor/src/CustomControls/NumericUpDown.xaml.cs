@@ -165,7 +165,10 @@ namespace CustomControls
     /// </summary>
     void UpdateTextBox()
     {
-      // The flag stops the TextChanged handler from parsing text written here.
+      // The flag stops the TextChanged handler from parsing text written here. While it is already
+      // set, the text being typed is left as it is.
+      if (_changingText)
+        return;
       _changingText = true;
       // Rounding affects only the display, and Value keeps full precision. For example, 1.25 with
       // one decimal place shows "1.2".
@@ -194,13 +197,14 @@ namespace CustomControls
       if (!(result >= Minimum && result <= Maximum))
         return;
 
+      _changingText = true;
       Value = result;
+      _changingText = false;
 
       if (Value != result)
         UpdateValueTextbox(Value);
 
       UpdateButtonsState();
-      OnValueChanged(EventArgs.Empty);
     }
 
     /// <summary>
