@@ -39,7 +39,7 @@ namespace AdvancedPDFEditor
                 String strTable = "";
                 foreach (System.Reflection.PropertyInfo pro in properties)
                 {
-                    strTable += pro.GetValue(item, null) + ", ";
+                    strTable += EscapeCsvValue(pro.GetValue(item, null)) + ", ";
                 }
                 strTable = strTable.Substring(0, strTable.Length - 2);
                 builder.AppendLine(strTable);
@@ -47,6 +47,14 @@ namespace AdvancedPDFEditor
                 tet.Write(builder.ToString());
                 tet.Close();
             }
+        }
+
+        private static string EscapeCsvValue(object value)
+        {
+            string text = value == null ? string.Empty : value.ToString();
+            if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0)
+                return "\"" + text.Replace("\"", "\"\"") + "\"";
+            return text;
         }
 
         public static string ShowSaveFileDialog(string strFileName, string inputFilter)
