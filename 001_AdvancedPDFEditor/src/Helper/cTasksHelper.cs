@@ -66,7 +66,7 @@ namespace AdvancedPDFEditor.Helper
                 {
                     blnCreateTask = true;
 
-                    _mode = "/C schtasks.exe /create /tn \"" + _TaskName + "\" /tr \"'" + ExePath + "' /neweventtrigger\" /sc once /ST " + string.Format("{0}:{1}", DateTime.Now.AddHours(-1).ToString("HH"), DateTime.Now.ToString("MM")) + " /RL HIGHEST /F";
+                    _mode = "/C schtasks.exe /create /tn \"" + _TaskName + "\" /tr \"'" + ExePath + "' /neweventtrigger\" /sc once /ST " + string.Format("{0}:{1}", DateTime.Now.AddHours(-1).ToString("HH"), DateTime.Now.ToString("mm")) + " /RL HIGHEST /F";
                     Console.WriteLine(_mode);
                     CreateTask(_mode);
 
@@ -74,7 +74,7 @@ namespace AdvancedPDFEditor.Helper
                     Console.WriteLine(_mode);
                     CreateTask(_mode);
 
-                    _mode = "/C schtasks.exe /create /tn \"" + _TaskNameTrigger + "\" /tr \"'" + ExePath + "' /startup /neweventtrigger\" /sc once /ST " + string.Format("{0}:{1}", DateTime.Now.AddHours(-1).ToString("HH"), DateTime.Now.ToString("MM")) + " /RL HIGHEST /F";
+                    _mode = "/C schtasks.exe /create /tn \"" + _TaskNameTrigger + "\" /tr \"'" + ExePath + "' /startup /neweventtrigger\" /sc once /ST " + string.Format("{0}:{1}", DateTime.Now.AddHours(-1).ToString("HH"), DateTime.Now.ToString("mm")) + " /RL HIGHEST /F";
                     Console.WriteLine(_mode);
                     CreateTask(_mode);
                 }
@@ -154,7 +154,7 @@ namespace AdvancedPDFEditor.Helper
             {
                 if (Environment.OSVersion.Version.Major < 6)
                 {
-                    RegistryKey run = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+                    using (RegistryKey run = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true))
                     if (run != null)
                     {
 
@@ -190,13 +190,12 @@ namespace AdvancedPDFEditor.Helper
         {
             try
             {
-                RegistryKey run = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
-
+                using (RegistryKey run = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true))
                 if (run != null)
                 {
                     if (!blnCreateTask)
                     {
-                        run.DeleteValue("PrintDisp");
+                        run.DeleteValue("PrintDisp", false);
                         cGlobalSettings.smethod_98(false);
                     }
                     else
