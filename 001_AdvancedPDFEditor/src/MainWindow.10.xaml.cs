@@ -617,7 +617,7 @@ namespace AdvancedPDFEditor
 						Thread.Sleep(3000);
 						this.mainWindow_0.backgroundWorker_0.RunWorkerAsync(this.bool_0);
 					}
-					if (App.bool_11)
+					else if (App.bool_11)
 					{
 						Thread.Sleep(3000);
 						this.mainWindow_0.backgroundWorker_0.RunWorkerAsync(this.bool_0);
@@ -770,6 +770,7 @@ namespace AdvancedPDFEditor
 				{
 					((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).Save(this.string_0, true);
 				}
+				loadedDocument.Close(true);
 				cGlobalSettings.dictionary_0.Remove(this.tabItemModel_0.TabItemID);
 				this.mainWindow_0.Dispatcher.Invoke(this.action_0 ?? (this.action_0 = new Action(this.method_1)));
 				((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).bool_2 = false;
@@ -975,12 +976,18 @@ namespace AdvancedPDFEditor
 						{
 							loadedDocument1 = new PdfLoadedDocument(thumbNailView1.method_2());
 						}
-						if (cGlobalSettings.smethod_101())
+						try
 						{
-							loadedDocument1.Conformance = PdfConformanceLevel.None;
+							if (cGlobalSettings.smethod_101())
+							{
+								loadedDocument1.Conformance = PdfConformanceLevel.None;
+							}
+							loadedDocument1.Save(str1);
 						}
-						loadedDocument1.Save(str1);
-						loadedDocument1.Dispose();
+						finally
+						{
+							loadedDocument1.Dispose();
+						}
 						App.glEnOxfulL.FfafIhnHwLD.method_19(str1);
 
 						loadedDocument1 = null;
@@ -1041,14 +1048,21 @@ namespace AdvancedPDFEditor
 		{
 			AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel1 = null;
 
-			tabItemModel1 = cGlobalSettings.smethod_125();
-
-			if (tabItemModel1.IsSaveOptionEnabled)
+			try
 			{
-				MainWindow.gd saveTask = new MainWindow.gd();
-				saveTask.string_0 = tabItemModel1.PdfFullPath;
-				await Task.Run(new Action(saveTask.method_0));
-				saveTask = null;
+				tabItemModel1 = cGlobalSettings.smethod_125();
+
+				if (tabItemModel1.IsSaveOptionEnabled)
+				{
+					MainWindow.gd saveTask = new MainWindow.gd();
+					saveTask.string_0 = tabItemModel1.PdfFullPath;
+					await Task.Run(new Action(saveTask.method_0));
+					saveTask = null;
+				}
+			}
+			catch (Exception exception1)
+			{
+				cGlobalSettings.cLogger_0.method_16("method_25", exception1, true);
 			}
 		}
 
