@@ -314,6 +314,8 @@ namespace AdvancedPDFEditor
                 if (pdfDocumentView_0 == null)
                     pdfDocumentView_0 = new PdfDocumentView();
                 LoadPDFDocumentForPrint(thumbNailView);
+                if (pdfDocumentView_0.LoadedDocument == null)
+                    return;
 
                 System.Windows.Forms.PrintDialog printDialog = new System.Windows.Forms.PrintDialog();
 
@@ -395,7 +397,7 @@ namespace AdvancedPDFEditor
                     pdfDocumentView_0.PrintToPage = printDialog.PrinterSettings.ToPage;
                     if (printDialog.PrinterSettings.PaperSources.Count > 0)
                     {
-                        int num1 = printDialog.PrinterSettings.PaperSources[0].RawKind;
+                        int num1 = printDialog.PrinterSettings.DefaultPageSettings.PaperSize.RawKind;
                         foreach (System.Drawing.Printing.PaperSize paperSize in paperSizes)
                         {
                             if (paperSize.RawKind == num1)
@@ -516,6 +518,9 @@ namespace AdvancedPDFEditor
                             if (pdfDocument != null)
                                 pdfDocument.Close(true);
                             pdfDocument = null;
+                            if (pdfLoadedDocument != null)
+                                pdfLoadedDocument.Close(true);
+                            pdfLoadedDocument = null;
                             if (memoryStream != null)
                                 memoryStream.Flush();
                         }
