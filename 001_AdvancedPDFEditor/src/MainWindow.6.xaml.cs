@@ -581,6 +581,7 @@ namespace AdvancedPDFEditor
                     pdfLoadedDocument.Conformance = PdfConformanceLevel.None;
                 pdfLoadedDocument.Save(str1);
                 pdfLoadedDocument.Dispose();
+                pdfLoadedDocument = null;
                 if (((MainWindow)App.object_0).cHome_0 == null)
                     ((MainWindow)App.object_0).cHome_0 = new cHome();
                 ((MainWindow)App.object_0).cHome_0.OpenPDFFile(str1);
@@ -591,6 +592,12 @@ namespace AdvancedPDFEditor
             }
             finally
             {
+                if (pdfLoadedDocument != null)
+                    pdfLoadedDocument.Dispose();
+                if (document != null)
+                    document.Close(true);
+                if (memoryStream != null)
+                    memoryStream.Dispose();
                 memoryStream = (MemoryStream)null;
                 document = (PdfDocument)null;
                 pdfLoadedDocument = (PdfLoadedDocument)null;
