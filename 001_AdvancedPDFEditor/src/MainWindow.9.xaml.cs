@@ -154,7 +154,7 @@ namespace AdvancedPDFEditor
                     string destinationPath = Path.Combine(cGlobalSettings.smethod_52(), "Helper\\OCRHelper");
                     string sourcePath = Path.Combine(cGlobalSettings.smethod_74(), "Helper\\OCRHelper");
 
-                    if (!File.Exists(destinationPath) && File.Exists(sourcePath))
+                    if (!Directory.Exists(destinationPath) && Directory.Exists(sourcePath))
                     {
                         cGlobalSettings.cLogger_0.method_15("Copy Searchable Pdf from appexepath to appdata", false, true);
                         if (!Directory.Exists(helperPath))
