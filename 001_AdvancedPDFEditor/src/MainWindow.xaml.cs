@@ -382,7 +382,7 @@ namespace AdvancedPDFEditor
                 }
                 catch (Exception e)
                 {
-
+                    cGlobalSettings.cLogger_0.method_16("MainWindow.xaml.cs|InitializeComponent()", e, true);
                 }
 
 
