@@ -188,7 +188,7 @@ namespace AdvancedPDFEditor
                 for (int int_1 = 0; int_1 < pdfPageCollection_1.Count; int_1++)
                 {
                     PdfAnnotationCollection pdfAnnotationCollection_1 = pdfPageCollection_1[int_1].Annotations;
-                    foreach (PdfAnnotation FreeTextAnnotation_ in pdfAnnotationCollection_1)
+                    foreach (PdfAnnotation FreeTextAnnotation_ in pdfAnnotationCollection_1.Cast<PdfAnnotation>().ToList())
                     {
                         if (FreeTextAnnotation_.Author != null && !string.IsNullOrEmpty(FreeTextAnnotation_.Author) && FreeTextAnnotation_.Subject != "SearchRedact")
                         {
@@ -277,6 +277,7 @@ namespace AdvancedPDFEditor
                     PdfLoadedDocument ldDoc = new PdfLoadedDocument(pdfDetails_1.filePath);
                     pdfDetails_1.IsProtected = false;
                     pdfDetails_1.pagecount = ldDoc.Pages.Count;
+                    ldDoc.Close(true);
                     ldDoc = null;
                     (App.object_0).frmInsertFromPdf_0.cPdfDetails = pdfDetails_1;
                     (App.object_0).method_85();
@@ -479,7 +480,6 @@ namespace AdvancedPDFEditor
                         pdfLoadedDocument_0 = new PdfLoadedDocument(string_0, true);
                     bool_0 = true;
                 }
-                pdfDocumentAnalyzer_1.Close();
             }
             catch(Exception e)
             {
@@ -488,6 +488,8 @@ namespace AdvancedPDFEditor
             finally
             {
                 syntaxAnalyzerResult_1 = null;
+                if (pdfDocumentAnalyzer_1 != null)
+                    pdfDocumentAnalyzer_1.Close();
                 pdfDocumentAnalyzer_1 = null;
             }
             return bool_0;
