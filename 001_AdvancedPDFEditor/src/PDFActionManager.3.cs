@@ -127,8 +127,9 @@ namespace AdvancedPDFEditor
                 (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmWait_0, null);
                 (App.object_0 as MainWindow).IsEnabled = true;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                cGlobalSettings.cLogger_0.method_16("Exception in Remove pages:", ex, true);
                 (App.object_0 as MainWindow).Dispatcher.Invoke(() =>
                 {
                     (App.object_0 as MainWindow).Progress_Close((App.object_0 as MainWindow).frmWait_0, null);
