@@ -239,6 +239,7 @@ namespace AdvancedPDFEditor.UserControls
                             ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.RemoveWatermark);
                             ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCustomPageRangeSettings_0, null, true);
                         }
+                        pdfdocument.Close(true);
                         pdfdocument = null;
                         App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.RemoveWatermarkBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
                     }
