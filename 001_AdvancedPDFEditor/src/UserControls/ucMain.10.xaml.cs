@@ -65,7 +65,10 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
+                cGlobalSettings.cLogger_0.method_16("ucMain:: CreateFromPdf: ", ex, true);
+                method_46();
                 App.object_0.IsEnabled = true;
+                App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
             }
         }
 
