@@ -52,7 +52,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     FilesCount = savedFiles.Count();
                     result = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName), System.IO.Path.GetFileNameWithoutExtension(fileName) + " (" + FilesCount + ").pdf");
-                    if (File.Exists(result))
+                    while (File.Exists(result))
                     {
                         FilesCount++;
                         result = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(fileName), System.IO.Path.GetFileNameWithoutExtension(fileName) + " (" + FilesCount + ").pdf");
@@ -105,8 +105,9 @@ namespace AdvancedPDFEditor.UserControls
                     ((ucMain)((MainWindow)App.object_0).oMain).SearchRedactColorChanged1(Color.FromArgb(backColor.Color.A, backColor.Color.R, backColor.Color.G, backColor.Color.B));
                     ((MainWindow)App.object_0).cActionSecurity_0.bStepsRedact = false;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    cGlobalSettings.cLogger_0.method_16("ucMain:: MarkRedaction: ", ex);
                 }
             }
             catch (Exception ex)
@@ -368,6 +369,8 @@ namespace AdvancedPDFEditor.UserControls
             MemoryStream newStream = new MemoryStream();
             doc.Save(newStream);
             cGlobalSettings.smethod_124().Load(newStream);
+            doc.Close(true);
+            ld.Close(true);
         }
 
         internal void method_72()
