@@ -367,7 +367,7 @@ namespace AdvancedPDFEditor.UserControls
                         ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).ucAction_Security_0.cbBatchProcess.IsEnabled = false;
                         try
                         {
-                            new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileNameWhenfilealreadyexist);
+                            new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileNameWhenfilealreadyexist).Close(true);
                         }
                         catch (Syncfusion.Pdf.PdfInvalidPasswordException)
                         {
@@ -388,6 +388,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((System.Windows.UIElement) System.Windows.Application.Current.MainWindow).Effect = (System.Windows.Media.Effects.Effect)null;
                 ((System.Windows.UIElement) System.Windows.Application.Current.MainWindow).IsEnabled = true;
                 cGlobalSettings.bool_2 = false;
+                result = true;
             }
             catch (System.Exception ex)
             {
@@ -399,6 +400,8 @@ namespace AdvancedPDFEditor.UserControls
             }
             finally
             {
+                if (loadedDocument1 != null)
+                    loadedDocument1.Close(true);
                 loadedDocument1 = (Syncfusion.Pdf.Parsing.PdfLoadedDocument)null;
                 pdfGraphics = (Syncfusion.Pdf.Graphics.PdfGraphics)null;
                 pdfUnitConvertor = (Syncfusion.Pdf.Graphics.PdfUnitConvertor)null;
