@@ -72,7 +72,9 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
+                method_46();
                 App.Current.MainWindow.IsEnabled = true;
+                ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
             }
         }
 
@@ -129,7 +131,9 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
+                method_46();
                 App.Current.MainWindow.IsEnabled = true;
+                ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
             }
         }
 
@@ -186,7 +190,9 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
+                method_46();
                 App.Current.MainWindow.IsEnabled = true;
+                ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
             }
         }
 
@@ -243,7 +249,9 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
+                method_46();
                 App.Current.MainWindow.IsEnabled = true;
+                ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
             }
         }
         public async void SvgToPdf()
@@ -299,7 +307,9 @@ namespace AdvancedPDFEditor.UserControls
             }
             catch (Exception ex)
             {
+                method_46();
                 App.Current.MainWindow.IsEnabled = true;
+                ((MainWindow)App.Current.MainWindow).method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.Current.MainWindow, false);
             }
         }
     }
