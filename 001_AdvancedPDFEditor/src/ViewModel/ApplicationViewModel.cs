@@ -312,8 +312,9 @@ namespace AdvancedPDFEditor.ViewModel{
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                cGlobalSettings.cLogger_0.method_16("MainTabViewModel:: CloseTabItemsCurrenttab: ", ex, true);
             }
 
         }
