@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Input;
 using TelveVio;
 
@@ -18,23 +19,33 @@ namespace AdvancedPDFEditor.ViewModel
         /// </summary>
         private static IntPtr _windowHandle = IntPtr.Zero;
 
+        private static int _instanceCount;
+
+        private bool _disposed;
+
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
         public HourGlass()
         {
+            Interlocked.Increment(ref _instanceCount);
             Enabled = true;
         }
 
         public HourGlass(ref IntPtr windowHandle)
         {
             _windowHandle = windowHandle;
+            Interlocked.Increment(ref _instanceCount);
             Enabled = true;
         }
 
         public void Dispose()
         {
-            Enabled = false;
+            if (_disposed)
+                return;
+            _disposed = true;
+            if (Interlocked.Decrement(ref _instanceCount) == 0)
+                Enabled = false;
         }
 
         /// <summary>
