@@ -215,7 +215,7 @@ namespace AdvancedPDFEditor.Views
                                     {
                                         if (item1.IsSelected)
                                         {
-                                            location = GetLocation((int)pdfLoadedDocument.Pages[0].Size.Width, (int)pdfLoadedDocument.Pages[0].Size.Height, inputText, (int)item1.Position);
+                                            location = GetLocation((int)pdfLoadedDocument.Pages[pageIndex].Size.Width, (int)pdfLoadedDocument.Pages[pageIndex].Size.Height, inputText, (int)item1.Position);
                                             pdfLoadedDocument.Pages[pageIndex].Graphics.DrawString(batesText, pdfFont, brush, location);
                                         }
                                     }
@@ -267,6 +267,8 @@ namespace AdvancedPDFEditor.Views
             finally
             {
                 pageNumbers = null;
+                if (pdfLoadedDocument != null)
+                    pdfLoadedDocument.Close(true);
                 pdfLoadedDocument = null;
                 pdfFont = null;
                 docDetail = null;
@@ -303,6 +305,9 @@ namespace AdvancedPDFEditor.Views
                         break;
                     case 8:
                         format = "#00000000";
+                        break;
+                    default:
+                        format = new string('0', lenth);
                         break;
                 }
             }
