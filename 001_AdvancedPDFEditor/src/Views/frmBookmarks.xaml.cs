@@ -252,9 +252,10 @@ namespace AdvancedPDFEditor.Views
         /// <param name="e"></param>
         private void txtIndex_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            // Allows only top-row digits, keypad digits, Backspace and Delete. All other keys are
+            // Allows only top-row digits without Shift, keypad digits, Backspace and Delete. All other keys are
             // swallowed.
-            if ((e.Key < Key.D0 || e.Key > Key.D9) && (e.Key < Key.NumPad0 || e.Key > Key.NumPad9) && e.Key != Key.Back && e.Key != Key.Delete)
+            if (((e.Key < Key.D0 || e.Key > Key.D9) && (e.Key < Key.NumPad0 || e.Key > Key.NumPad9) && e.Key != Key.Back && e.Key != Key.Delete)
+                || ((Keyboard.Modifiers & ModifierKeys.Shift) == ModifierKeys.Shift && e.Key >= Key.D0 && e.Key <= Key.D9))
                 e.Handled = true;
         }
 
