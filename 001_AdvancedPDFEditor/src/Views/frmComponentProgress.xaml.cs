@@ -123,7 +123,7 @@ namespace AdvancedPDFEditor.Views
                 try
                 {
                     // With a null or empty list no thread starts. The window then stays open
-                    // showing the error text, because only ProcessComponents closes it.
+                    // showing the error text until Cancel closes it.
                     if (method_2() != null && method_2().Count > 0)
                     {
                         Thread thread = new Thread(ProcessComponents);
@@ -238,12 +238,12 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                // Setting the flag does not close the window. The worker loop sees it before the
-                // next item, returns, and ProcessComponents then closes the window.
+                // While a worker runs, setting the flag does not close the window. The worker loop
+                // sees it before the next item, returns, and ProcessComponents then closes the window.
                 cGlobalSettings.bool_13 = true;
                 // Items that already finished keep their success status. Every other item is
                 // marked as aborted.
-                method_2().ForEach(p =>
+                method_2()?.ForEach(p =>
                 {
                     if (p.Status != cClientEnum.eDownloadStatus.DownloadSucessFull)
                         p.Status = cClientEnum.eDownloadStatus.DownloadAborted;
@@ -251,6 +251,9 @@ namespace AdvancedPDFEditor.Views
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CancelBtn.ToString(),
                                          cTrackingParameters.eProductName.DownloadComponentWindow.ToString(),
                                          true, true, 0, eReminderEventType.None, eReminderOfType.APO);
+                // With a null or empty list no worker was started, so nothing else closes the window.
+                if (method_2() == null || method_2().Count == 0)
+                    Close();
             }
             catch (Exception ex)
             {
