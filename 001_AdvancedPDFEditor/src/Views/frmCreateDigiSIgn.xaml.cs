@@ -655,7 +655,7 @@ namespace AdvancedPDFEditor.Views
             ((TextBox)this.txtOrg).ToolTip = string.Empty;
             this.txtValidFrom.Text = string.Empty;
             this.txtValidTo.Text = string.Empty;
-            if (this.cbFile.Items != null && this.cbFile.Items.Count > 0)
+            if (this.cbFile.Items != null && this.cbFile.SelectedItem is CertClass && !string.IsNullOrEmpty(((CertClass)this.cbFile.SelectedItem).Path))
             {
                 this.btnCreateSign.IsEnabled = true;
                 this.btnShowCert.IsEnabled = true;
@@ -729,9 +729,10 @@ namespace AdvancedPDFEditor.Views
 
         private void GetStoreCert()
         {
+            X509Store x509Store = null;
             try
             {
-                X509Store x509Store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+                x509Store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
                 x509Store.Open(OpenFlags.MaxAllowed | OpenFlags.OpenExistingOnly);
                 X509Certificate2Collection certificates = x509Store.Certificates;
                 if (certificates != null && certificates.Count > 0)
@@ -768,6 +769,13 @@ namespace AdvancedPDFEditor.Views
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmCreateDigiSIgn:: GetStoreCert: ", ex, true);
+            }
+            finally
+            {
+                if (x509Store != null)
+                {
+                    x509Store.Close();
+                }
             }
         }
 
