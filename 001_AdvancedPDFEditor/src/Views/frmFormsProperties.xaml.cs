@@ -437,7 +437,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 txtErrorMsg.Visibility = Visibility.Collapsed;
-                if (!string.IsNullOrEmpty(txtItem.Text))
+                if (!string.IsNullOrWhiteSpace(txtItem.Text))
                 {
                     Items.Add(txtItem.Text.Trim());
                     lstBox.Items.Add(txtItem.Text.Trim());
