@@ -135,8 +135,11 @@ namespace AdvancedPDFEditor.Views
                 this.LoadStrings();
                 this.AdjustLayoutForLanguage();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                cGlobalSettings.cLogger_0.method_16("frmSignProperties::Window_Loaded:", ex, true);
+                this.LoadStrings();
+                this.AdjustLayoutForLanguage();
             }
         }
 
