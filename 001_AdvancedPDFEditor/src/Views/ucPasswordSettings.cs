@@ -9,7 +9,7 @@ using System.Windows.Input;
 
 namespace AdvancedPDFEditor.Views
 {
-	public partial class ucPasswordSettings : UserControl
+	public partial class ucPasswordSettings : UserControl, INotifyPropertyChanged
 	{
 		/// <summary>
 		/// Localized tooltip text for the show-password icons. The templates read it through the
