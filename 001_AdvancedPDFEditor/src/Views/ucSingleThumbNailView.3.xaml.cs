@@ -317,7 +317,7 @@ namespace AdvancedPDFEditor.Views
                         ((MainWindow)App.object_0).oMain.method_42(current, pdfBookmark_0.Title, ref target);
                         if (target != null)
                         {
-                            pdfBookmarkBase.Remove(pdfBookmark_0.Title);
+                            (FindBookmarkOwner(pdfBookmarkBase, pdfBookmark_0.Title) ?? pdfBookmarkBase).Remove(pdfBookmark_0.Title);
                             break;
                         }
                     }
@@ -333,6 +333,17 @@ namespace AdvancedPDFEditor.Views
             {
                 cGlobalSettings.cLogger_0.method_16("btnRemovebookmarks_Click: ", exception_, true);
             }
+        }
+
+        private static PdfBookmarkBase FindBookmarkOwner(PdfBookmarkBase parent, string title)
+        {
+            for (int i = 0; i < parent.Count; i++)
+            {
+                if (parent[i].Title == title) return parent;
+                PdfBookmarkBase owner = FindBookmarkOwner(parent[i], title);
+                if (owner != null) return owner;
+            }
+            return null;
         }
 
         private void btnClearBookmarks_Click(object sender, RoutedEventArgs e)
