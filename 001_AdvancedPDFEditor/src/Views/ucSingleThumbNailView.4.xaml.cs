@@ -166,7 +166,7 @@ namespace AdvancedPDFEditor.Views
 
         private void singleThumbDocViewer_TextMarkupAnnotationChanged(object sender, TextMarkupAnnotationChangedEventArgs e)
         {
-            if (e.Action == AnnotationChangedAction.Add)
+            if (e.Action == AnnotationChangedAction.Add || e.Action == AnnotationChangedAction.Remove)
                 ((MainWindow)App.object_0).SetAsterikWithUndoRedo();
         }
 
