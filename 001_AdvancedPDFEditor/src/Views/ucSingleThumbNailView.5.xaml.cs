@@ -37,6 +37,7 @@ namespace AdvancedPDFEditor.Views
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("ucPdfViewer.cs:: UpdatePanel(): ", ex, true);
+                this.Dispatcher.Invoke(new Action(this.HideLoadingPanel));
             }
             finally
             {
