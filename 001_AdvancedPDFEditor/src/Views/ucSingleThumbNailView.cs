@@ -160,6 +160,7 @@ namespace AdvancedPDFEditor.Views
                         ((MainWindow)App.object_0).cHome_0 = new cHome();
                     }
                     text = Path.GetTempFileName();
+                    File.Delete(text);
                     text = Path.GetFileNameWithoutExtension(text);
                     string text3 = text.Remove(0, 3);
                     text3 = text2 + "_" + text3;
