@@ -456,6 +456,7 @@ namespace AdvancedPDFEditor.Views
                             // empty, the early return hands back a null document with
                             // bExceptionInConstructor false. The finally block still runs on that
                             // return.
+                            pdfLoadedDocument.Close(true);
                             pdfLoadedDocument = null;
                             bExceptionInConstructor = false;
 
@@ -643,6 +644,8 @@ namespace AdvancedPDFEditor.Views
             }
             finally
             {
+                if (analyzer != null && (results == null || !results.IsCorrupted))
+                    analyzer.Close();
                 results = null;
                 analyzer = null;
                 App.smethod_0();
