@@ -473,10 +473,12 @@ namespace AdvancedPDFEditor
             // null or missing filename ends in the catch.
             try
             {
-                FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                SHA1 sha27 = new SHA1CryptoServiceProvider();
-                Byte[] hash = sha27.ComputeHash(fs);
-                fs.Close();
+                Byte[] hash;
+                using (FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                using (SHA1 sha27 = new SHA1CryptoServiceProvider())
+                {
+                    hash = sha27.ComputeHash(fs);
+                }
                 var lStringBuilder = new StringBuilder(33);
                 for (int i = 0; i < hash.Length; i++)
                     lStringBuilder.Append(Convert.ToString(hash[i], 16).PadLeft(2, '0'));
@@ -485,7 +487,7 @@ namespace AdvancedPDFEditor
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_17(string.Format("cFileHashAlgorithm|getSha128|Exception {0}", ex.Message), false);
-                return ex.ToString();		// Return exception info.
+                return string.Empty;		// Return empty on failure.
             }
         }
 
