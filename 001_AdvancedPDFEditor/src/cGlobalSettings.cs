@@ -592,6 +592,8 @@ namespace AdvancedPDFEditor
                 int deviceCaps = GetDeviceCaps(hdc, 10);
                 int deviceCaps2 = GetDeviceCaps(hdc, 117);
                 int deviceCaps3 = GetDeviceCaps(hdc, 90);
+                graphics.ReleaseHdc(hdc);
+                graphics.Dispose();
                 float_0 = (float)deviceCaps2 / (float)deviceCaps;
                 float_1 = (float)deviceCaps3 / 96f;
             }
@@ -747,6 +749,10 @@ namespace AdvancedPDFEditor
                 }
                 finally
                 {
+                    if (registryKey != null)
+                    {
+                        registryKey.Close();
+                    }
                     registryKey = null;
                 }
             }
@@ -863,25 +869,29 @@ namespace AdvancedPDFEditor
         
         public static System.Drawing.Image smethod_36(System.Drawing.Image image_0, System.Drawing.Rectangle rectangle_0)
         {
-            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image_0);
-            return bitmap.Clone(rectangle_0, bitmap.PixelFormat);
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(image_0))
+            {
+                return bitmap.Clone(rectangle_0, bitmap.PixelFormat);
+            }
         }
 
         public static void smethod_37()
         {
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("en", "English", "eng_ape_en.ini", "english", "Arial", 12, cClientEnum.LanguageIdentifier.Lang_English, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(0, 0, 14, 11)), "English.Png", 0));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("da", "Danske (Danish)", "danish_ape_da.ini", "danish", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Danish, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(28, 0, 14, 11)), "danish_flag.bmp", -28));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("nl", "Nederlands (Dutch)", "dutch_ape_nl.ini", "dutch", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Dutch__Standard_, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(42, 0, 14, 11)), "dutch_flag.bmp", -42));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("fr", "Français (French)", "french_ape_fr.ini", "french", "Arial", 10, cClientEnum.LanguageIdentifier.Lang_French__Standard_, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(56, 0, 14, 11)), "french_flag.bmp", -56));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("de", "Deutsch (German)", "german_ape_de.ini", "german", "Arial", 10, cClientEnum.LanguageIdentifier.Lang_German__Standard_, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(70, 0, 14, 11)), "german_flag.bmp", -70));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("it", "Italiano (Italian)", "italian_ape_it.ini", "italian", "Arial", 10, cClientEnum.LanguageIdentifier.Lang_Italian__Standard_, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(84, 0, 14, 11)), "italian_flag.bmp", -84));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("ja", "English", "japanese_ape_ja.ini", "japanese", "Arial", 12, cClientEnum.LanguageIdentifier.Lang_Japanese, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(98, 0, 14, 11)), "English.Png", -98));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("no", "Norsk (Norwegian)", "norwegian_ape_no.ini", "norwegian", "Arial", 10, cClientEnum.LanguageIdentifier.Lang_Norwegian__Nynorsk_, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(112, 0, 14, 11)), "norwegian_flag.bmp", -112));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("ptbr", "Português Brasileiro (Portuguese)", "portuguese_ape_PT-BR.ini", "portuguese", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Portuguese__Brazil_, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(126, 0, 14, 11)), "portuguese_flag.bmp", -126));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("es", "Español (Spanish)", "spanish_ape_es.ini", "spanish", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Spanish__Spain_, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(140, 0, 14, 11)), "spanish_flag.bmp", -140));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("sv", "Svenska (Swedish)", "swedish_ape_sv.ini", "swedish", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Swedish, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(154, 0, 14, 11)), "swedish_flag.bmp", -154));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("fi", "Suomi (Finnish)", "finnish_ape_fi.ini", "finnish", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Finnish, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(168, 0, 14, 11)), "finnish_flag.bmp", -168));
-            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("ru", "Русский (Russian)", "russian_ape_ru.ini", "russian", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Russian, cGlobalSettings.smethod_36(AdvancedPDFEditor.Properties.Resources.flags_strip, new System.Drawing.Rectangle(196, 0, 14, 11)), "russian_flag.bmp", -196));
+            System.Drawing.Image flagsStrip = AdvancedPDFEditor.Properties.Resources.flags_strip;
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("en", "English", "eng_ape_en.ini", "english", "Arial", 12, cClientEnum.LanguageIdentifier.Lang_English, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(0, 0, 14, 11)), "English.Png", 0));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("da", "Danske (Danish)", "danish_ape_da.ini", "danish", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Danish, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(28, 0, 14, 11)), "danish_flag.bmp", -28));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("nl", "Nederlands (Dutch)", "dutch_ape_nl.ini", "dutch", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Dutch__Standard_, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(42, 0, 14, 11)), "dutch_flag.bmp", -42));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("fr", "Français (French)", "french_ape_fr.ini", "french", "Arial", 10, cClientEnum.LanguageIdentifier.Lang_French__Standard_, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(56, 0, 14, 11)), "french_flag.bmp", -56));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("de", "Deutsch (German)", "german_ape_de.ini", "german", "Arial", 10, cClientEnum.LanguageIdentifier.Lang_German__Standard_, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(70, 0, 14, 11)), "german_flag.bmp", -70));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("it", "Italiano (Italian)", "italian_ape_it.ini", "italian", "Arial", 10, cClientEnum.LanguageIdentifier.Lang_Italian__Standard_, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(84, 0, 14, 11)), "italian_flag.bmp", -84));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("ja", "English", "japanese_ape_ja.ini", "japanese", "Arial", 12, cClientEnum.LanguageIdentifier.Lang_Japanese, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(98, 0, 14, 11)), "English.Png", -98));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("no", "Norsk (Norwegian)", "norwegian_ape_no.ini", "norwegian", "Arial", 10, cClientEnum.LanguageIdentifier.Lang_Norwegian__Nynorsk_, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(112, 0, 14, 11)), "norwegian_flag.bmp", -112));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("ptbr", "Português Brasileiro (Portuguese)", "portuguese_ape_PT-BR.ini", "portuguese", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Portuguese__Brazil_, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(126, 0, 14, 11)), "portuguese_flag.bmp", -126));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("es", "Español (Spanish)", "spanish_ape_es.ini", "spanish", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Spanish__Spain_, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(140, 0, 14, 11)), "spanish_flag.bmp", -140));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("sv", "Svenska (Swedish)", "swedish_ape_sv.ini", "swedish", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Swedish, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(154, 0, 14, 11)), "swedish_flag.bmp", -154));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("fi", "Suomi (Finnish)", "finnish_ape_fi.ini", "finnish", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Finnish, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(168, 0, 14, 11)), "finnish_flag.bmp", -168));
+            cGlobalSettings.cScanSettings_0.method_22().Add(new cLanguageSettings("ru", "Русский (Russian)", "russian_ape_ru.ini", "russian", "Arial", 11, cClientEnum.LanguageIdentifier.Lang_Russian, cGlobalSettings.smethod_36(flagsStrip, new System.Drawing.Rectangle(196, 0, 14, 11)), "russian_flag.bmp", -196));
+            flagsStrip.Dispose();
 
         }
 
@@ -1045,6 +1055,10 @@ namespace AdvancedPDFEditor
             }
             finally
             {
+                if (cGlobalSettings.webBrowser_0 != null)
+                {
+                    cGlobalSettings.webBrowser_0.Dispose();
+                }
                 cGlobalSettings.webBrowser_0 = null;
             }
             return result;
@@ -1198,9 +1212,14 @@ namespace AdvancedPDFEditor
         }
         public static void smethod_61(string string_38, object object_7, Microsoft.Win32.RegistryValueKind registryValueKind_0)
         {
-            if (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(cGlobalSettings.smethod_55()) == null)
+            Microsoft.Win32.RegistryKey registryKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(cGlobalSettings.smethod_55());
+            if (registryKey == null)
             {
-                Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cGlobalSettings.smethod_55());
+                registryKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(cGlobalSettings.smethod_55());
+            }
+            if (registryKey != null)
+            {
+                registryKey.Close();
             }
             Microsoft.Win32.Registry.SetValue(cGlobalSettings.smethod_53(), string_38, object_7, registryValueKind_0);
         }
@@ -1330,7 +1349,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                cGlobalSettings.int_16 = (int)Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\Windows Error Reporting", "DontShowUI", "1");               
+                cGlobalSettings.int_16 = Convert.ToInt32(Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\Windows Error Reporting", "DontShowUI", "1") ?? "1");
                 Microsoft.Win32.Registry.SetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\Windows Error Reporting", "DontShowUI", "1", Microsoft.Win32.RegistryValueKind.DWord);
             }
             catch (System.Exception e)
