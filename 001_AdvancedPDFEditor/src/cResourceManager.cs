@@ -54,14 +54,12 @@ namespace AdvancedPDFEditor
                 {
                     try
                     {
-                        // Union compares whole key/value pairs, so a key already loaded with a
-                        // different value, or differing only in case, makes ToDictionary throw;
-                        // the catch then skips that entire section and keeps the table as it was.
+                        // Keys are grouped by their uppercased form and the first value wins, so
+                        // entries already loaded keep their values and later repeats are ignored.
                         cGlobalSettings.allResourceStrings = cGlobalSettings.allResourceStrings
-                                                        .Union(objIniFile.ReadSection(sectionName)
-                                                                         .GroupBy(x => x.Key)
-                                                                         .Select(y => y.First()))
-                                                        .ToDictionary(item => item.Key.ToUpper(), item => item.Value);
+                                                        .Concat(objIniFile.ReadSection(sectionName))
+                                                        .GroupBy(x => x.Key.ToUpper())
+                                                        .ToDictionary(g => g.Key, g => g.First().Value);
                     }
                     catch (Exception ex)
                     { }
@@ -115,15 +113,15 @@ namespace AdvancedPDFEditor
                 if (value.IndexOf("\\t") != -1)
                     value = value.Replace("\\t", "\t");
 
-                // The indexer throws if the phone key is absent, and the inserted text gets no
+                // The placeholder is left as is if its key is absent, and the inserted text gets no
                 // escape or app-name processing.
-                if (value.IndexOf("IDS_LIVE_INTERNATIONAL_PHONE") != -1)
+                if (value.IndexOf("IDS_LIVE_INTERNATIONAL_PHONE") != -1 && cGlobalSettings.allResourceStrings.ContainsKey("IDS_LIVE_INTERNATIONAL_PHONE"))
                     value = value.Replace("IDS_LIVE_INTERNATIONAL_PHONE", cGlobalSettings.allResourceStrings["IDS_LIVE_INTERNATIONAL_PHONE"]);
 
-                if (value.IndexOf("IDS_LIVE_PHONE") != -1)
+                if (value.IndexOf("IDS_LIVE_PHONE") != -1 && cGlobalSettings.allResourceStrings.ContainsKey("IDS_LIVE_PHONE"))
                     value = value.Replace("IDS_LIVE_PHONE", cGlobalSettings.allResourceStrings["IDS_LIVE_PHONE"]);
 
-                if (value.IndexOf("IDS_OS_DETECTED") != -1)
+                if (value.IndexOf("IDS_OS_DETECTED") != -1 && cGlobalSettings.allResourceStrings.ContainsKey("IDS_OS_DETECTED"))
                     value = value.Replace("IDS_OS_DETECTED", cGlobalSettings.allResourceStrings["IDS_OS_DETECTED"]);
 
                 return value;

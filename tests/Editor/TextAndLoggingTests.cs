@@ -54,6 +54,19 @@ public class TextAndLoggingTests
     }
 
     [Fact]
+    public void A_key_met_again_in_a_later_section_keeps_the_rest_of_that_section()
+    {
+        string path = Path.Combine(NewFolder(), "eng_ape_en.ini");
+        File.WriteAllText(path, "[General]\r\nIDS_OK=OK\r\n[Nags]\r\nIDS_OK=Okay\r\nIDS_BUY_NOW=Buy now\r\n");
+        cGlobalSettings.allResourceStrings = new Dictionary<string, string>();
+
+        cResourceManager.Instantiate(new cLanguageSettings("en", "English", path, "english", "Arial", 12, cClientEnum.LanguageIdentifier.Lang_English, null, "English.Png", 0));
+
+        Assert.Equal("OK", cResourceManager.GetString("IDS_OK"));
+        Assert.Equal("Buy now", cResourceManager.GetString("IDS_BUY_NOW"));
+    }
+
+    [Fact]
     public void ShippedEnglishFileGivesTheWindowsTheirTexts()
     {
         // smethod_38 registers the languages (smethod_37) and hands the English one to cResourceManager.Instantiate,
