@@ -39,22 +39,22 @@ namespace AdvancedPDFEditor
 				ucSystemInfoObjects = new cSystemInfoObjects();
 
 				//query system info from Win32_ComputerSystem
-				ManagementObject win32ComputerSystem = new ManagementObjectSearcher("Select * from Win32_ComputerSystem")
-																				.Get()
-																				.Cast<ManagementObject>()
-																				.First();
-				ucSystemInfoObjects.ComputerCaption = Convert.ToString(win32ComputerSystem["Caption"]);
+				string computerModel;
+				using (ManagementObject win32ComputerSystem = GetFirstManagementObject("Select * from Win32_ComputerSystem"))
+				{
+					ucSystemInfoObjects.ComputerCaption = Convert.ToString(win32ComputerSystem["Caption"]);
+					computerModel = Convert.ToString(win32ComputerSystem["Model"]);
+				}
 
 				//query system info from Win32_BaseBoard
-				ManagementObject win32BaseBoard = new ManagementObjectSearcher("SELECT Manufacturer, Model FROM Win32_BaseBoard")
-																				.Get()
-																				.Cast<ManagementObject>()
-																				.First();
-				ucSystemInfoObjects.Manufacturer = Convert.ToString(win32BaseBoard["Manufacturer"]);
-				ucSystemInfoObjects.Model = Convert.ToString(win32BaseBoard["Model"]);
+				using (ManagementObject win32BaseBoard = GetFirstManagementObject("SELECT Manufacturer, Model FROM Win32_BaseBoard"))
+				{
+					ucSystemInfoObjects.Manufacturer = Convert.ToString(win32BaseBoard["Manufacturer"]);
+					ucSystemInfoObjects.Model = Convert.ToString(win32BaseBoard["Model"]);
+				}
 				if (string.IsNullOrEmpty(ucSystemInfoObjects.Model))
 				{
-					ucSystemInfoObjects.Model = Convert.ToString(win32ComputerSystem["Model"]);
+					ucSystemInfoObjects.Model = computerModel;
 					if (string.Compare(ucSystemInfoObjects.Model, "System Product Name", true) == 0)
 						ucSystemInfoObjects.Model = cResourceManager.GetString("IDS_NO_DETAILS_AVAILABLE");
 				}
@@ -65,11 +65,8 @@ namespace AdvancedPDFEditor
 
 
 				//query system info from Win32_Processor
-				ManagementObject win32ManagementObject = new ManagementObjectSearcher("select Name from Win32_Processor")
-																.Get()
-																.Cast<ManagementObject>()
-																.First();
-				ucSystemInfoObjects.ProcessorName = Convert.ToString(win32ManagementObject["Name"]);
+				using (ManagementObject win32ManagementObject = GetFirstManagementObject("select Name from Win32_Processor"))
+					ucSystemInfoObjects.ProcessorName = Convert.ToString(win32ManagementObject["Name"]);
 
 
 				eManufacturer ucEManufacturer;
@@ -83,11 +80,8 @@ namespace AdvancedPDFEditor
 				ucSystemInfoObjects.RAM = cSystemInfo.GetHumanReadableByteCount(computerInfo.TotalPhysicalMemory);
 
 				//query system info from Win32_DisplayConfiguration
-				ManagementObject win32ManagementObject1 = new ManagementObjectSearcher("SELECT Description FROM Win32_DisplayConfiguration")
-																.Get()
-																.Cast<ManagementObject>()
-																.First();
-				ucSystemInfoObjects.DisplayDescription = Convert.ToString(win32ManagementObject1["Description"]);
+				using (ManagementObject win32ManagementObject1 = GetFirstManagementObject("SELECT Description FROM Win32_DisplayConfiguration"))
+					ucSystemInfoObjects.DisplayDescription = Convert.ToString(win32ManagementObject1["Description"]);
 
 				ucSystemInfoObjects.OSImage = GetOsImage();
 				ucSystemInfoObjects.LastBootTime = GetLastBootTime();
@@ -280,6 +274,13 @@ namespace AdvancedPDFEditor
 				return isWow64;
 		}
 		private static bool? is64;
+
+		private static ManagementObject GetFirstManagementObject(string query)
+		{
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
+			using (ManagementObjectCollection results = searcher.Get())
+				return results.Cast<ManagementObject>().First();
+		}
 
 		public static string GetHumanReadableByteCount(double length)
 		{
