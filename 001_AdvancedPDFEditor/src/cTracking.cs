@@ -121,11 +121,14 @@ namespace AdvancedPDFEditor
             catch (Exception exception_)
             {
                 cGlobalSettings.cLogger_0.method_16("LoadUrlInBrowser()|LoadUrlInBrowser", exception_, true);
+                if (webBrowser != null)
+                {
+                    webBrowser.DocumentCompleted -= this.oBrowser_DocumentCompleted;
+                    webBrowser.Dispose();
+                }
             }
             finally
             {
-                if (webBrowser != null)
-                    webBrowser.DocumentCompleted -= this.oBrowser_DocumentCompleted;
                 webBrowser = null;
             }
         }
