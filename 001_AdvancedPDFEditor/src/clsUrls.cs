@@ -219,7 +219,12 @@ namespace AdvancedPDFEditor
                 returningUrl = GetFormedString(returningUrl);
 
                 if (returningUrl.Length > 1900)
+                {
                     returningUrl = returningUrl.Substring(0, 1900);
+                    int lastAmp = returningUrl.LastIndexOf('&');
+                    if (lastAmp > returningUrl.IndexOf('?') && returningUrl.IndexOf('=', lastAmp) < 0)
+                        returningUrl = returningUrl.Substring(0, lastAmp);
+                }
               
 
                 var urlparams = returningUrl.Split(new char[] { '?' })[1].ToString();
@@ -424,7 +429,9 @@ namespace AdvancedPDFEditor
         {
             string platform = "0";
 
-            object os = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Internet Explorer").GetValue("Version");
+            object os;
+            using (RegistryKey ieKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Internet Explorer"))
+                os = ieKey.GetValue("Version");
             if (os != null)
             {
                 string[] t = os.ToString().Split('.');
