@@ -953,7 +953,7 @@ namespace SPEOffice_Addin
                     // only when a presentation exists.
                     string filePath = _powerPointApp.ActivePresentation.FullName;
 
-                    if (IsPptFileEncrypted(filePath))
+                    if (File.Exists(filePath) && IsPptFileEncrypted(filePath))
                     {
                         System.Windows.Forms.MessageBox.Show("This command is not available because document is protected.", "Drarotec PDF Editor", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         return;
@@ -1063,9 +1063,11 @@ namespace SPEOffice_Addin
                     // Only the version 16.0 profile key is consulted. The first block returns
                     // whenever the read succeeds, even with a false result, so the local machine
                     // key is tried only if the current user read throws.
-                    RegistryKey outlookProfilePathKey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office\16.0\Outlook\Profiles");
-                    outlookExists = (outlookProfilePathKey != null && outlookProfilePathKey.SubKeyCount > 0);
-                    return outlookExists;
+                    using (RegistryKey outlookProfilePathKey = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Office\16.0\Outlook\Profiles"))
+                    {
+                        outlookExists = (outlookProfilePathKey != null && outlookProfilePathKey.SubKeyCount > 0);
+                        return outlookExists;
+                    }
                 }
                 catch (Exception)
                 {
@@ -1074,9 +1076,11 @@ namespace SPEOffice_Addin
 
                 try
                 {
-                    RegistryKey outlookProfilePathKey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Office\16.0\Outlook\Profiles");
-                    outlookExists = (outlookProfilePathKey != null && outlookProfilePathKey.SubKeyCount > 0);
-                    return outlookExists;
+                    using (RegistryKey outlookProfilePathKey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Office\16.0\Outlook\Profiles"))
+                    {
+                        outlookExists = (outlookProfilePathKey != null && outlookProfilePathKey.SubKeyCount > 0);
+                        return outlookExists;
+                    }
                 }
                 catch (Exception)
                 {
@@ -1687,6 +1691,8 @@ namespace SPEOffice_Addin
                     catch (Exception exe)
                     {
                         Console.WriteLine(exe.ToString());
+                        if (CheckPathExist(ref outFileName) != DialogResult.Yes)
+                            return;
                     }
 
                     frmProgressBar newfrm = new frmProgressBar();
@@ -1976,7 +1982,13 @@ namespace SPEOffice_Addin
                 // previous day are deleted.
                 if (fi.CreationTime < now.AddDays(-days))
                 {
-                    fi.Delete();
+                    try
+                    {
+                        fi.Delete();
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
             }
         }
