@@ -23,8 +23,8 @@ namespace TelveVio
         /// <summary>The document-password window (frmPasswordProtect) opened by smethod_2; its Tag is the tab id.</summary>
         public static Window kwMnjaqlJr;
 
-        /// <summary>The application view-model; FfafIhnHwLD holds the open tabs.</summary>
-        public static ApplicationViewModel glEnOxfulL = new ApplicationViewModel();
+        /// <summary>The application view-model; TabsViewModel holds the open tabs.</summary>
+        public static ApplicationViewModel AppViewModel = new ApplicationViewModel();
 
         /// <summary>The tracking object.</summary>
         public static cTracking cTracking_0 = new cTracking();
@@ -129,7 +129,7 @@ namespace TelveVio
                 Shutdown();
                 return;
             }
-            glEnOxfulL.InitMultiTabViewModel();
+            AppViewModel.InitMultiTabViewModel();
             MainWindow window = new MainWindow();
             MainWindow = window;
             window.Show();
@@ -257,9 +257,9 @@ namespace TelveVio
                     return;
                 if (bCloseTab && window.Tag != null && int.TryParse(window.Tag.ToString(), out int tabId))
                 {
-                    TabItemModel tab = glEnOxfulL.FfafIhnHwLD.MultiTabItems?.FirstOrDefault(x => x.TabItemID == tabId);
+                    TabItemModel tab = AppViewModel.TabsViewModel.MultiTabItems?.FirstOrDefault(x => x.TabItemID == tabId);
                     if (tab != null)
-                        glEnOxfulL.FfafIhnHwLD.CloseTab(tab);
+                        AppViewModel.TabsViewModel.CloseTab(tab);
                 }
                 window.Close();
             }

@@ -781,8 +781,8 @@ namespace AdvancedPDFEditor
 			/// </summary>
 			internal void method_1()
 			{
-				App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove(this.tabItemModel_0);
-				App.glEnOxfulL.FfafIhnHwLD.method_19(this.string_0);
+				App.AppViewModel.TabsViewModel.MultiTabItems.Remove(this.tabItemModel_0);
+				App.AppViewModel.TabsViewModel.method_19(this.string_0);
 			}
 		}
 
@@ -988,7 +988,7 @@ namespace AdvancedPDFEditor
 						{
 							loadedDocument1.Dispose();
 						}
-						App.glEnOxfulL.FfafIhnHwLD.method_19(str1);
+						App.AppViewModel.TabsViewModel.method_19(str1);
 
 						loadedDocument1 = null;
 						str1 = null;
@@ -1025,7 +1025,7 @@ namespace AdvancedPDFEditor
 					}
 					if (!string.IsNullOrEmpty(saveAs.string_0))
 					{
-						saveAs.tabItemModel_0 = ((IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>)App.glEnOxfulL.FfafIhnHwLD.MultiTabItems).FirstOrDefault((Func<AdvancedPDFEditor.ViewModel.TabItemModel, bool>)((AdvancedPDFEditor.ViewModel.TabItemModel x) => x.TabItemID == cGlobalSettings.smethod_126().method_0()));
+						saveAs.tabItemModel_0 = ((IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>)App.AppViewModel.TabsViewModel.MultiTabItems).FirstOrDefault((Func<AdvancedPDFEditor.ViewModel.TabItemModel, bool>)((AdvancedPDFEditor.ViewModel.TabItemModel x) => x.TabItemID == cGlobalSettings.smethod_126().method_0()));
 						((AdvancedPDFEditor.Views.ucSingleThumbNailView)saveAs.tabItemModel_0.TabContentControl).method_3(saveAs.string_0);
 						await Task.Run(new Action(saveAs.method_0));
 						saveAs = null;

@@ -176,13 +176,13 @@ namespace AdvancedPDFEditor
                     string dest_File = _FileWithOutExt + ".pdf";
                     string dest_path = Path.Combine(docPath, dest_File);
                     System.IO.File.Copy(_File, dest_path, true);
-                    App.glEnOxfulL.FfafIhnHwLD.method_19(dest_path);
+                    App.AppViewModel.TabsViewModel.method_19(dest_path);
                     if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                     {
                         ((MainWindow)App.object_0).ucMultiTabView_0 = new ucMultiTabView();
                         ((Panel)((ucMain)((MainWindow)App.object_0).oMain).grdTab).Children.Add(((MainWindow)App.object_0).ucMultiTabView_0);
                     }
-                    var selectTab = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected == true).SingleOrDefault();
+                    var selectTab = App.AppViewModel.TabsViewModel.MultiTabItems.Where(x => x.IsSelected == true).SingleOrDefault();
                     if (selectTab != null)
                     {
                         ((MainWindow)App.object_0).ucMultiTabView_0.tabControl.SelectedIndex = (selectTab.TabItemID - 1);
@@ -664,7 +664,7 @@ namespace AdvancedPDFEditor
                 PDFActionManager.smethod_1().UpdateTitleAsterisk(oTab.singleThumbDocViewer);
                 PDFActionManager.smethod_1().UpdatePageCount(oTab.singleThumbDocViewer);
 
-                if (!(App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0))
+                if (!(App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0))
                 {
                     ((UIElement)((MainWindow)App.object_0).btnHome).Visibility = System.Windows.Visibility.Visible;
                     ((MainWindow)App.object_0).SelectionType = (int)eMainAction.Home;

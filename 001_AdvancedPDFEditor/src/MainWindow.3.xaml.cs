@@ -205,7 +205,7 @@ namespace AdvancedPDFEditor
                 for (int i = 0; i < list_2.Count; i++)
                 {
                     string text = list_2[i];
-                    App.glEnOxfulL.FfafIhnHwLD.method_19(text);
+                    App.AppViewModel.TabsViewModel.method_19(text);
                 }
                 if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                 {
@@ -323,12 +323,12 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null ? App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0 : false)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null ? App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0 : false)
                 {
                     ShowWindow();
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 1)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems.Count > 1)
                     {
-                        AdvancedPDFEditor.ViewModel.TabItemModel ctab = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(
+                        AdvancedPDFEditor.ViewModel.TabItemModel ctab = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(
                             (AdvancedPDFEditor.ViewModel.TabItemModel x) => x.IsSaveOptionEnabled);
 
                         if (ctab != null)

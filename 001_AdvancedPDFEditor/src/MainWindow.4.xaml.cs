@@ -252,13 +252,13 @@ namespace AdvancedPDFEditor
                 ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
                 ((ucMain)((MainWindow)App.object_0).oMain).stkPageViewer.Visibility = Visibility.Visible;
                 string filePath = stringInputPath;
-                App.glEnOxfulL.FfafIhnHwLD.method_19(filePath);
+                App.AppViewModel.TabsViewModel.method_19(filePath);
                 if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                 {
                     ((MainWindow)App.object_0).ucMultiTabView_0 = new Views.ucMultiTabView();
                     ((ucMain)((MainWindow)App.object_0).oMain).grdTab.Children.Add(((MainWindow)App.object_0).ucMultiTabView_0);
                 }
-                var dta = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                var dta = App.AppViewModel.TabsViewModel.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                 if (dta != null)
                     ((MainWindow)App.object_0).ucMultiTabView_0.tabControl.SelectedIndex = dta.TabItemID - 1;
                 cGlobalSettings.smethod_124().AnnotationMode = PdfDocumentView.PdfViewerAnnotationMode.None;
@@ -545,15 +545,15 @@ namespace AdvancedPDFEditor
                 e.Cancel = true;
                 if (this.WindowState == WindowState.Minimized)
                     this.WindowState = WindowState.Normal;
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count == 1)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems.Count == 1)
                     {
                         ((MainWindow)App.object_0).oHeader.Btn_close_ClickAsync(false);
                     }
                     else
                     {
-                        var item = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSaveOptionEnabled).FirstOrDefault();
+                        var item = App.AppViewModel.TabsViewModel.MultiTabItems.Where(x => x.IsSaveOptionEnabled).FirstOrDefault();
                         if (item != null)
                         {
                             if (((MainWindow)App.object_0).frmClose_0 != null)
@@ -600,13 +600,13 @@ namespace AdvancedPDFEditor
             try
             {
                 if (e.Key == Key.Z && (Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                         ((MainWindow)App.object_0).oHeader.btnUndo_Click(null, null);
                 if (e.Key == Key.Y && (Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                         ((MainWindow)App.object_0).oHeader.btnRedo_Click(null, null);
                 if (e.Key == Key.F && (Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                         ((ucMain)((MainWindow)App.object_0).oMain).txtSearch.Focus();
 
             }

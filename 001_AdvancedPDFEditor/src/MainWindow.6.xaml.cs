@@ -36,7 +36,7 @@ namespace AdvancedPDFEditor
 
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
                     Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -85,7 +85,7 @@ namespace AdvancedPDFEditor
             cTrackingParameters.eProductName eProductName;
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
                     Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -138,7 +138,7 @@ namespace AdvancedPDFEditor
             cTrackingParameters.eProductName eProductName;
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
                     Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -184,7 +184,7 @@ namespace AdvancedPDFEditor
         /// <param name="e"></param>
         private void btnTools_Click(object sender, RoutedEventArgs e)
         {
-            if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+            if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
             {
                 Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                 Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -223,7 +223,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
                     Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
@@ -268,7 +268,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
                     AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();
@@ -294,7 +294,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
                     AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();
@@ -320,7 +320,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
                     AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();
@@ -346,7 +346,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
                     this.btnPages_Click((object)null, (RoutedEventArgs)null);
                     AdvancedPDFEditor.Views.ucSingleThumbNailView ucSingleThumbNail = cGlobalSettings.smethod_126();

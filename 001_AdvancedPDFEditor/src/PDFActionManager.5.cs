@@ -242,7 +242,7 @@ namespace AdvancedPDFEditor
                     {
                         ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, (System.Windows.Window)null);
                         ((UIElement)App.object_0).IsEnabled = true;
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(temp);
+                        App.AppViewModel.TabsViewModel.method_19(temp);
                         ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
                         timer_0 = new System.Windows.Forms.Timer();
                         timer_0.Interval = 1000;
@@ -334,14 +334,14 @@ namespace AdvancedPDFEditor
             timer_0.Stop();
             TabItemModel mainWindow_0 = null; // the tab left in Extract mode (this version keeps tabs, no host windows)
             bool flag_0 = false;
-            mainWindow_0 = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabContentControl is ucSingleThumbNailView && ((ucSingleThumbNailView)x.TabContentControl).eMainAction_0 == eMainAction.Extract); flag_0 = mainWindow_0 != null;
+            mainWindow_0 = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabContentControl is ucSingleThumbNailView && ((ucSingleThumbNailView)x.TabContentControl).eMainAction_0 == eMainAction.Extract); flag_0 = mainWindow_0 != null;
 
             if (flag_0 && mainWindow_0 != null)
             {
                 ((ucSingleThumbNailView)mainWindow_0.TabContentControl).eMainAction_0 = eMainAction.Views;
 
                 // the source tab keeps its document: the extracted pages were opened in a tab of their own (ExtractPdf)
-                App.glEnOxfulL.FfafIhnHwLD.method_19(App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Last().PdfFullPath);
+                App.AppViewModel.TabsViewModel.method_19(App.AppViewModel.TabsViewModel.MultiTabItems.Last().PdfFullPath);
                 ((MainWindow)App.object_0).DefaultSettingsforSwitchTabs(cGlobalSettings.smethod_126());
 
             }

@@ -258,8 +258,8 @@ namespace AdvancedPDFEditor
                 {
                     try
                     {
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(outStr);
-                        TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                        App.AppViewModel.TabsViewModel.method_19(outStr);
+                        TabItemModel tabItemModel = App.AppViewModel.TabsViewModel.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                         if (tabItemModel != null)
                         {
                             if (App.object_0.ucMultiTabView_0 != null)

@@ -195,7 +195,7 @@ namespace AdvancedPDFEditor
                 string temp = ((AdvancedPDFEditor.UserControls.ucMain)((MainWindow)App.object_0).oMain).GetFileNameWhenfilealreadyexist(Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(view.method_2()) + "_Extract"));
                 extracted.Save(temp);
                 extracted.Close(true);
-                App.glEnOxfulL.FfafIhnHwLD.method_19(temp);
+                App.AppViewModel.TabsViewModel.method_19(temp);
                 ((MainWindow)App.object_0).DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
             }
             catch (Exception ex)

@@ -91,7 +91,7 @@ namespace AdvancedPDFEditor
                     pdfDocNew.Save(existingFinalStream);
                     existingPdfLoadDoc = new PdfLoadedDocument(existingFinalStream);
 
-                    TabItemModel model = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == ucSingleThumbNailView_.TabItemID);
+                    TabItemModel model = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabItemID == ucSingleThumbNailView_.TabItemID);
                     ((AdvancedPDFEditor.Views.ucSingleThumbNailView)model.TabContentControl).UpdatePanel(model.PdfFullPath, existingPdfLoadDoc);
 
                     ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);

@@ -134,7 +134,7 @@ namespace AdvancedPDFEditor
         // Number of documents open in tabs.
         public static int GetMainFileCount()
         {
-            return App.glEnOxfulL.FfafIhnHwLD.MultiTabItems == null ? 0 : App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count;
+            return App.AppViewModel.TabsViewModel.MultiTabItems == null ? 0 : App.AppViewModel.TabsViewModel.MultiTabItems.Count;
         }
 
         public static string GetCurrentUserName()

@@ -1850,9 +1850,9 @@ namespace AdvancedPDFEditor
             ucSingleThumbNailView ucSingleThumbNailView = null;
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
-                    foreach (TabItemModel tabItemModel in App.glEnOxfulL.FfafIhnHwLD.MultiTabItems)
+                    foreach (TabItemModel tabItemModel in App.AppViewModel.TabsViewModel.MultiTabItems)
                     {
                         if (tabItemModel.IsSelected)
                         {
@@ -1878,9 +1878,9 @@ namespace AdvancedPDFEditor
             TabItemModel result = null;
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
-                    foreach (TabItemModel tabItemModel in App.glEnOxfulL.FfafIhnHwLD.MultiTabItems)
+                    foreach (TabItemModel tabItemModel in App.AppViewModel.TabsViewModel.MultiTabItems)
                     {
                         if (tabItemModel.IsSelected)
                         {
@@ -1902,9 +1902,9 @@ namespace AdvancedPDFEditor
             ucSingleThumbNailView result = null;
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
-                    foreach (TabItemModel tabItemModel in App.glEnOxfulL.FfafIhnHwLD.MultiTabItems)
+                    foreach (TabItemModel tabItemModel in App.AppViewModel.TabsViewModel.MultiTabItems)
                     {
                         if (tabItemModel.IsSelected)
                         {
@@ -1925,9 +1925,9 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
-                    foreach (TabItemModel tabItemModel in App.glEnOxfulL.FfafIhnHwLD.MultiTabItems)
+                    foreach (TabItemModel tabItemModel in App.AppViewModel.TabsViewModel.MultiTabItems)
                     {
                         if (tabItemModel.IsSelected && ((MainWindow)App.object_0).btnHome.Visibility != Visibility.Visible)
                         {
@@ -1964,9 +1964,9 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
-                    foreach (TabItemModel tabItemModel in App.glEnOxfulL.FfafIhnHwLD.MultiTabItems)
+                    foreach (TabItemModel tabItemModel in App.AppViewModel.TabsViewModel.MultiTabItems)
                     {
                         if (tabItemModel.IsSelected)
                         {

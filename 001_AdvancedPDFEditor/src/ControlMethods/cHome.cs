@@ -227,7 +227,7 @@ namespace AdvancedPDFEditor.ControlMethods
                     string[] fileNames = oOpenFileDialog.FileNames;
                     foreach (var file in fileNames)
                     {
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(file);
+                        App.AppViewModel.TabsViewModel.method_19(file);
 
                         if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                         {
@@ -235,7 +235,7 @@ namespace AdvancedPDFEditor.ControlMethods
                             ((MainWindow)App.object_0).oMain.grdTab.Children.Add(((MainWindow)App.object_0).ucMultiTabView_0);
                         }
 
-                        var selectedTab = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                        var selectedTab = App.AppViewModel.TabsViewModel.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                         if (selectedTab != null)
                             ((MainWindow)App.object_0).ucMultiTabView_0.tabControl.SelectedIndex = selectedTab.TabItemID - 1;
                     }
@@ -266,7 +266,7 @@ namespace AdvancedPDFEditor.ControlMethods
                 ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = System.Windows.Visibility.Visible;
                 ((MainWindow)App.object_0).oMain.stkPageViewer.Visibility = System.Windows.Visibility.Visible;
 
-                App.glEnOxfulL.FfafIhnHwLD.method_19(filePath);
+                App.AppViewModel.TabsViewModel.method_19(filePath);
 
                 if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                 {

@@ -409,7 +409,7 @@ namespace AdvancedPDFEditor.Nags
                                 App.object_0.oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
                                 App.object_0.oMain.stkPageViewer.Visibility = Visibility.Visible;
 
-                                App.glEnOxfulL.FfafIhnHwLD.method_19(outputFullPath);
+                                App.AppViewModel.TabsViewModel.method_19(outputFullPath);
                                 if (App.object_0.ucMultiTabView_0 == null)
                                 {
                                     App.object_0.ucMultiTabView_0 = new Views.ucMultiTabView();
@@ -419,7 +419,7 @@ namespace AdvancedPDFEditor.Nags
                                 (App.object_0).Opacity = 1;
                                 (App.object_0).Effect = null;
                                 (App.object_0).IsEnabled = true;
-                                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                                 {
                                     App.object_0.btnHome.Visibility = Visibility.Collapsed;
                                     App.object_0.SelectionType = 3;

@@ -283,10 +283,10 @@ namespace AdvancedPDFEditor.UserControls
                     pdfLoadedForm = null;
                     pdfLoadedDocument = null;
                     ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
-                    App.glEnOxfulL.FfafIhnHwLD.method_19(fileName);
+                    App.AppViewModel.TabsViewModel.method_19(fileName);
                     // SingleOrDefault returns null when no tab is selected and throws when more
                     // than one is selected.
-                    var tabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                    var tabItem = App.AppViewModel.TabsViewModel.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                     // Tab IDs start at 1 and the control's index starts at 0, hence the minus one.
                     if (tabItem != null)
                         ((MainWindow)App.object_0).ucMultiTabView_0.tabControl.SelectedIndex = tabItem.TabItemID - 1;

@@ -52,11 +52,11 @@ namespace AdvancedPDFEditor.UserControls
             if (!cGlobalSettings.IsUserSettingsInProgress())
             {
                 #region Multi Tab
-                if ((App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null) && (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0))
+                if ((App.AppViewModel.TabsViewModel.MultiTabItems != null) && (App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0))
                 {
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 1)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems.Count > 1)
                     {
-                        var fileDetails = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.IsSaveOptionEnabled == true);
+                        var fileDetails = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.IsSaveOptionEnabled == true);
                         if (fileDetails != null)
                         {
                             //Prompt to close the files
@@ -103,7 +103,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                var currentTab = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.IsSelected == true);
+                var currentTab = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.IsSelected == true);
                 if (currentTab != null)
                 {
                     if (((MainWindow)App.object_0).cActionEdit_0 != null && ((MainWindow)App.object_0).cActionForm_0 != null)
@@ -124,12 +124,12 @@ namespace AdvancedPDFEditor.UserControls
 
                         if (((MainWindow)App.object_0).int_0 == 1)
                         {
-                            App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
+                            App.AppViewModel.TabsViewModel.CloseCurrentTab(true);
                         }
                         else if (((MainWindow)App.object_0).int_0 == 3)
                         {
                             if (bcloseAll)
-                                App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
+                                App.AppViewModel.TabsViewModel.CloseCurrentTab(true);
                         }
                         else if (((MainWindow)App.object_0).int_0 == 0)
                         {
@@ -138,11 +138,11 @@ namespace AdvancedPDFEditor.UserControls
                                 ((ucMain)((MainWindow)App.object_0).oMain).Save(currentTab.PdfFullPath, true);
                             });
                             if (bcloseAll)
-                                App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
+                                App.AppViewModel.TabsViewModel.CloseCurrentTab(true);
                         }
                     }
                     else
-                        App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(true);
+                        App.AppViewModel.TabsViewModel.CloseCurrentTab(true);
                 }
             }
             catch (Exception ex)
@@ -168,7 +168,7 @@ namespace AdvancedPDFEditor.UserControls
 
                 if (!currentTab.IsSaveOptionEnabled)
                 {
-                    App.glEnOxfulL.FfafIhnHwLD.CloseTab(currentTab);
+                    App.AppViewModel.TabsViewModel.CloseTab(currentTab);
                     return;
                 }
 
@@ -182,16 +182,16 @@ namespace AdvancedPDFEditor.UserControls
                 switch (((MainWindow)App.object_0).int_0)
                 {
                     case 1:
-                        App.glEnOxfulL.FfafIhnHwLD.CloseTab(currentTab);
+                        App.AppViewModel.TabsViewModel.CloseTab(currentTab);
                         break;
                     case 3:
                         if (bcloseAll)
-                            App.glEnOxfulL.FfafIhnHwLD.CloseTab(currentTab);
+                            App.AppViewModel.TabsViewModel.CloseTab(currentTab);
                         break;
                     case 0:
                         await Task.Run(() => ((ucMain)((MainWindow)App.object_0).oMain).Save(currentTab.PdfFullPath, false));
                         if (bcloseAll)
-                            App.glEnOxfulL.FfafIhnHwLD.CloseTab(currentTab);
+                            App.AppViewModel.TabsViewModel.CloseTab(currentTab);
                         break;
                 }
             }

@@ -581,7 +581,7 @@ namespace AdvancedPDFEditor.UserControls
                         if (File.Exists(recentFile.FilePath))
                         {
                             ((MainWindow) App.object_0).cHome_0.OpenPDFFile(recentFile.FilePath);
-                            AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel = ((IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.glEnOxfulL.FfafIhnHwLD.MultiTabItems).Where<AdvancedPDFEditor.ViewModel.TabItemModel>((Func<AdvancedPDFEditor.ViewModel.TabItemModel, bool>)(x => x.IsSelected)).SingleOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>();
+                            AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel = ((IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.AppViewModel.TabsViewModel.MultiTabItems).Where<AdvancedPDFEditor.ViewModel.TabItemModel>((Func<AdvancedPDFEditor.ViewModel.TabItemModel, bool>)(x => x.IsSelected)).SingleOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>();
                             if (tabItemModel != null)
                             {
                                 ((Selector) ((MainWindow) App.object_0).ucMultiTabView_0.tabControl).SelectedIndex =
@@ -1109,7 +1109,7 @@ namespace AdvancedPDFEditor.UserControls
                         if (File.Exists(recentFile.FilePath))
                         {
                             ((MainWindow) App.object_0).cHome_0.OpenPDFFile(recentFile.FilePath);
-                            AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel = ((IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.glEnOxfulL.FfafIhnHwLD.MultiTabItems).Where<AdvancedPDFEditor.ViewModel.TabItemModel>((Func<AdvancedPDFEditor.ViewModel.TabItemModel, bool>)(x => x.IsSelected)).SingleOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>();
+                            AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel = ((IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.AppViewModel.TabsViewModel.MultiTabItems).Where<AdvancedPDFEditor.ViewModel.TabItemModel>((Func<AdvancedPDFEditor.ViewModel.TabItemModel, bool>)(x => x.IsSelected)).SingleOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>();
                             if (tabItemModel != null)
                             {
                                 ((Selector) ((MainWindow) App.object_0).ucMultiTabView_0.tabControl).SelectedIndex =

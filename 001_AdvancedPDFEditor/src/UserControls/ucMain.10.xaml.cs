@@ -38,8 +38,8 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(name, eActionConvert.PdfAToPDF, false);
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(name);
-                        var SelectedTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
+                        App.AppViewModel.TabsViewModel.method_19(name);
+                        var SelectedTabItem = App.AppViewModel.TabsViewModel.MultiTabItems.Where(x => x.IsSelected).SingleOrDefault();
                         if (SelectedTabItem != null)
                         {
                             if (App.object_0.ucMultiTabView_0 != null)

@@ -338,10 +338,10 @@ namespace AdvancedPDFEditor.UserControls
                     if (cGlobalSettings.smethod_101())
                         loadedDocument1.Conformance = Syncfusion.Pdf.PdfConformanceLevel.None;
                     loadedDocument1.Save(ucSingleThumbNailView_0.method_2());
-                    AdvancedPDFEditor.ViewModel.TabItemModel tabItem = ((System.Collections.Generic.IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.glEnOxfulL.FfafIhnHwLD.MultiTabItems).FirstOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>(tab => tab.TabContentControl == ucSingleThumbNailView_0);
+                    AdvancedPDFEditor.ViewModel.TabItemModel tabItem = ((System.Collections.Generic.IEnumerable<AdvancedPDFEditor.ViewModel.TabItemModel>) App.AppViewModel.TabsViewModel.MultiTabItems).FirstOrDefault<AdvancedPDFEditor.ViewModel.TabItemModel>(tab => tab.TabContentControl == ucSingleThumbNailView_0);
                     cGlobalSettings.dictionary_0.Remove(tabItem.TabItemID);
-                    App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove(tabItem);
-                    App.glEnOxfulL.FfafIhnHwLD.method_19(ucSingleThumbNailView_0.method_2());
+                    App.AppViewModel.TabsViewModel.MultiTabItems.Remove(tabItem);
+                    App.AppViewModel.TabsViewModel.method_19(ucSingleThumbNailView_0.method_2());
                 }
                 else
                 {
@@ -351,7 +351,7 @@ namespace AdvancedPDFEditor.UserControls
                     Panel.SetZIndex((System.Windows.UIElement) ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).oMain, 101);
                     Panel.SetZIndex((System.Windows.UIElement) ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).oHome, 100);
                     ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).oHeader.stkMainHeaderPanel.Visibility = System.Windows.Visibility.Visible;
-                    App.glEnOxfulL.FfafIhnHwLD.method_19(fileNameWhenfilealreadyexist);
+                    App.AppViewModel.TabsViewModel.method_19(fileNameWhenfilealreadyexist);
                     if (((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).ucMultiTabView_0 == null)
                     {
                         ((AdvancedPDFEditor.MainWindow) System.Windows.Application.Current.MainWindow).ucMultiTabView_0 = new ucMultiTabView();

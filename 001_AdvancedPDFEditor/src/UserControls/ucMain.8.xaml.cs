@@ -46,7 +46,7 @@ namespace AdvancedPDFEditor.UserControls
 					{
 						method_46();
 						method_47(outputPath, eActionConvert.PptToPDF, false);
-						MultiTabViewModel fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
+						MultiTabViewModel fileOpenAndSave = App.AppViewModel.TabsViewModel;
 						fileOpenAndSave.method_19(outputPath);
 						TabItemModel selectedTab = fileOpenAndSave.MultiTabItems.Where((TabItemModel x) => x.IsSelected).SingleOrDefault<TabItemModel>();
 						if (selectedTab != null)
@@ -109,7 +109,7 @@ namespace AdvancedPDFEditor.UserControls
 						MemoryStream memoryStream = new MemoryStream();
 						convertedDocument.Save(memoryStream);
 						convertedDocument.Dispose();
-						MultiTabViewModel fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
+						MultiTabViewModel fileOpenAndSave = App.AppViewModel.TabsViewModel;
 						fileOpenAndSave.method_19(fileNameWhenfilealreadyexist);
 						TabItemModel selectedTab = fileOpenAndSave.MultiTabItems.Where((TabItemModel x) => x.IsSelected).SingleOrDefault<TabItemModel>();
 						if (selectedTab != null)
@@ -185,7 +185,7 @@ namespace AdvancedPDFEditor.UserControls
 							method_46();
 							method_47(outputPath, eActionConvert.ImageToPDF, false);
 							document.Dispose();
-							MultiTabViewModel fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
+							MultiTabViewModel fileOpenAndSave = App.AppViewModel.TabsViewModel;
 							fileOpenAndSave.method_19(outputPath);
 							TabItemModel selectedTab = fileOpenAndSave.MultiTabItems.Where((TabItemModel x) => x.IsSelected).SingleOrDefault<TabItemModel>();
 							if (selectedTab != null)
@@ -261,7 +261,7 @@ namespace AdvancedPDFEditor.UserControls
 					{
 						method_46();
 						method_47(outputPath, eActionConvert.ExcelToPDF, false);
-						MultiTabViewModel fileOpenAndSave = App.glEnOxfulL.FfafIhnHwLD;
+						MultiTabViewModel fileOpenAndSave = App.AppViewModel.TabsViewModel;
 						fileOpenAndSave.method_19(outputPath);
 						TabItemModel selectedTab = fileOpenAndSave.MultiTabItems.Where((TabItemModel x) => x.IsSelected).SingleOrDefault<TabItemModel>();
 						if (selectedTab != null)

@@ -41,8 +41,8 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.TextToPDF, false);
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
-                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
+                        App.AppViewModel.TabsViewModel.method_19(OutputFilePath);
+                        var _currentTabItem = App.AppViewModel.TabsViewModel.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)
@@ -100,8 +100,8 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.EpubToPDF, false);
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
-                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
+                        App.AppViewModel.TabsViewModel.method_19(OutputFilePath);
+                        var _currentTabItem = App.AppViewModel.TabsViewModel.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)
@@ -159,8 +159,8 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.CADToPDF, false);
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
-                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
+                        App.AppViewModel.TabsViewModel.method_19(OutputFilePath);
+                        var _currentTabItem = App.AppViewModel.TabsViewModel.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)
@@ -218,8 +218,8 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.HtmlToPDF, false);
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
-                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
+                        App.AppViewModel.TabsViewModel.method_19(OutputFilePath);
+                        var _currentTabItem = App.AppViewModel.TabsViewModel.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)
@@ -276,8 +276,8 @@ namespace AdvancedPDFEditor.UserControls
                     {
                         method_46();
                         method_47(OutputFilePath, eActionConvert.SvgToPdf, false);
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(OutputFilePath);
-                        var _currentTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems
+                        App.AppViewModel.TabsViewModel.method_19(OutputFilePath);
+                        var _currentTabItem = App.AppViewModel.TabsViewModel.MultiTabItems
                         .Where(x => x.IsSelected)
                         .SingleOrDefault();
                         if (_currentTabItem != null)

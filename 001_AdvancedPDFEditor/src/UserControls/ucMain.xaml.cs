@@ -289,7 +289,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).UpdateHeaderUIData();
                 ContentMultilingual();
 
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
                     ((MainWindow)App.object_0).btnHome.Visibility = Visibility.Collapsed;
 
@@ -431,7 +431,7 @@ namespace AdvancedPDFEditor.UserControls
                 {
                     ((ExtendedControls.ImageButtonNew)((MainWindow)App.object_0).ucAction_Tools_0.btnBookmarks).IsFocused = false;
 
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                     {
                         cGlobalSettings.smethod_124().AnnotationMode = Syncfusion.Windows.PdfViewer.PdfDocumentView.PdfViewerAnnotationMode.None;
                         method_80();
@@ -1059,7 +1059,7 @@ namespace AdvancedPDFEditor.UserControls
         internal void ucSingleThumbNailView_SplitterDragCompleted(object sender, System.Windows.Controls.Primitives.DragCompletedEventArgs e)
         {
             AdvancedPDFEditor.Views.ucSingleThumbNailView oView = cGlobalSettings.smethod_126();
-            foreach (AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel in App.glEnOxfulL.FfafIhnHwLD.MultiTabItems)
+            foreach (AdvancedPDFEditor.ViewModel.TabItemModel tabItemModel in App.AppViewModel.TabsViewModel.MultiTabItems)
             {
                 if (tabItemModel.TabItemID.ToString() == MainWindow._splitterguid && tabItemModel.TabContentControl is AdvancedPDFEditor.Views.ucSingleThumbNailView)
                     oView = (AdvancedPDFEditor.Views.ucSingleThumbNailView)tabItemModel.TabContentControl;

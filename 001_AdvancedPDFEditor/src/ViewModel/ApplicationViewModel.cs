@@ -32,11 +32,11 @@ namespace AdvancedPDFEditor.ViewModel{
 	{
 		
 		        
-		public MultiTabViewModel FfafIhnHwLD = null;
+		public MultiTabViewModel TabsViewModel = null;
 		public void InitMultiTabViewModel()
 		{
-			if (FfafIhnHwLD == null)
-				FfafIhnHwLD = new MultiTabViewModel();
+			if (TabsViewModel == null)
+				TabsViewModel = new MultiTabViewModel();
 
 
 		}

@@ -427,7 +427,7 @@ namespace AdvancedPDFEditor.Views
 				System.Windows.Controls.Panel.SetZIndex((UIElement)((MainWindow)App.object_0).oHome, 100);
 				((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
 				//Tab
-				App.glEnOxfulL.FfafIhnHwLD.method_19(NewfileName);
+				App.AppViewModel.TabsViewModel.method_19(NewfileName);
 				// The tab view is created once and reused on later runs.
 				if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
 				{

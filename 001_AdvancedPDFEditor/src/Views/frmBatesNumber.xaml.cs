@@ -248,7 +248,7 @@ namespace AdvancedPDFEditor.Views
                     System.Windows.Controls.Panel.SetZIndex(((MainWindow)App.object_0).oMain, 101);
                     System.Windows.Controls.Panel.SetZIndex(((MainWindow)App.object_0).oHome, 100);
                     ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = System.Windows.Visibility.Visible;
-                    App.glEnOxfulL.FfafIhnHwLD.method_19(outputPath);
+                    App.AppViewModel.TabsViewModel.method_19(outputPath);
                     #region MultiTab 
                     if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                     {

@@ -168,7 +168,7 @@ namespace AdvancedPDFEditor.Views
                 int TabItemID = singleTabView.TabItemID;
                 // If no tab has this ID, item is null and the next line throws. The catch only
                 // logs it, so nothing is inserted.
-                var item = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == TabItemID);
+                var item = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabItemID == TabItemID);
                 ((ucSingleThumbNailView)item.TabContentControl).LoadPdfInBackground(item.PdfFullPath, blankPage);
                 // Only Last+After and First+Before use the plain After and Before modes. The other
                 // pairs become Custom, meaning after page int_4.

@@ -90,7 +90,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                App.glEnOxfulL.FfafIhnHwLD.CloseCurrentTab(false);
+                App.AppViewModel.TabsViewModel.CloseCurrentTab(false);
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.CloseAllTabsBtn.ToString(), cTrackingParameters.eProductName.MainCloseWindow.ToString(), firePixel: true);
             }
             catch (Exception ex)

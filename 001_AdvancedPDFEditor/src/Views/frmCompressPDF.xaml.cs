@@ -491,7 +491,7 @@ namespace AdvancedPDFEditor.Views
             {
                 ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmCompressPDF_0);
                 ((MainWindow)App.object_0).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
-                App.glEnOxfulL.FfafIhnHwLD.method_19(_OutputFile);
+                App.AppViewModel.TabsViewModel.method_19(_OutputFile);
             }
             catch (Exception ex)
             {

@@ -198,7 +198,7 @@ namespace AdvancedPDFEditor.Views
                 //Insert from PdfDocument
                 PdfLoadedDocument loadedDoc = new PdfLoadedDocument(memoryStreaminsertpdf);
                 int intID = thumbView.TabItemID;
-                TabItemModel selectedTabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == intID);
+                TabItemModel selectedTabItem = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabItemID == intID);
                 (selectedTabItem.TabContentControl as ucSingleThumbNailView).LoadPdfInBackground(selectedTabItem.PdfFullPath, loadedDoc);
                 inputDoc = null;
                 // These branches treat Custom as "after page int_4", so a "before" choice

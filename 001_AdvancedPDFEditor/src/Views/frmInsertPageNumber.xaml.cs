@@ -65,7 +65,7 @@ namespace AdvancedPDFEditor.Views
                 document.Save(outputPath);
                 document.Close(true);
                 ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmInsertPageNumber_0);
-                App.glEnOxfulL.FfafIhnHwLD.method_19(outputPath);
+                App.AppViewModel.TabsViewModel.method_19(outputPath);
             }
             catch (Exception ex)
             {

@@ -225,7 +225,7 @@ namespace AdvancedPDFEditor.Views
                     (pdfDoc as PdfDocumentBase).Save(ms);
                     PdfLoadedDocument pdfLoadedDocument = new PdfLoadedDocument(ms);
 
-                    var dataSelectedTabItems = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == ucSingleThumbNail.TabItemID);
+                    var dataSelectedTabItems = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabItemID == ucSingleThumbNail.TabItemID);
 
                     (dataSelectedTabItems.TabContentControl as ucSingleThumbNailView).LoadPdfInBackground(dataSelectedTabItems.PdfFullPath, pdfLoadedDocument);
 

@@ -168,7 +168,7 @@ namespace AdvancedPDFEditor.Views
                                 int.TryParse(App.kwMnjaqlJr.Tag.ToString(), out val);
                             if (val > 0)
                             {
-                                TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault((TabItemModel x) => x.TabItemID == val);
+                                TabItemModel tabItemModel = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault((TabItemModel x) => x.TabItemID == val);
                                 if (tabItemModel != null)
                                 {
                                     pdfLoadedDocument = new PdfLoadedDocument((tabItemModel.TabContentControl as ucSingleThumbNailView).method_2(), text);
@@ -211,7 +211,7 @@ namespace AdvancedPDFEditor.Views
                 int.TryParse(App.kwMnjaqlJr.Tag.ToString(), out val);
             if (val > 0)
             {
-                TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault((TabItemModel x) => x.TabItemID == val);
+                TabItemModel tabItemModel = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault((TabItemModel x) => x.TabItemID == val);
                 if (tabItemModel != null)
                 {
                     PdfLoadedDocument pdfLoadedDocument = null;
@@ -249,7 +249,7 @@ namespace AdvancedPDFEditor.Views
                 int.TryParse(App.kwMnjaqlJr.Tag.ToString(), out val);
             if (val > 0)
             {
-                TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault((TabItemModel x) => x.TabItemID == val);
+                TabItemModel tabItemModel = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault((TabItemModel x) => x.TabItemID == val);
                 if (tabItemModel != null)
                 {
                     PdfLoadedDocument pdfLoadedDocument = null;

@@ -739,7 +739,7 @@ namespace AdvancedPDFEditor.Views
                 int.TryParse(((MainWindow)App.object_0).frmSetPasswordWithRestriction_0.Tag.ToString(), out selectedTabItemID);
             if (selectedTabItemID > 0)
             {
-                var selectedContentTab = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == selectedTabItemID);
+                var selectedContentTab = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabItemID == selectedTabItemID);
                 if (selectedContentTab != null)
                 {
                     var selectedSinglThumbView = ((ucSingleThumbNailView)(selectedContentTab.TabContentControl));

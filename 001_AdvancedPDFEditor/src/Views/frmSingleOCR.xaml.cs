@@ -1292,7 +1292,7 @@ namespace AdvancedPDFEditor.Views
                             Panel.SetZIndex(((MainWindow)(App.Current.MainWindow)).oMain, 101);
                             Panel.SetZIndex(((MainWindow)(App.Current.MainWindow)).oHome, 100);
                             ((MainWindow)(App.Current.MainWindow)).oHeader.stkMainHeaderPanel.Visibility = Visibility.Visible;
-                            App.glEnOxfulL.FfafIhnHwLD.method_19(filepath);
+                            App.AppViewModel.TabsViewModel.method_19(filepath);
                             if (((MainWindow)(App.Current.MainWindow)).ucMultiTabView_0 == null)
                             {
                                 ((MainWindow)(App.Current.MainWindow)).ucMultiTabView_0 = new ucMultiTabView();

@@ -12,7 +12,7 @@ namespace AdvancedPDFEditor.Views
         public ucMultiTabView()
         {
             InitializeComponent();
-            base.DataContext = App.glEnOxfulL.FfafIhnHwLD;
+            base.DataContext = App.AppViewModel.TabsViewModel;
         }
     }
 }

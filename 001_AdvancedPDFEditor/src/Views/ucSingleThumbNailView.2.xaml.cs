@@ -465,7 +465,7 @@ namespace AdvancedPDFEditor.Views
 				this.singleThumbDocViewer.CursorMode = PdfViewerCursorMode.HandTool;
 			}
 			this.singleThumbDocViewer.ZoomTo(((MainWindow)App.object_0).oMain.int_0);
-			ViewModel.TabItemModel tabItemModel = System.Linq.Enumerable.SingleOrDefault<ViewModel.TabItemModel>(System.Linq.Enumerable.Where<ViewModel.TabItemModel>(App.glEnOxfulL.FfafIhnHwLD.MultiTabItems, new Func<ViewModel.TabItemModel, bool>(this.IsCurrentTabItem)));
+			ViewModel.TabItemModel tabItemModel = System.Linq.Enumerable.SingleOrDefault<ViewModel.TabItemModel>(System.Linq.Enumerable.Where<ViewModel.TabItemModel>(App.AppViewModel.TabsViewModel.MultiTabItems, new Func<ViewModel.TabItemModel, bool>(this.IsCurrentTabItem)));
 			if (tabItemModel.IsSaveOptionEnabled && ((MainWindow)App.object_0).btnHome.Visibility != Visibility.Visible)
 			{
 				((MainWindow)App.object_0).oHeader.btnSave.IsEnabled = true;

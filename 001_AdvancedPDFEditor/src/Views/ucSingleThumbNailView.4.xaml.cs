@@ -255,7 +255,7 @@ namespace AdvancedPDFEditor.Views
                 {
                     if (e.Key == Key.V && (System.Windows.Input.Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control)
                     {
-                        if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0 && (((MainWindow)App.object_0).SelectionType == (int)eSelectionType.DocViewer || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailView || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailViewControl || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Comments || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Signatures))
+                        if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0 && (((MainWindow)App.object_0).SelectionType == (int)eSelectionType.DocViewer || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailView || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailViewControl || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Comments || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Signatures))
                         {
                             ucSingleThumbNailView ucThumb = cGlobalSettings.smethod_126();
 
@@ -280,7 +280,7 @@ namespace AdvancedPDFEditor.Views
 
                     if (e.Key == Key.Delete)
                     {
-                        if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0 && (((MainWindow)App.object_0).SelectionType == (int)eSelectionType.DocViewer || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailView || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailViewControl || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Comments || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Signatures))
+                        if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0 && (((MainWindow)App.object_0).SelectionType == (int)eSelectionType.DocViewer || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailView || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.ThumbnailViewControl || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Comments || ((MainWindow)App.object_0).SelectionType == (int)eSelectionType.Signatures))
                         {
                             ucSingleThumbNailView ucThumb = cGlobalSettings.smethod_126();
                             if (ucThumb.bool_6 && string.IsNullOrEmpty(ucThumb.string_2))
@@ -322,13 +322,13 @@ namespace AdvancedPDFEditor.Views
             {
                 if (e.Key == Key.Z)
                 {
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                         ((MainWindow)App.object_0).oHeader.btnUndo_Click(null, null);
                     e.Handled = true;
                 }
                 else if (e.Key == Key.Y)
                 {
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                         ((MainWindow)App.object_0).oHeader.btnRedo_Click(null, null);
                     e.Handled = true;
                 }

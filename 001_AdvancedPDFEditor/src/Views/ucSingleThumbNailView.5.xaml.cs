@@ -70,11 +70,11 @@ namespace AdvancedPDFEditor.Views
             ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmAlertBox_0, (Window)App.object_0, true);
             if (((MainWindow)App.object_0).int_0 == 1 || ((MainWindow)App.object_0).int_0 == 3)
             {
-                TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault<TabItemModel>(new Func<TabItemModel, bool>(this.IsTabToClose));
-                App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove(tabItemModel);
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                TabItemModel tabItemModel = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault<TabItemModel>(new Func<TabItemModel, bool>(this.IsTabToClose));
+                App.AppViewModel.TabsViewModel.MultiTabItems.Remove(tabItemModel);
+                if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                 {
-                    TabItemModel itemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.LastOrDefault<TabItemModel>();
+                    TabItemModel itemModel = App.AppViewModel.TabsViewModel.MultiTabItems.LastOrDefault<TabItemModel>();
                     if (itemModel != null)
                         ((Selector)((MainWindow)App.object_0).ucMultiTabView_0.tabControl).SelectedIndex = itemModel.TabItemID - 1;
                 }
@@ -95,11 +95,11 @@ namespace AdvancedPDFEditor.Views
                 if (!pdfRepair.RepairPDFFile(this.method_2(), ref outPath))
                 {
                     ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_INVALID_PDF"), (Window)App.object_0);
-                    TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault<TabItemModel>(new Func<TabItemModel, bool>(this.IsTabToCloseAfterRepairFailure));
-                    App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove(tabItemModel);
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                    TabItemModel tabItemModel = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault<TabItemModel>(new Func<TabItemModel, bool>(this.IsTabToCloseAfterRepairFailure));
+                    App.AppViewModel.TabsViewModel.MultiTabItems.Remove(tabItemModel);
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                     {
-                        TabItemModel itemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.LastOrDefault<TabItemModel>();
+                        TabItemModel itemModel = App.AppViewModel.TabsViewModel.MultiTabItems.LastOrDefault<TabItemModel>();
                         if (itemModel != null)
                             ((Selector)((MainWindow)App.object_0).ucMultiTabView_0.tabControl).SelectedIndex = itemModel.TabItemID - 1;
                     }
@@ -118,13 +118,13 @@ namespace AdvancedPDFEditor.Views
                     Panel.SetZIndex((UIElement)((MainWindow)App.object_0).oMain, 101);
                     Panel.SetZIndex((UIElement)((MainWindow)App.object_0).oHome, 100);
                     ((UIElement)((MainWindow)App.object_0).oHeader.stkMainHeaderPanel).Visibility = Visibility.Visible;
-                    App.glEnOxfulL.FfafIhnHwLD.method_19(outPath);
+                    App.AppViewModel.TabsViewModel.method_19(outPath);
                     if (((MainWindow)App.object_0).ucMultiTabView_0 == null)
                     {
                         ((MainWindow)App.object_0).ucMultiTabView_0 = new ucMultiTabView();
                         ((Panel)((UserControls.ucMain)((MainWindow)App.object_0).oMain).grdTab).Children.Add((UIElement)((MainWindow)App.object_0).ucMultiTabView_0);
                     }
-                    TabItemModel tabItemModel = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Where<TabItemModel>((Func<TabItemModel, bool>)(x => x.IsSelected)).SingleOrDefault<TabItemModel>();
+                    TabItemModel tabItemModel = App.AppViewModel.TabsViewModel.MultiTabItems.Where<TabItemModel>((Func<TabItemModel, bool>)(x => x.IsSelected)).SingleOrDefault<TabItemModel>();
                     if (tabItemModel != null)
                         ((Selector)((MainWindow)App.object_0).ucMultiTabView_0.tabControl).SelectedIndex = tabItemModel.TabItemID - 1;
                 }

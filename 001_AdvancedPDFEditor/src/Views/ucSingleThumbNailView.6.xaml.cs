@@ -45,7 +45,7 @@ namespace AdvancedPDFEditor.Views
 						}
 						if (docx == null && isLoadDoc)
 						{
-							if (App.glEnOxfulL.FfafIhnHwLD != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+							if (App.AppViewModel.TabsViewModel != null && App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
 							{
 								Dispatcher.Invoke((Action)delegate
 								{

@@ -62,9 +62,9 @@ namespace AdvancedPDFEditor.Views
 
             internal void method_0()
             {
-                TabItemModel tabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(func_0 ?? (func_0 = new Func<TabItemModel, bool>(IsCurrentTab)));
-                App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove(tabItem);
-                if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count <= 0)
+                TabItemModel tabItem = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(func_0 ?? (func_0 = new Func<TabItemModel, bool>(IsCurrentTab)));
+                App.AppViewModel.TabsViewModel.MultiTabItems.Remove(tabItem);
+                if (App.AppViewModel.TabsViewModel.MultiTabItems.Count <= 0)
                 {
                     if (cGlobalSettings.dictionary_0 != null)
                     {
@@ -151,7 +151,7 @@ namespace AdvancedPDFEditor.Views
                     {
                         return;
                     }
-                    if (App.glEnOxfulL.FfafIhnHwLD.MultiTabItems != null && App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Count > 0)
+                    if (App.AppViewModel.TabsViewModel.MultiTabItems != null && App.AppViewModel.TabsViewModel.MultiTabItems.Count > 0)
                     {
                         ((ucMain)((MainWindow)App.object_0).oMain).method_41();
                     }

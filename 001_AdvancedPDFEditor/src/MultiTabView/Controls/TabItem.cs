@@ -81,7 +81,7 @@ namespace MultiTabView.Controls
 			dv.singleThumbNailViewModel_0.pdfPages = null;
 			tabItemModel_0.TabContentControl = null;
 			tabItemModel_0 = null;
-			App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.Remove((AdvancedPDFEditor.ViewModel.TabItemModel)DataContext);
+			App.AppViewModel.TabsViewModel.MultiTabItems.Remove((AdvancedPDFEditor.ViewModel.TabItemModel)DataContext);
 			if (!((tabControl_0.Items.Count) > 0))
 			{
 				cGlobalSettings.dictionary_0.Clear();

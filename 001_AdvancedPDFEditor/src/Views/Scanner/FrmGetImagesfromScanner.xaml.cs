@@ -576,8 +576,8 @@ namespace AdvancedPDFEditor.Views.Scanner
                 {
                     App.object_0.Dispatcher.Invoke(delegate ()
                     {
-                        App.glEnOxfulL.FfafIhnHwLD.method_19(SavePath);
-                        TabItemModel _currTabDetail = (from x in App.glEnOxfulL.FfafIhnHwLD.MultiTabItems where x.IsSelected select x).SingleOrDefault();
+                        App.AppViewModel.TabsViewModel.method_19(SavePath);
+                        TabItemModel _currTabDetail = (from x in App.AppViewModel.TabsViewModel.MultiTabItems where x.IsSelected select x).SingleOrDefault();
                         if (_currTabDetail != null)
                         {
                             if (App.object_0.ucMultiTabView_0 != null)
@@ -612,7 +612,7 @@ namespace AdvancedPDFEditor.Views.Scanner
                     newDocument.Save(stream);
                     Syncfusion.Pdf.Parsing.PdfLoadedDocument file = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(stream);
                     int tabItemId = tabControl.TabItemID;
-                    TabItemModel tabItem = App.glEnOxfulL.FfafIhnHwLD.MultiTabItems.FirstOrDefault(x => x.TabItemID == tabItemId);
+                    TabItemModel tabItem = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabItemID == tabItemId);
                     if (!bAfter)
                     {
                         cGlobalSettings.eInsertPage_0 = cClientEnum.eInsertPage.Custom;
