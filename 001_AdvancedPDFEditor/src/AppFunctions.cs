@@ -690,7 +690,7 @@ namespace AdvancedPDFEditor
             return DateTime.FromFileTimeUtc(fileTime).ToShortDateString().ToString(CultureInfo.CurrentCulture.DateTimeFormat);
         }
 
-        public static string ipEowgVsXF(DateTime dateTime)
+        public static string FormatDateTime(DateTime dateTime)
         {
             return dateTime.ToString(CultureInfo.CurrentCulture.DateTimeFormat);
         }
@@ -712,7 +712,7 @@ namespace AdvancedPDFEditor
         /// </summary>
         /// <param name="seconds"></param>
         /// <returns></returns>
-        public static DateTime CbPoJbrxaW(double seconds)
+        public static DateTime UnixTimeToDateTime(double seconds)
         {
             DateTime result = new System.DateTime(1970, 1, 1, 0, 0, 0, 0, DateTimeKind.Utc);
             result = result.AddSeconds(seconds);
