@@ -144,21 +144,21 @@ namespace AdvancedPDFEditor
         internal NagConvertProgress? nagConvertProgress_0 = null;
         internal NagConfirmation? nagConfirmation_0 = null;
         internal RedactionSteps? redactionSteps_0 = null;
-        internal RedactionApply? jLufygdvAq4 = null;
+        internal RedactionApply? redactionApply_0 = null;
 
         internal object? object_1 = null;
         internal cHome? cHome_0 = null;
 
         internal ObservableCollection<AppClasses.cPdfDetails>? observableCollection_0 = null;
 
-        internal frmCombinePDF? alAfyIlQsht = null;
+        internal frmCombinePDF? frmCombinePDF_0 = null;
         internal AdvancedPDFEditor.Nags.OpenCombinePDF? openCombinePDF_0 = null;
 
 
         internal Views.frmCompressPDF? frmCompressPDF_0 = null;
         string openApplicationText, settingsText, exitText;
         internal DocToPDFConverter? converter = null;
-        internal bool VeUfyiYptTV = false;
+        internal bool bCompressResultShown = false;
         internal eCompressLevel eCompressLevel_0 = eCompressLevel.Medium;
         internal object? object_2 = null;
 
@@ -205,9 +205,9 @@ namespace AdvancedPDFEditor
         internal SignaturePanel? signaturePanel_0 = null;
         public BackgroundWorker backgroundWorker_0 = new BackgroundWorker();
         internal ObservableCollection<AppClasses.cPdfDetails>? observableCollection_1 = null;
-        internal ObservableCollection<AppClasses.cPdfDetails>? jdrfyxrRwFh = null;
+        internal ObservableCollection<AppClasses.cPdfDetails>? batchCreateFiles = null;
         internal ObservableCollection<AppClasses.cPdfDetails>? observableCollection_2 = null;
-        internal ObservableCollection<AppClasses.cPdfDetails>? dMgfymEfiJL = null;
+        internal ObservableCollection<AppClasses.cPdfDetails>? batchCompressFiles = null;
         internal ObservableCollection<AppClasses.cPdfDetails>? observableCollection_3 = null;
         internal ObservableCollection<AppClasses.cCommentDetails>? observableCollection_4 = null;
         internal ObservableCollection<AppClasses.cDigitalSign>? observableCollection_5 = null;

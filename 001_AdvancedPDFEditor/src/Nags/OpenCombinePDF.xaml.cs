@@ -76,12 +76,12 @@ namespace AdvancedPDFEditor.Nags
 
                     ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).openCombinePDF_0, null);
 
-                    if (((MainWindow)App.object_0).alAfyIlQsht != null)
-                        ((MainWindow)App.object_0).alAfyIlQsht = null;
+                    if (((MainWindow)App.object_0).frmCombinePDF_0 != null)
+                        ((MainWindow)App.object_0).frmCombinePDF_0 = null;
 
 
-                    ((MainWindow)App.object_0).alAfyIlQsht = new frmCombinePDF(oDilog.FileNames);
-                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).alAfyIlQsht, null);
+                    ((MainWindow)App.object_0).frmCombinePDF_0 = new frmCombinePDF(oDilog.FileNames);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCombinePDF_0, null);
 
                 }
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.AddFileBtn.ToString(), cTrackingParameters.eProductName.CombinePdfWindow.ToString(), true, true, 0);
@@ -133,11 +133,11 @@ namespace AdvancedPDFEditor.Nags
 
                             ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).openCombinePDF_0, null);
 
-                            if (((MainWindow)App.object_0).alAfyIlQsht != null)
-                                ((MainWindow)App.object_0).alAfyIlQsht = null;
+                            if (((MainWindow)App.object_0).frmCombinePDF_0 != null)
+                                ((MainWindow)App.object_0).frmCombinePDF_0 = null;
 
-                            ((MainWindow)App.object_0).alAfyIlQsht = new frmCombinePDF(new string[1] { files[0].Trim() });
-                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).alAfyIlQsht, null);
+                            ((MainWindow)App.object_0).frmCombinePDF_0 = new frmCombinePDF(new string[1] { files[0].Trim() });
+                            ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCombinePDF_0, null);
                             break;
                         default:
                             ((MainWindow)App.object_0).method_34("Plesae select correct file format", App.object_0, false);

@@ -69,11 +69,11 @@ namespace AdvancedPDFEditor.Nags
         # region Click Event
 
         /// <summary>
-        /// OK, Cancel and close all begin by calling method_24 with jLufygdvAq4 and null.
+        /// OK, Cancel and close all begin by calling method_24 with redactionApply_0 and null.
         /// </summary>
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4,null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionApply_0,null);
             // The viewer is fetched on both paths but used only when useMainHandler is false.
             PdfDocumentView pdfViewerControl = cGlobalSettings.smethod_124();
             if (method_0() == true)
@@ -118,7 +118,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4,null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionApply_0,null);
             ((MainWindow)App.object_0).ucAction_Security_0.btnApply.IsEnabled = false;
             // Cancel switches redaction mode off without calling ApplyRedaction.
             cGlobalSettings.smethod_124().PageRedactor.EnableRedactionMode = false;
@@ -154,7 +154,7 @@ namespace AdvancedPDFEditor.Nags
         /// </summary>
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4,null);
+            ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionApply_0,null);
             ((MainWindow)App.object_0).ucAction_Security_0.btnApply.IsEnabled = false;
             cGlobalSettings.smethod_124().PageRedactor.EnableRedactionMode = false;
         }

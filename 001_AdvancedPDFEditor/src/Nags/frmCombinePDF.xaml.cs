@@ -376,7 +376,7 @@ namespace AdvancedPDFEditor.Nags
 
                 if ((App.object_0).observableCollection_0 != null)
                 {
-                    if (!string.IsNullOrEmpty(App.object_0.alAfyIlQsht.txtOutputPath.Text.Trim()))
+                    if (!string.IsNullOrEmpty(App.object_0.frmCombinePDF_0.txtOutputPath.Text.Trim()))
                     {
                         List<cPdfDetails> ObjFiles = (App.object_0).observableCollection_0.Where(x => (x.IsProtected == true ? x.password == null : false)).ToList();
                         if (ObjFiles.Count() <= 0) {
@@ -393,7 +393,7 @@ namespace AdvancedPDFEditor.Nags
                             if (pdf_merge_document != null && pdf_merge_document.Pages.Count > 0)
                             {
                                 string strFilePath = "Combine_" + strTime + ".pdf";
-                                string outputFullPath = System.IO.Path.Combine(App.object_0.alAfyIlQsht.txtOutputPath.Text.Trim(), strFilePath);
+                                string outputFullPath = System.IO.Path.Combine(App.object_0.frmCombinePDF_0.txtOutputPath.Text.Trim(), strFilePath);
                                 pdf_merge_document.Save(System.IO.Path.Combine(outputFullPath));
                                 if (cGlobalSettings.smethod_101())
                                 {
@@ -458,7 +458,7 @@ namespace AdvancedPDFEditor.Nags
                         return;
                     }
 
-                    (App.object_0).alAfyIlQsht.IsEnabled = true;
+                    (App.object_0).frmCombinePDF_0.IsEnabled = true;
                 }
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ApplyCombineBtn.ToString(), cTrackingParameters.eProductName.MainWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
@@ -466,7 +466,7 @@ namespace AdvancedPDFEditor.Nags
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmCombine:: btnApply_Click: ", ex, true);
-                (App.object_0).alAfyIlQsht.IsEnabled = true;
+                (App.object_0).frmCombinePDF_0.IsEnabled = true;
             }
             finally
             {
@@ -482,16 +482,16 @@ namespace AdvancedPDFEditor.Nags
                 App.object_0.nagConvertProgress_0 = null;
             App.object_0.nagConvertProgress_0 = new NagConvertProgress(eActionConvert_1);
 
-            (App.object_0).alAfyIlQsht.IsEnabled = false;            
-            App.object_0.nagConvertProgress_0.Owner = App.object_0.alAfyIlQsht;
-            App.object_0.alAfyIlQsht.Opacity = 0.8;
+            (App.object_0).frmCombinePDF_0.IsEnabled = false;            
+            App.object_0.nagConvertProgress_0.Owner = App.object_0.frmCombinePDF_0;
+            App.object_0.frmCombinePDF_0.Opacity = 0.8;
             App.object_0.nagConvertProgress_0.ShowInTaskbar = false;
             App.object_0.nagConvertProgress_0.Show();
         }
 
         internal void method_11()
         {
-            (App.object_0).Progress_Close(App.object_0.nagConvertProgress_0, App.object_0.alAfyIlQsht);            
+            (App.object_0).Progress_Close(App.object_0.nagConvertProgress_0, App.object_0.frmCombinePDF_0);            
         }
         #endregion
          
@@ -770,7 +770,7 @@ namespace AdvancedPDFEditor.Nags
                     }
                     else
                     {
-                        (App.object_0).Progress_Close(App.object_0.alAfyIlQsht, null);
+                        (App.object_0).Progress_Close(App.object_0.frmCombinePDF_0, null);
                         if ((App.object_0).openCombinePDF_0 != null)
                             (App.object_0).openCombinePDF_0 = null;
                        
@@ -856,7 +856,7 @@ namespace AdvancedPDFEditor.Nags
 
         private void btnClose_Click(object sender, RoutedEventArgs e)
         {
-            (App.object_0).Progress_Close(App.object_0.alAfyIlQsht, null);
+            (App.object_0).Progress_Close(App.object_0.frmCombinePDF_0, null);
 
             App.object_0.Opacity = 1;
             App.object_0.Effect = null;

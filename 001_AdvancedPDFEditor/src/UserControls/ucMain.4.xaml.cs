@@ -163,7 +163,7 @@ namespace AdvancedPDFEditor.UserControls
                         ((MainWindow)App.object_0).ucAction_Security_0.btnSrchRedact.IsEnabled = true;
                         ((MainWindow)App.object_0).ucAction_Security_0.btnMark.IsEnabled = true;
 
-                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4);
+                        ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionApply_0);
                         ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionSteps_0);
                         ((MainWindow)App.object_0).method_101(false);
                         SetRuleForCommentOptionsItems();
@@ -171,10 +171,10 @@ namespace AdvancedPDFEditor.UserControls
                 }
                 else
                 {
-                    if (((MainWindow)App.object_0).jLufygdvAq4 != null) ((MainWindow)App.object_0).jLufygdvAq4 = null;
-                    ((MainWindow)App.object_0).jLufygdvAq4 = new RedactionApply();
-                    ((MainWindow)App.object_0).jLufygdvAq4.method_1(false);
-                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).jLufygdvAq4, (Window)App.object_0, true);
+                    if (((MainWindow)App.object_0).redactionApply_0 != null) ((MainWindow)App.object_0).redactionApply_0 = null;
+                    ((MainWindow)App.object_0).redactionApply_0 = new RedactionApply();
+                    ((MainWindow)App.object_0).redactionApply_0.method_1(false);
+                    ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).redactionApply_0, (Window)App.object_0, true);
                 }
 
                 ((MainWindow)App.object_0).cActionSecurity_0.bStepsRedact = false;
@@ -185,7 +185,7 @@ namespace AdvancedPDFEditor.UserControls
                 ((Window)App.object_0).Dispatcher.Invoke(new Action(() =>
                 {
                     ((MainWindow)App.object_0).method_101(false);
-                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).jLufygdvAq4, (Window)App.object_0);
+                    ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionApply_0, (Window)App.object_0);
                     ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).redactionSteps_0);
                 }));
             }

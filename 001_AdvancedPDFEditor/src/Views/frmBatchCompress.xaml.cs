@@ -270,9 +270,9 @@ namespace AdvancedPDFEditor.Views
         {
             this.cDataGrid1.ItemsSource = null;
             this.cDataGrid1.Items.Clear();
-            if (((MainWindow)App.object_0).dMgfymEfiJL != null)
+            if (((MainWindow)App.object_0).batchCompressFiles != null)
             {
-                ((MainWindow)App.object_0).dMgfymEfiJL.Clear();
+                ((MainWindow)App.object_0).batchCompressFiles.Clear();
             }
             ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatchCompress_0, null);
         }
@@ -346,7 +346,7 @@ namespace AdvancedPDFEditor.Views
             bool flag = false;
             try
             {
-                cPdfDetails cPdfDetails = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails x) => x.filePath == filePath).FirstOrDefault<cPdfDetails>();
+                cPdfDetails cPdfDetails = ((MainWindow)App.object_0).batchCompressFiles.Where((cPdfDetails x) => x.filePath == filePath).FirstOrDefault<cPdfDetails>();
                 if (cPdfDetails != null)
                 {
                     flag = true;
@@ -371,9 +371,9 @@ namespace AdvancedPDFEditor.Views
             cPdfDetails cPdfDetails = null;
             PdfLoadedDocument pdfLoadedDocument = null;
             bool limitReached = false;
-            if (((MainWindow)App.object_0).dMgfymEfiJL == null)
+            if (((MainWindow)App.object_0).batchCompressFiles == null)
             {
-                ((MainWindow)App.object_0).dMgfymEfiJL = new ObservableCollection<cPdfDetails>();
+                ((MainWindow)App.object_0).batchCompressFiles = new ObservableCollection<cPdfDetails>();
             }
             try
             {
@@ -423,16 +423,16 @@ namespace AdvancedPDFEditor.Views
                         }
                         if (this.productStatus == cClientEnum.enProductStatus.Trial)
                         {
-                            if (((MainWindow)App.object_0).dMgfymEfiJL.Count >= cGlobalSettings.int_3)
+                            if (((MainWindow)App.object_0).batchCompressFiles.Count >= cGlobalSettings.int_3)
                             {
                                 limitReached = true;
                                 break;
                             }
-                            ((MainWindow)App.object_0).dMgfymEfiJL.Add(cPdfDetails);
+                            ((MainWindow)App.object_0).batchCompressFiles.Add(cPdfDetails);
                         }
                         else
                         {
-                            ((MainWindow)App.object_0).dMgfymEfiJL.Add(cPdfDetails);
+                            ((MainWindow)App.object_0).batchCompressFiles.Add(cPdfDetails);
                         }
                     }
                 }
@@ -442,10 +442,10 @@ namespace AdvancedPDFEditor.Views
                     ((MainWindow)App.object_0).method_34(str, (Window)App.object_0, false);
                     ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
                 }
-                if (((MainWindow)App.object_0).dMgfymEfiJL != null && ((MainWindow)App.object_0).dMgfymEfiJL.Count > 0)
+                if (((MainWindow)App.object_0).batchCompressFiles != null && ((MainWindow)App.object_0).batchCompressFiles.Count > 0)
                 {
                     this.ShowHomePage(false);
-                    this.cDataGrid1.ItemsSource = ((MainWindow)App.object_0).dMgfymEfiJL;
+                    this.cDataGrid1.ItemsSource = ((MainWindow)App.object_0).batchCompressFiles;
                     this.cDataGrid1.UpdateLayout();
                     this.ResetRecordsStatus();
                 }
@@ -466,9 +466,9 @@ namespace AdvancedPDFEditor.Views
         private void ResetRecordsStatus()
         {
             this.btnCompress.IsEnabled = true;
-            if (((MainWindow)App.object_0).dMgfymEfiJL != null && ((MainWindow)App.object_0).dMgfymEfiJL.Count > 0)
+            if (((MainWindow)App.object_0).batchCompressFiles != null && ((MainWindow)App.object_0).batchCompressFiles.Count > 0)
             {
-                ((MainWindow)App.object_0).dMgfymEfiJL.All((cPdfDetails p) =>
+                ((MainWindow)App.object_0).batchCompressFiles.All((cPdfDetails p) =>
                 {
                     p.ProcessStatus = eBatchDataProcessStatus.None;
                     return true;
@@ -482,7 +482,7 @@ namespace AdvancedPDFEditor.Views
             {
                 this.cDataGrid1.ItemsSource = null;
                 this.cDataGrid1.Items.Clear();
-                ((MainWindow)App.object_0).dMgfymEfiJL.Clear();
+                ((MainWindow)App.object_0).batchCompressFiles.Clear();
                 this.ShowHomePage(true);
             }
             catch (Exception ex)
@@ -517,7 +517,7 @@ namespace AdvancedPDFEditor.Views
                     {
                         this.grdBottomRow.IsEnabled = true;
                         this.grdfooter1.IsEnabled = true;
-                        ((MainWindow)App.object_0).dMgfymEfiJL.All((cPdfDetails p) =>
+                        ((MainWindow)App.object_0).batchCompressFiles.All((cPdfDetails p) =>
                         {
                             p.bEditable = true;
                             return true;
@@ -527,7 +527,7 @@ namespace AdvancedPDFEditor.Views
                     this.btnCompress.IsEnabled = false;
                     this.grdBottomRow.IsEnabled = false;
                     this.grdfooter1.IsEnabled = false;
-                    ((MainWindow)App.object_0).dMgfymEfiJL.All((cPdfDetails p) =>
+                    ((MainWindow)App.object_0).batchCompressFiles.All((cPdfDetails p) =>
                     {
                         p.bEditable = false;
                         return true;
@@ -544,7 +544,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                List<cPdfDetails> list = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails x) => x.IsProtected && x.password == null).ToList<cPdfDetails>();
+                List<cPdfDetails> list = ((MainWindow)App.object_0).batchCompressFiles.Where((cPdfDetails x) => x.IsProtected && x.password == null).ToList<cPdfDetails>();
                 if (list.Count<cPdfDetails>() <= 0)
                 {
                     App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.ApplyCompressBtn.ToString(), cTrackingParameters.eProductName.BatchCompressWindow.ToString(), true, true, 0, eReminderEventType.None, eReminderOfType.APO);
@@ -580,7 +580,7 @@ namespace AdvancedPDFEditor.Views
                     isOriginalFolder = (this.cbOutputFolder.SelectedIndex == 0);
                     compressLevel = this.GetCurrentLevel();
                 }));
-                foreach (cPdfDetails current in ((MainWindow)App.object_0).dMgfymEfiJL)
+                foreach (cPdfDetails current in ((MainWindow)App.object_0).batchCompressFiles)
                 {
                     outputPath = frmBatchCompress.selectedOutputFolder;
                     if (isOriginalFolder)
@@ -616,11 +616,11 @@ namespace AdvancedPDFEditor.Views
             {
                 this.ProcessEnabledDisabled(false);
                 BatchSummaryData batchSummaryData = new BatchSummaryData();
-                batchSummaryData.FailedFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count<cPdfDetails>();
-                batchSummaryData.TotalFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Count;
-                batchSummaryData.SuccessfulFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count<cPdfDetails>();
-                batchSummaryData.ProtectedFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count<cPdfDetails>();
-                batchSummaryData.SkippedFiles = ((MainWindow)App.object_0).dMgfymEfiJL.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count<cPdfDetails>();
+                batchSummaryData.FailedFiles = ((MainWindow)App.object_0).batchCompressFiles.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count<cPdfDetails>();
+                batchSummaryData.TotalFiles = ((MainWindow)App.object_0).batchCompressFiles.Count;
+                batchSummaryData.SuccessfulFiles = ((MainWindow)App.object_0).batchCompressFiles.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count<cPdfDetails>();
+                batchSummaryData.ProtectedFiles = ((MainWindow)App.object_0).batchCompressFiles.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count<cPdfDetails>();
+                batchSummaryData.SkippedFiles = ((MainWindow)App.object_0).batchCompressFiles.Where((cPdfDetails p) => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count<cPdfDetails>();
                 batchSummaryData.OutputSourceFolder = isOriginalFolder;
                 batchSummaryData.OutputPath = Path.GetDirectoryName(outputPath);
                 BatchSummaryData data = batchSummaryData;
@@ -738,8 +738,8 @@ namespace AdvancedPDFEditor.Views
                 cPdfDetails cPdfDetails = (cPdfDetails)control.Tag;
                 if (cPdfDetails != null)
                 {
-                    ((MainWindow)App.object_0).dMgfymEfiJL.Remove(cPdfDetails);
-                    if ((((MainWindow)App.object_0).dMgfymEfiJL != null && ((MainWindow)App.object_0).dMgfymEfiJL.Count <= 0))
+                    ((MainWindow)App.object_0).batchCompressFiles.Remove(cPdfDetails);
+                    if ((((MainWindow)App.object_0).batchCompressFiles != null && ((MainWindow)App.object_0).batchCompressFiles.Count <= 0))
                     {
                         this.cDataGrid1.ItemsSource = null;
                         this.cDataGrid1.Items.Clear();

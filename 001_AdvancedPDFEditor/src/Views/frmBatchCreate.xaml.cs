@@ -191,8 +191,8 @@ namespace AdvancedPDFEditor.Views
             dGBatchCreateSource.ItemsSource = null;
             dGBatchCreateSource.Items.Clear();
 
-            if (((MainWindow)App.object_0).jdrfyxrRwFh != null)
-                ((MainWindow)App.object_0).jdrfyxrRwFh.Clear();
+            if (((MainWindow)App.object_0).batchCreateFiles != null)
+                ((MainWindow)App.object_0).batchCreateFiles.Clear();
 
             ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmBatchCreate_0, null);
         }
@@ -268,7 +268,7 @@ namespace AdvancedPDFEditor.Views
             bool isExist = false;
             try
             {
-                var file = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(x => x.filePath == path).FirstOrDefault();
+                var file = ((MainWindow)App.object_0).batchCreateFiles.Where(x => x.filePath == path).FirstOrDefault();
                 if (file != null)
                     isExist = true;
             }
@@ -288,8 +288,8 @@ namespace AdvancedPDFEditor.Views
             ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmWait_0, (Window)App.object_0, false);
 
             cPdfDetails p = null;
-            if (((MainWindow)App.object_0).jdrfyxrRwFh == null)
-                ((MainWindow)App.object_0).jdrfyxrRwFh = new System.Collections.ObjectModel.ObservableCollection<cPdfDetails>();
+            if (((MainWindow)App.object_0).batchCreateFiles == null)
+                ((MainWindow)App.object_0).batchCreateFiles = new System.Collections.ObjectModel.ObservableCollection<cPdfDetails>();
             try
             {
                 foreach (var s in fileNames)
@@ -308,8 +308,8 @@ namespace AdvancedPDFEditor.Views
 
                         if (enProductStatus == cClientEnum.enProductStatus.Trial)
                         {
-                            if (((MainWindow)App.object_0).jdrfyxrRwFh.Count < cGlobalSettings.smethod_122())
-                                ((MainWindow)App.object_0).jdrfyxrRwFh.Add(p);
+                            if (((MainWindow)App.object_0).batchCreateFiles.Count < cGlobalSettings.smethod_122())
+                                ((MainWindow)App.object_0).batchCreateFiles.Add(p);
                             else
                             {
                                 string errorMessage = string.Format(cResourceManager.GetString("IDS_FILE_LIMIT"), cGlobalSettings.smethod_122());
@@ -319,14 +319,14 @@ namespace AdvancedPDFEditor.Views
                             }
                         }
                         else
-                            ((MainWindow)App.object_0).jdrfyxrRwFh.Add(p);
+                            ((MainWindow)App.object_0).batchCreateFiles.Add(p);
                     }
                 }
 
-                if (((MainWindow)App.object_0).jdrfyxrRwFh != null && ((MainWindow)App.object_0).jdrfyxrRwFh.Count > 0)
+                if (((MainWindow)App.object_0).batchCreateFiles != null && ((MainWindow)App.object_0).batchCreateFiles.Count > 0)
                 {
                     ChangeViewStatus();
-                    dGBatchCreateSource.ItemsSource = ((MainWindow)App.object_0).jdrfyxrRwFh;
+                    dGBatchCreateSource.ItemsSource = ((MainWindow)App.object_0).batchCreateFiles;
                     dGBatchCreateSource.UpdateLayout();
                     ShowCreateButton();
                 }                    
@@ -347,8 +347,8 @@ namespace AdvancedPDFEditor.Views
         {
             btnCreate.IsEnabled = true;
 
-            if (((MainWindow)App.object_0).jdrfyxrRwFh != null && ((MainWindow)App.object_0).jdrfyxrRwFh.Count > 0)
-                ((MainWindow)App.object_0).jdrfyxrRwFh.All(p => { p.ProcessStatus = eBatchDataProcessStatus.None; return true; });
+            if (((MainWindow)App.object_0).batchCreateFiles != null && ((MainWindow)App.object_0).batchCreateFiles.Count > 0)
+                ((MainWindow)App.object_0).batchCreateFiles.All(p => { p.ProcessStatus = eBatchDataProcessStatus.None; return true; });
         }
 
     
@@ -360,7 +360,7 @@ namespace AdvancedPDFEditor.Views
                 dGBatchCreateSource.ItemsSource = null;
                 dGBatchCreateSource.Items.Clear();
 
-                ((MainWindow)App.object_0).jdrfyxrRwFh.Clear();
+                ((MainWindow)App.object_0).batchCreateFiles.Clear();
 
                 ChangeViewStatus(true);
             }
@@ -399,7 +399,7 @@ namespace AdvancedPDFEditor.Views
                         grdBottomRow.IsEnabled = true;
                         grdfooter1.IsEnabled = true;
 
-                        ((MainWindow)App.object_0).jdrfyxrRwFh.All(x => { x.bEditable = true; return true; });
+                        ((MainWindow)App.object_0).batchCreateFiles.All(x => { x.bEditable = true; return true; });
                     }
                     else
                     {
@@ -407,7 +407,7 @@ namespace AdvancedPDFEditor.Views
                         grdBottomRow.IsEnabled = false;
                         grdfooter1.IsEnabled = false;
 
-                        ((MainWindow)App.object_0).jdrfyxrRwFh.All(x => { x.bEditable = false; return true; });
+                        ((MainWindow)App.object_0).batchCreateFiles.All(x => { x.bEditable = false; return true; });
                     }
                 }));
             }
@@ -420,7 +420,7 @@ namespace AdvancedPDFEditor.Views
         {
             try
             {
-                var p = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(x => x.IsProtected && x.password == null).ToList();
+                var p = ((MainWindow)App.object_0).batchCreateFiles.Where(x => x.IsProtected && x.password == null).ToList();
                 if (p != null && p.Count > 0)
                     ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_BATCHCONVERT_MSG"), (Window)App.object_0, false);
                 else
@@ -523,7 +523,7 @@ namespace AdvancedPDFEditor.Views
                     bOriginalFolder = cbOutputFolder.SelectedIndex == 0;
                 }));
 
-                foreach (var cPdfData in ((MainWindow)App.object_0).jdrfyxrRwFh)
+                foreach (var cPdfData in ((MainWindow)App.object_0).batchCreateFiles)
                 {
                     strExtension = Path.GetExtension(cPdfData.filePath);
 
@@ -593,11 +593,11 @@ namespace AdvancedPDFEditor.Views
                         ProcessEnabledDisabled(false);
 
                         BatchSummaryData mBatchSummaryData = new BatchSummaryData();
-                        mBatchSummaryData.FailedFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
-                        mBatchSummaryData.TotalFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Count;
-                        mBatchSummaryData.SuccessfulFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
-                        mBatchSummaryData.ProtectedFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
-                        mBatchSummaryData.SkippedFiles = ((MainWindow)App.object_0).jdrfyxrRwFh.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
+                        mBatchSummaryData.FailedFiles = ((MainWindow)App.object_0).batchCreateFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Failed).Count();
+                        mBatchSummaryData.TotalFiles = ((MainWindow)App.object_0).batchCreateFiles.Count;
+                        mBatchSummaryData.SuccessfulFiles = ((MainWindow)App.object_0).batchCreateFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Complete).Count();
+                        mBatchSummaryData.ProtectedFiles = ((MainWindow)App.object_0).batchCreateFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Corrupt).Count();
+                        mBatchSummaryData.SkippedFiles = ((MainWindow)App.object_0).batchCreateFiles.Where(p => p.ProcessStatus == eBatchDataProcessStatus.Skipped).Count();
                         mBatchSummaryData.OutputSourceFolder = bOriginalFolder;
                         mBatchSummaryData.OutputPath = System.IO.Path.GetDirectoryName(outputDirectory);
                         cGlobalSettings.eBatchProcess_0 = eBatchProcess.Create;
@@ -715,9 +715,9 @@ namespace AdvancedPDFEditor.Views
 
                     if (cPdfDetails != null)
                     {
-                        ((MainWindow)App.object_0).jdrfyxrRwFh.Remove(cPdfDetails);
+                        ((MainWindow)App.object_0).batchCreateFiles.Remove(cPdfDetails);
 
-                        if (((MainWindow)App.object_0).jdrfyxrRwFh != null && ((MainWindow)App.object_0).jdrfyxrRwFh.Count <= 0)
+                        if (((MainWindow)App.object_0).batchCreateFiles != null && ((MainWindow)App.object_0).batchCreateFiles.Count <= 0)
                         {
                             dGBatchCreateSource.ItemsSource = null;
                             dGBatchCreateSource.Items.Clear();

@@ -38,7 +38,7 @@ namespace AdvancedPDFEditor.Views
             try
             {
                 txtHeader.Text = cResourceManager.GetString("IDS_COMPRESSCONVERT");
-                ((MainWindow)App.object_0).VeUfyiYptTV = false;
+                ((MainWindow)App.object_0).bCompressResultShown = false;
                 ((MainWindow)App.object_0).eCompressLevel_0 = eCompressLevel.Medium;
                 object ImageSourceRes = null;
 
@@ -199,7 +199,7 @@ namespace AdvancedPDFEditor.Views
         }
         private void btnCancel_Click(object sender, RoutedEventArgs e)
         {
-            if (((MainWindow)App.object_0).VeUfyiYptTV)
+            if (((MainWindow)App.object_0).bCompressResultShown)
             {
                 this.stkRightPanel.Visibility = Visibility.Visible;
                 this.stkRightPanelDetail.Visibility = Visibility.Collapsed;
@@ -208,7 +208,7 @@ namespace AdvancedPDFEditor.Views
                 btnApply.Visibility = Visibility.Visible;
                 btnOpen.Visibility = Visibility.Collapsed;
                 btnCancel.Content = cResourceManager.GetString("IDS_BTN_CANCEL");
-                ((MainWindow)App.object_0).VeUfyiYptTV = false;
+                ((MainWindow)App.object_0).bCompressResultShown = false;
             }
             else
                 ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmCompressPDF_0);
@@ -440,7 +440,7 @@ namespace AdvancedPDFEditor.Views
                         float _percentage = (_PdfSize - __pdfSize) / _PdfSize;
 
                         txtreduced.Text = (_percentage * 100).ToString("0.00") + "%";
-                        ((MainWindow)App.object_0).VeUfyiYptTV = true;
+                        ((MainWindow)App.object_0).bCompressResultShown = true;
                         HideActionConvertWindow();
                     }
                 }
