@@ -235,9 +235,9 @@ namespace AdvancedPDFEditor
 			public Action action_0;
 
 			/// <summary>
-			/// The MhHyTpeprUy.
+			/// The DisposeBrowser.
 			/// </summary>
-			internal void MhHyTpeprUy()
+			internal void DisposeBrowser()
 			{
 				try
 				{
@@ -271,7 +271,7 @@ namespace AdvancedPDFEditor
 			/// <param name="obj">The obj<see cref="object"/>.</param>
 			internal void method_0(object obj)
 			{
-				this.aod.aoc.aob.mainWindow_0.Dispatcher.BeginInvoke(this.aod.action_0 ?? (this.aod.action_0 = new Action(this.aod.MhHyTpeprUy)), Array.Empty<object>());
+				this.aod.aoc.aob.mainWindow_0.Dispatcher.BeginInvoke(this.aod.action_0 ?? (this.aod.action_0 = new Action(this.aod.DisposeBrowser)), Array.Empty<object>());
 				this.timer_0.Dispose();
 			}
 		}
@@ -481,9 +481,9 @@ namespace AdvancedPDFEditor
 			public Action action_0;
 
 			/// <summary>
-			/// Defines the ImOyNgopqaP.
+			/// Defines the stopApp.
 			/// </summary>
-			public bool ImOyNgopqaP;
+			public bool stopApp;
 
 			/// <summary>
 			/// Defines the aoe.
@@ -491,9 +491,9 @@ namespace AdvancedPDFEditor
 			public MainWindow.fw aoe;
 
 			/// <summary>
-			/// The owbyTuYnsJK.
+			/// The UpdateTelephoneNo.
 			/// </summary>
-			internal void owbyTuYnsJK()
+			internal void UpdateTelephoneNo()
 			{
 				this.cUpdator_0.UpdateTelephoneNo(this.cUpdator_0.phoneNoDetails);
 			}
@@ -510,7 +510,7 @@ namespace AdvancedPDFEditor
 						case cClientEnum.eUpdateStatus.UptoDate:
 							{
 								this.action_0.Invoke();
-								if (!cGlobalSettings.bool_6 & this.ImOyNgopqaP)
+								if (!cGlobalSettings.bool_6 & this.stopApp)
 								{
 									((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_SE_UPTODATE"), (Window)App.object_0, false);
 								}
@@ -518,7 +518,7 @@ namespace AdvancedPDFEditor
 							}
 						case cClientEnum.eUpdateStatus.ConnectionError:
 							{
-								if (!cGlobalSettings.bool_6 & this.ImOyNgopqaP)
+								if (!cGlobalSettings.bool_6 & this.stopApp)
 								{
 									((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_ERORR_UPDATE"), (Window)App.object_0, false);
 								}

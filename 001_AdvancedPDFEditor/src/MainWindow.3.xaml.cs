@@ -575,7 +575,7 @@ namespace AdvancedPDFEditor
                             }.Start();
                         }
                     };
-                    Dispatcher.Invoke(new Action(new fx { cUpdator_0 = cUpdator, eUpdateStatus_0 = eStatus, action_0 = action_0, ImOyNgopqaP = stopApp, aoe = new fw { mainWindow_0 = this, doWorkEventArgs_0 = e } }.method_0));
+                    Dispatcher.Invoke(new Action(new fx { cUpdator_0 = cUpdator, eUpdateStatus_0 = eStatus, action_0 = action_0, stopApp = stopApp, aoe = new fw { mainWindow_0 = this, doWorkEventArgs_0 = e } }.method_0));
                 }
             }
             catch (Exception ex)
