@@ -13,9 +13,9 @@ namespace AdvancedPDFEditor
         public static string REGISTRY_KEY_UPGRADE_BTN_CMD_LINE = "upgradebtncmdline";
 
         // Update check: pause between tries (ms) and number of tries.
-        public static int ggPtaYfwuE = 1000;
+        public static int UpdateRetryDelay = 1000;
 
-        public static int iqmtckVuJx = 3;
+        public static int UpdateRetryCount = 3;
 
         // Features the free version locks: MainWindow.GetFreeRestrictFeature sets them from the "trf" setting
         // (TrialRestrictionFlags) each time Check_KeyStatus reads the licence state, first when the window has loaded.

@@ -194,7 +194,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 				bool found = this.TryGetCachedIni(out iniContent);
 				if (!found)
 				{
-					for (int i = 0; i < cGlobalSettings.iqmtckVuJx; i++)
+					for (int i = 0; i < cGlobalSettings.UpdateRetryCount; i++)
 					{
 						foreach (string server in servers)
 						{
@@ -216,7 +216,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 						{
 							break;
 						}
-						Thread.Sleep(cGlobalSettings.ggPtaYfwuE);
+						Thread.Sleep(cGlobalSettings.UpdateRetryDelay);
 					}
 				}
 				if (!found)
@@ -289,7 +289,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 							{
 								Directory.CreateDirectory(this.DownloadFolder);
 							}
-							details.tVxfcduRyQk(Path.Combine(this.DownloadFolder, fileName));
+							details.SetFilePath(Path.Combine(this.DownloadFolder, fileName));
 							details.method_1(fileName);
 							if (details.method_19() != 1 && useLangCodes && !string.IsNullOrEmpty(useLangCodesValue))
 							{
@@ -594,7 +594,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 				this.offerDetails.method_17(cWin32APIs.IniReadValue("offer", "offercontent_zhtw", iniPath));
 				this.offerDetails.method_55(cWin32APIs.IniReadValue("offer", "offerregkey", iniPath));
 				this.offerDetails.method_57(cWin32APIs.IniReadValue("offer", "offerproductfoldername", iniPath));
-				this.offerDetails.RotfulolDtN(cWin32APIs.IniReadValue("offer", "offerexename", iniPath));
+				this.offerDetails.SetExeName(cWin32APIs.IniReadValue("offer", "offerexename", iniPath));
 				this.offerDetails.method_60(cWin32APIs.IniReadValue("offer", "sregkeyvalueinstallpath", iniPath));
 			}
 			catch (Exception e)
@@ -619,7 +619,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 				{
 					Directory.CreateDirectory(this.DownloadFolder);
 				}
-				details.tVxfcduRyQk(Path.Combine(this.DownloadFolder, fileName));
+				details.SetFilePath(Path.Combine(this.DownloadFolder, fileName));
 				details.method_1(fileName);
 			}
 			catch (Exception e)
@@ -647,7 +647,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 						int attempt = 1;
 						while (attempt <= cGlobalSettings.int_12)
 						{
-							for (int i = 0; i < cGlobalSettings.iqmtckVuJx; i++)
+							for (int i = 0; i < cGlobalSettings.UpdateRetryCount; i++)
 							{
 								if (this.updateDetails.Count == 0)
 								{
@@ -687,13 +687,13 @@ namespace AdvancedPDFEditor.CheckForUpdate
 									break;
 								}
 								this.progressArgs.method_1(downloadStatus);
-								this.progressArgs.sZofuzhOawO(true);
+								this.progressArgs.SetPrintInNewLine(true);
 								if (!retry)
 								{
 									break;
 								}
 								cGlobalSettings.cLogger_0.method_17("StartDownloadUpdates()|retrying download update retry no :" + i, false);
-								Thread.Sleep(cGlobalSettings.ggPtaYfwuE);
+								Thread.Sleep(cGlobalSettings.UpdateRetryDelay);
 							}
 							if (!retry || result)
 							{
@@ -1278,7 +1278,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 					this.progressArgs = new cProgressArgs();
 				}
 				this.progressArgs.method_5(message);
-				this.progressArgs.sZofuzhOawO(printInNewLine);
+				this.progressArgs.SetPrintInNewLine(printInNewLine);
 				this.progressArgs.method_3(url);
 				this.progressArgs.method_7(DateTime.Now);
 				this.progressArgs.method_19(percent);
@@ -1297,7 +1297,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 					this.progressArgs = new cProgressArgs();
 				}
 				this.progressArgs.method_5(message);
-				this.progressArgs.sZofuzhOawO(printInNewLine);
+				this.progressArgs.SetPrintInNewLine(printInNewLine);
 				this.progressArgs.method_14(total);
 				this.progressArgs.method_12(current);
 				this.progressArgs.method_3(fileName);
@@ -1315,7 +1315,7 @@ namespace AdvancedPDFEditor.CheckForUpdate
 					this.progressArgs = new cProgressArgs();
 				}
 				this.progressArgs.method_5(message);
-				this.progressArgs.sZofuzhOawO(printInNewLine);
+				this.progressArgs.SetPrintInNewLine(printInNewLine);
 				this.progressArgs.method_14(total);
 				this.progressArgs.method_12(current);
 				this.progressArgs.method_3(fileName);

@@ -51,7 +51,7 @@ namespace ccUpdate.AppClasses
 
         public void method_55(string value) { offerRegKey = value; }
         public void method_57(string value) { productFolderName = value; }
-        public void RotfulolDtN(string value) { exeName = value; }
+        public void SetExeName(string value) { exeName = value; }
         public void method_60(string value) { regKeyValueInstallPath = value; }
     }
 }

@@ -34,7 +34,7 @@ namespace ccUpdate.AppClasses
 
         /// <summary>Whether the message starts a new line.</summary>
         public bool method_10() { return printInNewLine; }
-        public void sZofuzhOawO(bool value) { printInNewLine = value; }
+        public void SetPrintInNewLine(bool value) { printInNewLine = value; }
 
         /// <summary>Files done so far.</summary>
         public void method_12(int value) { current = value; }

@@ -26,7 +26,7 @@ namespace ccUpdate.AppClasses
 
         /// <summary>Local path of the download.</summary>
         public string method_4() { return filePath; }
-        public void tVxfcduRyQk(string value) { filePath = value; }
+        public void SetFilePath(string value) { filePath = value; }
 
         /// <summary>Size in bytes (program_size / size).</summary>
         public int method_5() { return size; }
