@@ -236,7 +236,7 @@ namespace AdvancedPDFEditor.UserControls
                             ((MainWindow)App.object_0).frmCustomPageRangeSettings_0 = null;                            
                             ((MainWindow)App.object_0).frmCustomPageRangeSettings_0 = new frmCustomPageRangeSettings();
                             ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.method_1(singleThumbNailView.singleThumbDocViewer.PageCount);
-                            ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.RemoveWatermark);
+                            ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.SetProcess(eCustomPageRangeProcess.RemoveWatermark);
                             ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCustomPageRangeSettings_0, null, true);
                         }
                         pdfdocument.Close(true);

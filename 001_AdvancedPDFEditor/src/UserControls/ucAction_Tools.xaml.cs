@@ -543,7 +543,7 @@ namespace AdvancedPDFEditor.UserControls
                 (App.object_0 as MainWindow).frmCustomPageRangeSettings_0 = null;
                 (App.object_0 as MainWindow).frmCustomPageRangeSettings_0 = new frmCustomPageRangeSettings();
                 (App.object_0 as MainWindow).frmCustomPageRangeSettings_0.method_1(cGlobalSettings.smethod_126().singleThumbDocViewer.PageCount);
-                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.ExportImages);
+                (App.object_0 as MainWindow).frmCustomPageRangeSettings_0.SetProcess(eCustomPageRangeProcess.ExportImages);
                 (App.object_0 as MainWindow).Show_Progress((App.object_0 as MainWindow).frmCustomPageRangeSettings_0);
             }
             catch (Exception exp)

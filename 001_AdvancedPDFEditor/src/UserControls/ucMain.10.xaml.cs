@@ -135,7 +135,7 @@ namespace AdvancedPDFEditor.UserControls
                     App.object_0.frmCustomPageRangeSettings_0 = null;
                     App.object_0.frmCustomPageRangeSettings_0 = new frmCustomPageRangeSettings();
                     App.object_0.frmCustomPageRangeSettings_0.method_1(cGlobalSettings.smethod_124().PageCount);
-                    App.object_0.frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Remove);
+                    App.object_0.frmCustomPageRangeSettings_0.SetProcess(eCustomPageRangeProcess.Remove);
                     App.object_0.frmCustomPageRangeSettings_0.method_3(password);
                     App.object_0.Show_Progress(App.object_0.frmCustomPageRangeSettings_0, null, true);
                 }
@@ -163,7 +163,7 @@ namespace AdvancedPDFEditor.UserControls
                     App.object_0.frmCustomPageRangeSettings_0 = null;
                     App.object_0.frmCustomPageRangeSettings_0 = new frmCustomPageRangeSettings();
                     App.object_0.frmCustomPageRangeSettings_0.method_1(thumbNailView.singleThumbDocViewer.PageCount);
-                    App.object_0.frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Split);
+                    App.object_0.frmCustomPageRangeSettings_0.SetProcess(eCustomPageRangeProcess.Split);
                     App.object_0.frmCustomPageRangeSettings_0.method_3(password);
                     App.object_0.Show_Progress(App.object_0.frmCustomPageRangeSettings_0, null, true);
                 }
@@ -186,7 +186,7 @@ namespace AdvancedPDFEditor.UserControls
                     App.object_0.frmCustomPageRangeSettings_0 = null;
                     App.object_0.frmCustomPageRangeSettings_0 = new frmCustomPageRangeSettings();
                     App.object_0.frmCustomPageRangeSettings_0.method_1(thumbNailView.singleThumbDocViewer.PageCount);
-                    App.object_0.frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Extract);
+                    App.object_0.frmCustomPageRangeSettings_0.SetProcess(eCustomPageRangeProcess.Extract);
                     App.object_0.frmCustomPageRangeSettings_0.method_3(password);
                     App.object_0.Show_Progress(App.object_0.frmCustomPageRangeSettings_0, null, true);
                 }
@@ -207,7 +207,7 @@ namespace AdvancedPDFEditor.UserControls
                     App.object_0.frmCustomPageRangeSettings_0 = null;
                     App.object_0.frmCustomPageRangeSettings_0 = new frmCustomPageRangeSettings();
                     App.object_0.frmCustomPageRangeSettings_0.method_1(cGlobalSettings.smethod_124().PageCount);
-                    App.object_0.frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Duplicate);
+                    App.object_0.frmCustomPageRangeSettings_0.SetProcess(eCustomPageRangeProcess.Duplicate);
                     App.object_0.frmCustomPageRangeSettings_0.method_3(password);
                     App.object_0.Show_Progress(App.object_0.frmCustomPageRangeSettings_0, null, true);
                 }

@@ -37,12 +37,12 @@ namespace AdvancedPDFEditor.Views
             return process;
         }
 
-        public void bIafDaqiuSK(eCustomPageRangeProcess value)
+        public void SetProcess(eCustomPageRangeProcess value)
         {
             process = value;
         }
 
-        public string wudfDnjwbBu()
+        public string GetPageRangeText()
         {
             return pageRangeText;
         }
@@ -211,9 +211,9 @@ namespace AdvancedPDFEditor.Views
                 // The total page count and any preset range have to be supplied through method_1
                 // and method_3 before the window loads, because they are read only here.
                 txtTotalPages.Text = txtTotalPagesGrp.Text = Convert.ToString(method_0());
-                if (!string.IsNullOrEmpty(this.wudfDnjwbBu()))
+                if (!string.IsNullOrEmpty(this.GetPageRangeText()))
                 {
-                    txtPageRange.Text = this.wudfDnjwbBu();
+                    txtPageRange.Text = this.GetPageRangeText();
                 }
                 LoadContent();
                 // This must run after LoadContent. It copies rdoCustom.Content and btnInfo.Content
@@ -288,7 +288,7 @@ namespace AdvancedPDFEditor.Views
         }
 
         /// <summary>
-        /// Dispatches on the process set through bIafDaqiuSK. Each action reads its pages from
+        /// Dispatches on the process set through SetProcess. Each action reads its pages from
         /// list_2.
         /// </summary>
         private void PerformProcess()

@@ -191,7 +191,7 @@ namespace AdvancedPDFEditor.Views
                         ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.method_1(singleThumbDocViewer.PageCount);
 
 
-                        ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.bIafDaqiuSK(eCustomPageRangeProcess.Crop);
+                        ((MainWindow)App.object_0).frmCustomPageRangeSettings_0.SetProcess(eCustomPageRangeProcess.Crop);
 
                         ((MainWindow)App.object_0).Show_Progress(((MainWindow)App.object_0).frmCustomPageRangeSettings_0, null, true);
 
