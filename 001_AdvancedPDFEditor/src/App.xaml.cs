@@ -270,7 +270,7 @@ namespace TelveVio
         }
 
         /// <summary>Downloads the conversion components (Aspose.PDF.dll and the rest); true when they are there afterwards.</summary>
-        public static bool faPndeIiZn(int iOwner)
+        public static bool DownloadConversionComponents(int iOwner)
         {
             smethod_6(null, iOwner);
             return System.IO.File.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Aspose.PDF.dll"));

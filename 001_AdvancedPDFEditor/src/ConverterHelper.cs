@@ -155,7 +155,7 @@ namespace AdvancedPDFEditor
         }
 
         /// <summary>
-        /// The components frmComponentProgress downloads beside the program: the converters (no type; App.faPndeIiZn
+        /// The components frmComponentProgress downloads beside the program: the converters (no type; App.DownloadConversionComponents
         /// then looks for Aspose.PDF.dll) or OCR (its model goes to source\models, where App.smethod_5 looks).
         /// </summary>
         internal static List<DownloadHelperData> GetComponentDownloads(eRuntimeDownloadType? downloadType)

@@ -168,7 +168,7 @@ namespace AdvancedPDFEditor
 			/// </summary>
 			internal void method_0()
 			{
-				cGlobal.uboprCdpEr();
+				cGlobal.DisableNavigationSounds();
 				System.Windows.Forms.WebBrowser webBrowser = new System.Windows.Forms.WebBrowser();
 				webBrowser.DocumentCompleted += this.webBrowserDocumentCompletedEventHandler_0 ?? (this.webBrowserDocumentCompletedEventHandler_0 = new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.method_1));
 				webBrowser.ScriptErrorsSuppressed = true;
@@ -305,7 +305,7 @@ namespace AdvancedPDFEditor
 				{
 					if (this.bool_0)
 					{
-						cGlobal.uboprCdpEr();
+						cGlobal.DisableNavigationSounds();
 					}
 					System.Windows.Forms.WebBrowser webBrowser = new System.Windows.Forms.WebBrowser();
 					webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.mainWindow_0.oBrowser_DocumentCompleted);

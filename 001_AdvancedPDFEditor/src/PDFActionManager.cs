@@ -965,7 +965,7 @@ namespace AdvancedPDFEditor
         }
 
         // Pages dropped in a new order among the thumbnails (ucMain.method_72): the document takes the same order.
-        internal void jvfCyrLuEi()
+        internal void ReorderPages()
         {
             ucSingleThumbNailView ucSingleThumbNailView_0 = cGlobalSettings.smethod_126();
             if (ucSingleThumbNailView_0 == null)

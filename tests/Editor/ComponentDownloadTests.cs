@@ -6,7 +6,7 @@ using System.Reflection;
 using AdvancedPDFEditor;
 using Xunit;
 
-// Component download: before a conversion MainWindow.method_54 (and method_55 before OCR) calls App.faPndeIiZn
+// Component download: before a conversion MainWindow.method_54 (and method_55 before OCR) calls App.DownloadConversionComponents
 // (App.smethod_5), whose smethod_6 hands frmComponentProgress the list ConverterHelper.GetComponentDownloads builds
 // from the component addresses; the window downloads each item into its folder. The callers then look for
 // Aspose.PDF.dll, or the OCR model in source\models, beside the program: the list must put them there.

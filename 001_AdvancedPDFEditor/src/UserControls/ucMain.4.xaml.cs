@@ -377,7 +377,7 @@ namespace AdvancedPDFEditor.UserControls
         {
             try
             {
-                PDFActionManager.smethod_1().jvfCyrLuEi();
+                PDFActionManager.smethod_1().ReorderPages();
             }
             catch (Exception ex)
             {
