@@ -9,7 +9,7 @@ using Syncfusion.Pdf.Interactive;
 using Syncfusion.Pdf.Parsing;
 using Xunit;
 
-// Annotate, comment and bookmark jobs (issue 28). The program's own parts of them are WPF-bound (the viewer's tools,
+// Annotate, comment and bookmark jobs. The program's own parts of them are WPF-bound (the viewer's tools,
 // the comments list in PDFActionManager.LoadComments/method_57, the bookmark handlers of ucSingleThumbNailView), so
 // these go through the PDF object model those parts call: annotations as the viewer's tools add them must come back
 // from the saved file as the comments list reads them (its loaded type, an author, a name it removes and saves them

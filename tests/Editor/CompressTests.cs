@@ -8,7 +8,7 @@ using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using Xunit;
 
-// Batch compress (issue 6): frmBatchCompress hands each file to PdfCompress.Instance.CompressPDF with the output
+// Batch compress: frmBatchCompress hands each file to PdfCompress.Instance.CompressPDF with the output
 // folder; it writes <name>.pdf there, or, when the user keeps existing files, a new <name>_Compress... name.
 // With the conformance setting on (cGlobalSettings.smethod_101, "shso") it saves with Conformance None, as Save As
 // Other does when asked: a PDF/A file (its level read on load) is then written without its PDF/A identification.

@@ -6,7 +6,7 @@ using AdvancedPDFEditor;
 using StandIn.Documents;
 using Xunit;
 
-// Merge of other files (issues 6 and 7): CombineFiles turns each Excel, PowerPoint, image and text file of the merge
+// Merge of other files: CombineFiles turns each Excel, PowerPoint, image and text file of the merge
 // list into a PDF stream with PDFActionManager's ExcelToPdfstream, PPTToPdfstream, ImageToPdfstream and
 // TextToPdfAspose, and skips a file whose stream is null. WordToPdfstream keeps its converter on MainWindow (WPF):
 // it does not run under Mono.

@@ -9,7 +9,7 @@ using PdfSharp.Pdf.IO;
 using StandIn.Documents;
 using Xunit;
 
-// Converting the open PDF (issue 19): ucMain.method_43 builds a cPdfDetails for the open document (name, path, folder,
+// Converting the open PDF: ucMain.method_43 builds a cPdfDetails for the open document (name, path, folder,
 // password), takes the document's folder as output folder and "." + the extension's name, and hands them to
 // PdfConvert: the output file is <folder>/<name><ext>, given back through the ref argument.
 public class ConvertTests

@@ -4,7 +4,7 @@ using AdvancedPDFEditor;
 using Microsoft.Win32;
 using Xunit;
 
-// Licence state through the program's own code (issue 13): cGlobalSettings.smethod_172 (GetArmStatus) asks
+// Licence state through the program's own code: cGlobalSettings.smethod_172 (GetArmStatus) asks
 // cArmadilloHelper, whose key validator (stubs/Licensing) refuses every key, and fills cGlobalSettings.cRegDetails;
 // clsFeatureControl.method_14 (SetAppLicenceStatus) turns that into the licence status and stores the days left.
 // The values live in the program's registry key (cGlobalSettings.smethod_53; under Mono, Mono's registry files).

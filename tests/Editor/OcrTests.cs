@@ -10,7 +10,7 @@ using ComDocumentAIKit;
 using ComPDFKit_Conversion.Options;
 using Xunit;
 
-// OCR (issue 31) of a scanned page: a picture of words in a PDF. Debian's tesseract does the recognition behind the
+// OCR of a scanned page: a picture of words in a PDF. Debian's tesseract does the recognition behind the
 // OCR stand-ins. Before it recognises, the program checks for its OCR helper (PDFActionManager.CheckOCRHelperFileExist:
 // the TesseractBinaries and tessdata folders in its Helper folder) and downloads what is missing from ConverterHelper's
 // address, built on DOWNLOAD_SERVER_URL (tests/App.config), where the download-server stand-in (stubs/DownloadServer)

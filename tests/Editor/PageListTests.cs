@@ -9,7 +9,7 @@ using Syncfusion.Pdf.Parsing;
 using StandIn.Documents;
 using Xunit;
 
-// The thumbnail list of an open document (issue 24): setPdfPages hands each page of the loaded document to
+// The thumbnail list of an open document: setPdfPages hands each page of the loaded document to
 // ucSingleThumbNailView.AddPdfPage, which adds it to singleThumbNailViewModel_0.pdfPages, the list the view's
 // lstpdfRearranger shows (one thumbnail a page, a check box on IsSelectedOption for the page actions, buttons whose
 // Tag is the page). setPdfPages itself runs on the window (WPF), so the view's page step is run as its loop runs it.

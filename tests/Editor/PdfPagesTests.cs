@@ -7,7 +7,7 @@ using PdfSharp.Pdf.IO;
 using StandIn.Documents;
 using Xunit;
 
-// Merge (issue 6): PDFActionManager.ImportPagesFromPDF is what CombineFiles runs for each PDF in the merge list
+// Merge: PDFActionManager.ImportPagesFromPDF is what CombineFiles runs for each PDF in the merge list
 // (all pages, a list of pages, or a range); its stream is then appended page by page. CombineFiles itself reads the
 // list from MainWindow, which is WPF, so it does not run under Mono.
 public class PdfPagesTests

@@ -8,7 +8,7 @@ using Syncfusion.Pdf.Parsing;
 using Syncfusion.Pdf.Security;
 using Xunit;
 
-// Security jobs (issue 37). Protect with a permission password only (PDFActionManager.method_19 hands the view's
+// Security jobs. Protect with a permission password only (PDFActionManager.method_19 hands the view's
 // restrictions to SetSecurity): the file opens without a password, as the tab's loader and the jobs that reopen the
 // file (compress here) expect, and keeps its restrictions. Remove password (frmSetPasswordWithRestriction: both
 // passwords empty through the same SetSecurity) leaves the permissions at Default, which RemovePassword checks to

@@ -11,7 +11,7 @@ using Syncfusion.Pdf.Parsing;
 using Syncfusion.Pdf.Security;
 using Xunit;
 
-// Security jobs (issue 27). Protect: frmSetPasswordWithRestriction stores the chosen level, scope and restrictions on
+// Security jobs. Protect: frmSetPasswordWithRestriction stores the chosen level, scope and restrictions on
 // its view and PDFActionManager.method_19 hands them with the passwords to SetSecurity before the document is saved.
 // A file opened with its user password and saved again (batch compress here) must keep its restrictions. The edition
 // check decides which Pro entries the ribbons show. Signing and its check run as ucMain.method_91 and ucMain.5 call

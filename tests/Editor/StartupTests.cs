@@ -4,7 +4,7 @@ using AdvancedPDFEditor;
 using TelveVio;
 using Xunit;
 
-// The program's start (issue 23): App.OnStartup runs App.LoadSettings before the window is built (cGlobalSettings
+// The program's start: App.OnStartup runs App.LoadSettings before the window is built (cGlobalSettings
 // smethod_23: log, working folders, user files; smethod_38: UI language; then the licence state), and App.smethod_4 reads
 // the command line into the modes that take it. The data folder is Application.UserAppDataPath cut at its last
 // backslash (cGlobalSettings.smethod_35): as in UpdateCheckTests, XDG_CONFIG_HOME gets a backslash, so that the cut falls

@@ -5,10 +5,10 @@ using System.Linq;
 using AdvancedPDFEditor;
 using Xunit;
 
-// Through the first commit's code: an error caught in program code reaches the log that the set-up made (issue 11);
+// Through the first commit's code: an error caught in program code reaches the log that the set-up made;
 // a language INI file is read into cGlobalSettings.allResourceStrings and keys are looked up, a missing key
-// giving "N/A" (issue 12); the chosen UI language is saved and read back (cScanSettings); the English file that
-// ships beside the program gives the windows their texts (issue 30).
+// giving "N/A"; the chosen UI language is saved and read back (cScanSettings); the English file that
+// ships beside the program gives the windows their texts.
 public class TextAndLoggingTests
 {
     public TextAndLoggingTests()

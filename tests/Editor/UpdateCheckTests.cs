@@ -8,7 +8,7 @@ using AdvancedPDFEditor;
 using AdvancedPDFEditor.CheckForUpdate;
 using Xunit;
 
-// Update check (issue 13): MainWindow's background worker runs new cUpdator().CheckForUpdate(false), which downloads
+// Update check: MainWindow's background worker runs new cUpdator().CheckForUpdate(false), which downloads
 // the update INI from app.config's UPDATE_URL1 (cGlobalSettings.smethod_45), keeps a copy as Update.ini in the
 // program's data folder and compares its program_version with the program's own file version (1.0.0.0 here).
 // The data folder is Application.UserAppDataPath cut at its last backslash (cGlobalSettings.smethod_34/52). Mono builds
