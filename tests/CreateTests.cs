@@ -10,7 +10,7 @@ using Xunit;
 
 // Create PDF from Word, Excel, PowerPoint, images, EPUB, SVG and CAD (ucMain's create-from entries, batch create,
 // OCR's Word-to-PDF step): PdfCreate's conversions on files the test writes. For EPUB, SVG and CAD this is what
-// ucMain.9 runs before it opens the new PDF in a tab (WPF); text and HTML begin with App.object_0.ShowWindow()
+// ucMain.CreateFromFiles runs before it opens the new PDF in a tab (WPF); text and HTML begin with App.object_0.ShowWindow()
 // (MainWindow, WPF) and do not run under Mono.
 public class CreateTests
 {

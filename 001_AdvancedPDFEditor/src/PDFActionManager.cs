@@ -905,7 +905,7 @@ namespace AdvancedPDFEditor
             }
         }
 
-        // Colour of a link or note icon drawn on a page layer (PDFActionManager.5).
+        // Colour of a link or note icon drawn on a page layer (PDFActionManager.SplitExtractAndComments).
         private void method_55(PdfTextWebLink pdfTextWebLink_0, SysDrawing.Color color_0)
         {
             pdfTextWebLink_0.Color = color_0;

@@ -1,5 +1,5 @@
 // Stand-in for ComPDFKit namespaces that the editor names only in using directives (MainWindow.xaml.cs,
-// PDFActionManager.5.cs, PDFTextEditPanel.xaml.cs, UserControls/ucAction_Security.xaml.cs,
+// PDFActionManager.SplitExtractAndComments.cs, PDFTextEditPanel.xaml.cs, UserControls/ucAction_Security.xaml.cs,
 // ViewModel/ApplicationViewModel.cs): each holds one internal, empty placeholder so that the namespace exists.
 namespace ComPDFKit.Annot { internal static class NamespacePlaceholder { } }
 namespace ComPDFKit.Annotation { internal static class NamespacePlaceholder { } }

@@ -14,7 +14,7 @@ using Xunit;
 // Security jobs. Protect: frmSetPasswordWithRestriction stores the chosen level, scope and restrictions on
 // its view and PDFActionManager.method_19 hands them with the passwords to SetSecurity before the document is saved.
 // A file opened with its user password and saved again (batch compress here) must keep its restrictions. The edition
-// check decides which Pro entries the ribbons show. Signing and its check run as ucMain.method_91 and ucMain.5 call
+// check decides which Pro entries the ribbons show. Signing and its check run as ucMain.method_91 and ucMain.PagesAndSignatures call
 // them (both WPF): the signature's certificate must have been valid when it signed.
 public class SecurityTests
 {

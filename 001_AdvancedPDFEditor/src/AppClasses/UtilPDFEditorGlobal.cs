@@ -1,4 +1,4 @@
-// The program's small enum helper reached as cGlobalSettings.utilPDFEditorGlobal (PDFActionManager.5 draws link icons
+// The program's small enum helper reached as cGlobalSettings.utilPDFEditorGlobal (PDFActionManager.SplitExtractAndComments draws link icons
 // through it): the enum value whose [Description] or name is the given text.
 using System;
 using System.ComponentModel;

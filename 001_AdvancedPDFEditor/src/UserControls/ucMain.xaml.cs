@@ -17,7 +17,7 @@ namespace AdvancedPDFEditor.UserControls
         }
 
         /// <summary>
-        /// Places the elements ucMain.7 creates beneath grdMain, in the places their handlers and callers use: the toolbar
+        /// Places the elements ucMain.Elements creates beneath grdMain, in the places their handlers and callers use: the toolbar
         /// (grdMiddle: cursor buttons, the ribbon of the chosen tab in stkChildrens, find, and the page and zoom bar
         /// stkPageViewer) over the working area. With a document open that is grdBottom: the side-pane buttons, the open
         /// documents (grdTab), the property expander and export buttons, and in column 3 (btnPropertyExpander_Click sizes
@@ -943,14 +943,14 @@ namespace AdvancedPDFEditor.UserControls
                 ((MainWindow)App.object_0).method_28(files);
         }
 
-        // ucMain.11 declares the XAML connector interfaces, but ucMain.7's InitializeComponent builds the
+        // ucMain.SaveSteps declares the XAML connector interfaces, but ucMain.Elements's InitializeComponent builds the
         // layout in code and hooks every handler itself: there is nothing for a connector to connect.
         void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) { }
         void System.Windows.Markup.IStyleConnector.Connect(int connectionId, object target) { }
 
         /// <summary>
         /// Saves the open document to string_1 (header Save, Save As, closing a tab), as the closures jr, js
-        /// and jt of ucMain.11 lay out: saving notice, save of the loaded document, saved notice, recent-file size.
+        /// and jt of ucMain.SaveSteps lay out: saving notice, save of the loaded document, saved notice, recent-file size.
         /// Callers run it off the UI thread and rely on the file being written when it returns.
         /// </summary>
         internal void Save(string string_1, bool bool_3)
@@ -1018,7 +1018,7 @@ namespace AdvancedPDFEditor.UserControls
         {
         }
 
-        /// <summary>A rectangle given on the page as shown, in the unrotated page space (signature bounds, ucMain.6).</summary>
+        /// <summary>A rectangle given on the page as shown, in the unrotated page space (signature bounds, ucMain.DigitalSign).</summary>
         private static System.Drawing.RectangleF smethod_1(Syncfusion.Pdf.PdfLoadedPage pdfLoadedPage_0, System.Drawing.RectangleF rectangleF_0)
         {
             System.Drawing.SizeF size = pdfLoadedPage_0.Size;

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 namespace AdvancedPDFEditor.Views
 {
     /// <summary>
-    /// Shown before compressing one file (MainWindow.7): records in cGlobalSettings.eProtectionType whether
+    /// Shown before compressing one file (MainWindow.Commands): records in cGlobalSettings.eProtectionType whether
     /// the file is password protected and, if it is, tells the user the action cannot run on it.
     /// </summary>
     public class PasswordProtectMessageWindow : Window

@@ -7,7 +7,7 @@ using TelveVio;
 namespace AdvancedPDFEditor.Views
 {
     /// <summary>
-    /// Asks for the permissions password of the open document when it is restricted (MainWindow.5, opening a
+    /// Asks for the permissions password of the open document when it is restricted (MainWindow.RibbonTabs, opening a
     /// document). DialogResult is true when the password opens the document, false on cancel.
     /// </summary>
     public class frmPasswordWindow : Window

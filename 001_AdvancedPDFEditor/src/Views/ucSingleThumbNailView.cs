@@ -336,8 +336,8 @@ namespace AdvancedPDFEditor.Views
         }
 
         // The closures of setPdfPages, InsertPages, LoadImages, AfterDropOperation_Th and
-        // OnItemDropInListView (ucSingleThumbNailView.2): their lambdas' work stands as the
-        // methods of ucSingleThumbNailView.6, which these hand on to.
+        // OnItemDropInListView (ucSingleThumbNailView.ViewerEvents): their lambdas' work stands as the
+        // methods of ucSingleThumbNailView.DocumentAndPages, which these hand on to.
         sealed class pc
         {
             public ucSingleThumbNailView ucSingleThumbNailView_0;

@@ -166,7 +166,7 @@ namespace AdvancedPDFEditor
             return !smethod_93();
         }
 
-        // Start-up (MainWindow.2): opens the "activate with key" window when set. Nothing in the tree sets it; kept
+        // Start-up (MainWindow.Dialogs): opens the "activate with key" window when set. Nothing in the tree sets it; kept
         // with the user settings like the others (0 = no).
         public static bool UnableToLoadPDFfromChrome()
         {
