@@ -990,7 +990,7 @@ namespace AdvancedPDFEditor
             return true;
         }
 
-        public static void zYnoFahdt3(bool enable)
+        public static void SetRunAtStartup(bool enable)
         {
             try
             {

@@ -612,7 +612,7 @@ namespace AdvancedPDFEditor
             _fv.window_1 = window;
             try
             {
-                System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(_fv.wrpyTrgTsit));
+                System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(_fv.RestoreOwnerAndHide));
             }
             catch (System.Exception ex)
             {

@@ -470,7 +470,7 @@ namespace AdvancedPDFEditor
 			catch (Exception ex)
 			{
 				cGlobalSettings.cLogger_0.method_16("ucMain:: btnPages_Click: ", ex, true);
-				((DispatcherObject)App.object_0).Dispatcher.Invoke(new Action(((MainWindow)App.object_0).fJlFhgoaCU6));
+				((DispatcherObject)App.object_0).Dispatcher.Invoke(new Action(((MainWindow)App.object_0).ResetToDefaultView));
 			}
 			finally
 			{

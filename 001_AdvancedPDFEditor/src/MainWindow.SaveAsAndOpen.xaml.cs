@@ -413,9 +413,9 @@ namespace AdvancedPDFEditor
 			public System.Windows.Window window_1;
 
 			/// <summary>
-			/// The wrpyTrgTsit.
+			/// The RestoreOwnerAndHide.
 			/// </summary>
-			internal void wrpyTrgTsit()
+			internal void RestoreOwnerAndHide()
 			{
 				System.Windows.Window ownerWindow = this.window_0;
 				try
@@ -1178,7 +1178,7 @@ namespace AdvancedPDFEditor
 		}
 
 		/// <summary>Back to the default view after a failed switch.</summary>
-		public void fJlFhgoaCU6()
+		public void ResetToDefaultView()
 		{
 			this.DefaultSettings(eMainAction.Views, eLeftNavigation.Home);
 		}
