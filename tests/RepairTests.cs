@@ -33,6 +33,22 @@ public class RepairTests
         return Encoding.ASCII.GetBytes(text);
     }
 
+    // Pages whose content streams all give a /Length past the end of the file, with no cross-reference table: qpdf warns
+    // on each.
+    private static byte[] DamagedOnEveryPage(int pages)
+    {
+        var text = new StringBuilder("%PDF-1.4\n1 0 obj << /Type /Catalog /Pages 2 0 R >> endobj\n2 0 obj << /Type /Pages /Kids [");
+        for (int i = 0; i < pages; i++)
+            text.Append(3 + 2 * i).Append(" 0 R ");
+        text.Append("] /Count ").Append(pages).Append(" >> endobj\n");
+        for (int i = 0; i < pages; i++)
+            text.Append(3 + 2 * i).Append(" 0 obj << /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Contents ").Append(4 + 2 * i)
+                .Append(" 0 R >> endobj\n").Append(4 + 2 * i).Append(" 0 obj << /Length 99999999 >> stream\nBT /F1 24 Tf 72 720 Td (Page ")
+                .Append(i + 1).Append(") Tj ET\nendstream endobj\n");
+        text.Append("trailer << /Size ").Append(3 + 2 * pages).Append(" /Root 1 0 R >>\n%%EOF\n");
+        return Encoding.ASCII.GetBytes(text.ToString());
+    }
+
     private static int QpdfCheck(string file)
     {
         var info = new ProcessStartInfo("qpdf", "--check \"" + file + "\"")
@@ -114,6 +130,15 @@ public class RepairTests
             Assert.True(File.Exists(repaired));
             Assert.Equal(0, QpdfCheck(repaired));
             Assert.Contains("Repair me", File.ReadAllText(repaired, Encoding.ASCII) + ExtractText(repaired));
+
+            // A file damaged on every page makes qpdf warn more than a pipe holds: the repair still ends.
+            string noisy = Path.Combine(work, "noisy.pdf");
+            File.WriteAllBytes(noisy, DamagedOnEveryPage(600));
+            object[] noisyArgs = { noisy, outDir };
+            var run = System.Threading.Tasks.Task.Run(() => (bool)repairType.GetMethod("RepairPDFFile").Invoke(repair, noisyArgs));
+            Assert.True(run.Wait(TimeSpan.FromSeconds(60)), "the repair did not end");
+            Assert.True(run.Result);
+            Assert.Equal(0, QpdfCheck((string)noisyArgs[1]));
         }
         finally
         {

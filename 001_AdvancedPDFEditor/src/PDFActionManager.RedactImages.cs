@@ -48,9 +48,10 @@ namespace AdvancedPDFEditor
                 string directoryName = Path.GetDirectoryName(view.method_2());
                 string fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(view.method_2());
                 // Example: C:\Docs\report.pdf gives the folder C:\Docs\report. A folder that
-                // already exists is reused.
+                // already exists is reused, and only one made here is deleted again.
                 string imageExtractionpath = Path.Combine(directoryName, fileNameWithoutExtension);
-                if (!Directory.Exists(imageExtractionpath))
+                bool folderMade = !Directory.Exists(imageExtractionpath);
+                if (folderMade)
                     Directory.CreateDirectory(imageExtractionpath);
 
                 // 248 characters is the limit checked here. Returning at this point means the
@@ -157,9 +158,8 @@ namespace AdvancedPDFEditor
                 {
                     try
                     {
-                        // Recursive delete removes the whole folder, including any files that were
-                        // in it before this run.
-                        if (Directory.Exists(imageExtractionpath))
+                        // A folder that was there before this run is left as it was.
+                        if (folderMade && Directory.Exists(imageExtractionpath))
                             Directory.Delete(imageExtractionpath, true);
                         ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NOIMAGES"), (Window)App.object_0, false);
                     }

@@ -375,6 +375,8 @@ namespace AdvancedPDFEditor
                 singleThumView = null;
                 tabitem = null;
                 pdfDocumentView = null;
+                if (pdfDocumentLoaded != null)
+                    pdfDocumentLoaded.Close(true);
                 pdfDocumentLoaded = null;
             }
         }

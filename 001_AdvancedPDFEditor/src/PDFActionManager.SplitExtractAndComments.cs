@@ -185,6 +185,8 @@ namespace AdvancedPDFEditor
             {
                 pdfview = null;
 
+                if (pdfLoadedDocument1 != null)
+                    pdfLoadedDocument1.Close(true);
                 pdfLoadedDocument1 = null;
 
                 ucSingleThumbNailView = null;
@@ -217,6 +219,7 @@ namespace AdvancedPDFEditor
                 {
                     temp = Path.Combine(Path.GetTempPath(), cGlobalSettings.smethod_82(cpdfLoadDoc_0.CompleteStatusMessage));
                     PdfDocument newPdf = new PdfDocument();
+                    newPdf.ImportPage(((PdfDocumentView)ucSingleThumbNailView_0.singleThumbDocViewer).LoadedDocument as PdfLoadedDocument, pageNumber - 1);
                     {
                         newPdf.Save(temp);
                         newPdf = null;

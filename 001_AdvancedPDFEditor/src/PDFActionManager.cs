@@ -584,7 +584,7 @@ namespace AdvancedPDFEditor
                         string strPageText = page.ExtractText();
                         imgarray = page.ExtractImages();
 
-                        if ((strPageText != null || imgarray.Length <= 0))
+                        if ((!string.IsNullOrWhiteSpace(strPageText) || imgarray.Length <= 0))
                         {
                             textexists = true; break;
                         }

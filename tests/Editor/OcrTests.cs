@@ -111,6 +111,25 @@ public class OcrTests : IDisposable
         Assert.Contains("Quarterly report approved", File.ReadAllText(output));
     }
 
+    // Opening a document asks PDFActionManager.IsScannedPdf whether it is a scan, to offer OCR: a page that holds a
+    // picture and no text is one.
+    [Fact]
+    public void A_document_of_pictured_pages_without_text_is_found_scanned()
+    {
+        cPdfDetails pdf = Scan("Quarterly report approved");
+        var doc = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(pdf.filePath);
+        cGlobalSettings.dictionary_0[-1] = doc;
+        try
+        {
+            Assert.True(PDFActionManager.smethod_1().IsScannedPdf(pdf.filePath, -1));
+        }
+        finally
+        {
+            cGlobalSettings.dictionary_0.Remove(-1);
+            doc.Close(true);
+        }
+    }
+
     // Before OCR downloads its helper, OCROperations asks AppFunctions.smethod_46 whether the network answers: it asks
     // app.config's INTERNET_CHECK_URL1 and INTERNET_CHECK_URL2, which point at files the download-server stand-in serves.
     [Fact]

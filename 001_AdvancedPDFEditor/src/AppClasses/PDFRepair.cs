@@ -80,6 +80,7 @@ namespace AdvancedPDFEditor.AppClasses
                 if (ProcessStart != null)
                     ProcessStart();
                 proc.Start();
+                var errorRead = proc.StandardError.ReadToEndAsync();
                 while (!proc.StandardOutput.EndOfStream)
                 {
                     strProcessMsg = proc.StandardOutput.ReadLine();
@@ -88,7 +89,7 @@ namespace AdvancedPDFEditor.AppClasses
                 }
 
                 proc.WaitForExit();
-                string err = proc.StandardError.ReadToEnd().TrimEnd();
+                string err = errorRead.Result.TrimEnd();
                 logmsg = !string.IsNullOrEmpty(strProcessMsg) ? strProcessMsg : err;
                 exitCode = proc.ExitCode;
 

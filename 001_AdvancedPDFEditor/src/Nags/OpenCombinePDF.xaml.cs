@@ -36,7 +36,7 @@ namespace AdvancedPDFEditor.Nags
             
             txtOr.Text = cResourceManager.GetString("IDS_MERGE_PDF");
             txtDrag.Text = cResourceManager.GetString("IDS_BATCHCONVERT_MSG2");
-            btnAddMain.Content = cResourceManager.GetString("");
+            btnAddMain.Content = cResourceManager.GetString("IDS_ADD_FILE");
             ContentMultilingual();
         }
         #endregion

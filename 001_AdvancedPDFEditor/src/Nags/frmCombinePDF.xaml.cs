@@ -63,7 +63,7 @@ namespace AdvancedPDFEditor.Nags
             txtHeader.Text = cResourceManager.GetString("IDS_MERGE_PDF");
             btnApply.Content = cResourceManager.GetString("IDS_MERGE");
             txtOutputFolder.Text = cResourceManager.GetString("IDS_BATCHCONVERT_FOLDER");
-            btnAddFile.Content = cResourceManager.GetString("");
+            btnAddFile.Content = cResourceManager.GetString("IDS_ADD_FILE");
             btnBrowse.ToolTip = cResourceManager.GetString("IDS_BROWSE");
             lblFileName.Text = cResourceManager.GetString("IDS_DG_FILENAME");
             dgPage.Header = cResourceManager.GetString("IDS_DG_PGNUMBER");
@@ -199,8 +199,8 @@ namespace AdvancedPDFEditor.Nags
                                                 return;
                                             }
                                         }
-                                        else
-                                            CheckValidRange(str.Trim(), cb, cPdfDetails1, out strStartPage, out strEndPage);
+                                        else if (!CheckValidRange(str.Trim(), cb, cPdfDetails1, out strStartPage, out strEndPage))
+                                            return;
                                     }
 
                                 }
@@ -213,7 +213,8 @@ namespace AdvancedPDFEditor.Nags
                             {
                                 if (strPageRange.Trim().Contains("-"))
                                 {
-                                    CheckValidRange(strPageRange.Trim(), cb, cPdfDetails1, out strStartPage, out strEndPage);
+                                    if (!CheckValidRange(strPageRange.Trim(), cb, cPdfDetails1, out strStartPage, out strEndPage))
+                                        return;
                                     cPdfDetails1.startPage = strStartPage.Trim();
                                     cPdfDetails1.endPage = strEndPage.Trim();
                                     return;
@@ -299,7 +300,7 @@ namespace AdvancedPDFEditor.Nags
             return true;
         }
 
-        private void CheckValidRange(string abc, ComboBox cb, cPdfDetails cPdfDetails1, out string strStartPage, out string strEndPage)
+        private bool CheckValidRange(string abc, ComboBox cb, cPdfDetails cPdfDetails1, out string strStartPage, out string strEndPage)
         {
             strStartPage = string.Empty;
             strEndPage = string.Empty;
@@ -307,7 +308,7 @@ namespace AdvancedPDFEditor.Nags
             if (!IsValidString(abc.Trim()))
             {
                 SetDefaultValue(cb, cPdfDetails1);
-                return;
+                return false;
             }
             strStartPage = abc.Trim().Split('-')[0];
             strEndPage = abc.Trim().Split('-')[1];
@@ -315,8 +316,9 @@ namespace AdvancedPDFEditor.Nags
             if (Convert.ToInt32(strStartPage) > cPdfDetails1.pagecount || Convert.ToInt32(strEndPage) > cPdfDetails1.pagecount)
             {
                 SetDefaultValue(cb, cPdfDetails1);
-                return;
+                return false;
             }
+            return true;
         }
 
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -231,6 +231,7 @@ namespace ScannerDeviceNS
             {
                 cLogger_0.method_15("Scanning 32 bit Start....", false, true);
                 savedFileName = string.Empty;
+                acquiredImages.ClearAndDisposeItems();
                 ScannerDevices.CurrentScannerProperties = oScannerProp;
                 outputFolder = oScannerProp.Output;
                 IsAcquiring = true;

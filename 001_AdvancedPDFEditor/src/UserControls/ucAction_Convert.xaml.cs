@@ -83,9 +83,9 @@ namespace AdvancedPDFEditor.UserControls
             cbToXPS.Content = cResourceManager.GetString("IDS_CONVERT_XPS");
             cbToPDFA.Content = cResourceManager.GetString("IDS_CONVERT_PDFA");
             cbToEPUB.Content = cResourceManager.GetString("IDS_CONVERT_EPUB");
-            cbBatchProcess.Text = cResourceManager.GetString("");
+            cbBatchProcess.Text = cResourceManager.GetString("IDS_BATCHPROCESS");
             cbBatchConvert.Content = cResourceManager.GetString("IDS_BATCHCONVERT_HEADER_MSG");
-            cbBatchCreate.Content = cResourceManager.GetString("");
+            cbBatchCreate.Content = cResourceManager.GetString("IDS_BATCHCREATE");
             cbOthers.ToolTip = cResourceManager.GetString("IDS_PDFTOOTHERS");
             cbOthers.Text = cResourceManager.GetString("IDS_CONVERT_TO");
             cbCreatePdf.Text = cResourceManager.GetString("IDS_CREATE_HEADER");

@@ -76,8 +76,8 @@ namespace AdvancedPDFEditor.UserControls
                 btnSrchRedact.Content = cResourceManager.GetString("IDS_SEC_SEARCHREDACT");
                 btnAddDigiSign.Content = cResourceManager.GetString("IDS_CDS_DIGITALSIGN");
                 btnRemoveMetadata.Content = cResourceManager.GetString("IDS_REMOVE_META");
-                cbBatchProcess.Text = cResourceManager.GetString("");                
-                cbBatchProtect.Content = cResourceManager.GetString("");
+                cbBatchProcess.Text = cResourceManager.GetString("IDS_BATCHPROCESS");                
+                cbBatchProtect.Content = cResourceManager.GetString("IDS_TOOLS_BATCHPROTECT");
                 cbBatchUnProtect.Content = cResourceManager.GetString("IDS_BATCHUNPROTECT");
             }
             catch (Exception ex)

@@ -1153,7 +1153,7 @@ namespace AdvancedPDFEditor.UserControls
                         path = Path.Combine(
                             Environment.GetFolderPath(Environment.SpecialFolder.Personal),
                             "New Document (" + (object) num + ")" + str1);
-                        if (File.Exists(path))
+                        while (File.Exists(path))
                         {
                             ++num;
                             path = Path.Combine(

@@ -192,6 +192,8 @@ namespace AdvancedPDFEditor.UserControls
             }
             finally
             {
+                if (pdfLoadedDocument != null)
+                    pdfLoadedDocument.Close(true);
                 pdfLoadedDocument = null;
             }
             return isDigitalSignExist;
@@ -332,6 +334,8 @@ namespace AdvancedPDFEditor.UserControls
             }
             finally
             {
+                if (pdfLoadedDocument != null)
+                    pdfLoadedDocument.Close(true);
                 pdfLoadedDocument = null;
             }
             return isValid;

@@ -390,6 +390,7 @@ namespace AdvancedPDFEditor.Views
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmBatchConvert|AddRecords", ex);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
             finally
             {

@@ -253,6 +253,8 @@ namespace AdvancedPDFEditor.Views
                     return false;
                 }
             }
+            if (loadedDocument != null)
+                loadedDocument.Close(true);
             return result;
         }
 

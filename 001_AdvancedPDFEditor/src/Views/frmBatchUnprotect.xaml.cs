@@ -1318,7 +1318,9 @@ namespace AdvancedPDFEditor.Views
             {
                 switch ((eOutputFolder)cbOutputFolder.SelectedIndex)
                 {
-                    case eOutputFolder.Org: break;
+                    case eOutputFolder.Org:
+                        outputFolder = lastUsedOutputFolder = string.Empty;
+                        break;
                     case eOutputFolder.Dekstop:
                         outputFolder = lastUsedOutputFolder = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                         break;

@@ -165,11 +165,6 @@ namespace AdvancedPDFEditor.Views
                 // on, blankPage refers to this new document, not the reloaded one above.
                 pdfNewPage.Save(memoryStream);
                 blankPage = new PdfLoadedDocument(memoryStream);
-                int TabItemID = singleTabView.TabItemID;
-                // If no tab has this ID, item is null and the next line throws. The catch only
-                // logs it, so nothing is inserted.
-                var item = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabItemID == TabItemID);
-                ((ucSingleThumbNailView)item.TabContentControl).LoadPdfInBackground(item.PdfFullPath, blankPage);
                 // Only Last+After and First+Before use the plain After and Before modes. The other
                 // pairs become Custom, meaning after page int_4.
                 if (rdolast.IsChecked == true && rdoinsertafter.IsChecked == true)
@@ -205,6 +200,12 @@ namespace AdvancedPDFEditor.Views
                     // Before page n is after page n - 1: page 5 gives 4, and page 1 gives 0.
                     cGlobalSettings.int_4--;
                 }
+                int TabItemID = singleTabView.TabItemID;
+                // If no tab has this ID, item is null and the next line throws. The catch only
+                // logs it, so nothing is inserted. The position is set above, before the insert
+                // reads it.
+                var item = App.AppViewModel.TabsViewModel.MultiTabItems.FirstOrDefault(x => x.TabItemID == TabItemID);
+                ((ucSingleThumbNailView)item.TabContentControl).LoadPdfInBackground(item.PdfFullPath, blankPage);
                 cGlobalSettings.smethod_127();
 
                 App.cTracking_0.method_0(cTrackingParameters.eUTM_BTN_TYPE.OkBtn.ToString(), cTrackingParameters.eProductName.BlankPageSettingWindow.ToString(), firePixel: true);

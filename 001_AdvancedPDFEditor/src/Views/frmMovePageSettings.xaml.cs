@@ -146,6 +146,8 @@ namespace AdvancedPDFEditor.Views
                 if (IsValid())
                 {
                     ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmMovePageSettings_0, null);
+                    // A page named twice, or inside a range also given, moves once.
+                    cGlobalSettings.lstDeletedPageNumber = cGlobalSettings.lstDeletedPageNumber.Distinct().ToList();
 
                     // The target page stays where it is as the anchor, so the first copy of it is
                     // dropped from the selection. Without this it would be removed from pageIndex

@@ -666,7 +666,7 @@ namespace AdvancedPDFEditor.Views
 
 
                 //Print the document
-                _pdfDocumentView.Print("Microsoft Print to PDF", pageSettings);
+                _pdfDocumentView.Print(pageSettings.PrinterSettings.PrinterName, pageSettings);
             }
             catch (Exception ex)
             {

@@ -74,6 +74,8 @@ namespace AdvancedPDFEditor.Views
             finally
             {
                 oSelectedThumbnail = null;
+                if (loadedDoc != null)
+                    loadedDoc.Close(true);
                 loadedDoc = null;
             }
         }

@@ -38,7 +38,7 @@ namespace AdvancedPDFEditor.Views
             {
                 lblHeader.Text = cResourceManager.GetString("IDS_Sign_ADVANCED_PROP");
                 txtHeaderMsg.Text = cResourceManager.GetString("IDS_DS_SIGN_DETAILS");
-                AppFunctions.smethod_36(txtMsgfeature1, string.Format(cResourceManager.GetString("IDS_ADVANCED_SIGNEDBY"), cGlobalSettings.GetCurrentUserName()), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
+                AppFunctions.smethod_36(txtMsgfeature1, string.Format(cResourceManager.GetString("IDS_ADVANCED_SIGNEDBY"), Data.IssuerName), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
                 AppFunctions.smethod_36(txtMsgfeature2, string.Format(cResourceManager.GetString("IDS_ADVANCED_HASHALGO"), Data.DigestAlgorithm), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
                 AppFunctions.smethod_36(txtMsgfeature3, string.Format(cResourceManager.GetString("IDS_ADVANCED_SIGNALGO"), Data.SignatureAlgorithm), new SolidColorBrush(Color.FromRgb(54, 54, 54)), false, false, 14);
                 btnCancel.Content = cResourceManager.GetString("IDS_CLOSE");

@@ -191,7 +191,7 @@ namespace AdvancedPDFEditor.Views
                    cTrackingParameters.eProductName.DigitalSignPropertiesWindow.ToString(), true, true, 0, eReminderEventType.Action3, eReminderOfType.APO);
 
 
-                x509Store = new System.Security.Cryptography.X509Certificates.X509Store(System.Security.Cryptography.X509Certificates.StoreName.Root, System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
+                x509Store = new System.Security.Cryptography.X509Certificates.X509Store(System.Security.Cryptography.X509Certificates.StoreName.TrustedPeople, System.Security.Cryptography.X509Certificates.StoreLocation.CurrentUser);
                 x509Store.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadWrite);
 
                 if (Data.Certificate != null) x509Store.Add(new System.Security.Cryptography.X509Certificates.X509Certificate2(Data.Certificate));

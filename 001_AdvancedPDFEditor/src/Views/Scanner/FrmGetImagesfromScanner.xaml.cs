@@ -424,6 +424,12 @@ namespace AdvancedPDFEditor.Views.Scanner
                 catch (System.Exception ex)
                 {
                     cGlobalSettings.cLogger_0.method_16("Error in Scan 64 bit", ex, true);
+                    App.object_0.Dispatcher.Invoke(delegate ()
+                    {
+                        App.object_0.Progress_Close(App.object_0.frmWait_0, null);
+                        App.object_0.IsEnabled = true;
+                        App.object_0.method_34(cResourceManager.GetString("IDS_SCANNER_ERROR"), App.object_0, false);
+                    });
 
                 }
 
@@ -476,6 +482,9 @@ namespace AdvancedPDFEditor.Views.Scanner
                     catch (Exception ex1)
                     {
                         cGlobalSettings.cLogger_0.method_16("Error in Scan 32 bit", ex1, true);
+                        App.object_0.Progress_Close(App.object_0.frmWait_0, null);
+                        App.object_0.IsEnabled = true;
+                        App.object_0.method_34(cResourceManager.GetString("IDS_SCANNER_ERROR"), App.object_0, false);
                     }
                     finally
                     {
