@@ -106,8 +106,14 @@ public class RepairTests
         string appDir = cGlobalSettings.smethod_74();
         string qpdfDir = Path.Combine(appDir, "qpdf");
         bool made = !Directory.Exists(qpdfDir);
+        Type repairType = typeof(Utility).Assembly.GetType("AdvancedPDFEditor.AppClasses.PDFRepair", true);
+        object repair = Activator.CreateInstance(repairType, true);
         try
         {
+            // Without qpdf beside the program the repair fails.
+            if (made)
+                Assert.False((bool)repairType.GetMethod("RepairPDFFile").Invoke(repair, new object[] { input, outDir }));
+
             foreach (string arch in new[] { "x64", "x86" })
             {
                 string archDir = Path.Combine(qpdfDir, arch);
@@ -119,8 +125,6 @@ public class RepairTests
                     Run("ln", "-sfn \"" + arch + "\" \"" + archDir + "\\\\\""); // "\\" inside quotes: one backslash
             }
 
-            Type repairType = typeof(Utility).Assembly.GetType("AdvancedPDFEditor.AppClasses.PDFRepair", true);
-            object repair = Activator.CreateInstance(repairType, true);
             object[] args = { input, outDir };
             bool ok = (bool)repairType.GetMethod("RepairPDFFile").Invoke(repair, args);
 

@@ -365,7 +365,7 @@ namespace AdvancedPDFEditor
         {
             try
             {
-                new Thread(delegate ()
+                Thread killHelpers = new Thread(delegate ()
                 {
                     try
                     {
@@ -383,13 +383,16 @@ namespace AdvancedPDFEditor
                 })
                 {
                     Name = "Helper32bitexe"
-                }.Start();
+                };
+                killHelpers.Start();
                 if (object_0 != null)
                 {
                     ((UIElement)object_0).Visibility = Visibility.Hidden;
                     object_0 = null;
                 }
                 Application.Current.Shutdown(0);
+                // The helpers are killed before the process ends.
+                killHelpers.Join();
                 Environment.Exit(0);
             }
             catch (Exception ex)

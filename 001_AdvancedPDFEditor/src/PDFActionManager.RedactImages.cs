@@ -62,6 +62,7 @@ namespace AdvancedPDFEditor
                    {
                        ((MainWindow)App.object_0).method_34(cResourceManager.GetString("IDS_NAMELENGTHEXCEEDED"), (Window)App.object_0, false);
                    });
+                    loadedDocument.Close(true);
                     return;
                 }
                 ((MainWindow)App.object_0).frmExtractImages_0 = null;
@@ -145,6 +146,7 @@ namespace AdvancedPDFEditor
                     }
                     finally
                     {
+                        loadedDocument.Close(true);
                         loadedDocument = null;
                     }
                 });

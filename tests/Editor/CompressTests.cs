@@ -74,6 +74,12 @@ public class CompressTests
 
         Assert.Equal(new[] { "First page", "Second page" }, DocumentText.ReadPdfPages(output, "user1"));
         Assert.ThrowsAny<Exception>(() => DocumentText.ReadPdfPages(output));
+
+        // A wrong password writes nothing, and the batch is told so.
+        details.password = "wrong";
+        string again = Path.Combine(folder, "out");
+        Assert.False(PdfCompress.Instance.CompressPDF(details, true, eCompressLevel.Low, ref again));
+        Assert.False(File.Exists(again));
     }
 
     [Fact]

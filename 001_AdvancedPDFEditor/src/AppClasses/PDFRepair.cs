@@ -28,7 +28,8 @@ namespace AdvancedPDFEditor.AppClasses
             string cfromfilepath = string.Empty;
             string strProcessMsg = string.Empty;
             string logmsg = string.Empty;
-            int exitCode = 0;
+            // Stays -1 (failed) unless qpdf runs and exits.
+            int exitCode = -1;
             try
             {
                 if (Utility.Is64BitOperatingSystem())

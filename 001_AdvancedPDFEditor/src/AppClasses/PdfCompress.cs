@@ -110,10 +110,13 @@ namespace AdvancedPDFEditor.AppClasses
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("BatchCompressPdf: ", ex, true);
+                return false;
             }
             finally
             {
                 compression = null;
+                if (oDoc != null)
+                    oDoc.Close(true);
                 oDoc = null;
             }
             return true;

@@ -389,6 +389,7 @@ namespace AdvancedPDFEditor.Nags
                             foreach (cPdfDetails item in dgCombinePDF.Items)
                                 lstMergeFiles.Add(item);
                             (App.object_0).observableCollection_0 = lstMergeFiles;
+                            dgCombinePDF.ItemsSource = lstMergeFiles;
 
                             Syncfusion.Pdf.PdfDocument pdf_merge_document = null;
                             await Task.Run(() => pdf_merge_document = PDFActionManager.smethod_1().CombineFiles());
@@ -472,7 +473,9 @@ namespace AdvancedPDFEditor.Nags
             }
             finally
             {
-                lstMergeFiles.Clear();
+                // Only a combine that closed the window empties the list; after a failed one the user's files stay.
+                if (!this.IsVisible)
+                    lstMergeFiles.Clear();
                 App.smethod_0();
             }
         }

@@ -141,6 +141,8 @@ namespace AdvancedPDFEditor.UserControls
 			}
 			catch (Exception)
 			{
+				method_46();
+				App.object_0.method_34(cResourceManager.GetString("IDS_CREATE_EXCEPTION_MSG"), App.object_0, false);
 				App.object_0.IsEnabled = true;
 			}
 		}

@@ -414,8 +414,16 @@ namespace AdvancedPDFEditor.Views
                         }
                         else
                         {
-                            pdfLoadedDocument = new PdfLoadedDocument(text);
-                            cPdfDetails.pagecount = pdfLoadedDocument.Pages.Count;
+                            try
+                            {
+                                pdfLoadedDocument = new PdfLoadedDocument(text);
+                                cPdfDetails.pagecount = pdfLoadedDocument.Pages.Count;
+                            }
+                            catch (Exception ex)
+                            {
+                                // An unreadable file is still listed, and its compress fails; the other files are added.
+                                cGlobalSettings.cLogger_0.method_16("frmBatchCompress|AddRecords: " + text, ex, true);
+                            }
                         }
                         if (pdfLoadedDocument != null)
                         {
@@ -454,6 +462,7 @@ namespace AdvancedPDFEditor.Views
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmBatchCompress|AddRecords", ex, true);
+                ((MainWindow)App.object_0).Progress_Close(((MainWindow)App.object_0).frmWait_0, null);
             }
             finally
             {

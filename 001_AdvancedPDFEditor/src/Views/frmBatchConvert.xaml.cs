@@ -351,8 +351,16 @@ namespace AdvancedPDFEditor.Views
 
                         if (!cPdfDetails.IsProtected)
                         {
-                            pdfLoadDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileName);
-                            cPdfDetails.pagecount = pdfLoadDocument.Pages.Count;
+                            try
+                            {
+                                pdfLoadDocument = new Syncfusion.Pdf.Parsing.PdfLoadedDocument(fileName);
+                                cPdfDetails.pagecount = pdfLoadDocument.Pages.Count;
+                            }
+                            catch (Exception ex)
+                            {
+                                // An unreadable file is still listed, and its conversion fails; the other files are added.
+                                cGlobalSettings.cLogger_0.method_16("frmBatchConvert|AddRecords: " + fileName, ex);
+                            }
                         }
                         else
                         {

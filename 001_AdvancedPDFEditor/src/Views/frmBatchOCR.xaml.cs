@@ -443,8 +443,16 @@ namespace AdvancedPDFEditor.Views
                             }
                             else
                             {
-                                pdfDocument = new PdfLoadedDocument(sPdfPath);
-                                cpdatItem.pagecount = pdfDocument.Pages.Count;
+                                try
+                                {
+                                    pdfDocument = new PdfLoadedDocument(sPdfPath);
+                                    cpdatItem.pagecount = pdfDocument.Pages.Count;
+                                }
+                                catch (Exception ex)
+                                {
+                                    // An unreadable file is still listed, and its OCR fails; the other files are added.
+                                    cGlobalSettings.cLogger_0.method_16("frmBatchOCR|AddRecords: " + sPdfPath, ex);
+                                }
                             }
                             if (pdfDocument != null) pdfDocument.Close(true);
                             ((MainWindow)App.object_0).observableCollection_3.Add(cpdatItem);

@@ -89,7 +89,7 @@ namespace AdvancedPDFEditor.Views
 
                         if (!CheckPasswordProtectedDocumentEncrypted(ref bRes, objcPDF, filePwd, true))
                         {
-                            string strInvalidPdfMessage = cResourceManager.GetString("");
+                            string strInvalidPdfMessage = cResourceManager.GetString("IDS_INVALID_PASSWORD");
                             if (bRes)
                             {
                                 strInvalidPdfMessage = cResourceManager.GetString("IDS_INVALID_PDF");
@@ -103,7 +103,7 @@ namespace AdvancedPDFEditor.Views
                     else
                     {
                         this.txtErrorMsgManual.Visibility = Visibility.Visible;
-                        this.txtErrorMsgManual.Text = cResourceManager.GetString("");
+                        this.txtErrorMsgManual.Text = cResourceManager.GetString("IDS_PWD_BLANK");
                         return;
                     }
 

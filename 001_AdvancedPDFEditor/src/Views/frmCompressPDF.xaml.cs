@@ -395,6 +395,8 @@ namespace AdvancedPDFEditor.Views
                             catch (Exception ex)
                             {
                                 cGlobalSettings.cLogger_0.method_16("Save after compressPdf: ", ex);
+                                // Nothing was written: no result is shown.
+                                __pdfLoadedDocument = null;
                                 return;
                             }
 
@@ -442,6 +444,11 @@ namespace AdvancedPDFEditor.Views
                         txtreduced.Text = (_percentage * 100).ToString("0.00") + "%";
                         ((MainWindow)App.object_0).bCompressResultShown = true;
                         HideActionConvertWindow();
+                    }
+                    else
+                    {
+                        HideActionConvertWindow();
+                        ((MainWindow)App.object_0).frmCompressPDF_0.IsEnabled = true;
                     }
                 }
                 else

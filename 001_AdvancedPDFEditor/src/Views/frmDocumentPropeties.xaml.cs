@@ -262,6 +262,8 @@ namespace AdvancedPDFEditor.Views
                         txtPrint.Text = cResourceManager.GetString("IDS_DP_SECURITY_NO_ALLOW");
                     if (encryptionAlgorithm == PdfEncryptionAlgorithm.RC4 && keySize == PdfEncryptionKeySize.Key128Bit)
                         txtnSecurity.Text = "RC4 128 bit Encyption";
+                    else if (encryptionAlgorithm == PdfEncryptionAlgorithm.RC4)
+                        txtnSecurity.Text = "RC4 40 bit Encyption";
                     else if (!(encryptionAlgorithm == PdfEncryptionAlgorithm.AES && keySize == PdfEncryptionKeySize.Key128Bit))
                         txtnSecurity.Text = "AES 256 bit Encyption";
                     else

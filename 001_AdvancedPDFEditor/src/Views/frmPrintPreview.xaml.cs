@@ -175,10 +175,12 @@ namespace AdvancedPDFEditor.Views
 
                 #region Load source PDF
 
+                // Read whole, so that no file stays open: the caller saves the print document, which draws on these
+                // pages, after this returns.
                 if (!printPreview.ColorType.IsMonochrome)
-                    loadedDocument = new PdfLoadedDocument(thumbNailView.method_2());
+                    loadedDocument = new PdfLoadedDocument(File.ReadAllBytes(thumbNailView.method_2()));
                 else
-                    loadedDocument = new PdfLoadedDocument(_StrTargetFile);
+                    loadedDocument = new PdfLoadedDocument(File.ReadAllBytes(_StrTargetFile));
 
                 #endregion
 
@@ -582,6 +584,8 @@ namespace AdvancedPDFEditor.Views
                 }
                 finally
                 {
+                    if (loadedDocument != null)
+                        loadedDocument.Close(true);
                     memoryStream = null;
                     printDocument = null;
                 }
@@ -601,72 +605,76 @@ namespace AdvancedPDFEditor.Views
                 // Render Print Documents
                 _pdfDocumentView = GetPrintDocument(oPreview);
 
-                //Set orientation
-                if (!oPreview.Orientation.IsLandscape)
+                // The viewer belongs to the UI thread: it is set up and printed there.
+                Application.Current.Dispatcher.Invoke(() =>
                 {
-                    if (oPreview.Orientation.IsPortrait)
-                        _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Portrait;
+                    //Set orientation
+                    if (!oPreview.Orientation.IsLandscape)
+                    {
+                        if (oPreview.Orientation.IsPortrait)
+                            _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Portrait;
+                        else
+                            _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Auto;
+                    }
                     else
-                        _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Auto;
-                }
-                else
-                    _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Landscape;
+                        _pdfDocumentView.PrinterSettings.PageOrientation = PdfViewerPrintOrientation.Landscape;
 
 
-                //Set print size 
-                if (!oPreview.ScaleMode.IsDefault)
-                {
-                    if (oPreview.ScaleMode.AutoRotateAndCenter)
-                        _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.Fit;
+                    //Set print size 
+                    if (!oPreview.ScaleMode.IsDefault)
+                    {
+                        if (oPreview.ScaleMode.AutoRotateAndCenter)
+                            _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.Fit;
+                        else
+                        {
+                            _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.CustomScale;
+                            _pdfDocumentView.PrinterSettings.ScalePercentage = oPreview.ScaleMode.PercentageToScale;
+                        }
+                    }
                     else
                     {
-                        _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.CustomScale;
-                        _pdfDocumentView.PrinterSettings.ScalePercentage = oPreview.ScaleMode.PercentageToScale;
+                        _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.ActualSize;
                     }
-                }
-                else
-                {
-                    _pdfDocumentView.PrinterSettings.PageSize = PdfViewerPrintSize.ActualSize;
-                }
 
-                //Set no of copies
-                _pdfDocumentView.PrinterSettings.Copies = oPreview.Copies;
+                    //Set no of copies
+                    _pdfDocumentView.PrinterSettings.Copies = oPreview.Copies;
 
-                //Set from page
-                _pdfDocumentView.PrintFromPage = oPreview.FromPage;
+                    //Set from page
+                    _pdfDocumentView.PrintFromPage = oPreview.FromPage;
 
-                //Set to Page
-                _pdfDocumentView.PrintToPage = oPreview.ToPage;
+                    //Set to Page
+                    _pdfDocumentView.PrintToPage = oPreview.ToPage;
 
-                _pdfDocumentView.PrinterSettings.ShowPrintStatusDialog = false;
+                    _pdfDocumentView.PrinterSettings.ShowPrintStatusDialog = false;
 
-                pageSettings = new PageSettings();
-                resolution = new PrinterResolution();
+                    pageSettings = new PageSettings();
+                    resolution = new PrinterResolution();
 
-                //Set print resolution
-                if (_ucSingleThumbNailView.bool_13)
-                    resolution.Kind = PrinterResolutionKind.Low;
-                else
-                if (_ucSingleThumbNailView.bool_14)
-                    resolution.Kind = PrinterResolutionKind.High;
-                else
-                    resolution.Kind = PrinterResolutionKind.Custom;
+                    //Set print resolution
+                    if (_ucSingleThumbNailView.bool_13)
+                        resolution.Kind = PrinterResolutionKind.Low;
+                    else
+                    if (_ucSingleThumbNailView.bool_14)
+                        resolution.Kind = PrinterResolutionKind.High;
+                    else
+                        resolution.Kind = PrinterResolutionKind.Custom;
 
-                pageSettings.PrinterResolution = resolution;
+                    pageSettings.PrinterResolution = resolution;
 
-                if (oPreview.ColorType.IsColor)
-                {
-                    if (pageSettings.PrinterSettings.SupportsColor)
-                        pageSettings.Color = true;
+                    if (oPreview.ColorType.IsColor)
+                    {
+                        if (pageSettings.PrinterSettings.SupportsColor)
+                            pageSettings.Color = true;
+                        else
+                            pageSettings.Color = false;
+                    }
                     else
                         pageSettings.Color = false;
-                }
-                else
-                    pageSettings.Color = false;
 
 
-                //Print the document
-                _pdfDocumentView.Print(pageSettings.PrinterSettings.PrinterName, pageSettings);
+                    //Print the document
+                    _pdfDocumentView.Print(pageSettings.PrinterSettings.PrinterName, pageSettings);
+                });
             }
             catch (Exception ex)
             {

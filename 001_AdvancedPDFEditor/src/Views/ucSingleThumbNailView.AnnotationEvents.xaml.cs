@@ -73,9 +73,8 @@ namespace AdvancedPDFEditor.Views
                 var myButton = sender as Button;
                 if (myButton.Tag != null)
                 {
+                    // The comment's own box fills its Comments as the user types: that text is saved, not the last box typed in.
                     AdvancedPDFEditor.AppClasses.cCommentDetails SelectedAnnotation = (cCommentDetails)myButton.Tag;
-
-                    SelectedAnnotation.Comments = this.string_0;
 
                     foreach (var item in ((MainWindow)App.object_0).observableCollection_4.Where(x => x.Auther != null).ToList())
                     {
@@ -95,7 +94,7 @@ namespace AdvancedPDFEditor.Views
                     {
                         if (pAnnotation.Author != null && !string.IsNullOrEmpty(pAnnotation.Author) && pAnnotation.Name == SelectedAnnotation.Name)
                         {
-                            pAnnotation.Text = this.string_0;
+                            pAnnotation.Text = SelectedAnnotation.Comments;
                             break;
                         }
 

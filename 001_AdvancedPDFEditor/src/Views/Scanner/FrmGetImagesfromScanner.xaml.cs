@@ -568,10 +568,10 @@ namespace AdvancedPDFEditor.Views.Scanner
                     if (IsSucc)
                         SavePath = TempDir;
 
-                    // Delete image created if exists
+                    // The scanned file is deleted once its OCR copy is made; after a failed OCR it is the result.
                     try
                     {
-                        if (File.Exists(scannedPath))
+                        if (IsSucc && File.Exists(scannedPath))
                             File.Delete(scannedPath);
                     }
                     catch (Exception x)
