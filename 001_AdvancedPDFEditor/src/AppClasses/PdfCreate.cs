@@ -235,15 +235,15 @@ namespace AdvancedPDFEditor.AppClasses
             {
                 using (Aspose.CAD.Image image = Aspose.CAD.Image.Load(inputFile))
                 {
-                        Aspose.CAD.ImageOptions.CadRasterizationOptions rasterizationOptions = new Aspose.CAD.ImageOptions.CadRasterizationOptions
-                        {
-                            PageWidth = 1600,
-                            PageHeight = 1600,
-                            DrawType = Aspose.CAD.FileFormats.Cad.CadDrawTypeMode.UseObjectColor
-                        };
-                        Aspose.CAD.ImageOptions.PdfOptions pdfOptions = new Aspose.CAD.ImageOptions.PdfOptions();
-                        pdfOptions.VectorRasterizationOptions = rasterizationOptions;
-                        image.Save(OutputFile, pdfOptions);
+                    Aspose.CAD.ImageOptions.CadRasterizationOptions rasterizationOptions = new Aspose.CAD.ImageOptions.CadRasterizationOptions
+                    {
+                        PageWidth = 1600,
+                        PageHeight = 1600,
+                        DrawType = Aspose.CAD.FileFormats.Cad.CadDrawTypeMode.UseObjectColor
+                    };
+                    Aspose.CAD.ImageOptions.PdfOptions pdfOptions = new Aspose.CAD.ImageOptions.PdfOptions();
+                    pdfOptions.VectorRasterizationOptions = rasterizationOptions;
+                    image.Save(OutputFile, pdfOptions);
                 }
                 isProcessSuccess = true;
             }
@@ -421,15 +421,15 @@ namespace AdvancedPDFEditor.AppClasses
 
                 using (Aspose.CAD.Image image = Aspose.CAD.Image.Load(sdetails.filePath))
                 {
-                        Aspose.CAD.ImageOptions.CadRasterizationOptions rasterizationOptions = new Aspose.CAD.ImageOptions.CadRasterizationOptions
-                        {
-                            PageWidth = 1600,
-                            PageHeight = 1600,
-                            DrawType = Aspose.CAD.FileFormats.Cad.CadDrawTypeMode.UseObjectColor
-                        };
-                        Aspose.CAD.ImageOptions.PdfOptions pdfOptions = new Aspose.CAD.ImageOptions.PdfOptions();
-                        pdfOptions.VectorRasterizationOptions = rasterizationOptions;
-                        image.Save(fullPath, pdfOptions);
+                    Aspose.CAD.ImageOptions.CadRasterizationOptions rasterizationOptions = new Aspose.CAD.ImageOptions.CadRasterizationOptions
+                    {
+                        PageWidth = 1600,
+                        PageHeight = 1600,
+                        DrawType = Aspose.CAD.FileFormats.Cad.CadDrawTypeMode.UseObjectColor
+                    };
+                    Aspose.CAD.ImageOptions.PdfOptions pdfOptions = new Aspose.CAD.ImageOptions.PdfOptions();
+                    pdfOptions.VectorRasterizationOptions = rasterizationOptions;
+                    image.Save(fullPath, pdfOptions);
                 }
             }
             catch (Exception ex)
