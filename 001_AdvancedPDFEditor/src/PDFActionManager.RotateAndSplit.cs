@@ -60,7 +60,7 @@ namespace AdvancedPDFEditor
                         {
                             singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate += 90;
                             if (singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate >= 360)
-                                singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate = 0;
+                                singleThumView.singleThumbNailViewModel_0.pdfPages[pageresult.Id].AngleRotate -= 360;
                             alterablePageIndexes.Add(pageresult.Id);
                         }
                         int[] pageRotations = alterablePageIndexes.ToArray();

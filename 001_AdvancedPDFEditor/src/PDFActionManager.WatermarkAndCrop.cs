@@ -199,7 +199,6 @@ namespace AdvancedPDFEditor
                     {
                         //Get each page from the loaded document.
                         pdfloadedPage = loadedDocument.Pages[i] as PdfLoadedPage;
-                        System.Drawing.RectangleF mediaBox = pdfloadedPage.CropBox;
 
                         //Crop the page to the required dimensions.
                         double nLeft = cGlobalSettings.rectangleF_0.Left;
@@ -209,11 +208,7 @@ namespace AdvancedPDFEditor
                         PdfUnitConvertor con = new PdfUnitConvertor();
                         float x = con.ConvertFromPixels((float)nLeft, PdfGraphicsUnit.Point);
                         float Y = con.ConvertFromPixels((float)nTop, PdfGraphicsUnit.Point);
-                        float width = 0;
-                        if (((mediaBox.Left == 0) || mediaBox.Top == 0))
-                            width = con.ConvertFromPixels((float)nWidth, PdfGraphicsUnit.Point);
-                        else
-                            width = (float)nWidth;
+                        float width = con.ConvertFromPixels((float)nWidth, PdfGraphicsUnit.Point);
                         float height = con.ConvertFromPixels((float)nHeight, PdfGraphicsUnit.Point);
 
                         //Create template from the current page.

@@ -97,6 +97,7 @@ namespace AdvancedPDFEditor.AppClasses
             string url = "";
             string appStoragePath = "";
             bool bRetVal = false;
+            PdfLoadedDocument sourceDoc = null;
             try
             {
                 if (!PDFActionManager.smethod_1().CheckOCRHelperFileExist(out url, out appStoragePath))
@@ -110,7 +111,6 @@ namespace AdvancedPDFEditor.AppClasses
                         return false;
                 }
 
-                PdfLoadedDocument sourceDoc = null;
                 using (OCRProcessor processor = new OCRProcessor(url))
                 {
                     if (attachData.IsProtected)
@@ -136,7 +136,6 @@ namespace AdvancedPDFEditor.AppClasses
                     string strPath = Path.Combine(outPath, strName);
                     string strPath1 = ((UserControls.ucMain)((MainWindow)App.object_0).oMain).GetFileNameWhenfilealreadyexist(strPath);
                     sourceDoc.Save(strPath1);
-                    sourceDoc = null;
 
                     outPath = strPath1;
                 }
@@ -145,6 +144,10 @@ namespace AdvancedPDFEditor.AppClasses
             {
                 cGlobalSettings.cLogger_0.method_16("OCROperations:: PdfConvert: ", e, true);
                 return false;
+            }
+            finally
+            {
+                sourceDoc?.Close(true);
             }
 
             return bRetVal;
@@ -158,6 +161,7 @@ namespace AdvancedPDFEditor.AppClasses
             PdfLoadedDocument m_loaded = null;
             MemoryStream m_stream = null;
             PdfDocument m_PdfDoc = null;
+            PdfLoadedDocument sourceDoc = null;
             try
             {
                 if (!PDFActionManager.smethod_1().CheckOCRHelperFileExist(out url, out appStoragePath))
@@ -171,7 +175,6 @@ namespace AdvancedPDFEditor.AppClasses
                         return false;
                 }
 
-                PdfLoadedDocument sourceDoc = null;
                 using (OCRProcessor processor = new OCRProcessor(url))
                 {
                     if (!attachData.IsProtected)
@@ -208,7 +211,6 @@ namespace AdvancedPDFEditor.AppClasses
                     string strPath = Path.Combine(outPath, strName);
                     string strPath1 = ((UserControls.ucMain)((MainWindow)App.object_0).oMain).GetFileNameWhenfilealreadyexist(strPath);
                     m_loaded.Save(strPath1);
-                    m_loaded = null;
                     outPath = strPath1;
                 }
             }
@@ -219,6 +221,11 @@ namespace AdvancedPDFEditor.AppClasses
             }
             finally
             {
+                if (m_loaded != sourceDoc)
+                    m_loaded?.Close(true);
+                sourceDoc?.Close(true);
+                m_PdfDoc?.Close(true);
+                m_stream?.Dispose();
                 m_loaded = null;
                 m_stream = null;
                 m_PdfDoc = null;

@@ -403,8 +403,10 @@ namespace AdvancedPDFEditor.Nags
                                     PdfLoadedDocument ldoc = new PdfLoadedDocument(outputFullPath);
                                     ldoc.Conformance = Syncfusion.Pdf.PdfConformanceLevel.None;
                                     ldoc.Save(outputFullPath);
+                                    ldoc.Close(true);
                                     ldoc = null;
                                 }
+                                pdf_merge_document.Close(true);
                                 method_11();
                                 this.Close();
                                 Panel.SetZIndex(App.object_0.oMain, 101);
@@ -585,6 +587,7 @@ namespace AdvancedPDFEditor.Nags
                         {
                             PdfLoadedDocument pdfDocument = new PdfLoadedDocument(cPdfDetails1.filePath);
                             cPdfDetails1.pagecount = pdfDocument.Pages.Count;
+                            pdfDocument.Close(true);
                             pdfDocument = null;
                         }
 

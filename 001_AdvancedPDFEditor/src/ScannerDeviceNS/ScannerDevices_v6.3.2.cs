@@ -920,7 +920,7 @@ namespace ScannerDeviceNS
                     fileNameToUse = Path.Combine(Path.GetDirectoryName(fileName),
                         Path.GetFileNameWithoutExtension(fileName) + " (" + existingFileCount + ").pdf");
 
-                    if (File.Exists(fileNameToUse))
+                    while (File.Exists(fileNameToUse))
                     {
                         existingFileCount++;
                         fileNameToUse = Path.Combine(Path.GetDirectoryName(fileName),

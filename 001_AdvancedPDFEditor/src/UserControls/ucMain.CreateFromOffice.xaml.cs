@@ -180,7 +180,7 @@ namespace AdvancedPDFEditor.UserControls
 						{
 							fileName = Path.GetFileNameWithoutExtension(openFileDialog.FileName) + ".pdf";
 						}
-						string outputPath = Path.Combine(Path.GetDirectoryName(openFileDialog.FileName), fileName);
+						string outputPath = GetFileNameWhenfilealreadyexist(Path.Combine(Path.GetDirectoryName(openFileDialog.FileName), fileName));
 						if (outputPath.Length <= 248)
 						{
 							document.Save(outputPath);

@@ -107,6 +107,7 @@ namespace AdvancedPDFEditor.Views
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmPrintPreview:: ConvertColorToGrey: ", ex, true);
+                Greyed = string.Empty;
             }
             return Greyed;
         }
@@ -204,7 +205,10 @@ namespace AdvancedPDFEditor.Views
 
 
                 //Set document margin
-                printDocument.PageSettings.Margins.All = 0;
+                printDocument.PageSettings.Margins.Left = printPreview.Margin.Left;
+                printDocument.PageSettings.Margins.Top = printPreview.Margin.Top;
+                printDocument.PageSettings.Margins.Right = printPreview.Margin.Right;
+                printDocument.PageSettings.Margins.Bottom = printPreview.Margin.Bottom;
 
                 //Set custom scale
                 if (printPreview.ScaleMode.UserDefined)
@@ -424,7 +428,10 @@ namespace AdvancedPDFEditor.Views
                         BottomNumericUpDown.Value = 0;
                     }
                     else
+                    {
                         stkCustomMargin.Visibility = Visibility.Collapsed;
+                        _printPreview.Margin = new AppClasses.Margin();
+                    }
 
                     //Reload print preview
                     if (_renderPage != null)
@@ -558,8 +565,11 @@ namespace AdvancedPDFEditor.Views
                     printDocument.PageSettings.Size = printPreview.PageSize;
 
 
-                    //Set all margins to 0
-                    printDocument.PageSettings.Margins.All = 0;
+                    //Set print doc margins
+                    printDocument.PageSettings.Margins.Left = printPreview.Margin.Left;
+                    printDocument.PageSettings.Margins.Top = printPreview.Margin.Top;
+                    printDocument.PageSettings.Margins.Right = printPreview.Margin.Right;
+                    printDocument.PageSettings.Margins.Bottom = printPreview.Margin.Bottom;
 
                     //Load pages  into print doc
                     for (int i = 0; i < loadedDocument.Pages.Count; i++)
@@ -689,6 +699,7 @@ namespace AdvancedPDFEditor.Views
             {
                 if (_renderPage != null)
                 {
+                    _printPreview.Margin.Left = (float)LeftNumericUpDown.Value.Value;
                     _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                     _memoryStream = new MemoryStream();
                     (_renderPage as PdfDocument).Save(_memoryStream);
@@ -712,6 +723,7 @@ namespace AdvancedPDFEditor.Views
             {
                 if (_renderPage != null)
                 {
+                    _printPreview.Margin.Right = (float)RightNumericUpDown.Value.Value;
                     _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                     _memoryStream = new MemoryStream();
                     (_renderPage as PdfDocument).Save(_memoryStream);
@@ -735,6 +747,7 @@ namespace AdvancedPDFEditor.Views
             {
                 if (_renderPage != null)
                 {
+                    _printPreview.Margin.Top = (float)TopNumericUpDown.Value.Value;
                     _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                     _memoryStream = new MemoryStream();
                     (_renderPage as PdfDocument).Save(_memoryStream);
@@ -758,6 +771,7 @@ namespace AdvancedPDFEditor.Views
             {
                 if (_renderPage != null)
                 {
+                    _printPreview.Margin.Bottom = (float)BottomNumericUpDown.Value.Value;
                     _renderPage = LoadPrintDocument(_ucSingleThumbNailView, _printPreview);
                     _memoryStream = new MemoryStream();
                     (_renderPage as PdfDocument).Save(_memoryStream);

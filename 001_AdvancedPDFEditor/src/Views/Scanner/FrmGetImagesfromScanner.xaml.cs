@@ -654,6 +654,13 @@ namespace AdvancedPDFEditor.Views.Scanner
             catch (Exception ex)
             {
                 cGlobalSettings.cLogger_0.method_16("frmGetImagesFromScanner:: AfterSaveProcess: ", ex, true);
+                bResult = false;
+                App.object_0.Dispatcher.Invoke(delegate ()
+                {
+                    if (App.object_0.frmWait_0 != null)
+                        App.object_0.Progress_Close(App.object_0.frmWait_0, null);
+                    App.object_0.IsEnabled = true;
+                });
             }
 
             return bResult;
